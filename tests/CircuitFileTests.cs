@@ -27,8 +27,8 @@ namespace EvviVan.Tests
         {
             FTComponent comp = new FTComponent(type, null);
             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
-            comp.GraphProps._f2745_("default");
-            comp.GraphProps._f2893_(new[] { prim }, 0, 1);
+            comp.GraphProps.AddLayer("default");
+            comp.GraphProps.AddPrimitives(new[] { prim }, 0, 1);
             comp.GraphProps.origin = new PointD(left, top);
             comp.GraphProps.extent = new SizeD(width, height);
             return comp;
@@ -65,7 +65,7 @@ namespace EvviVan.Tests
             Assert.Equal(new double[] { 69, 118, 62, 4 }, boxes[2]);
             Assert.Equal(30, ((FTComponent)back.Components[2]).GraphProps.rotation, 6);
             foreach (FTComponent c in back.Components)
-                Assert.Single(c.GraphProps.Layers.SelectMany(layer => layer._f288f_ ?? new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[0]));
+                Assert.Single(c.GraphProps.Layers.SelectMany(layer => layer.Primitives ?? new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[0]));
         }
 
         [Fact]

@@ -36,8 +36,8 @@ namespace EvviVan.Tests
             prim._f27b1_("\\blue.png", new PointD(-20, -15), new SizeD(40, 30), true);
             FTComponent comp = new FTComponent(FTObject.ObjectType.Bitmap, null);
             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
-            comp.GraphProps._f2745_("default");
-            comp.GraphProps._f2893_(new[] { prim }, 0, 1);
+            comp.GraphProps.AddLayer("default");
+            comp.GraphProps.AddPrimitives(new[] { prim }, 0, 1);
             comp.GraphProps.origin = new PointD(50, 40);
             comp.GraphProps.extent = new SizeD(40, 30);
             circuit.Components.Add(comp);

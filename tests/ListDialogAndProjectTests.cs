@@ -20,7 +20,7 @@ namespace EvviVan.Tests
         static FTComponent PlaceList(FTCircuit circ, FTComponent.ComponentGraphics.FTTextBox.TextType type)
         {
             var comp = new FTComponent(FTObject.ObjectType.Table, null);
-            comp.GraphProps._f2745_("default");
+            comp.GraphProps.AddLayer("default");
             comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new string[] { "<...>" }, "Arial", 10,
                 FontStyle.Regular, 0, Color.Black, FTComponent.ComponentGraphics.HorizontalAlign.Left, FTComponent.ComponentGraphics.VerticalAlign.Top, type);
             comp.GraphProps.origin = new PointD(50, 50);

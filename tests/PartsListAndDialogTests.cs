@@ -51,7 +51,7 @@ namespace EvviVan.Tests
                 var form = StartWithNewSheet();
                 GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
                 var text = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, null);
-                text.GraphProps._f2745_("default");
+                text.GraphProps.AddLayer("default");
                 text.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox();
                 text.GraphProps.extent = new GalriVia.SizeD(20, 20);
                 circ.Components.Add(text);
@@ -128,7 +128,7 @@ namespace EvviVan.Tests
                 CircuitDrawingToolTests.Click(form.ActiveSheet, 300, 300);
                 circ._f210a_ = GalriVia.FTCircuit._f2472_(circ.Components, circ, null, null, false, null);
                 GalriVia.FTCircuit._f2216_(circ.Components, circ, null, null, null, null, null);
-                lines = circ.Components.Cast<GalriVia.FTComponent>().Single(c => c.GraphProps.text_box != null && c.GraphProps.text_box._f2776_).GraphProps.text_box._f2218_;
+                lines = circ.Components.Cast<GalriVia.FTComponent>().Single(c => c.GraphProps.text_box != null && c.GraphProps.text_box._f2776_).GraphProps.text_box.Lines;
                 Close(form);
             });
             Assert.True(lines.Length == 5, string.Join(" | ", lines));

@@ -80,15 +80,15 @@ namespace EvviVan.Tests
                 var line = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                 line.AddLine(new PointD(-30, 0), new PointD(30, 0), 0.35, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                 FTComponent l = new FTComponent(FTObject.ObjectType._e138_, null);
-                l.GraphProps._f2745_("default");
-                l.GraphProps._f2893_(new[] { line }, 0, 1);
+                l.GraphProps.AddLayer("default");
+                l.GraphProps.AddPrimitives(new[] { line }, 0, 1);
                 l.GraphProps.origin = new PointD(20, 20);
                 l.GraphProps.extent = new SizeD(60, 4);
                 circ.Components.Add(l);
                 // As the text tool makes it, its text typed in.
                 FTComponent t = new FTComponent(FTObject.ObjectType.Text, null);
-                t.GraphProps._f2745_("default");
-                t.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox { color = Color.Black, height = 5, font_name = "Arial", _f2218_ = new[] { "Pump K1" } };
+                t.GraphProps.AddLayer("default");
+                t.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox { color = Color.Black, height = 5, font_name = "Arial", Lines = new[] { "Pump K1" } };
                 t.GraphProps.origin = new PointD(20, 40);
                 t.GraphProps.extent = new SizeD(40, 10);
                 circ.Components.Add(t);
@@ -177,7 +177,7 @@ namespace EvviVan.Tests
             Assert.Equal("Plain sheet", circ.description);
             Assert.Equal(new[] { FTObject.ObjectType._e135_, FTObject.ObjectType.Text }, circ.Components.Cast<FTComponent>().Select(c => c.objectType).ToArray());
             Assert.Equal(40.0, circ.Components[0].GraphProps.extent.Width, 6);
-            Assert.Equal(new[] { "Pump K1" }, circ.Components[1].GraphProps.text_box._f2218_);
+            Assert.Equal(new[] { "Pump K1" }, circ.Components[1].GraphProps.text_box.Lines);
         }
 
         /// <summary>
@@ -202,7 +202,7 @@ namespace EvviVan.Tests
             try { circ = new FTCircuit(file, new ComponentLibrary()); }
             finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
 
-            Assert.Equal(45.5, circ.Components[0].GraphProps.Layers[0]._f288f_[0]._f21a8_, 6);
+            Assert.Equal(45.5, circ.Components[0].GraphProps.Layers[0].Primitives[0].StartAngle, 6);
         }
 
         static object Field(object o, string name)

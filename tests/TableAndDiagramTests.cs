@@ -52,7 +52,7 @@ namespace EvviVan.Tests
             var texts = new Dictionary<string, FTComponent>();
             foreach (FTComponent c in circuit.Components)
                 if (c.objectType == FTObject.ObjectType.Text)
-                    texts[string.Join("|", c.GraphProps.text_box._f2218_)] = c;
+                    texts[string.Join("|", c.GraphProps.text_box.Lines)] = c;
             Assert.Equal(new[] { "Title", "X", "a", "b", "c" }, texts.Keys.OrderBy(k => k, StringComparer.Ordinal).ToArray());
 
             // Columns: 50 fixed, the two relative ones share the remaining 150.

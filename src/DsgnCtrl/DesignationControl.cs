@@ -377,7 +377,7 @@ namespace DsgnCtrl
                             completeId = dsg._f2a60_;
                         }
                         if (useParentDesignation)
-                            completeId = parent._f2a6e_._f2a60_;
+                            completeId = parent.AutoDesignation._f2a60_;
                         if (checkBoxInheritInstallation.Checked) installation = parent._f2a72_(parc, prj);
                         if (checkBoxInheritCircuit.Checked) circuit = parent._f2a73_(parc, prj);
                         if (checkBoxInheritLocation.Checked) location = parent._f2a74_(parc, prj);

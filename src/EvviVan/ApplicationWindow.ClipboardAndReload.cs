@@ -104,7 +104,7 @@ namespace EvviVan
 								FTComponent comp = new FTComponent(FTObject.ObjectType.Bitmap);
 								comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
 								comp._f64d_ = false;
-								comp.GraphProps._f2745_("default");
+								comp.GraphProps.AddLayer("default");
 								Size dim = img.Size;
 								// An image that reports zero width or height still gets a visible
 								// 20 by 20 extent.
@@ -120,7 +120,7 @@ namespace EvviVan
 								// Centres the picture on the component origin. For example, a 40
 								// by 30 extent is drawn from (-20,-15).
 								image._f27b1_(tf, new PointD(-(comp.GraphProps.extent.Width / 2), -(comp.GraphProps.extent.Height / 2)), comp.GraphProps.extent, false);
-								comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { image }, 0);
+								comp.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { image }, 0);
 								comp.GraphProps.origin = new PointD(_f2ed_, _f2ed_);
 								// When _f2081_ is false, the pasted object goes onto layer
 								// _f2080_.
@@ -141,7 +141,7 @@ namespace EvviVan
 									FTComponent comp = new FTComponent(FTObject.ObjectType.Bitmap);
 									comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
 									comp._f64d_ = false;
-									comp.GraphProps._f2745_("default");
+									comp.GraphProps.AddLayer("default");
 									Size dim = mf.Size;
 									if (dim.Width > 0 && dim.Height > 0)
 										comp.GraphProps.extent = new SizeD(dim);
@@ -151,7 +151,7 @@ namespace EvviVan
 									string tf = System.IO.Path.GetTempFileName();
 									mf.Save(tf);
 									image._f27b1_(tf, new PointD(-(comp.GraphProps.extent.Width / 2), -(comp.GraphProps.extent.Height / 2)), comp.GraphProps.extent, false);
-                                    comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { image }, 0);
+                                    comp.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { image }, 0);
                                     comp.GraphProps.origin = new PointD(_f2ed_, _f2ed_);
 									if (!ActiveSheet._f288_._f2081_) comp.GraphProps.layer = ActiveSheet._f288_._f2080_;
 									comps = new FTCircuit.ComponentList<FTComponent>(1, ActiveSheet._f288_._f1dc5_);

@@ -40,7 +40,7 @@ namespace EvviVan
                                     com.objectType == GalriVia.FTObject.ObjectType._e137_ || com.objectType == GalriVia.FTObject.ObjectType._e136_)
                                 {
                                     com.GraphProps.color = Color.Transparent;
-                                    GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] sa = com.GraphProps.Layers[0]._f288f_;
+                                    GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] sa = com.GraphProps.Layers[0].Primitives;
                                     sa[0]._f265c_ = c;
                                 }
                             if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6))

@@ -17,11 +17,11 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
     /// to all_inserted_comps_and_texts and linked both ways with comp.
     /// </summary>
     private void _f14dc_(GalriVia.FTProject Project, FTCircuit.ComponentList<FTComponent> all_inserted_comps_and_texts, FTComponent comp) {
-        if (comp._f2a1d_ != null) {
+        if (comp.GroupChildren != null) {
             foreach (FTComponent attributes_val in comp._f2a3e_)
                 if (attributes_val.objectType == FTObject.ObjectType.Component && attributes_val._f2ad8_ > 0)
-                        if (!attributes_val._f2a6e_._f2a67_ || attributes_val._f2a6e_._f801_ < 1) {
-                            comp._f2a6e_ = attributes_val._f2a6e_.Clone();
+                        if (!attributes_val.AutoDesignation._f2a67_ || attributes_val.AutoDesignation._f801_ < 1) {
+                            comp.AutoDesignation = attributes_val.AutoDesignation.Clone();
                             break;
                         }
         }
@@ -57,7 +57,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
 
             // The two-way link lets either side find the other. Both assignments are needed.
             comp._f262c_ = c;
-            c._f2a5d_ = comp;
+            c.OwnerObject = comp;
 
             all_inserted_comps_and_texts.Add(c);
         }
@@ -71,7 +71,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
         int circ_num = 0;
         foreach (FTComponent c in comp_copy)
             if (c.objectType == FTObject.ObjectType.Component && c._f2ad8_ > 0)
-                if (!c._f2a6e_._f2a67_ || c._f2a6e_._f801_ < 1) {
+                if (!c.AutoDesignation._f2a67_ || c.AutoDesignation._f801_ < 1) {
                     circ_num++;
                     if (circ_num > 1)
                         break;
@@ -104,17 +104,17 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                         destination_obj._f64d_ = comp._f64d_;
 
                         destination_obj.designation = comp.designation;
-                        destination_obj._f2a6e_ = comp._f2a6e_;
+                        destination_obj.AutoDesignation = comp.AutoDesignation;
                         // The destination is always marked with designation prefix "A", whatever
                         // the source used.
-                        destination_obj._f2a6e_._f2a67_ = true;
-                        destination_obj._f2a6e_._f2a62_ = "A";
-                        destination_obj._f2a6e_.designating_system = FTComponent.DesignatingSystem._e16b_;
+                        destination_obj.AutoDesignation._f2a67_ = true;
+                        destination_obj.AutoDesignation._f2a62_ = "A";
+                        destination_obj.AutoDesignation.designating_system = FTComponent.DesignatingSystem._e16b_;
                         // The visible text is rewritten only for single-line boxes. Multi-line
                         // text keeps its content.
                         if (cptxt.GraphProps.text_box._f276a_.Length == 1)
                             cptxt.GraphProps.text_box._f276a_[0] = destination_obj.designation + FTConst._f2f84_;
-                        cptxt._f2a5d_ = null;
+                        cptxt.OwnerObject = null;
 
                         if (cptxt._f262c_ == null) {
                             FTComponent.ComponentGraphics.HorizontalAlign halign = FTComponent.ComponentGraphics.HorizontalAlign.Right;
@@ -149,29 +149,29 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                             // returned to the caller.
                             if (destination_obj == cptxt) {
                                 cptxt._f262c_ = rem_designation_text;
-                                rem_designation_text._f2a5d_ = cptxt;
+                                rem_designation_text.OwnerObject = cptxt;
                             }
                         }
 
                         // Sub-parts get renumbered per prefix in sorted order. Two sub-parts both
                         // prefixed "K" become "K1" and "K2", and a third "Y" becomes "Y1". Each
                         // one is pointed at the destination object's ID.
-                        if (comp._f2a1d_ != null && comp._f2a1d_.Count > 0) {
+                        if (comp.GroupChildren != null && comp.GroupChildren.Count > 0) {
                             try {
                                 Dictionary<string, int> comp_designations = new Dictionary<string, int>();
                                 FTCircuit.ComponentList<FTComponent> subcomps = new FTCircuit.ComponentList<FTComponent>(comp._f2a3e_);
                                 subcomps.Sort(new _c1d_());
                                 foreach (FTComponent sc in subcomps) {
                                     sc._f64d_ = false;
-                                    sc._f2a6e_._f801_ = destination_obj.ID;
+                                    sc.AutoDesignation._f801_ = destination_obj.ID;
 
-                                    if (!string.IsNullOrEmpty(sc._f2a6e_._f2a62_)) {
-                                        if (!comp_designations.ContainsKey(sc._f2a6e_._f2a62_))
-                                            comp_designations.Add(sc._f2a6e_._f2a62_, 0);
-                                        int d = comp_designations[sc._f2a6e_._f2a62_];
+                                    if (!string.IsNullOrEmpty(sc.AutoDesignation._f2a62_)) {
+                                        if (!comp_designations.ContainsKey(sc.AutoDesignation._f2a62_))
+                                            comp_designations.Add(sc.AutoDesignation._f2a62_, 0);
+                                        int d = comp_designations[sc.AutoDesignation._f2a62_];
                                         d++;
-                                        comp_designations[sc._f2a6e_._f2a62_] = d;
-                                        sc._f2a6e_._f2a62_ += d;
+                                        comp_designations[sc.AutoDesignation._f2a62_] = d;
+                                        sc.AutoDesignation._f2a62_ += d;
                                     }
                                 }
 
@@ -180,13 +180,13 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                                 // attributes).
                                 comp._f2a33_ = false;
                                 comp.designation = "?";
-                                comp._f2a6e_ = new FTComponent._c137_();
+                                comp.AutoDesignation = new FTComponent._c137_();
                                 comp._f2ad1_ = null;
                                 comp.DKI = new FTComponent._c142_();
                             } catch {}
                         }
 
-                        if (comp._f2a1d_ != null)
+                        if (comp.GroupChildren != null)
                             foreach (FTComponent c in comp._f2a3e_)
                                 if (c.objectType == FTObject.ObjectType.Component) {
                                     c._f26bd_(cptxt);
@@ -259,7 +259,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
             text_comps.Add(c);
 
             attributes_val._f2a18_ = c;
-            c._f2a5d_ = comp;
+            c.OwnerObject = comp;
 
             // The row height needed is the component height plus 40 plus any extra offset. For
             // example, height 60 with offset 20 gives 120.

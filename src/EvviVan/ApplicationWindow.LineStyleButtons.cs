@@ -33,7 +33,7 @@ namespace EvviVan
                                 || elem.objectType == GalriVia.FTObject.ObjectType._e136_
                                 )
                         {
-                            GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] l = elem.GraphProps.Layers[0]._f288f_;
+                            GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] l = elem.GraphProps.Layers[0].Primitives;
                             if (result == LineStyle.STY_NO_VALUE) result = l[0].style;
                             else if (result != l[0].style)
                             {
@@ -175,12 +175,12 @@ namespace EvviVan
                                     // the colour on its first layer entry is the one that applies.
                                     // The colour handler makes the same pairing.
                                     l.GraphProps.color = Color.Transparent;
-                                    GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] x = l.GraphProps.Layers[0]._f288f_;
+                                    GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] x = l.GraphProps.Layers[0].Primitives;
                                     x[0].style = newValue;
                                 }
                                 else if (l.objectType == GalriVia.FTObject.ObjectType._e13a_)
                                 {
-                                    GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] x = l.GraphProps.Layers[0]._f288f_;
+                                    GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] x = l.GraphProps.Layers[0].Primitives;
                                     for (int i = 0; i < x.Length; i++)
                                         x[i].style = newValue;
                                 }
@@ -225,7 +225,7 @@ namespace EvviVan
                                 || elem.objectType == GalriVia.FTObject.ObjectType._e136_
                                 )
                         {
-                            GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] l = elem.GraphProps.Layers[0]._f288f_;
+                            GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] l = elem.GraphProps.Layers[0].Primitives;
                             col = l[0].color;
                         }
                         else if (elem.GraphProps.text_box != null)
@@ -354,7 +354,7 @@ namespace EvviVan
                                         )
                                 {
                                     l.GraphProps.color = Color.Transparent;
-                                    GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] x = l.GraphProps.Layers[0]._f288f_;
+                                    GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] x = l.GraphProps.Layers[0].Primitives;
                                     x[0].color = newValue;
                                 }
                                 else if (l.GraphProps.text_box != null)
@@ -408,7 +408,7 @@ namespace EvviVan
                                 || elem.objectType == GalriVia.FTObject.ObjectType._e136_
                                 )
                         {
-                            GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] l = elem.GraphProps.Layers[0]._f288f_;
+                            GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] l = elem.GraphProps.Layers[0].Primitives;
                             GalriVia._f2e83_ v = (start == true) ? l[0]._f265c_ : l[0]._f265d_;
                             if (result == GalriVia._f2e83_.CAP_NO_VALUE) result = v;
                             else if (result != v)
@@ -553,7 +553,7 @@ namespace EvviVan
                                         )
                                 {
                                     l.GraphProps.color = Color.Transparent;
-                                    GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] x = l.GraphProps.Layers[0]._f288f_;
+                                    GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] x = l.GraphProps.Layers[0].Primitives;
                                     x[0]._f265d_ = newValue;
                                 }
                             // Lines get the cap only under the same feature check that the

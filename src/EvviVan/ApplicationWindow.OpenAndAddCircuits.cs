@@ -335,7 +335,7 @@ namespace EvviVan
                                     FTComponent image_component = new FTComponent(FTObject.ObjectType.Bitmap);
                                     image_component.GraphProps._f272d_ = GalriVia.FTComponent.ComponentGraphics.ZLocation.Foreground;
                                     image_component._f64d_ = false;
-                                    image_component.GraphProps._f2745_("default");
+                                    image_component.GraphProps.AddLayer("default");
 
                                     // Calculate Initial Extents.
                                     Size bitmap_size = _image.Size;
@@ -349,7 +349,7 @@ namespace EvviVan
 
                                     // Set the Default Image.
                                     frame._f27b1_(file_name, new GalriVia.PointD(-image_component.GraphProps.extent.Width / 2, -image_component.GraphProps.extent.Height / 2), image_component.GraphProps.extent, true);
-                                    image_component.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { frame }, 0);
+                                    image_component.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { frame }, 0);
 
                                     // Add our standard offset.
                                     // Make the simple Location Change.

@@ -847,7 +847,7 @@ namespace EvviVan
                             double deltaRotation = dialog.rotation - partsListObject.GraphProps.rotation;
                             double scaleX = dialog._f0_ / partsListObject.GraphProps._f0_;
                             double scaleY = dialog._f1_ / partsListObject.GraphProps._f1_;
-                            FTComponent target = partsListObject._f2a3a_();
+                            FTComponent target = partsListObject.GetTopGroupParent();
                             // Geometry is only transformed when rotation or size actually changed,
                             // within the tolerance of the compare.
                             if (!FTCompare._f2c3b_(deltaRotation, 0f) || (!FTCompare._f2c3b_(scaleX, 1f) || !FTCompare._f2c3b_(scaleY, 1f)))
@@ -856,7 +856,7 @@ namespace EvviVan
                                 target.GraphProps.rotation += deltaRotation;
                                 target.GraphProps._f0_ *= scaleX;
                                 target.GraphProps._f1_ *= scaleY;
-                                if ((target._f2a1d_ != null) && (target._f2a1d_.Count > 0))
+                                if ((target.GroupChildren != null) && (target.GroupChildren.Count > 0))
                                 {
                                     target._f2a40_(scaleX, scaleY, deltaRotation, ref_circ.Components);
                                 }

@@ -568,7 +568,7 @@ namespace EvviVan
 
                                 // Only the first ordinary top-level component in the inserted
                                 // group receives the database attributes and the ident text.
-                                if (comp._f2a5d_ == null && !comp._f2a3f_ && !first_id_text)
+                                if (comp.OwnerObject == null && !comp._f2a3f_ && !first_id_text)
                                 {
                                     first_id_text = true;
                                     if (String.IsNullOrEmpty(comp.DKI.sym_name))
@@ -623,7 +623,7 @@ namespace EvviVan
                                             {
                                                 text_comps.Add(last_id_text);
                                                 last_id_text.GroupParent = comp;
-                                                comp._f2a1d_.Add(last_id_text);
+                                                comp.GroupChildren.Add(last_id_text);
                                             }
                                         }
                                     }
@@ -704,7 +704,7 @@ namespace EvviVan
             List<FTComponent> all_comps = new List<FTComponent>();
             foreach (FTComponent one_comp in comp_copy)
                 if (one_comp.objectType == FTObject.ObjectType.Component
-                && one_comp._f2a5d_ == null
+                && one_comp.OwnerObject == null
                 && !String.IsNullOrEmpty(one_comp.designation))
                     all_comps.Add(one_comp);
             // The ident text is merged into the component only when exactly one designated
@@ -729,7 +729,7 @@ namespace EvviVan
                                 all_inserted_comps_and_texts.Remove(id_text);
 
                                 if (id_text.GroupParent != null)
-                                    id_text.GroupParent._f2a1d_.Remove(id_text);
+                                    id_text.GroupParent.GroupChildren.Remove(id_text);
 
                                 if (global_object != null)
                                     all_comps[0].DKI = global_object.DKI.Clone(true);
@@ -737,8 +737,8 @@ namespace EvviVan
                                 // cleared through the reference, so the caller does not add it to
                                 // the global page.
                                 global_object = null;
-                                all_comps[0]._f2a6e_._f801_ = 0;
-                                all_comps[0]._f2a6e_._f2a5f_ = null;
+                                all_comps[0].AutoDesignation._f801_ = 0;
+                                all_comps[0].AutoDesignation._f2a5f_ = null;
                             }
 
 
@@ -824,7 +824,7 @@ namespace EvviVan
                 // database language. Components before it may already have received an empty
                 // attribute.
                 foreach (FTComponent comp in comps)
-                    if (comp._f2a5d_ == null && !comp._f2a3f_ && !comp._f2a34_)
+                    if (comp.OwnerObject == null && !comp._f2a3f_ && !comp._f2a34_)
                     {
                         if (_f10df_ != null)
                             foreach (string key in _f10df_.Keys)

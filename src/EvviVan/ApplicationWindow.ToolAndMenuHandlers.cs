@@ -110,11 +110,11 @@ namespace EvviVan
 				tsew = new FTComponent( GalriVia.FTObject.ObjectType.TerminalStrip );
 				tsew.TerminalStrip = new FTComponent._c13b_();
 				tsew.GraphProps.visible = false;
-				tsew._f2a6e_._f2a67_ = true;
-				tsew._f2a6e_.designating_system = FTComponent.DesignatingSystem.Electric;
-				tsew._f2a6e_._f2a66_ = false;
-				tsew._f2a6e_._f2a64_ = false;
-				tsew._f2a6e_._f2a65_ = false;
+				tsew.AutoDesignation._f2a67_ = true;
+				tsew.AutoDesignation.designating_system = FTComponent.DesignatingSystem.Electric;
+				tsew.AutoDesignation._f2a66_ = false;
+				tsew.AutoDesignation._f2a64_ = false;
+				tsew.AutoDesignation._f2a65_ = false;
 
 				FTComponent[]			comps;
 
@@ -137,8 +137,8 @@ namespace EvviVan
 						// Both the full designation and the short name of name-derived strips are
 						// keys, so a candidate matches either form of an existing strip.
 						uni_table[ t.designation ] = t;
-						if( t._f2a6e_._f2a67_ )
-							uni_table[ t._f2a6e_._f2a62_ ] = t;
+						if( t.AutoDesignation._f2a67_ )
+							uni_table[ t.AutoDesignation._f2a62_ ] = t;
 					}
 
 					// Probes X1, X2, ... until the full designation built from the circuit prefix
@@ -147,7 +147,7 @@ namespace EvviVan
 					// bound and ends only on a free name.
 					for( int i = 1;;i++ )
 					{
-						tsew._f2a6e_._f2a62_ = "X" + i.ToString();
+						tsew.AutoDesignation._f2a62_ = "X" + i.ToString();
 						tsew.designation = tsew._f2a75_( circ._f2025_, "", "", "" );
 
 						if( !uni_table.ContainsKey( tsew.designation ))
@@ -156,7 +156,7 @@ namespace EvviVan
 				}
 				else
 				{
-					tsew._f2a6e_._f2a62_ = "X1";
+					tsew.AutoDesignation._f2a62_ = "X1";
 					tsew.designation = tsew._f2a75_( circ._f2025_, "", "", "" );
 				}
 
@@ -173,15 +173,15 @@ namespace EvviVan
 					// The flag is cleared before the lookup and set again only if a structured
 					// designation is found for the entered text. Otherwise the typed designation
 					// stands as free text.
-					tsew._f2a6e_._f2a67_ = false;
+					tsew.AutoDesignation._f2a67_ = false;
 
 					FTComponent._c137_ un;
-					un = FTComponent._c137_._f2a69_( tsew.designation, main_prj, circ, tsew._f2a6e_, false );
+					un = FTComponent._c137_._f2a69_( tsew.designation, main_prj, circ, tsew.AutoDesignation, false );
 
 					if( un != null )
 					{
-						tsew._f2a6e_ = un;
-						tsew._f2a6e_._f2a67_ = true;
+						tsew.AutoDesignation = un;
+						tsew.AutoDesignation._f2a67_ = true;
 					}
 
 					// One terminal object per requested count, numbered "1".."n". The array index
@@ -257,11 +257,11 @@ namespace EvviVan
 				cbew = new FTComponent( GalriVia.FTObject.ObjectType._e139_ );
 				cbew._e139_ = new FTComponent._c140_();
 				cbew.GraphProps.visible = false;
-				cbew._f2a6e_._f2a67_ = true;
-				cbew._f2a6e_.designating_system = FTComponent.DesignatingSystem.Electric;
-				cbew._f2a6e_._f2a66_ = false;
-				cbew._f2a6e_._f2a64_ = false;
-				cbew._f2a6e_._f2a65_ = false;
+				cbew.AutoDesignation._f2a67_ = true;
+				cbew.AutoDesignation.designating_system = FTComponent.DesignatingSystem.Electric;
+				cbew.AutoDesignation._f2a66_ = false;
+				cbew.AutoDesignation._f2a64_ = false;
+				cbew.AutoDesignation._f2a65_ = false;
 
 				FTComponent[] comps;
 				if( main_prj != null && main_prj._f3290_ != null && main_prj._f3290_._f20a1_( circ ))
@@ -277,14 +277,14 @@ namespace EvviVan
 					foreach( FTComponent t in comps )
 					{
 						uni_table[ t.designation ] = t;
-						if( t._f2a6e_._f2a67_ )
-							uni_table[ t._f2a6e_._f2a62_ ] = t;
+						if( t.AutoDesignation._f2a67_ )
+							uni_table[ t.AutoDesignation._f2a62_ ] = t;
 					}
 					// Same free-name probe as for terminal strips, using the W prefix: W1, W2, ...
 					// until one is unused.
 					for( int i = 1;;i++ )
 					{
-						cbew._f2a6e_._f2a62_ = "W" + i.ToString();
+						cbew.AutoDesignation._f2a62_ = "W" + i.ToString();
 						cbew.designation = cbew._f2a75_( circ._f2025_, "", "", "" );
 
 						if( !uni_table.ContainsKey( cbew.designation ))
@@ -293,7 +293,7 @@ namespace EvviVan
 				}
 				else
 				{
-					cbew._f2a6e_._f2a62_ = "W1";
+					cbew.AutoDesignation._f2a62_ = "W1";
 					cbew.designation = cbew._f2a75_( circ._f2025_, "", "", "" );
 				}
 
@@ -307,16 +307,16 @@ namespace EvviVan
 				if( dlg.ShowDialog( _f11fe_ ) == DialogResult.OK )
 				{
 					cbew.designation = dlg.designation;
-					cbew._f2a6e_._f2a67_ = false;
+					cbew.AutoDesignation._f2a67_ = false;
 
 					FTComponent._c137_ un;
 
-					un = FTComponent._c137_._f2a69_( cbew.designation, main_prj, circ, cbew._f2a6e_, false );
+					un = FTComponent._c137_._f2a69_( cbew.designation, main_prj, circ, cbew.AutoDesignation, false );
 
 					if( un != null )
 					{
-						cbew._f2a6e_ = un;
-						cbew._f2a6e_._f2a67_ = true;
+						cbew.AutoDesignation = un;
+						cbew.AutoDesignation._f2a67_ = true;
 					}
 
 					cbew._e139_.cables = new List<FTComponent._c140_._c141_>();
@@ -840,23 +840,23 @@ namespace EvviVan
 						if( cmp.designation.StartsWith( "?" ))
 						{
 							cmp.designation = "?" + cmp.ID;
-							if( cmp._f2a6e_._f2a67_ )
-								cmp._f2a6e_._f2a62_ = "?" + cmp.ID;
+							if( cmp.AutoDesignation._f2a67_ )
+								cmp.AutoDesignation._f2a62_ = "?" + cmp.ID;
 						}
 					}
                     // Name-derived strips are renamed through their short name, other strips
                     // through the full designation.
                     if( ts_desigs != null && cmp.objectType == FTObject.ObjectType.TerminalStrip )
 					{
-                        if( cmp._f2a6e_._f2a67_ )
+                        if( cmp.AutoDesignation._f2a67_ )
 						{
-							string tmp = cmp._f2a6e_._f2a62_;
+							string tmp = cmp.AutoDesignation._f2a62_;
 							// Suffixes _1, _2, ... are appended to the original name until it is
 							// free in the destination. E.g. X1 taken gives X1_1, and then X1_2 if
 							// that is also taken.
 							for( int j = 1; ts_desigs.ContainsKey( tmp );j++ )
-								tmp = cmp._f2a6e_._f2a62_ + "_" + j;
-							cmp._f2a6e_._f2a62_ = tmp;
+								tmp = cmp.AutoDesignation._f2a62_ + "_" + j;
+							cmp.AutoDesignation._f2a62_ = tmp;
 						}
 						else
 						{
@@ -868,12 +868,12 @@ namespace EvviVan
 					}
 					if( cable_desigs != null && cmp.objectType == FTObject.ObjectType._e139_ )
 					{
-						if( cmp._f2a6e_._f2a67_ )
+						if( cmp.AutoDesignation._f2a67_ )
 						{
-							string tmp = cmp._f2a6e_._f2a62_;
+							string tmp = cmp.AutoDesignation._f2a62_;
 							for( int j = 1; cable_desigs.ContainsKey( tmp );j++ )
-								tmp = cmp._f2a6e_._f2a62_ + "_" + j;
-							cmp._f2a6e_._f2a62_ = tmp;
+								tmp = cmp.AutoDesignation._f2a62_ + "_" + j;
+							cmp.AutoDesignation._f2a62_ = tmp;
 						}
 						else
 						{

@@ -75,7 +75,7 @@ namespace EvviVan
 																cm.GraphProps.state = componentInfos[cm.ID];
 														}
 														else
-															if (cm._f2a3a_()._f2a36_ == true)
+															if (cm.GetTopGroupParent()._f2a36_ == true)
 															{ }
 												}
 												catch { }
@@ -799,7 +799,7 @@ namespace EvviVan
 						if (_f3863_[0].objectType == FTObject.ObjectType.Text)
 							if (_f3863_[0].GraphProps.text_box != null)
 								if ((Control.ModifierKeys & Keys.Shift) != Keys.Shift)  //	Allow paste as graphics, if the Shift key is hold pressed
-									data.SetText(String.Join(Environment.NewLine, _f3863_[0].GraphProps.text_box._f2218_));
+									data.SetText(String.Join(Environment.NewLine, _f3863_[0].GraphProps.text_box.Lines));
 				}
 				catch { }
 				try
@@ -807,7 +807,7 @@ namespace EvviVan
 					if (_f3863_.Count == 1)
 						if (_f3863_[0].objectType == FTObject.ObjectType._ea6_)
 							if (_f3863_[0].GraphProps.text_box != null)
-								data.SetText(String.Join(Environment.NewLine, _f3863_[0].GraphProps.text_box._f2218_));
+								data.SetText(String.Join(Environment.NewLine, _f3863_[0].GraphProps.text_box.Lines));
 				}
 				catch { }
 
@@ -915,10 +915,10 @@ namespace EvviVan
 					// not removed.
 					foreach (FTComponent cm in circ.Components)
 						if (cm.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
-							if (cm._f2a5d_ != null)
-								if (cm._f2a5d_ is FTConnector)
+							if (cm.OwnerObject != null)
+								if (cm.OwnerObject is FTConnector)
 								{
-									FTConnector cn = (FTConnector)cm._f2a5d_;
+									FTConnector cn = (FTConnector)cm.OwnerObject;
 									if (cn.component.GraphProps.state != FTComponent.ComponentGraphics.State.Selected)
 									{
 										if (cn._f2b00_ != null)

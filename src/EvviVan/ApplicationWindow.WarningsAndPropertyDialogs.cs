@@ -556,10 +556,10 @@ namespace EvviVan {
 				if (c != null) {
 					if ((c.GraphProps._f272e_ & FTComponent.ComponentGraphics._f2723_.Static) != 0)
 						return;
-					// _f2a3a_ replaces c, so every test after this line uses the returned
+					// GetTopGroupParent replaces c, so every test after this line uses the returned
 					// component.
 					if (c._f2a3f_)
-						c = c._f2a3a_();
+						c = c.GetTopGroupParent();
 					// When _f2a0e_ is set and _f2ae5_ returns a connector, that connector's dialog
 					// is opened instead.
 					if (c._f2a0e_ && c._f2ae5_() != null) {
@@ -588,8 +588,8 @@ namespace EvviVan {
 					}
 					// A functional diagram among the child components takes precedence over the
 					// group itself.
-					if (c._f2a33_ && c._f2a1d_ != null) {
-						foreach (FTComponent comp in c._f2a1d_) {
+					if (c._f2a33_ && c.GroupChildren != null) {
+						foreach (FTComponent comp in c.GroupChildren) {
 							if (comp.objectType == FTObject.ObjectType.FunctionalDiagram) {
 								_f154d_(circ, comp);
 								return;
@@ -676,7 +676,7 @@ namespace EvviVan {
 					string mo_name = c._f261a_.MoName;
 
 					//special handling:
-					if (c._f2a5d_ == null || c.is_cross_reference_object) {
+					if (c.OwnerObject == null || c.is_cross_reference_object) {
 						if (c.objectType == GalriVia.FTObject.ObjectType._e134_ && c.is_cross_reference_object) {
 							CrossReferenceDialog dialog = new CrossReferenceDialog(circ, c.ID, this);
 							dialog._f72_();

@@ -178,7 +178,7 @@ namespace EvviVan
 							new_conn._f2b08_="E"; new_conn.GraphProps._f2af3_=new PointD(0.0,0.0);
 							new_conn.conn_data=new FTConnector._c144_(); new_conn.conn_data.is_external_connector=true; new_conn.conn_data.description="~ElectricContact";
 							if(component.GraphProps.Layers.Length<1)
-								component.GraphProps._f2745_("default");
+								component.GraphProps.AddLayer("default");
 							FTComponent.ComponentGraphics.GraphicsLayer graph_layer=component.GraphProps.Layers[0];
 							component.AddConnector(graph_layer,new_conn);
 						}
@@ -408,7 +408,7 @@ namespace EvviVan
 			{
 				try
 				{
-					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0]._f288f_;
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0].Primitives;
 					double begin_angle=0.0;
 					double end_angle=0.0;
 					double r1=shapes[0].r1;
@@ -431,10 +431,10 @@ namespace EvviVan
 						if(FTCompare.IsNear(r1,ry,1E-8))
 							new_shape._f27b4_(new PointD(shapes[0].x1,shapes[0].y1),r1,begin_angle,end_angle,shapes[0].thickness,shapes[0].color,shapes[0]._f20b0_,shapes[0].style,GalriVia._f2e83_.CAP_NONE,GalriVia._f2e83_.CAP_NONE,cw);
 						else
-							new_shape._f27b5_(new PointD(shapes[0].x1,shapes[0].y1),r1,ry,begin_angle,end_angle,shapes[0]._f27a5_,shapes[0].thickness,shapes[0].color,shapes[0]._f20b0_,shapes[0].style,GalriVia._f2e83_.CAP_NONE,GalriVia._f2e83_.CAP_NONE,cw);
+							new_shape._f27b5_(new PointD(shapes[0].x1,shapes[0].y1),r1,ry,begin_angle,end_angle,shapes[0].Rotation,shapes[0].thickness,shapes[0].color,shapes[0]._f20b0_,shapes[0].style,GalriVia._f2e83_.CAP_NONE,GalriVia._f2e83_.CAP_NONE,cw);
 						component.GraphProps.Layers[0]._f28bc_(shapes[0]);
-						component.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] {new_shape},0);
-						shapes[0]._f21a8_=begin_angle;
+						component.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] {new_shape},0);
+						shapes[0].StartAngle=begin_angle;
 						shapes[0].end=end_angle;
 					}
 					else
@@ -442,9 +442,9 @@ namespace EvviVan
 						if(FTCompare.IsNear(r1,ry,1E-8))
 							new_shape._f27b2_(new PointD(shapes[0].x1,shapes[0].y1),r1,shapes[0].thickness,shapes[0].color,shapes[0]._f20b0_,shapes[0].style,cw);
 						else
-							new_shape._f27b3_(new PointD(shapes[0].x1,shapes[0].y1),r1,ry,shapes[0]._f27a5_,shapes[0].thickness,shapes[0].color,shapes[0]._f20b0_,shapes[0].style,cw);
+							new_shape._f27b3_(new PointD(shapes[0].x1,shapes[0].y1),r1,ry,shapes[0].Rotation,shapes[0].thickness,shapes[0].color,shapes[0]._f20b0_,shapes[0].style,cw);
 						component.GraphProps.Layers[0]._f28bc_(shapes[0]);
-						component.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] {new_shape},0);
+						component.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] {new_shape},0);
 					}
 				}
 				catch
@@ -453,7 +453,7 @@ namespace EvviVan
 			}
 			FTComponent target_comp=component;
 			if(component.IsConnected)
-				target_comp=component._f2a3a_();
+				target_comp=component.GetTopGroupParent();
 			// Rotation and scale are applied as deltas. With a current x zoom of 0.5 and an
 			// entered width of 2, kx is 4, and multiplying by it gives 2.
 			double diff_angle=n_rot-component.GraphProps.rotation;
@@ -479,7 +479,7 @@ namespace EvviVan
 				{
 					try
 					{
-						FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0]._f288f_;
+						FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0].Primitives;
 						if(!FTCompare.IsNear(cg_first_w,n_width_rx,1E-8) || !FTCompare.IsNear(old_height_ry,n_height_ry,1E-8))
 						{
 							// Keeps the rectangle centred when it is resized: w 10 to 6 moves x1
@@ -507,7 +507,7 @@ namespace EvviVan
 					double angle=Math.Atan2(-dh,dw)/Math.PI*180.0;
 					if(angle<0.0)
 						angle+=360.0;
-					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0]._f288f_;
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0].Primitives;
 					// The extent may be wider than the line shape itself; that margin is kept so
 					// the new extent is the length plus the same margin.
 					double w_diff=component.GraphProps.extent.Width - shapes[0].w;
@@ -547,7 +547,7 @@ namespace EvviVan
 					double y_diff=n_light_y-component.GraphProps.origin.Y;
 					if(component.objectType==FTObject.ObjectType._e137_)
 					{
-						FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0]._f288f_;
+						FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0].Primitives;
 						if(shapes!=null && component.GraphProps.Layers[0].graph_type==FTComponent.ComponentGraphics._f2725_.Circle)
 						{
 							// For this type the entered point is the shape centre, so the offset
@@ -569,9 +569,9 @@ namespace EvviVan
 					target_comp.GraphProps.rotation+=diff_angle;
 					target_comp.GraphProps._f0_*=kx;
 					target_comp.GraphProps._f1_*=ky;
-					// Components with _f2a1d_ entries use their own transform; the others rotate
+					// Components with GroupChildren entries use their own transform; the others rotate
 					// and scale around their extent centre.
-					if(target_comp._f2a1d_!=null && target_comp._f2a1d_.Count>0)
+					if(target_comp.GroupChildren!=null && target_comp.GroupChildren.Count>0)
 						target_comp._f2a40_(kx,ky,diff_angle,circ.Components);
 					else
 					{
@@ -629,7 +629,7 @@ namespace EvviVan
 								new FTSize(img_size),is_external);
 							component.GraphProps.extent=new FTSize(img_size);
 							component.GraphProps.Layers[0]._f2891_();
-							component.GraphProps._f2893_(shapes,0,1);
+							component.GraphProps.AddPrimitives(shapes,0,1);
 							component.GraphProps.Layers[0]._f2765_();
 							GalriVia.RectangleD new_extent=component.GraphProps.GetRealExtent();
 							if(component.GroupParent!=null)//group
@@ -676,7 +676,7 @@ namespace EvviVan
 					this.circ._f21c0_();
 					in_update=true;
 				}
-				component._f261a_._f2a0c_("posNoActuated",0);
+				component._f261a_.SetParameter("posNoActuated",0);
 				prepare_switching_pos(component,this.chk_var_layer_before_changed,true);
 				component.DKI.sym_name="CONFDV";
 				if(component._f2ac6_==null)
@@ -686,7 +686,7 @@ namespace EvviVan
 				if(new_comps!=null)
 					circ.Components.AddRange(new_comps);
 				if(component.GroupParent!=null)
-					component._f2a3a_()._f2a49_();
+					component.GetTopGroupParent()._f2a49_();
 			}
 			if(c_tabs.TabPages.Contains(tp_cyl_variants))
 			{	
@@ -718,7 +718,7 @@ namespace EvviVan
 					component._f2ac6_=new FTComponent._c134_();
 				component._f2ac6_._fe85_="cylinder";
 				if(component.GroupParent!=null)
-					component._f2a3a_()._f2a49_();
+					component.GetTopGroupParent()._f2a49_();
 			}
 			try
 			{
@@ -735,7 +735,7 @@ namespace EvviVan
 			if(component.objectType==FTObject.ObjectType._e138_ || component.objectType==FTObject.ObjectType._e135_ || 
 				component.objectType==FTObject.ObjectType._e137_ || component.objectType==FTObject.ObjectType._e136_)
 			{
-				FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0]._f288f_;
+				FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0].Primitives;
 				shapes[0].style=cg_line_style.style;
 				shapes[0].thickness=cg_thickness.thickness;
 				if(component.objectType==FTObject.ObjectType._e138_ || component.objectType==FTObject.ObjectType._e137_ || component.objectType==FTObject.ObjectType._e136_)
@@ -815,7 +815,7 @@ namespace EvviVan
 						// by the fill or shadow.
 						component.GraphProps.extent=new FTSize(bounds_extent.Width,bounds_extent.Height);
 						if(component.GroupParent!=null)//group
-							component._f2a3a_()._f2a49_();
+							component.GetTopGroupParent()._f2a49_();
 					}
 					if(cg_shadow_chk.Checked)
 					{
@@ -829,10 +829,10 @@ namespace EvviVan
 			if(component.GraphProps.text_box!=null)
 			{
 				Font n_font=components_lbl_font_tb.Font;
-				bool empty_label=component.GraphProps.text_box._f2218_==null || component.GraphProps.text_box._f2218_.Length<1;
+				bool empty_label=component.GraphProps.text_box.Lines==null || component.GraphProps.text_box.Lines.Length<1;
 				// The lines are joined and split again so tabs become spaces and the result is one
 				// array entry per line.
-				component.GraphProps.text_box._f2218_=string.Join("\n",components_lbl_tb.Lines).Replace("\t"," ").Split(new char[] {'\n'});
+				component.GraphProps.text_box.Lines=string.Join("\n",components_lbl_tb.Lines).Replace("\t"," ").Split(new char[] {'\n'});
 				component.GraphProps.text_box._f2767_=null;
 				component.GraphProps.text_box.color=components_lbl_color.Color;
 				component.GraphProps.text_box._fade_=n_font.Style;

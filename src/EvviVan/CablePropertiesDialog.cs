@@ -202,7 +202,7 @@ namespace EvviVan
         /// fill the wire grid with all wires and connectors in the cable
         /// </summary>
         /// <param name="CD">the ElectricCable instance</param>
-        private void PopulateWires(FTComponent._c13e_ CD)
+        private void PopulateWires(FTComponent.CableData CD)
         {
             if (CD == null) return;
 
@@ -231,7 +231,7 @@ namespace EvviVan
             DataGridViewCellStyle grayStyle = new DataGridViewCellStyle();
             grayStyle.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
             int i = 0;
-            foreach (FTComponent._c13e_._c13f_ wire in CD.wires)
+            foreach (FTComponent.CableData.CableWire wire in CD.wires)
             {
                 try // something may not be available during initiation
                 {
@@ -731,7 +731,7 @@ namespace EvviVan
             if (comp.Cable != null && comp.Cable.wires != null)
             {
                 circ._f2158_();
-                foreach (FTComponent._c13e_._c13f_ wire in comp.Cable.wires)
+                foreach (FTComponent.CableData.CableWire wire in comp.Cable.wires)
                 {
                     FTLine line = circ._f3f4_(wire._f1045_);
                     if (line != null)
@@ -923,7 +923,7 @@ namespace EvviVan
 
                                 if (cableComp != null && cableComp.Cable != null && wireCircuit != null)
                                 {
-                                    foreach (FTComponent._c13e_._c13f_ line in cableComp.Cable.wires)
+                                    foreach (FTComponent.CableData.CableWire line in cableComp.Cable.wires)
                                     {
                                         int line_number;
                                         if (int.TryParse(line._f2a8e_, out line_number))
@@ -998,7 +998,7 @@ namespace EvviVan
 
             // ok to leave with unset fields now (but make sure refdes is unique if set)
 
-            if (comp.Cable == null) comp.Cable = new FTComponent._c13e_();
+            if (comp.Cable == null) comp.Cable = new FTComponent.CableData();
 
             // find library if any
             FTProject project = parentWindow._f7d5_(circ);
@@ -1010,14 +1010,14 @@ namespace EvviVan
 
             // The wire list is rebuilt from scratch in grid order, so the grid row order becomes
             // the stored wire order. Any earlier reordering or renumbering takes effect here.
-            List<FTComponent._c13e_._c13f_> wires = comp.Cable.wires = new List<FTComponent._c13e_._c13f_>(_fa0_.Rows.Count);
+            List<FTComponent.CableData.CableWire> wires = comp.Cable.wires = new List<FTComponent.CableData.CableWire>(_fa0_.Rows.Count);
             foreach (DataGridViewRow row in _fa0_.Rows)
             {
                 // The new-row placeholder has no wire behind it, so it is skipped.
                 if (row.IsNewRow) continue; //you cant refer to an element that does not exist yet
                 DataGridViewTextBoxCell t1 = (DataGridViewTextBoxCell)row.Cells[1];
 
-                FTComponent._c13e_._c13f_ wireData = new FTComponent._c13e_._c13f_();
+                FTComponent.CableData.CableWire wireData = new FTComponent.CableData.CableWire();
 
                 wires.Add(wireData);
 

@@ -464,7 +464,7 @@ namespace EvviVan
 			{
 				if (comp.GraphProps.text_box!=null
 					&& comp.GraphProps.text_box._f2775_
-					&& comp._f2a5d_ == null)	// there is a text box on a component, which is not added by the program
+					&& comp.OwnerObject == null)	// there is a text box on a component, which is not added by the program
 				{
 					foreach (string att in comp.GraphProps.text_box._f276a_)
 						if (!this._f1e6d_(att) && !att.StartsWith("%"))

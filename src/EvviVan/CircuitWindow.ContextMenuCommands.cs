@@ -33,7 +33,7 @@ namespace EvviVan
           // undo step and changed flag are still recorded for them, so the return value is true
           // whenever the selection was non-empty.
           foreach (FTComponent comp in list_comp)
-            if (comp._f2a1d_ != null && comp._f2a1d_.Count > 0 && !comp._f2a36_)
+            if (comp.GroupChildren != null && comp.GroupChildren.Count > 0 && !comp._f2a36_)
             {
               // A cross-reference group is split into a start and a finish part. Each keeps its
               // visible text as an attribute so it still shows the same words after it leaves the
@@ -51,11 +51,11 @@ namespace EvviVan
                   {
                     // This null check comes after text_box was already read one line above, so it
                     // cannot prevent a null text_box failing there. Only an empty or missing
-                    // _f2218_ falls back to "".
+                    // Lines falls back to "".
                     string sref = start_comp.GraphProps.text_box != null &&
-                      start_comp.GraphProps.text_box._f2218_ != null &&
-                      start_comp.GraphProps.text_box._f2218_.Length > 0 ?
-                      start_comp.GraphProps.text_box._f2218_[0] : "";
+                      start_comp.GraphProps.text_box.Lines != null &&
+                      start_comp.GraphProps.text_box.Lines.Length > 0 ?
+                      start_comp.GraphProps.text_box.Lines[0] : "";
                     start_comp.SetAttribute("Reference", sref, "");
                     start_comp.GraphProps.text_box._f276a_ = new string[] { "Reference" };
                     start_comp.GraphProps.text_box._f2775_ = true;
@@ -72,8 +72,8 @@ namespace EvviVan
                   if (!finish_comp.GraphProps.text_box._f2775_)
                   {
                     string s_target = finish_comp.GraphProps.text_box != null &&
-                      finish_comp.GraphProps.text_box._f2218_ != null && finish_comp.GraphProps.text_box._f2218_.Length > 0 ?
-                      finish_comp.GraphProps.text_box._f2218_[0] : "";
+                      finish_comp.GraphProps.text_box.Lines != null && finish_comp.GraphProps.text_box.Lines.Length > 0 ?
+                      finish_comp.GraphProps.text_box.Lines[0] : "";
                     finish_comp.SetAttribute("Target", s_target, "");
                     finish_comp.GraphProps.text_box._f276a_ = new string[] { "Target" };
                     finish_comp.GraphProps.text_box._f2775_ = true;
@@ -83,7 +83,7 @@ namespace EvviVan
                 }
               }
 
-              foreach (FTComponent child in comp._f2a1d_)
+              foreach (FTComponent child in comp.GroupChildren)
               {
                 child.GroupParent = null;
                 // Both the group parent and _f2706_ are cleared so no child keeps a link to the
@@ -129,7 +129,7 @@ namespace EvviVan
                         // _f2f84_ suffix. Multi-line templates are kept as they are.
                         if (real_text.GraphProps.text_box._f276a_.Length == 1)
                           real_text.GraphProps.text_box._f276a_[0] = real_text.designation + FTConst._f2f84_;
-                        real_text._f2a5d_ = null;
+                        real_text.OwnerObject = null;
                         try
                         {
                           foreach (FTComponent child in comp._f2a3e_)
@@ -186,16 +186,16 @@ namespace EvviVan
 
           _f288_._f21c0_();
 
-          // A component whose _f2a5d_ owner is also selected is skipped, because turning the owner
+          // A component whose OwnerObject owner is also selected is skipped, because turning the owner
           // already moves it. Turning it again would apply the angle twice. Components attached to
           // a line are always turned on their own.
           foreach (FTComponent comp in list_comp)
-            if (comp._f2a5d_ == null ||
-              (comp._f2a5d_ is FTComponent &&
-              !list_comp.Contains(((FTComponent)comp._f2a5d_)._f2a3a_())) ||
-              (comp._f2a5d_ is FTConnector &&
-              !list_comp.Contains(((FTConnector)comp._f2a5d_).component._f2a3a_())) ||
-              comp._f2a5d_ is FTLine)
+            if (comp.OwnerObject == null ||
+              (comp.OwnerObject is FTComponent &&
+              !list_comp.Contains(((FTComponent)comp.OwnerObject).GetTopGroupParent())) ||
+              (comp.OwnerObject is FTConnector &&
+              !list_comp.Contains(((FTConnector)comp.OwnerObject).component.GetTopGroupParent())) ||
+              comp.OwnerObject is FTLine)
             {
               // The centre is origin plus half the extent. For example, origin (100, 40) with
               // extent 20×10 gives a centre of (110, 45).
@@ -206,7 +206,7 @@ namespace EvviVan
 
               // With (1, 1) as the scale, only the angle is passed on. A group hands it to its
               // children, while a single part turns about the centre worked out above.
-              if (comp._f2a1d_ != null && comp._f2a1d_.Count > 0)
+              if (comp.GroupChildren != null && comp.GroupChildren.Count > 0)
                 comp._f2a40_(1, 1, deg, _f288_.Components);
               else
                 comp._f2a4c_(1, 1, deg, center_x, center_y, _f288_.Components);
@@ -259,18 +259,18 @@ namespace EvviVan
           // Unlike rotation, components attached to a line are not included here. Skipped
           // components are only those whose owner is also selected.
           foreach (FTComponent comp in list_comp)
-            if (comp._f2a5d_ == null ||
-              (comp._f2a5d_ is FTComponent &&
-              !list_comp.Contains(((FTComponent)comp._f2a5d_)._f2a3a_())) ||
-              (comp._f2a5d_ is FTConnector &&
-              !list_comp.Contains(((FTConnector)comp._f2a5d_).component._f2a3a_())))
+            if (comp.OwnerObject == null ||
+              (comp.OwnerObject is FTComponent &&
+              !list_comp.Contains(((FTComponent)comp.OwnerObject).GetTopGroupParent())) ||
+              (comp.OwnerObject is FTConnector &&
+              !list_comp.Contains(((FTConnector)comp.OwnerObject).component.GetTopGroupParent())))
             {
               double center_x = comp.GraphProps.origin.X + comp.GraphProps.extent.Width / 2;
               double center_y = comp.GraphProps.origin.Y + comp.GraphProps.extent.Height / 2;
 
               comp._f29c4_(scale_x, scale_y, center_x, center_y, true);
 
-              if (comp._f2a1d_ != null && comp._f2a1d_.Count > 0)
+              if (comp.GroupChildren != null && comp.GroupChildren.Count > 0)
                 comp._f2a40_(scale_x, scale_y, 0, _f288_.Components);
               else
                 comp._f2a4c_(scale_x, scale_y, 0, center_x, center_y, _f288_.Components);
@@ -434,7 +434,7 @@ namespace EvviVan
 
             // The text is linked both ways: it points to the main part, and the main part lists it
             // in _f2ad3_.
-            symb_text._f2a5d_ = main_cmp;
+            symb_text.OwnerObject = main_cmp;
             if (main_cmp._f2ad3_ == null)
               main_cmp._f2ad3_ = new List<FTComponent>();
             main_cmp._f2ad3_.Add(symb_text);
@@ -467,10 +467,10 @@ namespace EvviVan
         FTCompBuffer list = _f288_._f24ba_(2);
         // When a single group is selected, its line children decide the target. If their
         // connections lead to two different ids, the jump is unclear and false is returned.
-        if (list != null && list.Count == 1 && list[0]._f2a1d_ != null)
+        if (list != null && list.Count == 1 && list[0].GroupChildren != null)
         {
           long cmp_id = 0;
-          foreach (FTComponent line in list[0]._f2a1d_)
+          foreach (FTComponent line in list[0].GroupChildren)
             if (line._f2a0e_)
             {
               FTConnector conn = line._f2ae5_();
@@ -492,7 +492,7 @@ namespace EvviVan
         // If nothing is selected, the last hovered object is used, but only while the _f201d_ flag
         // is set.
         if (list_comp.Count < 1 && _f288_._f201d_ && last_hover_comp != null)
-          list_comp.Add(last_hover_comp._f2a3a_());
+          list_comp.Add(last_hover_comp.GetTopGroupParent());
 
         if (list_comp != null && list_comp.Count == 1)
         {
@@ -531,7 +531,7 @@ namespace EvviVan
             FTComponent finish_comp = null;
             // A group with two or more children is a cross-reference pair. A single text-box
             // component acts as its own finish.
-            if (symb_comp._f2a1d_ != null && symb_comp._f2a1d_.Count >= 2)
+            if (symb_comp.GroupChildren != null && symb_comp.GroupChildren.Count >= 2)
             {
               start_comp = symb_comp._f29cd_();
               finish_comp = symb_comp._f29ce_();
@@ -550,9 +550,9 @@ namespace EvviVan
                 // the attribute.
                 if (!start_comp.GraphProps.text_box._f2775_)
                   ref_val = start_comp.GraphProps.text_box != null &&
-                    start_comp.GraphProps.text_box._f2218_ != null &&
-                    start_comp.GraphProps.text_box._f2218_.Length > 0 ?
-                    start_comp.GraphProps.text_box._f2218_[0] : "";
+                    start_comp.GraphProps.text_box.Lines != null &&
+                    start_comp.GraphProps.text_box.Lines.Length > 0 ?
+                    start_comp.GraphProps.text_box.Lines[0] : "";
               }
               try
               {
@@ -665,7 +665,7 @@ namespace EvviVan
                       else if (find_conn != null && find_conn.Length > 1 && symb_comp._f2acf_ != null)
                       {
                         FTCircuit.ComponentList<FTComponent> items_of_other = other_crt._f24b7_(1, false);
-                        if (items_of_other != null && items_of_other.Count == 1 && items_of_other[0]._f2a5d_ == conn)
+                        if (items_of_other != null && items_of_other.Count == 1 && items_of_other[0].OwnerObject == conn)
                         {
                           if (only_check)
                             return true;
@@ -692,7 +692,7 @@ namespace EvviVan
                       else if (find_conn != null && find_conn.Length > 1 && symb_comp._f2acf_ != null)
                       {
                         FTCircuit.ComponentList<FTComponent> items_of_other = _f288_._f24b7_(1, false);
-                        if (items_of_other != null && items_of_other.Count == 1 && items_of_other[0]._f2a5d_ == conn)
+                        if (items_of_other != null && items_of_other.Count == 1 && items_of_other[0].OwnerObject == conn)
                         {
                           if (only_check)
                             return true;
@@ -721,9 +721,9 @@ namespace EvviVan
           if (list2 != null && list2.Count == 1)
           {
             FTComponent cmp = list2[0];
-            if (cmp._f2a5d_ != null && cmp._f2a5d_ is FTConnector)
+            if (cmp.OwnerObject != null && cmp.OwnerObject is FTConnector)
             {
-              FTConnector conn = (FTConnector)cmp._f2a5d_;
+              FTConnector conn = (FTConnector)cmp.OwnerObject;
               if (conn.component != null)
               {
                 if (only_check)

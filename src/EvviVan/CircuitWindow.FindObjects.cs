@@ -80,8 +80,8 @@ namespace EvviVan
 					Color.Green, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
 				shapes.Add(line2);
 			}
-			layer._f2892_(shapes.ToArray());
-			c.GraphProps._f2892_(layer._f288f_, layerIndex);
+			layer.SetPrimitives(shapes.ToArray());
+			c.GraphProps.SetPrimitives(layer.Primitives, layerIndex);
 		}
 
 		private void CopyLinePicture(object dummy, FTComponent c, int layerIndex, string line_pic, double pressure)
@@ -100,7 +100,7 @@ namespace EvviVan
 					// extent.
 					if (c.GraphProps.Layers[0]._f288e_ > 0)
 					{
-						FTConnector connector = c.GraphProps.Layers[0]._f286c_[0];
+						FTConnector connector = c.GraphProps.Layers[0].Connectors[0];
 						offsetX = source.GraphProps.origin.X - source.GraphProps.extent.Width / 2.0 - connector.GraphProps._f2af3_.X;
 						offsetY = source.GraphProps.origin.Y - source.GraphProps.extent.Height / 2.0 - connector.GraphProps._f2af3_.Y;
 					}
@@ -110,7 +110,7 @@ namespace EvviVan
 					// graphics stay unchanged.
 					FTComponent.ComponentGraphics.GraphicsLayer layer = source.GraphProps.Layers[0].Clone(true, true);
 					layer._f2855_(-offsetX, -offsetY);
-					c.GraphProps._f2892_(layer._f288f_, layerIndex, color, width);
+					c.GraphProps.SetPrimitives(layer.Primitives, layerIndex, color, width);
 				}
 			}
 			catch
@@ -212,7 +212,7 @@ namespace EvviVan
 					// on all four sides.
 					if (bounds.X - tolerance <= localX && localX <= bounds.Left + bounds.Width + tolerance &&
 						bounds.Y - tolerance <= localY && localY <= bounds.Y + bounds.Height + tolerance &&
-						(comp._f2a1d_ == null || comp._f2a1d_.Count <= 0 || comp._f2a3c_(_f288_.Layers)) &&
+						(comp.GroupChildren == null || comp.GroupChildren.Count <= 0 || comp._f2a3c_(_f288_.Layers)) &&
 						(found == null || comp.GraphProps._f2720_ >= found.GraphProps._f2720_))
 					{
 						double distX = Math.Abs(bounds.Center.X - localX);
@@ -239,8 +239,8 @@ namespace EvviVan
 				{
 					// Only the first shape of the first layer is checked. A line part counts as an
 					// end grip when the pointer is within 3 units of either end point.
-					FTComponent.ComponentGraphics.GraphicsLayer.Primitive shape = found.GraphProps.Layers[0]._f288f_[0];
-					if (shape._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive shape = found.GraphProps.Layers[0].Primitives[0];
+					if (shape.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
 					{
 						PointD start = FTCircuit._f21a2_(found, shape.x1, shape.y1, 0.0);
 						PointD end = FTCircuit._f21a2_(found, shape.x2, shape.y2, 0.0);
@@ -253,16 +253,16 @@ namespace EvviVan
 				}
 				if (ParentWnd._f10e4_ && found.objectType == FTObject.ObjectType._e136_)
 				{
-					FTComponent.ComponentGraphics.GraphicsLayer.Primitive shape = found.GraphProps.Layers[0]._f288f_[0];
-					if (shape._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e15e_ &&
-						shape._f27aa_ != null && shape._f27ab_ != null)
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive shape = found.GraphProps.Layers[0].Primitives[0];
+					if (shape.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e15e_ &&
+						shape.PointsX != null && shape.PointsY != null)
 					{
-						int count = shape._f27aa_.Length;
+						int count = shape.PointsX.Length;
 						if (count > 0)
 						{
 							for (int i = 0; i < count; i++)
 							{
-								PointD point = FTCircuit._f21a2_(found, shape._f27aa_[i], shape._f27ab_[i], 0.0);
+								PointD point = FTCircuit._f21a2_(found, shape.PointsX[i], shape.PointsY[i], 0.0);
 								// There is no break, so when several points lie within 3 units,
 								// the last one wins.
 								if (FTCompare.IsNear(mouse, point, 3.0))
@@ -274,8 +274,8 @@ namespace EvviVan
 							{
 								for (int i = 0; i < count - 1; i++)
 								{
-									PointD p1 = FTCircuit._f21a2_(found, shape._f27aa_[i], shape._f27ab_[i], 0.0);
-									PointD p2 = FTCircuit._f21a2_(found, shape._f27aa_[i + 1], shape._f27ab_[i + 1], 0.0);
+									PointD p1 = FTCircuit._f21a2_(found, shape.PointsX[i], shape.PointsY[i], 0.0);
+									PointD p2 = FTCircuit._f21a2_(found, shape.PointsX[i + 1], shape.PointsY[i + 1], 0.0);
 									Segment segment = new Segment(p1, p2);
 									if (FTCompare.DistanceToSegment(new PointD(x, y), segment) < 3.0)
 										polyline_line_index = i;
@@ -427,7 +427,7 @@ namespace EvviVan
 					RotateToLocal(x, y, comp, rot, bounds, out localX, out localY);
 					if (bounds.X - tolerance <= localX && localX <= bounds.Left + bounds.Width + tolerance &&
 						bounds.Y - tolerance <= localY && localY <= bounds.Y + bounds.Height + tolerance &&
-						(comp._f2a1d_ == null || comp._f2a1d_.Count <= 0 || comp._f2a3c_(_f288_.Layers)) &&
+						(comp.GroupChildren == null || comp.GroupChildren.Count <= 0 || comp._f2a3c_(_f288_.Layers)) &&
 						(found == null || comp.GraphProps._f2720_ >= found.GraphProps._f2720_))
 					{
 						double distX = Math.Abs(bounds.Center.X - localX);
@@ -601,7 +601,7 @@ namespace EvviVan
 				// Only text boxes on layer 0 are found. The first hit in list order wins, with no
 				// ordering by size.
 				if (comp.GraphProps.layer == 0 && comp.GraphProps.text_box != null &&
-					comp.GraphProps.text_box._f2775_ && comp._f2a5d_ == null)
+					comp.GraphProps.text_box._f2775_ && comp.OwnerObject == null)
 				{
 					RectangleD bounds = comp.GraphProps._f274e_();
 					if (comp.objectType != FTObject.ObjectType.NA &&
@@ -690,7 +690,7 @@ namespace EvviVan
 						continue;
 					if (_f288_.Layers[layer] != null && !_f288_.Layers[layer].editable)
 						continue;
-					if (comp._f2a1d_ != null && comp._f2a1d_.Count > 0 && !comp._f2a3c_(_f288_.Layers))
+					if (comp.GroupChildren != null && comp.GroupChildren.Count > 0 && !comp._f2a3c_(_f288_.Layers))
 						continue;
 					if (comp.objectType == FTObject.ObjectType.TerminalStrip)
 						continue;
@@ -743,12 +743,12 @@ namespace EvviVan
 		private FTComponent AddTemporaryComponent(ref FTComponent comp, double x, double y, FTComponent logo_box)
 		{
 			comp = new FTComponent(FTObject.ObjectType.NA, logo_box);
-			comp.GraphProps._f2745_("default");
+			comp.GraphProps.AddLayer("default");
 			// The helper part has exactly one connector. RemoveTemporaryComponent reads index 0 of
 			// this array.
-			comp.GraphProps.Layers[0]._f286c_ = new FTConnector[1];
+			comp.GraphProps.Layers[0].Connectors = new FTConnector[1];
 			FTConnector connector = new FTConnector(FTObject.MediumType.NA);
-			comp.GraphProps.Layers[0]._f286c_[0] = connector;
+			comp.GraphProps.Layers[0].Connectors[0] = connector;
 			connector.component = comp;
 			connector.layer = comp.GraphProps.Layers[0];
 			connector.GraphProps._f2af3_ = new PointD(0.0, 0.0);
@@ -763,11 +763,11 @@ namespace EvviVan
 		{
 			// Both sides of a connection are cleared, so the remaining connector is not left
 			// pointing at the removed helper part.
-			if (comp.GraphProps.Layers[0]._f286c_ != null && comp.GraphProps.Layers[0]._f286c_[0].connection != null)
+			if (comp.GraphProps.Layers[0].Connectors != null && comp.GraphProps.Layers[0].Connectors[0].connection != null)
 			{
-				comp.GraphProps.Layers[0]._f286c_[0].connection.connection = null;
-				comp.GraphProps.Layers[0]._f286c_[0].connection.line = null;
-				comp.GraphProps.Layers[0]._f286c_[0].connection = null;
+				comp.GraphProps.Layers[0].Connectors[0].connection.connection = null;
+				comp.GraphProps.Layers[0].Connectors[0].connection.line = null;
+				comp.GraphProps.Layers[0].Connectors[0].connection = null;
 			}
 			_f288_.Components.Remove(comp);
 			// The caller's reference is set to null, so the removed part cannot be reused by

@@ -75,9 +75,9 @@ namespace EvviVan
 				{
 					if (_f2b6_._f3911_ != null)
 					{
-						foreach (GalriVia.FTComponent._c135_ jump in _f2b6_._f3911_)
+						foreach (GalriVia.FTComponent.Hyperlink jump in _f2b6_._f3911_)
 						{
-							if (jump._f2a13_ == GalriVia.FTComponent._c135_._f2a11_._e161_)
+							if (jump._f2a13_ == GalriVia.FTComponent.Hyperlink._f2a11_._e161_)
 							{
 								if (!ParentWnd._f13df_(null, _f288_))
 									return;
@@ -115,8 +115,8 @@ namespace EvviVan
 
 									// A followed text link becomes a jump of the same kind as the
 									// component's own _e161_ jumps, so both paths share _f4e9_.
-									GalriVia.FTComponent._c135_._f2a12_ da = GalriVia.FTComponent._c135_._f2a12_._e167_;
-									GalriVia.FTComponent._c135_ jump1 = new GalriVia.FTComponent._c135_(GalriVia.FTComponent._c135_._f2a11_._e161_, target, da);
+									GalriVia.FTComponent.Hyperlink._f2a12_ da = GalriVia.FTComponent.Hyperlink._f2a12_._e167_;
+									GalriVia.FTComponent.Hyperlink jump1 = new GalriVia.FTComponent.Hyperlink(GalriVia.FTComponent.Hyperlink._f2a11_._e161_, target, da);
 									_f4e9_(jump1);
 								}
 							}
@@ -668,11 +668,11 @@ namespace EvviVan
 							if (DateTime.Now.Subtract(_f46b_).TotalMilliseconds < 400 || _f288_._f24b2_(2).Count != 1 || ParentWnd.SharedSettings._f1105_)
 							{
 								GalriVia.FTComponent.ComponentGraphics.State state = comp.GraphProps.state;
-								if (comp._f2a5d_ is GalriVia.FTConnector)
+								if (comp.OwnerObject is GalriVia.FTConnector)
 								{
-									GalriVia.FTConnector owner = (GalriVia.FTConnector)comp._f2a5d_;
-									if (owner.component._f2a3a_()._f2a33_)
-										comp = owner.component._f2a3a_();
+									GalriVia.FTConnector owner = (GalriVia.FTConnector)comp.OwnerObject;
+									if (owner.component.GetTopGroupParent()._f2a33_)
+										comp = owner.component.GetTopGroupParent();
 									else
 										comp = owner.component;
 									comp._f2a4b_(state, ParentWnd.TypeFilter, ParentWnd._f10b3_, _f288_._f2080_);
@@ -715,10 +715,10 @@ namespace EvviVan
 						// try to go back to the parent-macro
 						if (comps2_.Count == 1 && comps2_[0]._f2a34_)
 						{
-							GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> clone_comps2_ = new GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>(comps2_[0]._f2a1d_);
-							foreach (GalriVia.FTComponent comp in comps2_[0]._f2a1d_)
+							GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> clone_comps2_ = new GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>(comps2_[0].GroupChildren);
+							foreach (GalriVia.FTComponent comp in comps2_[0].GroupChildren)
 							{
-								if (comp._f2a5d_ != null)
+								if (comp.OwnerObject != null)
 									clone_comps2_.Remove(comp);
 
 								foreach (GalriVia.FTConnector conn in comp)
@@ -926,14 +926,14 @@ namespace EvviVan
 				{
 					// Texts attached to a selected component or to a selected component's
 					// connector move with it and are excluded from alignment.
-					if (comp._f2a5d_ != null)
+					if (comp.OwnerObject != null)
 					{
 						try
 						{
-							if (comp._f2a5d_ is GalriVia.FTComponent && ((GalriVia.FTComponent)comp._f2a5d_).GraphProps.state ==
+							if (comp.OwnerObject is GalriVia.FTComponent && ((GalriVia.FTComponent)comp.OwnerObject).GraphProps.state ==
 								GalriVia.FTComponent.ComponentGraphics.State.Selected)
 								macro_list.Add(comp);
-							else if (comp._f2a5d_ is GalriVia.FTConnector && ((GalriVia.FTConnector)comp._f2a5d_).component.GraphProps.state ==
+							else if (comp.OwnerObject is GalriVia.FTConnector && ((GalriVia.FTConnector)comp.OwnerObject).component.GraphProps.state ==
 									 GalriVia.FTComponent.ComponentGraphics.State.Selected)
 								macro_list.Add(comp);
 						}
@@ -1074,7 +1074,7 @@ namespace EvviVan
 					// The new group takes the selection as its members and becomes the only
 					// selected object.
 					GalriVia.FTComponent comp = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType._e134_, _f288_._f3e2_(ViewId));
-					comp._f2a1d_ = comps1;
+					comp.GroupChildren = comps1;
 					comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
 					if (create_macro || cross_reference)
 					{

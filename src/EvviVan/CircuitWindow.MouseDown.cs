@@ -53,9 +53,9 @@ namespace EvviVan
 						bLine = true;
 						foreach (var cmp  in selComps)
 						{
-							if (cmp._f2a5d_ == null ||
-								!(cmp._f2a5d_ is GalriVia.FTLine) ||
-								((GalriVia.FTLine) cmp._f2a5d_).GraphProps.state !=
+							if (cmp.OwnerObject == null ||
+								!(cmp.OwnerObject is GalriVia.FTLine) ||
+								((GalriVia.FTLine) cmp.OwnerObject).GraphProps.state !=
 									GalriVia.FTLine._c124_.State.Selected)
 							{
 								bLine = false;
@@ -68,9 +68,9 @@ namespace EvviVan
 						bConn = true;
 						foreach (var cmp  in selComps)
 						{
-							if (cmp._f2a5d_ == null ||
-								!(cmp._f2a5d_ is GalriVia.FTConnector) ||
-								((GalriVia.FTConnector) cmp._f2a5d_).GraphProps.state !=
+							if (cmp.OwnerObject == null ||
+								!(cmp.OwnerObject is GalriVia.FTConnector) ||
+								((GalriVia.FTConnector) cmp.OwnerObject).GraphProps.state !=
 									GalriVia.FTConnector._c145_.State.Selected)
 							{
 								bConn = false;
@@ -512,7 +512,7 @@ namespace EvviVan
 									// because x and y are divided by zoom again later.
 									x = (int) (lmp_sel_comp.GraphProps.center.X*zoom);
 									y = (int) (lmp_sel_comp.GraphProps.center.Y*zoom);
-									con_track = lmp_sel_comp.GraphProps.Layers[0]._f286c_[0];
+									con_track = lmp_sel_comp.GraphProps.Layers[0].Connectors[0];
 									auto_move_sel_line = track_line;
 									_f2b4_ = _f2b0_;
 									track_line = null;
@@ -563,11 +563,11 @@ namespace EvviVan
 							{
 								try
 								{
-									// For cables, the first text layer is passed back to _f2892_
+									// For cables, the first text layer is passed back to SetPrimitives
 									// before _f208a_. If the layer is missing the exception is
 									// swallowed and selection goes on.
-									var texlay = track_comp.GraphProps.Layers[0]._f288f_[0];
-									track_comp.GraphProps.Layers[0]._f2892_(new[] { texlay });
+									var texlay = track_comp.GraphProps.Layers[0].Primitives[0];
+									track_comp.GraphProps.Layers[0].SetPrimitives(new[] { texlay });
 									track_comp._f208a_();
 								}
 								catch
@@ -680,10 +680,10 @@ namespace EvviVan
 								// The time is recorded only when the selection actually changes.
 								if (old_state != track_comp.GraphProps.state)
 									_f46b_ = System.DateTime.Now;
-								if (track_comp._f2a5d_ != null &&
-									track_comp._f2a5d_ is GalriVia.FTConnector)
+								if (track_comp.OwnerObject != null &&
+									track_comp.OwnerObject is GalriVia.FTConnector)
 								{
-									GalriVia.FTConnector con = (GalriVia.FTConnector) track_comp._f2a5d_;
+									GalriVia.FTConnector con = (GalriVia.FTConnector) track_comp.OwnerObject;
 									con.GraphProps._f2663_(GalriVia.FTConnector._c145_._f2657_.Flagged);
 									// A hidden connector, or one whose _f2b00_ has _f2ae9_ set,
 									// also flags the component it belongs to.
@@ -865,14 +865,14 @@ namespace EvviVan
 		/// The second kind opens a circuit by exact path. Returns false when nothing matches or
 		/// there is no project.
 		/// </summary>
-		private bool _f4e9_(GalriVia.FTComponent._c135_ ev)
+		private bool _f4e9_(GalriVia.FTComponent.Hyperlink ev)
 		{
 			var prj = ParentWnd._f7d5_(_f288_);
 			if (prj == null)
 				return false;
 			switch (ev._fe7c_)
 			{
-				case GalriVia.FTComponent._c135_._f2a12_._e166_:
+				case GalriVia.FTComponent.Hyperlink._f2a12_._e166_:
 					foreach (GalriVia.FTCircuit cir  in prj._f3290_)
 					{
 						var cir_path = prj._f3290_._f327a_(cir);
@@ -890,7 +890,7 @@ namespace EvviVan
 						}
 					}
 					break;
-				case GalriVia.FTComponent._c135_._f2a12_._e167_:
+				case GalriVia.FTComponent.Hyperlink._f2a12_._e167_:
 					foreach (GalriVia.FTCircuit cir  in prj._f3290_)
 					{
 						var cir_path = prj._f3290_._f327a_(cir);

@@ -236,7 +236,7 @@ namespace EvviVan
                                       ? component._f2a3b_().GraphProps.layer : component.GraphProps.layer;
                                 if (layerIndex != 0 && layerIndex >= 0 && layerIndex <= 255)
                                     if (this._f288_.Layers[layerIndex] == null || this._f288_.Layers[layerIndex].editable)
-                                        if (component._f2a1d_ == null || component._f2a1d_.Count <= 0 || component._f2a3c_(this._f288_.Layers))
+                                        if (component.GroupChildren == null || component.GroupChildren.Count <= 0 || component._f2a3c_(this._f288_.Layers))
                                             if ((component.GraphProps._f272e_ & FTComponent.ComponentGraphics._f2723_.Static) == 0
                                               && FTCircuit._f202c_(component, ParentWnd.TypeFilter, ParentWnd._f10b3_, this._f288_._f2080_))
                                             {
@@ -291,30 +291,30 @@ namespace EvviVan
                                                     // owner.
                                                     if (component.GraphProps.state == FTComponent.ComponentGraphics.State._f6c4_)
                                                     {
-                                                        if (component._f2a5d_ == null
-                                                            || (!(component._f2a5d_ is FTComponent)
-                                                                && !(component._f2a5d_ is FTConnector)))
+                                                        if (component.OwnerObject == null
+                                                            || (!(component.OwnerObject is FTComponent)
+                                                                && !(component.OwnerObject is FTConnector)))
                                                             component.GraphProps.state = FTComponent.ComponentGraphics.State.Normal;
-                                                        else if (component._f2a5d_ is FTComponent
-                                                            && ((FTComponent)component._f2a5d_).GraphProps.state != FTComponent.ComponentGraphics.State._f6c4_)
+                                                        else if (component.OwnerObject is FTComponent
+                                                            && ((FTComponent)component.OwnerObject).GraphProps.state != FTComponent.ComponentGraphics.State._f6c4_)
                                                             component.GraphProps.state = FTComponent.ComponentGraphics.State.Normal;
-                                                        else if (component._f2a5d_ is FTConnector
-                                                            && ((FTConnector)component._f2a5d_).component.GraphProps.state != FTComponent.ComponentGraphics.State._f6c4_)
+                                                        else if (component.OwnerObject is FTConnector
+                                                            && ((FTConnector)component.OwnerObject).component.GraphProps.state != FTComponent.ComponentGraphics.State._f6c4_)
                                                             component.GraphProps.state = FTComponent.ComponentGraphics.State.Normal;
 
                                                         selected1 = component.GraphProps.state == FTComponent.ComponentGraphics.State.Normal;
                                                     }
                                                     else if (component.GraphProps.state == FTComponent.ComponentGraphics.State._f6c5_)
                                                     {
-                                                        if (component._f2a5d_ == null
-                                                            || (!(component._f2a5d_ is FTComponent)
-                                                                && !(component._f2a5d_ is FTConnector)))
+                                                        if (component.OwnerObject == null
+                                                            || (!(component.OwnerObject is FTComponent)
+                                                                && !(component.OwnerObject is FTConnector)))
                                                             component.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                                                        else if (component._f2a5d_ is FTComponent
-                                                            && ((FTComponent)component._f2a5d_).GraphProps.state != FTComponent.ComponentGraphics.State._f6c5_)
+                                                        else if (component.OwnerObject is FTComponent
+                                                            && ((FTComponent)component.OwnerObject).GraphProps.state != FTComponent.ComponentGraphics.State._f6c5_)
                                                             component.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                                                        else if (component._f2a5d_ is FTConnector
-                                                            && ((FTConnector)component._f2a5d_).component.GraphProps.state != FTComponent.ComponentGraphics.State._f6c5_)
+                                                        else if (component.OwnerObject is FTConnector
+                                                            && ((FTConnector)component.OwnerObject).component.GraphProps.state != FTComponent.ComponentGraphics.State._f6c5_)
                                                             component.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
 
                                                         selected1 = component.GraphProps.state == FTComponent.ComponentGraphics.State.Selected;
@@ -393,11 +393,11 @@ namespace EvviVan
                             FTObject.MediumType src_layer_type = FTObject.MediumType.NA;
                             if (this.comp_from != null)
                             {
-                                this.comp_from.GraphProps.Layers[0]._f286c_[0]._f2b28_();
-                                src_layer_type = this.comp_from.GraphProps.Layers[0]._f286c_[0]._f1d51_;
+                                this.comp_from.GraphProps.Layers[0].Connectors[0]._f2b28_();
+                                src_layer_type = this.comp_from.GraphProps.Layers[0].Connectors[0]._f1d51_;
                             }
                             if (this.comp_to != null)
-                                this.comp_to.GraphProps.Layers[0]._f286c_[0]._f2b28_();
+                                this.comp_to.GraphProps.Layers[0].Connectors[0]._f2b28_();
 
                             FTConnector tmp_connector = this._f3f8_((double)x / zoom, (double)y / zoom, true, true, src_layer_type);
                             if (tmp_connector != null)
@@ -408,7 +408,7 @@ namespace EvviVan
                                 {
                                     try
                                     {
-                                        FTConnector dst_connector = this.comp_from.GraphProps.Layers[0]._f286c_[0];
+                                        FTConnector dst_connector = this.comp_from.GraphProps.Layers[0].Connectors[0];
                                         double orgX = this._f291_.X / 1;
                                         double orgY = this._f291_.Y / 1;
 
@@ -499,8 +499,8 @@ namespace EvviVan
                                 {
                                     try
                                     {
-                                        FTConnector connector_from = this.comp_from.GraphProps.Layers[0]._f286c_[0];
-                                        FTConnector connector_to = this.comp_to.GraphProps.Layers[0]._f286c_[0];
+                                        FTConnector connector_from = this.comp_from.GraphProps.Layers[0].Connectors[0];
+                                        FTConnector connector_to = this.comp_to.GraphProps.Layers[0].Connectors[0];
                                         double orgX = this._f291_.X / 1;
                                         double orgY = this._f291_.Y / 1;
 
@@ -555,7 +555,7 @@ namespace EvviVan
 
                             if (this.comp_from != null)
                             {
-                                FTConnector from_connector = this.comp_from.GraphProps.Layers[0]._f286c_[0];
+                                FTConnector from_connector = this.comp_from.GraphProps.Layers[0].Connectors[0];
                                 from_connector._f2b28_();
                             }
 
@@ -766,14 +766,14 @@ namespace EvviVan
                             {
                                 FTComponent component = cuiCompArray[0];
                                 this._f463_(component, aryRects);
-                                component.GraphProps.origin = component.GraphProps._f2707_;
+                                component.GraphProps.origin = component.GraphProps.UndoOrigin;
                                 try
                                 {
                                     if (component._f262c_ != null)
-                                        component._f262c_.GraphProps.origin = component._f262c_.GraphProps._f2707_;
+                                        component._f262c_.GraphProps.origin = component._f262c_.GraphProps.UndoOrigin;
                                     foreach (FTComponent.ComponentAttribute attribute in component._f2a5e_)
                                         if (attribute._f2a18_ != null)
-                                            attribute._f2a18_.GraphProps.origin = attribute._f2a18_.GraphProps._f2707_;
+                                            attribute._f2a18_.GraphProps.origin = attribute._f2a18_.GraphProps.UndoOrigin;
                                 }
                                 catch { }
 
@@ -803,10 +803,10 @@ namespace EvviVan
                                             if (component.GraphProps._f2656_ == 0 || ParentWnd.SharedSettings._f1105_)
                                                 if (component.objectType == FTObject.ObjectType.Text)
                                                 {
-                                                    if (component._f2a5d_ is FTConnector)
+                                                    if (component.OwnerObject is FTConnector)
                                                     {
-                                                        FTConnector connector = (FTConnector)component._f2a5d_;
-                                                        connector.component._f2a3a_()._f2a4b_(component.GraphProps.state, ParentWnd.TypeFilter, ParentWnd._f10b3_, this._f288_._f2080_);
+                                                        FTConnector connector = (FTConnector)component.OwnerObject;
+                                                        connector.component.GetTopGroupParent()._f2a4b_(component.GraphProps.state, ParentWnd.TypeFilter, ParentWnd._f10b3_, this._f288_._f2080_);
                                                     }
 
                                                     cuiCompArray = this._f288_._f24b2_();
@@ -912,8 +912,8 @@ namespace EvviVan
                                     // Positions are always worked out from the drag-start origin
                                     // plus the total offset, not the previous position, so
                                     // rounding does not pile up across moves.
-                                    double posX = component.GraphProps._f2707_.X + distance_x1;
-                                    double posY = component.GraphProps._f2707_.Y + distance_y1;
+                                    double posX = component.GraphProps.UndoOrigin.X + distance_x1;
+                                    double posY = component.GraphProps.UndoOrigin.Y + distance_y1;
 
                                     double roundPosX = Math.Round(posX, 2);
                                     double roundPosY = Math.Round(posY, 2);
@@ -988,7 +988,7 @@ namespace EvviVan
                                         double y2 = rect1.Bottom;
 
                                         if (component.Cable != null && component.Cable.wires != null)
-                                            foreach (FTComponent._c13e_._c13f_ wire in component.Cable.wires)
+                                            foreach (FTComponent.CableData.CableWire wire in component.Cable.wires)
                                             {
                                                 FTLine line = this._f288_._f3f4_(wire._f1045_);
                                                 if (line != null && line._f262c_ != null)
@@ -997,8 +997,8 @@ namespace EvviVan
                                                     double origin_y = line._f262c_.GraphProps.origin.Y;
                                                     double width = line._f262c_.GraphProps.extent.Width;
                                                     double height = line._f262c_.GraphProps.extent.Height;
-                                                    double dx1 = line._f262c_.GraphProps._f2707_.X + distance_x1;
-                                                    double dy1 = line._f262c_.GraphProps._f2707_.Y + distance_y1;
+                                                    double dx1 = line._f262c_.GraphProps.UndoOrigin.X + distance_x1;
+                                                    double dy1 = line._f262c_.GraphProps.UndoOrigin.Y + distance_y1;
 
                                                     // Cable wire labels slide along the cable's long
                                                     // axis. A label returns to its drag-start spot when
@@ -1026,7 +1026,7 @@ namespace EvviVan
                                                     else if (mayBeMove && !horizontal && (origin_y + height + 5 > y1 && origin_y - 5 < y2))
                                                         line._f262c_.GraphProps.origin.X = dx1;
                                                     else
-                                                        line._f262c_.GraphProps.origin = line._f262c_.GraphProps._f2707_;
+                                                        line._f262c_.GraphProps.origin = line._f262c_.GraphProps.UndoOrigin;
                                                 }
                                             }
                                     }
@@ -1151,7 +1151,7 @@ namespace EvviVan
                             {
                                 // A pending transfer also follows the pointer in its own view.
                                 // Each part is its drag-start origin plus the snapped offset.
-                                component.GraphProps.origin = component.GraphProps._f2707_
+                                component.GraphProps.origin = component.GraphProps.UndoOrigin
                                     + new SizeD(distance_x1, distance_y1);
 
                                 // Lines are pulled along only for parts with no _f2a23_ or whose
@@ -1218,7 +1218,7 @@ namespace EvviVan
 
                         if (this.comp_from != null && connector1 != null)
                         {
-                            FTConnector connector2 = this.comp_from.GraphProps.Layers[0]._f286c_[0];
+                            FTConnector connector2 = this.comp_from.GraphProps.Layers[0].Connectors[0];
                             connector1._f2b28_();
 
                             if (this._f2ae_ == null || (this._f2ae_._f2b0b_ && this._f2ae_._f2aed_))
@@ -1324,7 +1324,7 @@ namespace EvviVan
                             if (components.Count == 1)
                             {
                                 FTComponent component = components[0];
-                                FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] arc = component.GraphProps.Layers[0]._f288f_;
+                                FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] arc = component.GraphProps.Layers[0].Primitives;
 
                                 double distance_x1 = FTObject._f26b1_(1, component.GraphProps.rotation,
                                     arc[0].x1 * component.GraphProps._f0_, arc[0].y1 * component.GraphProps._f1_);
@@ -1414,10 +1414,10 @@ namespace EvviVan
                                 try
                                 {
                                     if (component.GraphProps.Layers != null && component.GraphProps.Layers.Length > 0
-                                        && component.GraphProps.Layers[0]._f286c_ != null
+                                        && component.GraphProps.Layers[0].Connectors != null
                                         && !FTCompare._f2fc8_(aux_x))
                                     {
-                                        foreach (FTConnector connector in component.GraphProps.Layers[0]._f286c_)
+                                        foreach (FTConnector connector in component.GraphProps.Layers[0].Connectors)
                                         {
                                             // Scales each connector's X offset by the ratio of the
                                             // new chord length to the old one, so connectors keep
@@ -1461,7 +1461,7 @@ namespace EvviVan
                                 double rotation = component.GraphProps.rotation;
                                 double scaleX = component.GraphProps._f0_;
                                 double scaleY = component.GraphProps._f1_;
-                                FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] arc = component.GraphProps.Layers[0]._f288f_;
+                                FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] arc = component.GraphProps.Layers[0].Primitives;
 
                                 double distance_x3 = 0;
                                 double distance_y3 = 0;
@@ -1489,8 +1489,8 @@ namespace EvviVan
                                 // point infinite or NaN.
                                 if (FTCompare._f2fc8_(rotation))
                                 {
-                                    arc[0]._f27aa_[arc_point_index] = this.draw_point2.X / scaleX;
-                                    arc[0]._f27ab_[arc_point_index] = this.draw_point2.Y / scaleY;
+                                    arc[0].PointsX[arc_point_index] = this.draw_point2.X / scaleX;
+                                    arc[0].PointsY[arc_point_index] = this.draw_point2.Y / scaleY;
                                 }
                                 else
                                 {
@@ -1498,8 +1498,8 @@ namespace EvviVan
                                     // by -rotation before it is divided by the scales, so the
                                     // stored arc point is in the part's own unrotated, unscaled
                                     // frame. With no rotation the plain division is enough.
-                                    arc[0]._f27aa_[arc_point_index] = FTObject._f26b1_(1, -rotation, this.draw_point2.X, this.draw_point2.Y) / scaleX;
-                                    arc[0]._f27ab_[arc_point_index] = FTObject._f26b1_(0, -rotation, this.draw_point2.X, this.draw_point2.Y) / scaleY;
+                                    arc[0].PointsX[arc_point_index] = FTObject._f26b1_(1, -rotation, this.draw_point2.X, this.draw_point2.Y) / scaleX;
+                                    arc[0].PointsY[arc_point_index] = FTObject._f26b1_(0, -rotation, this.draw_point2.X, this.draw_point2.Y) / scaleY;
                                 }
 
                                 // The geometry is recomputed after the arc point changes and
@@ -1643,9 +1643,9 @@ namespace EvviVan
                                         double deltaWidth = FTObject._f26b1_(1, -aux_rotation,
                                             this._f2d8_ * distance_x,
                                             this._f2d8_ * distance_y);
-                                        double auxWidth = component.GraphProps._f2708_.Width;
-                                        double auxCenterX = component.GraphProps._f2707_.X + auxWidth / 2;
-                                        double auxCenterY = component.GraphProps._f2707_.Y + component.GraphProps._f2708_.Height / 2;
+                                        double auxWidth = component.GraphProps.UndoExtent.Width;
+                                        double auxCenterX = component.GraphProps.UndoOrigin.X + auxWidth / 2;
+                                        double auxCenterY = component.GraphProps.UndoOrigin.Y + component.GraphProps.UndoExtent.Height / 2;
 
                                         double newWidth = auxWidth + deltaWidth;
                                         double newCenterX = auxCenterX + (newWidth - auxWidth) / 2;
@@ -1676,8 +1676,8 @@ namespace EvviVan
 
                                         if (widthValid)
                                         {
-                                            component.GraphProps.origin.X = component.GraphProps._f2707_.X + auxEdgeX - newEdgeX;
-                                            component.GraphProps.origin.Y = component.GraphProps._f2707_.Y + auxEdgeY - newEdgeY;
+                                            component.GraphProps.origin.X = component.GraphProps.UndoOrigin.X + auxEdgeX - newEdgeX;
+                                            component.GraphProps.origin.Y = component.GraphProps.UndoOrigin.Y + auxEdgeY - newEdgeY;
                                             foreach (FTConnector connector in component)
                                                 connector.GraphProps._f2af3_.X -=
                                                     this._f2d8_ * (newWidth - currentWidth) / 2;
@@ -1698,7 +1698,7 @@ namespace EvviVan
                                                 -component.GraphProps.extent.Height / 2),
                                                 new PointD(component.GraphProps.extent.Width / 2, -component.GraphProps.extent.Height / 2),
                                                 SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
-                                            component.GraphProps.Layers[0]._f2892_(arc1);
+                                            component.GraphProps.Layers[0].SetPrimitives(arc1);
 
                                             component._f208a_();
 
@@ -1830,12 +1830,12 @@ namespace EvviVan
                                 double aux_scaleX = component.GraphProps._f0_ / component.GraphProps._f2715_;
                                 double aux_scaleY = component.GraphProps._f1_ / component.GraphProps._f2716_;
 
-                                if (component._f2a1d_ != null && component._f2a1d_.Count > 0)
+                                if (component.GroupChildren != null && component.GroupChildren.Count > 0)
                                     component._f2a40_(aux_scaleX, aux_scaleY, 0, this._f288_.Components);
                                 else
                                 {
-                                    double aux_center_x = component.GraphProps._f2707_.X + component.GraphProps.extent.Width / 2;
-                                    double aux_center_y = component.GraphProps._f2707_.Y + component.GraphProps.extent.Height / 2;
+                                    double aux_center_x = component.GraphProps.UndoOrigin.X + component.GraphProps.extent.Width / 2;
+                                    double aux_center_y = component.GraphProps.UndoOrigin.Y + component.GraphProps.extent.Height / 2;
 
                                     if (!widthAlwaysScale || !heightAlwaysScale)
                                     {
@@ -1852,13 +1852,13 @@ namespace EvviVan
                                                 // the part's rotation before it is added.
                                                 change_x1 = component.GraphProps.extent.Width / 2 * component.GraphProps._f0_ -
                                                     component.GraphProps.extent.Width / 2 * component.GraphProps._f2715_;
-                                                aux_center_x = component.GraphProps._f2707_.X;
+                                                aux_center_x = component.GraphProps.UndoOrigin.X;
                                             }
                                             else
                                             {
                                                 change_x1 = component.GraphProps.extent.Width / 2 * component.GraphProps._f2715_ -
                                                     component.GraphProps.extent.Width / 2 * component.GraphProps._f0_;
-                                                aux_center_x = component.GraphProps._f2707_.X + component.GraphProps.extent.Width;
+                                                aux_center_x = component.GraphProps.UndoOrigin.X + component.GraphProps.extent.Width;
                                             }
 
                                         if (!heightAlwaysScale)
@@ -1866,18 +1866,18 @@ namespace EvviVan
                                             {
                                                 change_y1 = component.GraphProps.extent.Height / 2 * component.GraphProps._f1_ -
                                                     component.GraphProps.extent.Height / 2 * component.GraphProps._f2716_;
-                                                aux_center_y = component.GraphProps._f2707_.Y;
+                                                aux_center_y = component.GraphProps.UndoOrigin.Y;
                                             }
                                             else
                                             {
                                                 change_y1 = component.GraphProps.extent.Height / 2 * component.GraphProps._f2716_ -
                                                     component.GraphProps.extent.Height / 2 * component.GraphProps._f1_;
-                                                aux_center_y = component.GraphProps._f2707_.Y + component.GraphProps.extent.Height;
+                                                aux_center_y = component.GraphProps.UndoOrigin.Y + component.GraphProps.extent.Height;
                                             }
 
-                                        component.GraphProps.origin.X = component.GraphProps._f2707_.X
+                                        component.GraphProps.origin.X = component.GraphProps.UndoOrigin.X
                                             + FTObject._f26b1_(1, aux_rotation, change_x1, change_y1);
-                                        component.GraphProps.origin.Y = component.GraphProps._f2707_.Y
+                                        component.GraphProps.origin.Y = component.GraphProps.UndoOrigin.Y
                                             + FTObject._f26b1_(0, aux_rotation, change_x1, change_y1);
 
                                         if (component.objectType == FTObject.ObjectType._e13a_)
@@ -1886,24 +1886,24 @@ namespace EvviVan
 
                                             if (component1 != null && component.GraphProps.Layers != null && component.GraphProps.Layers.Length > 0)
                                             {
-                                                FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] arc = component.GraphProps.Layers[0]._f288f_;
+                                                FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] arc = component.GraphProps.Layers[0].Primitives;
                                                 if (arc.Length > 2)
                                                 {
-                                                    if (arc[2]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc)
+                                                    if (arc[2].ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc)
                                                     {
                                                         // For an arc-type dimension line, the arc's midpoint
                                                         // Y sign shows which side the value text sits on.
                                                         // The text is later moved by the change of the box
                                                         // edge on that side.
-                                                        PointD arcMid = arc[2]._f2817_(arc[2]._f21a8_ + (GalriVia._c1b1_._f30f2_(arc[2]._f21a8_, arc[2].end)) / 2,
+                                                        PointD arcMid = arc[2]._f2817_(arc[2].StartAngle + (GalriVia._c1b1_._f30f2_(arc[2].StartAngle, arc[2].end)) / 2,
                                                             1, 1);
                                                         double sign = Math.Sign(arcMid.Y);
 
                                                         double offset_x = component.GraphProps.origin.X + component.GraphProps.extent.Width / 2
-                                                            - (component.GraphProps._f2707_.X + component.GraphProps.extent.Width / 2);
+                                                            - (component.GraphProps.UndoOrigin.X + component.GraphProps.extent.Width / 2);
                                                         double offset_y = component.GraphProps.origin.Y + component.GraphProps.extent.Height / 2
                                                             + component.GraphProps.extent.Height / 2 * component.GraphProps._f1_ * sign
-                                                            - (component.GraphProps._f2707_.Y + component.GraphProps.extent.Height / 2
+                                                            - (component.GraphProps.UndoOrigin.Y + component.GraphProps.extent.Height / 2
                                                             + component.GraphProps.extent.Height / 2 * component.GraphProps._f2716_ * sign);
 
                                                         // The text is first reset to its drag-start origin
@@ -1911,10 +1911,10 @@ namespace EvviVan
                                                         // shifted in the unrotated frame and rotated forward
                                                         // about the new centre. Skipping the reset would
                                                         // pile up offsets on every mouse move.
-                                                        component1.GraphProps.origin.X = component1.GraphProps._f2707_.X;
-                                                        component1.GraphProps.origin.Y = component1.GraphProps._f2707_.Y;
-                                                        component1._f29c6_(-component.GraphProps.rotation, component.GraphProps._f2707_.X + component.GraphProps.extent.Width / 2,
-                                                            component.GraphProps._f2707_.Y + component.GraphProps.extent.Height / 2, true);
+                                                        component1.GraphProps.origin.X = component1.GraphProps.UndoOrigin.X;
+                                                        component1.GraphProps.origin.Y = component1.GraphProps.UndoOrigin.Y;
+                                                        component1._f29c6_(-component.GraphProps.rotation, component.GraphProps.UndoOrigin.X + component.GraphProps.extent.Width / 2,
+                                                            component.GraphProps.UndoOrigin.Y + component.GraphProps.extent.Height / 2, true);
 
                                                         component1.GraphProps.origin.X += offset_x;
                                                         component1.GraphProps.origin.Y += offset_y;
@@ -1927,16 +1927,16 @@ namespace EvviVan
                                                         double sign = Math.Sign(arc[2].y1);
 
                                                         double offset_x = component.GraphProps.origin.X + component.GraphProps.extent.Width / 2
-                                                            - (component.GraphProps._f2707_.X + component.GraphProps.extent.Width / 2);
+                                                            - (component.GraphProps.UndoOrigin.X + component.GraphProps.extent.Width / 2);
                                                         double offset_y = component.GraphProps.origin.Y + component.GraphProps.extent.Height / 2
                                                             + component.GraphProps.extent.Height / 2 * component.GraphProps._f1_ * sign
-                                                            - (component.GraphProps._f2707_.Y + component.GraphProps.extent.Height / 2
+                                                            - (component.GraphProps.UndoOrigin.Y + component.GraphProps.extent.Height / 2
                                                             + component.GraphProps.extent.Height / 2 * component.GraphProps._f2716_ * sign);
 
-                                                        component1.GraphProps.origin.X = component1.GraphProps._f2707_.X;
-                                                        component1.GraphProps.origin.Y = component1.GraphProps._f2707_.Y;
-                                                        component1._f29c6_(-component.GraphProps.rotation, component.GraphProps._f2707_.X + component.GraphProps.extent.Width / 2,
-                                                            component.GraphProps._f2707_.Y + component.GraphProps.extent.Height / 2, true);
+                                                        component1.GraphProps.origin.X = component1.GraphProps.UndoOrigin.X;
+                                                        component1.GraphProps.origin.Y = component1.GraphProps.UndoOrigin.Y;
+                                                        component1._f29c6_(-component.GraphProps.rotation, component.GraphProps.UndoOrigin.X + component.GraphProps.extent.Width / 2,
+                                                            component.GraphProps.UndoOrigin.Y + component.GraphProps.extent.Height / 2, true);
 
                                                         component1.GraphProps.origin.X += offset_x;
                                                         component1.GraphProps.origin.Y += offset_y;
@@ -1956,9 +1956,9 @@ namespace EvviVan
 
                                 if (aryRects.Count < 200) aryRects.Add(component.GraphProps._f2751_());
 
-                                if (component._f2a1d_ != null && component._f2a1d_.Count > 0)
+                                if (component.GroupChildren != null && component.GroupChildren.Count > 0)
                                 {
-                                    foreach (FTComponent child in component._f2a1d_)
+                                    foreach (FTComponent child in component.GroupChildren)
                                         this._f288_._f211d_(aryRects, new SetStatusTextDelegate(ParentWnd._f134c_), child);
                                 }
 
@@ -2015,14 +2015,14 @@ namespace EvviVan
                             // drag-start angle, not the absolute angle.
                             double difAngle = component.GraphProps.rotation - component.GraphProps._f2718_;
                             if (component.objectType == FTObject.ObjectType.Table && component._f2a1e_ != null)
-                                component._f2a4d_(difAngle, component.GraphProps._f2707_.X + component.GraphProps.extent.Width / 2,
-                                    component.GraphProps._f2707_.Y + component.GraphProps.extent.Height / 2);
-                            else if (component._f2a1d_ != null && component._f2a1d_.Count > 0)
+                                component._f2a4d_(difAngle, component.GraphProps.UndoOrigin.X + component.GraphProps.extent.Width / 2,
+                                    component.GraphProps.UndoOrigin.Y + component.GraphProps.extent.Height / 2);
+                            else if (component.GroupChildren != null && component.GroupChildren.Count > 0)
                                 component._f2a40_(1, 1, difAngle, this._f288_.Components);
                             else
                             {
-                                double originX1 = component.GraphProps._f2707_.X + component.GraphProps.extent.Width / 2;
-                                double originY1 = component.GraphProps._f2707_.Y + component.GraphProps.extent.Height / 2;
+                                double originX1 = component.GraphProps.UndoOrigin.X + component.GraphProps.extent.Width / 2;
+                                double originY1 = component.GraphProps.UndoOrigin.Y + component.GraphProps.extent.Height / 2;
                                 component._f2a4c_(1, 1, difAngle, originX1, originY1, this._f288_.Components);
                             }
 
@@ -2063,9 +2063,9 @@ namespace EvviVan
                             this._f293_.Inflate(2, 2);
                             aryRects.Add(this._f293_);
 
-                            if (component._f2a1d_ != null && component._f2a1d_.Count > 0)
+                            if (component.GroupChildren != null && component.GroupChildren.Count > 0)
                             {
-                                foreach (FTComponent child in component._f2a1d_)
+                                foreach (FTComponent child in component.GroupChildren)
                                     this._f288_._f211d_(aryRects, new SetStatusTextDelegate(ParentWnd._f134c_), child);
                             }
 

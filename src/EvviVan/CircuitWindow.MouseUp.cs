@@ -245,7 +245,7 @@ namespace EvviVan
 					if (_f29e_ != EditSubmode._e30_)
 						return;
 					comp = new FTComponent(FTObject.ObjectType.Text, logo);
-					comp.GraphProps._f2745_("default");
+					comp.GraphProps.AddLayer("default");
 					comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
 					comp.GraphProps.text_box.color = o._f10f5_;
 					comp.GraphProps.text_box.height = o._f1189_;
@@ -287,7 +287,7 @@ namespace EvviVan
 						table_font = o._f1191_;
 					}
 					comp = new FTComponent(table == FTComponent.ComponentGraphics.FTTextBox.TextType._ea6_ ? FTObject.ObjectType._ea6_ : FTObject.ObjectType.Table, logo);
-					comp.GraphProps._f2745_("default");
+					comp.GraphProps.AddLayer("default");
 					comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new string[] { "<...>" }, o._f10f6_, table_font,
 						o._f10f7_, 0, o._f10f5_, FTComponent.ComponentGraphics.HorizontalAlign.Left, FTComponent.ComponentGraphics.VerticalAlign.Top, table);
 					if (table == FTComponent.ComponentGraphics.FTTextBox.TextType.CableList)
@@ -457,8 +457,8 @@ namespace EvviVan
 		{
 			FTComponent comp = new FTComponent(type, logo);
 			comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
-			comp.GraphProps._f2745_("default");
-			comp.GraphProps._f2893_(prims, 0, count);
+			comp.GraphProps.AddLayer("default");
+			comp.GraphProps.AddPrimitives(prims, 0, count);
 			comp.GraphProps.origin = new PointD(left, top);
 			comp.GraphProps.extent = new SizeD(width, height);
 			return comp;

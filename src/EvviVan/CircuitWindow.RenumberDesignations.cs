@@ -273,7 +273,7 @@ namespace EvviVan
         {
             try
             {
-                string def = (comp._f2a6e_._f2a67_ ? comp._f2a6e_._f2a62_ : comp.designation);
+                string def = (comp.AutoDesignation._f2a67_ ? comp.AutoDesignation._f2a62_ : comp.designation);
                 // RightToLeft with a lazy prefix makes the digit group take all trailing digits;
                 // e.g. "K12" gives pre "K" and num "12".
                 Match match = Regex.Match(def, @"^(?<pre>.*?)(?<num>[\d]*)$", RegexOptions.RightToLeft);
@@ -313,18 +313,18 @@ namespace EvviVan
                 string cl = "";
                 string cf = "";
                 string ci = "";
-                if (comp._f2a6e_._f2a67_)
+                if (comp.AutoDesignation._f2a67_)
                 {
-                    cl = comp._f2a6e_._f2a64_ ? loc : comp._f2a6e_._f667_;
-                    cf = comp._f2a6e_._f2a66_ ? fun : comp._f2a6e_._f669_;
-                    ci = comp._f2a6e_._f2a65_ ? fic : comp._f2a6e_._f668_;
+                    cl = comp.AutoDesignation._f2a64_ ? loc : comp.AutoDesignation._f667_;
+                    cf = comp.AutoDesignation._f2a66_ ? fun : comp.AutoDesignation._f669_;
+                    ci = comp.AutoDesignation._f2a65_ ? fic : comp.AutoDesignation._f668_;
                 }
                 string pp = cl + "\t" + cf + "\t" + ci + "\t" + prefix;
                 // When the structured designation has a positive count and non-empty extra text,
                 // that text is put in front so such components get their own counters.
-                if (comp._f2a6e_._f2a67_ && comp._f2a6e_._f801_ > 0 && !String.IsNullOrEmpty(comp._f2a6e_._f2a60_))
+                if (comp.AutoDesignation._f2a67_ && comp.AutoDesignation._f801_ > 0 && !String.IsNullOrEmpty(comp.AutoDesignation._f2a60_))
                 {
-                    pp = comp._f2a6e_._f2a60_ + pp;
+                    pp = comp.AutoDesignation._f2a60_ + pp;
                 }
                 return pp;
             }
@@ -450,7 +450,7 @@ namespace EvviVan
                                         foreach (TelriBex.LayoutObject tp in components)
                                         {
                                             FTComponent comp = comps_list[tp.ID];
-                                            if (comp._f2a0e_ || comp._f2a6e_._f2a67_ && comp._f2a6e_._f801_ > 0)
+                                            if (comp._f2a0e_ || comp.AutoDesignation._f2a67_ && comp.AutoDesignation._f801_ > 0)
                                             {
                                                 fixed_comps.Add(comp);
                                             }
@@ -617,11 +617,11 @@ namespace EvviVan
                                     // already handled; it is put back right after.
                                     _f288_.Components = done_comps;
 
-                                    FTComponent._c137_ cloned_obj_def = obj._f2a6e_.Clone();
+                                    FTComponent._c137_ cloned_obj_def = obj.AutoDesignation.Clone();
                                     string prev_def = obj.designation;
                                     if (may_renumber_obj)
                                     {
-                                        string value = (obj._f2a6e_._f2a67_ ? obj._f2a6e_._f2a62_ : obj.designation);
+                                        string value = (obj.AutoDesignation._f2a67_ ? obj.AutoDesignation._f2a62_ : obj.designation);
                                         // Strips trailing digits and underscores to get the
                                         // prefix, e.g. "M3_1" gives "M".
                                         string prefix = Regex.Replace(value, @"^(?<pre>.*?)[\d_]*$", "${pre}", RegexOptions.RightToLeft);
@@ -658,16 +658,16 @@ namespace EvviVan
                                                         }
                                                     }
                                                 }
-                                                if (obj._f2a6e_._f2a67_)
+                                                if (obj.AutoDesignation._f2a67_)
                                                 {
                                                     // For structured designations only the designation
                                                     // part gets the new number, and the full text is
                                                     // rebuilt from all parts.
-                                                    string d_prefix = _f288_._f2124_(prj, obj._f2a6e_.designating_system);
-                                                    obj._f2a6e_._f2a62_ = prefix + cur_num2.ToString();
-                                                    value = FTComponent._c137_._f2a68_(d_prefix, obj._f2a6e_._f667_,
-                                                        obj._f2a6e_._f669_, obj._f2a6e_._f2a60_, obj._f2a6e_._f2a61_, obj._f2a6e_._f2a62_,
-                                                        obj._f2a6e_._f2a63_, obj._f2a6e_._f668_, null);
+                                                    string d_prefix = _f288_._f2124_(prj, obj.AutoDesignation.designating_system);
+                                                    obj.AutoDesignation._f2a62_ = prefix + cur_num2.ToString();
+                                                    value = FTComponent._c137_._f2a68_(d_prefix, obj.AutoDesignation._f667_,
+                                                        obj.AutoDesignation._f669_, obj.AutoDesignation._f2a60_, obj.AutoDesignation._f2a61_, obj.AutoDesignation._f2a62_,
+                                                        obj.AutoDesignation._f2a63_, obj.AutoDesignation._f668_, null);
                                                 }
                                                 else
                                                 {
@@ -689,12 +689,12 @@ namespace EvviVan
                                         // to the next component.
                                         if (dlg_res == DialogResult.Ignore)
                                         {
-                                            obj._f2a6e_ = cloned_obj_def;
+                                            obj.AutoDesignation = cloned_obj_def;
                                             obj.designation = prev_def;
                                         }
                                         // Connectors flagged to follow the owner take over the new
                                         // designation, and cross-references are refreshed.
-                                        if (odef != obj.designation || obj._f2a6e_._f2419_ != cloned_obj_def._f2a64_)
+                                        if (odef != obj.designation || obj.AutoDesignation._f2419_ != cloned_obj_def._f2a64_)
                                         {
                                             foreach (FTConnector con in obj)
                                             {
@@ -736,7 +736,7 @@ namespace EvviVan
                                     }
                                     else
                                     {
-                                        obj._f2a6e_ = cloned_obj_def;
+                                        obj.AutoDesignation = cloned_obj_def;
                                         obj.designation = prev_def;
                                         changed = false;
                                         break;
@@ -817,11 +817,11 @@ namespace EvviVan
             {
                 foreach (FTComponent comp in page.Components)
                 {
-                    bool may_sort = sys_none && !comp._f2a6e_._f2a67_;
-                    may_sort |= sys_none && comp._f2a6e_._f2a67_ && comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.None;
-                    may_sort |= sys_other && comp._f2a6e_._f2a67_ && comp._f2a6e_.designating_system == FTComponent.DesignatingSystem._e16b_;
-                    may_sort |= sys_electric && comp._f2a6e_._f2a67_ && comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.Electric;
-                    may_sort |= sys_user && comp._f2a6e_._f2a67_ && comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.UserDefined;
+                    bool may_sort = sys_none && !comp.AutoDesignation._f2a67_;
+                    may_sort |= sys_none && comp.AutoDesignation._f2a67_ && comp.AutoDesignation.designating_system == FTComponent.DesignatingSystem.None;
+                    may_sort |= sys_other && comp.AutoDesignation._f2a67_ && comp.AutoDesignation.designating_system == FTComponent.DesignatingSystem._e16b_;
+                    may_sort |= sys_electric && comp.AutoDesignation._f2a67_ && comp.AutoDesignation.designating_system == FTComponent.DesignatingSystem.Electric;
+                    may_sort |= sys_user && comp.AutoDesignation._f2a67_ && comp.AutoDesignation.designating_system == FTComponent.DesignatingSystem.UserDefined;
                     if (comp.objectType == FTObject.ObjectType.Terminal)
                     {
                         may_sort = false;
@@ -848,16 +848,16 @@ namespace EvviVan
                     // placeholder are renumbered.
                     if (no_prefix_only)
                     {
-                        if (!comp._f2a6e_._f2a67_ && !comp.designation.StartsWith("?"))
+                        if (!comp.AutoDesignation._f2a67_ && !comp.designation.StartsWith("?"))
                         {
                             may_sort = false;
                         }
-                        if (comp._f2a6e_._f2a67_ && !comp._f2a6e_._f2a62_.StartsWith("?"))
+                        if (comp.AutoDesignation._f2a67_ && !comp.AutoDesignation._f2a62_.StartsWith("?"))
                         {
                             may_sort = false;
                         }
                     }
-                    if (!this._f367_(comp) || comp._f2a3f_ || comp._f2a5d_ != null || comp._f2a34_ || comp._f2a36_ ||
+                    if (!this._f367_(comp) || comp._f2a3f_ || comp.OwnerObject != null || comp._f2a34_ || comp._f2a36_ ||
                         comp.is_cross_reference_object || comp._f26ff_ || comp._f26cc_)
                     {
                         may_sort = false;

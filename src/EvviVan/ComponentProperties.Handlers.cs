@@ -38,8 +38,8 @@ namespace EvviVan
 									foreach (GalriVia.FTComponent.ComponentGraphics.GraphicsLayer clay in c.GraphProps.Layers)
 									{
 										clay.visible = false;
-										if (clay._f286c_ != null)
-											foreach (GalriVia.FTConnector cn in clay._f286c_)
+										if (clay.Connectors != null)
+											foreach (GalriVia.FTConnector cn in clay.Connectors)
 											{
 												// Connectors on a layer follow the layer's
 												// visibility.
@@ -57,8 +57,8 @@ namespace EvviVan
 											clay.visible = true;
 											// The break leaves the name loop once a layer matches,
 											// since a layer has one name.
-											if (clay._f286c_ == null) break;
-											foreach (GalriVia.FTConnector cn in clay._f286c_)
+											if (clay.Connectors == null) break;
+											foreach (GalriVia.FTConnector cn in clay.Connectors)
 												cn.GraphProps.visible = clay.visible;
 											break;
 										}
@@ -74,8 +74,8 @@ namespace EvviVan
 										if (clay.name == s)
 										{
 											clay.visible = false;
-											if (clay._f286c_ == null) break;
-											foreach (GalriVia.FTConnector cn in clay._f286c_)
+											if (clay.Connectors == null) break;
+											foreach (GalriVia.FTConnector cn in clay.Connectors)
 											{
 												cn._f2b28_();
 												cn.GraphProps.visible = clay.visible;
@@ -177,7 +177,7 @@ namespace EvviVan
 			// TrimEnd drops the trailing comma after the last value; if reading points fails part
 			// way, the values gathered so far are still written.
 			str = str.TrimEnd(',') + "}";
-			bool success = c._f261a_._f2a0c_(paramName, str) != null;
+			bool success = c._f261a_.SetParameter(paramName, str) != null;
 		}
 
 		/// <summary>
@@ -219,10 +219,10 @@ namespace EvviVan
 			}
 			catch { };
 			strX = strX.TrimEnd(',') + "}";
-			bool successX = c._f261a_._f2a0c_(param_name_x, strX) != null;
+			bool successX = c._f261a_.SetParameter(param_name_x, strX) != null;
 
 			strY = strY.TrimEnd(',') + "}";
-			bool successY = c._f261a_._f2a0c_(param_name_y, strY) != null;
+			bool successY = c._f261a_.SetParameter(param_name_y, strY) != null;
 		}
 
 
@@ -782,7 +782,7 @@ namespace EvviVan
 			if (c == null) { Close(); return; }
 
 			// Only acts on a component with no link and a single-line designation text box.
-			if (c._f2a5d_ == null && c.GraphProps.text_box != null && c.GraphProps.text_box._f2775_ &&
+			if (c.OwnerObject == null && c.GraphProps.text_box != null && c.GraphProps.text_box._f2775_ &&
 				c.GraphProps.text_box._f276a_ != null && c.GraphProps.text_box._f276a_.Length == 1)
 			{ }
 			else
@@ -904,12 +904,12 @@ namespace EvviVan
         {
             if (!_f9e6_.TabPages.Contains(_fa03_)) return;
             list.Items.Clear();
-            list.Items.Add(new GalriVia.FTComponent._c135_(GalriVia.FTComponent._c135_._f2a11_.None, null, GalriVia.FTComponent._c135_._f2a12_.None));
-            list.Items.Add(new GalriVia.FTComponent._c135_(GalriVia.FTComponent._c135_._f2a11_.None, null, GalriVia.FTComponent._c135_._f2a12_._e166_));
-            list.Items.Add(new GalriVia.FTComponent._c135_(GalriVia.FTComponent._c135_._f2a11_.None, null, GalriVia.FTComponent._c135_._f2a12_._e167_));
-            list.Items.Add(new GalriVia.FTComponent._c135_(GalriVia.FTComponent._c135_._f2a11_.None, null, GalriVia.FTComponent._c135_._f2a12_._e168_));
-            list.Items.Add(new GalriVia.FTComponent._c135_(GalriVia.FTComponent._c135_._f2a11_.None, null, GalriVia.FTComponent._c135_._f2a12_._e169_));
-            list.Items.Add(new GalriVia.FTComponent._c135_(GalriVia.FTComponent._c135_._f2a11_.None, null, GalriVia.FTComponent._c135_._f2a12_._e16a_));
+            list.Items.Add(new GalriVia.FTComponent.Hyperlink(GalriVia.FTComponent.Hyperlink._f2a11_.None, null, GalriVia.FTComponent.Hyperlink._f2a12_.None));
+            list.Items.Add(new GalriVia.FTComponent.Hyperlink(GalriVia.FTComponent.Hyperlink._f2a11_.None, null, GalriVia.FTComponent.Hyperlink._f2a12_._e166_));
+            list.Items.Add(new GalriVia.FTComponent.Hyperlink(GalriVia.FTComponent.Hyperlink._f2a11_.None, null, GalriVia.FTComponent.Hyperlink._f2a12_._e167_));
+            list.Items.Add(new GalriVia.FTComponent.Hyperlink(GalriVia.FTComponent.Hyperlink._f2a11_.None, null, GalriVia.FTComponent.Hyperlink._f2a12_._e168_));
+            list.Items.Add(new GalriVia.FTComponent.Hyperlink(GalriVia.FTComponent.Hyperlink._f2a11_.None, null, GalriVia.FTComponent.Hyperlink._f2a12_._e169_));
+            list.Items.Add(new GalriVia.FTComponent.Hyperlink(GalriVia.FTComponent.Hyperlink._f2a11_.None, null, GalriVia.FTComponent.Hyperlink._f2a12_._e16a_));
             list.SelectedIndex = 0;
         }
     }

@@ -93,7 +93,7 @@ namespace EvviVan
 		{
 			// The browser is limited to accessible attributes only when the paired combo has a
 			// selection marked Accessible. With nothing selected, the browser is not limited.
-			bool onlyAccessible = comboBoxClick.SelectedIndex >= 0 ? ((FTComponent._c135_)comboBoxClick.SelectedItem)._fe7c_ != FTComponent._c135_._f2a12_._e167_ && ((FTComponent._c135_)comboBoxClick.SelectedItem)._fe7c_ != FTComponent._c135_._f2a12_._e169_ : false;
+			bool onlyAccessible = comboBoxClick.SelectedIndex >= 0 ? ((FTComponent.Hyperlink)comboBoxClick.SelectedItem)._fe7c_ != FTComponent.Hyperlink._f2a12_._e167_ && ((FTComponent.Hyperlink)comboBoxClick.SelectedItem)._fe7c_ != FTComponent.Hyperlink._f2a12_._e169_ : false;
 			BrowseObjectsCtrl.BrowseAttribs bo = new BrowseObjectsCtrl.BrowseAttribs(
 				prj, circ, main.SharedSettings._f110c_,
 				onlyAccessible, onlyAccessible, onlyAccessible,
@@ -798,14 +798,14 @@ namespace EvviVan
 								// The primary is found by designation among primary, unlinked,
 								// non-system components other than this one. This circuit is
 								// searched first, then the others in the project.
-								if (!z._f2a3f_ && z._f2a6e_._f2a67_ && z._f2a6e_._f801_ <= 0 && z.ID != c.ID && !z._f2a0e_ && !z._f26ff_ && dsg == z.designation)
+								if (!z._f2a3f_ && z.AutoDesignation._f2a67_ && z.AutoDesignation._f801_ <= 0 && z.ID != c.ID && !z._f2a0e_ && !z._f26ff_ && dsg == z.designation)
 								{
 									symbolObjectId = z.ID;
 									// If this component already carries the tag, the reference is
 									// kept and the designating system is not copied.
-									if (c._f2701_ == dsg || c._f2a6e_._f2a5f_ == dsg)
+									if (c._f2701_ == dsg || c.AutoDesignation._f2a5f_ == dsg)
 										break;
-									symbolSettings.DesignatingSystem = z._f2a6e_.designating_system;
+									symbolSettings.DesignatingSystem = z.AutoDesignation.designating_system;
 									break;
 								}
 							}
@@ -816,12 +816,12 @@ namespace EvviVan
 								{
 									foreach (FTComponent z in l.Components)
 									{
-										if (!z._f2a3f_ && z._f2a6e_._f2a67_ && z._f2a6e_._f801_ <= 0 && z.ID != c.ID && !z._f2a0e_ && !z._f26ff_ && dsg == z.designation)
+										if (!z._f2a3f_ && z.AutoDesignation._f2a67_ && z.AutoDesignation._f801_ <= 0 && z.ID != c.ID && !z._f2a0e_ && !z._f26ff_ && dsg == z.designation)
 										{
 											symbolObjectId = z.ID;
-											if (c._f2701_ == dsg || c._f2a6e_._f2a5f_ == dsg)
+											if (c._f2701_ == dsg || c.AutoDesignation._f2a5f_ == dsg)
 												break;
-											symbolSettings.DesignatingSystem = z._f2a6e_.designating_system;
+											symbolSettings.DesignatingSystem = z.AutoDesignation.designating_system;
 											break;
 										}
 									}
@@ -849,8 +849,8 @@ namespace EvviVan
 						// A secondary symbol takes the primary's symbol text as its application
 						// text, or its designation if the target is not primary.
 						if(dc != null)
-							if (dc._f2a6e_._f2a67_)
-								comboBoxApp.Text = dc._f2a6e_._f2a62_;
+							if (dc.AutoDesignation._f2a67_)
+								comboBoxApp.Text = dc.AutoDesignation._f2a62_;
 							else
 								comboBoxApp.Text = dc.designation;
 					}

@@ -53,9 +53,9 @@ namespace EvviVan
 			{
 				// A primary symbol shows its symbol text in the designation box (DsgnCtrl Setup);
 				// its designation is the full identifier built from it.
-				if (_f9e6_.TabPages.Contains(_fa65_) && c._f2a6e_._f2a67_)
+				if (_f9e6_.TabPages.Contains(_fa65_) && c.AutoDesignation._f2a67_)
 				{
-					c._f2a6e_._f2a62_ = _fa92_.Text;
+					c.AutoDesignation._f2a62_ = _fa92_.Text;
 					if (!string.IsNullOrEmpty(_f6c3_.FullComponentID)) c.designation = _f6c3_.FullComponentID;
 				}
 				else
@@ -129,7 +129,7 @@ namespace EvviVan
 				}
 				else
 				{
-					tb._f2218_ = lines;
+					tb.Lines = lines;
 					tb._f2767_ = null;
 					if (SharedResources._f24ff_(SharedResources._f24f9_.CustomLanguages))
 					{
@@ -163,7 +163,7 @@ namespace EvviVan
 				// A picture file chosen as external link (~IsExternalLink) is linked with its size.
 				if (c.objectType == FTObject.ObjectType.Bitmap && _fa6f_.Checked && !string.IsNullOrEmpty(_fa70_.Text) && System.IO.File.Exists(_fa70_.Text))
 				{
-					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] p = c.GraphProps.Layers[0]._f288f_;
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] p = c.GraphProps.Layers[0].Primitives;
 					p[0]._f90e_ = true;
 					p[0].image_link = _fa70_.Text;
 					using (Bitmap bmp = new Bitmap(_fa70_.Text))
@@ -192,21 +192,21 @@ namespace EvviVan
 			{
 				if (c.objectType == FTObject.ObjectType._e135_)
 				{
-					if (_fa6a_.Text.Length > 0) layer._f288f_[0].w = _f871_(_fa6a_.Text, _fa81_);
-					if (_fa6b_.Text.Length > 0) layer._f288f_[0].h = _f871_(_fa6b_.Text, _fa80_);
+					if (_fa6a_.Text.Length > 0) layer.Primitives[0].w = _f871_(_fa6a_.Text, _fa81_);
+					if (_fa6b_.Text.Length > 0) layer.Primitives[0].h = _f871_(_fa6b_.Text, _fa80_);
 				}
 				if (c.objectType == FTObject.ObjectType._e137_)
 				{
-					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] a1 = layer._f288f_;
-					if (_f68f_.Text.Length > 0) a1[0]._f21a8_ = double.Parse(_f68f_.Text.Replace(',', '.'), NumFormat);
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] a1 = layer.Primitives;
+					if (_f68f_.Text.Length > 0) a1[0].StartAngle = double.Parse(_f68f_.Text.Replace(',', '.'), NumFormat);
 					if (_f68d_.Text.Length > 0) a1[0].end = double.Parse(_f68d_.Text.Replace(',', '.'), NumFormat);
 					if (_fa6a_.Text.Length > 0) a1[0].r1 = _f871_(_fa6a_.Text, _fa81_);
 					if (_fa6b_.Text.Length > 0) a1[0]._f2797_ = _f871_(_fa6b_.Text, _fa80_);
-					if (!FTCompare._f2fc8_(a1[0]._f21a8_) || !FTCompare._f2fc8_(a1[0].end))
+					if (!FTCompare._f2fc8_(a1[0].StartAngle) || !FTCompare._f2fc8_(a1[0].end))
 					{
 						FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] a2 = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[1];
-						a2[0]._f27b5_(new PointD(a1[0].x1, a1[0].y1), a1[0].r1, a1[0]._f2797_, a1[0]._f21a8_, a1[0].end, a1[0]._f27a5_, a1[0].thickness, a1[0]._f24eb_, a1[0]._f20b0_, a1[0].style, a1[0]._f265c_, a1[0]._f265d_, !a1[0]._f27a6_);
-						layer._f2892_(a2);
+						a2[0]._f27b5_(new PointD(a1[0].x1, a1[0].y1), a1[0].r1, a1[0]._f2797_, a1[0].StartAngle, a1[0].end, a1[0].Rotation, a1[0].thickness, a1[0]._f24eb_, a1[0]._f20b0_, a1[0].style, a1[0]._f265c_, a1[0]._f265d_, !a1[0]._f27a6_);
+						layer.SetPrimitives(a2);
 					}
 				}
 			}
@@ -217,8 +217,8 @@ namespace EvviVan
 				if (_f6b9_.Visible && single)
 				{
 					c.GraphProps.color = Color.Transparent;
-					layer._f288f_[0].color = _fa77_.color;
-					layer._f288f_[0]._f20b0_ = _f6b9_.Enabled ? _f6b9_.color : Color.Transparent;
+					layer.Primitives[0].color = _fa77_.color;
+					layer.Primitives[0]._f20b0_ = _f6b9_.Enabled ? _f6b9_.color : Color.Transparent;
 				}
 				else if (_fa77_.Enabled)
 					c.GraphProps.color = _fa77_.color;
@@ -226,12 +226,12 @@ namespace EvviVan
 					c.GraphProps.color = Color.Transparent;
 				if (single)
 				{
-					if (_f6bf_.Visible) layer._f288f_[0]._f27a6_ = _f6c0_.Checked;
+					if (_f6bf_.Visible) layer.Primitives[0]._f27a6_ = _f6c0_.Checked;
 					if (_f6be_.Visible) layer._f2876_(_f6ba_.Checked ? _f6be_.Settings : null, 1.0, _f6c1_.Checked);
-					if (_f68b_.Visible) layer._f288f_[0].thickness = _f68b_.thickness;
-					if (_f693_.Visible) layer._f288f_[0].style = _f693_.style;
-					if (_f68e_.Visible) layer._f288f_[0]._f265c_ = _f68e_.cap;
-					if (_f694_.Visible) layer._f288f_[0]._f265d_ = _f694_.cap;
+					if (_f68b_.Visible) layer.Primitives[0].thickness = _f68b_.thickness;
+					if (_f693_.Visible) layer.Primitives[0].style = _f693_.style;
+					if (_f68e_.Visible) layer.Primitives[0]._f265c_ = _f68e_.cap;
+					if (_f694_.Visible) layer.Primitives[0]._f265d_ = _f694_.cap;
 				}
 			}
 			catch { }
@@ -279,15 +279,15 @@ namespace EvviVan
 				return;
 			try
 			{
-				List<FTComponent._c135_> events = new List<FTComponent._c135_>();
-				FTComponent._c135_._f2a11_[] kinds = { FTComponent._c135_._f2a11_._e161_, FTComponent._c135_._f2a11_._e162_, FTComponent._c135_._f2a11_._e163_, FTComponent._c135_._f2a11_._e164_, FTComponent._c135_._f2a11_._e165_ };
+				List<FTComponent.Hyperlink> events = new List<FTComponent.Hyperlink>();
+				FTComponent.Hyperlink._f2a11_[] kinds = { FTComponent.Hyperlink._f2a11_._e161_, FTComponent.Hyperlink._f2a11_._e162_, FTComponent.Hyperlink._f2a11_._e163_, FTComponent.Hyperlink._f2a11_._e164_, FTComponent.Hyperlink._f2a11_._e165_ };
 				TextBox[] targets = { _fa05_, _fa14_, _fa12_, _fa10_, _fa0e_ };
 				ComboBox[] actions = { _fa19_, _fa18_, _fa17_, _fa16_, _fa15_ };
 				for (int i = 0; i < kinds.Length; i++)
 				{
-					FTComponent._c135_ item = actions[i].SelectedItem as FTComponent._c135_;
-					if (item != null && item._fe7c_ != FTComponent._c135_._f2a12_.None)
-						events.Add(new FTComponent._c135_(kinds[i], targets[i].Text, item._fe7c_));
+					FTComponent.Hyperlink item = actions[i].SelectedItem as FTComponent.Hyperlink;
+					if (item != null && item._fe7c_ != FTComponent.Hyperlink._f2a12_.None)
+						events.Add(new FTComponent.Hyperlink(kinds[i], targets[i].Text, item._fe7c_));
 				}
 				c._f3911_ = events.Count > 0 ? events : null;
 			}

@@ -215,7 +215,7 @@ namespace EvviVan
                 component.objectType == FTObject.ObjectType._e137_ ||
                 component.objectType == FTObject.ObjectType._e136_)
             {
-                FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] g = component.GraphProps.Layers[0]._f288f_;
+                FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] g = component.GraphProps.Layers[0].Primitives;
                 // The settings are only used when layer 0 holds exactly one primitive. Otherwise
                 // the line and fill controls are hidden.
                 if (g != null && component.GraphProps.Layers[0]._f288d_ == 1)
@@ -300,7 +300,7 @@ namespace EvviVan
                     _f68b_.thickness = g[0].thickness;
                     if (component.objectType == FTObject.ObjectType._e137_)
                     {
-                        _f68f_.Text = g[0]._f21a8_.ToString();
+                        _f68f_.Text = g[0].StartAngle.ToString();
                         _f68d_.Text = g[0].end.ToString();
                         _f6c0_.Checked = g[0]._f27a6_;
                         // _f6c0_ and _f6c1_ are kept as two mutually exclusive options with
@@ -447,7 +447,7 @@ namespace EvviVan
             bool designation_shown = designation_label != null && designation_label.GraphProps.visible && circ._f3e2_(designation_label.ID) != null;
             // A single-line text box that is linked to the component's own designation also counts
             // as showing it.
-            if (!designation_shown && component._f2a5d_ == null && component.GraphProps.text_box != null &&
+            if (!designation_shown && component.OwnerObject == null && component.GraphProps.text_box != null &&
                 component.GraphProps.text_box._f2775_ && component.GraphProps.text_box._f276a_ != null &&
                 component.GraphProps.text_box._f276a_.Length == 1 &&
                 component.GraphProps.text_box._f276a_[0].Equals(component.designation + FTConst._f2f84_))
@@ -579,10 +579,10 @@ namespace EvviVan
                                     catch { }
                                     FTCircuit linkcircuit = circ;
                                     object linkobj = null;
-                                    // A component with _f2a5d_ links every line to that object
+                                    // A component with OwnerObject links every line to that object
                                     // instead of looking up the id.
-                                    if (component._f2a5d_ != null)
-                                        linkobj = component._f2a5d_;
+                                    if (component.OwnerObject != null)
+                                        linkobj = component.OwnerObject;
                                     else
                                         linkobj = circ._f21dc_(linkid);
                                     if (prj != null)
@@ -614,7 +614,7 @@ namespace EvviVan
                                             // Targets in another circuit get a circuit prefix,
                                             // unless _f2a67_ is set on the target. For example,
                                             // "K1.state" becomes "<circuit>.K1.state".
-                                            if (linkcircuit == circ || comp._f2a6e_._f2a67_)
+                                            if (linkcircuit == circ || comp.AutoDesignation._f2a67_)
                                                 component.GraphProps.text_box._f276a_[cs] = new_value;
                                             else if (prj != null)
                                                 component.GraphProps.text_box._f276a_[cs] = prj._f3290_._f327a_(linkcircuit) + "." + new_value;
@@ -640,7 +640,7 @@ namespace EvviVan
                                             string new_value = comp.designation + "." + connect.designation + "." + prop;
                                             if (comp != null)
                                             {
-                                                if (linkcircuit == circ || comp._f2a6e_._f2a67_)
+                                                if (linkcircuit == circ || comp.AutoDesignation._f2a67_)
                                                     component.GraphProps.text_box._f276a_[cs] = new_value;
                                                 else if (prj != null)
                                                     component.GraphProps.text_box._f276a_[cs] = prj._f3290_._f327a_(linkcircuit) + "." + new_value;
@@ -691,7 +691,7 @@ namespace EvviVan
                     else if (component.GraphProps.text_box._f2767_ != null)
                         _f9f8_.Lines = component.GraphProps.text_box._f2767_;
                     else
-                        _f9f8_.Lines = component.GraphProps.text_box._f2218_ ?? new string[0]; // a new text has no lines; Mono's Lines takes no null
+                        _f9f8_.Lines = component.GraphProps.text_box.Lines ?? new string[0]; // a new text has no lines; Mono's Lines takes no null
 
                 _f9f8_.Focus();
                 _f9fc_.Checked = component.GraphProps.text_box._f2775_;
@@ -722,13 +722,13 @@ namespace EvviVan
             if (component.GraphProps.Layers != null &&
                 component.GraphProps.Layers.Length > 0 &&
                 component.GraphProps.Layers[0].get_prim_count > 0 &&
-                component.GraphProps.Layers[0]._f288f_[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e15f_ &&
-                component.GraphProps.Layers[0]._f288f_[0].image_link != null)
+                component.GraphProps.Layers[0].Primitives[0].ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e15f_ &&
+                component.GraphProps.Layers[0].Primitives[0].image_link != null)
             {
                 _f9ee_.Visible = false;
-                if (component.GraphProps.Layers[0]._f288f_[0]._f90e_)
+                if (component.GraphProps.Layers[0].Primitives[0]._f90e_)
                 {
-                    this._fa70_.Text = component.GraphProps.Layers[0]._f288f_[0].image_link;
+                    this._fa70_.Text = component.GraphProps.Layers[0].Primitives[0].image_link;
                     this._fa6f_.Checked = true;
                 }
                 else
@@ -788,48 +788,48 @@ namespace EvviVan
                 {
                     // Each attribute slot fills one text field and selects the combo item with the
                     // same key. If no item matches, item 0 stays selected.
-                    foreach (FTComponent._c135_ attr in component._f3911_)
+                    foreach (FTComponent.Hyperlink attr in component._f3911_)
                         switch (attr._f2a13_)
                         {
-                            case FTComponent._c135_._f2a11_._e161_:
+                            case FTComponent.Hyperlink._f2a11_._e161_:
                                 _fa05_.Text = attr.obj;
-                                foreach (FTComponent._c135_ item in _fa19_.Items)
+                                foreach (FTComponent.Hyperlink item in _fa19_.Items)
                                     if (item._fe7c_ == attr._fe7c_)
                                     {
                                         _fa19_.SelectedItem = item;
                                         break;
                                     }
                                 break;
-                            case FTComponent._c135_._f2a11_._e162_:
+                            case FTComponent.Hyperlink._f2a11_._e162_:
                                 _fa14_.Text = attr.obj;
-                                foreach (FTComponent._c135_ item in _fa18_.Items)
+                                foreach (FTComponent.Hyperlink item in _fa18_.Items)
                                     if (item._fe7c_ == attr._fe7c_)
                                     {
                                         _fa18_.SelectedItem = item;
                                         break;
                                     }
                                 break;
-                            case FTComponent._c135_._f2a11_._e163_:
+                            case FTComponent.Hyperlink._f2a11_._e163_:
                                 _fa12_.Text = attr.obj;
-                                foreach (FTComponent._c135_ item in _fa17_.Items)
+                                foreach (FTComponent.Hyperlink item in _fa17_.Items)
                                     if (item._fe7c_ == attr._fe7c_)
                                     {
                                         _fa17_.SelectedItem = item;
                                         break;
                                     }
                                 break;
-                            case FTComponent._c135_._f2a11_._e164_:
+                            case FTComponent.Hyperlink._f2a11_._e164_:
                                 _fa10_.Text = attr.obj;
-                                foreach (FTComponent._c135_ item in _fa16_.Items)
+                                foreach (FTComponent.Hyperlink item in _fa16_.Items)
                                     if (item._fe7c_ == attr._fe7c_)
                                     {
                                         _fa16_.SelectedItem = item;
                                         break;
                                     }
                                 break;
-                            case FTComponent._c135_._f2a11_._e165_:
+                            case FTComponent.Hyperlink._f2a11_._e165_:
                                 _fa0e_.Text = attr.obj;
-                                foreach (FTComponent._c135_ item in _fa15_.Items)
+                                foreach (FTComponent.Hyperlink item in _fa15_.Items)
                                     if (item._fe7c_ == attr._fe7c_)
                                     {
                                         _fa15_.SelectedItem = item;
@@ -968,7 +968,7 @@ namespace EvviVan
                     FTConnector fconn = component._f2ae5_();
                     if (fconn != null)
                         selected_id = fconn.ID;
-                    _f6c3_.Setup(component._f2a6e_, component.designation, selected_id, circ, prj,
+                    _f6c3_.Setup(component.AutoDesignation, component.designation, selected_id, circ, prj,
                                  new UpdateFullComponentIDPreviewDelegate(_f875_), _f9fe_, _fa92_, this._f3c_._f10ad_,
                                  new OpenDesgOptsCallBackDelegate(_f904_), new DesignationSystemChangedCallbackDelegate(_f905_));
                     _f826_ = _f6c3_.checkBoxSuppressInherited.Checked;
@@ -980,7 +980,7 @@ namespace EvviVan
                     // The list holds only components in this circuit, other than the current one,
                     // with _f2a67_ set, with _f801_ <= 0, and with _f2a3f_, _f2a0e_ and _f26ff_
                     // all false.
-                    if (!c._f2a3f_ && c._f2a6e_._f2a67_ && c._f2a6e_._f801_ <= 0 && c.ID != component.ID)
+                    if (!c._f2a3f_ && c.AutoDesignation._f2a67_ && c.AutoDesignation._f801_ <= 0 && c.ID != component.ID)
                         if (!c._f2a0e_ && !c._f26ff_)
                         {
                             string name = c.designation;
@@ -1011,9 +1011,9 @@ namespace EvviVan
                         _fa99_.Text = component._f2701_;
                     pageno = 1;
                 }
-                else if (component._f2a6e_._f2a67_ && component._f2a6e_._f801_ > 0)
+                else if (component.AutoDesignation._f2a67_ && component.AutoDesignation._f801_ > 0)
                 {
-                    _f801_ = component._f2a6e_._f801_;
+                    _f801_ = component.AutoDesignation._f801_;
                     FTCircuit foc = circ;
                     FTComponent fc = circ._f3e2_(_f801_);
                     if (fc == null && prj != null)
@@ -1021,7 +1021,7 @@ namespace EvviVan
                     if (fc != null)
                         _fa99_.Text = fc.designation;
                     else
-                        _fa99_.Text = component._f2a6e_._f2a5f_;
+                        _fa99_.Text = component.AutoDesignation._f2a5f_;
                     pageno = 2;
                     _f828_ = true;
                 }
@@ -1031,7 +1031,7 @@ namespace EvviVan
 
                 // The third "SubSymbol" entry exists only for components with _f2a67_ set.
                 // Otherwise it is removed and a selection of it falls back to 0.
-                if (component._f2a6e_._f2a67_)
+                if (component.AutoDesignation._f2a67_)
                 {
                     if (_faa9_.Items.Count < 3)
                         _faa9_.Items.Add(SharedResources.TransProg("~SubSymbol"));

@@ -476,7 +476,7 @@ namespace EvviVan
                 if (prj != null)
                     foreach (GalriVia.FTCircuit crct in prj._f3290_)
                         foreach (GalriVia.FTComponent m in crct.Components)
-                            if (!m._f2a3f_ && m._f2a6e_._f2a67_ && m.ID != comp.ID && !m._f2a0e_ && !m._f26ff_ && name == m.designation)
+                            if (!m._f2a3f_ && m.AutoDesignation._f2a67_ && m.ID != comp.ID && !m._f2a0e_ && !m._f26ff_ && name == m.designation)
                             {
                                 name = prj_copy._f3290_._f327a_(crct) + '.' + m.designation;
                                 primarySymbolID = m.ID;
@@ -517,7 +517,7 @@ namespace EvviVan
                         // The designating system is copied from the chosen primary symbol only
                         // when its designation differs from the current one.
                         if (primarySymbol != null && comp._f2701_ != primarySymbol.designation)
-                            _f6c3_.DesignatingSystem = primarySymbol._f2a6e_.designating_system;
+                            _f6c3_.DesignatingSystem = primarySymbol.AutoDesignation.designating_system;
                     }
                     catch
                     {

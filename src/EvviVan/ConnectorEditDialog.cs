@@ -217,10 +217,10 @@ namespace EvviVan
 
                 label1.Visible = textBoxDesignation.Visible = checkBoxShowDesignation.Visible = groupBoxTerminator.Visible = false;
                 labelControl.Left = (Width - labelControl.Width) / 2;
-                if (conn.component._f2a6e_._f2a67_)
+                if (conn.component.AutoDesignation._f2a67_)
                 {
                     _fad4_.Enabled = true;
-                    _fad4_.Checked = conn.component._f2a6e_._f2419_;
+                    _fad4_.Checked = conn.component.AutoDesignation._f2419_;
                 }
                 else _fad4_.Enabled = false;
                 textBoxDescription.Text = conn.component.DKI.description;
@@ -343,12 +343,12 @@ namespace EvviVan
             {
                 // Suppress-inherited is written only when the component allows it, matching the
                 // enabled state set in _f72_.
-                if (conn.component._f2a6e_._f2a67_) conn.component._f2a6e_._f2419_ = _fad4_.Checked;
+                if (conn.component.AutoDesignation._f2a67_) conn.component.AutoDesignation._f2419_ = _fad4_.Checked;
 
                 try
                 {
                     labelControl.SetProperties(conn.component, main_wnd.SharedSettings._f1185_, main_wnd.SharedSettings._f1187_,
-                                   conn.component._f2a6e_._f2419_, main_wnd.SharedSettings._f11ab_, main_wnd.SharedSettings._f11ac_);
+                                   conn.component.AutoDesignation._f2419_, main_wnd.SharedSettings._f11ab_, main_wnd.SharedSettings._f11ac_);
                     // Set after the label data is applied, so a description typed here is kept
                     // even when that data is inherited.
                     conn.component.DKI.description = textBoxDescription.Text; // Allow individual input even though inherited data
@@ -383,10 +383,10 @@ namespace EvviVan
                             // Removing the old terminator from a group may leave fewer than two
                             // members. Such a group is deleted and the component is detached from
                             // it.
-                            if (conn.component.GroupParent != null && conn.component.GroupParent._f2a1d_.Contains(lastcomp))
+                            if (conn.component.GroupParent != null && conn.component.GroupParent.GroupChildren.Contains(lastcomp))
                             {
-                                conn.component.GroupParent._f2a1d_.Remove(lastcomp);
-                                if (conn.component.GroupParent._f2a1d_.Count < 2)
+                                conn.component.GroupParent.GroupChildren.Remove(lastcomp);
+                                if (conn.component.GroupParent.GroupChildren.Count < 2)
                                 {
                                     circ.Delete(conn.component.GroupParent);
                                     conn.component.GroupParent = null;
@@ -409,8 +409,8 @@ namespace EvviVan
                             term_comp._f64d_ = lastcomp._f64d_;
                             term_comp._f262c_ = lastcomp._f262c_;
                             // The moved label object is pointed back at its new owner.
-                            if (term_comp._f262c_ != null) term_comp._f262c_._f2a5d_ = term_comp;
-                            term_comp._f2a6e_ = lastcomp._f2a6e_;
+                            if (term_comp._f262c_ != null) term_comp._f262c_.OwnerObject = term_comp;
+                            term_comp.AutoDesignation = lastcomp.AutoDesignation;
                             term_comp.designation = lastcomp.designation;
                         }
 						if (TermType.ContainsKey(symbolSelector.CurrentSymbol) && TermType[symbolSelector.CurrentSymbol] == GalriVia.FTConnector._f2b03_._e194_)

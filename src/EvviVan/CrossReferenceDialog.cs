@@ -195,7 +195,7 @@ namespace EvviVan
 
                 // With at least two sub items, the reference text and target text are separate
                 // components. A symbol with only its own text box is its own target.
-                if ((c._f2a1d_ != null) && (c._f2a1d_.Count >= 2))
+                if ((c.GroupChildren != null) && (c.GroupChildren.Count >= 2))
                 {
                     itemSubRef = c._f29cd_();
                     item = c._f29ce_();
@@ -220,8 +220,8 @@ namespace EvviVan
                         if (!itemSubRef.GraphProps.text_box._f2775_)
                         {
                             // When _f2775_ is false, the text comes from the text box: _f2767_[0]
-                            // wins over _f2218_[0] when present; otherwise it is empty.
-                            sref = ((itemSubRef.GraphProps.text_box != null) && (itemSubRef.GraphProps.text_box._f2218_ != null) && (itemSubRef.GraphProps.text_box._f2218_.Length > 0)) ? itemSubRef.GraphProps.text_box._f2218_[0] : "";
+                            // wins over Lines[0] when present; otherwise it is empty.
+                            sref = ((itemSubRef.GraphProps.text_box != null) && (itemSubRef.GraphProps.text_box.Lines != null) && (itemSubRef.GraphProps.text_box.Lines.Length > 0)) ? itemSubRef.GraphProps.text_box.Lines[0] : "";
                             sref = ((itemSubRef.GraphProps.text_box != null) && (itemSubRef.GraphProps.text_box._f2767_ != null) && (itemSubRef.GraphProps.text_box._f2767_.Length > 0)) ? itemSubRef.GraphProps.text_box._f2767_[0] : sref;
                         }
                         initialText = textBoxText.Text = sref;
@@ -364,7 +364,7 @@ namespace EvviVan
                 GalriVia.FTComponent itemSubRef = null;
                 GalriVia.FTComponent item = null;
                 // Same choice of reference and target items as in UpdateControls.
-                if ((c._f2a1d_ != null) && (c._f2a1d_.Count >= 2))
+                if ((c.GroupChildren != null) && (c.GroupChildren.Count >= 2))
                 {
                     itemSubRef = c._f29cd_();
                     item = c._f29ce_();
@@ -380,8 +380,8 @@ namespace EvviVan
                 }
                 else
                 {
-                    // _f2767_ is cleared so the next load reads the text just written to _f2218_.
-                    itemSubRef.GraphProps.text_box._f2218_ = new string[] { textBoxText.Text };
+                    // _f2767_ is cleared so the next load reads the text just written to Lines.
+                    itemSubRef.GraphProps.text_box.Lines = new string[] { textBoxText.Text };
                     itemSubRef.GraphProps.text_box._f2767_ = null;
                 }
 
@@ -401,7 +401,7 @@ namespace EvviVan
                 // Hiding target text also blanks the stored target text.
                 if (!c._f26c9_)
                 {
-                    item.GraphProps.text_box._f2218_ = new string[] { "" };
+                    item.GraphProps.text_box.Lines = new string[] { "" };
                     item.GraphProps.text_box._f2767_ = null;
                 }
 
@@ -450,7 +450,7 @@ namespace EvviVan
                         // In link mode the target text is marked with _f2775_ and its fixed text
                         // is emptied.
                         item.GraphProps.text_box._f2775_ = true;
-                        item.GraphProps.text_box._f2218_ = new string[0];
+                        item.GraphProps.text_box.Lines = new string[0];
                     }
                 }
                 else
@@ -625,7 +625,7 @@ namespace EvviVan
 
                         if ((r != null) && (r.GraphProps.text_box != null))
                         {
-                            string lbl = r.GraphProps.text_box._f2218_[0];
+                            string lbl = r.GraphProps.text_box.Lines[0];
                             string ref3 = i._f26c8_;
 
                             // A cross-reference matches another one only on an equal, non-empty

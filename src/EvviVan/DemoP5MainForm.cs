@@ -51,9 +51,9 @@ private void MenuItemExport_Click(object sender,EventArgs e)
  			foreach (FTConnector conn in o) {
 			if (!conn.GraphProps.visible || string.IsNullOrEmpty(conn.designation)) continue;
 				bool include_address;
-				// With _f2a6e_._f2a67_ set, the name comes from _f2a75_ instead of the plain
+				// With AutoDesignation._f2a67_ set, the name comes from _f2a75_ instead of the plain
 				// designation.
-				string name=o._f2a6e_._f2a67_ ? o._f2a75_(false,c,c,Project,out include_address) : o.designation;
+				string name=o.AutoDesignation._f2a67_ ? o._f2a75_(false,c,c,Project,out include_address) : o.designation;
 				Lines.Add(name+":"+conn.designation);
 			}
 		}
@@ -100,20 +100,20 @@ private void MenuItemExport2_Click(object sender,EventArgs e)
 			int obj_layer=o.GraphProps.layer;
 			if (Layers!=null && (obj_layer<=0 || obj_layer>255 || obj_layer<1 || (!IgnoreNonPrinted && Layers[obj_layer]!=null && !Layers[obj_layer].visible))) continue;
 			if (o.is_cross_reference_object || o.objectType==FTObject.ObjectType.FunctionalDiagram || o.objectType==FTObject.ObjectType.LineEnd) continue;
-			if (o._f2a5d_!=null) continue;
+			if (o.OwnerObject!=null) continue;
 				if (!o.GraphProps.visible && o.objectType!=FTObject.ObjectType.TerminalStrip && o.objectType!=FTObject.ObjectType._e139_) continue;
 				// Driven elements are listed only when _f2a33_ is set.
 				if (o.objectType==FTObject.ObjectType._e134_ && !o._f2a33_) continue;
 				if (o.objectType==FTObject.ObjectType.Terminal || o.objectType==FTObject.ObjectType.Text || o.objectType==FTObject.ObjectType.Table || o._f2a36_) continue;
 				bool include_address;
-				string name=o._f2a6e_._f2a67_ ? o._f2a75_(false,c,c,Project,out include_address) : o.designation;
+				string name=o.AutoDesignation._f2a67_ ? o._f2a75_(false,c,c,Project,out include_address) : o.designation;
 				string descr=o._f56a_;
 				// An empty description becomes "-\t-", so Ort reads "-". Only the text before the
 				// first tab is exported.
 				if (string.IsNullOrEmpty(descr)) descr="-\t-";
 				string[] descr_parts=descr.Split(new char[]{'\t'});
 				string type="Haupt";
-				if (o._f2a6e_._f2a67_ && o._f2a6e_._f801_>0) type="untergeordnet";
+				if (o.AutoDesignation._f2a67_ && o.AutoDesignation._f801_>0) type="untergeordnet";
 				// This check comes last, so a component matching both conditions is "Neben".
 				if (o._f26ff_) type="Neben";
 				// Every row has six tab fields, so with the index it fits the seven header

@@ -158,10 +158,10 @@ namespace EvviVan
 
 				// Style and width are read from the first graphic only. Apply writes them to every
 				// graphic.
-				if (c.GraphProps.Layers[0]._f288f_ != null && c.GraphProps.Layers[0]._f288f_.Length > 0)
+				if (c.GraphProps.Layers[0].Primitives != null && c.GraphProps.Layers[0].Primitives.Length > 0)
 				{
 					FTComponent.ComponentGraphics.GraphicsLayer.Primitive graph = 
-						c.GraphProps.Layers[0]._f288f_[0];
+						c.GraphProps.Layers[0].Primitives[0];
 					
 					lineStyle.style = graph.style;
 					lineWidth.thickness = graph.thickness; 
@@ -305,7 +305,7 @@ namespace EvviVan
 							else // if changing angle...
 							{
                                 FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] org_layers =
-                                    c.GraphProps.Layers[0]._f288f_;
+                                    c.GraphProps.Layers[0].Primitives;
 
 								if (org_layers.Length > 0)
 								{
@@ -318,13 +318,13 @@ namespace EvviVan
 				
 									PointD ptS = new PointD(org_layers[i].x1, org_layers[i].y1);
 									PointD arc_start =
-										org_layers[i]._f280e_(org_layers[i]._f21a8_, 1, 1, false);
+										org_layers[i]._f280e_(org_layers[i].StartAngle, 1, 1, false);
 									PointD arc_end =
 										org_layers[i]._f280e_(org_layers[i].end, 1, 1, false);
 									arc_start.Offset(ptS);
 									arc_end.Offset(ptS);
 
-                                    if (org_layers[i].end < org_layers[i]._f21a8_)
+                                    if (org_layers[i].end < org_layers[i].StartAngle)
                                     {
 										// An end angle below the start means the arc runs through
 										// 0 degrees, so 360 is added before taking the midpoint.
@@ -332,26 +332,26 @@ namespace EvviVan
 										// / 2 = 370, which is 10 degrees. The new start and end
 										// then sit half the requested angle on each side of that
 										// midpoint.
-										double arc_middle = (org_layers[i].end + 360 + org_layers[i]._f21a8_)/2;
-                                        org_layers[i]._f21a8_ = arc_middle - req_dim_abs_val / 2;
+										double arc_middle = (org_layers[i].end + 360 + org_layers[i].StartAngle)/2;
+                                        org_layers[i].StartAngle = arc_middle - req_dim_abs_val / 2;
                                         org_layers[i].end = arc_middle + req_dim_abs_val / 2;
 									}
                                     else
                                     {
-                                        double arc_middle = (org_layers[i].end + org_layers[i]._f21a8_) / 2;
-                                        org_layers[i]._f21a8_ = arc_middle - req_dim_abs_val / 2;
+                                        double arc_middle = (org_layers[i].end + org_layers[i].StartAngle) / 2;
+                                        org_layers[i].StartAngle = arc_middle - req_dim_abs_val / 2;
                                         org_layers[i].end = arc_middle + req_dim_abs_val / 2;
 									}
 
 									PointD new_arc_start =
-										org_layers[i]._f280e_(org_layers[i]._f21a8_, 1, 1, false);
+										org_layers[i]._f280e_(org_layers[i].StartAngle, 1, 1, false);
 									PointD new_arc_end =
 										org_layers[i]._f280e_(org_layers[i].end, 1, 1, false);
 									new_arc_start.Offset(ptS);
 									new_arc_end.Offset(ptS);
 
 									if ((org_layers.Length > 1) && 
-                                        (org_layers[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)) 
+                                        (org_layers[0].ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)) 
 									{                 
 											PointD print_start =
 												new PointD(org_layers[0].x1, org_layers[0].y1);
@@ -375,7 +375,7 @@ namespace EvviVan
 									}
 
 									if ((org_layers.Length > 2) && 
-                                        (org_layers[1]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)) 
+                                        (org_layers[1].ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)) 
 									{
 											PointD print_start =
 												new PointD(org_layers[1].x1, org_layers[1].y1);
@@ -440,7 +440,7 @@ namespace EvviVan
 					c.GraphProps.color = Color.Transparent;
 
 				FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] graphs = 
-					c.GraphProps.Layers[0]._f288f_;
+					c.GraphProps.Layers[0].Primitives;
 				if (graphs != null && graphs.Length > 0)
 				{
 					for (int g = 0; g < graphs.Length; g++)

@@ -153,10 +153,10 @@ namespace EvviVan
                 }
                 PopulateLayerList();
                 _grafcetUserControl.ShowDescription = c._f261a_._f2a07_("show-cond-descr");
-                _grafcetUserControl.TransitionName = c._f261a_._f2a0a_("name");
-                _grafcetUserControl.Description = c._f261a_._f2a0a_("cond-descr");
-                _grafcetUserControl._e7e_ = c._f261a_._f2a0a_("condition");
-                _grafcetUserControl.TargetInfo = c._f261a_._f2a0a_("target-info");
+                _grafcetUserControl.TransitionName = c._f261a_.GetStringParameter("name");
+                _grafcetUserControl.Description = c._f261a_.GetStringParameter("cond-descr");
+                _grafcetUserControl._e7e_ = c._f261a_.GetStringParameter("condition");
+                _grafcetUserControl.TargetInfo = c._f261a_.GetStringParameter("target-info");
                 _grafcetUserControl.VariableTreeSource = new GetStringTreeDelegate(GetVariableTree);
                 _grafcetUserControl.VariableListSource = new GetStringListDelegate(GetConditionVariables);
                 _grafcetUserControl.LockHandler = new LockDialogDelegate(LockDialog);
@@ -206,13 +206,13 @@ namespace EvviVan
         {
             try
             {
-                comp._f261a_._f2a0c_("name",
+                comp._f261a_.SetParameter("name",
                     _grafcetUserControl.TransitionName.Trim());
-                comp._f261a_._f2a0c_("cond-descr",
+                comp._f261a_.SetParameter("cond-descr",
                     _grafcetUserControl.Description.Trim());
 
                 string tinfo = _grafcetUserControl.TargetInfo.Trim();
-                comp._f261a_._f2a0c_("target-info", tinfo);
+                comp._f261a_.SetParameter("target-info", tinfo);
                 FTConnector cout = comp._f2ae4_("GC_T_out");
                 if (cout != null)
                 {
@@ -223,9 +223,9 @@ namespace EvviVan
                         cout._f2b28_();
                 }
 
-                comp._f261a_._f2a0c_("condition",
+                comp._f261a_.SetParameter("condition",
                     _grafcetUserControl._e7e_.Trim());
-                comp._f261a_._f2a0c_("show-cond-descr", _grafcetUserControl.ShowDescription);
+                comp._f261a_.SetParameter("show-cond-descr", _grafcetUserControl.ShowDescription);
             }
             catch
             {
@@ -323,7 +323,7 @@ namespace EvviVan
                 FTConnector cout = gl._f2ae4_("GC_T_out");
                 if (cout != null)
                 {
-                    cout.GraphProps.visible = string.IsNullOrEmpty(gl._f261a_._f2a0a_("target-info"));
+                    cout.GraphProps.visible = string.IsNullOrEmpty(gl._f261a_.GetStringParameter("target-info"));
                     // When the connector is hidden, its existing connection is broken on both
                     // sides, so no line stays attached to an invisible connector.
                     if (!cout.GraphProps.visible && cout.connection != null)

@@ -117,8 +117,8 @@ namespace EvviVan
         {
             try
             {
-                PointD k_a = new PointD( attrib_obj.GraphProps._f2707_ );
-                k_a.Offset( attrib_obj.GraphProps._f2708_.Width / 2.0, attrib_obj.GraphProps._f2708_.Height / 2.0 );
+                PointD k_a = new PointD( attrib_obj.GraphProps.UndoOrigin );
+                k_a.Offset( attrib_obj.GraphProps.UndoExtent.Width / 2.0, attrib_obj.GraphProps.UndoExtent.Height / 2.0 );
                 Segment attr_line = GalriVia.FTLine._f2676_( k_a, _f2af_._f2675_() );
 
                 // A zero-length link from the label to the line gives no direction, so nothing is
@@ -134,7 +134,7 @@ namespace EvviVan
                     {
                         if( FTCompare._f2c3b_( attr_line.p1.X, l.p1.X ) && FTCompare._f2c3b_( attr_line.p2.X, l.p2.X ) )
                         {
-                            attrib_obj.GraphProps.origin.Y = attrib_obj.GraphProps._f2707_.Y + offset_y;
+                            attrib_obj.GraphProps.origin.Y = attrib_obj.GraphProps.UndoOrigin.Y + offset_y;
                             return;
                         }
                     }
@@ -142,7 +142,7 @@ namespace EvviVan
                     {
                         if( FTCompare._f2c3b_( attr_line.p1.Y, l.p1.Y ) && FTCompare._f2c3b_( attr_line.p2.Y, l.p2.Y ) )
                         {
-                            attrib_obj.GraphProps.origin.X = attrib_obj.GraphProps._f2707_.X + offset_x;
+                            attrib_obj.GraphProps.origin.X = attrib_obj.GraphProps.UndoOrigin.X + offset_x;
                             return;
                         }
                     }
@@ -169,12 +169,12 @@ namespace EvviVan
                                 if( FTCompare._f2c3b_( l_right, l2_right ) )
                                 {
                                     if( l_left > k_a.X && l2_left < k_a.X )
-                                        attrib_obj.GraphProps.origin.X = l2_left - attrib_obj.GraphProps._f2708_.Width / 2.0;
+                                        attrib_obj.GraphProps.origin.X = l2_left - attrib_obj.GraphProps.UndoExtent.Width / 2.0;
                                 }
                                 else
                                 {
                                     if( FTCompare._f2c3b_( l_left, l2_left ) && l_right < k_a.X && l2_right > k_a.X )
-                                        attrib_obj.GraphProps.origin.X = l2_right - attrib_obj.GraphProps._f2708_.Width / 2.0;
+                                        attrib_obj.GraphProps.origin.X = l2_right - attrib_obj.GraphProps.UndoExtent.Width / 2.0;
                                 }
                             }
                             else if( l2.IsVertical && FTCompare._f2c3b_( attr_line.p2.X, l2.p2.X ) )
@@ -189,12 +189,12 @@ namespace EvviVan
                                 if( FTCompare._f2c3b_( l_right, l2_right ) )
                                 {
                                     if( l_left > k_a.Y && l2_left < k_a.Y )
-                                        attrib_obj.GraphProps.origin.Y = l2_left - attrib_obj.GraphProps._f2708_.Height / 2.0;
+                                        attrib_obj.GraphProps.origin.Y = l2_left - attrib_obj.GraphProps.UndoExtent.Height / 2.0;
                                 }
                                 else
                                 {
                                     if( FTCompare._f2c3b_( l_left, l2_left ) && l_right < k_a.Y && l2_right > k_a.Y )
-                                        attrib_obj.GraphProps.origin.Y = l2_right - attrib_obj.GraphProps._f2708_.Height / 2.0;
+                                        attrib_obj.GraphProps.origin.Y = l2_right - attrib_obj.GraphProps.UndoExtent.Height / 2.0;
                                 }
                             }
                         }
@@ -528,18 +528,18 @@ namespace EvviVan
 
                             try
                             {
-                                if( n._f2a5d_ != null )
+                                if( n.OwnerObject != null )
                                 {
-                                    if( n._f2a5d_ is FTComponent )
+                                    if( n.OwnerObject is FTComponent )
                                     {
-                                        FTComponent cc = ( FTComponent )n._f2a5d_;
+                                        FTComponent cc = ( FTComponent )n.OwnerObject;
                                         s = cc.designation;
                                         if( cc.DKI.description != null )
                                             s = s + @": " + cc.DKI.description;
                                     }
-                                    else if( n._f2a5d_ is FTConnector )
+                                    else if( n.OwnerObject is FTConnector )
                                     {
-                                        FTComponent cc = ( ( FTConnector )n._f2a5d_ ).component;
+                                        FTComponent cc = ( ( FTConnector )n.OwnerObject ).component;
                                         s = cc.designation;
                                         if( cc.DKI.description != null )
                                             s = s + @": " + cc.DKI.description;
@@ -589,8 +589,8 @@ namespace EvviVan
                                     {
                                         // Index [0][0] may not exist, so the inner catch keeps the
                                         // text built so far instead of clearing it.
-                                        if( n.objectType == FTObject.ObjectType.Bitmap && !string.IsNullOrEmpty( n.GraphProps.Layers[0]._f288f_[0].image_link ) && n.GraphProps.Layers[0]._f288f_[0]._f90e_ )
-                                            s = s + " (" + n.GraphProps.Layers[0]._f288f_[0].image_link + @")";
+                                        if( n.objectType == FTObject.ObjectType.Bitmap && !string.IsNullOrEmpty( n.GraphProps.Layers[0].Primitives[0].image_link ) && n.GraphProps.Layers[0].Primitives[0]._f90e_ )
+                                            s = s + " (" + n.GraphProps.Layers[0].Primitives[0].image_link + @")";
                                     }
                                     catch { }
                                 }

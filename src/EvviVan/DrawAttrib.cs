@@ -106,10 +106,10 @@ namespace EvviVan
                             {
                                 FTComponent inconn_comp = inw.component;
                                 // For a component with the _f2a3f_ flag the name comes from the
-                                // component that _f2a3a_ returns; with the _f26ca_ flag the name
+                                // component that GetTopGroupParent returns; with the _f26ca_ flag the name
                                 // is the _f2f90_ attribute instead. A null name becomes an empty
                                 // string so that the item and its pair match.
-                                if (inw.component._f2a3f_) inconn_comp = inw.component._f2a3a_();
+                                if (inw.component._f2a3f_) inconn_comp = inw.component.GetTopGroupParent();
                                 string its_name = inw.designation == null ? inconn_comp.designation : inconn_comp.designation + " : " + inw.designation;
                                 if (inw.component._f26ca_) its_name = inw.component.GetAttributeValue(FTConst._f2f90_);
                                 if (its_name == null) its_name = "";
@@ -150,7 +150,7 @@ namespace EvviVan
                             if (outw != null)
                             {
                                 FTComponent outconn_comp = outw.component;
-                                if (outw.component._f2a3f_) outconn_comp = outw.component._f2a3a_();
+                                if (outw.component._f2a3f_) outconn_comp = outw.component.GetTopGroupParent();
                                 string its_name = outw.designation == null ? outconn_comp.designation : outconn_comp.designation + " : " + outw.designation;
                                 if (outw.component._f26ca_) its_name = outw.component.GetAttributeValue(FTConst._f2f90_);
                                 if (its_name == null) its_name = "";
@@ -288,7 +288,7 @@ namespace EvviVan
                         string wire_nos_desig = "";
                         // Only wires with _f1045_ above 0 are listed and counted; cnt adds them up
                         // over all cables and is the return value.
-                        foreach (FTComponent._c13e_._c13f_ w in cable_comp.Cable.wires)
+                        foreach (FTComponent.CableData.CableWire w in cable_comp.Cable.wires)
                             if (w._f1045_ > 0)
                             {
                                 wire_nos_desig += w._f2a8e_ + " ";
@@ -448,7 +448,7 @@ namespace EvviVan
                             // on collections; it runs only when the CustomLanguages feature is on.
                             FTCircuit.ComponentList<FTComponent> circeditor_preview_comp = new FTCircuit.ComponentList<FTComponent>(1, circ._f1dc5_);
                             circeditor_preview_comp.Add(preview_comp);
-                            preview_comp.GraphProps.text_box._f2218_ = string.Join("\n", _f9f8_.Lines).Replace("\t", " ").Split('\n');
+                            preview_comp.GraphProps.text_box.Lines = string.Join("\n", _f9f8_.Lines).Replace("\t", " ").Split('\n');
                             preview_comp.GraphProps.text_box._f2767_ = null;
                             if (SharedResources._f24ff_(SharedResources._f24f9_.CustomLanguages))
                             {
@@ -477,12 +477,12 @@ namespace EvviVan
                             // releases the file again right away.
                             if (!string.IsNullOrEmpty(_fa70_.Text) && System.IO.File.Exists(_fa70_.Text))
                             {
-                                preview_comp.GraphProps.Layers[0]._f288f_[0]._f90e_ = true;
-                                preview_comp.GraphProps.Layers[0]._f288f_[0].image_link = _fa70_.Text;
+                                preview_comp.GraphProps.Layers[0].Primitives[0]._f90e_ = true;
+                                preview_comp.GraphProps.Layers[0].Primitives[0].image_link = _fa70_.Text;
                                 using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(_fa70_.Text))
                                 {
-                                    preview_comp.GraphProps.Layers[0]._f288f_[0].w = bmp.Size.Width;
-                                    preview_comp.GraphProps.Layers[0]._f288f_[0].h = bmp.Size.Height;
+                                    preview_comp.GraphProps.Layers[0].Primitives[0].w = bmp.Size.Width;
+                                    preview_comp.GraphProps.Layers[0].Primitives[0].h = bmp.Size.Height;
                                 }
                             }
                         }
@@ -530,7 +530,7 @@ namespace EvviVan
                     //		- line begin/end
                     if (preview_comp.objectType == FTObject.ObjectType._e135_)
                     {   // straight line
-                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] sl = preview_comp.GraphProps.Layers[0]._f288f_;
+                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] sl = preview_comp.GraphProps.Layers[0].Primitives;
                         try
                         {
                             if (_fa6a_.Text.Length > 0)
@@ -552,13 +552,13 @@ namespace EvviVan
                     }
                     if (preview_comp.objectType == FTObject.ObjectType._e137_)
                     {   // arc line
-                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] a1 = preview_comp.GraphProps.Layers[0]._f288f_;
+                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] a1 = preview_comp.GraphProps.Layers[0].Primitives;
                         try
                         {
                             if (_f68f_.Text.Length > 0)
                             {
                                 double start = Double.Parse(_f68f_.Text.Replace(',', '.'), NumFormat);
-                                a1[0]._f21a8_ = start;
+                                a1[0].StartAngle = start;
                             }
                         }
                         catch { }
@@ -592,11 +592,11 @@ namespace EvviVan
                         // When start or end has been set, according to the _f2fc8_ test, the arc
                         // shape is built again from its centre, radii and angles, with the
                         // direction flag inverted, and replaces the layer's shapes.
-                        if (!FTCompare._f2fc8_(a1[0]._f21a8_) || !FTCompare._f2fc8_(a1[0].end))
+                        if (!FTCompare._f2fc8_(a1[0].StartAngle) || !FTCompare._f2fc8_(a1[0].end))
                         {
                             FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] a2 = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[1];
-                            a2[0]._f27b5_(new PointD(a1[0].x1, a1[0].y1), a1[0].r1, a1[0]._f2797_, a1[0]._f21a8_, a1[0].end, a1[0]._f27a5_, a1[0].thickness, a1[0]._f24eb_, a1[0]._f20b0_, a1[0].style, a1[0]._f265c_, a1[0]._f265d_, !a1[0]._f27a6_);
-                            preview_comp.GraphProps.Layers[0]._f2892_(a2);
+                            a2[0]._f27b5_(new PointD(a1[0].x1, a1[0].y1), a1[0].r1, a1[0]._f2797_, a1[0].StartAngle, a1[0].end, a1[0].Rotation, a1[0].thickness, a1[0]._f24eb_, a1[0]._f20b0_, a1[0].style, a1[0]._f265c_, a1[0]._f265d_, !a1[0]._f27a6_);
+                            preview_comp.GraphProps.Layers[0].SetPrimitives(a2);
                         }
                     }
 
@@ -610,7 +610,7 @@ namespace EvviVan
                         if (_f6b9_.Visible && preview_comp.GraphProps.Layers[0]._f288d_ == 1)
                         {
                             preview_comp.GraphProps.color = System.Drawing.Color.Transparent;
-                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes = preview_comp.GraphProps.Layers[0]._f288f_;
+                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes = preview_comp.GraphProps.Layers[0].Primitives;
                             shapes[0].color = _fa77_.color;
                             // When the fill colour control is disabled, the shape is drawn with a
                             // transparent fill.
@@ -627,7 +627,7 @@ namespace EvviVan
                     try
                     {
                         if (_f6bf_.Visible && preview_comp.GraphProps.Layers[0]._f288d_ == 1)
-                            preview_comp.GraphProps.Layers[0]._f288f_[0]._f27a6_ = _f6c0_.Checked;
+                            preview_comp.GraphProps.Layers[0].Primitives[0]._f27a6_ = _f6c0_.Checked;
                     }
                     catch { }
                     //
@@ -648,7 +648,7 @@ namespace EvviVan
                     try
                     {
                         if (_f68b_.Visible && preview_comp.GraphProps.Layers[0]._f288d_ == 1)
-                            preview_comp.GraphProps.Layers[0]._f288f_[0].thickness = _f68b_.thickness;
+                            preview_comp.GraphProps.Layers[0].Primitives[0].thickness = _f68b_.thickness;
                     }
                     catch { }
                     //
@@ -657,7 +657,7 @@ namespace EvviVan
                     try
                     {
                         if (_f693_.Visible && preview_comp.GraphProps.Layers[0]._f288d_ == 1)
-                            preview_comp.GraphProps.Layers[0]._f288f_[0].style = _f693_.style;
+                            preview_comp.GraphProps.Layers[0].Primitives[0].style = _f693_.style;
                     }
                     catch { }
                     //
@@ -666,7 +666,7 @@ namespace EvviVan
                     try
                     {
                         if (_f68e_.Visible && preview_comp.GraphProps.Layers[0]._f288d_ == 1)
-                            preview_comp.GraphProps.Layers[0]._f288f_[0]._f265c_ = _f68e_.cap;
+                            preview_comp.GraphProps.Layers[0].Primitives[0]._f265c_ = _f68e_.cap;
                     }
                     catch { }
                     //
@@ -675,7 +675,7 @@ namespace EvviVan
                     try
                     {
                         if (_f694_.Visible && preview_comp.GraphProps.Layers[0]._f288d_ == 1)
-                            preview_comp.GraphProps.Layers[0]._f288f_[0]._f265d_ = _f694_.cap;
+                            preview_comp.GraphProps.Layers[0].Primitives[0]._f265d_ = _f694_.cap;
                     }
                     catch { }
 
@@ -767,7 +767,7 @@ namespace EvviVan
                             FTComponent.ComponentGraphics.GraphicsLayer.Primitive filled_circle = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                             filled_circle._f27b2_(new PointD(x, y), sf, sf / 2.0, 
                                 System.Drawing.Color.Black, System.Drawing.Color.Red, GalriVia.LineStyle.STY_STDLINE, true);
-                            preview_comp.GraphProps.Layers[lcnt]._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { filled_circle });
+                            preview_comp.GraphProps.Layers[lcnt].AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { filled_circle });
                             break;
                         }
                 }

@@ -450,7 +450,7 @@ namespace EvviVan
                             // Connectors are stored on a layer, so a component without any layer
                             // gets a default layer first.
                             if (comp.GraphProps.Layers.Length < 1)
-                                comp.GraphProps._f2745_("default");
+                                comp.GraphProps.AddLayer("default");
                             try
                             {
                                 // The click is turned into the component's local frame. First it
@@ -834,9 +834,9 @@ namespace EvviVan
                             shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_);
                             var comp = new FTComponent(FTObject.ObjectType.Line, Circuit._f3e2_(ViewId));
                             comp._f64d_ = false;
-                            comp.GraphProps._f2745_("default");
+                            comp.GraphProps.AddLayer("default");
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
-                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
+                            comp.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
                             comp.GraphProps.rotation = angle;
                             // The box is padded by 1 unit at each end and is 4 units tall, so that
                             // a thin line can still be hit.
@@ -879,9 +879,9 @@ namespace EvviVan
                             cable.Cable.prefix = "W";
                             cable.Cable.auto_designation = true;
                             cable._f64d_ = false;
-                            cable.GraphProps._f2745_("default");
+                            cable.GraphProps.AddLayer("default");
                             cable.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Symbols;
-                            cable.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
+                            cable.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
                             cable.GraphProps.rotation = angle;
                             cable.GraphProps.origin = new PointD(center.X - length / 2.0 - 1, center.Y - 2);
                             cable.GraphProps.extent = new SizeD(length + 2, 4);
@@ -953,9 +953,9 @@ namespace EvviVan
                             shape._f27af_(_f29d_.ToArray(), ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_);
                             var comp = new FTComponent(FTObject.ObjectType._e136_, Circuit._f3e2_(ViewId));
                             comp._f64d_ = false;
-                            comp.GraphProps._f2745_("default");
+                            comp.GraphProps.AddLayer("default");
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
-                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
+                            comp.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
                             comp.GraphProps.rotation = 0;
                             GalriVia.RectangleD real_ext = comp.GraphProps.GetRealExtent();
                             comp.GraphProps.extent = real_ext.Extent;
@@ -1006,8 +1006,8 @@ namespace EvviVan
                             var comp = new FTComponent(FTObject.ObjectType._e135_, Circuit._f3e2_(ViewId));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
-                            comp.GraphProps._f2745_("default");
-                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
+                            comp.GraphProps.AddLayer("default");
+                            comp.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - rect_width / 2.0, center.Y - rect_height / 2.0);
                             comp.GraphProps.extent = new SizeD(rect_width, rect_height);
                             if (!Circuit._f2081_)
@@ -1044,8 +1044,8 @@ namespace EvviVan
                             var comp = new FTComponent(FTObject.ObjectType._e137_, Circuit._f3e2_(ViewId));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
-                            comp.GraphProps._f2745_("default");
-                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
+                            comp.GraphProps.AddLayer("default");
+                            comp.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - radius, center.Y - radius);
                             comp.GraphProps.extent = new SizeD(2.0 * radius, 2.0 * radius);
                             if (!Circuit._f2081_)
@@ -1093,8 +1093,8 @@ namespace EvviVan
                             var comp = new FTComponent(FTObject.ObjectType._e137_, Circuit._f3e2_(ViewId));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
-                            comp.GraphProps._f2745_("default");
-                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
+                            comp.GraphProps.AddLayer("default");
+                            comp.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - len_x, center.Y - len_y);
                             comp.GraphProps.extent = new SizeD(2.0 * len_x, 2.0 * len_y);
                             if (!Circuit._f2081_)
@@ -1119,7 +1119,7 @@ namespace EvviVan
 
                         var comp = new FTComponent(FTObject.ObjectType.Text, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
-                        comp.GraphProps._f2745_("default");
+                        comp.GraphProps.AddLayer("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.text_box.color = ParentWnd.SharedSettings._f10f5_;
                         comp.GraphProps.text_box.height = ParentWnd.SharedSettings._f1189_;
@@ -1151,7 +1151,7 @@ namespace EvviVan
                         // been added.
                         var comp = new FTComponent(FTObject.ObjectType._ea6_, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
-                        comp.GraphProps._f2745_("default");
+                        comp.GraphProps.AddLayer("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                         comp.GraphProps.extent = new SizeD(20, 20);
@@ -1184,7 +1184,7 @@ namespace EvviVan
                         _f29e_ = EditSubmode._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
-                        comp.GraphProps._f2745_("default");
+                        comp.GraphProps.AddLayer("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                         comp.GraphProps.extent = new SizeD(20, 20);
@@ -1216,7 +1216,7 @@ namespace EvviVan
                         _f29e_ = EditSubmode._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
-                        comp.GraphProps._f2745_("default");
+                        comp.GraphProps.AddLayer("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                         comp.GraphProps.extent = new SizeD(20, 20);
@@ -1248,7 +1248,7 @@ namespace EvviVan
                         _f29e_ = EditSubmode._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
-                        comp.GraphProps._f2745_("default");
+                        comp.GraphProps.AddLayer("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                         comp.GraphProps.extent = new SizeD(20, 20);
@@ -1280,7 +1280,7 @@ namespace EvviVan
                         _f29e_ = EditSubmode._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
-                        comp.GraphProps._f2745_("default");
+                        comp.GraphProps.AddLayer("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                         comp.GraphProps.extent = new SizeD(20, 20);
@@ -1312,7 +1312,7 @@ namespace EvviVan
                         _f29e_ = EditSubmode._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
-                        comp.GraphProps._f2745_("default");
+                        comp.GraphProps.AddLayer("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                         comp.GraphProps.extent = new SizeD(20, 20);
@@ -1408,7 +1408,7 @@ namespace EvviVan
                                     _f29e_ = EditSubmode._e2f_;
                                     var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                                     comp._f64d_ = false;
-                                    comp.GraphProps._f2745_("default");
+                                    comp.GraphProps.AddLayer("default");
                                     comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                                     comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                                     comp.GraphProps.extent = new SizeD(20, 20);
@@ -1451,7 +1451,7 @@ namespace EvviVan
                             Table2D table = insert_table_dlg.CreateTable();
                             var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                             comp._f64d_ = false;
-                            comp.GraphProps._f2745_("default");
+                            comp.GraphProps.AddLayer("default");
                             comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                             comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                             comp.GraphProps.extent = new SizeD(20, 20);
@@ -1497,7 +1497,7 @@ namespace EvviVan
                             var comp = new FTComponent(FTObject.ObjectType.Bitmap, Circuit._f3e2_(ViewId));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
-                            comp.GraphProps._f2745_("default");
+                            comp.GraphProps.AddLayer("default");
                             System.Drawing.Size bitmapSize;
                             // The bitmap is opened only to read its size and is disposed right
                             // away. The shape keeps the file name, not the image.
@@ -1512,7 +1512,7 @@ namespace EvviVan
                                 comp.GraphProps.extent = new SizeD(20, 20);
 
                             symbol._f27b1_(file_name, new PointD(-comp.GraphProps.extent.Width / 2.0, -comp.GraphProps.extent.Height / 2.0), comp.GraphProps.extent, true);
-                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { symbol }, 0);
+                            comp.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { symbol }, 0);
                             comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                             if (!Circuit._f2081_)
                                 comp.GraphProps.layer = Circuit._f2080_;
@@ -1643,8 +1643,8 @@ namespace EvviVan
 
                             var comp = new FTComponent(FTObject.ObjectType._e13a_, Circuit._f3e2_(ViewId));
                             comp._f64d_ = false;
-                            comp.GraphProps._f2745_("default");
-                            comp.GraphProps._f2893_(symbols, 0);
+                            comp.GraphProps.AddLayer("default");
+                            comp.GraphProps.AddPrimitives(symbols, 0);
                             comp.GraphProps.origin = new GalriVia.PointD(offset.X - A / 2.0, offset.Y - B / 2.0);
                             comp.GraphProps.extent = new SizeD(A, B);
 
@@ -1863,8 +1863,8 @@ namespace EvviVan
 
                             var comp = new FTComponent(FTObject.ObjectType._e13a_, Circuit._f3e2_(ViewId));
                             comp._f64d_ = false;
-                            comp.GraphProps._f2745_("default");
-                            comp.GraphProps._f2893_(symbols, 0);
+                            comp.GraphProps.AddLayer("default");
+                            comp.GraphProps.AddPrimitives(symbols, 0);
                             comp.GraphProps.origin = new GalriVia.PointD(offset.X - A / 2.0, offset.Y - B / 2.0);
                             comp.GraphProps.extent = new SizeD(A, B);
 
@@ -2026,7 +2026,7 @@ namespace EvviVan
                     bool all_unchanged = true;
                     foreach (FTComponent comp in Circuit.Components)
                     {
-                        if (!FTCompare._f2fc7_(comp.GraphProps._f2707_, comp.GraphProps.origin))
+                        if (!FTCompare._f2fc7_(comp.GraphProps.UndoOrigin, comp.GraphProps.origin))
                         {
                             cmd2_id = Circuit.AddUndoStep("~ActionMoveObjects", true);
                             all_unchanged = false;
@@ -2140,7 +2140,7 @@ namespace EvviVan
                         // Changes are found by comparing old and new scale and extent. Dimensions
                         // recompute their value, because that value depends on the size.
                         if (comp.GraphProps._f2715_ != comp.GraphProps._f0_ || comp.GraphProps._f2716_ != comp.GraphProps._f1_
-                            || !FTCompare._f2fc7_(comp.GraphProps.extent, comp.GraphProps._f2708_))
+                            || !FTCompare._f2fc7_(comp.GraphProps.extent, comp.GraphProps.UndoExtent))
                         {
                             if (comp.objectType == FTObject.ObjectType._e13a_)
                             {
@@ -2308,7 +2308,7 @@ namespace EvviVan
                         {
                             FTConnector added_con = new FTConnector(_f2ac_._f1d51_);
                             if (_f2b6_.GraphProps.Layers.Length < 1)
-                                _f2b6_.GraphProps._f2745_("connectors");
+                                _f2b6_.GraphProps.AddLayer("connectors");
                             if (_f2b6_.AddConnector(_f2b6_.GraphProps.Layers[0], added_con))
                             {
                                 double pos_x = _f2b6_.GraphProps.center.X - old_connection_point.X;
@@ -2438,7 +2438,7 @@ namespace EvviVan
                         {
                             foreach (FTComponent comp in Circuit.Components)
                             {
-                                if (!FTCompare._f2fc7_(comp.GraphProps._f2707_, comp.GraphProps.origin))
+                                if (!FTCompare._f2fc7_(comp.GraphProps.UndoOrigin, comp.GraphProps.origin))
                                 {
                                     cmd2_id = Circuit.AddUndoStep("~ActionMoveObjects", true);
                                     Circuit._f21be_();
@@ -2475,7 +2475,7 @@ namespace EvviVan
                             {
                                 FTConnector added_con = new FTConnector(_f2ac_._f1d51_);
                                 if (_f2b6_.GraphProps.Layers.Length < 1)
-                                    _f2b6_.GraphProps._f2745_("connectors");
+                                    _f2b6_.GraphProps.AddLayer("connectors");
                                 if (_f2b6_.AddConnector(_f2b6_.GraphProps.Layers[0], added_con))
                                 {
                                     double pos_x = _f2b6_.GraphProps.center.X - diff_x / zoom;
@@ -2614,7 +2614,7 @@ namespace EvviVan
                                 FTConnector end_con1 = new FTConnector(_f2ac_._f1d51_);
                                 FTConnector end_con2 = new FTConnector(_f2ac_._f1d51_);
                                 if (line_end.GraphProps.Layers.Length < 1)
-                                    line_end.GraphProps._f2745_("connectors");
+                                    line_end.GraphProps.AddLayer("connectors");
                                 line_end.AddConnector(line_end.GraphProps.Layers[0], end_con1);
                                 line_end.AddConnector(line_end.GraphProps.Layers[0], end_con2);
                                 if (Circuit.translator != null)

@@ -140,9 +140,9 @@ namespace EvviVan
                                                                         FTComponent.DesignatingSystem ds = ss.designating_system;
                                                                         comp_g.DKI.sym_name = component;
                                                                         if (ds != FTComponent.DesignatingSystem.None) {
-                                                                            comp_g._f2a6e_.designating_system = ds;
-                                                                            comp_g._f2a6e_._f2a67_ = true;
-                                                                            comp_g._f2a6e_._f2a62_ =  ss.designation;
+                                                                            comp_g.AutoDesignation.designating_system = ds;
+                                                                            comp_g.AutoDesignation._f2a67_ = true;
+                                                                            comp_g.AutoDesignation._f2a62_ =  ss.designation;
                                                                         }
                                                                     }
                                                                 } catch { }
@@ -177,7 +177,7 @@ namespace EvviVan
                                                         // ccc counts top-level components. It decides below
                                                         // whether the symbol is used as is (fewer than 2) or
                                                         // wrapped in a new group.
-                                                        foreach (FTComponent comp_g in circ1) if (comp_g.objectType == FTObject.ObjectType.Component && comp_g._f2a5d_ == null) {
+                                                        foreach (FTComponent comp_g in circ1) if (comp_g.objectType == FTObject.ObjectType.Component && comp_g.OwnerObject == null) {
                                                             ccc++;
                                                             if (!string.IsNullOrEmpty(comp_g.designation)) cccw++;
                                                         }
@@ -242,9 +242,9 @@ namespace EvviVan
                                                                                                 foreach (var pt_eq in attached) {
                                                                                                     // Every attached part is linked to the host and
                                                                                                     // given a designation.
-                                                                                                    pt_eq._f2a6e_._f801_ = circ1_comps.ID;
-                                                                                                    pt_eq._f2a6e_._f2a67_ = true;
-                                                                                                    if (string.IsNullOrEmpty(pt_eq._f2a6e_._f2a62_)) pt_eq._f2a6e_._f2a62_ = "?";
+                                                                                                    pt_eq.AutoDesignation._f801_ = circ1_comps.ID;
+                                                                                                    pt_eq.AutoDesignation._f2a67_ = true;
+                                                                                                    if (string.IsNullOrEmpty(pt_eq.AutoDesignation._f2a62_)) pt_eq.AutoDesignation._f2a62_ = "?";
                                                                                                     pt_eq.GraphProps.origin.Offset(hDist);
                                                                                                     ccc++;
                                                                                                 }
@@ -272,11 +272,11 @@ namespace EvviVan
                                                         if (ccc < 2) gr = circ1[0];
                                                         else {
                                                             gr = new FTComponent(FTObject.ObjectType._e134_);
-                                                            gr._f2a1d_ = new FTCircuit.ComponentList<FTComponent>(circ1.Count, circ1._f1dc5_);
-                                                            foreach (var comp in circ1) if (comp._f2a5d_ == null && comp.GroupParent == null) {
+                                                            gr.GroupChildren = new FTCircuit.ComponentList<FTComponent>(circ1.Count, circ1._f1dc5_);
+                                                            foreach (var comp in circ1) if (comp.OwnerObject == null && comp.GroupParent == null) {
                                                                     var children = comp._f2ad7_();
                                                                     children.Add(comp);                                                                        
-                                                                    gr._f2a1d_.AddRange(children);
+                                                                    gr.GroupChildren.AddRange(children);
                                                                 }
                                                             result.Add(gr);
                                                             FTCircuit._f2478_(result);
@@ -309,7 +309,7 @@ namespace EvviVan
                                                         // Only components with no _f801_ link are scanned,
                                                         // so attached symbols do not shift the host's
                                                         // placement reference.
-                                                        foreach (var comp in circ1) if (comp._f2ad8_ >= 2 || comp.GroupParent == null) if (comp._f2a6e_._f801_ <= 0) {
+                                                        foreach (var comp in circ1) if (comp._f2ad8_ >= 2 || comp.GroupParent == null) if (comp.AutoDesignation._f801_ <= 0) {
                                                             SizeD ext = comp.GraphProps.extent;
                                                             foreach (FTConnector pin in comp) {
                                                                 FTConnector.Pos pos = pin._f2b1f_(true, true);
@@ -491,7 +491,7 @@ namespace EvviVan
                             }
                             if (comp222.GroupParent == null) groupItems.Add(comp222);
                         }
-                        group._f2a1d_ = groupItems;
+                        group.GroupChildren = groupItems;
                         group._f2a4b_(FTComponent.ComponentGraphics.State.Selected, FTCircuit._f2021_.All, false, 0);
                         result.Add(group);
                         FTCircuit._f2478_(result);
@@ -515,13 +515,13 @@ namespace EvviVan
             // into each child in order.
             if (comp_g._f2ad8_ > 0) return comp_g;
             FTComponent comp_p = null;
-            if (comp_g._f2a1d_ != null) {
-                foreach (var nc in comp_g._f2a1d_) if (nc._f2ad8_ > 0) {
+            if (comp_g.GroupChildren != null) {
+                foreach (var nc in comp_g.GroupChildren) if (nc._f2ad8_ > 0) {
                     comp_p = nc;
                     break;
                 }
                 if (comp_p == null) {
-                    foreach (FTComponent ncp in comp_g._f2a1d_) {
+                    foreach (FTComponent ncp in comp_g.GroupChildren) {
                         comp_p = FindPositionComponent(ncp);
                         if (comp_p != null) break;
                     }
@@ -615,9 +615,9 @@ namespace EvviVan
                                                         GalriVia._c1a0_ ss = SharedResources.SymbolSpecification[objectname];
                                                         FTComponent.DesignatingSystem ds = ss.designating_system;
                                                         if (ds != FTComponent.DesignatingSystem.None) {
-                                                            node._f2a6e_.designating_system = ds;
-                                                            node._f2a6e_._f2a67_ = true;
-                                                            node._f2a6e_._f2a62_ = ss.designation;
+                                                            node.AutoDesignation.designating_system = ds;
+                                                            node.AutoDesignation._f2a67_ = true;
+                                                            node.AutoDesignation._f2a62_ = ss.designation;
                                                         }
                                                     }
                                                 } catch { }

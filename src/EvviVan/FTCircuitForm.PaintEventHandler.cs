@@ -502,7 +502,7 @@ namespace EvviVan
 											if( c.objectType==FTObject.ObjectType.Junction ) {
 												// A junction is drawn only while its first connector
 												// is connected. A dangling junction stays invisible.
-												if( c.GraphProps.Layers[0]._f286c_==null || c.GraphProps.Layers[0]._f286c_[0].connection==null )
+												if( c.GraphProps.Layers[0].Connectors==null || c.GraphProps.Layers[0].Connectors[0].connection==null )
 													continue;
 											}
 											
@@ -616,7 +616,7 @@ namespace EvviVan
 													string s = String.Format(nfo,str, c.GraphProps._f0_, c.GraphProps._f1_ );
 													
 													if( c.objectType==FTObject.ObjectType.Line ) {
-														FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] pp = c.GraphProps.Layers[0]._f288f_;
+														FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] pp = c.GraphProps.Layers[0].Primitives;
 														FTUnitLength ul = ParentWnd.SharedSettings.default_unit_length;
 														// The module unit is shown as millimetres in these
 														// tooltips.
@@ -624,13 +624,13 @@ namespace EvviVan
 															ul=FTUnitLength.Unit_mm;
 														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert._f2fea_(pp[0].w * c.GraphProps._f0_, ul ), FTConvert._f2fea_(pp[0].h * c.GraphProps._f1_, ul ) , FTConvert.GetUnitLengthStr(ul) );
 													} else if( c.objectType==FTObject.ObjectType.Rectangle ) {
-														FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] pp = c.GraphProps.Layers[0]._f288f_;
+														FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] pp = c.GraphProps.Layers[0].Primitives;
 														FTUnitLength ul = ParentWnd.SharedSettings.default_unit_length;
 														if( ul==FTUnitLength.Unit_Modul )
 															ul=FTUnitLength.Unit_mm;
 														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert._f2fea_(pp[0].r1 * c.GraphProps._f0_, ul ), FTConvert._f2fea_(pp[0]._f2797_ * c.GraphProps._f1_, ul ) , FTConvert.GetUnitLengthStr(ul) );
 													} else if( c.isGrafcetComponent) {
-														FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] pp = c.GraphProps.Layers[0]._f288f_;
+														FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] pp = c.GraphProps.Layers[0].Primitives;
 														FTUnitLength ul = ParentWnd.SharedSettings.default_unit_length;
 														if( ul==FTUnitLength.Unit_Modul )
 															ul=FTUnitLength.Unit_mm;
@@ -644,7 +644,7 @@ namespace EvviVan
 													try {
 														if( c.isLineShape ) {
 			
-															FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] pp  = c.GraphProps.Layers[0]._f288f_;
+															FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] pp  = c.GraphProps.Layers[0].Primitives;
 															
 															// The flagging view shows the length of the first
 															// shape element in the default unit. Errors while
@@ -689,7 +689,7 @@ namespace EvviVan
 												// Components without shape data, or drawn as a line
 												// map, are drawn as simple marks or rectangles
 												// instead of their graphics.
-												if( c.GraphProps.Layers.Length<1 || c.GraphProps.Layers[0]._f288f_ == null || c.GraphProps.draw_method==FTComponent.ComponentGraphics._DrawMethod.LineMap ) {
+												if( c.GraphProps.Layers.Length<1 || c.GraphProps.Layers[0].Primitives == null || c.GraphProps.draw_method==FTComponent.ComponentGraphics._DrawMethod.LineMap ) {
 													
 													if( c.GraphProps.text_box==null && c.objectType!=FTObject.ObjectType.Note && c.objectType!=FTObject.ObjectType.Tank 
 													   && c.objectType!=FTObject.ObjectType.Bitmap && c.objectType!=FTObject.ObjectType.Junction ) {
@@ -1007,7 +1007,7 @@ namespace EvviVan
 														posNo2 = 2 - initialPosNo;
 													if( isTAB )
 														posNo2 = 1 - posNo2;
-													c._f261a_._f2a0c_("posNo2", posNo2);
+													c._f261a_.SetParameter("posNo2", posNo2);
 													// Picture layers are numbered from 1 in call order.
 													// layer_no ends one past the last picture and is
 													// then used for the intensity layer.

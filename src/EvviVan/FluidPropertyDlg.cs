@@ -399,7 +399,7 @@ namespace EvviVan
                     // in parts lists.
                     if (comp.objectType != ObjectType.Text || ShowsInPartsList(comp))
                     {
-                        if (comp._f2a5d_ == null && comp.GraphProps.layer != 0 && comp.objectType != ObjectType.FunctionalDiagram && comp.objectType != ObjectType.Terminal && !comp._f2a3f_)
+                        if (comp.OwnerObject == null && comp.GraphProps.layer != 0 && comp.objectType != ObjectType.FunctionalDiagram && comp.objectType != ObjectType.Terminal && !comp._f2a3f_)
                         {
                             if (!partsListsSet)
                             {
@@ -419,7 +419,7 @@ namespace EvviVan
                             bool visible = IsLabelVisible(comp._f262c_);
                             // A text box whose only auto-text line is the designation plus suffix
                             // counts as a shown designation even without a label object.
-                            if (!visible && comp._f2a5d_ == null && comp.GraphProps.text_box != null && comp.GraphProps.text_box._f2775_ && comp.GraphProps.text_box._f2218_ != null && comp.GraphProps.text_box._f2218_.Length == 1 && comp.GraphProps.text_box._f2218_[0].Equals(comp.designation + GalriVia.FTConst._f2f84_))
+                            if (!visible && comp.OwnerObject == null && comp.GraphProps.text_box != null && comp.GraphProps.text_box._f2775_ && comp.GraphProps.text_box.Lines != null && comp.GraphProps.text_box.Lines.Length == 1 && comp.GraphProps.text_box.Lines[0].Equals(comp.designation + GalriVia.FTConst._f2f84_))
                                 visible = true;
                             if (!showDesignationSet)
                             {
@@ -436,7 +436,7 @@ namespace EvviVan
                         {
                             // Shape colours are read from the single primitive of layer 0. Shapes
                             // with more than one primitive leave the value untouched.
-                            Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
+                            Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
                             if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
                                 colorWellLine.color = lineColor = primitives[0]._f24eb_;
                         }
@@ -449,7 +449,7 @@ namespace EvviVan
                     }
                     else if (IsShape(comp))
                     {
-                        Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
+                        Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
                         if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1 && !GalriVia.FTCompare._f2fca_(primitives[0]._f24eb_, lineColor))
                         {
                             colorWellLine.color = Color.Black;
@@ -463,7 +463,7 @@ namespace EvviVan
                     }
                     if (IsShape(comp))
                     {
-                        Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
+                        Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
                         if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
                         {
                             if (!fillColorSet)
@@ -481,7 +481,7 @@ namespace EvviVan
                     }
                     if (comp.objectType == ObjectType._e137_)
                     {
-                        Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
+                        Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
                         if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
                         {
                             if (!fillModeSet)
@@ -525,14 +525,14 @@ namespace EvviVan
                     }
                     // Only top-level, visible, non-label, non-embedded components count toward the
                     // identification tab. ButtonOK_Click uses the same filter when writing.
-                    if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_) && comp._f2a5d_ == null && comp._f2a1e_ == null && comp.GraphProps.visible)
+                    if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_) && comp.OwnerObject == null && comp._f2a1e_ == null && comp.GraphProps.visible)
                     {
                         identCount++;
-                        GalriVia.FTComponent.DesignatingSystem system = comp._f2a6e_.designating_system;
+                        GalriVia.FTComponent.DesignatingSystem system = comp.AutoDesignation.designating_system;
                         if (!designatingSystemSet)
                         {
                             designatingSystem = system;
-                            if (comp._f2a6e_._f2a67_)
+                            if (comp.AutoDesignation._f2a67_)
                             {
                                 // Combo indices: 0 = none, 1 = fluidic, 2 = electric, 3 =
                                 // user-defined, 4 = mixed. ButtonOK_Click decodes the same
@@ -556,21 +556,21 @@ namespace EvviVan
                         {
                             // Affixes count as default only when both prefix and suffix are the
                             // "\0" marker.
-                            defaultAffixes = comp._f2a6e_._f2a61_ == "\0" && comp._f2a6e_._f2a63_ == "\0";
+                            defaultAffixes = comp.AutoDesignation._f2a61_ == "\0" && comp.AutoDesignation._f2a63_ == "\0";
                             if (!defaultAffixes)
                             {
-                                detailedDesignationControl.textBoxPrefix.Text = prefix = comp._f2a6e_._f2a61_;
-                                detailedDesignationControl.textBoxPostfix.Text = suffix = comp._f2a6e_._f2a63_;
+                                detailedDesignationControl.textBoxPrefix.Text = prefix = comp.AutoDesignation._f2a61_;
+                                detailedDesignationControl.textBoxPostfix.Text = suffix = comp.AutoDesignation._f2a63_;
                             }
                             detailedDesignationControl.checkBoxInheritPrefixPostfix.Checked = defaultAffixes;
                             defaultAffixesSet = true;
                         }
                         else
                         {
-                            bool isDefault = comp._f2a6e_._f2a61_ == "\0" && comp._f2a6e_._f2a63_ == "\0";
+                            bool isDefault = comp.AutoDesignation._f2a61_ == "\0" && comp.AutoDesignation._f2a63_ == "\0";
                             if (defaultAffixes != isDefault)
                                 detailedDesignationControl.checkBoxInheritPrefixPostfix.CheckState = CheckState.Indeterminate;
-                            else if (comp._f2a6e_._f2a61_ != prefix || comp._f2a6e_._f2a63_ != suffix)
+                            else if (comp.AutoDesignation._f2a61_ != prefix || comp.AutoDesignation._f2a63_ != suffix)
                             {
                                 detailedDesignationControl.checkBoxInheritPrefixPostfix.CheckState = CheckState.Indeterminate;
                                 detailedDesignationControl.textBoxPrefix.Text = "";
@@ -579,47 +579,47 @@ namespace EvviVan
                         }
                         if (!displaySet)
                         {
-                            display = comp._f2a6e_._f2419_;
+                            display = comp.AutoDesignation._f2419_;
                             detailedDesignationControl.checkBoxSuppressInherited.Checked = display;
                             displaySet = true;
                         }
-                        else if (display != comp._f2a6e_._f2419_)
+                        else if (display != comp.AutoDesignation._f2419_)
                             detailedDesignationControl.checkBoxSuppressInherited.CheckState = CheckState.Indeterminate;
                         if (!defaultFunctionSet)
                         {
-                            defaultFunction = comp._f2a6e_._f2a64_;
+                            defaultFunction = comp.AutoDesignation._f2a64_;
                             detailedDesignationControl.checkBoxInheritInstallation.Checked = defaultFunction;
                             if (!defaultFunction)
-                                detailedDesignationControl.textBoxInstallation.Text = function = comp._f2a6e_._f667_;
+                                detailedDesignationControl.textBoxInstallation.Text = function = comp.AutoDesignation._f667_;
                             defaultFunctionSet = true;
                         }
-                        else if (defaultFunction != comp._f2a6e_._f2a64_)
+                        else if (defaultFunction != comp.AutoDesignation._f2a64_)
                             detailedDesignationControl.checkBoxInheritInstallation.CheckState = CheckState.Indeterminate;
-                        else if (comp._f2a6e_._f667_ != function)
+                        else if (comp.AutoDesignation._f667_ != function)
                             detailedDesignationControl.textBoxInstallation.Text = "";
                         if (!defaultLocationSet)
                         {
-                            defaultLocation = comp._f2a6e_._f2a65_;
+                            defaultLocation = comp.AutoDesignation._f2a65_;
                             detailedDesignationControl.checkBoxInheritLocation.Checked = defaultLocation;
                             if (!defaultLocation)
-                                detailedDesignationControl.textBoxLocation.Text = location = comp._f2a6e_._f668_;
+                                detailedDesignationControl.textBoxLocation.Text = location = comp.AutoDesignation._f668_;
                             defaultLocationSet = true;
                         }
-                        else if (defaultLocation != comp._f2a6e_._f2a65_)
+                        else if (defaultLocation != comp.AutoDesignation._f2a65_)
                             detailedDesignationControl.checkBoxInheritLocation.CheckState = CheckState.Indeterminate;
-                        else if (comp._f2a6e_._f668_ != location)
+                        else if (comp.AutoDesignation._f668_ != location)
                             detailedDesignationControl.textBoxLocation.Text = "";
                         if (!defaultProductSet)
                         {
-                            defaultProduct = comp._f2a6e_._f2a66_;
+                            defaultProduct = comp.AutoDesignation._f2a66_;
                             detailedDesignationControl.checkBoxInheritCircuit.Checked = defaultProduct;
                             if (!defaultProduct)
-                                detailedDesignationControl.textBoxCircuit.Text = product = comp._f2a6e_._f669_;
+                                detailedDesignationControl.textBoxCircuit.Text = product = comp.AutoDesignation._f669_;
                             defaultProductSet = true;
                         }
-                        else if (defaultProduct != comp._f2a6e_._f2a66_)
+                        else if (defaultProduct != comp.AutoDesignation._f2a66_)
                             detailedDesignationControl.checkBoxInheritCircuit.CheckState = CheckState.Indeterminate;
-                        else if (comp._f2a6e_._f669_ != product)
+                        else if (comp.AutoDesignation._f669_ != product)
                             detailedDesignationControl.textBoxCircuit.Text = "";
                     }
                     if (IsGraphic(comp))
@@ -646,21 +646,21 @@ namespace EvviVan
                         }
                         if (IsVectorGraphic(comp))
                         {
-                            Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
+                            Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
                             // Vector graphics are assumed to have at least one primitive; an empty
                             // array throws here and aborts loading the dialog.
                             Primitive first = primitives[0];
                             // Arc angles are offered only for ellipse objects whose first
                             // primitive is a circle, ellipse or arc.
-                            if (comp.objectType == ObjectType._e137_ && IsArcLike(first._f27a1_))
+                            if (comp.objectType == ObjectType._e137_ && IsArcLike(first.ShapeKind))
                             {
                                 if (!arcStartSet)
                                 {
-                                    arcStart = first._f21a8_;
+                                    arcStart = first.StartAngle;
                                     textBoxArcStart.Text = string.Format(NumberFormat, "{0:G}", arcStart);
                                     arcStartSet = true;
                                 }
-                                else if (!GalriVia.FTCompare._f2fc7_(first._f21a8_, arcStart))
+                                else if (!GalriVia.FTCompare._f2fc7_(first.StartAngle, arcStart))
                                     textBoxArcStart.Text = "";
                                 if (!arcEndSet)
                                 {
@@ -671,7 +671,7 @@ namespace EvviVan
                                 else if (!GalriVia.FTCompare._f2fc7_(first.end, arcEnd))
                                     textBoxArcEnd.Text = "";
                             }
-                            if ((comp.objectType == ObjectType._e138_ || comp.objectType == ObjectType._e137_ || comp.objectType == ObjectType._e136_) && HasCaps(first._f27a1_))
+                            if ((comp.objectType == ObjectType._e138_ || comp.objectType == ObjectType._e137_ || comp.objectType == ObjectType._e136_) && HasCaps(first.ShapeKind))
                             {
                                 if (!startCapSet)
                                 {
@@ -1392,7 +1392,7 @@ namespace EvviVan
                             {
                                 if (IsShape(comp))
                                 {
-                                    Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
+                                    Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
                                     if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
                                         primitives[0]._f24eb_ = lineColor;
                                 }
@@ -1401,19 +1401,19 @@ namespace EvviVan
                             }
                             if (fillColorSet && IsShape(comp))
                             {
-                                Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
+                                Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
                                 if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
                                     primitives[0]._f20b0_ = fillColor;
                             }
                             if (fillModeSet && IsShape(comp))
                             {
-                                Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
+                                Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
                                 if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
                                     primitives[0]._f27a6_ = sectorFill;
                             }
                             if (partsListsSet && (comp.objectType != ObjectType.Text || ShowsInPartsList(comp)))
                             {
-                                if (comp._f2a5d_ == null && comp.GraphProps.layer != 0 && comp.objectType != ObjectType.FunctionalDiagram && comp.objectType != ObjectType.Terminal && comp.objectType != ObjectType.Table && !comp._f2a3f_)
+                                if (comp.OwnerObject == null && comp.GraphProps.layer != 0 && comp.objectType != ObjectType.FunctionalDiagram && comp.objectType != ObjectType.Terminal && comp.objectType != ObjectType.Table && !comp._f2a3f_)
                                     comp._f64d_ = partsLists;
                             }
                             if (showDesignationSet && comp.objectType != ObjectType.Text && comp.GraphProps.layer != 0 && comp.objectType != ObjectType.FunctionalDiagram && comp.objectType != ObjectType.Terminal && comp.objectType != ObjectType.Table && !comp._f2a3f_)
@@ -1494,7 +1494,7 @@ namespace EvviVan
                                         // contact in the selection.
                                         electricContactControl.curr_con_id = connector.ID;
                                         electricContactControl.set_id_to_component = comp.ID;
-                                        electricContactControl.SetProperties(connector.component, parentWnd.SharedSettings._f1185_, parentWnd.SharedSettings._f1188_, connector.component._f2a6e_._f2419_, parentWnd.SharedSettings._f11ab_, parentWnd.SharedSettings._f11ac_);
+                                        electricContactControl.SetProperties(connector.component, parentWnd.SharedSettings._f1185_, parentWnd.SharedSettings._f1188_, connector.component.AutoDesignation._f2419_, parentWnd.SharedSettings._f11ab_, parentWnd.SharedSettings._f11ac_);
                                     }
                                     catch
                                     {
@@ -1505,17 +1505,17 @@ namespace EvviVan
                             if (!GalriVia.FTCompare._f2fc7_(rotationDelta, 0d) || !GalriVia.FTCompare._f2fc7_(scaleXFactor, 1d) || !GalriVia.FTCompare._f2fc7_(scaleYFactor, 1d))
                             {
                                 transformed = true;
-                                GalriVia.FTComponent group = comp._f2a3a_();
+                                GalriVia.FTComponent group = comp.GetTopGroupParent();
                                 if (!processedGroups.ContainsKey(group))
                                 {
                                     processedGroups.Add(group, true);
                                     // Only a top-level group is rotated through its own angle;
                                     // owned groups are turned by ScaleGroup/ScaleAround instead.
-                                    if (group._f2a5d_ == null)
+                                    if (group.OwnerObject == null)
                                         group.GraphProps.rotation += rotationDelta;
                                     group.GraphProps._f0_ *= scaleXFactor;
                                     group.GraphProps._f1_ *= scaleYFactor;
-                                    if (group._f2a1d_ != null && group._f2a1d_.Count > 0)
+                                    if (group.GroupChildren != null && group.GroupChildren.Count > 0)
                                         group._f2a40_(scaleXFactor, scaleYFactor, rotationDelta, circ.Components);
                                     else
                                     {
@@ -1648,7 +1648,7 @@ namespace EvviVan
                             {
                                 try
                                 {
-                                    Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
+                                    Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
                                     if (hatchingSet)
                                     {
                                         if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
@@ -1662,42 +1662,42 @@ namespace EvviVan
                                 }
                             }
                         }
-                        if (comp._f2a5d_ == null && comp._f2a1e_ == null && comp.GraphProps.visible)
+                        if (comp.OwnerObject == null && comp._f2a1e_ == null && comp.GraphProps.visible)
                         {
                             if (designatingSystemSet)
                             {
-                                comp._f2a6e_.designating_system = designatingSystem;
-                                comp._f2a6e_._f2a67_ = designatingSystem != GalriVia.FTComponent.DesignatingSystem.None;
+                                comp.AutoDesignation.designating_system = designatingSystem;
+                                comp.AutoDesignation._f2a67_ = designatingSystem != GalriVia.FTComponent.DesignatingSystem.None;
                             }
                             if (defaultAffixesSet)
                             {
                                 if (defaultAffixes)
-                                    comp._f2a6e_._f2a61_ = comp._f2a6e_._f2a63_ = "\0";
+                                    comp.AutoDesignation._f2a61_ = comp.AutoDesignation._f2a63_ = "\0";
                                 else
                                 {
-                                    comp._f2a6e_._f2a61_ = detailedDesignationControl.textBoxPrefix.Text;
-                                    comp._f2a6e_._f2a63_ = detailedDesignationControl.textBoxPostfix.Text;
+                                    comp.AutoDesignation._f2a61_ = detailedDesignationControl.textBoxPrefix.Text;
+                                    comp.AutoDesignation._f2a63_ = detailedDesignationControl.textBoxPostfix.Text;
                                 }
                             }
                             if (displaySet)
-                                comp._f2a6e_._f2419_ = display;
+                                comp.AutoDesignation._f2419_ = display;
                             if (defaultFunctionSet)
                             {
-                                comp._f2a6e_._f2a64_ = defaultFunction;
+                                comp.AutoDesignation._f2a64_ = defaultFunction;
                                 // A default function, location or product is stored as null;
                                 // otherwise the current text box value is written, even when it is
                                 // empty.
-                                comp._f2a6e_._f667_ = defaultFunction ? null : detailedDesignationControl.textBoxInstallation.Text;
+                                comp.AutoDesignation._f667_ = defaultFunction ? null : detailedDesignationControl.textBoxInstallation.Text;
                             }
                             if (defaultLocationSet)
                             {
-                                comp._f2a6e_._f2a65_ = defaultLocation;
-                                comp._f2a6e_._f668_ = defaultLocation ? null : detailedDesignationControl.textBoxLocation.Text;
+                                comp.AutoDesignation._f2a65_ = defaultLocation;
+                                comp.AutoDesignation._f668_ = defaultLocation ? null : detailedDesignationControl.textBoxLocation.Text;
                             }
                             if (defaultProductSet)
                             {
-                                comp._f2a6e_._f2a66_ = defaultProduct;
-                                comp._f2a6e_._f669_ = defaultProduct ? null : detailedDesignationControl.textBoxCircuit.Text;
+                                comp.AutoDesignation._f2a66_ = defaultProduct;
+                                comp.AutoDesignation._f669_ = defaultProduct ? null : detailedDesignationControl.textBoxCircuit.Text;
                             }
                         }
                     }
@@ -1744,7 +1744,7 @@ namespace EvviVan
         /// </summary>
         private void ApplyPrimitiveSettings(GalriVia.FTComponent comp)
         {
-            Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
+            Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
             for (int index = 0; index < primitives.Length; index++)
             {
                 // Primitives with fixed_style keep their own style and thickness.
@@ -1754,16 +1754,16 @@ namespace EvviVan
                     primitives[index].thickness = lineThicknessControl.thickness;
             }
             // Caps are set only on the first primitive, which is the one Load read them from.
-            if (HasCaps(primitives[0]._f27a1_))
+            if (HasCaps(primitives[0].ShapeKind))
             {
                 if (lineCapStart.cap != GalriVia._f2e83_.CAP_NO_VALUE)
                     primitives[0]._f265c_ = lineCapStart.cap;
                 if (lineCapEnd.cap != GalriVia._f2e83_.CAP_NO_VALUE)
                     primitives[0]._f265d_ = lineCapEnd.cap;
             }
-            if (IsArcLike(primitives[0]._f27a1_))
+            if (IsArcLike(primitives[0].ShapeKind))
             {
-                double arcStart = primitives[0]._f21a8_;
+                double arcStart = primitives[0].StartAngle;
                 double arcEnd = primitives[0].end;
                 try
                 {
@@ -1786,47 +1786,47 @@ namespace EvviVan
                 // into an arc with the given angles.
                 if ((arcStart != 0d || arcEnd != 0d) && arcStart != arcEnd)
                 {
-                    if (primitives[0]._f27a1_ == PrimitiveType.Circle)
+                    if (primitives[0].ShapeKind == PrimitiveType.Circle)
                     {
                         Primitive arc = default(Primitive);
                         arc._f27b4_(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, arcStart, arcEnd, primitives[0].thickness, primitives[0].color, primitives[0]._f20b0_, primitives[0].style, GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE, true);
                         comp.GraphProps.Layers[0]._f28bc_(primitives[0]);
                         // The new primitive is put in at index 0, so it stays the first primitive
                         // that Load and this method read.
-                        comp.GraphProps._f2893_(new Primitive[] { arc }, 0);
+                        comp.GraphProps.AddPrimitives(new Primitive[] { arc }, 0);
                     }
-                    if (primitives[0]._f27a1_ == PrimitiveType.Ellipse)
+                    if (primitives[0].ShapeKind == PrimitiveType.Ellipse)
                     {
                         Primitive ellipseArc = default(Primitive);
-                        ellipseArc._f27b5_(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, primitives[0]._f2797_, arcStart, arcEnd, primitives[0]._f27a5_, primitives[0].thickness, primitives[0].color, primitives[0]._f20b0_, primitives[0].style, GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE, true);
+                        ellipseArc._f27b5_(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, primitives[0]._f2797_, arcStart, arcEnd, primitives[0].Rotation, primitives[0].thickness, primitives[0].color, primitives[0]._f20b0_, primitives[0].style, GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE, true);
                         comp.GraphProps.Layers[0]._f28bc_(primitives[0]);
-                        comp.GraphProps._f2893_(new Primitive[] { ellipseArc }, 0);
+                        comp.GraphProps.AddPrimitives(new Primitive[] { ellipseArc }, 0);
                     }
                     // This writes into the array read before the swap. If a new primitive was
                     // inserted, the angles on it come from InitArc/InitEllipseArc.
-                    primitives[0]._f21a8_ = arcStart;
+                    primitives[0].StartAngle = arcStart;
                     primitives[0].end = arcEnd;
                 }
                 else
                 {
-                    if (primitives[0]._f27a1_ == PrimitiveType.Arc)
+                    if (primitives[0].ShapeKind == PrimitiveType.Arc)
                     {
                         Primitive circle = default(Primitive);
                         circle._f27b2_(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, primitives[0].thickness, primitives[0].color, primitives[0]._f20b0_, primitives[0].style, true);
                         comp.GraphProps.Layers[0]._f28bc_(primitives[0]);
-                        comp.GraphProps._f2893_(new Primitive[] { circle }, 0);
+                        comp.GraphProps.AddPrimitives(new Primitive[] { circle }, 0);
                     }
-                    if (primitives[0]._f27a1_ == PrimitiveType.EllipticalArc)
+                    if (primitives[0].ShapeKind == PrimitiveType.EllipticalArc)
                     {
                         Primitive ellipse = default(Primitive);
-                        ellipse._f27b3_(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, primitives[0]._f2797_, primitives[0]._f27a5_, primitives[0].thickness, primitives[0].color, primitives[0]._f20b0_, primitives[0].style, true);
+                        ellipse._f27b3_(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, primitives[0]._f2797_, primitives[0].Rotation, primitives[0].thickness, primitives[0].color, primitives[0]._f20b0_, primitives[0].style, true);
                         comp.GraphProps.Layers[0]._f28bc_(primitives[0]);
-                        comp.GraphProps._f2893_(new Primitive[] { ellipse }, 0);
+                        comp.GraphProps.AddPrimitives(new Primitive[] { ellipse }, 0);
                     }
                 }
                 // The array is re-read because the swap above may have replaced the first
                 // primitive.
-                primitives = comp.GraphProps.Layers[0]._f288f_;
+                primitives = comp.GraphProps.Layers[0].Primitives;
             }
             if (comp.objectType == ObjectType._e137_)
             {
@@ -1856,7 +1856,7 @@ namespace EvviVan
                 // A grouped ellipse changes the group's bounds, so the top group extent is
                 // refreshed.
                 if (comp.GroupParent != null)
-                    comp._f2a3a_()._f2a49_();
+                    comp.GetTopGroupParent()._f2a49_();
             }
         }
 

@@ -831,7 +831,7 @@ namespace EvviVan
 									//
 									// on the first symbol place the HW attributes
 									//
-									if (comp_oi._f2a5d_ == null && !comp_oi._f2a3f_ && !lineremark_drawn)
+									if (comp_oi.OwnerObject == null && !comp_oi._f2a3f_ && !lineremark_drawn)
 									{
 										//
 										lineremark_drawn = true;
@@ -909,7 +909,7 @@ namespace EvviVan
 
 												circuit_store5.Add(compgraph_store2);
 												compgraph_store2.GroupParent = comp_oi;
-												comp_oi._f2a1d_.Add(compgraph_store2);
+												comp_oi.GroupChildren.Add(compgraph_store2);
 												continue;
 											}
 										}
@@ -960,7 +960,7 @@ namespace EvviVan
 				// The saved designations are restored after the update above.
 				foreach (FTComponent c3 in component_to_desig_map.Keys)
 				{
-					if (c3._f2a6e_._f2a67_) c3._f2a6e_._f2a62_ = component_to_desig_map[c3];
+					if (c3.AutoDesignation._f2a67_) c3.AutoDesignation._f2a62_ = component_to_desig_map[c3];
 					c3.designation = component_to_desig_map[c3];
 				}
 				cwnd._f288_.Components.AddRange(sym_fancy_list);

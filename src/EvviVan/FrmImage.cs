@@ -145,7 +145,7 @@ namespace EvviVan
                     if (list.Count < 1 && _f288_._f201d_ && _f2b6_ != null)
                     {
                         // add last mouse position cmp, if no comp is selected
-                        list.Add(_f2b6_._f2a3a_());
+                        list.Add(_f2b6_.GetTopGroupParent());
                         last_hover_comp = _f2b6_;
                         ParentWnd.CheckCurrentMenuCommands(); // update forms
                     }
@@ -185,14 +185,14 @@ namespace EvviVan
                                 if (_f367_(cmp_ref) && cmp_ref.designation != null &&
                                     !cmp_ref.designation.StartsWith("?") && !cmp_ref._f2a3f_ && !cmp_ref._f2a36_)
                                 {
-                                    if (cmp_ref._f2a6e_._f2a67_ && !string.IsNullOrEmpty(cmp_ref._f2a6e_._f2a62_))
+                                    if (cmp_ref.AutoDesignation._f2a67_ && !string.IsNullOrEmpty(cmp_ref.AutoDesignation._f2a62_))
                                     {
                                         try
                                         {
                                             string cr_short_key_1 = cmp_ref._f2a73_(file_ref, project);
                                             string cr_short_key_2 = cmp_ref._f2a74_(file_ref, project);
                                             string cr_short_key_3 = cmp_ref._f2a72_(file_ref, project);
-                                            string cr_ref_key = cmp_ref._f2a6e_._f2a60_;
+                                            string cr_ref_key = cmp_ref.AutoDesignation._f2a60_;
                                             if (cr_short_key_1 == null) cr_short_key_1 = "";
                                             if (cr_short_key_2 == null) cr_short_key_2 = "";
                                             if (cr_short_key_3 == null) cr_short_key_3 = "";
@@ -203,7 +203,7 @@ namespace EvviVan
                                             // "K1","","a","b","" and "K1","a","","b","" stay
                                             // different. Null parts become "" so the key is always
                                             // built.
-                                            string shortkey_refkey = cmp_ref._f2a6e_._f2a62_ + "\0" +
+                                            string shortkey_refkey = cmp_ref.AutoDesignation._f2a62_ + "\0" +
                                                 cr_ref_key + "\0" + cr_short_key_1 + "\0" +
                                                 cr_short_key_2 + "\0" + cr_short_key_3;
                                             // Components sharing the composite key go into the
@@ -516,7 +516,7 @@ namespace EvviVan
                             // more leave the component itself, which is then marked through
                             // _f2a33_.
                             foreach (FTComponent pcomp in icomp._f2a3e_)
-                                if (pcomp._f2a5d_ == null && !pcomp._f2a34_ && !pcomp._f2a3f_)
+                                if (pcomp.OwnerObject == null && !pcomp._f2a34_ && !pcomp._f2a3f_)
                                 {
                                     if (symbol_comp != icomp)
                                     {

@@ -207,13 +207,13 @@ namespace EvviVan
 				else if (action_type == 5) grafcetActionControl.ActionType = GrafcetUserControl.Actions.ON_EVENT;
 				else if (action_type == 6) grafcetActionControl.ActionType = GrafcetUserControl.Actions.FORCED_CONTROL_ORDER;
 
-				grafcetActionControl.Condition = comp._f261a_._f2a0a_("condition");
-				grafcetActionControl.ConditionDescription = comp._f261a_._f2a0a_("cond-descr");
+				grafcetActionControl.Condition = comp._f261a_.GetStringParameter("condition");
+				grafcetActionControl.ConditionDescription = comp._f261a_.GetStringParameter("cond-descr");
 
-				grafcetActionControl.Allocation = comp._f261a_._f2a0a_("allocation");
-				grafcetActionControl.AllocationDescription = comp._f261a_._f2a0a_("alloc-descr");
+				grafcetActionControl.Allocation = comp._f261a_.GetStringParameter("allocation");
+				grafcetActionControl.AllocationDescription = comp._f261a_.GetStringParameter("alloc-descr");
 
-				grafcetActionControl.Variable = comp._f261a_._f2a0a_("var");
+				grafcetActionControl.Variable = comp._f261a_.GetStringParameter("var");
 
 				// Providers are handed over as delegates, so the control always queries current
 				// circuit data.
@@ -226,13 +226,13 @@ namespace EvviVan
 				grafcetActionControl.ShowConditionDescription = comp._f261a_._f2a07_("show-cond-descr");
 				grafcetActionControl.ShowAllocationDescription = comp._f261a_._f2a07_("show-alloc-descr");
 
-				grafcetActionControl.Grafcet = comp._f261a_._f2a0a_("sub-grafcet");
-				grafcetActionControl.Steps = comp._f261a_._f2a0a_("steps");
+				grafcetActionControl.Grafcet = comp._f261a_.GetStringParameter("sub-grafcet");
+				grafcetActionControl.Steps = comp._f261a_.GetStringParameter("steps");
 
 				// Step browsing is offered only when the chosen sub-chart has action steps.
 				grafcetActionControl.StepsAvailable = GetActionStepList().Count > 0;
 
-				textBoxMonitoringCondition.Text = comp._f261a_._f2a0a_("monitoringCondition");
+				textBoxMonitoringCondition.Text = comp._f261a_.GetStringParameter("monitoringCondition");
 
 				double tolerance;
 
@@ -343,37 +343,37 @@ namespace EvviVan
 					case 1:
 					case 2:
 					case 3:
-						comp._f261a_._f2a0c_("monitoringCondition", textBoxMonitoringCondition.Text.Trim());
+						comp._f261a_.SetParameter("monitoringCondition", textBoxMonitoringCondition.Text.Trim());
 
 						double toleranceTime;
 
 						// The tolerance is stored only if it parses in the shared number format.
 						// Otherwise the previous stored value is kept.
 						if (Double.TryParse(textBoxToleranceTime.Text.Trim(), NumberStyles.Float, SharedResources._f3a_, out toleranceTime))
-							comp._f261a_._f2a0c_("toleranceTime", toleranceTime);
+							comp._f261a_.SetParameter("toleranceTime", toleranceTime);
 
 						groupBoxMonitoring.Visible = true;
 
 						break;
 					default:
-						comp._f261a_._f2a0c_("condition", "");
+						comp._f261a_.SetParameter("condition", "");
 
 						groupBoxMonitoring.Visible = false;
 
 						break;
 					}
 
-				comp._f261a_._f2a0c_("condition", grafcetActionControl.Condition.Trim());
-				comp._f261a_._f2a0c_("allocation", grafcetActionControl.Allocation.Trim());
-				comp._f261a_._f2a0c_("cond-descr", grafcetActionControl.ConditionDescription.Trim());
-				comp._f261a_._f2a0c_("alloc-descr", grafcetActionControl.AllocationDescription.Trim());
-				comp._f261a_._f2a0c_("var", grafcetActionControl.Variable.Trim());
-				comp._f261a_._f2a0c_("sub-grafcet", grafcetActionControl.Grafcet.Trim());
-				comp._f261a_._f2a0c_("steps", grafcetActionControl.Steps.Trim());
-				comp._f261a_._f2a0c_("show-cond-descr", grafcetActionControl.ShowConditionDescription);
-				comp._f261a_._f2a0c_("show-alloc-descr", grafcetActionControl.ShowAllocationDescription);
+				comp._f261a_.SetParameter("condition", grafcetActionControl.Condition.Trim());
+				comp._f261a_.SetParameter("allocation", grafcetActionControl.Allocation.Trim());
+				comp._f261a_.SetParameter("cond-descr", grafcetActionControl.ConditionDescription.Trim());
+				comp._f261a_.SetParameter("alloc-descr", grafcetActionControl.AllocationDescription.Trim());
+				comp._f261a_.SetParameter("var", grafcetActionControl.Variable.Trim());
+				comp._f261a_.SetParameter("sub-grafcet", grafcetActionControl.Grafcet.Trim());
+				comp._f261a_.SetParameter("steps", grafcetActionControl.Steps.Trim());
+				comp._f261a_.SetParameter("show-cond-descr", grafcetActionControl.ShowConditionDescription);
+				comp._f261a_.SetParameter("show-alloc-descr", grafcetActionControl.ShowAllocationDescription);
 
-				comp._f261a_._f2a0c_("actionType", action_type);
+				comp._f261a_.SetParameter("actionType", action_type);
 
 				// Hides the type-specific graphic layers, matched by exact name. Layers with any
 				// other name are left unchanged.

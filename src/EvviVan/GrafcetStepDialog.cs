@@ -123,7 +123,7 @@ namespace EvviVan
                     circ.SetChangedFlag();
                 }
                 PopulateLayerList();
-                string flags = c._f261a_._f2a0a_("flags");
+                string flags = c._f261a_.GetStringParameter("flags");
                 if (flags == null) flags = "";
                 grafcetStepControl.PartGrafcetNamesSource = new GetStringListDelegate(circ._fe75_);
                 grafcetStepControl.LockHandler = new LockDialogDelegate(LockDialog);
@@ -165,8 +165,8 @@ namespace EvviVan
                     grafcetStepControl.StepType = Steps.SimpleStep;
 
                 grafcetStepControl.ActivationLink = flags.Contains("alink");
-                grafcetStepControl.StepName = c._f261a_._f2a0a_("name");
-                grafcetStepControl.PartGrafcet = c._f261a_._f2a0a_("enclosedSubs");
+                grafcetStepControl.StepName = c._f261a_.GetStringParameter("name");
+                grafcetStepControl.PartGrafcet = c._f261a_.GetStringParameter("enclosedSubs");
                 UpdatePreview(c);
             }
             catch { } 
@@ -218,13 +218,13 @@ namespace EvviVan
                         flags = "mexit";
                         break;
                 }
-                comp._f261a_._f2a0c_("name", grafcetStepControl.StepName.Trim());
-                comp._f261a_._f2a0c_("enclosedSubs", grafcetStepControl.PartGrafcet.Trim());
+                comp._f261a_.SetParameter("name", grafcetStepControl.StepName.Trim());
+                comp._f261a_.SetParameter("enclosedSubs", grafcetStepControl.PartGrafcet.Trim());
                 // The leading space keeps "alink" separate from the type word; Trim removes it
                 // when there is no type word.
                 if (grafcetStepControl.ActivationLink)
                     flags += " alink";
-                comp._f261a_._f2a0c_("flags", flags.Trim());
+                comp._f261a_.SetParameter("flags", flags.Trim());
                 // Layers whose name contains "initial" are left as they are; the rest show when
                 // named "Static" or when their lower-case name appears in the flags.
                 foreach (FTComponent.ComponentGraphics.GraphicsLayer g in comp.GraphProps.Layers)

@@ -95,7 +95,7 @@ namespace EvviVan {
         } else {
           // The stored page goes into Text first, so the loop below can match it against each
           // circuit.
-          cbCircuitPages.Text = c._f261a_._f2a0a_("related_grafcet_pages");
+          cbCircuitPages.Text = c._f261a_.GetStringParameter("related_grafcet_pages");
           checkManual.Visible = false;
         }
         // The items are rebuilt on every call, so calling Setup again does not add the pages
@@ -117,7 +117,7 @@ namespace EvviVan {
         for (int i = 0; i < Inputs.Length; i++) {
           String lab = "LabelIn" + i;
           if (c._f261a_._f9b9_(lab) != null) {
-            String tx = c._f261a_._f2a0a_(lab);
+            String tx = c._f261a_.GetStringParameter(lab);
             Inputs[i].Text = tx;
             // The Top of the last shown slot is kept, because the slots run top to bottom in index
             // order.
@@ -135,7 +135,7 @@ namespace EvviVan {
         for (int i = 0; i < Outputs.Length; i++) {
           string lab = "LabelOut" + i;
           if (c._f261a_._f9b9_(lab) != null) {
-            String tx = c._f261a_._f2a0a_(lab);
+            String tx = c._f261a_.GetStringParameter(lab);
             Outputs[i].Text = tx;
             ht = Inputs[i].Top;
           }
@@ -162,13 +162,13 @@ namespace EvviVan {
           // stored as it is.
           if (cbCircuitPages.SelectedItem != null && cbCircuitPages.SelectedItem is CircAdapt)
             rel = ((CircAdapt)cbCircuitPages.SelectedItem).Pagina;
-          c._f261a_._f2a0c_("related_grafcet_pages", rel);
+          c._f261a_.SetParameter("related_grafcet_pages", rel);
         }
 
         for (int i = 0; i < Inputs.Length; i++) {
           string lab = "LabelIn" + i;
           if (c._f261a_._f9b9_(lab) != null) {
-            c._f261a_._f2a0c_(lab, Inputs[i].Text);
+            c._f261a_.SetParameter(lab, Inputs[i].Text);
             // The matching "in"/"out" entry, when present, gets the same text, so both places stay
             // the same.
             var ent = c._f261a_._f9b9_("in" + i);
@@ -179,7 +179,7 @@ namespace EvviVan {
         for (int i = 0; i < Outputs.Length; i++) {
           string lab = "LabelOut" + i;
           if (c._f261a_._f9b9_(lab) != null) {
-            c._f261a_._f2a0c_(lab, Outputs[i].Text);
+            c._f261a_.SetParameter(lab, Outputs[i].Text);
             var ent = c._f261a_._f9b9_("out" + i);
             if (ent != null)
               ent._f9d2_ = Outputs[i].Text;

@@ -42,15 +42,15 @@ namespace EvviVan
 					Dictionary<long, bool>	dic_group_comps = new Dictionary<long, bool>();
 					bool	has_indicators = false;
 					foreach (FTComponent comp in comps) {
-						// A component is a candidate only when _f2a5b_ is set and _f2a6e_._f801_
+						// A component is a candidate only when _f2a5b_ is set and AutoDesignation._f801_
 						// is positive; the first pass records every candidate ID so the second
 						// pass can tell which candidates point at another candidate.
-						if (comp._f2a5b_ && (comp._f2a6e_._f801_ > 0)) {
+						if (comp._f2a5b_ && (comp.AutoDesignation._f801_ > 0)) {
 							dic_group_comps[comp.ID] = true;
 						}
 					}
 					foreach (FTComponent comp in comps) {
-						if (comp._f2a5b_ && (comp._f2a6e_._f801_ > 0)) {
+						if (comp._f2a5b_ && (comp.AutoDesignation._f801_ > 0)) {
 							RectangleD	r = comp.GraphProps.GetRealExtent();
 							// Extents are trimmed by 3 on each side so that parts that just touch
 							// do not count as overlapping. Narrow parts, under 28 wide, and parts
@@ -58,7 +58,7 @@ namespace EvviVan
 							// stay in the band of their neighbours.
 							r.Inflate(-3.0, 0);
 							if (r.Width < (28.0)
-							 || dic_group_comps.ContainsKey(comp._f2a6e_._f801_)) {
+							 || dic_group_comps.ContainsKey(comp.AutoDesignation._f801_)) {
 								if (has_indicators)
 									r.Left -= (ApplicationWindow._f2ed_);
 								r.Width += ApplicationWindow._f2ed_;
@@ -405,12 +405,12 @@ namespace EvviVan
 																			   cont_w, cont_h);
 												cont_grp = new FTComponent(FTObject.ObjectType.Component);
 												FTComponent.ComponentGraphics.GraphicsLayer	cg =
-													cont_grp.GraphProps._f2745_("default");
+													cont_grp.GraphProps.AddLayer("default");
 												FTComponent.ComponentGraphics.GraphicsLayer.Primitive		seg = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
 												seg.AddLine(0, -cont_h / 2.0, 0, cont_h / 2.0,
 													SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE,
 													_f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
-												cg._f2892_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] {seg});
+												cg.SetPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] {seg});
 
 												double	txt_top = conn_top - _f2ed_ / 2.0;
 												double	x_offset = left ? (-ApplicationWindow._f2ed_) : (ApplicationWindow._f2ed_);
@@ -420,7 +420,7 @@ namespace EvviVan
 
 												circ4.Components.Add(cont_grp);
 												if (indicators_grp != null) {
-													indicators_grp._f2a1d_.Add(cont_grp);
+													indicators_grp.GroupChildren.Add(cont_grp);
 													cont_grp.GroupParent = indicators_grp;
 												}
 
@@ -457,7 +457,7 @@ namespace EvviVan
 													     _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
 												}
 
-												cg._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] {seg});
+												cg.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] {seg});
 
 												mid_y = cont_grp.GraphProps.center.Y;
 											}
@@ -593,7 +593,7 @@ namespace EvviVan
 				// layer and belong to no group; otherwise the method returns null.
 				if (c1.Count > 1) {
 					FTComponent	indicators_grp = new FTComponent(FTObject.ObjectType._e134_, circ._f3e2_(ActiveSheet.ViewId));
-					indicators_grp._f2a1d_ = c1;
+					indicators_grp.GroupChildren = c1;
 					indicators_grp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
 					circ.Components.Add(indicators_grp);
 					FTCircuit._f2478_(circ.Components);

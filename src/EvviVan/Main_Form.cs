@@ -744,7 +744,7 @@ namespace EvviVan
 					foreach (FTComponent comp in sel_comps)
 						if (comp.objectType == FTObject.ObjectType._e138_ || comp.objectType == FTObject.ObjectType._e135_ || comp.objectType == FTObject.ObjectType._e137_ || comp.objectType == FTObject.ObjectType._e136_)
 						{
-							GraphicsLayer.Primitive[] layer_props = comp.GraphProps.Layers[0]._f288f_;
+							GraphicsLayer.Primitive[] layer_props = comp.GraphProps.Layers[0].Primitives;
 							if (thickness < 0) thickness = layer_props[0].thickness;
 							else if (!FTCompare._f2c3b_(thickness, layer_props[0].thickness)) return -1;
 						}
@@ -849,12 +849,12 @@ namespace EvviVan
 						{
 							if (sel_comp.objectType == FTObject.ObjectType._e138_ || sel_comp.objectType == FTObject.ObjectType._e135_ || sel_comp.objectType == FTObject.ObjectType._e137_ || sel_comp.objectType == FTObject.ObjectType._e136_)
 							{
-								GraphicsLayer.Primitive[] layer_props = sel_comp.GraphProps.Layers[0]._f288f_;
+								GraphicsLayer.Primitive[] layer_props = sel_comp.GraphProps.Layers[0].Primitives;
 								layer_props[0].thickness = thickness;
 							}
 							else if (sel_comp.objectType == FTObject.ObjectType._e13a_)
 							{
-								GraphicsLayer.Primitive[] layer_props = sel_comp.GraphProps.Layers[0]._f288f_;
+								GraphicsLayer.Primitive[] layer_props = sel_comp.GraphProps.Layers[0].Primitives;
 								for (int i = 0; i < layer_props.Length; i++) layer_props[i].thickness = thickness;
 							}
 						}

@@ -217,18 +217,18 @@ namespace EvviVan {
                               if(dataGridView1.Rows[e.RowIndex].Tag is GalriVia.FTCircuit) {
                                 GalriVia.FTCircuit srcCirc = (GalriVia.FTCircuit)dataGridView1.Rows[e.RowIndex].Tag;
                                 GalriVia.FTComponent comp = srcCirc._f3e2_(ObjID);
-                                if(comp != null && comp._f2a6e_._f2a67_) {
+                                if(comp != null && comp.AutoDesignation._f2a67_) {
                                   GalriVia.FTComponent comp_clone = comp.Clone(true, true, true);
                                   comp_clone.designation = (string)dataGridView1.Rows[e.RowIndex].Cells[0].Value;
                                   try {
-                                    comp_clone._f2a6e_._f2a67_ = false;
+                                    comp_clone.AutoDesignation._f2a67_ = false;
                                     GalriVia.FTCircuit cable = SortedCircList[0];
                                     GalriVia.FTComponent._c137_ term_ident_cls_prm = 
                                       GalriVia.FTComponent._c137_._f2a69_(
-                                        comp_clone.designation, prj, cable, comp_clone._f2a6e_, false);
+                                        comp_clone.designation, prj, cable, comp_clone.AutoDesignation, false);
                                     if(term_ident_cls_prm != null) {
-                                      comp_clone._f2a6e_ = term_ident_cls_prm;
-                                      comp_clone._f2a6e_._f2a67_ = true;
+                                      comp_clone.AutoDesignation = term_ident_cls_prm;
+                                      comp_clone.AutoDesignation._f2a67_ = true;
                                       GalriVia.DesignationFormat df = cc.GetDesignationFormat(prj);
                                       string ls_loc = cc._f212e_(prj);
                                       string ls_here = cc._f212c_(prj);
@@ -278,26 +278,26 @@ namespace EvviVan {
                               comp_clone.designation = ssNewDescr;
                               // The designation is re-parsed only when the existing identification
                               // was valid.
-                              if(comp_clone._f2a6e_._f2a67_ && ssNewDescr != null) {
+                              if(comp_clone.AutoDesignation._f2a67_ && ssNewDescr != null) {
                                 try {
-                                  comp_clone._f2a6e_._f2a67_ = false;
+                                  comp_clone.AutoDesignation._f2a67_ = false;
                                   GalriVia.FTComponent._c137_ term_ident_cls_prm = 
                                     GalriVia.FTComponent._c137_._f2a69_(
-                                      ssNewDescr, prj, srcCirc, comp_clone._f2a6e_, false);
+                                      ssNewDescr, prj, srcCirc, comp_clone.AutoDesignation, false);
                                   if(term_ident_cls_prm != null) {
-                                    comp_clone._f2a6e_ = term_ident_cls_prm;
-                                    comp_clone._f2a6e_._f2a67_ = true;
+                                    comp_clone.AutoDesignation = term_ident_cls_prm;
+                                    comp_clone.AutoDesignation._f2a67_ = true;
                                   }
                                   // Parsing failed, so the user picks the strip via
                                   // SelectCableForm. Cancelling restores the old designation and
                                   // marks the identification valid again.
-                                  if(!comp_clone._f2a6e_._f2a67_) {
+                                  if(!comp_clone.AutoDesignation._f2a67_) {
                                     PartsListCtrl.DetailedDesignationDialog wnd_sel = new PartsListCtrl.DetailedDesignationDialog(comp_clone, 
                                       srcCirc, prj, mainForm._f10ad_);
                                     insideEditTermStrips = true;
                                     DialogResult res = wnd_sel.ShowDialog();
                                     if(res != DialogResult.OK) {
-                                      comp_clone._f2a6e_._f2a67_ = true;
+                                      comp_clone.AutoDesignation._f2a67_ = true;
                                       comp_clone.designation = OldDes;
                                     }
                                     insideEditTermStrips = false;
@@ -399,19 +399,19 @@ namespace EvviVan {
                                                     comp = compClone;
                                                     cabl.Components.Add(comp);
                                                 }
-                                                if(comp._f2a6e_._f2a67_) {
+                                                if(comp.AutoDesignation._f2a67_) {
                                                     try {
                                                         // InitOk is cleared before parsing and only set
                                                         // again on success. If InitFromString returns null
                                                         // or throws, the component is left marked as not
                                                         // initialised.
-                                                        comp._f2a6e_._f2a67_ = false;
+                                                        comp.AutoDesignation._f2a67_ = false;
                                                         GalriVia.FTComponent._c137_ term_ident_cls_prm = 
                                                           GalriVia.FTComponent._c137_._f2a69_(
-                                                            comp.designation, prj, cabl, comp._f2a6e_, false);
+                                                            comp.designation, prj, cabl, comp.AutoDesignation, false);
                                                         if(term_ident_cls_prm != null) {
-                                                            comp._f2a6e_ = term_ident_cls_prm;
-                                                            comp._f2a6e_._f2a67_ = true;
+                                                            comp.AutoDesignation = term_ident_cls_prm;
+                                                            comp.AutoDesignation._f2a67_ = true;
                                                         }
                                                     } catch {
                                                     }

@@ -1411,7 +1411,7 @@ namespace EvviVan
         /// <summary>
         /// Clears the selection in the circuit that holds the tree's object, then selects that
         /// object there so cut, copy and delete act on it alone. A component is replaced by what
-        /// _f2a3a_ returns, and is selected only if it is visible; the same visibility rule holds
+        /// GetTopGroupParent returns, and is selected only if it is visible; the same visibility rule holds
         /// for connectors, while lines are always selected. Gives null if the object or its circuit
         /// is not found.
         /// </summary>
@@ -1432,7 +1432,7 @@ namespace EvviVan
                         if (obj is FTComponent)
                         {
                             FTComponent component = (FTComponent)obj;
-                            component = component._f2a3a_();
+                            component = component.GetTopGroupParent();
                             if (component.GraphProps.visible)
                             {
                                 component.SelectObject();

@@ -74,7 +74,7 @@ namespace EvviVan
 
 				SharedResources.TranslateControls( this );
 
-				textBoxName.Text = component._f261a_._f2a0a_( "name" );
+				textBoxName.Text = component._f261a_.GetStringParameter( "name" );
 			}
 			catch
 			{
@@ -188,7 +188,7 @@ namespace EvviVan
 			component.GraphProps.layer = layer;
 
 			// --- name ----
-			component._f261a_._f2a0c_( "name", textBoxName.Text );
+			component._f261a_.SetParameter( "name", textBoxName.Text );
 
 			circ.AddUndoStep("~ActionEditProperties", true);
 			circ._f215a_();

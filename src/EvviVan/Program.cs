@@ -511,7 +511,7 @@ namespace EvviVan
                                                                     GalriVia.FTComponent main_comp = null;
                                                                     foreach (GalriVia.FTComponent comp in ftc.Components)
                                                                         if (comp.GroupParent == null && comp.objectType == GalriVia.FTObject.ObjectType.Component &&
-                                                                            comp._f2a5d_ == null) //not a part from a link
+                                                                            comp.OwnerObject == null) //not a part from a link
                                                                         {
                                                                             // The symbol name is set only when exactly one
                                                                             // top-level component exists that is not part of a
@@ -606,7 +606,7 @@ namespace EvviVan
                                         if (comp._f262c_ != null && comp._f262c_.GraphProps.extent.Width > 0)
                                         {
                                             list.Add(comp._f262c_);
-                                            comp._f262c_._f2a5d_ = null;
+                                            comp._f262c_.OwnerObject = null;
                                             comp._f262c_ = null;
                                         }
                                     }
@@ -670,9 +670,9 @@ namespace EvviVan
                                     comp._f2a0e_ = spec._f2dfa_;
                                     if (!string.IsNullOrEmpty(spec.designation))
                                         comp.designation = spec.designation;
-                                    comp._f2a6e_._f2a62_ = comp.designation;
-                                    comp._f2a6e_.designating_system = spec.designating_system;
-                                    comp._f2a6e_._f2a67_ = true;
+                                    comp.AutoDesignation._f2a62_ = comp.designation;
+                                    comp.AutoDesignation.designating_system = spec.designating_system;
+                                    comp.AutoDesignation._f2a67_ = true;
                                     // A component with this flag from the spec gets the other flag
                                     // cleared.
                                     if (comp._f2a0e_) comp._f64d_ = false;

@@ -415,9 +415,9 @@ namespace EvviVan
 									// If the old terminator sat in a group with the part, it is
 									// taken out of that group. A group left with fewer than two
 									// members is deleted and the part is ungrouped.
-									if (connector.component.GroupParent != null && connector.component.GroupParent._f2a1d_.Contains(oldTerminator)) {
-										connector.component.GroupParent._f2a1d_.Remove(oldTerminator);
-										if (connector.component.GroupParent._f2a1d_.Count < 2) {
+									if (connector.component.GroupParent != null && connector.component.GroupParent.GroupChildren.Contains(oldTerminator)) {
+										connector.component.GroupParent.GroupChildren.Remove(oldTerminator);
+										if (connector.component.GroupParent.GroupChildren.Count < 2) {
 											_f288_.Delete(connector.component.GroupParent);
 											connector.component.GroupParent = null;
 											connector.component.GraphProps._f2706_ = null;
@@ -436,8 +436,8 @@ namespace EvviVan
 									}
 									terminator._f64d_ = oldTerminator._f64d_;
 									terminator._f262c_ = oldTerminator._f262c_;
-									if (terminator._f262c_ != null) terminator._f262c_._f2a5d_ = terminator;
-									terminator._f2a6e_ = oldTerminator._f2a6e_;
+									if (terminator._f262c_ != null) terminator._f262c_.OwnerObject = terminator;
+									terminator.AutoDesignation = oldTerminator.AutoDesignation;
 									terminator.designation = oldTerminator.designation;
 								}
 
@@ -506,10 +506,10 @@ namespace EvviVan
 				foreach (FTComponent CurrentObject in objects) {
 					// Only free texts that have no owner are collected. The first childless
 					// component in the selection becomes the anchor target.
-					if (CurrentObject.objectType == FTObject.ObjectType.Text && CurrentObject._f2a5d_ == null) {
+					if (CurrentObject.objectType == FTObject.ObjectType.Text && CurrentObject.OwnerObject == null) {
 						texter.Add(CurrentObject);
 						if (CurrentObject._f2a20_ > 0) havegrafcet = true;
-					} else if (do_anchor && anchorTarget == null && CurrentObject.objectType == FTObject.ObjectType.Component && CurrentObject._f2a1d_ == null) {
+					} else if (do_anchor && anchorTarget == null && CurrentObject.objectType == FTObject.ObjectType.Component && CurrentObject.GroupChildren == null) {
 						anchorTarget = CurrentObject;
 					}
 				}

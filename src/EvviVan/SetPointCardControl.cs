@@ -62,7 +62,7 @@ namespace EvviVan
                     double value;
                     // An invalid or out-of-range entry is not written, so the parameter keeps its
                     // previous value while the text box stays red.
-                    if (ValidateTextBox(SetPointTextBoxes[i], -10, 10, out value)) c._f261a_._f2a0c_("W" + (i + 1).ToString(), value);
+                    if (ValidateTextBox(SetPointTextBoxes[i], -10, 10, out value)) c._f261a_.SetParameter("W" + (i + 1).ToString(), value);
                     // Because checked boxes form a prefix, the highest checked index plus one
                     // equals the count. With W1 to W3 checked, this gives 3.
                     if (CheckBoxes[i].Checked) numOfSetPoints = i + 1;
@@ -70,12 +70,12 @@ namespace EvviVan
                 for (int i = 0; i < 4; i++)
                 {
                     double value;
-                    if (ValidateTextBox(RampTextBoxes[i], 0, 10, out value)) c._f261a_._f2a0c_("R" + (i + 1).ToString(), value);
+                    if (ValidateTextBox(RampTextBoxes[i], 0, 10, out value)) c._f261a_.SetParameter("R" + (i + 1).ToString(), value);
                 }
                 double switchingTime;
-                if (ValidateTextBox(textBoxSwitchingTime, 0.01, 100, out switchingTime)) c._f261a_._f2a0c_("switchingTime", switchingTime);
-                if (radioButton1.Checked) c._f261a_._f2a0c_("mode", 1); else if (radioButtonAdvanceSetpoints.Checked) c._f261a_._f2a0c_("mode", 2); else c._f261a_._f2a0c_("mode", 3);
-                c._f261a_._f2a0c_("numOfSetPoints", numOfSetPoints);
+                if (ValidateTextBox(textBoxSwitchingTime, 0.01, 100, out switchingTime)) c._f261a_.SetParameter("switchingTime", switchingTime);
+                if (radioButton1.Checked) c._f261a_.SetParameter("mode", 1); else if (radioButtonAdvanceSetpoints.Checked) c._f261a_.SetParameter("mode", 2); else c._f261a_.SetParameter("mode", 3);
+                c._f261a_.SetParameter("numOfSetPoints", numOfSetPoints);
             }
             catch { }
         }

@@ -155,7 +155,7 @@ namespace EvviVan
 					// owner has a switching table; switch components are then matched to that
 					// owner by designation, so equal designations on different pages each give a
 					// row.
-					object target = c._f2a5d_;
+					object target = c.OwnerObject;
 					if ( target is GalriVia.FTConnector )
 					{
 						GalriVia.FTComponent owner = ( (GalriVia.FTConnector)target ).component;

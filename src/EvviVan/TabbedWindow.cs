@@ -726,13 +726,13 @@ namespace EvviVan
                         {
                             // Linked components keep their origin, because they follow the
                             // component they are linked to.
-                            if (ftComponent._f2a5d_ == null)
+                            if (ftComponent.OwnerObject == null)
                             {
                                 ftComponent.GraphProps.state = Selected;
                                 ftComponent.GraphProps.origin = new PointD(ftComponent.GraphProps.origin.X - realExtent.X + (double)circuit._f2083_._f2082_.X + (double)(circuit._f2083_.draw_rect.Width / 2) - realExtent.Width / 2.0 - x1, ftComponent.GraphProps.origin.Y - realExtent.Y + (double)circuit._f2083_._f2082_.Y + (double)(circuit._f2083_.draw_rect.Height / 2) - realExtent.Height / 2.0 - y);
                             }
-                            ftComponent.GraphProps._f2707_ = ftComponent.GraphProps.origin;
-                            ftComponent.GraphProps._f2708_ = ftComponent.GraphProps.extent;
+                            ftComponent.GraphProps.UndoOrigin = ftComponent.GraphProps.origin;
+                            ftComponent.GraphProps.UndoExtent = ftComponent.GraphProps.extent;
                             FTConnector ftConnector1 = (FTConnector)null;
                             if (circuit._f2006_ > 0L)
                             {

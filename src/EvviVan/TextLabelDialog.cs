@@ -329,15 +329,15 @@ namespace EvviVan
 				// A label without a target closes the dialog. The target is looked up again by ID
 				// according to its kind, and a kind that matches none of the three branches does
 				// nothing.
-				if ((comp == null)||(comp._f2a5d_ == null))
+				if ((comp == null)||(comp.OwnerObject == null))
 				{
 					this.Close();
 					return;
 				}
 
-				if (comp._f2a5d_ is FTComponent)
+				if (comp.OwnerObject is FTComponent)
 				{
-					FTComponent c = this.circ._f3e2_(comp._f2a5d_.ID);
+					FTComponent c = this.circ._f3e2_(comp.OwnerObject.ID);
 					if (c == null)
 					{
 						this.Close();
@@ -346,9 +346,9 @@ namespace EvviVan
 
 					this.parentWindow._f4ed_(this.circ, c);
 				}
-				else if (comp._f2a5d_ is FTConnector)
+				else if (comp.OwnerObject is FTConnector)
 				{
-					FTConnector c = this.circ._f3f8_(comp._f2a5d_.ID);
+					FTConnector c = this.circ._f3f8_(comp.OwnerObject.ID);
 					if (c == null)
 					{
 						this.Close();
@@ -357,9 +357,9 @@ namespace EvviVan
 
 					this.parentWindow._f4ee_(this.circ, c);
 				}
-				else if (comp._f2a5d_ is FTLine)
+				else if (comp.OwnerObject is FTLine)
 				{
-					FTLine l = this.circ._f3f4_(comp._f2a5d_.ID);
+					FTLine l = this.circ._f3f4_(comp.OwnerObject.ID);
 					if (l == null)
 					{
 						this.Close();

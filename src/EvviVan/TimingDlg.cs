@@ -90,7 +90,7 @@ namespace EvviVan
                 if (onTimeCheckBox.Checked) flags |= 1;
                 if (offTimeCheckBox.Checked) flags |= 2;
                 if (repeatCheckBox.Checked) flags |= 4;
-                c._f261a_._f2a0c_("BITMASK", flags);
+                c._f261a_.SetParameter("BITMASK", flags);
             }
             catch { }
         }

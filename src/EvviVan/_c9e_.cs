@@ -558,8 +558,8 @@ namespace EvviVan
 						else if(comp._f26bc_)
 						{
 							sub_comps[comp.ID] = comp;
-							if(!sub_comp_refs.ContainsKey(comp._f2a6e_._f801_)) sub_comp_refs[comp._f2a6e_._f801_] = new List<long>();
-							sub_comp_refs[comp._f2a6e_._f801_].Add(comp.ID);
+							if(!sub_comp_refs.ContainsKey(comp.AutoDesignation._f801_)) sub_comp_refs[comp.AutoDesignation._f801_] = new List<long>();
+							sub_comp_refs[comp.AutoDesignation._f801_].Add(comp.ID);
 						}
 					}
 					else if(comp.objectType == GalriVia.FTObject.ObjectType.TerminalStrip)
@@ -710,7 +710,7 @@ namespace EvviVan
 							AddPageNode(comp_node, circ);
 							done_components.Clear();
 							_c9f_ sub_parent = comp_node;
-							long parent_id = comp._f2a6e_._f801_;
+							long parent_id = comp.AutoDesignation._f801_;
 							// The walk goes up the sub-component parent chain, building nested
 							// "Parent component" nodes. A repeated ID stops the walk, so a cycle
 							// ends after at most one visit per ID.
@@ -721,7 +721,7 @@ namespace EvviVan
 								_c9f_ ref_node = new _c9f_ (sub_parent, parent_comp.ID, "Parent component: "+parent_comp.designation, parent_comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
 								if(pages.ContainsKey(parent_comp.ID)) AddPageNode(ref_node, pages[parent_comp.ID]);
 								done_components[parent_id] = true;
-								parent_id = parent_comp._f2a6e_._f801_;
+								parent_id = parent_comp.AutoDesignation._f801_;
 								sub_parent = ref_node;
 							}
 							// When the chain ends at a main component, that component closes the
@@ -780,7 +780,7 @@ namespace EvviVan
 								_c9f_ cable_node = new _c9f_ (bundle_node, wire._f7c_, "Cable Symbol: "+count.ToString()+" wires", wire._f95_, GalriVia.FTObject.ObjectType.Cable);
 								if(count > 0)
 								{
-									foreach(GalriVia.FTComponent._c13e_._c13f_ wire_ref in cable.Cable.wires) if(lines.ContainsKey(wire_ref._f1045_))
+									foreach(GalriVia.FTComponent.CableData.CableWire wire_ref in cable.Cable.wires) if(lines.ContainsKey(wire_ref._f1045_))
 									{
 										GalriVia.FTLine wire_line = lines[wire_ref._f1045_];
 										if(wire_line != null && wire_line.Wire != null)
@@ -863,7 +863,7 @@ namespace EvviVan
 							GalriVia.FTComponent ref_comp = comp;
 							// With two or more entries, the entry from _f29cd_ supplies the
 							// reference text and label. It may be null; then both stay empty.
-							if(comp._f2a1d_ != null && comp._f2a1d_.Count >= 2) ref_comp = comp._f29cd_();
+							if(comp.GroupChildren != null && comp.GroupChildren.Count >= 2) ref_comp = comp._f29cd_();
 							string to_ref = "";
 							string label  = "";
 							if(ref_comp != null)
@@ -873,7 +873,7 @@ namespace EvviVan
 								// When the Reference attribute is empty or the text-box flag is
 								// off, the first line of the text box is used instead. A missing
 								// text box or an empty line array gives "".
-								if(String.IsNullOrEmpty(to_ref) || (ref_comp.GraphProps.text_box != null && !ref_comp.GraphProps.text_box._f2775_)) to_ref = ref_comp.GraphProps.text_box == null || ref_comp.GraphProps.text_box._f2218_ == null || ref_comp.GraphProps.text_box._f2218_.Length <= 0 ? "" : ref_comp.GraphProps.text_box._f2218_[0];
+								if(String.IsNullOrEmpty(to_ref) || (ref_comp.GraphProps.text_box != null && !ref_comp.GraphProps.text_box._f2775_)) to_ref = ref_comp.GraphProps.text_box == null || ref_comp.GraphProps.text_box.Lines == null || ref_comp.GraphProps.text_box.Lines.Length <= 0 ? "" : ref_comp.GraphProps.text_box.Lines[0];
 							}
 							_c9f_ cross_ref_node = new _c9f_ (null, comp.ID, to_ref, label, GalriVia.FTObject.ObjectType.NA);
 							GalriVia.FTComponent[] dest_comps = null;

@@ -165,7 +165,7 @@ namespace EvviVan
                     // Only components with an active text box and no value for the guarded field
                     // contribute rows. Lines starting with '%' are left out of the list.
                     foreach (FTComponent frc in c.Components)
-                        if (frc.GraphProps.text_box != null && frc.GraphProps.text_box._f2775_ && frc._f2a5d_ == null)
+                        if (frc.GraphProps.text_box != null && frc.GraphProps.text_box._f2775_ && frc.OwnerObject == null)
                             foreach (string ld in frc.GraphProps.text_box._f276a_)
                                 if (!ld.StartsWith("%"))
                                 {

@@ -36,14 +36,14 @@ namespace GalriVia
                     SEW, NSW, NSE, NWE, NEW, WES, WEN, WSN, WNS, EWS, EWN, ESN, ENS};
         }
         /// <summary>
-        /// A stretch from _f21a8_ to end with its own width, colour and line style.
+        /// A stretch from StartAngle to end with its own width, colour and line style.
         /// </summary>
         private class _c130_ {
-            public long _f21a8_, end, _f29b5_;
+            public long StartAngle, end, _f29b5_;
             public Color color;
             public LineStyle style;
             public _c130_(long begin_pos, long end_pos, long width, Color line_color, LineStyle line_style) {
-                _f21a8_ = begin_pos;
+                StartAngle = begin_pos;
                 end = end_pos;
                 _f29b5_ = width;
                 color = line_color;
@@ -186,7 +186,7 @@ namespace GalriVia
             /// Returns the text of a string parameter with the given name,
             /// or null if there is none
             /// </summary>
-            public string _f2a0a_(string name) {
+            public string GetStringParameter(string name) {
                 ComponentLibrary.ComponentClass.ParameterBase o = _f9b9_(name);
                 if (o != null && o is ComponentLibrary.ComponentClass._c199_)
                     return ((ComponentLibrary.ComponentClass._c199_)o).stringValue;
@@ -221,10 +221,10 @@ namespace GalriVia
                 return null;
             }
             /// <summary>
-            /// Each _f2a0c_ overload sets only an entry of a compatible type. A key match of the
+            /// Each SetParameter overload sets only an entry of a compatible type. A key match of the
             /// wrong type falls through to the display-name search, and null means nothing was set.
             /// </summary>
-            public ComponentLibrary.ComponentClass.ParameterBase _f2a0c_(string name, bool val) {
+            public ComponentLibrary.ComponentClass.ParameterBase SetParameter(string name, bool val) {
                 if (Parameter != null) {
                     if (Parameter.ContainsKey(name)) {
                         ComponentLibrary.ComponentClass.ParameterBase p = Parameter[name];
@@ -246,7 +246,7 @@ namespace GalriVia
             /// Integer and double values may go to either integer or real parameters. Any
             /// conversion is left to SetValue.
             /// </summary>
-            public ComponentLibrary.ComponentClass.ParameterBase _f2a0c_(string name, int val) {
+            public ComponentLibrary.ComponentClass.ParameterBase SetParameter(string name, int val) {
                 if (Parameter != null) {
                     if (Parameter.ContainsKey(name)) {
                         ComponentLibrary.ComponentClass.ParameterBase p = Parameter[name];
@@ -264,7 +264,7 @@ namespace GalriVia
                 }
                 return null;
             }
-            public ComponentLibrary.ComponentClass.ParameterBase _f2a0c_(string name, double val) {
+            public ComponentLibrary.ComponentClass.ParameterBase SetParameter(string name, double val) {
                 if (Parameter != null) {
                     if (Parameter.ContainsKey(name)) {
                         ComponentLibrary.ComponentClass.ParameterBase p = Parameter[name];
@@ -282,7 +282,7 @@ namespace GalriVia
                 }
                 return null;
             }
-            public ComponentLibrary.ComponentClass.ParameterBase _f2a0c_(string name, string val) {
+            public ComponentLibrary.ComponentClass.ParameterBase SetParameter(string name, string val) {
                 if (Parameter != null) {
                     if (Parameter.ContainsKey(name)) {
                         ComponentLibrary.ComponentClass.ParameterBase p = Parameter[name];
@@ -431,13 +431,13 @@ namespace GalriVia
         /// <summary>
         ///    Hyperlink action types that may be related to a component
         /// </summary>
-        public class _c135_ {
+        public class Hyperlink {
             public enum _f2a11_ { None, _e161_, _e162_, _e163_, _e164_, _e165_ };
             public enum _f2a12_ { None, _e166_, _e167_, _e168_, _e169_, _e16a_ };
             public _f2a11_ _f2a13_;
             public _f2a12_ _fe7c_;
             public string obj;
-            public _c135_(_f2a11_ target_type, string target, _f2a12_ action) {
+            public Hyperlink(_f2a11_ target_type, string target, _f2a12_ action) {
                 _f2a13_ = target_type;
                 _fe7c_ = action;
                 obj = target;

@@ -112,8 +112,8 @@ namespace GalriVia
                                         // The group and the empty component are linked both ways
                                         // (the child list and GroupParent). Capacities 1 and 2
                                         // match the number of entries added.
-                                        comp_g._f2a1d_ = new ComponentList<FTComponent>(1, comps._f1dc5_);
-                                        comp_g._f2a1d_.Add(comp_e);
+                                        comp_g.GroupChildren = new ComponentList<FTComponent>(1, comps._f1dc5_);
+                                        comp_g.GroupChildren.Add(comp_e);
                                         comp_e.GroupParent = comp_g;
                                         tableCircuit.Components = new ComponentList<FTComponent>(2, comps._f1dc5_);
                                         tableCircuit.Components.Add(comp_e);
@@ -305,8 +305,8 @@ namespace GalriVia
                                         FTComponent comp_g = new FTComponent(FTObject.ObjectType._e134_);
                                         comp_g._f2a33_ = true;
                                         FTComponent comp_e = new FTComponent(FTObject.ObjectType.Component);
-                                        comp_g._f2a1d_ = new ComponentList<FTComponent>(1, comps._f1dc5_);
-                                        comp_g._f2a1d_.Add(comp_e);
+                                        comp_g.GroupChildren = new ComponentList<FTComponent>(1, comps._f1dc5_);
+                                        comp_g.GroupChildren.Add(comp_e);
                                         comp_e.GroupParent = comp_g;
                                         listCircuit.Components = new ComponentList<FTComponent>(2, comps._f1dc5_);
                                         listCircuit.Components.Add(comp_e);
@@ -424,7 +424,7 @@ namespace GalriVia
                                             if (cwobj is FTComponent)
                                             {
                                                 FTComponent cwcomp = (FTComponent)cwobj;
-                                                foreach (FTComponent._c13e_._c13f_ w in cwcomp.Cable.wires)
+                                                foreach (FTComponent.CableData.CableWire w in cwcomp.Cable.wires)
                                                 {
                                                     {
                                                         FTCircuit circ = ref_circ;
@@ -474,7 +474,7 @@ namespace GalriVia
                                                                     if (srcComp != null)
                                                                     {
                                                                         if (srcComp._f2a3f_)
-                                                                            srcComp = srcComp._f2a3a_();
+                                                                            srcComp = srcComp.GetTopGroupParent();
                                                                         c_src_desig_p = srcComp.designation;
                                                                         // For terminals the terminal-specific designation,
                                                                         // when present, replaces the component designation.
@@ -521,7 +521,7 @@ namespace GalriVia
                                                                     if (srcComp != null)
                                                                     {
                                                                         if (srcComp._f2a3f_)
-                                                                            srcComp = srcComp._f2a3a_();
+                                                                            srcComp = srcComp.GetTopGroupParent();
                                                                         c_src_desig_q = srcComp.designation;
                                                                         if (srcComp.objectType == FTObject.ObjectType.Terminal && srcComp.Terminal != null &&
                                                                             srcComp.Terminal._f2a83_ != null)
@@ -841,8 +841,8 @@ namespace GalriVia
                                     FTComponent comp_g = new FTComponent(FTObject.ObjectType._e134_);
                                     comp_g._f2a33_ = true;
                                     FTComponent comp_e = new FTComponent(FTObject.ObjectType.Component);
-                                    comp_g._f2a1d_ = new ComponentList<FTComponent>(1, comps._f1dc5_);
-                                    comp_g._f2a1d_.Add(comp_e);
+                                    comp_g.GroupChildren = new ComponentList<FTComponent>(1, comps._f1dc5_);
+                                    comp_g.GroupChildren.Add(comp_e);
                                     comp_e.GroupParent = comp_g;
                                     mapCircuit.Components = new ComponentList<FTComponent>(2, comps._f1dc5_);
                                     mapCircuit.Components.Add(comp_e);

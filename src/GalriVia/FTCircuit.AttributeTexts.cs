@@ -556,7 +556,7 @@ namespace GalriVia
                 {
                     // Flagged components are swapped for the result of this call before their text
                     // is read.
-                    if (comp._f2a3f_) comp = comp._f2a3a_();
+                    if (comp._f2a3f_) comp = comp.GetTopGroupParent();
 
                     if (comp._f56a_ != null)
                     {
@@ -683,13 +683,13 @@ namespace GalriVia
                         if (values[i] == null) values[i] = "";
                     if (values.Length == 1)
                         _f241c_(comp, ref values, values[0]);
-                    bool differs = tb._f2218_ == null || tb._f2218_.Length != values.Length;
+                    bool differs = tb.Lines == null || tb.Lines.Length != values.Length;
                     for (int i = 0; !differs && i < values.Length; i++)
-                        if (tb._f2218_[i] != values[i]) differs = true;
+                        if (tb.Lines[i] != values[i]) differs = true;
                     tb._f276c_ = ids;
                     if (differs)
                     {
-                        tb._f2218_ = values;
+                        tb.Lines = values;
                         comp.GraphProps._f2740_();
                         comp.changed = true;
                         _f69_ = true;
@@ -751,7 +751,7 @@ namespace GalriVia
             {
                 // These components are refreshed first so the extents computed in the second pass
                 // use the updated data.
-                if (comp.objectType == FTObject.ObjectType._e134_ && comp._f2a1d_ != null)
+                if (comp.objectType == FTObject.ObjectType._e134_ && comp.GroupChildren != null)
                     comp._f2a49_();
 
                 // Cancellation returns null instead of the list, so callers can tell a partial

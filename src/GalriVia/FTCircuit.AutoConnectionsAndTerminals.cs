@@ -687,12 +687,12 @@ namespace GalriVia
             try
             {
                 foreach (FTComponent comp in comps)
-                    if (comp._f2a6e_._f2a67_)
+                    if (comp.AutoDesignation._f2a67_)
                     {
                         if (_f2380_ != null && _f2380_.CancellationPending)
                             return comps;
 
-                        long target_id = comp._f2a6e_._f801_;
+                        long target_id = comp.AutoDesignation._f801_;
                         // A positive stored target that is still found in the table refreshes the
                         // reference text. Otherwise, if text exists, the text is used to find the
                         // target ID again.
@@ -711,27 +711,27 @@ namespace GalriVia
                                     string target = _f241f_(ref_circ, prj, comp2, circ2, designation);
                                     // The text is written and the component marked changed only
                                     // when the reference actually differs.
-                                    if (target != comp._f2a6e_._f2a5f_)
+                                    if (target != comp.AutoDesignation._f2a5f_)
                                     {
-                                        comp._f2a6e_._f2a5f_ = target;
+                                        comp.AutoDesignation._f2a5f_ = target;
                                         comp.changed = _f69_ = true;
                                     }
                                 }
                             }
                         }
-                        else if (!string.IsNullOrEmpty(comp._f2a6e_._f2a5f_))
+                        else if (!string.IsNullOrEmpty(comp.AutoDesignation._f2a5f_))
                         {
                             // Lookup key is the reference text with the _f2f84_ suffix. The first
                             // item that resolves to a component is taken, and only the ID is
                             // restored here; its text is refreshed on a later run.
-                            List<FTObject.ObjectReference> lst = (List<FTObject.ObjectReference>)references[comp._f2a6e_._f2a5f_ + FTConst._f2f84_];
+                            List<FTObject.ObjectReference> lst = (List<FTObject.ObjectReference>)references[comp.AutoDesignation._f2a5f_ + FTConst._f2f84_];
                             if (lst != null && lst.Count > 0)
                             {
                                 foreach (FTObject.ObjectReference item in lst)
                                     if (_f1389_.ContainsKey(item._f4fb_) && _f1389_[item._f4fb_] is FTComponent)
                                     {
                                         FTComponent c2 = (FTComponent)_f1389_[item._f4fb_];
-                                        comp._f2a6e_._f801_ = c2.ID;
+                                        comp.AutoDesignation._f801_ = c2.ID;
                                         break;
                                     }
                             }
@@ -944,7 +944,7 @@ namespace GalriVia
                                         if (comp0.Terminal == null)
                                             comp0.Terminal = new FTComponent._c13a_();
                                         comp0.Terminal._f2a81_ = comp2.designation;
-                                        if (comp2._f2a6e_._f2a67_)
+                                        if (comp2.AutoDesignation._f2a67_)
                                         {
                                             // Parameters are looked up by the original key; comp2
                                             // is the same object unless it came from reset_strips.
@@ -953,7 +953,7 @@ namespace GalriVia
                                             string strip_d1 = (string)strip_params[1];
                                             string strip_d2 = (string)strip_params[2];
                                             string strip_d3 = (string)strip_params[3];
-                                            comp0.Terminal._f2a83_ = comp2._f2a75_(strip_format, comp2._f2a6e_._f2419_, strip_d1, strip_d2, strip_d3, circ_d1, circ_d2, circ_d3);
+                                            comp0.Terminal._f2a83_ = comp2._f2a75_(strip_format, comp2.AutoDesignation._f2419_, strip_d1, strip_d2, strip_d3, circ_d1, circ_d2, circ_d3);
                                         }
                                         else
                                             comp0.Terminal._f2a83_ = comp2.designation;

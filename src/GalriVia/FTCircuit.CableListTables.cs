@@ -230,7 +230,7 @@ namespace GalriVia
 												FTComponent cable_obj = (FTComponent)objects_by_id[cable_ref._f7c_];
 												if (cable_obj.Cable != null && cable_obj.Cable.wires != null)
 												{
-													foreach (FTComponent._c13e_._c13f_ wire in cable_obj.Cable.wires)
+													foreach (FTComponent.CableData.CableWire wire in cable_obj.Cable.wires)
 													{
 														if (wire._f1045_ > 0 && objects_by_id.ContainsKey(wire._f1045_) && objects_by_id[wire._f1045_] is FTLine)
 															num_of_wires++;
@@ -240,7 +240,7 @@ namespace GalriVia
 										}
 
 										bool first_row = true;
-										Dictionary<string, List<FTComponent._c13e_._c13f_>> conn_pairs = new Dictionary<string, List<FTComponent._c13e_._c13f_>>();
+										Dictionary<string, List<FTComponent.CableData.CableWire>> conn_pairs = new Dictionary<string, List<FTComponent.CableData.CableWire>>();
 										foreach (FTComponent._c140_._c141_ cable_ref in cable_comp._e139_.cables)
 										{
 											if (objects_by_id.ContainsKey(cable_ref._f7c_) && objects_by_id[cable_ref._f7c_] is FTComponent)
@@ -250,7 +250,7 @@ namespace GalriVia
 												string to_ident = "";
 												if (cable_obj.Cable != null && cable_obj.Cable.wires != null)
 												{
-													foreach (FTComponent._c13e_._c13f_ wire in cable_obj.Cable.wires)
+													foreach (FTComponent.CableData.CableWire wire in cable_obj.Cable.wires)
 													{
 														if (wire._f1045_ > 0 && objects_by_id.ContainsKey(wire._f1045_) && objects_by_id[wire._f1045_] is FTLine)
 														{
@@ -276,10 +276,10 @@ namespace GalriVia
 																{
 																	FTComponent to_comp = ((FTConnector)objects_by_id[wire_line.Wire._f2630_]).component;
 																	// When _f2a3f_ is set, the designation comes from
-																	// the component returned by _f2a3a_. For terminals
+																	// the component returned by GetTopGroupParent. For terminals
 																	// the terminal's _f2a83_ is preferred over the
 																	// designation.
-																	if (to_comp._f2a3f_) to_comp = to_comp._f2a3a_();
+																	if (to_comp._f2a3f_) to_comp = to_comp.GetTopGroupParent();
 																	string to_desig = to_comp.designation;
 																	if (to_comp.objectType == FTObject.ObjectType.Terminal && to_comp.Terminal != null && to_comp.Terminal._f2a83_ != null) to_desig = to_comp.Terminal._f2a83_;
 																	if (to_desig != null) to_ident = to_desig;
@@ -300,7 +300,7 @@ namespace GalriVia
 																if (from_found && objects_by_id.ContainsKey(wire_line.Wire._f2636_) && objects_by_id[wire_line.Wire._f2636_] is FTConnector)
 																{
 																	FTComponent from_comp = ((FTConnector)objects_by_id[wire_line.Wire._f2636_]).component;
-																	if (from_comp._f2a3f_) from_comp = from_comp._f2a3a_();
+																	if (from_comp._f2a3f_) from_comp = from_comp.GetTopGroupParent();
 																	string from_desig = from_comp.designation;
 																	if (from_comp.objectType == FTObject.ObjectType.Terminal && from_comp.Terminal != null && from_comp.Terminal._f2a83_ != null) from_desig = from_comp.Terminal._f2a83_;
 																	if (from_desig != null) from_ident = from_desig;
@@ -309,7 +309,7 @@ namespace GalriVia
 																// one row covers all of them. For example, three
 																// wires from X1 to X2 give one row.
 																if (!conn_pairs.ContainsKey(from_ident + "\t" + to_ident))
-																	conn_pairs[from_ident + "\t" + to_ident] = new List<FTComponent._c13e_._c13f_>(1);
+																	conn_pairs[from_ident + "\t" + to_ident] = new List<FTComponent.CableData.CableWire>(1);
 																conn_pairs[from_ident + "\t" + to_ident].Add(wire);
 															}
 														}
@@ -638,8 +638,8 @@ namespace GalriVia
 										FTComponent group = new FTComponent(FTObject.ObjectType._e134_);
 										group._f2a33_ = true;
 										FTComponent placeholder = new FTComponent(FTObject.ObjectType.Component);
-										group._f2a1d_ = new FTCircuit.ComponentList<FTComponent>(1, comps._f1dc5_);
-										group._f2a1d_.Add(placeholder);
+										group.GroupChildren = new FTCircuit.ComponentList<FTComponent>(1, comps._f1dc5_);
+										group.GroupChildren.Add(placeholder);
 										placeholder.GroupParent = group;
 
 										table_circ.Components = new FTCircuit.ComponentList<FTComponent>(2, comps._f1dc5_);
@@ -706,7 +706,7 @@ namespace GalriVia
 									break;
 								}
 
-								comp = comp._f2a3a_();
+								comp = comp.GetTopGroupParent();
 								break;
 							}
 						}

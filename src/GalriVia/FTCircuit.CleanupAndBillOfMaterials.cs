@@ -104,7 +104,7 @@ namespace GalriVia
 				// The key is normalized here, but connector designations below are used raw as
 				// keys. The two kinds of name can therefore land on different entries.
 				string key = _f202b_(comp.designation);
-				if (comp._f2a6e_._f2a67_)
+				if (comp.AutoDesignation._f2a67_)
 					if (comp._f64d_ || !comp._f26ff_)
 					{
 						if (!designations.ContainsKey(key))
@@ -387,7 +387,7 @@ namespace GalriVia
 		/// Clears references to objects no longer in comps, then removes components that became
 		/// orphans. A component is removed when it is invisible and unattached without being a
 		/// terminal strip, the type _e139_, or owning an _f2a23_ reference. A component whose
-		/// _f2a5d_ link had to be cleared is always removed.
+		/// OwnerObject link had to be cleared is always removed.
 		/// </summary>
 		public static ComponentList<FTComponent> _f246f_(ComponentList<FTComponent> comps, BackgroundWorker _f2380_)
 		{
@@ -416,20 +416,20 @@ namespace GalriVia
 						if (_f2380_.CancellationPending)
 							return comps;
 					bool damaged_links = false;
-					if (c._f2a5d_ != null)
+					if (c.OwnerObject != null)
 					{
 						// A link is dangling when its target component is gone, when the target is
 						// a connector with no component or one whose component is gone, or when
 						// the target is a line that no connector holds.
-						if (c._f2a5d_ is FTComponent && !component_set.ContainsKey((FTComponent)c._f2a5d_))
-							c._f2a5d_ = null;
-						else if (c._f2a5d_ is FTConnector && ((FTConnector)c._f2a5d_).component == null)
-							c._f2a5d_ = null;
-						else if (c._f2a5d_ is FTConnector && !component_set.ContainsKey(((FTConnector)c._f2a5d_).component))
-							c._f2a5d_ = null;
-						else if (c._f2a5d_ is FTLine && !line_set.ContainsKey((FTLine)c._f2a5d_))
-							c._f2a5d_ = null;
-						if (c._f2a5d_ == null)
+						if (c.OwnerObject is FTComponent && !component_set.ContainsKey((FTComponent)c.OwnerObject))
+							c.OwnerObject = null;
+						else if (c.OwnerObject is FTConnector && ((FTConnector)c.OwnerObject).component == null)
+							c.OwnerObject = null;
+						else if (c.OwnerObject is FTConnector && !component_set.ContainsKey(((FTConnector)c.OwnerObject).component))
+							c.OwnerObject = null;
+						else if (c.OwnerObject is FTLine && !line_set.ContainsKey((FTLine)c.OwnerObject))
+							c.OwnerObject = null;
+						if (c.OwnerObject == null)
 							damaged_links = true;
 					}
 					if (c._f2a1e_ != null)
@@ -458,7 +458,7 @@ namespace GalriVia
 									if (!component_set.ContainsKey(at._f2a18_))
 										at._f2a18_ = null;
 					}
-					if (!c.GraphProps.visible && c._f2a5d_ == null && c.objectType != FTObject.ObjectType.TerminalStrip && c.objectType != FTObject.ObjectType._e139_ && (c._f2a23_ == null))
+					if (!c.GraphProps.visible && c.OwnerObject == null && c.objectType != FTObject.ObjectType.TerminalStrip && c.objectType != FTObject.ObjectType._e139_ && (c._f2a23_ == null))
 						to_remove.Add(c);
 					else if (damaged_links)
 						to_remove.Add(c);
@@ -470,7 +470,7 @@ namespace GalriVia
 				{
 					FTComponent parent_group = c.GroupParent;
 					if (parent_group != null)
-						parent_group._f2a1d_.Remove(c);
+						parent_group.GroupChildren.Remove(c);
 					if(c._f2a20_ > 0)
 						if (components_by_id.ContainsKey(c._f2a20_))
 						{
@@ -597,7 +597,7 @@ namespace GalriVia
 											// The reference comparison via the object cast only
 											// tests whether designation is null, so an empty
 											// designation still qualifies.
-											if (c._f2a5d_ == null && (object)c.designation != null && c._f2a34_ == false)
+											if (c.OwnerObject == null && (object)c.designation != null && c._f2a34_ == false)
 												component_list.Add(c); //add to component list undchecked
 											//add design key names as header if not encountered yet and add design key to component if it is really usefull
 											if (c.DKI._f2a95_ > 0)

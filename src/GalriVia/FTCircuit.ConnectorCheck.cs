@@ -417,7 +417,7 @@ namespace GalriVia
                     // IDs of the components on this sheet. Warnings are only put on components
                     // found here, even though project components are looked at too.
                     Dictionary<long, FTComponent> existing_comps = new Dictionary<long, FTComponent>(comps.Count);
-                    // The candidates are components without _f2a5d_ that are not cross-reference
+                    // The candidates are components without OwnerObject that are not cross-reference
                     // objects, not flagged _f2a34_ or _f2a3f_, and not of type _e13a_.
                     ComponentList<FTComponent> _ungrounded_ = new ComponentList<FTComponent>();
                     Dictionary<long, ComponentList<FTComponent>> empty_pots = new Dictionary<long, ComponentList<FTComponent>>();
@@ -428,7 +428,7 @@ namespace GalriVia
                         // outer catch would end all later checks.
                         existing_comps.Add(comp.ID, comp);
 
-                        if (comp._f2a5d_ == null && !comp.is_cross_reference_object
+                        if (comp.OwnerObject == null && !comp.is_cross_reference_object
                             && !comp._f2a34_ && comp.objectType != FTObject.ObjectType._e13a_
                             && !comp._f2a3f_)
                         {
@@ -460,7 +460,7 @@ namespace GalriVia
                                     // counted twice in the lookups.
                                     if (!existing_comps.ContainsKey(comp.ID))
                                     {
-                                        if (comp._f2a5d_ == null && !comp.is_cross_reference_object
+                                        if (comp.OwnerObject == null && !comp.is_cross_reference_object
                                             && !comp._f2a34_ && comp.objectType != FTObject.ObjectType._e13a_
                                             && !comp._f2a3f_)
                                             _f2468_(cable_references, empty_pots, comp);
@@ -666,15 +666,15 @@ namespace GalriVia
                             if (comp.GraphProps.text_box != null
                                 && comp.GraphProps.text_box._f2767_ != null
                                 && comp.GraphProps.visible
-                                && comp.GraphProps.text_box._f2218_ != null
-                                && comp.GraphProps.text_box._f2218_.Length == comp.GraphProps.text_box._f2767_.Length)
+                                && comp.GraphProps.text_box.Lines != null
+                                && comp.GraphProps.text_box.Lines.Length == comp.GraphProps.text_box._f2767_.Length)
                             {
                                 // A text ending in tabs whose remainder equals its link is
                                 // flagged. One hit is enough, and the loop stops there.
-                                for (int i = 0; i < comp.GraphProps.text_box._f2218_.Length; i++)
-                                    if (comp.GraphProps.text_box._f2218_[i] != null
-                                        && comp.GraphProps.text_box._f2218_[i].EndsWith("\t"))
-                                        if (comp.GraphProps.text_box._f2218_[i].TrimEnd('\t') == comp.GraphProps.text_box._f2767_[i])
+                                for (int i = 0; i < comp.GraphProps.text_box.Lines.Length; i++)
+                                    if (comp.GraphProps.text_box.Lines[i] != null
+                                        && comp.GraphProps.text_box.Lines[i].EndsWith("\t"))
+                                        if (comp.GraphProps.text_box.Lines[i].TrimEnd('\t') == comp.GraphProps.text_box._f2767_[i])
                                         {
                                             comp.GraphProps._f2663_(warnings._f243f_._f242c_);
                                             break;
@@ -703,17 +703,17 @@ namespace GalriVia
                             if (comp.GraphProps.text_box != null
                                 && comp.GraphProps.text_box._f2767_ != null
                                 && comp.GraphProps.visible
-                                && comp.GraphProps.text_box._f2218_ != null
-                                && comp.GraphProps.text_box._f2218_.Length == comp.GraphProps.text_box._f2767_.Length
+                                && comp.GraphProps.text_box.Lines != null
+                                && comp.GraphProps.text_box.Lines.Length == comp.GraphProps.text_box._f2767_.Length
                                 )
                             {
-                                for (int i = 0; i < comp.GraphProps.text_box._f2218_.Length; i++)
+                                for (int i = 0; i < comp.GraphProps.text_box.Lines.Length; i++)
                                 {
                                     string link_to = comp.GraphProps.text_box._f2767_[i];
                                     // A text that differs from a non-empty link which
                                     // FTCompare._f2fb5_ rejects is flagged as an unbound dynamic
                                     // text.
-                                    if (comp.GraphProps.text_box._f2218_[i] != link_to
+                                    if (comp.GraphProps.text_box.Lines[i] != link_to
                                             && !string.IsNullOrEmpty(link_to)
                                             && !FTCompare._f2fb5_(link_to))
                                     {
@@ -745,22 +745,22 @@ namespace GalriVia
                             // placeholder.
                             if (comp.GraphProps.text_box != null && comp.GraphProps.text_box._f2775_)
                             {
-                                if (comp.GraphProps.visible && comp.GraphProps.text_box._f2218_ != null)
+                                if (comp.GraphProps.visible && comp.GraphProps.text_box.Lines != null)
                                 {
-                                    for (int index = 0; index < comp.GraphProps.text_box._f2218_.Length; index++)
-                                        if (comp.GraphProps.text_box._f2218_[index] != null && comp.GraphProps.text_box._f2218_[index].StartsWith("<") && comp.GraphProps.text_box._f2218_[index].EndsWith(">"))
+                                    for (int index = 0; index < comp.GraphProps.text_box.Lines.Length; index++)
+                                        if (comp.GraphProps.text_box.Lines[index] != null && comp.GraphProps.text_box.Lines[index].StartsWith("<") && comp.GraphProps.text_box.Lines[index].EndsWith(">"))
                                             comp.GraphProps._f2663_(warnings._f2431_._f242c_);
                                 }
                             }
-                            else if (comp.objectType == FTObject.ObjectType.Bitmap && comp.GraphProps.Layers[0].get_prim_count > 0 && comp.GraphProps.Layers[0]._f288f_[0]._f90e_ && comp.GraphProps.Layers[0]._f288f_[0].image_link != null)
+                            else if (comp.objectType == FTObject.ObjectType.Bitmap && comp.GraphProps.Layers[0].get_prim_count > 0 && comp.GraphProps.Layers[0].Primitives[0]._f90e_ && comp.GraphProps.Layers[0].Primitives[0].image_link != null)
                             {
                                 // A bitmap path starting with a single backslash is relative to
                                 // SharedResources.ProgramDirectory. A path starting with a double backslash
                                 // is a UNC path and is used as it stands. For example,
                                 // "\img\a.png" becomes Path.Combine(root, "img\a.png").
-                                string file = comp.GraphProps.Layers[0]._f288f_[0].image_link;
+                                string file = comp.GraphProps.Layers[0].Primitives[0].image_link;
                                 if (file != null && file.Length > 2 && file[0] == '\\' && file[1] != '\\')
-                                    file = Path.Combine(SharedResources.ProgramDirectory, comp.GraphProps.Layers[0]._f288f_[0].image_link.Substring(1));
+                                    file = Path.Combine(SharedResources.ProgramDirectory, comp.GraphProps.Layers[0].Primitives[0].image_link.Substring(1));
 
                                 // File.Exists returns false for a path that can't be read as well.
                                 // Either way the component is flagged as a missing image.
@@ -813,7 +813,7 @@ namespace GalriVia
                         // missing or empty.
                         if ((comp.GraphProps._f272e_ & FTComponent.ComponentGraphics._f2723_.Static) == 0
                         && comp.GraphProps.visible)
-                            if (comp.GraphProps.text_box == null || (comp.GraphProps.text_box._f2218_ != null && comp.GraphProps.text_box._f2218_.Length >= 1 && !string.IsNullOrEmpty(comp.GraphProps.text_box._f2218_[0])))
+                            if (comp.GraphProps.text_box == null || (comp.GraphProps.text_box.Lines != null && comp.GraphProps.text_box.Lines.Length >= 1 && !string.IsNullOrEmpty(comp.GraphProps.text_box.Lines[0])))
                             {
                                 RectangleD extents;
 
@@ -850,10 +850,10 @@ namespace GalriVia
                                         }
                                 }
 
-                                // The warning goes on the component that _f2a3a_ returns, which
+                                // The warning goes on the component that GetTopGroupParent returns, which
                                 // need not be comp itself.
                                 if (found)
-                                    comp._f2a3a_().GraphProps._f2663_(warnings._f2439_._f242c_);
+                                    comp.GetTopGroupParent().GraphProps._f2663_(warnings._f2439_._f242c_);
                             }
                     }
                 }

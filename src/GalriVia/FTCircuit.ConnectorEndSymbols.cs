@@ -157,8 +157,8 @@ namespace GalriVia
 				// graphics, layer or connector.
 				if (parts != null)
 				{
-					component.GraphProps._f2745_("default");
-					component.GraphProps._f2893_(parts, 0);
+					component.GraphProps.AddLayer("default");
+					component.GraphProps.AddPrimitives(parts, 0);
 					component.GraphProps.layer = layer;
 					// A default medium means no connector is attached.
 					if (medium != default(FTObject.MediumType))
@@ -222,7 +222,7 @@ namespace GalriVia
 				{
 					// For this type the layer is rebuilt from only its first element, shifted so
 					// the real bounds centre on the nominal extent's centre.
-					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] elements = component.GraphProps.Layers[0]._f288f_;
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] elements = component.GraphProps.Layers[0].Primitives;
 					component.GraphProps.Layers[0]._f28bc_(elements[0]);
 					double dx = component.GraphProps.origin.X + component.GraphProps.extent.Width / 2d - real.Left - real.Width / 2d;
 					double dy = component.GraphProps.origin.Y + component.GraphProps.extent.Height / 2d - real.Top - real.Height / 2d;
@@ -232,7 +232,7 @@ namespace GalriVia
 					double shiftY = FTObject._f26b1_(0, 180d - component.GraphProps.rotation, dx, dy);
 					elements[0].x1 -= shiftX;
 					elements[0].y1 -= shiftY;
-					component.GraphProps.Layers[0]._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { elements[0] });
+					component.GraphProps.Layers[0].AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { elements[0] });
 				}
 
 				// At 90 or 270 degrees width and height swap, and the origin is set so the
@@ -351,9 +351,9 @@ namespace GalriVia
 
 		private static void SetDesignation(FTComponent component, string designation)
 		{
-			component._f2a6e_._f2a62_ = designation;
+			component.AutoDesignation._f2a62_ = designation;
 			component.designation = designation;
-			component._f2a6e_._f2a67_ = true;
+			component.AutoDesignation._f2a67_ = true;
 		}
 	}
 }

@@ -28,7 +28,7 @@ namespace GalriVia
                 }
                 foreach (FTComponent group in component_list)
                 {
-                    if (group._f2a1d_ != null)
+                    if (group.GroupChildren != null)
                     {
                         bool changed = true;
                         // The break after each reassignment is needed because the body removes
@@ -38,7 +38,7 @@ namespace GalriVia
                         while (changed)
                         {
                             changed = false;
-                            foreach (FTComponent member in group._f2a1d_)
+                            foreach (FTComponent member in group.GroupChildren)
                             {
                                 // A member whose back-reference already points at this group is
                                 // left alone. Any other member is detached from its previous
@@ -48,7 +48,7 @@ namespace GalriVia
                                 {
                                     if (member.GroupParent != null)
                                     {
-                                        member.GroupParent._f2a1d_.Remove(member);
+                                        member.GroupParent.GroupChildren.Remove(member);
                                         if (member.GroupParent.GraphProps._f2705_ != null) member.GroupParent.GraphProps._f2705_.Remove(member.GraphProps);
                                     }
                                     member.GraphProps._f2706_ = group.GraphProps;
@@ -248,8 +248,8 @@ namespace GalriVia
                         }
                         // The stubs are written to the "pins" layer and replace its primitives, so
                         // running this again does not pile up duplicates.
-                        FTComponent.ComponentGraphics.GraphicsLayer pinLayer = comp.GraphProps._f2745_("pins");
-                        pinLayer._f2893_(pins.ToArray());
+                        FTComponent.ComponentGraphics.GraphicsLayer pinLayer = comp.GraphProps.AddLayer("pins");
+                        pinLayer.AddPrimitives(pins.ToArray());
                     }
                 }
             }
@@ -274,12 +274,12 @@ namespace GalriVia
                 {
                     int primNo = 0;
                     FTComponent.ComponentGraphics.GraphicsLayer layer = comp.GraphProps.Layers[layerNo];
-                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = layer._f288f_;
+                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = layer.Primitives;
                     if (prims != null && prims.Length > 0)
                     {
                         foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in prims)
                         {
-                            if (prim._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text)
+                            if (prim.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text)
                             {
                                 if (ori_cons_on_prim_layer != null)
                                 {
@@ -365,7 +365,7 @@ namespace GalriVia
                 for (int layerNo = 0; layerNo < comp.GraphProps.Layers.Length; layerNo++)
                 {
                     FTComponent.ComponentGraphics.GraphicsLayer layer = comp.GraphProps.Layers[layerNo];
-                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = layer._f288f_;
+                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = layer.Primitives;
                     if (prims != null && prims.Length > 0)
                     {
                         List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> copies = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
@@ -375,10 +375,10 @@ namespace GalriVia
                             // Primitives are cloned and the layer is replaced as a whole. Only
                             // left-aligned texts reading exactly "1" are changed, to right
                             // alignment.
-                            if (copy._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text && copy.text == "1" && copy._f2773_ == FTComponent.ComponentGraphics.HorizontalAlign.Left) copy._f2773_ = FTComponent.ComponentGraphics.HorizontalAlign.Right;
+                            if (copy.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text && copy.text == "1" && copy._f2773_ == FTComponent.ComponentGraphics.HorizontalAlign.Left) copy._f2773_ = FTComponent.ComponentGraphics.HorizontalAlign.Right;
                             copies.Add(copy);
                         }
-                        layer._f2892_(copies);
+                        layer.SetPrimitives(copies);
                     }
                 }
             }
@@ -389,7 +389,7 @@ namespace GalriVia
             for (int layerNo = 0; layerNo < comp.GraphProps.Layers.Length; layerNo++)
             {
                 FTComponent.ComponentGraphics.GraphicsLayer layer = comp.GraphProps.Layers[layerNo];
-                FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = layer._f288f_;
+                FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = layer.Primitives;
                 if (prims != null && prims.Length > 0)
                 {
                     List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> copies = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
@@ -398,10 +398,10 @@ namespace GalriVia
                         FTComponent.ComponentGraphics.GraphicsLayer.Primitive copy = prim.Clone();
                         // Every text primitive is recoloured. The layer content is replaced with
                         // copies, so the original primitive array is not changed in place.
-                        if (copy._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text) copy.color = Color.LightGreen;
+                        if (copy.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text) copy.color = Color.LightGreen;
                         copies.Add(copy);
                     }
-                    layer._f2892_(copies);
+                    layer.SetPrimitives(copies);
                 }
             }
         }
@@ -432,7 +432,7 @@ namespace GalriVia
                         {
                             done[layerIndex][primIndex] = true;
                             FTComponent.ComponentGraphics.GraphicsLayer layer = comp.GraphProps.Layers[layerIndex];
-                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = layer._f288f_;
+                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = layer.Primitives;
                             labels[layerIndex].Add(prims[primIndex]);
                         }
                     }
@@ -495,7 +495,7 @@ namespace GalriVia
                         {
                             done[layerIndex][primIndex] = true;
                             FTComponent.ComponentGraphics.GraphicsLayer layer = comp.GraphProps.Layers[layerIndex];
-                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = layer._f288f_;
+                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = layer.Primitives;
                             labels[layerIndex].Add(prims[primIndex]);
                             con.designation = prims[primIndex].text;
                             FTComponent label = new FTComponent(FTObject.ObjectType.Text, comp._f2a23_);
@@ -511,7 +511,7 @@ namespace GalriVia
                             label.GraphProps.extent.Width = 0d;
                             label.GraphProps.extent.Height = 0d;
                             label.GraphProps.layer = comp.GraphProps.layer;
-                            label.GraphProps.rotation = prims[primIndex]._f27a5_;
+                            label.GraphProps.rotation = prims[primIndex].Rotation;
                             string[] lines = new string[1];
                             // The shown line joins the part designation, the port designation and
                             // a constant with dots. The raw label text is kept separately below.
@@ -525,13 +525,13 @@ namespace GalriVia
                             label.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(lines, fontName, prims[primIndex]._f97_, fontStyle, 0d, color, hAlign, vAlign, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
                             string[] texts = new string[1];
                             texts[0] = prims[primIndex].text;
-                            label.GraphProps.text_box._f2218_ = texts;
+                            label.GraphProps.text_box.Lines = texts;
                             // The text box records the connector ID, and the label and connector
                             // point at each other, so the link stays intact after saving.
                             label.GraphProps.text_box._f276c_ = new long[] { con.ID };
                             added.Add(label);
                             con._f2b02_ = label;
-                            label._f2a5d_ = con;
+                            label.OwnerObject = con;
                         }
                     }
                 }
@@ -559,10 +559,10 @@ namespace GalriVia
                     int primNo = 0;
                     // The break leaves only the inner loop, so a later layer with a flagged text
                     // overrides an earlier one. The last layer found wins.
-                    if (layer._f288f_ == null) continue;
-                    foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in layer._f288f_)
+                    if (layer.Primitives == null) continue;
+                    foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in layer.Primitives)
                     {
-                        if (prim._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text && prim._f27a8_)
+                        if (prim.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text && prim._f27a8_)
                         {
                             foundLayer = layer;
                             foundIndex = primNo;
@@ -573,7 +573,7 @@ namespace GalriVia
                 }
                 if (foundIndex >= 0)
                 {
-                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = foundLayer._f288f_;
+                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = foundLayer.Primitives;
                     double x = prims[foundIndex]._f5db_;
                     double y = prims[foundIndex]._f5ea_;
                     FTComponent label = new FTComponent(FTObject.ObjectType.Text, comp._f2a23_);
@@ -588,7 +588,7 @@ namespace GalriVia
                     label.GraphProps.layer = comp.GraphProps.layer;
                     // The text goes into the alternate designation field when that flag is set;
                     // otherwise it becomes the part designation.
-                    if (comp._f2a6e_._f2a67_) comp._f2a6e_._f2a62_ = prims[foundIndex].text;
+                    if (comp.AutoDesignation._f2a67_) comp.AutoDesignation._f2a62_ = prims[foundIndex].text;
                     else comp.designation = prims[foundIndex].text;
                     string[] lines = new string[1];
                     lines[0] = comp.designation + "." + FTConst._f2f83_;
@@ -601,14 +601,14 @@ namespace GalriVia
                     label.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(lines, fontName, prims[foundIndex]._f97_, fontStyle, 0d, color, hAlign, vAlign, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
                     string[] texts = new string[1];
                     texts[0] = prims[foundIndex].text;
-                    label.GraphProps.text_box._f2218_ = texts;
+                    label.GraphProps.text_box.Lines = texts;
                     label.GraphProps.text_box._f276c_ = new long[] { comp.ID };
                     added.Add(label);
                     comp._f262c_ = label;
-                    label._f2a5d_ = comp;
+                    label.OwnerObject = comp;
                     // The text is removed from the symbol only after the new label object has
                     // copied its data.
-                    foundLayer._f28bc_(foundLayer._f288f_[foundIndex]);
+                    foundLayer._f28bc_(foundLayer.Primitives[foundIndex]);
                 }
             }
             if (added.Count > 0) component_list.AddRange(added);

@@ -47,7 +47,7 @@ namespace GalriVia
                                 // The full designation is built with the same prefix, infix and
                                 // suffix for both parts, and is matched only for sequence-numbered
                                 // equipment. The first match in array order wins.
-                                if (f1._f2a6e_._f2a67_
+                                if (f1.AutoDesignation._f2a67_
                                     && f1._f2a75_(format, true, prefix, infix, suffix, prefix, infix, suffix) == c.Cable._f2a90_)
                                 {
                                     source_id = f1.ID;
@@ -413,7 +413,7 @@ namespace GalriVia
                     {
                         // Only tables linked to a connector are filled; the table belongs to that
                         // connector's component.
-                        FTObject o1 = table_comp._f2a5d_;
+                        FTObject o1 = table_comp.OwnerObject;
                         if (o1 != null && o1 is FTConnector)
                         {
                             FTComponent src = ((FTConnector)o1).component;

@@ -139,36 +139,36 @@ namespace GalriVia {
                     // which also reports the circuit that owns it.
                     FTCircuit ref_comp_circ = ref_circ; FTComponent ref_comp = ref_circ._f3e2_(c._f2700_);
                     if (ref_comp == null && prj != null) ref_comp = prj._f3e2_(c._f2700_, out ref_comp_circ);
-                    if (ref_comp != null) if (ref_comp._f2a6e_._f2a67_) {//reference component is designated
-                        FTCircuit pcirc = ref_circ; FTComponent pcomp = pcirc._f3e2_(ref_comp._f2a6e_._f801_);
-                        if (pcomp == null && prj != null) pcomp = prj._f3e2_(ref_comp._f2a6e_._f801_, out pcirc);
+                    if (ref_comp != null) if (ref_comp.AutoDesignation._f2a67_) {//reference component is designated
+                        FTCircuit pcirc = ref_circ; FTComponent pcomp = pcirc._f3e2_(ref_comp.AutoDesignation._f801_);
+                        if (pcomp == null && prj != null) pcomp = prj._f3e2_(ref_comp.AutoDesignation._f801_, out pcirc);
                         // Falls back to the stored parent text when the parent component cannot be
                         // found.
-                        string parent_text = ref_comp._f2a6e_._f2a5f_;
+                        string parent_text = ref_comp.AutoDesignation._f2a5f_;
                         if (pcomp != null) {
                             string pdesignation = pcomp.designation;
                             parent_text = _f241f_(ref_circ, prj, pcomp, pcirc, pdesignation);
                         }
                         // All fields are copied only when at least one differs, so an unchanged
                         // component keeps changed untouched.
-                        if (c._f2a6e_._f2a62_ != ref_comp._f2a6e_._f2a62_ || c._f2a6e_._f667_ != ref_comp._f2a6e_._f667_ ||
-                            c._f2a6e_._f668_ != ref_comp._f2a6e_._f668_ || c._f2a6e_._f669_ != ref_comp._f2a6e_._f669_ ||
-                            c._f2a6e_._f2a64_ != ref_comp._f2a6e_._f2a64_ || c._f2a6e_._f2a65_ != ref_comp._f2a6e_._f2a65_ ||
-                            c._f2a6e_._f2a66_ != ref_comp._f2a6e_._f2a66_ || c._f2a6e_._f801_ != ref_comp._f2a6e_._f801_ ||
-                            c._f2a6e_._f2a5f_ != parent_text || c._f2a6e_._f2a60_ != ref_comp._f2a6e_._f2a60_) {
-                            c._f2a6e_._f2a62_ = ref_comp._f2a6e_._f2a62_;
-                            c._f2a6e_._f667_ = ref_comp._f2a6e_._f667_;
-                            c._f2a6e_._f668_ = ref_comp._f2a6e_._f668_;
-                            c._f2a6e_._f669_ = ref_comp._f2a6e_._f669_;
-                            c._f2a6e_._f2a64_ = ref_comp._f2a6e_._f2a64_;
-                            c._f2a6e_._f2a65_ = ref_comp._f2a6e_._f2a65_;
-                            c._f2a6e_._f2a66_ = ref_comp._f2a6e_._f2a66_;
-                            c._f2a6e_._f801_ = ref_comp._f2a6e_._f801_;
+                        if (c.AutoDesignation._f2a62_ != ref_comp.AutoDesignation._f2a62_ || c.AutoDesignation._f667_ != ref_comp.AutoDesignation._f667_ ||
+                            c.AutoDesignation._f668_ != ref_comp.AutoDesignation._f668_ || c.AutoDesignation._f669_ != ref_comp.AutoDesignation._f669_ ||
+                            c.AutoDesignation._f2a64_ != ref_comp.AutoDesignation._f2a64_ || c.AutoDesignation._f2a65_ != ref_comp.AutoDesignation._f2a65_ ||
+                            c.AutoDesignation._f2a66_ != ref_comp.AutoDesignation._f2a66_ || c.AutoDesignation._f801_ != ref_comp.AutoDesignation._f801_ ||
+                            c.AutoDesignation._f2a5f_ != parent_text || c.AutoDesignation._f2a60_ != ref_comp.AutoDesignation._f2a60_) {
+                            c.AutoDesignation._f2a62_ = ref_comp.AutoDesignation._f2a62_;
+                            c.AutoDesignation._f667_ = ref_comp.AutoDesignation._f667_;
+                            c.AutoDesignation._f668_ = ref_comp.AutoDesignation._f668_;
+                            c.AutoDesignation._f669_ = ref_comp.AutoDesignation._f669_;
+                            c.AutoDesignation._f2a64_ = ref_comp.AutoDesignation._f2a64_;
+                            c.AutoDesignation._f2a65_ = ref_comp.AutoDesignation._f2a65_;
+                            c.AutoDesignation._f2a66_ = ref_comp.AutoDesignation._f2a66_;
+                            c.AutoDesignation._f801_ = ref_comp.AutoDesignation._f801_;
                             // The stored parent text is copied from the reference, not
                             // parent_text, so a change in the parent's computed text alone keeps
                             // triggering this copy on every run.
-                            c._f2a6e_._f2a5f_ = ref_comp._f2a6e_._f2a5f_;
-                            c._f2a6e_._f2a60_ = ref_comp._f2a6e_._f2a60_;
+                            c.AutoDesignation._f2a5f_ = ref_comp.AutoDesignation._f2a5f_;
+                            c.AutoDesignation._f2a60_ = ref_comp.AutoDesignation._f2a60_;
                             c.changed = _f69_ = true;
                         }
                     } else if (c.designation != ref_comp.designation) {
@@ -180,7 +180,7 @@ namespace GalriVia {
                 // Pass two rebuilds the designation text; it must follow pass one so copies see
                 // the settings just taken over.
                 foreach (FTComponent c in comps) {
-                    if (c._f2a6e_._f2a67_ && !c._f2a0e_) {
+                    if (c.AutoDesignation._f2a67_ && !c._f2a0e_) {
                         if (_f2380_ != null && _f2380_.CancellationPending) return null;
                         string s_pd = pd;
                         string s_td = td;
@@ -189,47 +189,47 @@ namespace GalriVia {
                         FTCircuit pci; FTComponent pc;
                         // A positive parent id means a parent component; when _f2a6f_ holds, the
                         // prefix is cleared as for no parent.
-                        if (c._f2a6e_._f801_ > 0 && !c._f2a6f_(ref_circ, prj)) {
-                            pci = ref_circ; pc = ref_circ._f3e2_(c._f2a6e_._f801_);
-                            if (pc == null && prj != null) pc = prj._f3e2_(c._f2a6e_._f801_, out pci);
-                            if (pc != null && pc._f2a6e_._f2a67_) {
+                        if (c.AutoDesignation._f801_ > 0 && !c._f2a6f_(ref_circ, prj)) {
+                            pci = ref_circ; pc = ref_circ._f3e2_(c.AutoDesignation._f801_);
+                            if (pc == null && prj != null) pc = prj._f3e2_(c.AutoDesignation._f801_, out pci);
+                            if (pc != null && pc.AutoDesignation._f2a67_) {
                                 // The tab separates the parent designation from the rest; _f2105_
                                 // trims tabs for display.
                                 prefix = pc.designation + "\t";
-                                if (c._f2a6e_._f2a64_) s_pd = pc._f2a72_(pci, prj);
-                                if (c._f2a6e_._f2a66_) s_td = pc._f2a73_(pci, prj);
-                                if (c._f2a6e_._f2a65_) s_id = pc._f2a74_(pci, prj);
+                                if (c.AutoDesignation._f2a64_) s_pd = pc._f2a72_(pci, prj);
+                                if (c.AutoDesignation._f2a66_) s_td = pc._f2a73_(pci, prj);
+                                if (c.AutoDesignation._f2a65_) s_id = pc._f2a74_(pci, prj);
                             }
                             // Stays null when the parent is missing or not designated, so the
                             // component then falls back to its own codes.
-                            c._f2a6e_._f2a60_ = prefix;
-                        } else c._f2a6e_._f2a60_ = null;
+                            c.AutoDesignation._f2a60_ = prefix;
+                        } else c.AutoDesignation._f2a60_ = null;
                         // For a reference copy the reference's inherited codes override the
                         // parent's.
                         if (c._f26ff_) {
                             FTCircuit ref_comp_circ = ref_circ; FTComponent ref_comp = ref_circ._f3e2_(c._f2700_);
                             if (ref_comp == null && prj != null) ref_comp = prj._f3e2_(c._f2700_, out ref_comp_circ);
                             if (ref_comp != null) {
-                                if (c._f2a6e_._f2a64_) s_pd = ref_comp._f2a72_(ref_comp_circ, prj);
-                                if (c._f2a6e_._f2a66_) s_td = ref_comp._f2a73_(ref_comp_circ, prj);
-                                if (c._f2a6e_._f2a65_) s_id = ref_comp._f2a74_(ref_comp_circ, prj);
+                                if (c.AutoDesignation._f2a64_) s_pd = ref_comp._f2a72_(ref_comp_circ, prj);
+                                if (c.AutoDesignation._f2a66_) s_td = ref_comp._f2a73_(ref_comp_circ, prj);
+                                if (c.AutoDesignation._f2a65_) s_id = ref_comp._f2a74_(ref_comp_circ, prj);
                             }
                         }
                         string prj_code = s.fluidic;
                         // Any system other than Electric and UserDefined uses the fluidic format.
-                        if (c._f2a6e_.designating_system == FTComponent.DesignatingSystem.Electric) prj_code = s.electric;
-                        else if (c._f2a6e_.designating_system == FTComponent.DesignatingSystem.UserDefined) prj_code = s._f2616_;
-                        string pd_code = c._f2a6e_._f2a64_ ? s_pd : c._f2a6e_._f667_;
-                        string td_code = c._f2a6e_._f2a66_ ? s_td : c._f2a6e_._f669_;
-                        string prefix1 = c._f2a6e_._f2a60_;
-                        string s_prefix = c._f2a6e_._f2a62_;
-                        string id_code = c._f2a6e_._f2a65_ ? s_id : c._f2a6e_._f668_;
+                        if (c.AutoDesignation.designating_system == FTComponent.DesignatingSystem.Electric) prj_code = s.electric;
+                        else if (c.AutoDesignation.designating_system == FTComponent.DesignatingSystem.UserDefined) prj_code = s._f2616_;
+                        string pd_code = c.AutoDesignation._f2a64_ ? s_pd : c.AutoDesignation._f667_;
+                        string td_code = c.AutoDesignation._f2a66_ ? s_td : c.AutoDesignation._f669_;
+                        string prefix1 = c.AutoDesignation._f2a60_;
+                        string s_prefix = c.AutoDesignation._f2a62_;
+                        string id_code = c.AutoDesignation._f2a65_ ? s_id : c.AutoDesignation._f668_;
                         // With a parent prefix the location and identification codes are dropped;
                         // the parent designation already carries them.
                         if (prefix1 != null) {
                             id_code = null; td_code = null; pd_code = null;
                         }
-                        string new_designation = FTComponent._c137_._f2a68_(prj_code, pd_code, td_code, prefix1, c._f2a6e_._f2a61_, s_prefix, c._f2a6e_._f2a63_, id_code, null);
+                        string new_designation = FTComponent._c137_._f2a68_(prj_code, pd_code, td_code, prefix1, c.AutoDesignation._f2a61_, s_prefix, c.AutoDesignation._f2a63_, id_code, null);
                         if (new_designation != c.designation) {
                             c.designation = new_designation;
                             c.changed = _f69_ = true;
@@ -532,9 +532,9 @@ namespace GalriVia {
                         conn.line._f2697_();
                         if (_f369_ != null && _f369_.Count < 200) conn.line._f2681_(_f369_);
                     }
-                if (comp._f2a1d_ != null && comp._f2a1d_.Count > 0) {
+                if (comp.GroupChildren != null && comp.GroupChildren.Count > 0) {
                     // Child components are processed recursively with the same box list.
-                    foreach (FTComponent c in comp._f2a1d_) _f211d_(_f369_, _f134c_, c);
+                    foreach (FTComponent c in comp.GroupChildren) _f211d_(_f369_, _f134c_, c);
                 }
             } catch {
             }

@@ -167,11 +167,11 @@ namespace GalriVia
                                     bool no_picture = false;
 
                                     // A component has no picture when it has no graphic layers, or
-                                    // only one layer whose _f288f_ is null. Text boxes and the
+                                    // only one layer whose Primitives is null. Text boxes and the
                                     // listed object types still go through the normal draw path.
                                     if (comp.GraphProps.Layers.Length < 1 ||
                                         (comp.GraphProps.Layers.Length < 2 &&
-                                        comp.GraphProps.Layers[0]._f288f_ == null))
+                                        comp.GraphProps.Layers[0].Primitives == null))
                                     {
                                         // no picture for this component
                                         if (comp.GraphProps.text_box == null &&
@@ -279,7 +279,7 @@ namespace GalriVia
                                                 if (SharedResources.PDFObjectRefPages != null &&
                                                     comp.objectType == FTObject.ObjectType.Text &&
                                                     comp.GraphProps.text_box != null &&
-                                                    comp.GraphProps.text_box._f2218_ != null)
+                                                    comp.GraphProps.text_box.Lines != null)
                                                 {
                                                     if (comp.GraphProps.text_box._f276c_ != null &&
                                                         comp.GraphProps.text_box._f276c_.Length == 1 &&
@@ -308,9 +308,9 @@ namespace GalriVia
 
 
 
-                                                    if (comp._f2a5d_ != null && comp._f2a5d_ is FTComponent)
+                                                    if (comp.OwnerObject != null && comp.OwnerObject is FTComponent)
                                                     {
-                                                        var Linked = (FTComponent)comp._f2a5d_;
+                                                        var Linked = (FTComponent)comp.OwnerObject;
                                                         if (Linked.objectType == FTObject.ObjectType.Terminal &&
                                                             Linked.Terminal != null)
                                                         {
@@ -418,9 +418,9 @@ namespace GalriVia
 
                                                     }
 
-                                                    if (comp._f2a5d_ != null && comp._f2a5d_ is FTConnector)
+                                                    if (comp.OwnerObject != null && comp.OwnerObject is FTConnector)
                                                     {
-                                                        var Linked = (FTConnector)comp._f2a5d_;
+                                                        var Linked = (FTConnector)comp.OwnerObject;
 
 
                                                         // For a linked connector, the page comes from the
@@ -432,7 +432,7 @@ namespace GalriVia
 
                                                     }
 
-                                                    var rev = comp._f2a3a_();
+                                                    var rev = comp.GetTopGroupParent();
 
                                                     if (!String.IsNullOrEmpty(rev._f26c8_))
                                                     {
@@ -1012,12 +1012,12 @@ namespace GalriVia
 
                                 if (c.component.GroupParent != null)
                                 {
-                                    if (c.component.GroupParent._f2a1d_.Contains(filter))
+                                    if (c.component.GroupParent.GroupChildren.Contains(filter))
                                     {
-                                        c.component.GroupParent._f2a1d_.Remove(filter);
+                                        c.component.GroupParent.GroupChildren.Remove(filter);
                                         // A group left with fewer than two members is dissolved,
                                         // and its members lose their group references.
-                                        if (c.component.GroupParent._f2a1d_.Count < 2)
+                                        if (c.component.GroupParent.GroupChildren.Count < 2)
                                         {
 
 
@@ -1079,8 +1079,8 @@ namespace GalriVia
 
                                 // A selected line end is redirected to whichever of its two
                                 // connectors is connected, and that connector is marked selected.
-                                var con1 = c.component.GraphProps.Layers[0]._f286c_[0];
-                                var con2 = c.component.GraphProps.Layers[0]._f286c_[1];
+                                var con1 = c.component.GraphProps.Layers[0].Connectors[0];
+                                var con2 = c.component.GraphProps.Layers[0].Connectors[1];
                                 c = con1.connection != null ? con1 : con2;
                                 c.GraphProps.state = FTConnector._c145_.State.Selected;
                             }

@@ -36,8 +36,8 @@ namespace GalriVia
             foreach (FTComponent comp in new_comps)
                 foreach (FTConnector con in (IEnumerable)comp) {
                     FTComponent anc_comp = con._f2b14_(new_comps);
-                    if (anc_comp != null && anc_comp._f2a6e_._f801_ < 1 && new_comps.Contains(anc_comp))
-                        anc_comp._f2a6e_._f801_ = con.component.ID;
+                    if (anc_comp != null && anc_comp.AutoDesignation._f801_ < 1 && new_comps.Contains(anc_comp))
+                        anc_comp.AutoDesignation._f801_ = con.component.ID;
                 }
             // With project scope, designations from all circuits in the project index also count
             // as taken, so new ones are unique project-wide.
@@ -45,7 +45,7 @@ namespace GalriVia
                 FTComponent[] comps = prj._f3290_._f22af_();
                 if (comps != null) {
                     foreach (FTComponent comp in comps)
-                        if (!comp.is_designation_fixed && !comp.is_without_designation && !comp.is_excluded && comp._f2a6e_._f2a67_ && !designations.ContainsKey(comp.designation))
+                        if (!comp.is_designation_fixed && !comp.is_without_designation && !comp.is_excluded && comp.AutoDesignation._f2a67_ && !designations.ContainsKey(comp.designation))
                             designations.Add(comp.designation, comp);
                 }
             }
@@ -111,12 +111,12 @@ namespace GalriVia
                 }
                 // An open designation is one starting with "?", on the component or on its enabled
                 // auto serial; such components get no new label.
-                bool has_open_designation = comp.designation.StartsWith("?") || (comp._f2a6e_ != null && comp._f2a6e_._f2a67_ && !string.IsNullOrEmpty(comp._f2a6e_._f2a62_) && comp._f2a6e_._f2a62_.StartsWith("?"));
+                bool has_open_designation = comp.designation.StartsWith("?") || (comp.AutoDesignation != null && comp.AutoDesignation._f2a67_ && !string.IsNullOrEmpty(comp.AutoDesignation._f2a62_) && comp.AutoDesignation._f2a62_.StartsWith("?"));
 
                 if (add_quotation_mark && !string.IsNullOrEmpty(comp.designation) && !has_open_designation && comp._f262c_ == null && !comp.is_excluded && comp.objectType != FTObject.ObjectType.FunctionalDiagram) {
                     // A label is only created for components without a reference component, unless
                     // they always show their label.
-                    if (comp._f2a6e_._f801_ < 1 || comp.show_label_always) {
+                    if (comp.AutoDesignation._f801_ < 1 || comp.show_label_always) {
                         FTComponent.ComponentGraphics.HorizontalAlign align = FTComponent.ComponentGraphics.HorizontalAlign.Right;
                         FTComponent.ComponentGraphics.VerticalAlign valign = FTComponent.ComponentGraphics.VerticalAlign.Center;
                         FTComponent label = new FTComponent(FTObject.ObjectType.Text, comp._f2a23_);
@@ -140,7 +140,7 @@ namespace GalriVia
                         label.GraphProps.text_box._f651_ = comp._f29c3_(df);
                         Components.Add(label);
                         comp._f262c_ = label;
-                        label._f2a5d_ = comp;
+                        label.OwnerObject = comp;
                         FTComponent[] con_labels = comp._f29b2_(con_font_size, true, new_comps._f1dc5_, _f808_);
                         if (con_labels != null && con_labels.Length > 0)
                             Components.AddRange(con_labels);
@@ -159,28 +159,28 @@ namespace GalriVia
                     } else if (!comp.is_without_designation) {
                         string old_designation = comp.designation;
                         string new_designation;
-                        if (comp._f2a6e_._f2a67_) { //Verwende automatische Bezeichnung
+                        if (comp.AutoDesignation._f2a67_) { //Verwende automatische Bezeichnung
                             bool auto_number = do_auto_designation;
-                            if (comp._f2a6e_._f2a64_)
-                                comp._f2a6e_._f667_ = default_manufacturer;
-                            if (comp._f2a6e_._f2a65_)
-                                comp._f2a6e_._f668_ = default_category;
-                            if (comp._f2a6e_._f2a66_)
-                                comp._f2a6e_._f669_ = default_para;
-                            if (add_quotation_mark && !do_auto_designation && !comp._f2a6e_._f2a62_.StartsWith("?")) comp._f2a6e_._f2a62_ = "?" + comp._f2a6e_._f2a62_;
-                            string number = comp._f2a6e_._f2a62_;
+                            if (comp.AutoDesignation._f2a64_)
+                                comp.AutoDesignation._f667_ = default_manufacturer;
+                            if (comp.AutoDesignation._f2a65_)
+                                comp.AutoDesignation._f668_ = default_category;
+                            if (comp.AutoDesignation._f2a66_)
+                                comp.AutoDesignation._f669_ = default_para;
+                            if (add_quotation_mark && !do_auto_designation && !comp.AutoDesignation._f2a62_.StartsWith("?")) comp.AutoDesignation._f2a62_ = "?" + comp.AutoDesignation._f2a62_;
+                            string number = comp.AutoDesignation._f2a62_;
                             string format = df.fluidic;
-                            if (comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.Electric) {
+                            if (comp.AutoDesignation.designating_system == FTComponent.DesignatingSystem.Electric) {
                                 format = df.electric;
-                            } else if (comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.UserDefined) {
+                            } else if (comp.AutoDesignation.designating_system == FTComponent.DesignatingSystem.UserDefined) {
                                 format = df._f2616_;
                             }
                             if (format == null) {
                                 format = SharedResources._f1100_;
-                                if (comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.Electric) format = SharedResources._f1101_;
-                                else if (comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.UserDefined) format = SharedResources._f1102_;
+                                if (comp.AutoDesignation.designating_system == FTComponent.DesignatingSystem.Electric) format = SharedResources._f1101_;
+                                else if (comp.AutoDesignation.designating_system == FTComponent.DesignatingSystem.UserDefined) format = SharedResources._f1102_;
                             }
-                            new_designation = FTComponent._c137_._f2a68_(format, default_manufacturer, default_category, comp._f2a6e_._f2a60_, comp._f2a6e_._f2a61_, number, comp._f2a6e_._f2a63_, default_para, null);
+                            new_designation = FTComponent._c137_._f2a68_(format, default_manufacturer, default_category, comp.AutoDesignation._f2a60_, comp.AutoDesignation._f2a61_, number, comp.AutoDesignation._f2a63_, default_para, null);
                             int counter = 2;
                             if (format != null && format.Contains("%CM%")) {
                                 string prefix = null;
@@ -190,7 +190,7 @@ namespace GalriVia
                                         // trailing digits and underscores stripped, e.g. serial
                                         // "V12" or "V_3" gives prefix "V", so the search below
                                         // appends bare numbers to it.
-                                        prefix = Regex.Replace(comp._f2a6e_._f2a62_, @"^(?<pre>.*?)[\d_]*$", @"${pre}", RegexOptions.RightToLeft);
+                                        prefix = Regex.Replace(comp.AutoDesignation._f2a62_, @"^(?<pre>.*?)[\d_]*$", @"${pre}", RegexOptions.RightToLeft);
                                     } catch {
                                         auto_number = false;
                                     }
@@ -201,8 +201,8 @@ namespace GalriVia
                                         // "_digits" group plus "_", e.g. "?V1_4" gives "?V1_", and
                                         // the counter starts one above the trailing number, here
                                         // 5.
-                                        prefix = Regex.Replace(comp._f2a6e_._f2a62_, @"_\d*$", "", RegexOptions.RightToLeft) + "_";
-                                        Match match = Regex.Match(comp._f2a6e_._f2a62_, @"\d+$", RegexOptions.RightToLeft);
+                                        prefix = Regex.Replace(comp.AutoDesignation._f2a62_, @"_\d*$", "", RegexOptions.RightToLeft) + "_";
+                                        Match match = Regex.Match(comp.AutoDesignation._f2a62_, @"\d+$", RegexOptions.RightToLeft);
                                         if (match.Groups.Count > 0) {
                                             int value;
                                             if (int.TryParse(match.Groups[0].ToString(), out value))
@@ -215,7 +215,7 @@ namespace GalriVia
                                     prefix = "";
                                 bool search_free = true;
                                 try {
-                                    FTConnector comp_from_con = (comp._f2a5d_ as FTConnector);
+                                    FTConnector comp_from_con = (comp.OwnerObject as FTConnector);
                                     if (comp_from_con != null && comp_from_con._f2b00_ != null && comp_from_con._f2b00_._f2ae9_) {
                                         long ref_id = comp_from_con._f2b00_._f82_;
                                         FTConnector ref_con = _f3f8_(ref_id);
@@ -223,8 +223,8 @@ namespace GalriVia
                                             ref_con = prj._f3f8_(ref_id);
                                         if (ref_con != null) {
                                             if (SharedResources._f24ff_(SharedResources._f24f9_._c137_)) {
-                                                comp._f2a6e_._f801_ = ref_con.component.ID;
-                                                comp._f2a6e_._f2419_ = false;//verwende normale Bezeichnung
+                                                comp.AutoDesignation._f801_ = ref_con.component.ID;
+                                                comp.AutoDesignation._f2419_ = false;//verwende normale Bezeichnung
                                             }
                                             if (!string.IsNullOrEmpty(ref_con.designation)) {
                                                 number = ref_con.designation;
@@ -247,14 +247,14 @@ namespace GalriVia
                                                             number = rest;
                                                     }
                                                 }
-                                                new_designation = FTComponent._c137_._f2a68_(format, comp._f2a6e_._f667_, comp._f2a6e_._f668_, comp._f2a6e_._f2a60_, comp._f2a6e_._f2a61_, number, comp._f2a6e_._f2a63_, comp._f2a6e_._f669_, null);
+                                                new_designation = FTComponent._c137_._f2a68_(format, comp.AutoDesignation._f667_, comp.AutoDesignation._f668_, comp.AutoDesignation._f2a60_, comp.AutoDesignation._f2a61_, number, comp.AutoDesignation._f2a63_, comp.AutoDesignation._f669_, null);
                                                 search_free = false;
                                             }
                                         }
                                     }
                                 } catch { }
                                 try {
-                                    if (comp._f2a6e_._f801_ > 0 && new_ids.ContainsKey(comp._f2a6e_._f801_))
+                                    if (comp.AutoDesignation._f801_ > 0 && new_ids.ContainsKey(comp.AutoDesignation._f801_))
                                         search_free = false;
                                 } catch {
                                 }
@@ -268,7 +268,7 @@ namespace GalriVia
                                         // was parsed (counter 5) the first try is prefix + "4",
                                         // the serial's own number.
                                         number = prefix + (counter - 1).ToString();
-                                        new_designation = FTComponent._c137_._f2a68_(format, comp._f2a6e_._f667_, comp._f2a6e_._f668_, comp._f2a6e_._f2a60_, comp._f2a6e_._f2a61_, number, comp._f2a6e_._f2a63_, comp._f2a6e_._f669_, null);
+                                        new_designation = FTComponent._c137_._f2a68_(format, comp.AutoDesignation._f667_, comp.AutoDesignation._f668_, comp.AutoDesignation._f2a60_, comp.AutoDesignation._f2a61_, number, comp.AutoDesignation._f2a63_, comp.AutoDesignation._f669_, null);
                                         // The search stops after about 100000 tries and keeps the
                                         // last candidate even if it is still taken, so a duplicate
                                         // designation is possible then.
@@ -282,21 +282,21 @@ namespace GalriVia
                                 // Formats without %CM%: appends "_" and a counter from 2 to the
                                 // serial until the result is free, capped at about 100000 tries.
                                 while (designations.ContainsKey(new_designation)) {
-                                    new_designation = number = comp._f2a6e_._f2a62_ + "_" + counter.ToString();
+                                    new_designation = number = comp.AutoDesignation._f2a62_ + "_" + counter.ToString();
                                     if (counter++ > 100000)
                                         break;
                                 }
                             }
                             // The serial is overwritten with the number actually used, so a later
                             // paste starts from it.
-                            comp._f2a6e_._f2a62_ = number;
+                            comp.AutoDesignation._f2a62_ = number;
                         } else {
                             if (add_quotation_mark && !comp.designation.StartsWith("?")) {
                                 try {
                                     // The "?" is not added when the component's single text line
                                     // already has the form "designation.something", so that text
                                     // keeps matching the designation.
-                                    if (comp.GraphProps.text_box == null || comp.GraphProps.text_box._f2218_ == null || comp.GraphProps.text_box._f2218_.Length != 1 || !comp.GraphProps.text_box._f2218_[0].StartsWith(comp.designation + "."))
+                                    if (comp.GraphProps.text_box == null || comp.GraphProps.text_box.Lines == null || comp.GraphProps.text_box.Lines.Length != 1 || !comp.GraphProps.text_box.Lines[0].StartsWith(comp.designation + "."))
                                         comp.designation = "?" + comp.designation;
                                 } catch { }
                             }
@@ -307,7 +307,7 @@ namespace GalriVia
                             // and which like the holder of the name has a source connector, reuses
                             // that earlier new name instead of getting a new index, so linked
                             // copies stay together.
-                            if (designations.ContainsKey(new_designation) && designation_map.ContainsKey(old_designation) && (comp._f2a5d_ as FTConnector) != null && (designations[new_designation]._f2a5d_ as FTConnector) != null) {
+                            if (designations.ContainsKey(new_designation) && designation_map.ContainsKey(old_designation) && (comp.OwnerObject as FTConnector) != null && (designations[new_designation].OwnerObject as FTConnector) != null) {
                                 new_designation = designation_map[old_designation];
                             } else
                                 while (designations.ContainsKey(new_designation)) {
@@ -322,14 +322,14 @@ namespace GalriVia
                         if (!designation_map.ContainsKey(old_designation))
                             designation_map.Add(old_designation, new_designation);
                         if (old_designation != new_designation) {
-                            if (comp.GraphProps.text_box != null && comp.GraphProps.text_box.text_type == FTComponent.ComponentGraphics.FTTextBox.TextType.Variable && comp.GraphProps.text_box._f2218_ != null)
-                                for (int i = 0; i < comp.GraphProps.text_box._f2218_.Length; i++) {
-                                    string line = comp.GraphProps.text_box._f2218_[i];
+                            if (comp.GraphProps.text_box != null && comp.GraphProps.text_box.text_type == FTComponent.ComponentGraphics.FTTextBox.TextType.Variable && comp.GraphProps.text_box.Lines != null)
+                                for (int i = 0; i < comp.GraphProps.text_box.Lines.Length; i++) {
+                                    string line = comp.GraphProps.text_box.Lines[i];
                                     // Only text lines of the form "designation.attribute" where
                                     // the attribute exists on the component are renamed, so free
                                     // text that happens to start the same way is left as it is.
                                     if (line.StartsWith(old_designation + ".") && comp._f2652_(line.Substring(old_designation.Length + 1)) > 0)
-                                        comp.GraphProps.text_box._f2218_[i] = line.Replace(old_designation + ".", new_designation + ".");
+                                        comp.GraphProps.text_box.Lines[i] = line.Replace(old_designation + ".", new_designation + ".");
                                 }
                             comp.designation = new_designation;
                             foreach (FTConnector con in (IEnumerable)comp)
@@ -347,7 +347,7 @@ namespace GalriVia
                 // text is reset to the final designation, without the separator added on creation.
                 if (comp._f262c_ != null && comp._f262c_.GraphProps.extent.Width < 11)
                 {
-                    comp._f262c_.GraphProps.text_box._f2218_ = new string[] { comp.designation };
+                    comp._f262c_.GraphProps.text_box.Lines = new string[] { comp.designation };
                     comp._f262c_.GraphProps._f2740_();
                 }
                 //Automatische Listennummerierung
@@ -359,13 +359,13 @@ namespace GalriVia
                         // circuit, skipping numbers already handed out in this paste.
                         foreach (FTComponent c in Components)
                             if (c._f26d3_) {
-                                string name = c._f261a_._f2a0a_("name");
+                                string name = c._f261a_.GetStringParameter("name");
                                 int value;
                                 if (int.TryParse(name, out value) && value >= next_number)
                                     next_number = value + 1;
                             }
                         while (used_list_numbers.Contains(next_number)) next_number++;
-                        comp._f261a_._f2a0c_("name", next_number.ToString());
+                        comp._f261a_.SetParameter("name", next_number.ToString());
                         used_list_numbers.Add(next_number);
                     }
                 } catch { }
@@ -407,12 +407,12 @@ namespace GalriVia
             foreach (FTComponent comp in copy.Components) {
                 // Labels owned by cross-reference objects are dropped from the copy; the source
                 // component found in this circuit also loses them from its cross-reference list.
-                if (comp._f2a5d_ != null && comp.is_cross_reference_object)
+                if (comp.OwnerObject != null && comp.is_cross_reference_object)
                     remove_list.Add(comp);
                 if (comp.GraphProps.Layers != null) foreach (FTComponent.ComponentGraphics.GraphicsLayer l in comp.GraphProps.Layers) l._f2765_();
             }
             foreach (FTComponent comp in remove_list) {
-                if (comp.GroupParent != null && comp.GroupParent._f2a1d_ != null) comp.GroupParent._f2a1d_.Remove(comp);
+                if (comp.GroupParent != null && comp.GroupParent.GroupChildren != null) comp.GroupParent.GroupChildren.Remove(comp);
                 if (comp._f2a20_ > 0) {
                     FTComponent mo_r = _f3e2_(comp._f2a20_);
                     if (mo_r != null && mo_r._f2a1f_ != null)
@@ -507,7 +507,7 @@ namespace GalriVia
                 if (comp.objectType == FTObject.ObjectType.TerminalStrip) {
                     // With auto designation the match is against the stored designation or the one
                     // built from the designation format; otherwise only the stored designation.
-                    if (comp._f2a6e_._f2a67_) {
+                    if (comp.AutoDesignation._f2a67_) {
                         if (comp.designation == designation)
                             return comp;
                         else if (comp._f2a75_(df, true, "", "", "", "", "", "") == designation)
@@ -560,7 +560,7 @@ namespace GalriVia
             DesignationFormat df = GetDesignationFormat(prj);
             foreach (FTComponent comp in Components)
                 if (comp.objectType == FTObject.ObjectType.Cable) {
-                    if (comp._f2a6e_._f2a67_) {
+                    if (comp.AutoDesignation._f2a67_) {
                         if (comp.designation == designation)
                             return comp;
                         else if (comp._f2a75_(df, true, "", "", "", "", "", "") == designation)

@@ -716,7 +716,7 @@ namespace GalriVia
                             page.Components.Add(txt);
                             new_att._f2a18_ = txt;
                             // The label keeps a back reference to the object it describes.
-                            txt._f2a5d_ = obj;
+                            txt.OwnerObject = obj;
                         }
 
                         attributes.Add(new_att);
@@ -864,7 +864,7 @@ namespace GalriVia
                             // this line throws before the label is added to the page.
                             att._f2a18_ = txt;
                             page.Components.Add(txt);
-                            txt._f2a5d_ = obj;
+                            txt.OwnerObject = obj;
                         }
                     }
                 }
@@ -913,7 +913,7 @@ namespace GalriVia
                         foreach (FTComponent c in page.Components)
                             if (c._f26d7_)
                             {
-                                string name = c._f261a_._f2a0a_("name");
+                                string name = c._f261a_.GetStringParameter("name");
                                 if (!list.Contains(name)) list.Add(name);
                             }
                     }
@@ -1047,7 +1047,7 @@ namespace GalriVia
                             foreach (FTComponent comp in page.Components)
                                 if (comp._f26d7_)
                                 {
-                                    string symbol_name = comp._f261a_._f2a0a_("name");
+                                    string symbol_name = comp._f261a_.GetStringParameter("name");
                                     if (!string.IsNullOrEmpty(symbol_name) && !page_symbol_rects.ContainsKey(symbol_name))
                                         page_symbol_rects.Add(symbol_name, comp.GraphProps._f274f_());
                                 }
@@ -1059,7 +1059,7 @@ namespace GalriVia
                         foreach (FTComponent comp in page.Components)
                             if (comp._f26d3_)
                             {
-                                string operation_name = comp._f261a_._f2a0a_("name");
+                                string operation_name = comp._f261a_.GetStringParameter("name");
                                 if (!string.IsNullOrEmpty(operation_name))
                                 {
                                     //prepare variable
@@ -1081,12 +1081,12 @@ namespace GalriVia
                             }
                             else if (comp._f26d4_)
                             {
-                                string var_name = comp._f261a_._f2a0a_("var");
+                                string var_name = comp._f261a_.GetStringParameter("var");
                                 if (!string.IsNullOrEmpty(var_name) && !list.ContainsKey(var_name)) list.Add(var_name, var_name);
                             }
                             else if (comp._f26d7_)
                             {
-                                string symbol_name = comp._f261a_._f2a0a_("name");
+                                string symbol_name = comp._f261a_.GetStringParameter("name");
                                 if (!string.IsNullOrEmpty(symbol_name))
                                 {
                                     // Page symbols are listed as "XG"+name.
@@ -1147,7 +1147,7 @@ namespace GalriVia
                 foreach (FTComponent comp in circ.Components)
                     if (comp._f261a_ != null && comp._f261a_.MoName != null && comp._f261a_.MoName.StartsWith("ET.PLC.GrafcetPLC_"))
                     {
-                        string related_pages = comp._f261a_._f2a0a_("related_grafcet_pages");
+                        string related_pages = comp._f261a_.GetStringParameter("related_grafcet_pages");
                         if (!string.IsNullOrEmpty(related_pages))
                         {
                             string[] ids = related_pages.Split(", ;".ToCharArray());
@@ -1183,7 +1183,7 @@ namespace GalriVia
                         foreach (FTComponent comp in page.Components)
                             if (comp._f26d4_)
                             {
-                                string var_name = comp._f261a_._f2a0a_("var");
+                                string var_name = comp._f261a_.GetStringParameter("var");
                                 if (!string.IsNullOrEmpty(var_name) && !list.Contains(var_name)) list.Add(var_name);
                             }
 
@@ -1262,7 +1262,7 @@ namespace GalriVia
                             foreach (FTComponent comp in page.Components)
                                 if (comp._f26d7_)
                                 {
-                                    string symbol_name = comp._f261a_._f2a0a_("name");
+                                    string symbol_name = comp._f261a_.GetStringParameter("name");
                                     if (!string.IsNullOrEmpty(symbol_name) && !page_symbol_rects.ContainsKey(symbol_name))
                                         page_symbol_rects.Add(symbol_name, comp.GraphProps._f274f_());
                                 }
@@ -1289,7 +1289,7 @@ namespace GalriVia
                         foreach (FTComponent comp in page.Components)
                             if (comp._f26d3_)
                             {
-                                string operation_name = comp._f261a_._f2a0a_("name");
+                                string operation_name = comp._f261a_.GetStringParameter("name");
                                 if (!string.IsNullOrEmpty(operation_name))
                                 {
                                     string operation_parent = null;

@@ -133,11 +133,11 @@ namespace GalriVia
 									if(cable_ref._f7c_ == comp.ID)
 									{
 										if(comp.Cable == null)
-											comp.Cable = new FTComponent._c13e_();
+											comp.Cable = new FTComponent.CableData();
 										// When _f2a67_ is set, the designation is built from the
 										// source circuit's format. Otherwise the source's own
 										// designation is copied.
-										if(source._f2a6e_._f2a67_)
+										if(source.AutoDesignation._f2a67_)
 										{
 											object[] info = source_comps[key];
 
@@ -567,7 +567,7 @@ namespace GalriVia
 							List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> sections = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
 							// Only the first section of the first layer is treated as the cable's
 							// line. Its ends are rotated and moved to absolute coordinates.
-							FTComponent.ComponentGraphics.GraphicsLayer.Primitive sec_pl = comp.GraphProps.Layers[0]._f288f_[0];
+							FTComponent.ComponentGraphics.GraphicsLayer.Primitive sec_pl = comp.GraphProps.Layers[0].Primitives[0];
 							sections.Add(sec_pl);
 
 							double rotation = comp.GraphProps.rotation;
@@ -578,8 +578,8 @@ namespace GalriVia
 							Segment cable_seg = new Segment(cx1, cy1, cx2, cy2);
 							RectangleD extent = comp.GraphProps.GetRealExtent();
 
-							List<FTComponent._c13e_._c13f_> wires = new List<FTComponent._c13e_._c13f_>();
-							Dictionary<FTLine, FTComponent._c13e_._c13f_> wire_map = new Dictionary<FTLine, FTComponent._c13e_._c13f_>();
+							List<FTComponent.CableData.CableWire> wires = new List<FTComponent.CableData.CableWire>();
+							Dictionary<FTLine, FTComponent.CableData.CableWire> wire_map = new Dictionary<FTLine, FTComponent.CableData.CableWire>();
 							int wire_no = 0;
 
 							foreach(FTLine line in all_lines)
@@ -620,7 +620,7 @@ namespace GalriVia
 
 											sections.Add(mark);
 
-											FTComponent._c13e_._c13f_ wire = new FTComponent._c13e_._c13f_();
+											FTComponent.CableData.CableWire wire = new FTComponent.CableData.CableWire();
 											wire._f1045_ = line.ID;
 											wire._f2a8c_ = line.connector.ID;
 											wire._f2a8d_ = line.connector.connection.ID;
@@ -650,7 +650,7 @@ namespace GalriVia
 													// its label where it is.
 													for(int s_idx2 = 0; s_idx2 < comp.Cable.wires.Count; s_idx2++)
 													{
-														FTComponent._c13e_._c13f_ existing = comp.Cable.wires[s_idx2];
+														FTComponent.CableData.CableWire existing = comp.Cable.wires[s_idx2];
 														if(line.ID == existing._f1045_)
 														{	
 															update = false;
@@ -707,7 +707,7 @@ namespace GalriVia
 												new_comps.Add(text_comp);
 
 												line._f262c_ = text_comp;
-												text_comp._f2a5d_ = line;
+												text_comp.OwnerObject = line;
 											}
 										}
 										catch
@@ -742,15 +742,15 @@ namespace GalriVia
 							// The cable graphics are replaced by the cable line plus one mark per
 							// crossing.
 							comp.GraphProps.Layers[0]._f2891_();
-							comp.GraphProps.Layers[0]._f2892_(sections);
+							comp.GraphProps.Layers[0].SetPrimitives(sections);
 							comp._f208a_();
 
-							List<FTComponent._c13e_._c13f_> ordered = new List<FTComponent._c13e_._c13f_>(wires.Count);
+							List<FTComponent.CableData.CableWire> ordered = new List<FTComponent.CableData.CableWire>(wires.Count);
 
 							//Order wires list based on the existing cable connections
-							foreach(FTComponent._c13e_._c13f_ old_wire in comp.Cable.wires)
+							foreach(FTComponent.CableData.CableWire old_wire in comp.Cable.wires)
 							{
-								foreach(FTComponent._c13e_._c13f_ new_wire in wires)
+								foreach(FTComponent.CableData.CableWire new_wire in wires)
 									if(old_wire._f1045_ == new_wire._f1045_)
 									{
 										ordered.Add(new_wire);
@@ -770,8 +770,8 @@ namespace GalriVia
 							else
 								for(int idx = 0; idx < comp.Cable.wires.Count; idx++)
 								{
-									FTComponent._c13e_._c13f_ w1 = comp.Cable.wires[idx];
-									FTComponent._c13e_._c13f_ w2 = ordered[idx];
+									FTComponent.CableData.CableWire w1 = comp.Cable.wires[idx];
+									FTComponent.CableData.CableWire w2 = ordered[idx];
 
 									if(w1._f1045_ != w2._f1045_ || w1._f2a8c_ != w2._f2a8c_ || 
 										w1._f2a8d_ != w2._f2a8d_)

@@ -177,7 +177,7 @@ namespace GalriVia
                             di_attr_names.Add(attr.name, true);
                 }
                 foreach (FTComponent comp in frame_comps)
-                    if (comp.GraphProps.text_box != null && comp.GraphProps.text_box.tbox_nonempty && comp._f2a5d_ == null)
+                    if (comp.GraphProps.text_box != null && comp.GraphProps.text_box.tbox_nonempty && comp.OwnerObject == null)
                         foreach (string str in comp.GraphProps.text_box._f276a_)
                             if (!di_attr_names.ContainsKey(str) && !str.StartsWith("%"))
                             {
@@ -386,8 +386,8 @@ namespace GalriVia
                                 inner_bottom = r.Bottom;
                             if (FTCompare._f2fc8_(c.GraphProps.rotation) && FTCompare._f2fc7_(c.GraphProps._f0_, 1) && FTCompare._f2fc7_(c.GraphProps._f1_, 1))
                                 foreach (FTComponent.ComponentGraphics.GraphicsLayer pr in c.GraphProps.Layers)
-                                    foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive pr2 in pr._f288f_)
-                                        if (pr2._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && FTCompare._f2fc7_(pr2.y1, pr2.y2))
+                                    foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive pr2 in pr.Primitives)
+                                        if (pr2.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && FTCompare._f2fc7_(pr2.y1, pr2.y2))
                                         {
                                             // Page Y is origin plus half the extent (the part
                                             // centre), plus the layer reference, plus the
@@ -410,8 +410,8 @@ namespace GalriVia
                                 inner_right = r.Right;
                             if (FTCompare._f2fc8_(c.GraphProps.rotation) && FTCompare._f2fc7_(c.GraphProps._f0_, 1) && FTCompare._f2fc7_(c.GraphProps._f1_, 1))
                                 foreach (FTComponent.ComponentGraphics.GraphicsLayer pr in c.GraphProps.Layers)
-                                    foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive pr2 in pr._f288f_)
-                                        if (pr2._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && FTCompare._f2fc7_(pr2.x1, pr2.x2))
+                                    foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive pr2 in pr.Primitives)
+                                        if (pr2.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && FTCompare._f2fc7_(pr2.x1, pr2.x2))
                                         {
                                             double line_x = c.GraphProps.origin.X + c.GraphProps.extent.Width / 2 + pr.reference_x + pr2.x1;
                                             if (line_x > outer_left + 5 && line_x < inner_left)
@@ -468,9 +468,9 @@ namespace GalriVia
                                             if (pr.get_prim_count > 0)
                                             {
                                                 List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> to_uprem_prs = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
-                                                foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive pr2 in pr._f288f_)
-                                                    if (pr2._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line ||
-                                                        pr2._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text)
+                                                foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive pr2 in pr.Primitives)
+                                                    if (pr2.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line ||
+                                                        pr2.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text)
                                                     {
                                                         // These use the same centre-based local-to-page
                                                         // offset as the line scan above, applied to both
@@ -521,7 +521,7 @@ namespace GalriVia
                 {
                     FTComponent.ComponentGraphics.GraphicsLayer new_comp = ruler_comp.GraphProps._f274a_("$DIV_RULER");
                     if (new_comp == null)
-                        new_comp = ruler_comp.GraphProps._f2745_("$DIV_RULER");
+                        new_comp = ruler_comp.GraphProps.AddLayer("$DIV_RULER");
 
                     ruler_comp.GraphProps.origin = new PointD(0, 0);
                     // The ruler extent covers the larger of the last page-division stop and the
@@ -601,7 +601,7 @@ namespace GalriVia
                             if (aux_circ != null && aux_circ.Components != null && aux_circ.Components.Count == 1)
                             {
                                 FTComponent aux_comp = aux_circ.Components[0];
-                                ruler_comp.GraphProps.Layers[0]._f2892_(aux_comp.GraphProps.Layers[0]._f288f_);
+                                ruler_comp.GraphProps.Layers[0].SetPrimitives(aux_comp.GraphProps.Layers[0].Primitives);
                                 ruler_comp.GraphProps.extent = aux_comp.GraphProps.extent;
                             }
 
@@ -634,7 +634,7 @@ namespace GalriVia
                             AddRowRulerPrims(inner_right, outer_right, text_height, inner_right - ruler_comp.GraphProps.extent.Width / 2,
                                 pd, ruler_comp, prims);
 
-                        new_comp._f2892_(prims);
+                        new_comp.SetPrimitives(prims);
                     }
 
                     ruler_comp._f208a_();
@@ -825,8 +825,8 @@ namespace GalriVia
             double scaled_y = y * comp.GraphProps._f1_;
             double rot_x = FTObject._f26b1_(1, comp.GraphProps.rotation, scaled_x, scaled_y);
             double rot_y = FTObject._f26b1_(0, comp.GraphProps.rotation, scaled_x, scaled_y);
-            PointD new_c = comp.GraphProps._f2707_ + new SizeD(comp.GraphProps._f2708_.Width / 2 + ref_x + rot_x,
-                comp.GraphProps._f2708_.Height / 2 + ref_y + rot_y);
+            PointD new_c = comp.GraphProps.UndoOrigin + new SizeD(comp.GraphProps.UndoExtent.Width / 2 + ref_x + rot_x,
+                comp.GraphProps.UndoExtent.Height / 2 + ref_y + rot_y);
             bool aligned = false;
             _f219f_(new_c, grid_step, ref offset_x, ref offset_y, ref min_dx, ref min_dy, ref aligned);
         }

@@ -58,12 +58,12 @@ namespace GalriVia
                         // The copy is assumed to have the same layer count and connector order as
                         // the original, so index l and x address matching elements on both sides.
                         FTComponent.ComponentGraphics.GraphicsLayer new_layer = n.GraphProps.Layers[l];
-                        if (layer._f286c_ != null &&
-                            layer._f286c_.Length > 0)
-                            for (int x = 0; x < layer._f286c_.Length; x++)
+                        if (layer.Connectors != null &&
+                            layer.Connectors.Length > 0)
+                            for (int x = 0; x < layer.Connectors.Length; x++)
                             {
-                                FTConnector connector = layer._f286c_[x];
-                                FTConnector nc = new_layer._f286c_[x];
+                                FTConnector connector = layer.Connectors[x];
+                                FTConnector nc = new_layer.Connectors[x];
                                 if (connector.line != null)
                                 {
                                     // The line is cloned separately and wired in both directions
@@ -110,7 +110,7 @@ namespace GalriVia
                                 // LinkOwner and Owner are set after swapping to the copy, making
                                 // the copied origin component belong to this copied connector.
                                 LinkOwner(nc._f2b02_, nc.ID);
-                                nc._f2b02_._f2a5d_ = nc;
+                                nc._f2b02_.OwnerObject = nc;
                             }
                             else
                                 nc._f2b02_ = null;
@@ -127,7 +127,7 @@ namespace GalriVia
                                 {
                                     l._f262c_ = (FTComponent)l._f262c_._f26ab_;
                                     LinkOwner(l._f262c_, l.ID);
-                                    l._f262c_._f2a5d_ = l;
+                                    l._f262c_.OwnerObject = l;
                                 }
                                 else
                                     l._f262c_ = null;
@@ -149,7 +149,7 @@ namespace GalriVia
                                             {
                                                 a._f2a18_ = (FTComponent)a._f2a18_._f26ab_;
                                                 LinkOwner(a._f2a18_, a.ID);
-                                                a._f2a18_._f2a5d_ = l;
+                                                a._f2a18_.OwnerObject = l;
                                             }
                                         }
                                         else
@@ -170,21 +170,21 @@ namespace GalriVia
                             if (g._f26ab_ != null)
                             {
                                 groupc.Add((FTComponent)g._f26ab_);
-                                ((FTComponent)g._f26ab_)._f2a5d_ = c;
+                                ((FTComponent)g._f26ab_).OwnerObject = c;
                             }
                         c._f2ad3_ = groupc;
                     }
                     // primerComponents
-                    if (c._f2a1d_ != null)
+                    if (c.GroupChildren != null)
                     {
                         // Primer, sub-diagram and connected lists are filtered the same way,
                         // keeping only members that have a copy; unlike group members, their Owner
                         // is not changed.
-                        ComponentList<FTComponent> pc = new ComponentList<FTComponent>(c._f2a1d_.Count, _f1dc5_);
-                        foreach (FTComponent g in c._f2a1d_)
+                        ComponentList<FTComponent> pc = new ComponentList<FTComponent>(c.GroupChildren.Count, _f1dc5_);
+                        foreach (FTComponent g in c.GroupChildren)
                             if (g._f26ab_ != null)
                                 pc.Add((FTComponent)g._f26ab_);
-                        c._f2a1d_ = pc;
+                        c.GroupChildren = pc;
                     }
                     // subDigramComponents 
                     if (c._f2a1f_ != null)
@@ -204,7 +204,7 @@ namespace GalriVia
                         {
                             c._f262c_ = (FTComponent)c._f262c_._f26ab_;
                             LinkOwner(c._f262c_, c.ID);
-                            c._f262c_._f2a5d_ = c;
+                            c._f262c_.OwnerObject = c;
                         }
                         else
                             c._f262c_ = null;
@@ -249,7 +249,7 @@ namespace GalriVia
                                     {
                                         a._f2a18_ = (FTComponent)a._f2a18_._f26ab_;
                                         LinkOwner(a._f2a18_, a.ID);
-                                        a._f2a18_._f2a5d_ = c;
+                                        a._f2a18_.OwnerObject = c;
                                     }
                                 }
                                 else
@@ -382,7 +382,7 @@ namespace GalriVia
                         // cable wires
                         if (c.objectType == FTObject.ObjectType.Cable && c.Cable != null && c.Cable.wires != null)
                         {
-                            foreach (FTComponent._c13e_._c13f_ w in c.Cable.wires)
+                            foreach (FTComponent.CableData.CableWire w in c.Cable.wires)
                             {
                                 long oldparid = w._f2a8c_;
                                 object o;
@@ -521,7 +521,7 @@ namespace GalriVia
             // after this call.
             foreach (FTComponent c in Components)
                 if (c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && c.GroupParent != null)
-                    c._f2a3a_()._f2a4b_(FTComponent.ComponentGraphics.State.Selected, FTCircuit._f2021_.All, false, 0);
+                    c.GetTopGroupParent()._f2a4b_(FTComponent.ComponentGraphics.State.Selected, FTCircuit._f2021_.All, false, 0);
         }
         /// <summary>
         /// Önmagukra kötött csatlakozások bontása, felesleges vonalvégek törlése és automatikus csatlakoztatás.
@@ -552,8 +552,8 @@ namespace GalriVia
                     {
                         try
                         {
-                            FTConnector _konn0 = c.GraphProps.Layers[0]._f286c_[0];
-                            FTConnector _konn1 = c.GraphProps.Layers[0]._f286c_[1];
+                            FTConnector _konn0 = c.GraphProps.Layers[0].Connectors[0];
+                            FTConnector _konn1 = c.GraphProps.Layers[0].Connectors[1];
                             FTConnector _conn0 = _konn0.connection;
                             FTConnector _conn1 = _konn1.connection;
                             // A line end with neither connector connected is useless and is
@@ -824,9 +824,9 @@ namespace GalriVia
                             // When asked, a text box owned by a connector is skipped if that
                             // connector's component is selected, so it is not handled twice with
                             // its owner.
-                            if (only_if_owner_is_not_selected && c._f2a5d_ != null && c._f2a5d_ is FTConnector)
+                            if (only_if_owner_is_not_selected && c.OwnerObject != null && c.OwnerObject is FTConnector)
                             {
-                                FTConnector f = (FTConnector)c._f2a5d_;
+                                FTConnector f = (FTConnector)c.OwnerObject;
                                 if (f.component != null && f.component.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                                     add = false;
                             }
@@ -877,8 +877,8 @@ namespace GalriVia
                 switch (c.objectType)
                 {
                     case FTObject.ObjectType._e134_:
-                        if (c._f2a1d_ != null)
-                            foreach (FTComponent ch in c._f2a1d_)
+                        if (c.GroupChildren != null)
+                            foreach (FTComponent ch in c.GroupChildren)
                                 ch._f24b9_(state);
                         break;
                     case FTObject.ObjectType.Table:
@@ -898,7 +898,7 @@ namespace GalriVia
             // Only non-internal, top-level groups with at least one primer member count; an empty
             // group is never returned.
             foreach (FTComponent c in Components)
-                if (!c._f2a3f_ && c.GroupParent == null && c._f2a1d_ != null && c._f2a1d_.Count > 0 && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && c.objectType == FTObject.ObjectType._e134_)
+                if (!c._f2a3f_ && c.GroupParent == null && c.GroupChildren != null && c.GroupChildren.Count > 0 && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && c.objectType == FTObject.ObjectType._e134_)
                 {
                     res.Add(c);
                     if (max > 0 && res.Count >= max) return res;
@@ -930,15 +930,15 @@ namespace GalriVia
                     if (c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && c._f2a3c_(Layers))
                     {
                         bool add = false;
-                        if (c._f2a5d_ == null)
+                        if (c.OwnerObject == null)
                             add = true;
                         else
-                            if (c._f2a5d_ is FTComponent && ((FTComponent)c._f2a5d_).GraphProps.state != FTComponent.ComponentGraphics.State.Selected)
+                            if (c.OwnerObject is FTComponent && ((FTComponent)c.OwnerObject).GraphProps.state != FTComponent.ComponentGraphics.State.Selected)
                             add = true;
                         else
-                                if ((c._f2a5d_ is FTConnector
-                                && ((FTConnector)c._f2a5d_).GraphProps.state != FTConnector._c145_.State.Selected
-                                && ((FTConnector)c._f2a5d_).component.GraphProps.state != FTComponent.ComponentGraphics.State.Selected))
+                                if ((c.OwnerObject is FTConnector
+                                && ((FTConnector)c.OwnerObject).GraphProps.state != FTConnector._c145_.State.Selected
+                                && ((FTConnector)c.OwnerObject).component.GraphProps.state != FTComponent.ComponentGraphics.State.Selected))
                             add = true;
                         if (add)
                         {
@@ -964,18 +964,18 @@ namespace GalriVia
                 {
                     // Selection is taken from the top group, not the component itself, so every
                     // member of a selected group is considered even if unselected.
-                    if (c._f2a3a_().GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
+                    if (c.GetTopGroupParent().GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                     {
                         bool add = false;
-                        if (c._f2a5d_ == null)
+                        if (c.OwnerObject == null)
                             add = true;
                         else
-                            if (c._f2a5d_ is FTComponent && ((FTComponent)c._f2a5d_).GraphProps.state != FTComponent.ComponentGraphics.State.Selected)
+                            if (c.OwnerObject is FTComponent && ((FTComponent)c.OwnerObject).GraphProps.state != FTComponent.ComponentGraphics.State.Selected)
                             add = true;
                         else
-                                if ((c._f2a5d_ is FTConnector
-                                && ((FTConnector)c._f2a5d_).GraphProps.state != FTConnector._c145_.State.Selected
-                                && ((FTConnector)c._f2a5d_).component.GraphProps.state != FTComponent.ComponentGraphics.State.Selected))
+                                if ((c.OwnerObject is FTConnector
+                                && ((FTConnector)c.OwnerObject).GraphProps.state != FTConnector._c145_.State.Selected
+                                && ((FTConnector)c.OwnerObject).component.GraphProps.state != FTComponent.ComponentGraphics.State.Selected))
                             add = true;
                         if (add)
                         {
@@ -999,7 +999,7 @@ namespace GalriVia
                 ComponentList<FTComponent> res = new ComponentList<FTComponent>(Components.Count, _f1dc5_);
                 // Tables are left out here; _f24be_ adds them back.
                 foreach (FTComponent c in Components)
-                    if (c._f2a5d_ == null && c.objectType != FTObject.ObjectType.Table && c.GroupParent == null && !c._f2a3f_ && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
+                    if (c.OwnerObject == null && c.objectType != FTObject.ObjectType.Table && c.GroupParent == null && !c._f2a3f_ && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                     {
                         res.Add(c);
                         if (max > 0 && res.Count >= max) return res;
@@ -1018,7 +1018,7 @@ namespace GalriVia
         {
             ComponentList<FTComponent> res = new ComponentList<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
-                if ((c._f2a5d_ == null) || (c.objectType == FTObject.ObjectType.Table))
+                if ((c.OwnerObject == null) || (c.objectType == FTObject.ObjectType.Table))
                     if (c.GroupParent == null && !c._f2a3f_ && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                     {
                         res.Add(c);
@@ -1070,7 +1070,7 @@ namespace GalriVia
             FTConnector co4 = new FTConnector(medium);
             // Connectors go on layer 0, so one layer is created when the component has none.
             if (c.GraphProps.Layers.Length < 1)
-                c.GraphProps._f2745_("connectors");
+                c.GraphProps.AddLayer("connectors");
             c.AddConnector(c.GraphProps.Layers[0], co1);
             c.AddConnector(c.GraphProps.Layers[0], co2);
             c.AddConnector(c.GraphProps.Layers[0], co3);

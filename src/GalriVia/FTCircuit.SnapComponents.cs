@@ -28,7 +28,7 @@ namespace GalriVia
 		{
 			// apply scaling
 			double xs = x * comp.GraphProps._f2715_;
-			// This mirrors _f21a2_, but it uses _f2715_/_f2716_ scaling and _f2707_/_f2708_
+			// This mirrors _f21a2_, but it uses _f2715_/_f2716_ scaling and UndoOrigin/UndoExtent
 			// placement and adds the move offset. The grid-check flag that comes back is
 			// discarded.
 			double ys = y * comp.GraphProps._f2716_;
@@ -38,9 +38,9 @@ namespace GalriVia
 			double yr = FTObject._f26b1_(0, comp.GraphProps.rotation, xs, ys);
 
 			// apply translation
-			PointD	p = comp.GraphProps._f2707_;
-			p.X += comp.GraphProps._f2708_.Width/2 + offset_x + xr;
-			p.Y += comp.GraphProps._f2708_.Height/2 + offset_y + yr;
+			PointD	p = comp.GraphProps.UndoOrigin;
+			p.X += comp.GraphProps.UndoExtent.Width/2 + offset_x + xr;
+			p.Y += comp.GraphProps.UndoExtent.Height/2 + offset_y + yr;
 
 			bool	ignore_grid_check=false;
 			_f21a0_(p, edge_point,
@@ -162,7 +162,7 @@ namespace GalriVia
 					y2 += l.reference_y;
 				}
 
-				switch( prim._f27a1_)
+				switch( prim.ShapeKind)
 				{
 					case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line:
 						if( (snap_mode & _f2020_.Intersection) != 0)
@@ -180,10 +180,10 @@ namespace GalriVia
 
 					case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e15e_:
 					{
-						if( prim._f27aa_ == null || prim._f27ab_ == null)
+						if( prim.PointsX == null || prim.PointsY == null)
 							break;
 
-						int	count = prim._f27aa_.Length;
+						int	count = prim.PointsX.Length;
 						// A polyline needs at least two points to form a segment.
 						if( count <= 1)
 							break;
@@ -191,10 +191,10 @@ namespace GalriVia
 						for( int ii=0; ii < count-1; ii++)
 						{
 							// Create a line primitive out of the points selected
-							double	px1 = prim._f27aa_[ii];
-							double	py1 = prim._f27ab_[ii];
-							double	px2 = prim._f27aa_[ii+1];
-							double	py2 = prim._f27ab_[ii+1];
+							double	px1 = prim.PointsX[ii];
+							double	py1 = prim.PointsY[ii];
+							double	px2 = prim.PointsX[ii+1];
+							double	py2 = prim.PointsY[ii+1];
 							if( (snap_mode & _f2020_.Intersection) != 0)
 								_f21a6_( c, px1, py1, px2, py2, segments);
 
@@ -221,8 +221,8 @@ namespace GalriVia
 							_f21a2_( c, x1, y1, -5);
 							// Arc end points are added only for a partial sweep. A full 360 sweep
 							// or a zero sweep has no distinct ends.
-							if( !FTCompare._f2c3b_( prim.end-prim._f21a8_, 360f) &&
-								!FTCompare._f2c3b_( prim.end, prim._f21a8_))
+							if( !FTCompare._f2c3b_( prim.end-prim.StartAngle, 360f) &&
+								!FTCompare._f2c3b_( prim.end, prim.StartAngle))
 							{
 								// Equal scaled radii mean the shape is drawn as a circular arc.
 								// Otherwise the end points come from the elliptical form.
@@ -231,7 +231,7 @@ namespace GalriVia
 								{
 									PointD	arc_start, arc_end;
 
-									arc_start = prim._f2817_( prim._f21a8_, 1, 1);
+									arc_start = prim._f2817_( prim.StartAngle, 1, 1);
 									arc_end = prim._f2817_( prim.end, 1, 1);
 									_f21a3_( c, x1+arc_start.X, y1+arc_start.Y, x_points, y_points, static_comp_points);
 									_f21a3_( c, x1+arc_end.X, y1+arc_end.Y, x_points, y_points, static_comp_points);
@@ -239,7 +239,7 @@ namespace GalriVia
 								else
 								{
 									PointD	ellipse_start, ellipse_end;
-									ellipse_start = prim._f280e_( prim._f21a8_, 1, 1, true);
+									ellipse_start = prim._f280e_( prim.StartAngle, 1, 1, true);
 									ellipse_end = prim._f280e_( prim.end, 1, 1, true);
 									_f21a3_( c, x1+ellipse_start.X, y1+ellipse_start.Y, x_points, y_points, static_comp_points);
 									_f21a3_( c, x1+ellipse_end.X, y1+ellipse_end.Y, x_points, y_points, static_comp_points);
@@ -270,8 +270,8 @@ namespace GalriVia
 
 							if( FTCompare._f2c3b_( prim.r1 * c.GraphProps._f0_, prim._f2797_ * c.GraphProps._f1_))
 							{
-								if( FTCompare._f2c3b_( prim.end - prim._f21a8_, 360) ||
-									FTCompare._f2c3b_( prim.end, prim._f21a8_))
+								if( FTCompare._f2c3b_( prim.end - prim.StartAngle, 360) ||
+									FTCompare._f2c3b_( prim.end, prim.StartAngle))
 								{
 									prim2._f27b2_( origin, prim.r1 * c.GraphProps._f0_, 1,
 										Color.Black, Color.Black,
@@ -280,28 +280,28 @@ namespace GalriVia
 								else
 								{
 									prim2._f27b4_( origin, prim.r1 * c.GraphProps._f0_,
-										prim._f21a8_, prim.end, 1, Color.Black, Color.Black,
+										prim.StartAngle, prim.end, 1, Color.Black, Color.Black,
 										LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
 								}
 							}
 							else
 							{
-								if( FTCompare._f2c3b_( prim.end - prim._f21a8_, 360) ||
-									FTCompare._f2c3b_( prim.end, prim._f21a8_))
+								if( FTCompare._f2c3b_( prim.end - prim.StartAngle, 360) ||
+									FTCompare._f2c3b_( prim.end, prim.StartAngle))
 								{
 									prim2._f27b3_( origin, prim.r1*c.GraphProps._f0_, prim._f2797_*c.GraphProps._f1_,
-										prim._f27a5_+c.GraphProps.rotation, 1, Color.Black, Color.Black,
+										prim.Rotation+c.GraphProps.rotation, 1, Color.Black, Color.Black,
 										LineStyle.STY_STDLINE, true);
 								}
 								else
 								{
 									// With unequal scaling the sweep angles are converted using
 									// the absolute scale factors, so mirroring does not flip them.
-									double start_angle = _c1b1_._f30f3_( prim._f21a8_, Math.Abs(c.GraphProps._f0_), Math.Abs(c.GraphProps._f1_));
+									double start_angle = _c1b1_._f30f3_( prim.StartAngle, Math.Abs(c.GraphProps._f0_), Math.Abs(c.GraphProps._f1_));
 									double end_angle = _c1b1_._f30f3_( prim.end, Math.Abs(c.GraphProps._f0_), Math.Abs(c.GraphProps._f1_));
 									prim2._f27b5_( origin, prim.r1*c.GraphProps._f0_, prim._f2797_*c.GraphProps._f1_,
 										start_angle, end_angle,
-										prim._f27a5_+c.GraphProps.rotation, 1, Color.Black, Color.Black,
+										prim.Rotation+c.GraphProps.rotation, 1, Color.Black, Color.Black,
 										LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
 								}
 							}
@@ -519,7 +519,7 @@ namespace GalriVia
 									{
 										if( c._f26ae_)
 										{
-											FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim = c.GraphProps.Layers[0]._f288f_[0];
+											FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim = c.GraphProps.Layers[0].Primitives[0];
 											_f21a7_( snap_mode,
 												x_points, y_points, static_comp_points, segments,
 												c, c.GraphProps.Layers[0], prim);
@@ -527,7 +527,7 @@ namespace GalriVia
 
 										if( c.objectType == FTObject.ObjectType.Line)
 										{
-											FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim = c.GraphProps.Layers[0]._f288f_[0];
+											FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim = c.GraphProps.Layers[0].Primitives[0];
 											_f21a7_( snap_mode,
 												x_points, y_points, static_comp_points, segments,
 												c, c.GraphProps.Layers[0], prim);
@@ -538,10 +538,10 @@ namespace GalriVia
 											(snap_mode & _f2020_.EndPoint) != 0)
 										{
 											FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
-											prim = c.GraphProps.Layers[0]._f288f_[0];
+											prim = c.GraphProps.Layers[0].Primitives[0];
 											_f21a3_( c, prim.x1, prim.y1,
 												x_points, y_points, static_comp_points);
-											prim = c.GraphProps.Layers[0]._f288f_[1];
+											prim = c.GraphProps.Layers[0].Primitives[1];
 											_f21a3_( c, prim.x1, prim.y1,
 												x_points, y_points, static_comp_points);
 										}
@@ -551,7 +551,7 @@ namespace GalriVia
 										{
 											foreach( FTComponent.ComponentGraphics.GraphicsLayer l in c.GraphProps.Layers)
 												if( l.get_prim_count > 0)
-													foreach( FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in l._f288f_)
+													foreach( FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in l.Primitives)
 														if (!prim._f27a2_ )
 															_f21a7_( snap_mode,
 																x_points, y_points, static_comp_points, segments,
@@ -562,7 +562,7 @@ namespace GalriVia
 											c.objectType == FTObject.ObjectType.Bitmap )
 										{
 											FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
-											prim = c.GraphProps.Layers[0]._f288f_[0];
+											prim = c.GraphProps.Layers[0].Primitives[0];
 											_f21a7_( snap_mode,
 												x_points, y_points, static_comp_points, segments,
 												c, c.GraphProps.Layers[0], prim);
@@ -576,7 +576,7 @@ namespace GalriVia
 										if( c.objectType == FTObject.ObjectType._e137_)
 										{
 											FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
-											prim = c.GraphProps.Layers[0]._f288f_[0];
+											prim = c.GraphProps.Layers[0].Primitives[0];
 											_f21a7_( snap_mode,
 												x_points, y_points, static_comp_points, segments,
 												c, c.GraphProps.Layers[0], prim);
@@ -598,8 +598,8 @@ namespace GalriVia
 					// layer's intersection search can run over them. The search is centred on the
 					// line start shifted by the current offset.
 					FTComponent	ctmp = new FTComponent( FTObject.ObjectType.Component);
-					ctmp.GraphProps._f2745_( "default");
-					ctmp.GraphProps.Layers[0]._f2893_( segments.ToArray());
+					ctmp.GraphProps.AddLayer( "default");
+					ctmp.GraphProps.Layers[0].AddPrimitives( segments.ToArray());
 					PointD	nearest_point;
 					List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> prims = ctmp.GraphProps.Layers[0]._f28a6_(
 						new PointD( ((double)xts)/10000 + offset_x, ((double)yts)/10000 + offset_y),
@@ -660,8 +660,8 @@ namespace GalriVia
 						// A group snaps by the four corners of its extent.
 						if( c.objectType == FTObject.ObjectType._e134_)
 						{
-							double half_width = c.GraphProps._f2708_.Width/2;
-							double half_height = c.GraphProps._f2708_.Height/2;
+							double half_width = c.GraphProps.UndoExtent.Width/2;
+							double half_height = c.GraphProps.UndoExtent.Height/2;
 							_f21a1_( c, -half_width, -half_height, offset_x, offset_y,grid_width,
 								horizontal_1000_units, vertical_1000_units, ref glow, ref ghigh, ref adjust_x, ref adjust_y);
 							_f21a1_( c, half_width, -half_height, offset_x, offset_y,grid_width,
@@ -679,7 +679,7 @@ namespace GalriVia
 							{
 								if( c._f26ae_)
 								{
-									FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim = c.GraphProps.Layers[0]._f288f_[0];
+									FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim = c.GraphProps.Layers[0].Primitives[0];
 									_f21a1_( c, prim.x1, prim.y1, offset_x, offset_y,grid_width,
 										horizontal_1000_units, vertical_1000_units, ref glow, ref ghigh, ref adjust_x, ref adjust_y);
 									_f21a1_( c, prim.x2, prim.y2, offset_x, offset_y,grid_width,
@@ -690,10 +690,10 @@ namespace GalriVia
 									c.GraphProps.Layers[0].get_prim_count > 1)
 								{
 									FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
-									prim = c.GraphProps.Layers[0]._f288f_[0];
+									prim = c.GraphProps.Layers[0].Primitives[0];
 									_f21a1_( c, prim.x1, prim.y1, offset_x, offset_y,grid_width,
 										horizontal_1000_units, vertical_1000_units, ref glow, ref ghigh, ref adjust_x, ref adjust_y);
-									prim = c.GraphProps.Layers[0]._f288f_[1];
+									prim = c.GraphProps.Layers[0].Primitives[1];
 									_f21a1_( c, prim.x1, prim.y1, offset_x, offset_y,grid_width,
 										horizontal_1000_units, vertical_1000_units, ref glow, ref ghigh, ref adjust_x, ref adjust_y);
 								}
@@ -702,7 +702,7 @@ namespace GalriVia
 									c.objectType == FTObject.ObjectType.Bitmap)
 								{
 									FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
-									prim = c.GraphProps.Layers[0]._f288f_[0];
+									prim = c.GraphProps.Layers[0].Primitives[0];
 									_f21a1_( c, prim.x1, prim.y1, offset_x, offset_y,grid_width,
 										horizontal_1000_units, vertical_1000_units, ref glow, ref ghigh, ref adjust_x, ref adjust_y);
 									_f21a1_( c, prim.x2, prim.y2, offset_x, offset_y,grid_width,
@@ -738,7 +738,7 @@ namespace GalriVia
 								if( c.objectType == FTObject.ObjectType._e137_)
 								{
 									FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
-									prim = c.GraphProps.Layers[0]._f288f_[0];
+									prim = c.GraphProps.Layers[0].Primitives[0];
 									_f21a1_( c, prim.x1, prim.y1, offset_x, offset_y,grid_width,
 										horizontal_1000_units, vertical_1000_units, ref glow, ref ghigh, ref adjust_x, ref adjust_y);
 									_f21a1_( c, prim.x1, prim.y1+prim._f2797_, offset_x, offset_y,grid_width,

@@ -262,10 +262,10 @@ namespace GalriVia
 	{
 		PointD org=new PointD(x/zoom,y/zoom);
 		FTComponent snap_comp=new FTComponent(FTObject.ObjectType.NA);
-		snap_comp.GraphProps._f2745_("default");
-		snap_comp.GraphProps.Layers[0]._f286c_=new FTConnector[1];
+		snap_comp.GraphProps.AddLayer("default");
+		snap_comp.GraphProps.Layers[0].Connectors=new FTConnector[1];
 		FTConnector _c=new FTConnector(FTObject.MediumType.NA);
-		snap_comp.GraphProps.Layers[0]._f286c_[0]=_c;
+		snap_comp.GraphProps.Layers[0].Connectors[0]=_c;
 		_c.component=snap_comp;
 		_c.layer=snap_comp.GraphProps.Layers[0];
 		_c.GraphProps._f2af3_=new PointD(0.0,0.0);
@@ -274,8 +274,8 @@ namespace GalriVia
 		snap_comp.GraphProps.extent=new SizeD(12.0,12.0);
 		// Centres the temporary component on the point.
 		snap_comp.GraphProps.origin.Offset(-snap_comp.GraphProps.extent.Width/2.0,-snap_comp.GraphProps.extent.Height/2.0);
-		snap_comp.GraphProps._f2707_=snap_comp.GraphProps.origin;
-		snap_comp.GraphProps._f2708_=snap_comp.GraphProps.extent;
+		snap_comp.GraphProps.UndoOrigin=snap_comp.GraphProps.origin;
+		snap_comp.GraphProps.UndoExtent=snap_comp.GraphProps.extent;
 		snap_comp.GraphProps._f2715_=snap_comp.GraphProps._f0_;
 		snap_comp.GraphProps._f2716_=snap_comp.GraphProps._f1_;
 		FTCircuit.ComponentList<FTComponent> comps=new FTCircuit.ComponentList<FTComponent>(1,_f1dc5_);
@@ -391,7 +391,7 @@ namespace GalriVia
 		foreach (FTComponent _c in selected)
 		{
 			if (_c._f262c_!=null && !known.ContainsKey(_c._f262c_)) _c._f262c_=null;
-			if (_c._f2a5d_!=null && !known.ContainsKey(_c._f2a5d_)) _c._f2a5d_=null;
+			if (_c.OwnerObject!=null && !known.ContainsKey(_c.OwnerObject)) _c.OwnerObject=null;
 			foreach (FTConnector conn in _c)
 			{
 				if (conn._f2b02_!=null && !known.ContainsKey(conn._f2b02_)) conn._f2b02_=null;
@@ -458,7 +458,7 @@ namespace GalriVia
 			// reset to normal state so they cannot stay selected.
 			if (layer<0 || layer>255 || (Layers[layer]!=null && !Layers[layer].editable)) protect=true;
 			// protect symbol if it belongs to a locked base symbol
-			if (_c._f2a1d_!=null && _c._f2a1d_.Count>0 && !_c._f2a3c_(Layers)) protect=true;
+			if (_c.GroupChildren!=null && _c.GroupChildren.Count>0 && !_c._f2a3c_(Layers)) protect=true;
 			if (protect)
 			{
 				_c.GraphProps.state=FTComponent.ComponentGraphics.State.Normal;
@@ -490,7 +490,7 @@ namespace GalriVia
 					{
 						if (c.Cable!=null)
 						{
-							foreach (FTComponent._c13e_._c13f_ wire in c.Cable.wires) if (wire._f1045_>0 && objects.ContainsKey(wire._f1045_) && objects[wire._f1045_] is FTLine)
+							foreach (FTComponent.CableData.CableWire wire in c.Cable.wires) if (wire._f1045_>0 && objects.ContainsKey(wire._f1045_) && objects[wire._f1045_] is FTLine)
 							{
 								FTLine line=(FTLine)objects[wire._f1045_];
 								if (line._f262c_!=null) shields.Add(line._f262c_);

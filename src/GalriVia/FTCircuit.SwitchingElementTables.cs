@@ -70,7 +70,7 @@ namespace GalriVia
 									table.GraphProps.text_box._f276c_ = new long[] { connector.ID };
 									newTables.Add(table);
 									connector._f2b02_ = table;
-									table._f2a5d_ = connector;
+									table.OwnerObject = connector;
 								}
 							}
 						}
@@ -91,7 +91,7 @@ namespace GalriVia
 
                             _cff_ elementsTable = tableComp.GraphProps.text_box.SwitchingElementsTable;
                             List<string> cons = new List<string>();
-							object source = tableComp._f2a5d_;
+							object source = tableComp.OwnerObject;
 							if (source is FTConnector)
 							{
 								FTConnector conn = (FTConnector)source;
@@ -303,7 +303,7 @@ namespace GalriVia
 				// reference id points to, followed recursively; a missing or wrong-typed target
 				// gives an empty string.
 				if (!string.IsNullOrEmpty(comp.DKI.description)) return comp.DKI._f2a94_(language);
-				if (comp._f2a6e_._f801_ > 0 && objectsById.ContainsKey(comp._f2a6e_._f801_) && objectsById[comp._f2a6e_._f801_] is FTComponent) return _f2239_((FTComponent)objectsById[comp._f2a6e_._f801_], objectsById, language);
+				if (comp.AutoDesignation._f801_ > 0 && objectsById.ContainsKey(comp.AutoDesignation._f801_) && objectsById[comp.AutoDesignation._f801_] is FTComponent) return _f2239_((FTComponent)objectsById[comp.AutoDesignation._f801_], objectsById, language);
 			}
 			catch { }
             return "";
@@ -395,7 +395,7 @@ namespace GalriVia
 														// The linked component is swapped for the result of
 														// this call when its flag is set, before its
 														// identifiers are read.
-														if (intComp._f2a3f_) intComp = intComp._f2a3a_();
+														if (intComp._f2a3f_) intComp = intComp.GetTopGroupParent();
 
 														intLevel = termComp.Terminal._f2631_;
 														// A non-empty level text gets a trailing dot so it
@@ -447,7 +447,7 @@ namespace GalriVia
 													FTComponent extComp = extConnector.component;
 													if (extComp != null)
 													{
-														if (extComp._f2a3f_) extComp = extComp._f2a3a_();
+														if (extComp._f2a3f_) extComp = extComp.GetTopGroupParent();
 
 														extLevel = termComp.Terminal._f2637_;
 														extLevelText = termComp.Terminal._f2638_ + (string.IsNullOrEmpty(termComp.Terminal._f2638_) ? "" : ".");
@@ -795,8 +795,8 @@ namespace GalriVia
 									FTComponent cgrp = new FTComponent(FTObject.ObjectType._e134_);
 									cgrp._f2a33_ = true;
 									FTComponent cshp = new FTComponent(FTObject.ObjectType.Component);
-									cgrp._f2a1d_ = new ComponentList<FTComponent>(1, comps._f1dc5_);
-									cgrp._f2a1d_.Add(cshp);
+									cgrp.GroupChildren = new ComponentList<FTComponent>(1, comps._f1dc5_);
+									cgrp.GroupChildren.Add(cshp);
 									cshp.GroupParent = cgrp;
 
 									ccct.Components = new ComponentList<FTComponent>(2, comps._f1dc5_);

@@ -188,14 +188,14 @@ namespace GalriVia
 				foreach(FTComponent c in comps)
 					if (c.GraphProps.layer == 0 && c.GraphProps.text_box != null && // Supports text-boxes only
 						!c.GraphProps.text_box._f2775_) // Not locked! (Frame designation takes on this value!)
-						if ((c.GraphProps.text_box._f2218_ != null && c.GraphProps.text_box._f2218_.Length > 0 && c.GraphProps.text_box._f2218_[0].StartsWith("~")) ||
+						if ((c.GraphProps.text_box.Lines != null && c.GraphProps.text_box.Lines.Length > 0 && c.GraphProps.text_box.Lines[0].StartsWith("~")) ||
 							(c.GraphProps.text_box._f2767_ != null && c.GraphProps.text_box._f2767_.Length > 0 && c.GraphProps.text_box._f2767_[0].StartsWith("~"))) // special string!
 					{
 						// The original lines are kept in _f2767_ so that a later translation
 						// always starts from the untranslated text, not from an earlier result.
 						string[] lines = c.GraphProps.text_box._f2767_;
 						if (lines == null) // No original sting has been defined
-							lines = (string[])c.GraphProps.text_box._f2218_.Clone();
+							lines = (string[])c.GraphProps.text_box.Lines.Clone();
 						string[] values = new string[lines.Length];
 						bool change = false;
 						for (int i = 0; i < lines.Length; i++)
@@ -209,12 +209,12 @@ namespace GalriVia
 							values[i] = current;
 							// The current lines are indexed by the position in the original lines,
 							// which assumes both arrays have the same length.
-							if (c.GraphProps.text_box._f2218_[i] != current)
+							if (c.GraphProps.text_box.Lines[i] != current)
 								change = true;
 						}
 						if (change)
 						{
-							c.GraphProps.text_box._f2218_ = values;
+							c.GraphProps.text_box.Lines = values;
 							c.GraphProps.text_box._f2767_ = lines;
 							changed = true;
 							if (c.GraphProps.text_box._f2763_)	// Update size immediately
@@ -245,7 +245,7 @@ namespace GalriVia
 			{
 				foreach (FTComponent c in comps)
 					if ((c.GroupParent == null || !c.GroupParent._f2a36_ || c.GraphProps.text_box != null && c.GraphProps.text_box._f276e_) && // No group parent OR grouped but auto synchronized OR always update
-						c._f2a37_ && c.GraphProps.text_box._f2218_ != null)
+						c._f2a37_ && c.GraphProps.text_box.Lines != null)
 				{
 						// Don't waste time if the operation is pending!
 						if (worker != null && worker.CancellationPending)
@@ -254,7 +254,7 @@ namespace GalriVia
 						// translation, leaving them untouched.
 						if (c.GraphProps.layer != 0 || c.GraphProps.text_box == null ||
 							c.GraphProps.text_box._f2775_ ||
-							!((c.GraphProps.text_box._f2218_ != null && c.GraphProps.text_box._f2218_.Length > 0 && c.GraphProps.text_box._f2218_[0].StartsWith("~")) ||
+							!((c.GraphProps.text_box.Lines != null && c.GraphProps.text_box.Lines.Length > 0 && c.GraphProps.text_box.Lines[0].StartsWith("~")) ||
 							 (c.GraphProps.text_box._f2767_ != null && c.GraphProps.text_box._f2767_.Length > 0 && c.GraphProps.text_box._f2767_[0].StartsWith("~"))))
 						{
 							bool set = false;
@@ -270,7 +270,7 @@ namespace GalriVia
 								// and the saved copy is cleared.
 								if (c.GraphProps.text_box._f2767_ != null)
 								{
-									c.GraphProps.text_box._f2218_ = c.GraphProps.text_box._f2767_;
+									c.GraphProps.text_box.Lines = c.GraphProps.text_box._f2767_;
 									c.GraphProps.text_box._f2767_ = null;
 									set = true;
 								}
@@ -280,7 +280,7 @@ namespace GalriVia
 								// Replace values in text box lines
 								string[] lines = c.GraphProps.text_box._f2767_;
 								if (lines == null) // No original sting has been defined
-									lines = (string[])c.GraphProps.text_box._f2218_.Clone();
+									lines = (string[])c.GraphProps.text_box.Lines.Clone();
 								string[] values = new string[lines.Length];
 								for (int i = 0; i < lines.Length; i++)
 								{
@@ -291,12 +291,12 @@ namespace GalriVia
 									if (translation._f190f_.ContainsKey(val))
 										current = translation._f190f_[val];
 									values[i] = current;
-									if (c.GraphProps.text_box._f2218_[i] != current)
+									if (c.GraphProps.text_box.Lines[i] != current)
 										set = true;
 								}
 								if (set)
 								{
-									c.GraphProps.text_box._f2218_ = values;
+									c.GraphProps.text_box.Lines = values;
 									c.GraphProps.text_box._f2767_ = lines;
 								}
 							}
@@ -497,16 +497,16 @@ namespace GalriVia
 					// A locked text box on layer 0 is detached from its owner attribute when that
 					// attribute's value is empty, and only the first matching attribute is
 					// cleared.
-					if(c.GraphProps.layer == 0 && c.GraphProps.text_box != null && c.GraphProps.text_box._f2775_ && c._f2a5d_ is FTComponent)
+					if(c.GraphProps.layer == 0 && c.GraphProps.text_box != null && c.GraphProps.text_box._f2775_ && c.OwnerObject is FTComponent)
 					{
-						FTComponent owner = (FTComponent)c._f2a5d_;
+						FTComponent owner = (FTComponent)c.OwnerObject;
 						if(owner.GraphProps.layer == 0)
 						{
 							foreach(FTComponent.ComponentAttribute attr in owner._f2ad1_)
 								if(attr._f2a18_ == c && string.IsNullOrEmpty(attr.value))
 								{
 									attr._f2a18_ = null;
-									c._f2a5d_ = null;
+									c.OwnerObject = null;
 									c.GraphProps.text_box._f276c_ = null;
 									changed = true;
 									break;
@@ -538,7 +538,7 @@ namespace GalriVia
 						// Unlocked text-box without text
 						if(!c.GraphProps.text_box._f2775_)
 						{
-							string[] lines = c.GraphProps.text_box._f2218_;
+							string[] lines = c.GraphProps.text_box.Lines;
 							// An unlocked box counts as empty with no lines or a single empty
 							// line; two empty lines keep it.
 							if(lines == null || lines.Length < 1 || (lines.Length == 1 && string.IsNullOrEmpty(lines[0])))
@@ -712,7 +712,7 @@ namespace GalriVia
 						foreach(FTComponent c in Components)
 							if(c.objectType == FTObject.ObjectType._e137_)
 							{
-								FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] points = c.GraphProps.Layers[0]._f288f_;
+								FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] points = c.GraphProps.Layers[0].Primitives;
 								if(points != null && c.GraphProps.Layers[0]._f288d_ == 1 && points[0]._f27a6_)
 									return true;
 							}
@@ -1015,7 +1015,7 @@ namespace GalriVia
 			// removal, so no connector still points at it.
 			FTComponent par = comp.GroupParent;
 			if(par != null)
-				par._f2a1d_.Remove(comp);
+				par.GroupChildren.Remove(comp);
 			foreach(FTConnector c in comp)
 				if(c.connection != null)
 				{

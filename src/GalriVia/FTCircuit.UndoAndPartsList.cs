@@ -193,17 +193,17 @@ namespace GalriVia
                     {
                         string input = text[index1];
                         bool flag2 = false;
-                        if (comp._f2a5d_ != null)
+                        if (comp.OwnerObject != null)
                         {
-                            if (comp._f2a5d_ is FTComponent)
+                            if (comp.OwnerObject is FTComponent)
                             {
-                                FTComponent linkedComponent = (FTComponent)comp._f2a5d_;
+                                FTComponent linkedComponent = (FTComponent)comp.OwnerObject;
                                 // For a linked object, a placeholder ending in _f2f84_ takes its
                                 // designation. Other placeholders match by ".name" attribute
                                 // suffix.
                                 if (input.EndsWith(FTConst._f2f84_))
                                 {
-                                    if (linkedComponent._f2a6e_._f2a67_)
+                                    if (linkedComponent.AutoDesignation._f2a67_)
                                         strArray[index1] = linkedComponent._f2a75_(_f2407_, _f1838_, _f5b0_, _f5b1_);
                                     else
                                         strArray[index1] = linkedComponent.designation;
@@ -229,9 +229,9 @@ namespace GalriVia
                                     }
                                 }
                             }
-                            else if (comp._f2a5d_ is FTConnector)
+                            else if (comp.OwnerObject is FTConnector)
                             {
-                                FTConnector linkedConnector = (FTConnector)comp._f2a5d_;
+                                FTConnector linkedConnector = (FTConnector)comp.OwnerObject;
                                 if (linkedConnector.component != null && input.EndsWith(FTConst._f2f84_))
                                 {
                                     strArray[index1] = linkedConnector.designation;
@@ -239,9 +239,9 @@ namespace GalriVia
                                     flag2 = true;
                                 }
                             }
-                            else if (comp._f2a5d_ is FTLine)
+                            else if (comp.OwnerObject is FTLine)
                             {
-                                FTLine linkedLine = (FTLine)comp._f2a5d_;
+                                FTLine linkedLine = (FTLine)comp.OwnerObject;
                                 if (input.EndsWith(FTConst._f2f84_))
                                 {
                                     strArray[index1] = linkedLine.designation;
@@ -783,9 +783,9 @@ namespace GalriVia
                         // A paged table with nothing left on its page gets no text at all, not
                         // even a header.
                         if (removeIdheader && objectList.Count < 1)
-                            comp.GraphProps.text_box._f2218_ = (string[])null;
+                            comp.GraphProps.text_box.Lines = (string[])null;
                         else
-                            comp.GraphProps.text_box._f2218_ = list2.ToArray();
+                            comp.GraphProps.text_box.Lines = list2.ToArray();
                         comp.GraphProps.text_box.font_name = comp.GraphProps.text_box.PartsListSettings.font_name;
                         comp.GraphProps.text_box._fade_ = comp.GraphProps.text_box.PartsListSettings._fade_;
                         comp.GraphProps.text_box.height = comp.GraphProps.text_box.PartsListSettings._fadd_;
@@ -873,14 +873,14 @@ namespace GalriVia
                 }
                 foreach (FTComponent comp in toRemove)
                 {
-                    if (comp._f2a1d_ != null)
+                    if (comp.GroupChildren != null)
                     {
-                        foreach (FTComponent child in comp._f2a1d_)
+                        foreach (FTComponent child in comp.GroupChildren)
                             comps.Remove(child);
                     }
                     comps.Remove(comp);
                     if (comp.GroupParent != null)
-                        comp.GroupParent._f2a1d_.Remove(comp);
+                        comp.GroupParent.GroupChildren.Remove(comp);
                 }
                 comps = FTCircuit._f2224_(comps, ref_circ, prj, _f1389_, _ff96_, _f2380_);
                 if (comps == null)
@@ -944,8 +944,8 @@ namespace GalriVia
                         tableComp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
                     // The current geometry of every part is saved into the _f27xx_ fields before
                     // the table is moved.
-                    tableComp.GraphProps._f2707_ = tableComp.GraphProps.origin;
-                    tableComp.GraphProps._f2708_ = tableComp.GraphProps.extent;
+                    tableComp.GraphProps.UndoOrigin = tableComp.GraphProps.origin;
+                    tableComp.GraphProps.UndoExtent = tableComp.GraphProps.extent;
                     tableComp.GraphProps._f2715_ = tableComp.GraphProps._f0_;
                     tableComp.GraphProps._f2716_ = tableComp.GraphProps._f1_;
                     tableComp.GraphProps._f2718_ = tableComp.GraphProps.rotation;
@@ -975,7 +975,7 @@ namespace GalriVia
                 if (comp.GroupParent != null)
                 {
                     comp1.GroupParent = comp.GroupParent;
-                    comp.GroupParent._f2a1d_.Add(comp1);
+                    comp.GroupParent.GroupChildren.Add(comp1);
                 }
             }
         }

@@ -44,7 +44,7 @@ namespace GalriVia
                                 // This ensures Layers[0] exists, because it is read and replaced
                                 // further down.
                                 if (comp.GraphProps.Layers.Length < 1)
-                                    comp.GraphProps._f2745_("default");
+                                    comp.GraphProps.AddLayer("default");
 
                                 // Update connector GraphProps and Layers
                                 foreach (FTConnector conn in comp)
@@ -294,7 +294,7 @@ namespace GalriVia
                                 else
                                 {
                                     for (int p = 0; p < prims.Count; p++)
-                                        if (!FTCompare._f2fbc_(prims[p], comp.GraphProps.Layers[0]._f288f_[p]))
+                                        if (!FTCompare._f2fbc_(prims[p], comp.GraphProps.Layers[0].Primitives[p]))
                                         {
                                             bDifferent = true;
                                             break;
@@ -304,9 +304,9 @@ namespace GalriVia
                                 if (bDifferent)
                                 {
                                     // An empty primitive list goes through _f2891_ instead of
-                                    // _f2892_.
+                                    // SetPrimitives.
                                     if (prims.Count > 0)
-                                        comp.GraphProps.Layers[0]._f2892_(prims);
+                                        comp.GraphProps.Layers[0].SetPrimitives(prims);
                                     else
                                         comp.GraphProps.Layers[0]._f2891_();
                                     comp._f208a_();

@@ -41,7 +41,7 @@ namespace GalriVia
 						foreach (FTComponent cable_comp in cable_comps)
 							if (cable_comp.Cable != null && cable_comp.Cable.wires != null)
 							{
-								foreach (FTComponent._c13e_._c13f_ wire in cable_comp.Cable.wires)
+								foreach (FTComponent.CableData.CableWire wire in cable_comp.Cable.wires)
 									if (!cable_wires.ContainsKey(wire._f1045_))
 										cable_wires.Add(wire._f1045_, cable_comp.ID);
 							}
@@ -253,7 +253,7 @@ namespace GalriVia
 												FTConnector connector1 = cable_line.connector;
 												FTComponent comp1 = connector1.component;
 												if (comp1._f2a3f_)
-													comp1 = comp1._f2a3a_();
+													comp1 = comp1.GetTopGroupParent();
 												// Components that are cable junctions are resolved
 												// through cable_junctions, so the row names the far
 												// end of the joint instead of the joint itself.
@@ -324,7 +324,7 @@ namespace GalriVia
 												FTConnector connector2 = connector1.connection;
 												FTComponent comp2 = connector2.component;
 												if (comp2._f2a3f_)
-													comp2 = comp2._f2a3a_();
+													comp2 = comp2.GetTopGroupParent();
 												if (comp2._f26ca_)
 													_f2264_(cable_junctions, ref connector2, ref comp2);
 												string comp2_page = "";
@@ -798,8 +798,8 @@ namespace GalriVia
 											FTComponent group_comp = new FTComponent(FTObject.ObjectType._e134_);
 											group_comp._f2a33_ = true;
 											FTComponent child_comp = new FTComponent(FTObject.ObjectType.Component);
-											group_comp._f2a1d_ = new ComponentList<FTComponent>(1, comps._f1dc5_);
-											group_comp._f2a1d_.Add(child_comp);
+											group_comp.GroupChildren = new ComponentList<FTComponent>(1, comps._f1dc5_);
+											group_comp.GroupChildren.Add(child_comp);
 											child_comp.GroupParent = group_comp;
 											table_circ.Components = new ComponentList<FTComponent>(2, comps._f1dc5_);
 											table_circ.Components.Add(child_comp);

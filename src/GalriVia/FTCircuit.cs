@@ -119,16 +119,16 @@ namespace GalriVia
 					FTComponent comp = (FTComponent)obj;
 					// Parts of a group are judged by their top-level group, so layer and kind come
 					// from that group.
-					comp = comp._f2a3a_(); // no subcomp in a group
+					comp = comp.GetTopGroupParent(); // no subcomp in a group
 							
 					if (SelectionActiverLayerOnly == true && activeLayer != comp.GraphProps.layer) return false; // if only query active layer and don't have the same layer then no
 
-					if (comp.objectType == FTObject.ObjectType.Component && comp._f2a5d_ == null
+					if (comp.objectType == FTObject.ObjectType.Component && comp.OwnerObject == null
 						&& type.HasFlag(FTCircuit._f2021_.MainComponents)) return true;
-					if (comp.objectType == FTObject.ObjectType._e134_ && comp._f2a5d_ == null
+					if (comp.objectType == FTObject.ObjectType._e134_ && comp.OwnerObject == null
 						&& type.HasFlag(FTCircuit._f2021_.MainComponents)) return true;
 
-					if (comp.objectType == FTObject.ObjectType.Component && comp._f2a5d_ != null
+					if (comp.objectType == FTObject.ObjectType.Component && comp.OwnerObject != null
 						&& type.HasFlag(FTCircuit._f2021_.SubComponents)) return true;
 
 					if (comp.objectType == FTObject.ObjectType.Terminal
@@ -148,12 +148,12 @@ namespace GalriVia
 					if (comp.objectType == FTObject.ObjectType.Cable
 						&& type.HasFlag(FTCircuit._f2021_.Cable)) return true;
 					
-					if (comp.objectType == FTObject.ObjectType.Text && comp._f2a5d_ == null
+					if (comp.objectType == FTObject.ObjectType.Text && comp.OwnerObject == null
 						&& type.HasFlag(FTCircuit._f2021_.TextBoxes)) return true;
 
 					// A text owned by another object is a designation only when it has exactly one
 					// non-empty line of auto text.
-					if (comp.objectType == FTObject.ObjectType.Text && comp._f2a5d_ != null 
+					if (comp.objectType == FTObject.ObjectType.Text && comp.OwnerObject != null 
 						&& comp.GraphProps.text_box != null
 						&& comp.GraphProps.text_box._f2775_
 						&& comp.GraphProps.text_box._f276a_ != null 
@@ -163,17 +163,17 @@ namespace GalriVia
 						// A component designation needs the line to end with the marker; a text
 						// owned by a component that fails that test can still match as an
 						// attribute link below.
-						if (comp._f2a5d_ is FTComponent
+						if (comp.OwnerObject is FTComponent
 							&& comp.GraphProps.text_box._f276a_[0].EndsWith(FTConst._f2f83_) 
 							&& type.HasFlag(FTCircuit._f2021_.ComponentDesignations)) return true;
 
-						if (comp._f2a5d_ is FTConnector
+						if (comp.OwnerObject is FTConnector
 							&& type.HasFlag(FTCircuit._f2021_.ConnectorDesignations)) return true;
 
-						if (comp._f2a5d_ is FTLine
+						if (comp.OwnerObject is FTLine
 							&& type.HasFlag(FTCircuit._f2021_.LineDesignations)) return true;
 
-						if (comp._f2a5d_ is FTComponent
+						if (comp.OwnerObject is FTComponent
 							&& type.HasFlag(FTCircuit._f2021_.AttributeLinks)) return true;
 					}
 				}
@@ -325,7 +325,7 @@ namespace GalriVia
 
 							// A cross-reference object counts when it has at least two links or,
 							// failing that, a text box.
-							if (comp._f2a1d_ != null && comp._f2a1d_.Count >= 2) list.Add(comp);
+							if (comp.GroupChildren != null && comp.GroupChildren.Count >= 2) list.Add(comp);
 							else if (comp.GraphProps.text_box != null) list.Add(comp);
 						}
 
@@ -351,7 +351,7 @@ namespace GalriVia
 						{
 							if (list == null) list = new ComponentList<FTComponent>();
 
-							if (comp._f2a1d_ != null && comp._f2a1d_.Count >= 2) list.Add(comp);
+							if (comp.GroupChildren != null && comp.GroupChildren.Count >= 2) list.Add(comp);
 							else if (comp.GraphProps.text_box != null) list.Add(comp);
 						}
 
@@ -752,7 +752,7 @@ namespace GalriVia
                     // The text is bound to the attribute ID with the current designation, so it
                     // shows the value even when the box already existed.
                     text.GraphProps.text_box._f276c_ = new long[] { attr.ID };
-                    text.GraphProps.text_box._f2218_ = new string[] { term.Terminal.designation };
+                    text.GraphProps.text_box.Lines = new string[] { term.Terminal.designation };
 
                     // Reused boxes already sit in the component list; only new ones are added.
                     if (!this.Components.Contains(text))
@@ -813,7 +813,7 @@ namespace GalriVia
                         text.GraphProps.visible = true;
 
                     text.GraphProps.text_box._f276c_ = new long[] { attr.ID };
-                    text.GraphProps.text_box._f2218_ = new string[] { term.Terminal._f2a83_ };
+                    text.GraphProps.text_box.Lines = new string[] { term.Terminal._f2a83_ };
 
                     if (!this.Components.Contains(text))
                         this.Components.Add(text);
@@ -989,7 +989,7 @@ namespace GalriVia
                 lines[2].AddLine(0, -4, 0, -12, lineWidth, Color.Black, LineStyle.STY_STDLINE,
 					_f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
 
-				comp.GraphProps._f2893_(lines, 0);
+				comp.GraphProps.AddPrimitives(lines, 0);
 				comp.GraphProps.extent = new SizeD(12,24);
 
 				// The origin centres the symbol on x and y; any rotation other than 0 swaps width
@@ -1002,7 +1002,7 @@ namespace GalriVia
 				FTConnector con2 = new FTConnector(domain);
 
 				// Connectors need a layer, so one is created when the symbol has none.
-				if (comp.GraphProps.Layers.Length < 1) comp.GraphProps._f2745_("connectors");
+				if (comp.GraphProps.Layers.Length < 1) comp.GraphProps.AddLayer("connectors");
 
 				comp.AddConnector(comp.GraphProps.Layers[0], con);
 				comp.AddConnector(comp.GraphProps.Layers[0], con2);

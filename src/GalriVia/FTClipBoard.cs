@@ -98,38 +98,38 @@ namespace GalriVia {
                 if (!FTCompare._f2c3b_(layer._f1_, 1f)) {
                     _f3729_(_f3570_, layer._f1_);
                 }
-            } else if (layer._f286c_ != null) {
+            } else if (layer.Connectors != null) {
                 // Symbol graphics get their connectors renumbered from 1 within each layer. The
                 // names are changed on the live objects, not on copies, so the renumbering stays
                 // after the save.
                 int n = 1;
-                foreach (FTConnector connector in layer._f286c_) {
+                foreach (FTConnector connector in layer.Connectors) {
                     connector.name = n.ToString();
                     n++;
                 }
             }
 
             #region Segments
-            if (layer._f288f_ != null && layer._f288f_.Length > 0) {
+            if (layer.Primitives != null && layer.Primitives.Length > 0) {
                 Hashtable sel = null;
                 // The connector ID to name map is only built for symbol graphics. It has to be
                 // filled after the renaming above so that segments refer to the new names.
                 // Duplicate connector IDs in one layer would throw from Hashtable.Add.
-                if (only_symbol_graphics && layer._f286c_ != null) {
-                    sel = new Hashtable(layer._f286c_.Length);
-                    foreach (FTConnector connector in layer._f286c_) {
+                if (only_symbol_graphics && layer.Connectors != null) {
+                    sel = new Hashtable(layer.Connectors.Length);
+                    foreach (FTConnector connector in layer.Connectors) {
                         sel.Add(connector.ID, connector.name);
                     }
                 }
-                foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive segment in layer._f288f_) {
+                foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive segment in layer.Primitives) {
                     _f386b_(segment, bin_ref, sel);
                 }
             }
             #endregion
             #region Connectors
-            if (layer._f286c_ != null) {
+            if (layer.Connectors != null) {
                 int i = 1;
-                foreach (FTConnector connector in layer._f286c_) {
+                foreach (FTConnector connector in layer.Connectors) {
                     // The 1-based connector index for each ID is recorded in the caller's
                     // dictionary. Any ID already present is overwritten, so a later layer that
                     // shares the same dictionary replaces an earlier entry.

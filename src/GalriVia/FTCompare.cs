@@ -183,7 +183,7 @@ namespace GalriVia
         {
             try
             {
-                if (p1._f27a1_ != p2._f27a1_) return false;
+                if (p1.ShapeKind != p2.ShapeKind) return false;
                 if (p1._f27a2_ != p2._f27a2_) return false;
                 if (p1._f27a3_ != p2._f27a3_) return false;
                 if (!_f2fca_(p1.color, p2.color)) return false;
@@ -196,36 +196,36 @@ namespace GalriVia
                 if (!_f2fc7_(p1.r1, p2.r1)) return false;
                 if (!_f2fc7_(p1._f2797_, p2._f2797_)) return false;
                 if (!_f2fc7_(p1._f2785_, p2._f2785_)) return false;
-                if (!_f2fc7_(p1._f27a5_, p2._f27a5_)) return false;
+                if (!_f2fc7_(p1.Rotation, p2.Rotation)) return false;
                 if (p1._f27a8_ != p2._f27a8_) return false;
                 // Arrays must be both null or both present; present arrays are compared element by
                 // element with the epsilon.
-                if (p1._f27aa_ != null && p2._f27aa_ == null) return false;
-                if (p1._f27aa_ == null && p2._f27aa_ != null) return false;
-                if (p1._f27aa_ != null && p2._f27aa_ != null)
+                if (p1.PointsX != null && p2.PointsX == null) return false;
+                if (p1.PointsX == null && p2.PointsX != null) return false;
+                if (p1.PointsX != null && p2.PointsX != null)
                 {
-                    if ((p1._f27aa_.Length != p2._f27aa_.Length)) return false;
-                    for (int i = 0; i < p1._f27aa_.Length; i++)
-                        if (!_f2fc7_(p1._f27aa_[i], p2._f27aa_[i])) return false;
+                    if ((p1.PointsX.Length != p2.PointsX.Length)) return false;
+                    for (int i = 0; i < p1.PointsX.Length; i++)
+                        if (!_f2fc7_(p1.PointsX[i], p2.PointsX[i])) return false;
                 }
-                if (p1._f27ab_ != null && p2._f27ab_ == null) return false;
-                if (p1._f27ab_ == null && p2._f27ab_ != null) return false;
-                if (p1._f27ab_ != null && p2._f27ab_ != null)
+                if (p1.PointsY != null && p2.PointsY == null) return false;
+                if (p1.PointsY == null && p2.PointsY != null) return false;
+                if (p1.PointsY != null && p2.PointsY != null)
                 {
-                    if ((p1._f27ab_.Length != p2._f27ab_.Length)) return false;
-                    for (int i = 0; i < p1._f27ab_.Length; i++)
+                    if ((p1.PointsY.Length != p2.PointsY.Length)) return false;
+                    for (int i = 0; i < p1.PointsY.Length; i++)
                     {
-                        if (!_f2fc7_(p1._f27ab_[i], p2._f27ab_[i])) return false;
+                        if (!_f2fc7_(p1.PointsY[i], p2.PointsY[i])) return false;
                     }
                 }
-                if (p1._f2218_ != null && p2._f2218_ == null) return false;
-                if (p1._f2218_ == null && p2._f2218_ != null) return false;
-                if (p1._f2218_ != null && p2._f2218_ != null)
+                if (p1.Lines != null && p2.Lines == null) return false;
+                if (p1.Lines == null && p2.Lines != null) return false;
+                if (p1.Lines != null && p2.Lines != null)
                 {
-                    if ((p1._f2218_.Length != p2._f2218_.Length)) return false;
-                    for (int i = 0; i < p1._f2218_.Length; i++)
+                    if ((p1.Lines.Length != p2.Lines.Length)) return false;
+                    for (int i = 0; i < p1.Lines.Length; i++)
                     {
-                        if (p1._f2218_[i] != p2._f2218_[i]) return false;
+                        if (p1.Lines[i] != p2.Lines[i]) return false;
                     }
                 }
                 return true;
@@ -683,8 +683,8 @@ namespace GalriVia
                     // Primitive counts are compared first so layers of different size fail before
                     // element comparison.
                     if (t1.GraphProps.Layers[i].get_prim_count != t2.GraphProps.Layers[i].get_prim_count) return false;
-                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims1 = t1.GraphProps.Layers[i]._f288f_;
-                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims2 = t2.GraphProps.Layers[i]._f288f_;
+                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims1 = t1.GraphProps.Layers[i].Primitives;
+                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims2 = t2.GraphProps.Layers[i].Primitives;
                     if (!PrimitivesEqual(prims1, prims2)) { return false; }
                 }
                 return true;

@@ -33,23 +33,23 @@ namespace GalriVia
 					// The first layer is cloned before editing so the primitives changed below are
 					// not shared with other components that reference the same layer.
 					GraphProps.Layers[0] = GraphProps.Layers[0].Clone(true, false);
-					ComponentGraphics.GraphicsLayer.Primitive[] primitives = GraphProps.Layers[0]._f288f_;
+					ComponentGraphics.GraphicsLayer.Primitive[] primitives = GraphProps.Layers[0].Primitives;
 					if (primitives.Length > 0)
 					{
 						int last = primitives.Length - 1;
 						// When the last primitive is an arc the symbol is treated as an angular
 						// dimension: up to two leader lines followed by the arc.
-						if (primitives[last]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc)
+						if (primitives[last].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc)
 						{
 							double signY = (double)Math.Sign(scaleY);
-							if (primitives.Length > 1 && primitives[0]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
+							if (primitives.Length > 1 && primitives[0].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
 							{
 								primitives[0].x1 *= scaleX;
 								primitives[0].y1 *= scaleY;
 								primitives[0].x2 *= scaleX;
 								primitives[0].y2 *= scaleY;
 							}
-							if (primitives.Length > 2 && primitives[1]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
+							if (primitives.Length > 2 && primitives[1].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
 							{
 								primitives[1].x1 *= scaleX;
 								primitives[1].y1 *= scaleY;
@@ -58,14 +58,14 @@ namespace GalriVia
 							}
 							// Arc angles are rescaled with the absolute factors; the mirror sign
 							// is handled separately below.
-							primitives[last]._f21a8_ = _c1b1_._f30f3_(primitives[last]._f21a8_, absScaleX * 1d, absScaleY * 1d);
+							primitives[last].StartAngle = _c1b1_._f30f3_(primitives[last].StartAngle, absScaleX * 1d, absScaleY * 1d);
 							primitives[last].end = _c1b1_._f30f3_(primitives[last].end, absScaleX * 1d, absScaleY * 1d);
 							// A vertical flip turns the arc over, so start and end swap and are
 							// reflected: start 30, end 120 becomes start 240, end 330.
 							if (signY < 0d)
 							{
-								double start = primitives[last]._f21a8_;
-								primitives[last]._f21a8_ = 360d - primitives[last].end;
+								double start = primitives[last].StartAngle;
+								primitives[last].StartAngle = 360d - primitives[last].end;
 								primitives[last].end = 360d - start;
 							}
 							if (primitives.Length > 2)
@@ -100,7 +100,7 @@ namespace GalriVia
 							// This reads index 2 before any length check, so a non-arc symbol
 							// needs at least three primitives or the call throws and the catch
 							// below ignores it.
-							if (primitives[2]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
+							if (primitives[2].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
 							{
 								if (primitives.Length > 2)
 								{
@@ -458,7 +458,7 @@ namespace GalriVia
 						a._f2a18_ = text_comp;
 						// Links both ways: the attribute points to the text and the text points
 						// back to this component.
-						text_comp._f2a5d_ = this;
+						text_comp.OwnerObject = this;
 						return true;
 					}
 			return false; 
@@ -483,10 +483,10 @@ namespace GalriVia
 			double offsetY = 0.0;
 			if (owner.GraphProps.Layers != null && owner.GraphProps.Layers.Length > 0 && owner.GraphProps.Layers[0].get_prim_count > 2)
 			{
-				ComponentGraphics.GraphicsLayer.Primitive[] primitives = owner.GraphProps.Layers[0]._f288f_;
+				ComponentGraphics.GraphicsLayer.Primitive[] primitives = owner.GraphProps.Layers[0].Primitives;
 				// The third primitive decides the placement: a line gives a vertical offset, while
 				// an arc places the label at the arc's mid angle.
-				if (primitives[2]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
+				if (primitives[2].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
 				{
 					offsetY = (double)primitives[2].y1 * signY;
 					// A negative line height flips the side, so the label sits on the outer side
@@ -500,7 +500,7 @@ namespace GalriVia
 				{
 					// If the arc wraps past 0 degrees, 360 is added before averaging: start 300,
 					// end 60 gives a mid angle of 0 modulo 360.
-					double midAngle = ((primitives[2]._f21a8_ < primitives[2].end) ? (primitives[2]._f21a8_ + primitives[2].end) : (primitives[2]._f21a8_ + primitives[2].end + 360d)) / 2.0;
+					double midAngle = ((primitives[2].StartAngle < primitives[2].end) ? (primitives[2].StartAngle + primitives[2].end) : (primitives[2].StartAngle + primitives[2].end + 360d)) / 2.0;
 					PointD arcPoint = primitives[2]._f2817_(midAngle, 1.0, 1.0);
 					offsetY = (arcPoint.Y + primitives[2].y1) * signY;
 					signY *= Math.Sign(offsetY * signY);
@@ -606,7 +606,7 @@ namespace GalriVia
 			return list;
 		}
         /// <summary>
-        /// Same as _f2ad6_ but also walks _f2a1d_ recursively, adding each child's linked objects.
+        /// Same as _f2ad6_ but also walks GroupChildren recursively, adding each child's linked objects.
         /// </summary>
         public FTCircuit.ComponentList<FTComponent> _f2ad7_()
 		{
@@ -618,7 +618,7 @@ namespace GalriVia
 				if (_f2ad3_ != null) foreach (FTComponent o in _f2ad3_) list.Add(o);
 				foreach (ComponentAttribute a in _f2a5e_) if (a._f2a18_ != null) list.Add(a._f2a18_);
 				foreach (FTConnector con in this) if (con._f2b02_ != null) list.Add(con._f2b02_);
-				if (_f2a1d_ != null) foreach (FTComponent o in _f2a1d_) list.AddRange(o._f2ad7_());
+				if (GroupChildren != null) foreach (FTComponent o in GroupChildren) list.AddRange(o._f2ad7_());
 			}
 			catch { }
 
@@ -651,7 +651,7 @@ namespace GalriVia
 				c.ID = SharedResources._f25a8_;
 				if (_f26e2_ != null) c._f26e2_ = new _c128_();
 			}
-			c._f2a6e_			= _f2a6e_.Clone();
+			c.AutoDesignation			= AutoDesignation.Clone();
 			c.GraphProps = GraphProps.Clone(copy_primitives, new_id); 
 
 			
@@ -721,16 +721,16 @@ namespace GalriVia
 
 				// The connector array is rebuilt without the connector; an empty result is stored
 				// as null, not as an empty array.
-				if (layer._f286c_ != null)
+				if (layer.Connectors != null)
 				{
-					List<FTConnector> l = new List<FTConnector>(layer._f286c_.Length);
-					l.AddRange(layer._f286c_);
+					List<FTConnector> l = new List<FTConnector>(layer.Connectors.Length);
+					l.AddRange(layer.Connectors);
 					l.Remove(con);
-					if (l.Count == 0) layer._f286c_ = null;
+					if (l.Count == 0) layer.Connectors = null;
 					else
 					{
-						layer._f286c_ = new FTConnector[l.Count];
-						l.CopyTo(layer._f286c_);
+						layer.Connectors = new FTConnector[l.Count];
+						l.CopyTo(layer.Connectors);
 					}
 					l = null;
 				}
@@ -844,7 +844,7 @@ namespace GalriVia
 			{
 				string con_layer = name_arr[0];
 				string con_name  = name_arr[1];
-				foreach (ComponentGraphics.GraphicsLayer layer in GraphProps.Layers) if (layer._f286c_ != null && layer.name == con_layer) foreach (FTConnector con in layer._f286c_) if (con.name == con_name) return con;
+				foreach (ComponentGraphics.GraphicsLayer layer in GraphProps.Layers) if (layer.Connectors != null && layer.name == con_layer) foreach (FTConnector con in layer.Connectors) if (con.name == con_name) return con;
 			}
 
 			return null;
@@ -867,9 +867,9 @@ namespace GalriVia
 			public System.Collections.ArrayList _f2705_;    //undo info
 			public FTComponent.ComponentGraphics   _f2706_;    //undo symbol
 			public PointD			origin;			//position in the diagram of bottom left corner of symbol before mirroring
-			public PointD			_f2707_;		//undo origin
+			public PointD			UndoOrigin;		//undo origin
 			public SizeD			extent;			//extent of the symbol
-			public SizeD			_f2708_;		//undo extent
+			public SizeD			UndoExtent;		//undo extent
 			public List<FTComponent.ComponentGraphics.GraphicsLayer> animation_layers;		//list of animation layers
 			public _c129_[]			_f270e_;		//various properties of the symbol
 			private RectangleD		_f2713_;		//symbol extent before mirroring and rotation
@@ -906,7 +906,7 @@ namespace GalriVia
 			public double bottom { get { return origin.Y + extent.Height; } }
 			public double right { get { return origin.X + extent.Width; } }
 
-			public PointD _f2710_ { get { return new PointD(_f2707_.X + _f2708_.Width / 2f, _f2707_.Y + _f2708_.Height / 2f); } }
+			public PointD _f2710_ { get { return new PointD(UndoOrigin.X + UndoExtent.Width / 2f, UndoOrigin.Y + UndoExtent.Height / 2f); } }
             
 			/// <summary>
 			/// Saves position, size, scale, state and rotation, plus each layer's reference point
@@ -914,8 +914,8 @@ namespace GalriVia
 			/// </summary>
 			public void		_f2711_()
 			{
-				_f2707_ = origin;
-				_f2708_ = extent;
+				UndoOrigin = origin;
+				UndoExtent = extent;
 				_f2715_ = _f0_;
 				_f2716_ = _f1_;
 				_f2656_ = state;
@@ -925,9 +925,9 @@ namespace GalriVia
 				{
 					l._f286e_ = l.reference_x;
 					l.reference_y_before_move = l.reference_y;
-					if (l._f286c_ != null)
+					if (l.Connectors != null)
 					{
-						foreach (FTConnector o in l._f286c_)
+						foreach (FTConnector o in l.Connectors)
 						{
 							o.GraphProps._f2656_ = o.GraphProps.state;
 							if (o.line != null && o.line.GraphProps.point != null)
@@ -943,8 +943,8 @@ namespace GalriVia
             
 			public void		_f2712_()
 			{
-				extent			= _f2708_;
-				origin			= _f2707_;
+				extent			= UndoExtent;
+				origin			= UndoOrigin;
 				_f0_            = _f2715_;
 				_f1_            = _f2716_;
 				rotation		= _f2718_;
@@ -953,8 +953,8 @@ namespace GalriVia
 				{
 					l.reference_x = l._f286e_;
 					l.reference_y = l.reference_y_before_move;
-					if (l._f286c_ != null)
-						foreach (FTConnector o in l._f286c_)
+					if (l.Connectors != null)
+						foreach (FTConnector o in l.Connectors)
 							if (o.line != null && o.line.GraphProps.point != null)
 								o.line._f26a9_();
 				}

@@ -538,27 +538,27 @@ namespace GalriVia
             public System.Drawing.Bitmap bmp;
             public string text;
         }
-        public class _c13e_
+        public class CableData
         {
             public string _f2a90_;
-            public _c13e_ Clone()
+            public CableData Clone()
             {
-                _c13e_ cln = (_c13e_)MemberwiseClone();
+                CableData cln = (CableData)MemberwiseClone();
                 if (wires != null)
                 {
-                    cln.wires = new List<_c13f_>(wires.Count);
+                    cln.wires = new List<CableWire>(wires.Count);
                     // Each wire is cloned, so editing a clone's wires leaves the original
                     // untouched.
                     for (int i = 0; i < wires.Count; i++) cln.wires.Add(wires[i].Clone());
                 }
                 return cln;
             }
-            public List<_c13f_> wires = new List<_c13f_>();
+            public List<CableWire> wires = new List<CableWire>();
             public bool _f2a8f_ = true;
-            public class _c13f_
+            public class CableWire
             {
                 public string _f2a8e_;
-                public _c13f_ Clone() => (_c13f_)MemberwiseClone();
+                public CableWire Clone() => (CableWire)MemberwiseClone();
                 public long _f1045_ = -1L;
                 public long _f2a8c_ = -1L;
                 public long _f2a8d_ = -1L;

@@ -377,7 +377,7 @@ namespace GalriVia
 			/// <summary>
 			/// Appends a new named layer at the end. Null Layers is treated as empty.
 			/// </summary>
-			public ComponentGraphics.GraphicsLayer _f2745_(string name)
+			public ComponentGraphics.GraphicsLayer AddLayer(string name)
 			{
 				ComponentGraphics.GraphicsLayer new_layer = new ComponentGraphics.GraphicsLayer();
 				new_layer.name = name;
@@ -411,8 +411,8 @@ namespace GalriVia
 						//also append the connector jumper in this case too
 						if (delete_arr.Count > 0) break;
 
-						ComponentGraphics.GraphicsLayer.Primitive prim = this.Layers[0]._f288f_[i];
-						if (prim._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
+						ComponentGraphics.GraphicsLayer.Primitive prim = this.Layers[0].Primitives[i];
+						if (prim.ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
 						{
 							if (prim._f265d_ == _f2e83_.CAP_BLIND_PLUG0 || prim._f265d_ == _f2e83_.CAP_BLIND_PLUG1)
 							if (Math.Abs(prim.x1 - con_pt.X) < 0.0001 && Math.Abs(prim.y1 - con_pt.Y) < 0.0001)
@@ -421,154 +421,154 @@ namespace GalriVia
 								// the connector point on that axis. For example, with the
 								// connector at X = -10 and x2 = -4, the line runs from the
 								// connector towards the origin.
-								if ((con_pt.X < 0 && con_pt.X > prim.x2) || (con_pt.X > 0 && con_pt.X < prim.x2)) delete_arr.Add(this.Layers[0]._f288f_[i]);
-								if ((con_pt.Y < 0 && con_pt.Y > prim.y2) || (con_pt.Y > 0 && con_pt.Y < prim.y2)) delete_arr.Add(this.Layers[0]._f288f_[i]);
+								if ((con_pt.X < 0 && con_pt.X > prim.x2) || (con_pt.X > 0 && con_pt.X < prim.x2)) delete_arr.Add(this.Layers[0].Primitives[i]);
+								if ((con_pt.Y < 0 && con_pt.Y > prim.y2) || (con_pt.Y > 0 && con_pt.Y < prim.y2)) delete_arr.Add(this.Layers[0].Primitives[i]);
 							}
 							if (prim._f265c_ == _f2e83_.CAP_BLIND_PLUG0 || prim._f265d_ == _f2e83_.CAP_BLIND_PLUG1)
 							if (Math.Abs(prim.x2 - con_pt.X) < 0.0001 && Math.Abs(prim.y2 - con_pt.Y) < 0.0001)
-								if ((con_pt.X < 0 && con_pt.X > prim.x1) || (con_pt.X > 0 && con_pt.X < prim.x1)) delete_arr.Add(this.Layers[0]._f288f_[i]);
+								if ((con_pt.X < 0 && con_pt.X > prim.x1) || (con_pt.X > 0 && con_pt.X < prim.x1)) delete_arr.Add(this.Layers[0].Primitives[i]);
 						}
 						// This bound keeps every look-ahead index up to i + 4 inside the primitive
 						// array of the first layer.
 						if (i <= this.Layers[0].get_prim_count - 5)
 						{
-							if (prim._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
-								this.Layers[0]._f288f_[i + 1]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
-								this.Layers[0]._f288f_[i + 2]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
-								this.Layers[0]._f288f_[i + 3]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
-								this.Layers[0]._f288f_[i + 4]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle &&
-								Math.Abs(this.Layers[0]._f288f_[i + 4].w - 18.0) < 0.0001 && Math.Abs(this.Layers[0]._f288f_[i + 4].h - 9.0) < 0.0001 &&
-								prim._f27aa_.Length > 1)
-								if (Math.Abs(prim._f27ab_[1] - con_pt.Y) < 0.0001 || Math.Abs(prim._f27aa_[1] - con_pt.X) < 0.0001)
+							if (prim.ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
+								this.Layers[0].Primitives[i + 1].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0].Primitives[i + 2].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0].Primitives[i + 3].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0].Primitives[i + 4].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle &&
+								Math.Abs(this.Layers[0].Primitives[i + 4].w - 18.0) < 0.0001 && Math.Abs(this.Layers[0].Primitives[i + 4].h - 9.0) < 0.0001 &&
+								prim.PointsX.Length > 1)
+								if (Math.Abs(prim.PointsY[1] - con_pt.Y) < 0.0001 || Math.Abs(prim.PointsX[1] - con_pt.X) < 0.0001)
 							{
-									RectangleD rd = new RectangleD(this.Layers[0]._f288f_[i + 4].x1, this.Layers[0]._f288f_[i + 4].y1, this.Layers[0]._f288f_[i + 4].w, this.Layers[0]._f288f_[i + 4].h);
+									RectangleD rd = new RectangleD(this.Layers[0].Primitives[i + 4].x1, this.Layers[0].Primitives[i + 4].y1, this.Layers[0].Primitives[i + 4].w, this.Layers[0].Primitives[i + 4].h);
 									// The two-unit inflation lets a connector point that sits on
 									// or just outside the plug outline still count as inside.
 									rd.Inflate(2.0, 2.0);
 								if (rd.Contains(con_pt))
 								{
-									delete_arr.Add(this.Layers[0]._f288f_[i]);
-									delete_arr.Add(this.Layers[0]._f288f_[i + 1]);
-									delete_arr.Add(this.Layers[0]._f288f_[i + 2]);
-									delete_arr.Add(this.Layers[0]._f288f_[i + 3]);
-									delete_arr.Add(this.Layers[0]._f288f_[i + 4]);
+									delete_arr.Add(this.Layers[0].Primitives[i]);
+									delete_arr.Add(this.Layers[0].Primitives[i + 1]);
+									delete_arr.Add(this.Layers[0].Primitives[i + 2]);
+									delete_arr.Add(this.Layers[0].Primitives[i + 3]);
+									delete_arr.Add(this.Layers[0].Primitives[i + 4]);
 								}
 							}
-							if (prim._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
-								this.Layers[0]._f288f_[i + 1]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
-								this.Layers[0]._f288f_[i + 2]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
-								this.Layers[0]._f288f_[i + 3]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
-								this.Layers[0]._f288f_[i + 4]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle &&
-								Math.Abs(this.Layers[0]._f288f_[i + 4].w - 16.0) < 0.0001 && Math.Abs(this.Layers[0]._f288f_[i + 4].h - 32.0) < 0.0001 &&
-								prim._f27aa_.Length > 1)
-								if (Math.Abs(prim._f27ab_[1] - con_pt.Y) < 0.0001 || Math.Abs(prim._f27aa_[1] - con_pt.X) < 0.0001)
+							if (prim.ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
+								this.Layers[0].Primitives[i + 1].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0].Primitives[i + 2].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0].Primitives[i + 3].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0].Primitives[i + 4].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle &&
+								Math.Abs(this.Layers[0].Primitives[i + 4].w - 16.0) < 0.0001 && Math.Abs(this.Layers[0].Primitives[i + 4].h - 32.0) < 0.0001 &&
+								prim.PointsX.Length > 1)
+								if (Math.Abs(prim.PointsY[1] - con_pt.Y) < 0.0001 || Math.Abs(prim.PointsX[1] - con_pt.X) < 0.0001)
 							{
-									RectangleD rd = new RectangleD(this.Layers[0]._f288f_[i + 4].x1, this.Layers[0]._f288f_[i + 4].y1, this.Layers[0]._f288f_[i + 4].w, this.Layers[0]._f288f_[i + 4].h);
+									RectangleD rd = new RectangleD(this.Layers[0].Primitives[i + 4].x1, this.Layers[0].Primitives[i + 4].y1, this.Layers[0].Primitives[i + 4].w, this.Layers[0].Primitives[i + 4].h);
 									rd.Inflate(2.0, 2.0);
 								if (rd.Contains(con_pt))
 								{
-									delete_arr.Add(this.Layers[0]._f288f_[i]);
-									delete_arr.Add(this.Layers[0]._f288f_[i + 1]);
-									delete_arr.Add(this.Layers[0]._f288f_[i + 2]);
-									delete_arr.Add(this.Layers[0]._f288f_[i + 3]);
-									delete_arr.Add(this.Layers[0]._f288f_[i + 4]);
+									delete_arr.Add(this.Layers[0].Primitives[i]);
+									delete_arr.Add(this.Layers[0].Primitives[i + 1]);
+									delete_arr.Add(this.Layers[0].Primitives[i + 2]);
+									delete_arr.Add(this.Layers[0].Primitives[i + 3]);
+									delete_arr.Add(this.Layers[0].Primitives[i + 4]);
 								}
 							}
-							if (prim._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
-								this.Layers[0]._f288f_[i + 1]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
-								this.Layers[0]._f288f_[i + 2]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
-								this.Layers[0]._f288f_[i + 3]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
-								this.Layers[0]._f288f_[i + 4]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline)
+							if (prim.ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
+								this.Layers[0].Primitives[i + 1].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0].Primitives[i + 2].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0].Primitives[i + 3].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0].Primitives[i + 4].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline)
 								{
-								ComponentGraphics.GraphicsLayer.Primitive rect_prim = this.Layers[0]._f288f_[i + 4];
-								if (prim._f27aa_.Length > 1 && rect_prim._f27aa_.Length > 4)
+								ComponentGraphics.GraphicsLayer.Primitive rect_prim = this.Layers[0].Primitives[i + 4];
+								if (prim.PointsX.Length > 1 && rect_prim.PointsX.Length > 4)
 								{
 									bool delete = false;
-									if (Math.Abs(Math.Abs(rect_prim._f27ab_[0] - rect_prim._f27ab_[1]) - 9.0) < 0.0001 &&
-										Math.Abs(Math.Abs(rect_prim._f27aa_[1] - rect_prim._f27aa_[2]) - 18.0) < 0.0001) delete = true;
-									if (Math.Abs(Math.Abs(rect_prim._f27ab_[1] - rect_prim._f27ab_[2]) - 18.0) < 0.0001 &&
-										Math.Abs(Math.Abs(rect_prim._f27aa_[0] - rect_prim._f27aa_[1]) - 9.0) < 0.0001) delete = true;
-									if (Math.Abs(Math.Abs(rect_prim._f27ab_[1] - rect_prim._f27ab_[2]) - 24.0) < 0.0001 &&
-										Math.Abs(Math.Abs(rect_prim._f27aa_[0] - rect_prim._f27aa_[1]) - 12.0) < 0.0001) delete = true;
+									if (Math.Abs(Math.Abs(rect_prim.PointsY[0] - rect_prim.PointsY[1]) - 9.0) < 0.0001 &&
+										Math.Abs(Math.Abs(rect_prim.PointsX[1] - rect_prim.PointsX[2]) - 18.0) < 0.0001) delete = true;
+									if (Math.Abs(Math.Abs(rect_prim.PointsY[1] - rect_prim.PointsY[2]) - 18.0) < 0.0001 &&
+										Math.Abs(Math.Abs(rect_prim.PointsX[0] - rect_prim.PointsX[1]) - 9.0) < 0.0001) delete = true;
+									if (Math.Abs(Math.Abs(rect_prim.PointsY[1] - rect_prim.PointsY[2]) - 24.0) < 0.0001 &&
+										Math.Abs(Math.Abs(rect_prim.PointsX[0] - rect_prim.PointsX[1]) - 12.0) < 0.0001) delete = true;
 									if (delete)
-									if (Math.Abs(prim._f27ab_[1] - con_pt.Y) < 0.0001 || Math.Abs(prim._f27aa_[1] - con_pt.X) < 0.0001)
+									if (Math.Abs(prim.PointsY[1] - con_pt.Y) < 0.0001 || Math.Abs(prim.PointsX[1] - con_pt.X) < 0.0001)
 									{
-											double min_x = rect_prim._f27aa_[0];
-											double max_x = rect_prim._f27aa_[0];
-											double min_y = rect_prim._f27ab_[0];
-											double max_y = rect_prim._f27ab_[0];
+											double min_x = rect_prim.PointsX[0];
+											double max_x = rect_prim.PointsX[0];
+											double min_y = rect_prim.PointsY[0];
+											double max_y = rect_prim.PointsY[0];
 											// The bounds are taken over every vertex of the
 											// polyline, so the outline's point order does not
 											// matter. The Y array is read with the same index as
 											// the X array.
-											for (int k = 0; k < rect_prim._f27aa_.Length; k++)
+											for (int k = 0; k < rect_prim.PointsX.Length; k++)
 										{
-											if (rect_prim._f27aa_[k] < min_x) min_x = rect_prim._f27aa_[k];
-											if (rect_prim._f27aa_[k] > max_x) max_x = rect_prim._f27aa_[k];
-											if (rect_prim._f27ab_[k] < min_y) min_y = rect_prim._f27ab_[k];
-											if (rect_prim._f27ab_[k] > max_y) max_y = rect_prim._f27ab_[k];
+											if (rect_prim.PointsX[k] < min_x) min_x = rect_prim.PointsX[k];
+											if (rect_prim.PointsX[k] > max_x) max_x = rect_prim.PointsX[k];
+											if (rect_prim.PointsY[k] < min_y) min_y = rect_prim.PointsY[k];
+											if (rect_prim.PointsY[k] > max_y) max_y = rect_prim.PointsY[k];
 										}
 											RectangleD rd = new RectangleD(min_x, min_y, max_x - min_x, max_y - min_y);
 											rd.Inflate(2.0, 2.0);
 										if (rd.Contains(con_pt))
 										{
-											delete_arr.Add(this.Layers[0]._f288f_[i]);
-											delete_arr.Add(this.Layers[0]._f288f_[i + 1]);
-											delete_arr.Add(this.Layers[0]._f288f_[i + 2]);
-											delete_arr.Add(this.Layers[0]._f288f_[i + 3]);
-											delete_arr.Add(this.Layers[0]._f288f_[i + 4]);
+											delete_arr.Add(this.Layers[0].Primitives[i]);
+											delete_arr.Add(this.Layers[0].Primitives[i + 1]);
+											delete_arr.Add(this.Layers[0].Primitives[i + 2]);
+											delete_arr.Add(this.Layers[0].Primitives[i + 3]);
+											delete_arr.Add(this.Layers[0].Primitives[i + 4]);
 										}
 									}
 								}
 							}
-							if (prim._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
-								this.Layers[0]._f288f_[i + 1]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
-								this.Layers[0]._f288f_[i + 2]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
-								this.Layers[0]._f288f_[i + 3]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
-								this.Layers[0]._f288f_[i + 4]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
-								Math.Abs(this.Layers[0]._f288f_[i + 1].y1 - this.Layers[0]._f288f_[i + 1].y2) - 6.0 < 0.0001)
+							if (prim.ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0].Primitives[i + 1].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0].Primitives[i + 2].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0].Primitives[i + 3].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
+								this.Layers[0].Primitives[i + 4].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
+								Math.Abs(this.Layers[0].Primitives[i + 1].y1 - this.Layers[0].Primitives[i + 1].y2) - 6.0 < 0.0001)
 							{
-								ComponentGraphics.GraphicsLayer.Primitive prim0 = this.Layers[0]._f288f_[i + 3];
-								ComponentGraphics.GraphicsLayer.Primitive prim1 = this.Layers[0]._f288f_[i + 4];
-								if (prim0._f27ab_.Length > 1 && prim1._f27aa_.Length > 3) 
-									if (Math.Abs(prim0._f27ab_[1] - con_pt.Y) < 0.0001 || Math.Abs(prim1._f27aa_[3] - con_pt.X) < 0.0001)
+								ComponentGraphics.GraphicsLayer.Primitive prim0 = this.Layers[0].Primitives[i + 3];
+								ComponentGraphics.GraphicsLayer.Primitive prim1 = this.Layers[0].Primitives[i + 4];
+								if (prim0.PointsY.Length > 1 && prim1.PointsX.Length > 3) 
+									if (Math.Abs(prim0.PointsY[1] - con_pt.Y) < 0.0001 || Math.Abs(prim1.PointsX[3] - con_pt.X) < 0.0001)
 								{
 									// The rectangle runs from X = prim1[2] and Y = prim0[1], with
 									// width prim1[2] - prim1[3] and height prim0[0] - prim0[1],
 									// before the inflation.
-									RectangleD rd = new RectangleD(prim1._f27aa_[2], prim0._f27ab_[1], prim1._f27aa_[2] - prim1._f27aa_[3], prim0._f27ab_[0] - prim0._f27ab_[1]);
+									RectangleD rd = new RectangleD(prim1.PointsX[2], prim0.PointsY[1], prim1.PointsX[2] - prim1.PointsX[3], prim0.PointsY[0] - prim0.PointsY[1]);
 									rd.Inflate(2.0, 2.0);
 									if (rd.Contains(con_pt))
 									{
-										delete_arr.Add(this.Layers[0]._f288f_[i]);
-										delete_arr.Add(this.Layers[0]._f288f_[i + 1]);
-										delete_arr.Add(this.Layers[0]._f288f_[i + 2]);
-										delete_arr.Add(this.Layers[0]._f288f_[i + 3]);
-										delete_arr.Add(this.Layers[0]._f288f_[i + 4]);
+										delete_arr.Add(this.Layers[0].Primitives[i]);
+										delete_arr.Add(this.Layers[0].Primitives[i + 1]);
+										delete_arr.Add(this.Layers[0].Primitives[i + 2]);
+										delete_arr.Add(this.Layers[0].Primitives[i + 3]);
+										delete_arr.Add(this.Layers[0].Primitives[i + 4]);
 									}
 								}
 							}
-							if (prim._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
-								this.Layers[0]._f288f_[i + 1]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
-								this.Layers[0]._f288f_[i + 2]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
-								this.Layers[0]._f288f_[i + 3]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
-								this.Layers[0]._f288f_[i + 4]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
-								Math.Abs(this.Layers[0]._f288f_[i + 2].y1 - this.Layers[0]._f288f_[i + 2].y2) - 6.0 < 0.0001)
+							if (prim.ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
+								this.Layers[0].Primitives[i + 1].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0].Primitives[i + 2].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0].Primitives[i + 3].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0].Primitives[i + 4].ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
+								Math.Abs(this.Layers[0].Primitives[i + 2].y1 - this.Layers[0].Primitives[i + 2].y2) - 6.0 < 0.0001)
 							{
 								ComponentGraphics.GraphicsLayer.Primitive prim0 = prim;
-								ComponentGraphics.GraphicsLayer.Primitive prim1 = this.Layers[0]._f288f_[i + 4];
-								if (prim0._f27ab_.Length > 1 && prim1._f27aa_.Length > 3) 
-									if (Math.Abs(prim0._f27ab_[1] - con_pt.Y) < 0.0001 || Math.Abs(prim1._f27aa_[3] - con_pt.X) < 0.0001)
+								ComponentGraphics.GraphicsLayer.Primitive prim1 = this.Layers[0].Primitives[i + 4];
+								if (prim0.PointsY.Length > 1 && prim1.PointsX.Length > 3) 
+									if (Math.Abs(prim0.PointsY[1] - con_pt.Y) < 0.0001 || Math.Abs(prim1.PointsX[3] - con_pt.X) < 0.0001)
 								{
-									RectangleD rd = new RectangleD(prim1._f27aa_[2], prim0._f27ab_[1], prim1._f27aa_[2] - prim1._f27aa_[3], prim0._f27ab_[0] - prim0._f27ab_[1]);
+									RectangleD rd = new RectangleD(prim1.PointsX[2], prim0.PointsY[1], prim1.PointsX[2] - prim1.PointsX[3], prim0.PointsY[0] - prim0.PointsY[1]);
 									rd.Inflate(2.0, 2.0);
 									if (rd.Contains(con_pt))
 									{
-										delete_arr.Add(this.Layers[0]._f288f_[i]);
-										delete_arr.Add(this.Layers[0]._f288f_[i + 1]);
-										delete_arr.Add(this.Layers[0]._f288f_[i + 2]);
-										delete_arr.Add(this.Layers[0]._f288f_[i + 3]);
-										delete_arr.Add(this.Layers[0]._f288f_[i + 4]);
+										delete_arr.Add(this.Layers[0].Primitives[i]);
+										delete_arr.Add(this.Layers[0].Primitives[i + 1]);
+										delete_arr.Add(this.Layers[0].Primitives[i + 2]);
+										delete_arr.Add(this.Layers[0].Primitives[i + 3]);
+										delete_arr.Add(this.Layers[0].Primitives[i + 4]);
 									}
 								}
 							}
@@ -613,21 +613,21 @@ namespace GalriVia
 						// the target's. For example, a reference of (10,5) against a target of
 						// (4,2) moves its primitives by (6,3). The target itself moves by (0,0).
 						layer_obj._f2855_(layer_obj.reference_x - target.reference_x, layer_obj.reference_y - target.reference_y);
-						if (layer_obj.get_prim_count > 0) arr_list.AddRange(layer_obj._f288f_);
-					    if (layer_obj._f286c_ != null)
+						if (layer_obj.get_prim_count > 0) arr_list.AddRange(layer_obj.Primitives);
+					    if (layer_obj.Connectors != null)
 					    {
-					        con_list.AddRange(layer_obj._f286c_);
+					        con_list.AddRange(layer_obj.Connectors);
 					        layer_obj._f286b_ = null; //force update of connectors
 					    }
 					}
 				    // Every other layer object is dropped here. Only their primitives and
 				    // connectors survive, copied into the target.
 				    this.Layers = new ComponentGraphics.GraphicsLayer[] {target};
-					target._f2892_(arr_list.ToArray());
+					target.SetPrimitives(arr_list.ToArray());
 				    // This replaces the target's own connector array with the collected list. The
 				    // list already contains the target's connectors, because the target is also
 				    // visited in the loop.
-				    target._f286c_ = con_list.ToArray();
+				    target.Connectors = con_list.ToArray();
 					return target;
 				}
 				catch { }
@@ -635,7 +635,7 @@ namespace GalriVia
 			}
 
 			/// <summary>
-			/// Scales the layers, the optional font height, the origin, the extent and _f2707_
+			/// Scales the layers, the optional font height, the origin, the extent and UndoOrigin
 			/// about the coordinate zero point. For example, with a scale of 2 the origin (3,4)
 			/// becomes (6,8).
 			/// </summary>
@@ -660,11 +660,11 @@ namespace GalriVia
 				this.origin.Y *= scale;
 				this.extent.Width *= scale;
 				this.extent.Height *= scale;
-				// _f2708_ is set to the extent after scaling, so the two stay equal after this
+				// UndoExtent is set to the extent after scaling, so the two stay equal after this
 				// call.
-				this._f2708_ = this.extent;
-				this._f2707_.X *= scale;
-				this._f2707_.Y *= scale;
+				this.UndoExtent = this.extent;
+				this.UndoOrigin.X *= scale;
+				this.UndoOrigin.Y *= scale;
 			}
 
 			/// <summary>
@@ -708,9 +708,9 @@ namespace GalriVia
 				{
 					foreach (ComponentGraphics.GraphicsLayer layer_obj in this.Layers)
 					{
-						if (layer_obj._f286c_ != null)
+						if (layer_obj.Connectors != null)
 						{
-							foreach (FTConnector con in layer_obj._f286c_)
+							foreach (FTConnector con in layer_obj.Connectors)
 								if (con.ID == conID) return layer_obj;
 						}
 					}
@@ -760,11 +760,11 @@ namespace GalriVia
 				{
 					GraphicsLayer.Primitive[] temp = new ComponentGraphics.GraphicsLayer.Primitive[layer_obj.get_prim_count];
 					int count = 0;
-					foreach (ComponentGraphics.GraphicsLayer.Primitive Primitive in layer_obj._f288f_)
+					foreach (ComponentGraphics.GraphicsLayer.Primitive Primitive in layer_obj.Primitives)
 					{
 						temp[count] = Primitive.Clone();
 						
-						switch (Primitive._f27a1_)
+						switch (Primitive.ShapeKind)
 						{
 							case ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line:
 								temp[count].x1 += dx;
@@ -800,13 +800,13 @@ namespace GalriVia
 								break;
 
 							case ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline:
-								for (int j = 0; j < temp[count]._f27aa_.Length; j++)
+								for (int j = 0; j < temp[count].PointsX.Length; j++)
 								{
-									temp[count]._f27aa_[j] = temp[count]._f27aa_[j] + dx;
+									temp[count].PointsX[j] = temp[count].PointsX[j] + dx;
 									if (flip_y)
-										temp[count]._f27ab_[j] = -temp[count]._f27ab_[j] - dy;
+										temp[count].PointsY[j] = -temp[count].PointsY[j] - dy;
 									else
-										temp[count]._f27ab_[j] = temp[count]._f27ab_[j] + dy;
+										temp[count].PointsY[j] = temp[count].PointsY[j] + dy;
 								}
 								break;
 
@@ -829,7 +829,7 @@ namespace GalriVia
 						count++;
 					}
 					layer_obj._f2891_();
-					layer_obj._f2893_(temp);
+					layer_obj.AddPrimitives(temp);
 				}
 			}
 

@@ -212,12 +212,12 @@ namespace GalriVia
                 {
                     ComponentGraphics.GraphicsLayer grp = body_CON1.GraphProps.Layers[0].Clone(true, true);
                     // position connectors based on X position
-                    if (grp._f286c_ != null)
+                    if (grp.Connectors != null)
                     {
                         char c = 'A';
                         bool lefta = false;
                         bool rightb = false;
-                        foreach (FTConnector con in grp._f286c_)
+                        foreach (FTConnector con in grp.Connectors)
                         {
                             // Ports left of half the body width (27 units) are labelled A, and
                             // ports at or right of it are labelled B. The left/right flags then
@@ -234,17 +234,17 @@ namespace GalriVia
                             }
                             con._f2b08_ = c++.ToString();
                         }
-                        if (grp._f286c_[0]._f1d51_ == MediumType.Pneumatic)
+                        if (grp.Connectors[0]._f1d51_ == MediumType.Pneumatic)
                         {
                             _f261a_.MoName = "Pneu.Actuator.CYL_CONF";
-                            _c1aa_.Verify(_f261a_._f2a0c_("connector_left", lefta) != null);
-                            _c1aa_.Verify(_f261a_._f2a0c_("connector_right",rightb) != null);
+                            _c1aa_.Verify(_f261a_.SetParameter("connector_left", lefta) != null);
+                            _c1aa_.Verify(_f261a_.SetParameter("connector_right",rightb) != null);
                         }
-                        else if (grp._f286c_[0]._f1d51_ == MediumType.Hydraulic)
+                        else if (grp.Connectors[0]._f1d51_ == MediumType.Hydraulic)
                         {
                             _f261a_.MoName = "Hyd.Actuator.CYL_CONF";
-                            _c1aa_.Verify(_f261a_._f2a0c_("connector_left", lefta) != null);
-                            _c1aa_.Verify(_f261a_._f2a0c_("connector_right",rightb) != null);
+                            _c1aa_.Verify(_f261a_.SetParameter("connector_left", lefta) != null);
+                            _c1aa_.Verify(_f261a_.SetParameter("connector_right",rightb) != null);
                         }
                     }
 
@@ -261,7 +261,7 @@ namespace GalriVia
 
                     layers.Add(grp);
                 }
-                _c1aa_.Verify(_f261a_._f2a0c_("cylNumber", is_tandem? 2: 1) != null);
+                _c1aa_.Verify(_f261a_.SetParameter("cylNumber", is_tandem? 2: 1) != null);
 
                 if (piston != null)
                 {
@@ -305,8 +305,8 @@ namespace GalriVia
                     grp.reference_x += pp * pin_width;
                     layers.Add(grp);
                 }
-                _c1aa_.Verify(_f261a_._f2a0c_("damping_left", body_CU4 != null) != null);
-                _c1aa_.Verify(_f261a_._f2a0c_("damping_right", body_CU4 != null) != null);
+                _c1aa_.Verify(_f261a_.SetParameter("damping_left", body_CU4 != null) != null);
+                _c1aa_.Verify(_f261a_.SetParameter("damping_right", body_CU4 != null) != null);
 
                 if (piston_rod != null)
                 {
@@ -391,8 +391,8 @@ namespace GalriVia
 
                     layers.Add(grp);
                 }
-                _c1aa_.Verify(_f261a_._f2a0c_("rod_right", piston_rod != null) != null);
-                _c1aa_.Verify(_f261a_._f2a0c_("rod_left", piston_rod != null && is_double) != null);
+                _c1aa_.Verify(_f261a_.SetParameter("rod_right", piston_rod != null) != null);
+                _c1aa_.Verify(_f261a_.SetParameter("rod_left", piston_rod != null && is_double) != null);
 
                 if (body_SPL_S != null)
                 {
@@ -417,7 +417,7 @@ namespace GalriVia
 
                     layers.Add(grp);
                 }
-                _c1aa_.Verify(_f261a_._f2a0c_("spring_left", body_SPL_S != null) != null);
+                _c1aa_.Verify(_f261a_.SetParameter("spring_left", body_SPL_S != null) != null);
 
                 if (body_SPR_S != null)
                 {
@@ -444,7 +444,7 @@ namespace GalriVia
 
                     layers.Add(grp);
                 }
-                _c1aa_.Verify(_f261a_._f2a0c_("spring_right", body_SPR_S != null) != null);
+                _c1aa_.Verify(_f261a_.SetParameter("spring_right", body_SPR_S != null) != null);
 
                 if (layers.Count > 0)
                 {
@@ -455,11 +455,11 @@ namespace GalriVia
                     // with the same name takes over their connector objects, so wires and labels
                     // stay attached.
                     foreach (ComponentGraphics.GraphicsLayer grp in GraphProps.Layers)
-                        if (grp._f286c_ != null && grp._f286c_.Length > 0)
+                        if (grp.Connectors != null && grp.Connectors.Length > 0)
                         {
                             prevlay.Add(grp.name, grp);
                             if (grp.name.StartsWith("CON"))
-                                con_1org = grp._f286c_[0].Origin;
+                                con_1org = grp.Connectors[0].Origin;
                         }
                     FTConnector fc1 = null;
                     FTConnector fc2 = null;
@@ -471,21 +471,21 @@ namespace GalriVia
                         if (prevlay.ContainsKey(grp.name))
                         {
                             ComponentGraphics.GraphicsLayer grp2 = prevlay[grp.name];
-                            grp._f286c_ = grp2._f286c_;
+                            grp.Connectors = grp2.Connectors;
                             grp._f286e_ = grp2._f286e_;
                             grp.reference_y_before_move = grp2.reference_y_before_move;
 
-                            foreach (FTConnector con in grp2._f286c_)
+                            foreach (FTConnector con in grp2.Connectors)
                                 con.layer = grp; // refresh members (especially reference_x)
                             prevlay.Remove(grp.name);
                         }
-                        else if (grp._f286c_ != null)
+                        else if (grp.Connectors != null)
                         {
-                            foreach (FTConnector con in grp._f286c_)
+                            foreach (FTConnector con in grp.Connectors)
                                 con.component = this;
-                            fc1 = grp._f286c_[0];
-                            if (grp._f286c_.Length > 1)
-                                fc2 = grp._f286c_[1];
+                            fc1 = grp.Connectors[0];
+                            if (grp.Connectors.Length > 1)
+                                fc2 = grp.Connectors[1];
                         }
                     }
                     // Old connector layers that have no same-named successor give up their first
@@ -495,8 +495,8 @@ namespace GalriVia
                     if (remove_lost_connector_obects && prevlay.Count > 0)
                     {
                         foreach (ComponentGraphics.GraphicsLayer grp in prevlay.Values)
-                            foreach (FTConnector con in grp._f286c_)
-                                if (con == grp._f286c_[0] && fc1 != null)
+                            foreach (FTConnector con in grp.Connectors)
+                                if (con == grp.Connectors[0] && fc1 != null)
                                 {
                                     fc1.designation = con.designation;
                                     if (con.connection != null)
@@ -516,11 +516,11 @@ namespace GalriVia
                                     if (con._f2b02_ != null)
                                     {
                                         fc1._f2b02_ = con._f2b02_;
-                                        fc1._f2b02_._f2a5d_ = fc1;
+                                        fc1._f2b02_.OwnerObject = fc1;
                                         con._f2b02_ = null;
                                     }
                                 }
-                                else if (grp._f286c_.Length > 1 && con == grp._f286c_[1] && fc2 != null)
+                                else if (grp.Connectors.Length > 1 && con == grp.Connectors[1] && fc2 != null)
                                 {
                                     fc2.designation = con.designation;
                                     if (con.connection != null)
@@ -538,7 +538,7 @@ namespace GalriVia
                                     if (con._f2b02_ != null)
                                     {
                                         fc2._f2b02_ = con._f2b02_;
-                                        fc2._f2b02_._f2a5d_ = fc2;
+                                        fc2._f2b02_.OwnerObject = fc2;
                                         con._f2b02_ = null;
                                     }
                                 }
@@ -549,21 +549,21 @@ namespace GalriVia
                                         con._f2b28_();
                                     if (con._f2b02_ != null)
                                     {
-                                        if (con._f2b02_.GroupParent != null && con._f2b02_.GroupParent._f2a1d_.Contains(con._f2b02_))
-                                            con._f2b02_.GroupParent._f2a1d_.Remove(con._f2b02_); 
+                                        if (con._f2b02_.GroupParent != null && con._f2b02_.GroupParent.GroupChildren.Contains(con._f2b02_))
+                                            con._f2b02_.GroupParent.GroupChildren.Remove(con._f2b02_); 
                                         FTCircuit._f2162_(circ_comps, con._f2b02_);
                                     }
                                     FTComponent tf = null;
                                     if ((tf = con._f2b14_(circ_comps)) != null) // removes textfield from circuit
                                     {
-                                        if (con.component.GroupParent != null && con.component.GroupParent._f2a1d_.Contains(tf))
-                                            con.component.GroupParent._f2a1d_.Remove(tf); 
+                                        if (con.component.GroupParent != null && con.component.GroupParent.GroupChildren.Contains(tf))
+                                            con.component.GroupParent.GroupChildren.Remove(tf); 
                                         FTCircuit._f2162_(circ_comps, tf);
                                     }
                                 }
                     }
                     // also remove from groups
-                    if (GroupParent != null && GroupParent._f2a1d_.Count < 2)
+                    if (GroupParent != null && GroupParent.GroupChildren.Count < 2)
                     {
                         FTCircuit._f2162_(circ_comps, GroupParent);
                         GroupParent = null;
@@ -574,15 +574,15 @@ namespace GalriVia
                     // put back so that only the layers change size.
                     PointD bodyorg = GraphProps.origin;
                     SizeD bodymax = GraphProps.extent;
-                    PointD rodorg = GraphProps._f2707_;
-                    SizeD rodext = GraphProps._f2708_;
+                    PointD rodorg = GraphProps.UndoOrigin;
+                    SizeD rodext = GraphProps.UndoExtent;
 
                     GraphProps._f2748_(scale, true, false);
 
                     GraphProps.origin = bodyorg;
                     GraphProps.extent = bodymax;
-                    GraphProps._f2707_ = rodorg;
-                    GraphProps._f2708_ = rodext;
+                    GraphProps.UndoOrigin = rodorg;
+                    GraphProps.UndoExtent = rodext;
 
                     // Old connectors get their saved positions back after scaling.
                     foreach (FTConnector con in this)
@@ -613,8 +613,8 @@ namespace GalriVia
                         grp.reference_y -= cy;
                         // connectXOffs is how far the port layer's first connector moved in x
                         // compared with the old symbol.
-                        if (grp.name.StartsWith("CON") && grp._f286c_ != null && grp._f286c_.Length > 0)
-                            connectXOffs = grp._f286c_[0].Origin.X - con_1org.X;
+                        if (grp.name.StartsWith("CON") && grp.Connectors != null && grp.Connectors.Length > 0)
+                            connectXOffs = grp.Connectors[0].Origin.X - con_1org.X;
                     }
                     RectangleD actual = GraphProps.GetRealExtent();
                     // If the port did not move, the origin only compensates for the change in

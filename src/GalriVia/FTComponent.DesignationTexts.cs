@@ -173,7 +173,7 @@ namespace GalriVia
                 if (is_up2t)
                 {
                     con.component.designation = designation_text;
-                    con.component._f2a6e_._f2a67_ = false;
+                    con.component.AutoDesignation._f2a67_ = false;
                     texts[0] = con.component.designation + FTConst._f2f84_;
                 }
                 else texts[0] = con.component.designation + "." + con.designation + FTConst._f2f84_;
@@ -213,7 +213,7 @@ namespace GalriVia
                         gen_component.GraphProps.text_box = new ComponentGraphics.FTTextBox(texts, "Arial", font_size, FontStyle.Regular, 0.0f, Color.Black
                               , phorizontal, pvertical, ComponentGraphics.FTTextBox.TextType._e15a_);
                         con.component._f262c_ = gen_component;
-                        gen_component._f2a5d_ = con.component;
+                        gen_component.OwnerObject = con.component;
                     }
                     else
                     {
@@ -222,7 +222,7 @@ namespace GalriVia
                         gen_component.GraphProps.text_box = new ComponentGraphics.FTTextBox(texts, "Arial", font_size, FontStyle.Regular, 0.0f, Color.Black
                             , phorizontal, pvertical, ComponentGraphics.FTTextBox.TextType._e15a_);
                         con._f2b02_ = gen_component;
-                        gen_component._f2a5d_ = con;
+                        gen_component.OwnerObject = con;
                     }
 
                     circ.Components.Add(gen_component);
@@ -244,7 +244,7 @@ namespace GalriVia
                        false,false);
 
                     // Reset here because _f2a43_ above may have changed the text box.
-                    gen_component.GraphProps.text_box._f2218_ = new string[] { con.designation };
+                    gen_component.GraphProps.text_box.Lines = new string[] { con.designation };
                     gen_component.GraphProps._f2740_();
 
                 }
@@ -312,7 +312,7 @@ namespace GalriVia
                 gen_component.GraphProps.text_box = new ComponentGraphics.FTTextBox(texts, "Arial", font_size, FontStyle.Regular, 0.0f, Color.Black
                     , pH, pV, ComponentGraphics.FTTextBox.TextType._e15a_);
                 _ft_con._f2b02_ = gen_component;
-                gen_component._f2a5d_ = _ft_con;
+                gen_component.OwnerObject = _ft_con;
 
                 tb_components.Add(gen_component);
 
@@ -337,7 +337,7 @@ namespace GalriVia
                                                false, false);
                 }
 
-                gen_component.GraphProps.text_box._f2218_ = new string[] { _ft_con.designation };
+                gen_component.GraphProps.text_box.Lines = new string[] { _ft_con.designation };
                 gen_component.GraphProps._f2740_();
                 // Copied last so that the steps above do not override the component's visibility.
                 gen_component.GraphProps.visible = GraphProps.visible;
@@ -381,7 +381,7 @@ namespace GalriVia
                 if (insert_comp == this)
                 {
                     _f262c_ = gen_component;
-                    gen_component._f2a5d_ = insert_comp;
+                    gen_component.OwnerObject = insert_comp;
                 }
 
                 circ._f21c0_();
@@ -467,9 +467,9 @@ namespace GalriVia
                 layer._f2855_(layer.reference_x - r.Left, layer.reference_y - r.Top);
                 layer.reference_x = 0;
                 layer.reference_y = 0;
-                if (layer._f286c_ != null)
+                if (layer.Connectors != null)
                 {
-                    foreach (FTConnector con in layer._f286c_)
+                    foreach (FTConnector con in layer.Connectors)
                     {
                         // Connectors are re-owned by this component because their layer is
                         // discarded.
@@ -477,20 +477,20 @@ namespace GalriVia
                         if (!used_prims.ContainsKey(con.GraphProps._f2af3_))
                             used_prims.Add(con.GraphProps._f2af3_, prim_index);
                     }
-                    connectors.AddRange(layer._f286c_);
+                    connectors.AddRange(layer.Connectors);
                 }
                 if (layer.get_prim_count <= 0)
                     continue;
-                foreach (ComponentGraphics.GraphicsLayer.Primitive prim in layer._f288f_)
+                foreach (ComponentGraphics.GraphicsLayer.Primitive prim in layer.Primitives)
                 {
                     // Markers are not carried into the merged layer.
-                    if (prim._f27a1_ != ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Marker)
+                    if (prim.ShapeKind != ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Marker)
                     {
                         // Clones keep the source layers' primitives unchanged; used_prims drops
                         // duplicate clones by the primitive's equality.
                         ComponentGraphics.GraphicsLayer.Primitive prim_copy = prim.Clone();
 
-                        if (prim_copy._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text)
+                        if (prim_copy.ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text)
                         {
                             prim_copy._f97_ = prim._f97_;
                             prim_copy._f2785_ = prim._f2785_;
@@ -526,7 +526,7 @@ namespace GalriVia
 
                     foreach (ComponentGraphics.GraphicsLayer.Primitive l in lines)
                     {
-                        if (l._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line &&
+                        if (l.ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line &&
                             l._f265c_ == _f2e83_.CAP_NONE && l._f265d_ == _f2e83_.CAP_NONE)
                         {
                             long raw_x1 = (long)Math.Round(l.x1 * precision);
@@ -573,7 +573,7 @@ namespace GalriVia
                                         {
                                             // The new line lies fully inside an existing segment,
                                             // so it adds nothing and is dropped.
-                                            if (y1 >= segment._f21a8_ && y2 <= segment.end)
+                                            if (y1 >= segment.StartAngle && y2 <= segment.end)
                                             {
                                                 add_segment = false;
                                                 break;
@@ -581,16 +581,16 @@ namespace GalriVia
                                             // The new line overlaps the segment's end; e.g.
                                             // segment 0..50 and line 30..80 become one interval
                                             // 0..80 that is re-checked.
-                                            if (y1 >= segment._f21a8_ && y1 <= segment.end && y2 >= segment.end)
+                                            if (y1 >= segment.StartAngle && y1 <= segment.end && y2 >= segment.end)
                                             {
                                                 segments.Remove(segment);
-                                                y1 = segment._f21a8_;
+                                                y1 = segment.StartAngle;
                                                 merged = true;
                                                 break;
                                             }
                                             // The new line overlaps the segment's start; e.g. line
                                             // 10..40 and segment 30..90 become 10..90.
-                                            if (y1 <= segment._f21a8_ && y2 >= segment._f21a8_ && y2 <= segment.end)
+                                            if (y1 <= segment.StartAngle && y2 >= segment.StartAngle && y2 <= segment.end)
                                             {
                                                 segments.Remove(segment);
                                                 y2 = segment.end;
@@ -599,7 +599,7 @@ namespace GalriVia
                                             }
                                             // The new line covers the whole segment, so the old
                                             // segment is removed and the wider line stays.
-                                            if (y1 <= segment._f21a8_ && y2 >= segment.end)
+                                            if (y1 <= segment.StartAngle && y2 >= segment.end)
                                             {
                                                 segments.Remove(segment);
                                                 merged = true;
@@ -634,26 +634,26 @@ namespace GalriVia
                                             l.style == segment.style &&
                                             FTCompare._f2fca_(l.color, segment.color))
                                         {
-                                            if (x1 >= segment._f21a8_ && x2 <= segment.end)
+                                            if (x1 >= segment.StartAngle && x2 <= segment.end)
                                             {
                                                 add_segment = false;
                                                 break;
                                             }
-                                            if (x1 >= segment._f21a8_ && x1 <= segment.end && x2 >= segment.end)
+                                            if (x1 >= segment.StartAngle && x1 <= segment.end && x2 >= segment.end)
                                             {
                                                 segments.Remove(segment);
-                                                x1 = segment._f21a8_;
+                                                x1 = segment.StartAngle;
                                                 merged = true;
                                                 break;
                                             }
-                                            if (x1 <= segment._f21a8_ && x2 >= segment._f21a8_ && x2 <= segment.end)
+                                            if (x1 <= segment.StartAngle && x2 >= segment.StartAngle && x2 <= segment.end)
                                             {
                                                 segments.Remove(segment);
                                                 x2 = segment.end;
                                                 merged = true;
                                                 break;
                                             }
-                                            if (x1 <= segment._f21a8_ && x2 >= segment.end)
+                                            if (x1 <= segment.StartAngle && x2 >= segment.end)
                                             {
                                                 segments.Remove(segment);
                                                 merged = true;
@@ -680,7 +680,7 @@ namespace GalriVia
                         foreach (_c130_ segment in segments)
                         {
                             ComponentGraphics.GraphicsLayer.Primitive line = new ComponentGraphics.GraphicsLayer.Primitive();
-                            line.AddLine(x / precision, segment._f21a8_ / precision, x / precision, segment.end / precision,
+                            line.AddLine(x / precision, segment.StartAngle / precision, x / precision, segment.end / precision,
                                 segment._f29b5_ / precision, segment.color, segment.style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                             rsp.Add(line);
                         }
@@ -692,7 +692,7 @@ namespace GalriVia
                         foreach (_c130_ segment in segments)
                         {
                             ComponentGraphics.GraphicsLayer.Primitive line = new ComponentGraphics.GraphicsLayer.Primitive();
-                            line.AddLine(segment._f21a8_ / precision, y / precision, segment.end / precision, y / precision,
+                            line.AddLine(segment.StartAngle / precision, y / precision, segment.end / precision, y / precision,
                                 segment._f29b5_ / precision, segment.color, segment.style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                             rsp.Add(line);
                         }
@@ -718,9 +718,9 @@ namespace GalriVia
             // layer is created.
             comp.GraphProps.extent = new SizeD(Math.Abs(r.Extent.Width), Math.Abs(r.Extent.Height));
             comp.GraphProps.Layers = null;
-            comp.GraphProps._f2745_("default");
-            comp.GraphProps.Layers[0]._f2892_(rsp);
-            comp.GraphProps.Layers[0]._f286c_ = connectors.ToArray();
+            comp.GraphProps.AddLayer("default");
+            comp.GraphProps.Layers[0].SetPrimitives(rsp);
+            comp.GraphProps.Layers[0].Connectors = connectors.ToArray();
             r = comp.GraphProps.GetRealExtent();
         }
         public void _f211c_(Hashtable id_table, FTCircuit containing_circ)
@@ -736,15 +736,15 @@ namespace GalriVia
             bool do_frame_user_defined, bool do_frame_free_input)
         {
             // Without _f2a67_, or with an unrecognised system, only the free-input flag decides.
-            if (_f2a6e_._f2a67_)
+            if (AutoDesignation._f2a67_)
             {
-                if (_f2a6e_.designating_system == DesignatingSystem._e16b_)
+                if (AutoDesignation.designating_system == DesignatingSystem._e16b_)
                     return do_frame_fluidic;
-                else if (_f2a6e_.designating_system == DesignatingSystem.Electric)
+                else if (AutoDesignation.designating_system == DesignatingSystem.Electric)
                     return do_frame_electric;
-                else if (_f2a6e_.designating_system == DesignatingSystem.UserDefined)
+                else if (AutoDesignation.designating_system == DesignatingSystem.UserDefined)
                     return do_frame_user_defined;
-                else if (_f2a6e_.designating_system == DesignatingSystem.FreeInput1)
+                else if (AutoDesignation.designating_system == DesignatingSystem.FreeInput1)
                     return do_frame_free_input;
             }
             return do_frame_free_input;
@@ -794,16 +794,16 @@ namespace GalriVia
             try
             {
                 FTComponent pp;
-                if (_f2a5d_ != null && _f2a5d_ is FTComponent)
+                if (OwnerObject != null && OwnerObject is FTComponent)
                 {
-                    if (_f2a5d_.objectType != ObjectType._e13a_)
+                    if (OwnerObject.objectType != ObjectType._e13a_)
                         return 0;
-                    pp = (FTComponent)_f2a5d_;
+                    pp = (FTComponent)OwnerObject;
                     deg = pp.GraphProps.rotation;
                 }
-                if (_f2a5d_ != null && _f2a5d_ is FTConnector)
+                if (OwnerObject != null && OwnerObject is FTConnector)
                 {
-                    FTConnector pct = (FTConnector)_f2a5d_;
+                    FTConnector pct = (FTConnector)OwnerObject;
                     if (pct.component != null)
                     {
                         FTComponent pcold = pct.component;
@@ -845,7 +845,7 @@ namespace GalriVia
             // Owned or cross-reference text keeps a readable angle unless rotate_owned_text is
             // set.
             if (GraphProps.text_box != null && !rotate_owned_text &&
-                (_f2a5d_ != null || (GroupParent != null && GroupParent.is_cross_reference_object)))
+                (OwnerObject != null || (GroupParent != null && GroupParent.is_cross_reference_object)))
             {
                 GraphProps.rotation = _f29c5_(GraphProps.rotation);
             }
@@ -853,9 +853,9 @@ namespace GalriVia
             // Keeps the rotation below 360 after the addition.
             while (GraphProps.rotation >= 360)
                 GraphProps.rotation -= 360;
-            if (_f2a1d_ != null)
+            if (GroupChildren != null)
             {
-                foreach (FTComponent child in _f2a1d_)
+                foreach (FTComponent child in GroupChildren)
                 {
                     // Children are rotated about the same centre; false lets their owned texts
                     // normalise.

@@ -438,8 +438,8 @@ namespace GalriVia
 
 						if (actionType==5 || actionType==1)
 						{
-							string lex = _f261a_._f2a0a_("condition");
-							bool show_descr = gfc_display == FTCircuit._f2013_.Description && !string.IsNullOrEmpty(_f261a_._f2a0a_("cond-descr"));
+							string lex = _f261a_.GetStringParameter("condition");
+							bool show_descr = gfc_display == FTCircuit._f2013_.Description && !string.IsNullOrEmpty(_f261a_.GetStringParameter("cond-descr"));
 							// A "show" flag turns on the description unless the display mode is
 							// _e7e_; in Description mode the description is used only when it is
 							// not empty.
@@ -447,24 +447,24 @@ namespace GalriVia
 								show_descr = true;
 
 							if (show_descr)
-								lex = _f261a_._f2a0a_("cond-descr");
+								lex = _f261a_.GetStringParameter("cond-descr");
 
 							if (!string.IsNullOrEmpty(lex))
 								DrawText(g, g2, zoom, scale, origin, lex, new PointD(-GraphProps.extent.Width / 2 + 10 / Math.Abs(z_x), -GraphProps.extent.Height / 2 - 4 / Math.Abs(z_y)), ComponentGraphics.HorizontalAlign.Left, ComponentGraphics.VerticalAlign.Bottom, Color.Transparent, false, true);
 						}
 
-						string text = _f261a_._f2a0a_("allocation");
-						bool show_descr_alloc = gfc_display == FTCircuit._f2013_.Description && !string.IsNullOrEmpty(_f261a_._f2a0a_("alloc-descr"));
+						string text = _f261a_.GetStringParameter("allocation");
+						bool show_descr_alloc = gfc_display == FTCircuit._f2013_.Description && !string.IsNullOrEmpty(_f261a_.GetStringParameter("alloc-descr"));
 						if (gfc_display != FTCircuit._f2013_._e7e_ && _f261a_._f2a07_("show-alloc-descr"))
 							show_descr_alloc = true;
 
 						if (show_descr_alloc)
-							text = _f261a_._f2a0a_("alloc-descr");
+							text = _f261a_.GetStringParameter("alloc-descr");
 						else if (actionType == 6) // sub-grafcet
-							text = "G" + _f261a_._f2a0a_("sub-grafcet") + " { " + _f261a_._f2a0a_("steps") + " }";
+							text = "G" + _f261a_.GetStringParameter("sub-grafcet") + " { " + _f261a_.GetStringParameter("steps") + " }";
 						else
 						{
-							string variable = _f261a_._f2a0a_("VAR");
+							string variable = _f261a_.GetStringParameter("VAR");
 							// For types 2 to 5 the label is written as an assignment "VAR :=
 							// allocation"; for other types only the variable is shown.
 							switch (actionType)
@@ -505,10 +505,10 @@ namespace GalriVia
 
 						bool is_rotated = !FTCompare._f2fc8_(angle);
 
-						string xname = _f261a_._f2a0a_("name");
+						string xname = _f261a_.GetStringParameter("name");
 						if (xname == null) xname = "";
 
-						string flags = _f261a_._f2a0a_("flags");
+						string flags = _f261a_.GetStringParameter("flags");
 						if (flags == null) flags = "";
 
 						// Only one prefix is used, checked in the order mentry, mexit, macro.
@@ -559,7 +559,7 @@ namespace GalriVia
 					if (_f26d5_)
 					{
 
-						string xname = _f261a_._f2a0a_("name");
+						string xname = _f261a_.GetStringParameter("name");
 						if (!string.IsNullOrEmpty(xname))
 						{
 							// Existing parentheses are stripped first so a name such as "(T1)" is
@@ -567,25 +567,25 @@ namespace GalriVia
 							xname = xname.Trim(new char[] { '(', ')' });
 							DrawText(g, g2, zoom, scale, origin, "(" + xname + ")", new PointD(-GraphProps.extent.Width / 2 - 4, 0), ComponentGraphics.HorizontalAlign.Right, ComponentGraphics.VerticalAlign.Center, Color.Transparent, true, false);
 						}
-						string lex = _f261a_._f2a0a_("condition");
-						bool show_descr = gfc_display == FTCircuit._f2013_.Description && !string.IsNullOrEmpty(_f261a_._f2a0a_("cond-descr"));
+						string lex = _f261a_.GetStringParameter("condition");
+						bool show_descr = gfc_display == FTCircuit._f2013_.Description && !string.IsNullOrEmpty(_f261a_.GetStringParameter("cond-descr"));
 						if (gfc_display != FTCircuit._f2013_._e7e_ && _f261a_._f2a07_("show-cond-descr"))
 							show_descr = true;
 
 						if (show_descr)
-							lex = _f261a_._f2a0a_("cond-descr");
+							lex = _f261a_.GetStringParameter("cond-descr");
 
 						if (!string.IsNullOrEmpty(lex))
 							DrawText(g, g2, zoom, scale, origin, lex, new PointD(GraphProps.extent.Width / 2 + 4, 0), ComponentGraphics.HorizontalAlign.Left, ComponentGraphics.VerticalAlign.Center, Color.Transparent, true, true);
 
-						string text = _f261a_._f2a0a_("target-info");
+						string text = _f261a_.GetStringParameter("target-info");
 						if (!string.IsNullOrEmpty(text))
 							DrawText(g, g2, zoom, scale, origin, text, new PointD(0, GraphProps.extent.Height / 2 + 8), ComponentGraphics.HorizontalAlign.Center, ComponentGraphics.VerticalAlign.Top, Color.Transparent, false, false);
 					}
 
 					if (_f26d7_)
 					{
-						string xname = _f261a_._f2a0a_("name");
+						string xname = _f261a_.GetStringParameter("name");
 						if (!string.IsNullOrEmpty(xname))
 							DrawText(g, g2, zoom, scale, origin, " G" + xname + " ", new PointD(-GraphProps.extent.Width / 2 + 10, GraphProps.extent.Height / 2), ComponentGraphics.HorizontalAlign.Left, ComponentGraphics.VerticalAlign.Center, Color.White);
 
@@ -643,10 +643,10 @@ namespace GalriVia
 
 		public RectangleD GetCombinedExtent()
 		{
-			RectangleD rect = _f2a3a_().GraphProps.GetRealExtent();
+			RectangleD rect = GetTopGroupParent().GraphProps.GetRealExtent();
 			// The result starts from the owner's extent and is grown with the extents of the
 			// sub-components of every item in its list.
-			foreach (FTComponent c in _f2a3a_()._f2a3e_)
+			foreach (FTComponent c in GetTopGroupParent()._f2a3e_)
 			{
 				foreach (FTComponent c2 in c._f2ad7_())
 				{
@@ -664,9 +664,9 @@ namespace GalriVia
 				// Layer 0 is used below without a check, so one layer is created here if there are
 				// none.
 				if (GraphProps.Layers.Length < 1)
-					GraphProps._f2745_("default"); // layer must exist.
+					GraphProps.AddLayer("default"); // layer must exist.
 
-				string image = _f261a_._f2a0a_("picture");
+				string image = _f261a_.GetStringParameter("picture");
 				// During auto-simulation the picture is rebuilt only when the attribute has
 				// changed since the last call.
 				if (is_autosim && image != null)
@@ -714,13 +714,13 @@ namespace GalriVia
 								// The TRI overlay is copied from the shared template component,
 								// placed 4 units to the left, and hidden; if there is no template
 								// the layer stays empty.
-								var turn_tri = GraphProps._f2745_("TRI");
+								var turn_tri = GraphProps.AddLayer("TRI");
 								var compHandle = SharedResources._f2537_;
 								if (compHandle != null)
 								{
 									var tri = compHandle.GraphProps._f274a_("TRI");
 									if (tri != null)
-										turn_tri._f2892_(tri.Clone(true, true)._f288f_);
+										turn_tri.SetPrimitives(tri.Clone(true, true).Primitives);
 								}
 
 								turn_tri.reference_x = -4.0;
@@ -728,13 +728,13 @@ namespace GalriVia
 							}
 							else if(_f261a_.MoName != null && _f261a_.MoName == "Pneu.Sensor.Flowmeter")
 							{
-								var flow_vol = GraphProps._f2745_("VOLM");
+								var flow_vol = GraphProps.AddLayer("VOLM");
 								var compHandle = SharedResources._f2537_;
 								if (compHandle != null)
 								{
 									var vol = compHandle.GraphProps._f274a_("VOLM");
 									if (vol != null)
-										flow_vol._f2892_(vol.Clone(true, true)._f288f_);
+										flow_vol.SetPrimitives(vol.Clone(true, true).Primitives);
 								}
 
 								string mvol = _f2ac7_("MEASURE_VOL");
@@ -771,14 +771,14 @@ namespace GalriVia
 								// connector's position instead of being centred on the extent.
 								if (GraphProps.Layers[0]._f288e_ > 0)
 								{
-									FTConnector cXn = GraphProps.Layers[0]._f286c_[0];
+									FTConnector cXn = GraphProps.Layers[0].Connectors[0];
 									dx = gr.GraphProps.origin.X - gr.GraphProps.extent.Width / 2 - cXn.GraphProps._f2af3_.X;
 									dy = gr.GraphProps.origin.Y - gr.GraphProps.extent.Height / 2 - cXn.GraphProps._f2af3_.Y;
 								}
 
 								var layer = gr.GraphProps.Layers[0];
 								layer._f2855_(-dx, -dy);
-								GraphProps.Layers[0]._f2892_(layer._f288f_);
+								GraphProps.Layers[0].SetPrimitives(layer.Primitives);
 								GraphProps._f271f_ = ComponentGraphics._f271d_.Normal;
 							}
 						}
@@ -800,13 +800,13 @@ namespace GalriVia
 								xoffs = -0.5;
 							}
 
-							var markers = GraphProps._f2745_("CAM");
+							var markers = GraphProps.AddLayer("CAM");
 							var compHandle = SharedResources._f2537_;
 							if (compHandle != null)
 							{
 								var marker = compHandle.GraphProps._f274a_(name);
 								if (marker != null)
-									markers._f2892_(marker.Clone(true, true)._f288f_);
+									markers.SetPrimitives(marker.Clone(true, true).Primitives);
 							}
 
 							markers.reference_x = dx + xoffs * markers.GetRealExtent().Width;

@@ -237,7 +237,7 @@ public partial class FTComponent : FTObject, IEnumerable
 	{
 		get
 		{
-			if (_f2a1d_ != null)
+			if (GroupChildren != null)
 			{
 				return !_f2a33_;
 			}
@@ -326,7 +326,7 @@ public partial class FTComponent : FTObject, IEnumerable
 					{
 						slot_val = 1;
 					}
-					componentProps._f2a0c_(slot_name, slot_val);
+					componentProps.SetParameter(slot_name, slot_val);
 				}
 			}
 			catch
@@ -338,13 +338,13 @@ public partial class FTComponent : FTObject, IEnumerable
 	/// <summary>
 	/// The topmost group parent, or this component when it is not grouped.
 	/// </summary>
-	public FTComponent _f2a3a_()
+	public FTComponent GetTopGroupParent()
 	{
 		if (GroupParent == null)
 		{
 			return this;
 		}
-		return GroupParent._f2a3a_();
+		return GroupParent.GetTopGroupParent();
 	}
 
 	public FTComponent _f2a3b_()
@@ -376,12 +376,12 @@ public partial class FTComponent : FTObject, IEnumerable
 	/// </summary>
 	public bool _f2a3c_(FTCircuit._cf0_[] layers)
 	{
-		if (_f2a1d_ != null && _f2a1d_.Count > 0 && !_f2a33_)
+		if (GroupChildren != null && GroupChildren.Count > 0 && !_f2a33_)
 		{
 			bool result = false;
-			foreach (FTComponent item in (IEnumerable<FTComponent>)_f2a1d_)
+			foreach (FTComponent item in (IEnumerable<FTComponent>)GroupChildren)
 			{
-				if (item._f2a1d_ != null && item._f2a1d_.Count > 0)
+				if (item.GroupChildren != null && item.GroupChildren.Count > 0)
 				{
 					if (!item._f2a3c_(layers))
 					{
@@ -459,9 +459,9 @@ public partial class FTComponent : FTObject, IEnumerable
 		c.GraphProps.rotation += angle;
 		c.GraphProps.origin.X = centerX - rotatedX - c.GraphProps.extent.Width / 2.0;
 		c.GraphProps.origin.Y = centerY - rotatedY - c.GraphProps.extent.Height / 2.0;
-		if (c._f2a1d_ != null)
+		if (c.GroupChildren != null)
 		{
-			foreach (FTComponent item in (IEnumerable<FTComponent>)c._f2a1d_)
+			foreach (FTComponent item in (IEnumerable<FTComponent>)c.GroupChildren)
 			{
 				_f2a40_(item, angle);
 			}
@@ -477,9 +477,9 @@ public partial class FTComponent : FTObject, IEnumerable
 	/// </summary>
 	public void _f2a43_(FTComponent comp, double _f443_, double _f444_, double _f44b_, double _f445_, double _f446_, bool scale_object, bool rotate_object)
 	{
-		double oldCenterX = GraphProps._f2707_.X + GraphProps.extent.Width / 2.0;
+		double oldCenterX = GraphProps.UndoOrigin.X + GraphProps.extent.Width / 2.0;
 		double x = _f445_ - oldCenterX;
-		double oldCenterY = GraphProps._f2707_.Y + GraphProps.extent.Height / 2.0;
+		double oldCenterY = GraphProps.UndoOrigin.Y + GraphProps.extent.Height / 2.0;
 		double y = _f446_ - oldCenterY;
 		double offsetX = FTObject._f26b1_(1, 0.0 - comp.GraphProps._f2718_, x, y);
 		double offsetY = FTObject._f26b1_(0, 0.0 - comp.GraphProps._f2718_, x, y);
@@ -506,15 +506,15 @@ public partial class FTComponent : FTObject, IEnumerable
 		}
 		GraphProps.origin.X = _f445_ - offsetX - GraphProps.extent.Width / 2.0;
 		GraphProps.origin.Y = _f446_ - offsetY - GraphProps.extent.Height / 2.0;
-		if (_f2a1d_ != null)
+		if (GroupChildren != null)
 		{
-			foreach (FTComponent item in (IEnumerable<FTComponent>)_f2a1d_)
+			foreach (FTComponent item in (IEnumerable<FTComponent>)GroupChildren)
 			{
 				double groupCenterX = comp.GraphProps.origin.X + comp.GraphProps.extent.Width / 2.0;
 				double groupCenterY = comp.GraphProps.origin.Y + comp.GraphProps.extent.Height / 2.0;
-				// Children with _f2a5d_ set, or any child of a cross-reference object, only have
+				// Children with OwnerObject set, or any child of a cross-reference object, only have
 				// their position carried along. Their own scale and rotation are left alone.
-				bool transformChild = item._f2a5d_ == null && !is_cross_reference_object;
+				bool transformChild = item.OwnerObject == null && !is_cross_reference_object;
 				item._f2a43_(comp, _f443_, _f444_, _f44b_, groupCenterX, groupCenterY, transformChild, transformChild);
 			}
 		}
@@ -528,7 +528,7 @@ public partial class FTComponent : FTObject, IEnumerable
 	/// </summary>
 	public void _f2a49_()
 	{
-		if (objectType != ObjectType._e134_ || _f2a1d_ == null || _f2a1d_.Count <= 0)
+		if (objectType != ObjectType._e134_ || GroupChildren == null || GroupChildren.Count <= 0)
 		{
 			return;
 		}
@@ -549,13 +549,13 @@ public partial class FTComponent : FTObject, IEnumerable
 		{
 			if (GraphProps.Layers != null && GraphProps.Layers.Length > 0)
 			{
-				SizeD oldExtent = GraphProps._f2708_;
+				SizeD oldExtent = GraphProps.UndoExtent;
 				// A zero stored width or height is skipped, since it would be a divisor below.
 				// Connectors are only touched when the size changed or a scale sign differs from
 				// the stored one.
-				if (!FTCompare._f2fc8_(oldExtent.Width) && !FTCompare._f2fc8_(oldExtent.Height) && GraphProps.Layers[0]._f286c_ != null && (!FTCompare._f2c3b_(GraphProps._f2708_, GraphProps.extent) || Math.Sign(GraphProps._f0_) != Math.Sign(GraphProps._f2715_) || Math.Sign(GraphProps._f1_) != Math.Sign(GraphProps._f2716_)))
+				if (!FTCompare._f2fc8_(oldExtent.Width) && !FTCompare._f2fc8_(oldExtent.Height) && GraphProps.Layers[0].Connectors != null && (!FTCompare._f2c3b_(GraphProps.UndoExtent, GraphProps.extent) || Math.Sign(GraphProps._f0_) != Math.Sign(GraphProps._f2715_) || Math.Sign(GraphProps._f1_) != Math.Sign(GraphProps._f2716_)))
 				{
-					foreach (FTConnector item in (IEnumerable<FTConnector>)GraphProps.Layers[0]._f286c_)
+					foreach (FTConnector item in (IEnumerable<FTConnector>)GraphProps.Layers[0].Connectors)
 					{
 						// Example: a stored width of 40 and a new width of 60 multiply X by 1.5.
 						// If the current and stored X scales differ in sign, X is also mirrored.
@@ -575,7 +575,7 @@ public partial class FTComponent : FTObject, IEnumerable
 		// From here on the current size counts as unscaled, so later transforms start from scale 1
 		// against this extent.
 		GraphProps._f0_ = (GraphProps._f1_ = 1.0);
-		GraphProps._f2708_ = GraphProps.extent;
+		GraphProps.UndoExtent = GraphProps.extent;
 	}
 
 	public PointD _f2670_()
@@ -606,9 +606,9 @@ public partial class FTComponent : FTObject, IEnumerable
 				}
 			}
 		}
-		if (_f2a1d_ != null)
+		if (GroupChildren != null)
 		{
-			foreach (FTComponent item2 in (IEnumerable<FTComponent>)_f2a1d_)
+			foreach (FTComponent item2 in (IEnumerable<FTComponent>)GroupChildren)
 			{
 				count += item2._f29c7_(top, bottom);
 			}
@@ -620,7 +620,7 @@ public partial class FTComponent : FTObject, IEnumerable
 	{
 		try
 		{
-			FTComponent root = _f2a3a_();
+			FTComponent root = GetTopGroupParent();
 			RectangleD realExtent = root.GraphProps._f274e_();
 			int balance = _f29c7_(realExtent.Top, realExtent.Bottom);
 			// When more flagged connectors sit at the bottom, the label goes on top (N) to keep
@@ -768,7 +768,7 @@ public partial class FTComponent : FTObject, IEnumerable
 			TextPositioner.FTComponent kbComponent = new TextPositioner.FTComponent();
 			// Only a designation that passes _f2a67_ and uses the electric system marks the
 			// component as ET. Everything else is sent as E.
-			kbComponent.domain = ((comp._f2a6e_ != null && comp._f2a6e_._f2a67_ && comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.Electric) ? TextPositioner.Domain.ET : TextPositioner.Domain.E);
+			kbComponent.domain = ((comp.AutoDesignation != null && comp.AutoDesignation._f2a67_ && comp.AutoDesignation.designating_system == FTComponent.DesignatingSystem.Electric) ? TextPositioner.Domain.ET : TextPositioner.Domain.E);
 			kbComponent.width = comp.GraphProps.extent.Width;
 			kbComponent.height = comp.GraphProps.extent.Height;
 			kbComponent.ID = comp.ID;
@@ -778,13 +778,13 @@ public partial class FTComponent : FTObject, IEnumerable
 				List<TextPositioner.FTConnector> list = new List<TextPositioner.FTConnector>();
 				foreach (FTComponent.ComponentGraphics.GraphicsLayer layer in comp.GraphProps.Layers)
 				{
-					if (layer._f286c_ == null)
+					if (layer.Connectors == null)
 					{
 						continue;
 					}
 					// Connectors whose _f2b00_ has _f2ae9_ set are left out of the knowledge-base
 					// query.
-					foreach (FTConnector item in layer._f286c_)
+					foreach (FTConnector item in layer.Connectors)
 					{
 						if (item._f2b00_ != null && item._f2b00_._f2ae9_)
 						{
@@ -971,9 +971,9 @@ public partial class FTComponent : FTObject, IEnumerable
 				return this;
 			}
 		}
-		if (_f2a1d_ != null && _f2a1d_.Count > 0)
+		if (GroupChildren != null && GroupChildren.Count > 0)
 		{
-			foreach (FTComponent item in (IEnumerable<FTComponent>)_f2a1d_)
+			foreach (FTComponent item in (IEnumerable<FTComponent>)GroupChildren)
 			{
 				FTComponent result = item._f29cc_(get_target);
 				if (result != null)
@@ -981,10 +981,10 @@ public partial class FTComponent : FTObject, IEnumerable
 					return result;
 				}
 			}
-			if (is_cross_reference_object && _f2a1d_.Count == 3)
+			if (is_cross_reference_object && GroupChildren.Count == 3)
 			{
-				FTComponent referenceBox = _f2a1d_[1];
-				FTComponent targetBox = _f2a1d_[2];
+				FTComponent referenceBox = GroupChildren[1];
+				FTComponent targetBox = GroupChildren[2];
 				if (referenceBox.GraphProps.text_box != null && targetBox.GraphProps.text_box != null)
 				{
 					if (!get_target)
@@ -1024,7 +1024,7 @@ public partial class FTComponent : FTObject, IEnumerable
 			for (int i = 1; i <= 6; i++)
 			{
 				string name = "label" + i;
-				string text = _f261a_._f2a0a_(name);
+				string text = _f261a_.GetStringParameter(name);
 				if (string.IsNullOrEmpty(text))
 				{
 					continue;
@@ -1199,7 +1199,7 @@ public partial class FTComponent : FTObject, IEnumerable
 			for (int i = 1; i <= _f29d5_(); i++)
 			{
 				string name = "label" + i;
-				string text = _f261a_._f2a0a_(name);
+				string text = _f261a_.GetStringParameter(name);
 				if (string.IsNullOrEmpty(text))
 				{
 					continue;
@@ -1263,7 +1263,7 @@ public partial class FTComponent : FTObject, IEnumerable
 			for (int i = 1; i <= _f29d5_(); i++)
 			{
 				string name = "label" + i;
-				string text = _f261a_._f2a0a_(name);
+				string text = _f261a_.GetStringParameter(name);
 				if (string.IsNullOrEmpty(text))
 				{
 					continue;

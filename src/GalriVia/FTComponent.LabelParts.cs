@@ -32,10 +32,10 @@ namespace GalriVia
         /// </summary>
         public CPT[] FindStaticComponentTypeShowingText(bool only_visible)
         {
-            if (GraphProps.text_box == null || GraphProps.text_box._f2218_ == null) return null;
+            if (GraphProps.text_box == null || GraphProps.text_box.Lines == null) return null;
             if (only_visible && !GraphProps.visible) return null;
-            List<CPT> parts = new List<CPT>(GraphProps.text_box._f2218_.Length);
-            foreach (string line in GraphProps.text_box._f2218_)
+            List<CPT> parts = new List<CPT>(GraphProps.text_box.Lines.Length);
+            foreach (string line in GraphProps.text_box.Lines)
                 if (!string.IsNullOrEmpty(line))
                     parts.Add(new CPT() { label = line });
             return parts.ToArray();

@@ -13,14 +13,14 @@ namespace GalriVia
                 // Depth-first, post-order: each child's own descendants are yielded before the
                 // child, so the deepest components come first. A null list at any level yields
                 // nothing for that branch.
-                if (_f2a1d_ != null)
+                if (GroupChildren != null)
                 {
-                    foreach (FTComponent c in _f2a1d_)
+                    foreach (FTComponent c in GroupChildren)
                     {
-                        if (c._f2a1d_ != null)
+                        if (c.GroupChildren != null)
                         {
                             // Recursion depth follows nesting depth, and a component that contains
-                            // itself through _f2a1d_ would never end.
+                            // itself through GroupChildren would never end.
                             foreach (FTComponent child in c.AllComponents)
                                 yield return child;
                         }
@@ -40,9 +40,9 @@ namespace GalriVia
                 yield break;
             foreach (ComponentGraphics.GraphicsLayer layer in GraphProps.Layers)
             {
-                if (layer._f286c_ == null)
+                if (layer.Connectors == null)
                     continue;
-                foreach (FTConnector connector in layer._f286c_)
+                foreach (FTConnector connector in layer.Connectors)
                     yield return connector;
             }
         }

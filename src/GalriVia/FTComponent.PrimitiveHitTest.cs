@@ -24,25 +24,25 @@ namespace GalriVia
 					{
 						// Only a single polyline shape can be edited. The new point goes right
 						// after index, so with 3 points and index 1 the result is p0, p1, new, p2.
-						if ( _f286a_ != null && _f286a_.Length == 1 && _f286a_[ 0 ]._f27a1_ == FTComponent . ComponentGraphics . GraphicsLayer . Primitive . ShapeType . _e15e_ )
+						if ( primitives != null && primitives.Length == 1 && primitives[ 0 ].ShapeKind == FTComponent . ComponentGraphics . GraphicsLayer . Primitive . ShapeType . _e15e_ )
 						{
-							double [ ] xs = _f286a_[ 0 ]._f27aa_;
-							double [ ] ys = _f286a_[ 0 ]._f27ab_;
+							double [ ] xs = primitives[ 0 ].PointsX;
+							double [ ] ys = primitives[ 0 ].PointsY;
 							if ( xs != null && ys != null && index >= 0 && index < xs.Length )
 							{
-								_f286a_[ 0 ]._f27aa_ = new double [ xs.Length + 1 ];
-								_f286a_[ 0 ]._f27ab_ = new double [ ys.Length + 1 ];
+								primitives[ 0 ].PointsX = new double [ xs.Length + 1 ];
+								primitives[ 0 ].PointsY = new double [ ys.Length + 1 ];
 								for ( int n = 0; n <= index; n++ )
 								{
-									_f286a_[ 0 ]._f27aa_[ n ] = xs[ n ];
-									_f286a_[ 0 ]._f27ab_[ n ] = ys[ n ];
+									primitives[ 0 ].PointsX[ n ] = xs[ n ];
+									primitives[ 0 ].PointsY[ n ] = ys[ n ];
 								}
-								_f286a_[ 0 ]._f27aa_[ index + 1 ] = new_point.X;
-								_f286a_[ 0 ]._f27ab_[ index + 1 ] = new_point.Y;
+								primitives[ 0 ].PointsX[ index + 1 ] = new_point.X;
+								primitives[ 0 ].PointsY[ index + 1 ] = new_point.Y;
 								for ( int n = index + 1; n < xs.Length; n++ )
 								{
-									_f286a_[ 0 ]._f27aa_[ n + 1 ] = xs[ n ];
-									_f286a_[ 0 ]._f27ab_[ n + 1 ] = ys[ n ];
+									primitives[ 0 ].PointsX[ n + 1 ] = xs[ n ];
+									primitives[ 0 ].PointsY[ n + 1 ] = ys[ n ];
 								}
 							}
 						}
@@ -56,25 +56,25 @@ namespace GalriVia
 				{
 					try
 					{
-						if ( _f286a_ != null && _f286a_.Length == 1 && _f286a_[ 0 ]._f27a1_ == FTComponent . ComponentGraphics . GraphicsLayer . Primitive . ShapeType . _e15e_ )
+						if ( primitives != null && primitives.Length == 1 && primitives[ 0 ].ShapeKind == FTComponent . ComponentGraphics . GraphicsLayer . Primitive . ShapeType . _e15e_ )
 						{
-							double [ ] xs = _f286a_[ 0 ]._f27aa_;
-							double [ ] ys = _f286a_[ 0 ]._f27ab_;
+							double [ ] xs = primitives[ 0 ].PointsX;
+							double [ ] ys = primitives[ 0 ].PointsY;
 							// At least two points must remain, so a 2-point polyline cannot lose a
 							// point.
 							if ( xs != null && ys != null && index >= 0 && index < xs.Length && xs.Length > 2 )
 							{
-								_f286a_[ 0 ]._f27aa_ = new double [ xs.Length - 1 ];
-								_f286a_[ 0 ]._f27ab_ = new double [ ys.Length - 1 ];
+								primitives[ 0 ].PointsX = new double [ xs.Length - 1 ];
+								primitives[ 0 ].PointsY = new double [ ys.Length - 1 ];
 								for ( int n = 0; n < index; n++ )
 								{
-									_f286a_[ 0 ]._f27aa_[ n ] = xs[ n ];
-									_f286a_[ 0 ]._f27ab_[ n ] = ys[ n ];
+									primitives[ 0 ].PointsX[ n ] = xs[ n ];
+									primitives[ 0 ].PointsY[ n ] = ys[ n ];
 								}
 								for ( int n = index + 1; n < xs.Length; n++ )
 								{
-									_f286a_[ 0 ]._f27aa_[ n - 1 ] = xs[ n ];
-									_f286a_[ 0 ]._f27ab_[ n - 1 ] = ys[ n ];
+									primitives[ 0 ].PointsX[ n - 1 ] = xs[ n ];
+									primitives[ 0 ].PointsY[ n - 1 ] = ys[ n ];
 								}
 								return true;
 							}
@@ -90,23 +90,23 @@ namespace GalriVia
 				{
 					try
 					{
-						if(_f286c_ != null)
+						if(Connectors != null)
 						{
-							foreach(FTConnector c in _f286c_)
+							foreach(FTConnector c in Connectors)
 								if(con == c)
 								{
 									// The removed connector is detached from this layer. The array
 									// becomes null when it empties, never zero-length.
 									con.layer = null;
-									List<FTConnector> conlist = new List<FTConnector>(_f286c_.Length);
-									conlist.AddRange(_f286c_);
+									List<FTConnector> conlist = new List<FTConnector>(Connectors.Length);
+									conlist.AddRange(Connectors);
 									conlist.Remove(con);
 									if(conlist.Count == 0)
-										_f286c_ = null;
+										Connectors = null;
 									else
 									{
-										_f286c_  = new FTConnector[conlist.Count];
-										conlist.CopyTo(_f286c_);
+										Connectors  = new FTConnector[conlist.Count];
+										conlist.CopyTo(Connectors);
 									}
 									conlist = null;
 									return true;
@@ -130,16 +130,16 @@ namespace GalriVia
 						// The connector's layer is set before the array grows, so it stays set
 						// even if the append fails.
 						con.layer = this;
-						if(_f286c_ == null)
-							_f286c_ = new FTConnector[1];
+						if(Connectors == null)
+							Connectors = new FTConnector[1];
 						else
 						{
-							FTConnector[] newConnectors = new FTConnector[_f286c_.Length + 1];
-							_f286c_.CopyTo(newConnectors, 0);
-							_f286c_ = newConnectors;
+							FTConnector[] newConnectors = new FTConnector[Connectors.Length + 1];
+							Connectors.CopyTo(newConnectors, 0);
+							Connectors = newConnectors;
 							newConnectors = null;
 						}
-						_f286c_[_f286c_.Length - 1] = con;
+						Connectors[Connectors.Length - 1] = con;
 					}
 					catch
 					{
@@ -158,16 +158,16 @@ namespace GalriVia
 							c.layer = this;
 							c.component = comp;
 						}
-						if(_f286c_ == null)
-							_f286c_ = (FTConnector[])cons.Clone();
+						if(Connectors == null)
+							Connectors = (FTConnector[])cons.Clone();
 						else
 						{
-							FTConnector[] newConnectors = new FTConnector[_f286c_.Length + cons.Length];
-							_f286c_.CopyTo(newConnectors, 0);
-							_f286c_ = newConnectors;
-							// _f286c_ already points to the new array here, so the offset is the
+							FTConnector[] newConnectors = new FTConnector[Connectors.Length + cons.Length];
+							Connectors.CopyTo(newConnectors, 0);
+							Connectors = newConnectors;
+							// Connectors already points to the new array here, so the offset is the
 							// old length.
-							cons.CopyTo(newConnectors, _f286c_.Length - cons.Length);
+							cons.CopyTo(newConnectors, Connectors.Length - cons.Length);
 							newConnectors = null;
 						}
 					}
@@ -185,10 +185,10 @@ namespace GalriVia
 					{
 						// The caller's array is adopted as given, not copied. Null entries are
 						// allowed and skipped.
-						_f286c_ = cons;
-						if(_f286c_ != null)
+						Connectors = cons;
+						if(Connectors != null)
 						{
-							foreach(FTConnector c in _f286c_)
+							foreach(FTConnector c in Connectors)
 								if(c != null)
 									c.component = comp;
 						}
@@ -204,7 +204,7 @@ namespace GalriVia
 				public bool Draw(Graphics g, PointD ori_point, PointD ref_point, double _f860_, double _f861_, double c_rotation, double zoom,
 					PointF _f2f2_, _c12f_ options, Color _f10f5_)
 				{
-					if(_f286a_ != null)
+					if(primitives != null)
 					{
 						options._f288a_ = (Hatching != null);
 						// Shapes are redrawn only when the cached output cannot be reused for this
@@ -237,15 +237,15 @@ namespace GalriVia
 							// over the colour passed in.
 							if(!FTCompare._f2fca_(options._f10f5_, Color.Transparent))
 								_f10f5_ = options._f10f5_;
-							for(int i = 0 ; i < _f286a_.Length ; i++)
+							for(int i = 0 ; i < primitives.Length ; i++)
 							{
 								bool res = false;
-								if(options._f2881_ || _f286a_[i]._f27a1_ != Primitive.ShapeType.Marker)
+								if(options._f2881_ || primitives[i].ShapeKind != Primitive.ShapeType.Marker)
 								{
 									if(!FTCompare._f2fca_(_f10f5_, Color.Transparent) || forcedThickness >= 0 || options._f36c_)
 									{
-										Color forecolor = _f286a_[i].color;
-										Color backcolor = _f286a_[i]._f20b0_;
+										Color forecolor = primitives[i].color;
+										Color backcolor = primitives[i]._f20b0_;
 										Color newForecolor = forecolor;
 										Color newBackcolor = backcolor;
 										// White replaces black here, with the override colour
@@ -261,29 +261,29 @@ namespace GalriVia
 										// draw call and are restored after it. A transparent
 										// override, or a transparent shape colour, keeps the
 										// shape's own colour.
-										_f286a_[i].color = (FTCompare._f2fca_(_f10f5_, Color.Transparent) || FTCompare._f2fca_(forecolor, Color.Transparent)) ? newForecolor : _f10f5_;
-										_f286a_[i]._f20b0_ = (FTCompare._f2fca_(newBackcolor, Color.Transparent) || FTCompare._f2fca_(_f10f5_, Color.Transparent)) ? newBackcolor : _f10f5_;
-										double oldThickness = _f286a_[i].thickness;
-										_f286a_[i].thickness = forcedThickness >= 0 ? forcedThickness : oldThickness;
+										primitives[i].color = (FTCompare._f2fca_(_f10f5_, Color.Transparent) || FTCompare._f2fca_(forecolor, Color.Transparent)) ? newForecolor : _f10f5_;
+										primitives[i]._f20b0_ = (FTCompare._f2fca_(newBackcolor, Color.Transparent) || FTCompare._f2fca_(_f10f5_, Color.Transparent)) ? newBackcolor : _f10f5_;
+										double oldThickness = primitives[i].thickness;
+										primitives[i].thickness = forcedThickness >= 0 ? forcedThickness : oldThickness;
 										if (options._f2880_)
-											res = _f286a_[i].Draw(g, new PointD(ori_point.X, ori_point.Y),
+											res = primitives[i].Draw(g, new PointD(ori_point.X, ori_point.Y),
 												ref_point, new PointD(reference_x + _f3dc_, reference_y + _f3dd_), _f860_,
 												_f0_, _f861_, _f1_, c_rotation, rotation, zoom, _f2f2_, options);
 										else
-											res = _f286a_[i].Draw(g, new PointD(ori_point.X, ori_point.Y), ref_point,
+											res = primitives[i].Draw(g, new PointD(ori_point.X, ori_point.Y), ref_point,
 												new PointD(reference_x, reference_y), _f860_, _f0_, _f861_, _f1_,
 												c_rotation, rotation, zoom, _f2f2_, options);
-										_f286a_[i].color = forecolor;
-										_f286a_[i]._f20b0_ = backcolor;
-										_f286a_[i].thickness = oldThickness;
+										primitives[i].color = forecolor;
+										primitives[i]._f20b0_ = backcolor;
+										primitives[i].thickness = oldThickness;
 									}
 									else
 										if(options._f2880_)
-											res = _f286a_[i].Draw(g, new PointD(ori_point.X, ori_point.Y),
+											res = primitives[i].Draw(g, new PointD(ori_point.X, ori_point.Y),
 												ref_point, new PointD(reference_x + _f3dc_, reference_y + _f3dd_), _f860_,
 												_f0_, _f861_, _f1_, c_rotation, rotation, zoom, _f2f2_, options);
 										else
-											res = _f286a_[i].Draw(g, new PointD(ori_point.X, ori_point.Y), ref_point,
+											res = primitives[i].Draw(g, new PointD(ori_point.X, ori_point.Y), ref_point,
 												new PointD(reference_x, reference_y), _f860_, _f0_, _f861_, _f1_,
 												c_rotation, rotation, zoom, _f2f2_, options);
 								}
@@ -323,7 +323,7 @@ namespace GalriVia
 							_f33e_.Draw(g, (int)(ori_point.X * zoom + _f2f2_.X), (int)(ori_point.Y * zoom + _f2f2_.Y), cliprect);
 						}
 					}
-					return(_f286a_ != null);
+					return(primitives != null);
 				}
 
 				public bool Draw(Graphics g, Primitive prim, PointD ori_point, PointD ref_point, double _f860_, double _f861_,
@@ -353,16 +353,16 @@ namespace GalriVia
 						double miny = 1.0E12;
 						double maxx = -1.0E12;
 						double maxy = -1.0E12;
-						if(_f286a_ != null)
+						if(primitives != null)
 						{
 							for(int i = 0 ; i < this.get_prim_count ; i++)
 							{
 								// Shapes with _fac4_ >= 1, or with _f27a8_ set, are left out of
 								// the extent unless the global flag includes all shapes.
-								if(SharedResources._f2526_ || ((_f286a_[i]._fac4_ < 1) && !_f286a_[i]._f27a8_))
+								if(SharedResources._f2526_ || ((primitives[i]._fac4_ < 1) && !primitives[i]._f27a8_))
 								{
 									RectangleD cur;
-									cur = _f286a_[i].GetRealExtent(rot, scaleX, scaleY, Hatching != null);
+									cur = primitives[i].GetRealExtent(rot, scaleX, scaleY, Hatching != null);
 									minx = Math.Min(minx, cur.X);
 									miny = Math.Min(miny, cur.Y);
 									maxx = Math.Max(maxx, (cur.X + cur.Width));
@@ -384,10 +384,10 @@ namespace GalriVia
 									maxy = _f36b_.Bottom;
 							}
 						}
-						if(SharedResources._f2525_ || _f286a_ == null)
-							if(_f286c_ != null)
+						if(SharedResources._f2525_ || primitives == null)
+							if(Connectors != null)
 							{
-								foreach(FTConnector con in _f286c_)
+								foreach(FTConnector con in Connectors)
 								{
 									// Each connection point adds a margin of 5 units on every
 									// side.
@@ -399,7 +399,7 @@ namespace GalriVia
 							}
 						// A layer with neither shapes nor connectors gets a zero-size extent at
 						// the origin instead of the +/-1e12 sentinels.
-						if(_f286a_ == null && _f286c_ == null)
+						if(primitives == null && Connectors == null)
 						{
 							double pt = 0;
 							maxy = pt;
@@ -435,10 +435,10 @@ namespace GalriVia
 					_f286e_ *= scale;
 					reference_y_before_move *= scale;
 					for(int i = 0 ; i < get_prim_count ; i++)
-						_f286a_[i]._f2854_(scale);
-					if(_f286c_ != null)
+						primitives[i]._f2854_(scale);
+					if(Connectors != null)
 					{
-						foreach(FTConnector con in _f286c_)
+						foreach(FTConnector con in Connectors)
 						{
 							con.GraphProps._f2af3_.X *= scale;
 							con.GraphProps._f2af3_.Y *= scale;
@@ -466,10 +466,10 @@ namespace GalriVia
 						this.reference_y *= _f1_;
 					}
 					for(int i = 0 ; i < get_prim_count ; i++)
-						_f286a_[i]._f2854_(_f0_, _f1_);
-					if(_f286c_ != null)
+						primitives[i]._f2854_(_f0_, _f1_);
+					if(Connectors != null)
 					{
-						foreach(FTConnector con in _f286c_)
+						foreach(FTConnector con in Connectors)
 						{
 							con.GraphProps._f2af3_.X *= _f0_;
 							con.GraphProps._f2af3_.Y *= _f1_;
@@ -487,10 +487,10 @@ namespace GalriVia
 					if(FTCompare._f2c3b_(rotation, 0.0F) || FTCompare._f2c3b_(rotation, 360.0F))
 						return(false);
 					for(int i = 0 ; i < get_prim_count ; i++)
-						_f286a_[i]._f2850_(rotation);
-					if(_f286c_ != null)
+						primitives[i]._f2850_(rotation);
+					if(Connectors != null)
 					{
-						foreach(FTConnector con in _f286c_)
+						foreach(FTConnector con in Connectors)
 						{
 							// _f26b1_ returns X for selector 1 and Y for selector 0. Both are
 							// computed from the old coordinates before either one is written back.
@@ -508,11 +508,11 @@ namespace GalriVia
 				{
 					for(int i = 0 ; i < get_prim_count ; i++)
 					{
-						_f286a_[i]._f2855_(_f3dc_, _f3dd_);
+						primitives[i]._f2855_(_f3dc_, _f3dd_);
 					}
-					if(_f286c_ != null)
+					if(Connectors != null)
 					{
-						foreach(FTConnector c in _f286c_)
+						foreach(FTConnector c in Connectors)
 							c.GraphProps._f2af3_ += new SizeD(_f3dc_, _f3dd_);
 					}
 					_f2871_ = false;
@@ -523,9 +523,9 @@ namespace GalriVia
 				{
 					try
 					{
-						if(_f286c_ != null)
+						if(Connectors != null)
 						{
-							foreach(FTConnector con in _f286c_)
+							foreach(FTConnector con in Connectors)
 								if(con._f1d51_ == type)
 									return(con);
 						}
@@ -545,7 +545,7 @@ namespace GalriVia
 				{
 					hit_point = new PointD();
 					FTConnector result = null;
-					if(_f286c_ != null && this.visible)
+					if(Connectors != null && this.visible)
 					{
 						double lrot = 0;
 						double lscalex = 0;
@@ -563,7 +563,7 @@ namespace GalriVia
 							this.rotation = 0;
 						if(!options._f287e_)
 							_f0_ = _f1_ = 1;
-						foreach (FTConnector con in _f286c_)
+						foreach (FTConnector con in Connectors)
 						{
 							hit_point = new PointD(con.Origin.X + con.GraphProps.extent.Width / 2, con.Origin.Y + con.GraphProps.extent.Height / 2);
 							// The connector is hit-tested at the centre of its extent, and the
@@ -586,7 +586,7 @@ namespace GalriVia
 				public List<FTConnector> _f28a3_(RectangleD rect, PointD o, _c12f_ options)
 				{
 					List<FTConnector> res = new List<FTConnector>();
-					if(_f286c_ != null && this.visible)
+					if(Connectors != null && this.visible)
 					{
 						double lrot = 0;
 						double lscalex = 0;
@@ -604,7 +604,7 @@ namespace GalriVia
 							this.rotation = 0;
 						if(!options._f287e_)
 							_f0_ = _f1_ = 1;
-						foreach (FTConnector con in _f286c_)
+						foreach (FTConnector con in Connectors)
 						{
 							PointD hit_point = new PointD(con.Origin.X + con.GraphProps.extent.Width / 2, con.Origin.Y + con.GraphProps.extent.Height / 2);
 							// The rectangle edges are inclusive.
@@ -624,9 +624,9 @@ namespace GalriVia
 				public Primitive _f274c_(Segment line, PointD o, out PointD hit_point, out int index, bool allow_line_crossing,
 					int max_allowed_poly_intersections, double _f2197_, _c12f_ options)
 				{
-					if(_f286a_ != null && this.visible)
+					if(primitives != null && this.visible)
 					{
-						foreach(Primitive prim in _f286a_)
+						foreach(Primitive prim in primitives)
 						{
 							if(prim._f2818_(line, new PointD(o.X + reference_x, o.Y + reference_y), rotation, 
 								_f3dc_, _f3dd_, _f0_, _f1_, out hit_point, out index, allow_line_crossing, max_allowed_poly_intersections, _f2197_, options))
@@ -642,7 +642,7 @@ namespace GalriVia
 				public Primitive _f28a4_(Primitive prim, PointD point, PointD o, out PointD hit_point, out int index, double _f2197_, _c12f_ options)
 				{
 					bool hit_inside_box;
-					if(_f286a_ != null && this.visible)
+					if(primitives != null && this.visible)
 					{
 						if(prim._f2828_(point, new PointD(o.X + reference_x, o.Y + reference_y), this.rotation, 
 							_f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, out hit_inside_box, out index, _f2197_, options))
@@ -655,9 +655,9 @@ namespace GalriVia
 
 				public Primitive _f274c_(PointD point, PointD o, out PointD hit_point, out int index, double _f2197_, _c12f_ options)
 				{
-					if(_f286a_ != null && this.visible)
+					if(primitives != null && this.visible)
 					{
-						foreach(Primitive prim in _f286a_)
+						foreach(Primitive prim in primitives)
 						{
 							bool hit_inside_box;
 							if(prim._f2828_(point, new PointD(o.X + reference_x, o.Y + reference_y), this.rotation, 
@@ -678,12 +678,12 @@ namespace GalriVia
 				{
 					int index = 0;
 
-					if(_f286a_ != null && this.visible)
+					if(primitives != null && this.visible)
 					{
 						PointD nearest = new PointD(0, 0);
 						double mindist = 10000000;
 						Primitive resprim = new Primitive();
-						foreach(Primitive prim in _f286a_)
+						foreach(Primitive prim in primitives)
 						{
 							bool hit_inside_box;
 							if(prim._f2828_(point, new PointD(o.X + reference_x, o.Y + reference_y), this.rotation, 
@@ -708,9 +708,9 @@ namespace GalriVia
 				public List<Primitive> _f28a5_(Graphics g, RectangleD rect, PointD o, _c12f_ options)
 				{
 					List<Primitive> res = new List<Primitive>();
-					if(_f286a_ != null && this.visible)
+					if(primitives != null && this.visible)
 					{
-						foreach(Primitive ck in _f286a_)
+						foreach(Primitive ck in primitives)
 						{
 							RectangleD r = ck.GetRealExtent(0, 1, 1, Hatching != null);
 							// The layer offset is multiplied by zero, so it never shifts this
@@ -733,26 +733,26 @@ namespace GalriVia
 					int index = 0;
 					int wrk_index = 0;
 
-					if(_f286a_ != null && this.visible)
+					if(primitives != null && this.visible)
 					{
 						PointD crossPoint = new PointD(0, 0);
 						double mindist = _f2197_;
 						List<Primitive> resprim = new List<Primitive>(2);
-						for(int i = 0 ; i < _f286a_.Length ; i++)
+						for(int i = 0 ; i < primitives.Length ; i++)
 						{
-							Primitive prim1 = _f286a_[i];
-							if(prim1._f27a1_ != Primitive.ShapeType.Text)
+							Primitive prim1 = primitives[i];
+							if(prim1.ShapeKind != Primitive.ShapeType.Text)
 							{
 								bool hit_inside_box;
 								if(prim1._f2828_(point, new PointD(o.X + reference_x, o.Y + reference_y), this.rotation,
 									_f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, out hit_inside_box, out index, _f2197_, options))
 								{
 									PointD hit_point1 = hit_point;
-									for(int j = i + 1 ; j < _f286a_.Length ; j++)
+									for(int j = i + 1 ; j < primitives.Length ; j++)
 									{
 										hit_point = hit_point1;
-										Primitive prim2 = _f286a_[j];
-										if(prim2._f27a1_ != Primitive.ShapeType.Text)
+										Primitive prim2 = primitives[j];
+										if(prim2.ShapeKind != Primitive.ShapeType.Text)
 										{
 											PointD hit_point2 = point;
 
@@ -764,7 +764,7 @@ namespace GalriVia
 											{
 												// Two straight lines with the same angle never cross
 												// at a single point, so they are skipped.
-												if(prim1._f27a1_ == Primitive.ShapeType.Line && prim1._f27a1_ == prim2._f27a1_)
+												if(prim1.ShapeKind == Primitive.ShapeType.Line && prim1.ShapeKind == prim2.ShapeKind)
 													if(FTCompare._f2c3b_(Math.Atan2(prim1.y1 - prim1.y2, prim1.x1 - prim1.x2), Math.Atan2(prim2.y1 - prim2.y2, prim2.x1 - prim2.x2)))
 														continue;
 												double dist = FTCompare._f2fd3_(hit_point, hit_point2);

@@ -61,8 +61,8 @@ namespace GalriVia
 
       public RectangleD _f2781_(PointD point)
       {
-        if (_f2218_ == null) return new RectangleD();
-        string[] text = _f2218_;
+        if (Lines == null) return new RectangleD();
+        string[] text = Lines;
         try
         {
           using (Graphics g = SharedResources.reference_device == null ? null : SharedResources.reference_device.CreateGraphics())
@@ -268,9 +268,9 @@ namespace GalriVia
                 {
                   if(_f2771_ == null)
                   {
-                     bool word_style = _f2218_[0].Contains("\\brdrs\\cellx");
+                     bool word_style = Lines[0].Contains("\\brdrs\\cellx");
                     _f2771_ = new _c1ce_((int)width, (int)height, word_style);
-                    _f2771_._f32c0_(_f2218_[0]);
+                    _f2771_._f32c0_(Lines[0]);
                   }
                   if (g.DpiY < 96)
                   {
@@ -288,19 +288,19 @@ namespace GalriVia
                 else if (ellipsis)
                      GraphicsLayer.Primitive._f27ed_(g, m, eb, (dx1 + width / 2 - width_abs / 2 + dx3) * zoom + _f2f2_.X,
                                     (dy1 + height / 2 - height_abs / 2 + dy3) * zoom + _f2f2_.Y, width * zoom, height * zoom,
-                                    font_name, h * zoom, _f2773_, _f2774_, _fade_, _f2218_, ref _f277f_, false, true, _f2764_, dxp, dyp,
+                                    font_name, h * zoom, _f2773_, _f2774_, _fade_, Lines, ref _f277f_, false, true, _f2764_, dxp, dyp,
                                     _f2776_ ? PartsListSettings._f1b14_ : Color.Transparent,
                                     _f2776_ ? PartsListSettings.header_bg_color : Color.Transparent,
                                         new int[] {(int)(width * zoom)});
                   else if(_f2776_)
                         GraphicsLayer.Primitive._f27ed_(g, m, eb, (dx1 + width / 2 - width_abs / 2 + dx3) * zoom + _f2f2_.X,
                                     (dy1 + height / 2 - height_abs / 2 + dy3) * zoom + _f2f2_.Y, width * zoom, height * zoom,
-                                    font_name, h * zoom, _f2773_, _f2774_, _fade_, _f2218_, ref _f277f_, false, PartsListSettings._f20dd_, _f2764_, dxp, dyp,
+                                    font_name, h * zoom, _f2773_, _f2774_, _fade_, Lines, ref _f277f_, false, PartsListSettings._f20dd_, _f2764_, dxp, dyp,
                                     PartsListSettings._f1b14_ ,PartsListSettings.header_bg_color, PartsListSettings._f20da_);
                   else
                          GraphicsLayer.Primitive._f27ed_(g, m, eb, (dx1 + width / 2 - width_abs / 2 + dx3) * zoom + _f2f2_.X,
                                     (dy1 + height / 2 - height_abs / 2 + dy3) * zoom + _f2f2_.Y, width * zoom, height * zoom,
-                                    font_name, h * zoom, _f2773_, _f2774_, _fade_, _f2218_, ref _f277f_, false, false, _f2764_, dxp, dyp,
+                                    font_name, h * zoom, _f2773_, _f2774_, _fade_, Lines, ref _f277f_, false, false, _f2764_, dxp, dyp,
                                     Color.Transparent, Color.Transparent, null);
 
                 if (transformation_needed) g.Restore(gstate);
@@ -326,9 +326,9 @@ namespace GalriVia
                   {
                     if (_f2771_ == null)
                     {
-                      bool word_style = _f2218_[0].Contains("\\brdrs\\cellx");
+                      bool word_style = Lines[0].Contains("\\brdrs\\cellx");
                       _f2771_ = new _c1ce_((int)width, (int)height, word_style);
-                      _f2771_._f32c0_(_f2218_[0]);
+                      _f2771_._f32c0_(Lines[0]);
                     }
                     _f2771_.zoom(zoom, false);
                     if (_f2771_._f32b6_ != null)
@@ -343,17 +343,17 @@ namespace GalriVia
                   }
                   else if (ellipsis)
                       GraphicsLayer.Primitive._f27ed_(bg, m, eb, (dx3) * zoom, (dy3) * zoom, width * zoom, height * zoom,
-                                       font_name, h * zoom, _f2773_, _f2774_, _fade_, _f2218_, ref _f277f_, false, true, _f2764_, dxp, dyp,
+                                       font_name, h * zoom, _f2773_, _f2774_, _fade_, Lines, ref _f277f_, false, true, _f2764_, dxp, dyp,
                                        _f2776_ ? PartsListSettings._f1b14_ : Color.Transparent,
                                        _f2776_ ? PartsListSettings.header_bg_color : Color.Transparent,
                                        new int[] { (int)(width * zoom)});
                   else if(_f2776_)
                        GraphicsLayer.Primitive._f27ed_(bg, m, eb, (dx3) * zoom, (dy3) * zoom, width * zoom, height * zoom,
-                                       font_name, h * zoom, _f2773_, _f2774_, _fade_, _f2218_, ref _f277f_, false, PartsListSettings._f20dd_, _f2764_, dxp, dyp,
+                                       font_name, h * zoom, _f2773_, _f2774_, _fade_, Lines, ref _f277f_, false, PartsListSettings._f20dd_, _f2764_, dxp, dyp,
                                        PartsListSettings._f1b14_, PartsListSettings.header_bg_color, PartsListSettings._f20da_);
                   else
                        GraphicsLayer.Primitive._f27ed_(bg, m, eb, (dx3) * zoom, (dy3) * zoom, width * zoom, height * zoom,
-                                       font_name, h * zoom, _f2773_, _f2774_, _fade_, _f2218_, ref _f277f_, false, false, _f2764_, dxp, dyp,
+                                       font_name, h * zoom, _f2773_, _f2774_, _fade_, Lines, ref _f277f_, false, false, _f2764_, dxp, dyp,
                                        Color.Transparent, Color.Transparent, null);
 
                   if (transformation_needed) bg.Restore(gstate);
@@ -458,7 +458,7 @@ namespace GalriVia
 		  public string name;
 		  public _c12d_ Animations;
 		  public _c12e_ Hatching;
-		  private Primitive[] _f286a_;
+		  private Primitive[] primitives;
 		  public double reference_x, reference_y, _f286e_, reference_y_before_move;
 		  private double _f2870_;
 		  private _c14b_ _f33e_ = SharedResources._f250d_ ? new _c14b_() : null;
@@ -475,7 +475,7 @@ namespace GalriVia
 		    if (name == null) return "?";
 		    return name;
 		  }
-		  public FTConnector[] _f286c_
+		  public FTConnector[] Connectors
 		  {
 		    get { return _f286b_; }
 		    set
@@ -494,7 +494,7 @@ namespace GalriVia
 		  {
 		    if(_f286b_ != null)
 		    {
-		      foreach(FTConnector c in _f286c_)
+		      foreach(FTConnector c in Connectors)
 		      {
 		        if (c == con) return true;
 		      }
@@ -538,7 +538,7 @@ namespace GalriVia
 		       ff[i].AddLine(cc[i].p1.X,cc[i].p1.Y, cc[i].p2.X ,cc[i].p2.Y,
 		                     Hatching.thickness, Hatching.col, Hatching.style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
 		     }
-		     _f2893_(ff);
+		     AddPrimitives(ff);
 		    } 
 			_f2765_();
 		  }
@@ -564,7 +564,7 @@ namespace GalriVia
 		  /// <value> The value representing the number of primitives. </value> 
 		  public int get_prim_count
 		  {
-		    get { if (_f286a_ != null) return _f286a_.Length; return 0; }
+		    get { if (primitives != null) return primitives.Length; return 0; }
 		  }
 		  /// <summary>
 		  /// Number of primitives in the component - lines treated as 1 primitive.
@@ -574,11 +574,11 @@ namespace GalriVia
 		  {
 		    get
 		    {
-		      if (_f286a_ == null) return 0;
-		      if (_f286a_.Length == 1) return 1;
+		      if (primitives == null) return 0;
+		      if (primitives.Length == 1) return 1;
 		      int count = 0;
-		      foreach (Primitive aa in _f288f_)
-		        if (aa._f27a1_ != Primitive.ShapeType.Line || !aa._f27a2_) count++;
+		      foreach (Primitive aa in Primitives)
+		        if (aa.ShapeKind != Primitive.ShapeType.Line || !aa._f27a2_) count++;
 		      return count;
 		    }
 		  }
@@ -586,7 +586,7 @@ namespace GalriVia
 		  {
 		    get
 		    {
-		      if (_f286c_ != null) return _f286c_.Length;
+		      if (Connectors != null) return Connectors.Length;
 		      return 0;
 		    }
 		  }
@@ -630,11 +630,11 @@ namespace GalriVia
 		    }
 		  }
 
-		  public Primitive[] _f288f_
+		  public Primitive[] Primitives
 		  {
 		    get
 		    {
-		      return _f286a_;
+		      return primitives;
 		    }
 		  }
 		  public bool _f2890_(Primitive prim, int dir)
@@ -642,20 +642,20 @@ namespace GalriVia
 		    if (dir > 0)
 		    {
 		      for (int i = 0; i < get_prim_count - 1; i++)
-		        if (prim.Equals(_f286a_[i]))
+		        if (prim.Equals(primitives[i]))
 		        {
-		          _f286a_[i] = _f286a_[i + 1];
-		          _f286a_[i + 1] = prim;
+		          primitives[i] = primitives[i + 1];
+		          primitives[i + 1] = prim;
 		          break;
 		        }
 		    }
 		    else if (dir < 0)
 		    {
 		      for (int i = 1; i < get_prim_count; i++)
-		        if (prim.Equals(_f286a_[i]))
+		        if (prim.Equals(primitives[i]))
 		        {
-		          _f286a_[i] = _f286a_[i - 1];
-		          _f286a_[i - 1] = prim; break;
+		          primitives[i] = primitives[i - 1];
+		          primitives[i - 1] = prim; break;
 		        }
 		    }
 
@@ -666,7 +666,7 @@ namespace GalriVia
 		  /// </summary>
 		  public void _f2891_()
 		  {
-		    _f286a_ = null;
+		    primitives = null;
 		    _f2871_ = false;
 		  }
 		  public GraphicsLayer Clone(bool copy_primitives, bool new_id)
@@ -676,26 +676,26 @@ namespace GalriVia
 		    if (copy_primitives)
 		    {
 		      par._f33e_ = SharedResources._f250d_ ? new _c14b_() : null;
-		      if(_f286a_ != null)
+		      if(primitives != null)
 			    {
-            if (new_id) id_list = new Dictionary<long, int>(_f286a_.Length);
-		        par._f286a_ = new Primitive[_f286a_.Length];
-			      for (int i = 0; i < _f286a_.Length; i++)
+            if (new_id) id_list = new Dictionary<long, int>(primitives.Length);
+		        par.primitives = new Primitive[primitives.Length];
+			      for (int i = 0; i < primitives.Length; i++)
 			      {
-			        par._f286a_[i] = _f286a_[i].Clone();
-                if(id_list != null && par._f286a_[i]._fac4_ > 0 &&
-                   !id_list.ContainsKey(par._f286a_[i]._fac4_) && par._f286a_[i]._f27a1_ == Primitive.ShapeType.Text)
-                  id_list.Add(par._f286a_[i]._fac4_, i);
+			        par.primitives[i] = primitives[i].Clone();
+                if(id_list != null && par.primitives[i]._fac4_ > 0 &&
+                   !id_list.ContainsKey(par.primitives[i]._fac4_) && par.primitives[i].ShapeKind == Primitive.ShapeType.Text)
+                  id_list.Add(par.primitives[i]._fac4_, i);
               }
 			    }
           if (Hatching != null) par.Hatching = Hatching.Clone();
         }
-		    if(_f286c_ != null && _f286c_.Length > 0)
+		    if(Connectors != null && Connectors.Length > 0)
 		    {
-		      FTConnector[] con = new FTConnector[_f286c_.Length];
-		      par._f286c_ = con;
+		      FTConnector[] con = new FTConnector[Connectors.Length];
+		      par.Connectors = con;
 		      int iu = 0;
-		      foreach(FTConnector c in _f286c_)
+		      foreach(FTConnector c in Connectors)
 		      {
 		        FTConnector c2 = c.Clone(new_id);
 		        con[iu++] = c2;
@@ -703,7 +703,7 @@ namespace GalriVia
             if (id_list != null && id_list.ContainsKey(c.ID))
             {
               int het = id_list[c.ID];
-              par._f286a_[het]._fac4_ = c2.ID;
+              par.primitives[het]._fac4_ = c2.ID;
             }        
 		      }
 		    }
@@ -714,44 +714,44 @@ namespace GalriVia
 		  /// </summary>
 		  /// <param name="_f60d_"> GraphicsLayer.Primitive[] _f60d_ </param> 
 		  /// <param name="add_count"> int add_count </param> 
-		  public bool _f2892_(Primitive[] _f60d_, int add_count)
+		  public bool SetPrimitives(Primitive[] _f60d_, int add_count)
 		  {
-		    if (_f286a_ == null || _f286a_.Length < add_count) _f286a_ = new Primitive[add_count];
-		    for (int i = 0; i < add_count; i++) _f286a_[i] = _f60d_[i];
+		    if (primitives == null || primitives.Length < add_count) primitives = new Primitive[add_count];
+		    for (int i = 0; i < add_count; i++) primitives[i] = _f60d_[i];
 		    _f2871_ = false;
 		    return true;
 		  }
-      public bool _f2892_(Primitive[] _f60d_)
+      public bool SetPrimitives(Primitive[] _f60d_)
       {
         if (_f60d_ != null && _f60d_.Length >= 0)
         {
-          _f286a_ = (Primitive[])_f60d_.Clone();
+          primitives = (Primitive[])_f60d_.Clone();
           _f2871_ = false;
           return true;
         }
         return false;
       }
-      public bool _f2892_(List<Primitive> _f2c9f_)
+      public bool SetPrimitives(List<Primitive> _f2c9f_)
       {
         if (_f2c9f_ != null && _f2c9f_.Count >= 0)
         {
-          _f286a_ = _f2c9f_.ToArray();
+          primitives = _f2c9f_.ToArray();
           _f2871_ = false;
           return true;
         }
         return false;
       }		  
-      public bool _f2893_(Primitive[] _f60d_)
+      public bool AddPrimitives(Primitive[] _f60d_)
 		  {
-		    if (_f286a_ == null || _f286a_.Length < 1) return _f2892_(_f60d_);
-		    Primitive[] newlines = new Primitive[_f286a_.Length + _f60d_.Length];
-		    _f286a_.CopyTo(newlines, 0);
-		    _f60d_.CopyTo(newlines, _f286a_.Length);
-		    _f286a_ = newlines;
+		    if (primitives == null || primitives.Length < 1) return SetPrimitives(_f60d_);
+		    Primitive[] newlines = new Primitive[primitives.Length + _f60d_.Length];
+		    primitives.CopyTo(newlines, 0);
+		    _f60d_.CopyTo(newlines, primitives.Length);
+		    primitives = newlines;
 		    _f2871_ = false;
 		    return true;
 		  }
-		  public bool _f2894_(Primitive prim) { return _f2893_(new Primitive[] { prim }); }
+		  public bool _f2894_(Primitive prim) { return AddPrimitives(new Primitive[] { prim }); }
 		} // layer
 	}
 	}

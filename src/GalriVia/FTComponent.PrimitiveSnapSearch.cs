@@ -33,7 +33,7 @@ namespace GalriVia
 				public List<Primitive> _f28b3_(PointD point, PointD o, out PointD hit_point, List<PointD> snap_points, double tolerance, _c12f_ options)
 				{
 					int segment = 0;
-					if (_f286a_ != null && visible)
+					if (primitives != null && visible)
 					{
 						PointD best_point = default(PointD);
 						// Starting at tolerance means a hit exactly at tolerance distance is never
@@ -44,9 +44,9 @@ namespace GalriVia
 						// component origin plus the reference offset is the point rotation and
 						// scaling work around.
 						PointD center = new PointD(o.X + reference_x, o.Y + reference_y);
-						for (int k = 0; k < _f286a_.Length; k++)
+						for (int k = 0; k < primitives.Length; k++)
 						{
-							Primitive prim = _f286a_[k];
+							Primitive prim = primitives[k];
 							bool inside;
 							if (prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, out inside, out segment, tolerance, options))
 							{
@@ -74,27 +74,27 @@ namespace GalriVia
 				}
 
 				/// <summary>
-				/// Unlike the previous search, every primitive whose _f27a1_ is not _e15e_ is
+				/// Unlike the previous search, every primitive whose ShapeKind is not _e15e_ is
 				/// tested even when the click is not on it; the click point itself is then the
 				/// start point for _f283c_.
 				/// </summary>
 				public List<Primitive> _f28b4_(PointD point, PointD o, out PointD hit_point, double tolerance, _c12f_ options)
 				{
 					int segment = 0;
-					if (_f286a_ != null && visible)
+					if (primitives != null && visible)
 					{
 						PointD best_point = default(PointD);
 						double best_distance = tolerance;
 						List<Primitive> found = new List<Primitive>(2);
 						PointD center = new PointD(o.X + reference_x, o.Y + reference_y);
-						for (int k = 0; k < _f286a_.Length; k++)
+						for (int k = 0; k < primitives.Length; k++)
 						{
-							Primitive prim = _f286a_[k];
+							Primitive prim = primitives[k];
 							bool inside, on_prim;
 							// The assignment inside the condition records whether the click was on
 							// the primitive before the type test short-circuits. This only works
 							// while the _f2828_ call stays on the left of the ||.
-							if ((on_prim = prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, out inside, out segment, tolerance, options)) || prim._f27a1_ != Primitive.ShapeType._e15e_)
+							if ((on_prim = prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, out inside, out segment, tolerance, options)) || prim.ShapeKind != Primitive.ShapeType._e15e_)
 							{
 								// When the primitive was not hit, hit_point holds whatever _f2828_
 								// wrote, so it is reset to the click before it is passed on.
@@ -129,7 +129,7 @@ namespace GalriVia
 				public List<Primitive> _f28b5_(PointD point, PointD o, out PointD hit_point, List<PointD> snap_points, double tolerance, _c12f_ options)
 				{
 					int segment = 0;
-					if (_f286a_ != null && visible)
+					if (primitives != null && visible)
 					{
 						List<PointD> prim_points = new List<PointD>();
 						List<PointD> best_points = new List<PointD>();
@@ -138,14 +138,14 @@ namespace GalriVia
 						double best_distance = tolerance;
 						List<Primitive> found = new List<Primitive>(2);
 						PointD center = new PointD(o.X + reference_x, o.Y + reference_y);
-						for (int k = 0; k < _f286a_.Length; k++)
+						for (int k = 0; k < primitives.Length; k++)
 						{
-							Primitive prim = _f286a_[k];
+							Primitive prim = primitives[k];
 							// prim_points is reused for each primitive, so it must be cleared or
 							// points from the previous primitive would leak into best_points.
 							prim_points.Clear();
 							bool inside, on_prim;
-							if ((on_prim = prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, out inside, out segment, tolerance, options)) || prim._f27a1_ != Primitive.ShapeType._e15e_)
+							if ((on_prim = prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, out inside, out segment, tolerance, options)) || prim.ShapeKind != Primitive.ShapeType._e15e_)
 							{
 								if (!on_prim)
 									hit_point = point;
@@ -193,7 +193,7 @@ namespace GalriVia
 				public List<Primitive> _f28b9_(PointD point, PointD o, out PointD hit_point, List<PointD> snap_points, double tolerance, _c12f_ options)
 				{
 					int segment = 0;
-					if (_f286a_ != null && visible)
+					if (primitives != null && visible)
 					{
 						List<PointD> prim_points = new List<PointD>();
 						List<PointD> best_points = new List<PointD>();
@@ -202,12 +202,12 @@ namespace GalriVia
 						double best_distance = tolerance;
 						List<Primitive> found = new List<Primitive>(2);
 						PointD center = new PointD(o.X + reference_x, o.Y + reference_y);
-						for (int k = 0; k < _f286a_.Length; k++)
+						for (int k = 0; k < primitives.Length; k++)
 						{
-							Primitive prim = _f286a_[k];
+							Primitive prim = primitives[k];
 							prim_points.Clear();
 							bool inside, on_prim;
-							if ((on_prim = prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, true, out hit_point, out inside, out segment, tolerance, options)) || prim._f27a1_ != Primitive.ShapeType._e15e_)
+							if ((on_prim = prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, true, out hit_point, out inside, out segment, tolerance, options)) || prim.ShapeKind != Primitive.ShapeType._e15e_)
 							{
 								if (!on_prim)
 									hit_point = point;
@@ -250,15 +250,15 @@ namespace GalriVia
 				public List<Primitive> _f28ba_(PointD point, PointD target, PointD o, out PointD hit_point, List<PointD> snap_points, double tolerance, _c12f_ options)
 				{
 					int segment = 0;
-					if (_f286a_ != null && visible)
+					if (primitives != null && visible)
 					{
 						PointD best_point = default(PointD);
 						double best_distance = tolerance;
 						List<Primitive> found = new List<Primitive>(2);
 						PointD center = new PointD(o.X + reference_x, o.Y + reference_y);
-						for (int k = 0; k < _f286a_.Length; k++)
+						for (int k = 0; k < primitives.Length; k++)
 						{
-							Primitive prim = _f286a_[k];
+							Primitive prim = primitives[k];
 							bool inside;
 							if (prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, out inside, out segment, tolerance, options))
 							{
@@ -297,15 +297,15 @@ namespace GalriVia
 				public List<Primitive> _f28bb_(PointD point, PointD target, PointD o, out PointD hit_point, List<PointD> snap_points, double tolerance, _c12f_ options)
 				{
 					int segment = 0;
-					if (_f286a_ != null && visible)
+					if (primitives != null && visible)
 					{
 						PointD best_point = default(PointD);
 						double best_distance = tolerance;
 						List<Primitive> found = new List<Primitive>(2);
 						PointD center = new PointD(o.X + reference_x, o.Y + reference_y);
-						for (int k = 0; k < _f286a_.Length; k++)
+						for (int k = 0; k < primitives.Length; k++)
 						{
-							Primitive prim = _f286a_[k];
+							Primitive prim = primitives[k];
 							bool inside;
 							if (prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, out inside, out segment, tolerance, options))
 							{
@@ -341,17 +341,17 @@ namespace GalriVia
 				/// </summary>
 				public bool _f28bc_(Primitive prim)
 				{
-					if (_f286a_ != null)
+					if (primitives != null)
 					{
 						// The existing array is copied before _f2891_ runs, because that call
-						// comes first and _f2892_ then receives the new array.
+						// comes first and SetPrimitives then receives the new array.
 						List<Primitive> remaining = new List<Primitive>(get_prim_count);
-						remaining.AddRange(_f286a_);
+						remaining.AddRange(primitives);
 						remaining.Remove(prim);
 						Primitive[] result = new Primitive[remaining.Count];
 						remaining.CopyTo(result);
 						_f2891_();
-						_f2892_(result);
+						SetPrimitives(result);
 					}
 					return true;
 				}
@@ -362,37 +362,37 @@ namespace GalriVia
 				/// </summary>
 				public bool _f28be_(List<Primitive> del_prims)
 				{
-					if (_f286a_ != null)
+					if (primitives != null)
 					{
 						List<Primitive> remaining = new List<Primitive>(get_prim_count);
-						remaining.AddRange(_f286a_);
+						remaining.AddRange(primitives);
 						foreach (Primitive prim in del_prims)
 							remaining.Remove(prim);
 						Primitive[] result = new Primitive[remaining.Count];
 						remaining.CopyTo(result);
 						_f2891_();
-						_f2892_(result);
+						SetPrimitives(result);
 					}
 					return true;
 				}
 
 				/// <summary>
 				/// Removes the line primitives marked by _f27a2_. Candidates are enumerated from
-				/// _f288f_, while the removal works on a copy of _f286a_.
+				/// Primitives, while the removal works on a copy of primitives.
 				/// </summary>
 				public bool _f28bf_()
 				{
-					if (_f286a_ != null)
+					if (primitives != null)
 					{
 						List<Primitive> remaining = new List<Primitive>(get_prim_count);
-						remaining.AddRange(_f286a_);
-						foreach (Primitive prim in _f288f_)
-							if (prim._f27a1_ == Primitive.ShapeType.Line && prim._f27a2_)
+						remaining.AddRange(primitives);
+						foreach (Primitive prim in Primitives)
+							if (prim.ShapeKind == Primitive.ShapeType.Line && prim._f27a2_)
 								remaining.Remove(prim);
 						Primitive[] result = new Primitive[remaining.Count];
 						remaining.CopyTo(result);
 						_f2891_();
-						_f2892_(result);
+						SetPrimitives(result);
 					}
 					return true;
 				}
@@ -455,7 +455,7 @@ namespace GalriVia
 					public _f2e83_ _f265d_;
 					public ComponentGraphics.HorizontalAlign _f2773_;
 					public ComponentGraphics.VerticalAlign _f2774_;
-					public string[] _f2218_;
+					public string[] Lines;
 					public double[] _f102f_;
 					public string font_name;
 					public FontStyle _fade_;
@@ -471,10 +471,10 @@ namespace GalriVia
 
 					public string text
 					{
-						// This requires _f2218_ to be non-null with at least one element,
+						// This requires Lines to be non-null with at least one element,
 						// otherwise it throws.
-						get { return _f2218_[0]; }
-						set { _f2218_[0] = value; }
+						get { return Lines[0]; }
+						set { Lines[0] = value; }
 					}
 
 					public string comment
@@ -486,7 +486,7 @@ namespace GalriVia
 					/// <summary>
 					/// When _f90e_ is set, the link is kept as the text string; otherwise it comes
 					/// from a shared image resource. Setting the link in that mode replaces the
-					/// whole _f2218_ array with a single entry.
+					/// whole Lines array with a single entry.
 					/// </summary>
 					public string image_link
 					{
@@ -504,14 +504,14 @@ namespace GalriVia
 						{
 							if (_f90e_)
 							{
-								_f2218_ = new string[] { value };
+								Lines = new string[] { value };
 								return;
 							}
 							image_resource = SharedResources._f25c3_(value, true);
 						}
 					}
 
-					public ShapeType _f27a1_
+					public ShapeType ShapeKind
 					{
 						get { return type; }
 					}
@@ -715,7 +715,7 @@ namespace GalriVia
 					/// The value is normalised into the range 0 to 360 inclusive. For example, -30
 					/// becomes 330 and 370 becomes 10; 360 itself is kept.
 					/// </summary>
-					public double _f21a8_
+					public double StartAngle
 					{
 						get { return f3; }
 						set
@@ -741,7 +741,7 @@ namespace GalriVia
 						}
 					}
 
-					public double _f27a5_
+					public double Rotation
 					{
 						get { return f7; }
 						set
@@ -778,13 +778,13 @@ namespace GalriVia
 						set { _f24eb_ = value; }
 					}
 
-					public double[] _f27aa_
+					public double[] PointsX
 					{
 						get { return xs; }
 						set { xs = value; }
 					}
 
-					public double[] _f27ab_
+					public double[] PointsY
 					{
 						get { return ys; }
 						set { ys = value; }
@@ -797,12 +797,12 @@ namespace GalriVia
 					public Primitive Clone()
 					{
 						Primitive copy = this;
-						if (_f27aa_ != null && _f27aa_.Length > 0)
-							copy._f27aa_ = (double[])_f27aa_.Clone();
-						if (_f27ab_ != null && _f27ab_.Length > 0)
-							copy._f27ab_ = (double[])_f27ab_.Clone();
-						if (_f2218_ != null && _f2218_.Length > 0)
-							copy._f2218_ = (string[])_f2218_.Clone();
+						if (PointsX != null && PointsX.Length > 0)
+							copy.PointsX = (double[])PointsX.Clone();
+						if (PointsY != null && PointsY.Length > 0)
+							copy.PointsY = (double[])PointsY.Clone();
+						if (Lines != null && Lines.Length > 0)
+							copy.Lines = (string[])Lines.Clone();
 						if (_f102f_ != null && _f102f_.Length > 0)
 							copy._f102f_ = (double[])_f102f_.Clone();
 						return copy;
@@ -920,12 +920,12 @@ namespace GalriVia
 						// The points are copied into new arrays. The overload below keeps the
 						// caller's arrays by reference, so later changes to them show up in the
 						// primitive. A null points array throws here.
-						_f27aa_ = new double[count];
-						_f27ab_ = new double[count];
+						PointsX = new double[count];
+						PointsY = new double[count];
 						for (int k = 0; k < count; k++)
 						{
-							_f27aa_[k] = points[k].X;
-							_f27ab_[k] = points[k].Y;
+							PointsX[k] = points[k].X;
+							PointsY[k] = points[k].Y;
 						}
 						thickness = line_width;
 						_f24eb_ = pen_color;
@@ -939,8 +939,8 @@ namespace GalriVia
 					public bool _f27af_(double[] x, double[] y, double line_width, Color pen_color, Color fill_color, LineStyle sty, _f2e83_ start, _f2e83_ end)
 					{
 						type = ShapeType._e15e_;
-						_f27aa_ = x;
-						_f27ab_ = y;
+						PointsX = x;
+						PointsY = y;
 						thickness = line_width;
 						_f24eb_ = pen_color;
 						_f20b0_ = SharedResources._f25bb_(fill_color);

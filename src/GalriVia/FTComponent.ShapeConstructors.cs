@@ -111,7 +111,7 @@ namespace GalriVia
                         r1 = Math.Abs(rad1);
                         _f2797_ = Math.Abs(rad2);
                         if (FTCompare._f2fc7_(r1, _f2797_)) type = ShapeType.Circle;
-                        _f27a5_ = rot_ang;
+                        Rotation = rot_ang;
                         thickness = thick;
                         _f24eb_ = fill_col;
                         _f20b0_ = SharedResources._f25bb_(line_col);
@@ -133,13 +133,13 @@ namespace GalriVia
                         y1 = p.Y;
                         r1 = rad;
                         _f2797_ = rad;
-                        _f21a8_ = start_ang;
+                        StartAngle = start_ang;
                         end = end_ang;
                         if (rad < 0)
                         {
                             r1 = -r1;
                             _f2797_ = -_f2797_;
-                            _f21a8_ = 360 - (180 - start_ang);
+                            StartAngle = 360 - (180 - start_ang);
                             end = 360 - (180 - end_ang);
                         }
                         thickness = thick;
@@ -165,22 +165,22 @@ namespace GalriVia
                         y1 = p.Y;
                         r1 = rad1;
                         _f2797_ = rad2;
-                        _f21a8_ = start_ang;
+                        StartAngle = start_ang;
                         end = end_ang;
                         if (r1 < 0)
                         {
                             r1 = -r1;
-                            _f21a8_ = 180 - end_ang;
+                            StartAngle = 180 - end_ang;
                             end = 180 - start_ang;
                         }
                         if (_f2797_ < 0)
                         {
                             // Reuses the parameters to keep the angles from the first mirroring
                             // step while this one swaps them.
-                            start_ang = _f21a8_;
+                            start_ang = StartAngle;
                             end_ang = end;
                             _f2797_ = -_f2797_;
-                            _f21a8_ = 360 - end_ang;
+                            StartAngle = 360 - end_ang;
                             end = 360 - start_ang;
                         }
 
@@ -190,15 +190,15 @@ namespace GalriVia
                         {
                             if (!FTCompare._f2fc8_(rot_ang))
                             {
-                                _f21a8_ += rot_ang;
-                                while (_f21a8_ >= 360) _f21a8_ -= 360;
+                                StartAngle += rot_ang;
+                                while (StartAngle >= 360) StartAngle -= 360;
                                 end += rot_ang;
                                 while (end >= 360) end -= 360;
                                 rot_ang = 0;
                             }
                             type = ShapeType.Arc;
                         }
-                        _f27a5_ = rot_ang;
+                        Rotation = rot_ang;
                         thickness = thick;
                         _f24eb_ = fill_col;
                         _f20b0_ = SharedResources._f25bb_(line_col);
@@ -221,8 +221,8 @@ namespace GalriVia
                         _f97_ = height;
                         _f2773_ = hadj;
                         _f2774_ = vadj;
-                        _f2218_ = txt;
-                        _f27a5_ = rot_ang;
+                        Lines = txt;
+                        Rotation = rot_ang;
                         _f2785_ = t_stretch;
                         _f27a9_ = l_stretch;
                         _f24eb_ = SharedResources._f25bb_(fill_col);

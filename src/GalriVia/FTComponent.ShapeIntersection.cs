@@ -14,7 +14,7 @@ namespace GalriVia
                 public partial struct Primitive
                 {
                     /// <summary>
-                    /// This overload always applies the _f27a5_ axis rotation.
+                    /// This overload always applies the Rotation axis rotation.
                     /// </summary>
                     public PointD _f280e_(double _f3c0_,double _f0_,double _f1_)
                     {
@@ -101,12 +101,12 @@ namespace GalriVia
                         }
 
                         // The axis rotation is applied after the outline point is found, around
-                        // the ellipse's own centre (the origin here). It is skipped when _f27a5_
+                        // the ellipse's own centre (the origin here). It is skipped when Rotation
                         // compares equal to zero.
-                        if (consider_axis_rot && !FTCompare._f2c3b_(_f27a5_, 0f))
+                        if (consider_axis_rot && !FTCompare._f2c3b_(Rotation, 0f))
                         {
-                            double rotatedX = _f26b1_(1, _f27a5_, x, y);
-                            double rotatedY = _f26b1_(0, _f27a5_, x, y);
+                            double rotatedX = _f26b1_(1, Rotation, x, y);
+                            double rotatedY = _f26b1_(0, Rotation, x, y);
                             x = rotatedX;
                             y = rotatedY;
                         }
@@ -116,7 +116,7 @@ namespace GalriVia
 
                     /// <summary>
                     /// This returns the point at parametric angle _f3c0_ (degrees) on the scaled
-                    /// outline. It applies no _f27a5_ rotation, unlike _f280e_.
+                    /// outline. It applies no Rotation rotation, unlike _f280e_.
                     /// </summary>
                     public PointD _f2817_(double _f3c0_,double _f0_,double _f1_)
                     {
@@ -262,10 +262,10 @@ namespace GalriVia
                                         // The segment endpoints are copied into the struct's own
                                         // x1..y2 fields, so the shared position code below serves
                                         // both lines and polylines.
-                                        x1 = _f27aa_[index - 1];
-                                        y1 = _f27ab_[index - 1];
-                                        x2 = _f27aa_[index];
-                                        y2 = _f27ab_[index];
+                                        x1 = PointsX[index - 1];
+                                        y1 = PointsY[index - 1];
+                                        x2 = PointsX[index];
+                                        y2 = PointsY[index];
                                     }
 
                                     double startX = (x + (x1 * scaleX)) + offsetX;
@@ -318,7 +318,7 @@ namespace GalriVia
 
                                     // The pre-increment moves on to the next segment. The loop
                                     // ends after the last pair of points.
-                                    if(type == ShapeType._e15e_ && ((++index) >= _f27aa_.Length))
+                                    if(type == ShapeType._e15e_ && ((++index) >= PointsX.Length))
                                         break;
                                 }
 
@@ -333,15 +333,15 @@ namespace GalriVia
                                 double axisX2;
                                 double axisY2;
                                 // Undoing the transforms runs in reverse order. First comes the
-                                // shape's own _f27a5_ rotation about its anchor (x+_f5db_,
+                                // shape's own Rotation rotation about its anchor (x+_f5db_,
                                 // y+_f5ea_), then the placement rotation below. Swapping the two
                                 // gives a different line whenever both are non-zero.
-                                if ((((int)(_f27a5_ * _f2704_)) != 0))
+                                if ((((int)(Rotation * _f2704_)) != 0))
                                 {
-                                    axisX1 = ((_f26b1_(1, -_f27a5_, (lineX1 - x) - _f5db_ - offsetX, (lineY1 - y) - _f5ea_ - offsetY) + x) + _f5db_) + offsetX;
-                                    axisY1 = ((_f26b1_(0, -_f27a5_, (lineX1 - x) - _f5db_ - offsetX, (lineY1 - y) - _f5ea_ - offsetY) + y) + _f5ea_) + offsetY;
-                                    axisX2 = ((_f26b1_(1, -_f27a5_, (lineX2 - x) - _f5db_ - offsetX, (lineY2 - y) - _f5ea_ - offsetY) + x) + _f5db_) + offsetX;
-                                    axisY2 = ((_f26b1_(0, -_f27a5_, (lineX2 - x) - _f5db_ - offsetX, (lineY2 - y) - _f5ea_ - offsetY) + y) + _f5ea_) + offsetY;
+                                    axisX1 = ((_f26b1_(1, -Rotation, (lineX1 - x) - _f5db_ - offsetX, (lineY1 - y) - _f5ea_ - offsetY) + x) + _f5db_) + offsetX;
+                                    axisY1 = ((_f26b1_(0, -Rotation, (lineX1 - x) - _f5db_ - offsetX, (lineY1 - y) - _f5ea_ - offsetY) + y) + _f5ea_) + offsetY;
+                                    axisX2 = ((_f26b1_(1, -Rotation, (lineX2 - x) - _f5db_ - offsetX, (lineY2 - y) - _f5ea_ - offsetY) + x) + _f5db_) + offsetX;
+                                    axisY2 = ((_f26b1_(0, -Rotation, (lineX2 - x) - _f5db_ - offsetX, (lineY2 - y) - _f5ea_ - offsetY) + y) + _f5ea_) + offsetY;
                                     lineX1 = axisX1;
                                     lineY1 = axisY1;
                                     lineX2 = axisX2;
@@ -446,10 +446,10 @@ namespace GalriVia
                                     // A found point lies in the untransformed frame. It is mapped
                                     // forward again, axis rotation first and then the placement
                                     // rotation, which reverses the order used on the line.
-                                    if((((int)(_f27a5_ * _f2704_)) != 0))
+                                    if((((int)(Rotation * _f2704_)) != 0))
                                     {
-                                        double axisX = ((_f26b1_(1, _f27a5_, (firstPoint.X - x) - x1 - offsetX, (firstPoint.Y - y) - y1 - offsetY) + x) + x1) + offsetX;
-                                        double axisY = ((_f26b1_(0, _f27a5_, (firstPoint.X - x) - x1 - offsetX, (firstPoint.Y - y) - y1 - offsetY) + y) + y1) + offsetY;
+                                        double axisX = ((_f26b1_(1, Rotation, (firstPoint.X - x) - x1 - offsetX, (firstPoint.Y - y) - y1 - offsetY) + x) + x1) + offsetX;
+                                        double axisY = ((_f26b1_(0, Rotation, (firstPoint.X - x) - x1 - offsetX, (firstPoint.Y - y) - y1 - offsetY) + y) + y1) + offsetY;
 
                                         firstPoint.X = axisX;
                                         firstPoint.Y = axisY;
@@ -477,10 +477,10 @@ namespace GalriVia
                                     if(count > 1)
                                     {
 
-                                        if((((int)(_f27a5_ * _f2704_)) != 0))
+                                        if((((int)(Rotation * _f2704_)) != 0))
                                         {
-                                            double axisX = ((_f26b1_(1, _f27a5_, (secondPoint.X - x) - x1 - offsetX, (secondPoint.Y - y) - y1 - offsetY) + x) + x1) + offsetX;
-                                            double axisY = ((_f26b1_(0, _f27a5_, (secondPoint.X - x) - x1 - offsetX, (secondPoint.Y - y) - y1 - offsetY) + y) + y1) + offsetY;
+                                            double axisX = ((_f26b1_(1, Rotation, (secondPoint.X - x) - x1 - offsetX, (secondPoint.Y - y) - y1 - offsetY) + x) + x1) + offsetX;
+                                            double axisY = ((_f26b1_(0, Rotation, (secondPoint.X - x) - x1 - offsetX, (secondPoint.Y - y) - y1 - offsetY) + y) + y1) + offsetY;
                                             secondPoint.X = axisX;
                                             secondPoint.Y = axisY;
                                         }
@@ -509,15 +509,15 @@ namespace GalriVia
                                 double axisY1;
                                 double axisX2;
                                 double axisY2;
-                                if ((((int)(_f27a5_ * _f2704_)) != 0))
+                                if ((((int)(Rotation * _f2704_)) != 0))
                                 {
                                     // For ellipses, the axis rotation is undone about the centre
                                     // (x+x1, y+y1) before the placement rotation, mirroring the
                                     // rectangle case.
-                                    axisX1 = ((_f26b1_(1, -_f27a5_, lineX1 - x - x1 - offsetX, lineY1 - y - y1 - offsetY) + x) + x1) + offsetX;
-                                    axisY1 = ((_f26b1_(0, -_f27a5_, lineX1 - x - x1 - offsetX, lineY1 - y - y1 - offsetY) + y) + y1) + offsetY;
-                                    axisX2 = ((_f26b1_(1, -_f27a5_, lineX2 - x - x1 - offsetX, lineY2 - y - y1 - offsetY) + x) + x1) + offsetX;
-                                    axisY2 = ((_f26b1_(0, -_f27a5_, lineX2 - x - x1 - offsetX, lineY2 - y - y1 - offsetY) + y) + y1) + offsetY;
+                                    axisX1 = ((_f26b1_(1, -Rotation, lineX1 - x - x1 - offsetX, lineY1 - y - y1 - offsetY) + x) + x1) + offsetX;
+                                    axisY1 = ((_f26b1_(0, -Rotation, lineX1 - x - x1 - offsetX, lineY1 - y - y1 - offsetY) + y) + y1) + offsetY;
+                                    axisX2 = ((_f26b1_(1, -Rotation, lineX2 - x - x1 - offsetX, lineY2 - y - y1 - offsetY) + x) + x1) + offsetX;
+                                    axisY2 = ((_f26b1_(0, -Rotation, lineX2 - x - x1 - offsetX, lineY2 - y - y1 - offsetY) + y) + y1) + offsetY;
                                     lineX1 = axisX1;
                                     lineY1 = axisY1;
                                     lineX2 = axisX2;
@@ -557,10 +557,10 @@ namespace GalriVia
                                 if(count > 0)
                                 {
 
-                                    if((((int)(_f27a5_ * _f2704_)) != 0))
+                                    if((((int)(Rotation * _f2704_)) != 0))
                                     {
-                                        double axisX = ((_f26b1_(1, _f27a5_, (firstPoint.X - x) - x1 - offsetX, (firstPoint.Y - y) - y1 - offsetY) + x) + x1) + offsetX;
-                                        double axisY = ((_f26b1_(0, _f27a5_, (firstPoint.X - x) - x1 - offsetX, (firstPoint.Y - y) - y1 - offsetY) + y) + y1) + offsetY;
+                                        double axisX = ((_f26b1_(1, Rotation, (firstPoint.X - x) - x1 - offsetX, (firstPoint.Y - y) - y1 - offsetY) + x) + x1) + offsetX;
+                                        double axisY = ((_f26b1_(0, Rotation, (firstPoint.X - x) - x1 - offsetX, (firstPoint.Y - y) - y1 - offsetY) + y) + y1) + offsetY;
 
                                         firstPoint.X = axisX;
                                         firstPoint.Y = axisY;
@@ -585,9 +585,9 @@ namespace GalriVia
 
                                         // The second point goes through the same forward mapping
                                         // as the first, so both are compared in the same frame.
-                                        if((((int)(_f27a5_ * _f2704_)) != 0) ){
-                                            double axisX = ((_f26b1_(1, _f27a5_, (secondPoint.X - x) - x1 - offsetX, (secondPoint.Y - y) - y1 - offsetY) + x) + x1) + offsetX;
-                                            double axisY = ((_f26b1_(0, _f27a5_, (secondPoint.X - x) - x1 - offsetX, (secondPoint.Y - y) - y1 - offsetY) + y) + y1) + offsetY;
+                                        if((((int)(Rotation * _f2704_)) != 0) ){
+                                            double axisX = ((_f26b1_(1, Rotation, (secondPoint.X - x) - x1 - offsetX, (secondPoint.Y - y) - y1 - offsetY) + x) + x1) + offsetX;
+                                            double axisY = ((_f26b1_(0, Rotation, (secondPoint.X - x) - x1 - offsetX, (secondPoint.Y - y) - y1 - offsetY) + y) + y1) + offsetY;
 
                                             secondPoint.X = axisX;
                                             secondPoint.Y = axisY;

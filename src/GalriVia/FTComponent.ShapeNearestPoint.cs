@@ -50,10 +50,10 @@ public partial class FTComponent
 
 								if (type == Primitive.ShapeType._e15e_)
 								{
-									x1 = _f27aa_[index - 1];
-									y1 = _f27ab_[index - 1];
-									x2 = _f27aa_[index];
-									y2 = _f27ab_[index];
+									x1 = PointsX[index - 1];
+									y1 = PointsY[index - 1];
+									x2 = PointsX[index];
+									y2 = PointsY[index];
 								}
 
 								double x1d = x0 + x1 * sx + x_offset, y1d = y0 + y1 * sy + y_offset;
@@ -111,11 +111,11 @@ public partial class FTComponent
 								if (type == Primitive.ShapeType.Line)
 									break;
 
-								// Segment index runs from 1 to _f27aa_.Length-1 and pairs point
+								// Segment index runs from 1 to PointsX.Length-1 and pairs point
 								// index-1 with point index. With fewer than two points the first
 								// read at index 1 would go out of range.
 								if (type == Primitive.ShapeType._e15e_)
-									if (++index >= _f27aa_.Length)
+									if (++index >= PointsX.Length)
 										break;
 							}
 
@@ -131,10 +131,10 @@ public partial class FTComponent
 						case Primitive.ShapeType.Rectangle:
 						case Primitive.ShapeType._e15f_:
 						case Primitive.ShapeType.Text:
-							// The rectangle's own rotation _f27a5_ turns around the anchor
+							// The rectangle's own rotation Rotation turns around the anchor
 							// (_f5db_, _f5ea_) and is undone before the outer rotation. The order
 							// is the reverse of how the shape is placed.
-							if ((int)(_f27a5_ * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -_f27a5_, x - x0 - _f5db_ - x_offset, y - y0 - _f5ea_ - y_offset) + x0 + _f5db_ + x_offset, y_ = FTObject._f26b1_(0, -_f27a5_, x - x0 - _f5db_ - x_offset, y - y0 - _f5ea_ - y_offset) + y0 + _f5ea_ + y_offset; x = x_; y = y_; }
+							if ((int)(Rotation * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -Rotation, x - x0 - _f5db_ - x_offset, y - y0 - _f5ea_ - y_offset) + x0 + _f5db_ + x_offset, y_ = FTObject._f26b1_(0, -Rotation, x - x0 - _f5db_ - x_offset, y - y0 - _f5ea_ - y_offset) + y0 + _f5ea_ + y_offset; x = x_; y = y_; }
 							if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 
 							double x1r = x0 + x1 * sx + x_offset, y1r = y0 + y1 * sy + y_offset;
@@ -183,10 +183,10 @@ public partial class FTComponent
 
 							if (found)
 							{
-								// The hit point is rotated back by _f27a5_ around the text anchor
+								// The hit point is rotated back by Rotation around the text anchor
 								// so it is returned in drawn coordinates.
 								double x_ = hit_point.X - x1t, y_ = hit_point.Y - y1t;
-								if ((int)(_f27a5_ * _f2704_) != 0) { double x__ = FTObject._f26b1_(1, _f27a5_, x_, y_), y__ = FTObject._f26b1_(0, _f27a5_, x_, y_); x_ = x__; y_ = y__; }
+								if ((int)(Rotation * _f2704_) != 0) { double x__ = FTObject._f26b1_(1, Rotation, x_, y_), y__ = FTObject._f26b1_(0, Rotation, x_, y_); x_ = x__; y_ = y__; }
 								hit_point = new(x_ + x1t, y_ + y1t);
 								return true;
 							}
@@ -207,7 +207,7 @@ public partial class FTComponent
 								// The angle is negated from Atan2, so it grows as y decreases. It
 								// is then brought into 0..360 to compare with the start and end
 								// angles.
-								double a1 = _f21a8_, a2 = end, angle = -Math.Atan2(y - yc, x - xc) * 180 / Math.PI;
+								double a1 = StartAngle, a2 = end, angle = -Math.Atan2(y - yc, x - xc) * 180 / Math.PI;
 								if (type == Primitive.ShapeType.Circle)
 									inside = true;
 								else
@@ -243,7 +243,7 @@ public partial class FTComponent
 										if (angle < a1 || angle > a2)
 											if (!(a1 > a2) || angle < a1 && angle > a2)
 											{
-												double x1_ = Math.Cos(_f21a8_ * Math.PI / 180) * rd1, y1_ = -Math.Sin(_f21a8_ * Math.PI / 180) * rd1;
+												double x1_ = Math.Cos(StartAngle * Math.PI / 180) * rd1, y1_ = -Math.Sin(StartAngle * Math.PI / 180) * rd1;
 												double x2_ = Math.Cos(end * Math.PI / 180) * rd1, y2_ = -Math.Sin(end * Math.PI / 180) * rd1;
 												if (FTCompare._f2fd3_(new PointD(x1_ + xc, y1_ + yc), new PointD(x, y)) < FTCompare._f2fd3_(new PointD(x2_ + xc, y2_ + yc), new PointD(x, y))) { x__ = x1_; y__ = y1_; }
 												else { x__ = x2_; y__ = y2_; }
@@ -268,7 +268,7 @@ public partial class FTComponent
 
 						case Primitive.ShapeType.Ellipse:
 						case Primitive.ShapeType._e160_:
-							if ((int)(_f27a5_ * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -_f27a5_, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + x0 + x1 + x_offset, y_ = FTObject._f26b1_(0, -_f27a5_, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + y0 + y1 + y_offset; x = x_; y = y_; }
+							if ((int)(Rotation * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -Rotation, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + x0 + x1 + x_offset, y_ = FTObject._f26b1_(0, -Rotation, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + y0 + y1 + y_offset; x = x_; y = y_; }
 							if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 
 							double xe = x0 + x1 * sx + x_offset, ye = y0 + y1 * sy + y_offset;
@@ -284,7 +284,7 @@ public partial class FTComponent
 							// equals twice the major radius, here within tolerance.
 							if (FTCompare.IsNear(2 * Math.Max(rxe, rye), FTCompare._f2fd3_(new PointD(x, y), new PointD(xef, yef)) + FTCompare._f2fd3_(new PointD(x, y), new PointD(xei, yei)), tolerance))
 							{
-								double a1 = _f21a8_, a2 = end, angle = -Math.Atan2(y - ye, x - xe) * 180 / Math.PI;
+								double a1 = StartAngle, a2 = end, angle = -Math.Atan2(y - ye, x - xe) * 180 / Math.PI;
 								if (type == Primitive.ShapeType.Ellipse)
 									inside = true;
 								else
@@ -316,14 +316,14 @@ public partial class FTComponent
 												// Arc end points come from _f280e_ and are scaled
 												// here before comparing their distances to the
 												// pointer.
-												PointD rp1 = _f280e_(_f21a8_, sx, sy, false), rp2 = _f280e_(end, sx, sy, false);
+												PointD rp1 = _f280e_(StartAngle, sx, sy, false), rp2 = _f280e_(end, sx, sy, false);
 												double x1 = rp1.X * sx, y1 = rp1.Y * sy, x2 = rp2.X * sx, y2 = rp2.Y * sy;
 												if (FTCompare._f2fd3_(new PointD(x1 + xe, y1 + ye), new PointD(x, y)) < FTCompare._f2fd3_(new PointD(x2 + xe, y2 + ye), new PointD(x, y))) { x__ = x1; y__ = y1; }
 												else { x__ = x2; y__ = y2; }
 											}
-									// The hit is rotated back by _f27a5_ around the ellipse
+									// The hit is rotated back by Rotation around the ellipse
 									// centre.
-									if ((int)(_f27a5_ * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, _f27a5_, x__, y__), y_ = FTObject._f26b1_(0, _f27a5_, x__, y__); x__ = x_; y__ = y_; }
+									if ((int)(Rotation * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, Rotation, x__, y__), y_ = FTObject._f26b1_(0, Rotation, x__, y__); x__ = x_; y__ = y_; }
 									hit_point = new(x__ + xe, y__ + ye);
 									return true;
 								}
@@ -365,15 +365,15 @@ public partial class FTComponent
 								// A polyline index must address a segment whose point index-1
 								// exists.
 								if (type == Primitive.ShapeType._e15e_)
-									if (index < 1 || index >= _f27aa_.Length)
+									if (index < 1 || index >= PointsX.Length)
 									{ hit_point = new(); return false; }
 								if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 								if (type == Primitive.ShapeType._e15e_)
 								{
-									x1 = _f27aa_[index - 1];
-									y1 = _f27ab_[index - 1];
-									x2 = _f27aa_[index];
-									y2 = _f27ab_[index];
+									x1 = PointsX[index - 1];
+									y1 = PointsY[index - 1];
+									x2 = PointsX[index];
+									y2 = PointsY[index];
 								}
 
 								double x1d = x0 + x1 * sx + x_offset, y1d = y0 + y1 * sy + y_offset;
@@ -448,7 +448,7 @@ public partial class FTComponent
 
 							case Primitive.ShapeType.Ellipse:
 							case Primitive.ShapeType._e160_:
-								if ((int)(_f27a5_ * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -_f27a5_, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + x0 + x1 + x_offset, y_ = FTObject._f26b1_(0, -_f27a5_, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + y0 + y1 + y_offset; x = x_; y = y_; }
+								if ((int)(Rotation * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -Rotation, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + x0 + x1 + x_offset, y_ = FTObject._f26b1_(0, -Rotation, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + y0 + y1 + y_offset; x = x_; y = y_; }
 								if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 
 								double xe = x0 + x1 * sx + x_offset, ye = y0 + y1 * sy + y_offset;
@@ -469,8 +469,8 @@ public partial class FTComponent
 									while (true)
 									{
 										y_hite = Math.Sqrt(rye * rye * (1 - x_hite * x_hite / (rxe * rxe)));
-										double dx_pos = FTObject._f26b1_(1, _f27a5_, x_hite, y_hite) - point.X + xe, dy_pos = FTObject._f26b1_(0, _f27a5_, x_hite, y_hite) - point.Y + ye;
-										double x_hited = FTObject._f26b1_(1, _f27a5_, x_hite, -y_hite) - point.X + xe, y_hited = FTObject._f26b1_(0, _f27a5_, x_hite, -y_hite) - point.Y + ye;
+										double dx_pos = FTObject._f26b1_(1, Rotation, x_hite, y_hite) - point.X + xe, dy_pos = FTObject._f26b1_(0, Rotation, x_hite, y_hite) - point.Y + ye;
+										double x_hited = FTObject._f26b1_(1, Rotation, x_hite, -y_hite) - point.X + xe, y_hited = FTObject._f26b1_(0, Rotation, x_hite, -y_hite) - point.Y + ye;
 										if (FTCompare._f2fd3_(new(x_hited + xe, y_hited + ye), point) < FTCompare._f2fd3_(new(dx_pos + xe, dy_pos + ye), point))
 										{ dx_pos = x_hited; y_hite = -y_hite; }
 
@@ -486,8 +486,8 @@ public partial class FTComponent
 										{ x_hite = Math.Sign(x_hite) * Math.Abs(rxe); y_hite = 0; break; }
 
 										double y_hite1 = Math.Sqrt(rye * rye * (1 - x_hite1 * x_hite1 / (rxe * rxe)));
-										double x_hite1d = FTObject._f26b1_(1, _f27a5_, x_hite1, y_hite1) - point.X + xe, y_hite1d = FTObject._f26b1_(0, _f27a5_, x_hite1, y_hite1) - point.Y + ye;
-										double x_hite1m = FTObject._f26b1_(1, _f27a5_, x_hite1, -y_hite1) - point.X + xe, y_hite1m = FTObject._f26b1_(0, _f27a5_, x_hite1, -y_hite1) - point.Y + ye;
+										double x_hite1d = FTObject._f26b1_(1, Rotation, x_hite1, y_hite1) - point.X + xe, y_hite1d = FTObject._f26b1_(0, Rotation, x_hite1, y_hite1) - point.Y + ye;
+										double x_hite1m = FTObject._f26b1_(1, Rotation, x_hite1, -y_hite1) - point.X + xe, y_hite1m = FTObject._f26b1_(0, Rotation, x_hite1, -y_hite1) - point.Y + ye;
 
 										if (FTCompare._f2fd3_(new(x_hite1m + xe, y_hite1m + ye), point) < FTCompare._f2fd3_(new(x_hite1d + xe, y_hite1d + ye), point))
 										{ x_hite1d = x_hite1m; y_hite1 = -y_hite1; }
@@ -502,7 +502,7 @@ public partial class FTComponent
 										if (iteration++ > 100) { break; }
 									}
 								}
-								if ((int)(_f27a5_ * _f2704_) != 0) { double x_rot = FTObject._f26b1_(1, _f27a5_, x_hite, y_hite), y_rot = FTObject._f26b1_(0, _f27a5_, x_hite, y_hite); x_hite = x_rot; y_hite = y_rot; }
+								if ((int)(Rotation * _f2704_) != 0) { double x_rot = FTObject._f26b1_(1, Rotation, x_hite, y_hite), y_rot = FTObject._f26b1_(0, Rotation, x_hite, y_hite); x_hite = x_rot; y_hite = y_rot; }
 								hit_point = new(x_hite + xe, y_hite + ye);
 								return true;
 						}

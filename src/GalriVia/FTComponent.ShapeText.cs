@@ -850,7 +850,7 @@ namespace GalriVia
                     /// </summary>
                     public RectangleD _f27f6_(PointD point)
                     {
-                        if (_f2218_ == null)
+                        if (Lines == null)
                             return default(RectangleD);
 
                         try
@@ -879,12 +879,12 @@ namespace GalriVia
                                     else if (_f2774_ == VerticalAlign.Bottom)
                                         tmp_format.LineAlignment = StringAlignment.Far;
 
-                                    int line_count = _f2218_.Length;
+                                    int line_count = Lines.Length;
 
                                     _f102f_ = new double[line_count];
                                     for (int i = 0; i < line_count; i++)
                                     {
-                                        String line_str = _f2218_[i];
+                                        String line_str = Lines[i];
 
                                         SizeF line_size = new SizeF((float)Math.Abs(x2 - x1) * 10, (float)Math.Abs(y2 - y1) * 10);
 
@@ -948,7 +948,7 @@ namespace GalriVia
                     /// Draws the primitive through DrawPolyLine, which applies the component scale
                     /// (dilate), the layer scale (compress), both rotations, zoom and offset. Lines
                     /// and polylines are drawn as they are, rectangles as their outline turned by
-                    /// _f27a5_ about (_f5db_, _f5ea_), circles, ellipses and arcs as chains of
+                    /// Rotation about (_f5db_, _f5ea_), circles, ellipses and arcs as chains of
                     /// 5-degree steps; closed outlines are filled with _f20b0_. Images are drawn
                     /// unrotated through DrawImage, scaled and shifted the same way. Other kinds are
                     /// not drawn here and give false.
@@ -965,9 +965,9 @@ namespace GalriVia
                                 ys = new double[] { y1, y2 };
                                 break;
                             case ShapeType._e15e_:
-                                if (_f27aa_ == null || _f27ab_ == null || _f27aa_.Length < 2 || _f27ab_.Length < _f27aa_.Length) return false;
-                                xs = _f27aa_;
-                                ys = _f27ab_;
+                                if (PointsX == null || PointsY == null || PointsX.Length < 2 || PointsY.Length < PointsX.Length) return false;
+                                xs = PointsX;
+                                ys = PointsY;
                                 break;
                             case ShapeType._e15f_:
                                 // A link starting with a single backslash is relative to ProgramDirectory, as FTCircuit.ConnectorCheck.cs resolves it.
@@ -984,8 +984,8 @@ namespace GalriVia
                                 for (int i = 0; i < xs.Length; i++)
                                 {
                                     double dx = xs[i] - _f5db_, dy = ys[i] - _f5ea_;
-                                    xs[i] = _f5db_ + FTObject._f26b1_(1, _f27a5_, dx, dy);
-                                    ys[i] = _f5ea_ + FTObject._f26b1_(0, _f27a5_, dx, dy);
+                                    xs[i] = _f5db_ + FTObject._f26b1_(1, Rotation, dx, dy);
+                                    ys[i] = _f5ea_ + FTObject._f26b1_(0, Rotation, dx, dy);
                                 }
                                 closed = true;
                                 break;
@@ -996,12 +996,12 @@ namespace GalriVia
                                 {
                                     double rx = r1;
                                     double ry = type == ShapeType.Circle || FTCompare._f2fc8_(_f2797_) ? r1 : _f2797_;
-                                    double rot = type == ShapeType.Circle ? 0.0 : _f27a5_;
+                                    double rot = type == ShapeType.Circle ? 0.0 : Rotation;
                                     double start = 0.0, sweep = 360.0;
                                     if (type == ShapeType.Arc || type == ShapeType._e160_)
                                     {
-                                        start = _f21a8_;
-                                        sweep = end - _f21a8_;
+                                        start = StartAngle;
+                                        sweep = end - StartAngle;
                                         while (sweep <= 0.0) sweep += 360.0;
                                     }
                                     else closed = true;

@@ -52,10 +52,10 @@ namespace GalriVia {
                                     // index-1 to vertex index. index must be at least 1 and less
                                     // than the vertex count.
                                     if (type == ShapeType._e15e_) {
-                                        x1 = _f27aa_[index - 1];
-                                        y1 = _f27ab_[index - 1];
-                                        x2 = _f27aa_[index];
-                                        y2 = _f27ab_[index];
+                                        x1 = PointsX[index - 1];
+                                        y1 = PointsY[index - 1];
+                                        x2 = PointsX[index];
+                                        y2 = PointsY[index];
                                     }
                                     double x1_ = cx + x1 * xscale + xoffset;
                                     double y1_ = cy + y1 * yscale + yoffset;
@@ -108,7 +108,7 @@ namespace GalriVia {
                             case ShapeType._e15f_:
                             case ShapeType.Text: {
                                     // Rectangle, its other type and text are tested in the frame
-                                    // of their own rotation _f27a5_ around (_f5db_, _f5ea_), then
+                                    // of their own rotation Rotation around (_f5db_, _f5ea_), then
                                     // in the frame of the symbol rotation.
                                     PointD o_ = new PointD(_f1859_.X, _f1859_.Y);
                                     double o_x = o_.X;
@@ -117,14 +117,14 @@ namespace GalriVia {
                                     // Undoes the shape's own rotation for both the cursor and the
                                     // guide origin, so edges become axis-aligned. Candidates are
                                     // rotated back about _cp_ before they are stored.
-                                    if ((int)(_f27a5_ * _f2704_) != 0) {
-                                        double p_x = FTObject._f26b1_(1, -_f27a5_, x - cx - _f5db_ - xoffset, y - cy - _f5ea_ - yoffset) + cx + _f5db_ + xoffset;
-                                        double p_y = FTObject._f26b1_(0, -_f27a5_, x - cx - _f5db_ - xoffset, y - cy - _f5ea_ - yoffset) + cy + _f5ea_ + yoffset;
+                                    if ((int)(Rotation * _f2704_) != 0) {
+                                        double p_x = FTObject._f26b1_(1, -Rotation, x - cx - _f5db_ - xoffset, y - cy - _f5ea_ - yoffset) + cx + _f5db_ + xoffset;
+                                        double p_y = FTObject._f26b1_(0, -Rotation, x - cx - _f5db_ - xoffset, y - cy - _f5ea_ - yoffset) + cy + _f5ea_ + yoffset;
                                         x = p_x;
                                         y = p_y;
 
-                                        double lt_x = FTObject._f26b1_(1, -_f27a5_, o_x - cx - _f5db_ - xoffset, o_y - cy - _f5ea_ - yoffset) + cx + _f5db_ + xoffset;
-                                        double lt_y = FTObject._f26b1_(0, -_f27a5_, o_x - cx - _f5db_ - xoffset, o_y - cy - _f5ea_ - yoffset) + cy + _f5ea_ + yoffset;
+                                        double lt_x = FTObject._f26b1_(1, -Rotation, o_x - cx - _f5db_ - xoffset, o_y - cy - _f5ea_ - yoffset) + cx + _f5db_ + xoffset;
+                                        double lt_y = FTObject._f26b1_(0, -Rotation, o_x - cx - _f5db_ - xoffset, o_y - cy - _f5ea_ - yoffset) + cy + _f5ea_ + yoffset;
                                         o_x = lt_x;
                                         o_y = lt_y;
                                     }
@@ -160,9 +160,9 @@ namespace GalriVia {
                                     // become the hit.
                                     if (_x_ >= System.Math.Min(x1_, x2_) && _x_ <= System.Math.Max(x1_, x2_) &&
                                         _y_ >= System.Math.Min(y1_, y2_) && _y_ <= System.Math.Max(y1_, y2_)) {
-                                        if ((int)(_f27a5_ * _f2704_) != 0) {
-                                            o_x1 = FTObject._f26b1_(1, _f27a5_, _x_ - _cp_x, _y_ - _cp_y);
-                                            o_y1 = FTObject._f26b1_(0, _f27a5_, _x_ - _cp_x, _y_ - _cp_y);
+                                        if ((int)(Rotation * _f2704_) != 0) {
+                                            o_x1 = FTObject._f26b1_(1, Rotation, _x_ - _cp_x, _y_ - _cp_y);
+                                            o_y1 = FTObject._f26b1_(0, Rotation, _x_ - _cp_x, _y_ - _cp_y);
                                             _f21af_.Add(new PointD(o_x1 + _cp_x, o_y1 + _cp_y));
                                         } else _f21af_.Add(new PointD(_x_, _y_));
 
@@ -179,9 +179,9 @@ namespace GalriVia {
                                     _y_ = o_y;
                                     if (_x_ >= System.Math.Min(x1_, x2_) && _x_ <= System.Math.Max(x1_, x2_) &&
                                         _y_ >= System.Math.Min(y1_, y2_) && _y_ <= System.Math.Max(y1_, y2_)) {
-                                        if ((int)(_f27a5_ * _f2704_) != 0) {
-                                            o_x1 = FTObject._f26b1_(1, _f27a5_, _x_ - _cp_x, _y_ - _cp_y);
-                                            o_y1 = FTObject._f26b1_(0, _f27a5_, _x_ - _cp_x, _y_ - _cp_y);
+                                        if ((int)(Rotation * _f2704_) != 0) {
+                                            o_x1 = FTObject._f26b1_(1, Rotation, _x_ - _cp_x, _y_ - _cp_y);
+                                            o_y1 = FTObject._f26b1_(0, Rotation, _x_ - _cp_x, _y_ - _cp_y);
                                             _f21af_.Add(new PointD(o_x1 + _cp_x, o_y1 + _cp_y));
                                         } else _f21af_.Add(new PointD(_x_, _y_));
 
@@ -198,9 +198,9 @@ namespace GalriVia {
                                     _y_ = y1_;
                                     if (_x_ >= System.Math.Min(x1_, x2_) && _x_ <= System.Math.Max(x1_, x2_) &&
                                         _y_ >= System.Math.Min(y1_, y2_) && _y_ <= System.Math.Max(y1_, y2_)) {
-                                        if ((int)(_f27a5_ * _f2704_) != 0) {
-                                            o_x1 = FTObject._f26b1_(1, _f27a5_, _x_ - _cp_x, _y_ - _cp_y);
-                                            o_y1 = FTObject._f26b1_(0, _f27a5_, _x_ - _cp_x, _y_ - _cp_y);
+                                        if ((int)(Rotation * _f2704_) != 0) {
+                                            o_x1 = FTObject._f26b1_(1, Rotation, _x_ - _cp_x, _y_ - _cp_y);
+                                            o_y1 = FTObject._f26b1_(0, Rotation, _x_ - _cp_x, _y_ - _cp_y);
                                             _f21af_.Add(new PointD(o_x1 + _cp_x, o_y1 + _cp_y));
                                         } else _f21af_.Add(new PointD(_x_, _y_));
 
@@ -217,9 +217,9 @@ namespace GalriVia {
                                     _y_ = y2_;
                                     if (_x_ >= System.Math.Min(x1_, x2_) && _x_ <= System.Math.Max(x1_, x2_) &&
                                         _y_ >= System.Math.Min(y1_, y2_) && _y_ <= System.Math.Max(y1_, y2_)) {
-                                        if ((int)(_f27a5_ * _f2704_) != 0) {
-                                            o_x1 = FTObject._f26b1_(1, _f27a5_, _x_ - _cp_x, _y_ - _cp_y);
-                                            o_y1 = FTObject._f26b1_(0, _f27a5_, _x_ - _cp_x, _y_ - _cp_y);
+                                        if ((int)(Rotation * _f2704_) != 0) {
+                                            o_x1 = FTObject._f26b1_(1, Rotation, _x_ - _cp_x, _y_ - _cp_y);
+                                            o_y1 = FTObject._f26b1_(0, Rotation, _x_ - _cp_x, _y_ - _cp_y);
                                             _f21af_.Add(new PointD(o_x1 + _cp_x, o_y1 + _cp_y));
                                         } else _f21af_.Add(new PointD(_x_, _y_));
 
@@ -235,9 +235,9 @@ namespace GalriVia {
                                     // The hit is tracked in the unrotated frame, so it gets the
                                     // shape's rotation reapplied here.
                                     if (ht) {
-                                        if ((int)(_f27a5_ * _f2704_) != 0) {
-                                            double p_x = FTObject._f26b1_(1, _f27a5_, ht_x - _cp_x, ht_y - _cp_y);
-                                            double p_y = FTObject._f26b1_(0, _f27a5_, ht_x - _cp_x, ht_y - _cp_y);
+                                        if ((int)(Rotation * _f2704_) != 0) {
+                                            double p_x = FTObject._f26b1_(1, Rotation, ht_x - _cp_x, ht_y - _cp_y);
+                                            double p_y = FTObject._f26b1_(0, Rotation, ht_x - _cp_x, ht_y - _cp_y);
                                             hit_point = new PointD(p_x + _cp_x, p_y + _cp_y);
                                         } else hit_point = new PointD(ht_x, ht_y);
                                         return true;
@@ -402,7 +402,7 @@ namespace GalriVia {
                             case ShapeType.Ellipse:
                             case ShapeType._e160_: {
                                     // Ellipses undo the symbol rotation, then their own rotation
-                                    // _f27a5_ about their centre. The guide origin _f1859_ is
+                                    // Rotation about their centre. The guide origin _f1859_ is
                                     // rotated too, so both sit in the ellipse's axis-aligned
                                     // frame.
                                     if ((int)(rot * _f2704_) != 0) {
@@ -411,14 +411,14 @@ namespace GalriVia {
                                         x = p_x;
                                         y = p_y;
                                     }
-                                    if ((int)(_f27a5_ * _f2704_) != 0) {
-                                        double p_x = FTObject._f26b1_(1, -_f27a5_, x - cx - x1 - xoffset, y - cy - y1 - yoffset) + cx + x1 + xoffset;
-                                        double p_y = FTObject._f26b1_(0, -_f27a5_, x - cx - x1 - xoffset, y - cy - y1 - yoffset) + cy + y1 + yoffset;
+                                    if ((int)(Rotation * _f2704_) != 0) {
+                                        double p_x = FTObject._f26b1_(1, -Rotation, x - cx - x1 - xoffset, y - cy - y1 - yoffset) + cx + x1 + xoffset;
+                                        double p_y = FTObject._f26b1_(0, -Rotation, x - cx - x1 - xoffset, y - cy - y1 - yoffset) + cy + y1 + yoffset;
                                         x = p_x;
                                         y = p_y;
 
-                                        double _p_x = FTObject._f26b1_(1, -_f27a5_, _f1859_.X - cx - x1 - xoffset, _f1859_.Y - cy - y1 - yoffset) + cx + x1 + xoffset;
-                                        double _p_y = FTObject._f26b1_(0, -_f27a5_, _f1859_.X - cx - x1 - xoffset, _f1859_.Y - cy - y1 - yoffset) + cy + y1 + yoffset;
+                                        double _p_x = FTObject._f26b1_(1, -Rotation, _f1859_.X - cx - x1 - xoffset, _f1859_.Y - cy - y1 - yoffset) + cx + x1 + xoffset;
+                                        double _p_y = FTObject._f26b1_(0, -Rotation, _f1859_.X - cx - x1 - xoffset, _f1859_.Y - cy - y1 - yoffset) + cy + y1 + yoffset;
                                         _f1859_.X = _p_x;
                                         _f1859_.Y = _p_y;
                                     }
@@ -437,16 +437,16 @@ namespace GalriVia {
                                     bool ht_ok = false;
 
                                     // Axis-aligned guide: the candidates are the ends of the
-                                    // vertical axis, at ±Ry. They are rotated back by _f27a5_
+                                    // vertical axis, at ±Ry. They are rotated back by Rotation
                                     // before being offset to the centre.
                                     if (FTCompare._f2c3b_(o_x, 0)) {
                                         double t1 = 0;
                                         double t2 = -Ry;
                                         double t3 = Ry;
                                         double _x_ = t1, _y_ = t2, xc = t1, yc = t3;
-                                        if ((int)(_f27a5_ * _f2704_) != 0) {
-                                            double p_x = FTObject._f26b1_(1, _f27a5_, _x_, _y_);
-                                            double p_y = FTObject._f26b1_(0, _f27a5_, _x_, _y_);
+                                        if ((int)(Rotation * _f2704_) != 0) {
+                                            double p_x = FTObject._f26b1_(1, Rotation, _x_, _y_);
+                                            double p_y = FTObject._f26b1_(0, Rotation, _x_, _y_);
                                             _x_ = p_x;
                                             _y_ = p_y;
                                         }
@@ -464,9 +464,9 @@ namespace GalriVia {
                                             }
                                         }
 
-                                        if ((int)(_f27a5_ * _f2704_) != 0) {
-                                            double p_x = FTObject._f26b1_(1, _f27a5_, xc, yc);
-                                            double p_y = FTObject._f26b1_(0, _f27a5_, xc, yc);
+                                        if ((int)(Rotation * _f2704_) != 0) {
+                                            double p_x = FTObject._f26b1_(1, Rotation, xc, yc);
+                                            double p_y = FTObject._f26b1_(0, Rotation, xc, yc);
                                             xc = p_x;
                                             yc = p_y;
                                         }
@@ -489,9 +489,9 @@ namespace GalriVia {
                                         double t2 = Rx;
                                         double t3 = 0;
                                         double _x_ = t1, _y_ = t3, xc = t2, yc = t3;
-                                        if ((int)(_f27a5_ * _f2704_) != 0) {
-                                            double p_x = FTObject._f26b1_(1, _f27a5_, _x_, _y_);
-                                            double p_y = FTObject._f26b1_(0, _f27a5_, _x_, _y_);
+                                        if ((int)(Rotation * _f2704_) != 0) {
+                                            double p_x = FTObject._f26b1_(1, Rotation, _x_, _y_);
+                                            double p_y = FTObject._f26b1_(0, Rotation, _x_, _y_);
                                             _x_ = p_x;
                                             _y_ = p_y;
                                         }
@@ -509,9 +509,9 @@ namespace GalriVia {
                                             }
                                         }
 
-                                        if ((int)(_f27a5_ * _f2704_) != 0) {
-                                            double p_x = FTObject._f26b1_(1, _f27a5_, xc, yc);
-                                            double p_y = FTObject._f26b1_(0, _f27a5_, xc, yc);
+                                        if ((int)(Rotation * _f2704_) != 0) {
+                                            double p_x = FTObject._f26b1_(1, Rotation, xc, yc);
+                                            double p_y = FTObject._f26b1_(0, Rotation, xc, yc);
                                             xc = p_x;
                                             yc = p_y;
                                         }
@@ -575,12 +575,12 @@ namespace GalriVia {
                                                         h[h_r++] = _x_;
                                                         // y for the root x comes from the normal-line
                                                         // condition through o_. It is then rotated back by
-                                                        // _f27a5_.
+                                                        // Rotation.
                                                         double _y_ = o_y / (1 + (Rx * Rx) * (o_x - _x_) / (Ry * Ry * _x_));
                                                         double xc = _x_, yc = _y_;
-                                                        if ((int)(_f27a5_ * _f2704_) != 0) {
-                                                            double p_x = FTObject._f26b1_(1, _f27a5_, xc, yc);
-                                                            double p_y = FTObject._f26b1_(0, _f27a5_, xc, yc);
+                                                        if ((int)(Rotation * _f2704_) != 0) {
+                                                            double p_x = FTObject._f26b1_(1, Rotation, xc, yc);
+                                                            double p_y = FTObject._f26b1_(0, Rotation, xc, yc);
                                                             xc = p_x;
                                                             yc = p_y;
                                                         }
@@ -639,7 +639,7 @@ namespace GalriVia {
                                 else {
                                     // Combined angles are reduced only from above. A negative sum
                                     // is passed on unchanged.
-                                    double rot = _f27a5_ + _f3c0_;
+                                    double rot = Rotation + _f3c0_;
                                     while (rot >= 360) rot -= 360;
 
                                     _f27b3_(
@@ -652,20 +652,20 @@ namespace GalriVia {
                                 if (FTCompare._f2c3b_(r1, _f2797_)) {
                                     // For a circular arc, the turn is applied to the start and end
                                     // angles instead of to an own rotation.
-                                    double rot1 = _f21a8_ + _f3c0_;
+                                    double rot1 = StartAngle + _f3c0_;
                                     double rot2 = end + _f3c0_;
 
-                                    while (_f21a8_ >= 360) _f21a8_ -= 360;
+                                    while (StartAngle >= 360) StartAngle -= 360;
                                     while (end >= 360) end -= 360;
                                     _f27b4_(
                                         new PointD(xc, yc), r1,
                                         rot1, rot2, thickness, _f24eb_, _f20b0_, style, _f265c_, _f265d_, true);
                                 }
                                 else {
-                                    double rot = _f27a5_ + _f3c0_;
+                                    double rot = Rotation + _f3c0_;
                                     while (rot >= 360) rot -= 360;
                                     _f27b5_(
-                                        new PointD(xc, yc), r1, _f2797_, _f21a8_,
+                                        new PointD(xc, yc), r1, _f2797_, StartAngle,
                                         end, rot, thickness, _f24eb_, _f20b0_, style, _f265c_, _f265d_, true);
                                 }
                             }
@@ -686,11 +686,11 @@ namespace GalriVia {
                             thickness, _f24eb_, style, _f265c_, _f265d_);
                         }
                         if (type == ShapeType._e15e_) {
-                            int num = _f27aa_.Length;
+                            int num = PointsX.Length;
                             PointD[] points = new PointD[num];
                             for (int i = 0; i < num; i++) {
-                                double xp = _f27aa_[i];
-                                double yp = _f27ab_[i];
+                                double xp = PointsX[i];
+                                double yp = PointsY[i];
                                 points[i].X = FTObject._f26b1_(1, _f3c0_, xp, yp);
                                 points[i].Y = FTObject._f26b1_(0, _f3c0_, xp, yp);
                             }
@@ -722,10 +722,10 @@ namespace GalriVia {
                             double xt = _f5db_, yt = _f5ea_;
                             double xp = FTObject._f26b1_(1, _f3c0_, xt, yt);
                             double yp = FTObject._f26b1_(0, _f3c0_, xt, yt);
-                            double rot = _f27a5_ + _f3c0_;
+                            double rot = Rotation + _f3c0_;
                             while (rot >= 360) rot -= 360;
                             AddText(new PointD(xp, yp), font_name, _fade_,
-                            _f97_, _f2773_, _f2774_, rot, _f2785_, _f27a9_, _f24eb_, _f20b0_, _f2218_, _fac4_);
+                            _f97_, _f2773_, _f2774_, rot, _f2785_, _f27a9_, _f24eb_, _f20b0_, Lines, _fac4_);
                         }
                         return true;
                     }
@@ -753,10 +753,10 @@ namespace GalriVia {
                                 }
 
                             case ShapeType._e15e_: {
-                                    int num = _f27aa_.Length;
+                                    int num = PointsX.Length;
                                     for (int i = 0; i < num; i++) {
-                                        _f27aa_[i] = _f27aa_[i] * _f0_;
-                                        _f27ab_[i] = _f27ab_[i] * _f1_;
+                                        PointsX[i] = PointsX[i] * _f0_;
+                                        PointsY[i] = PointsY[i] * _f1_;
                                     }
                                     return true;
                                 }
@@ -814,12 +814,12 @@ namespace GalriVia {
                                     // rotation is then reset to 0, because Arc has no own
                                     // rotation.
                                     if (FTCompare._f2c3b_(r1, _f2797_)) {
-                                        if (!FTCompare._f2fc8_(_f27a5_)) {
-                                            _f21a8_ = _f21a8_ + _f27a5_;
-                                            while (_f21a8_ >= 360) _f21a8_ -= 360;
-                                            end = end + _f27a5_;
+                                        if (!FTCompare._f2fc8_(Rotation)) {
+                                            StartAngle = StartAngle + Rotation;
+                                            while (StartAngle >= 360) StartAngle -= 360;
+                                            end = end + Rotation;
                                             while (end >= 360) end -= 360;
-                                            _f27a5_ = 0;
+                                            Rotation = 0;
                                         }
                                         type = ShapeType.Arc;
                                     }

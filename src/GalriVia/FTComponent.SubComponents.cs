@@ -65,7 +65,7 @@ namespace GalriVia
                     label.GraphProps.text_box._f276c_ = new long[] { con.ID };
                     circ.Components.Add(label);
                     con._f2b02_ = label;
-                    label._f2a5d_ = con;
+                    label.OwnerObject = con;
                     place = true;
                 }
                 if (place)
@@ -78,7 +78,7 @@ namespace GalriVia
                     else { pos.Offset(0d, 8d); label.GraphProps.text_box._f2774_ = ComponentGraphics.VerticalAlign.Top; }
                     label.GraphProps.origin = pos;
                 }
-                label.GraphProps.text_box._f2218_ = new string[] { text };
+                label.GraphProps.text_box.Lines = new string[] { text };
                 label.GraphProps.text_box.height = text_height;
                 label.GraphProps.visible = display;
                 label.GraphProps._f2740_();

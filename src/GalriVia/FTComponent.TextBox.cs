@@ -63,7 +63,7 @@ namespace GalriVia {
                 public _c1ce_ _f2771_;
                 public int _f2772_;
                 public FontStyle _fade_;
-                public string[] _f2218_ {
+                public string[] Lines {
                     get { return _f2768_; }
                     // Setting the text disposes the cached rendering and clears its valid flag, so
                     // the next draw rebuilds it from the new lines.
@@ -121,7 +121,7 @@ namespace GalriVia {
                 /// </summary>
                 public bool tbox_nonempty {
                     get {
-                        if (_f2218_ != null) foreach (string line in _f2218_) if (!string.IsNullOrWhiteSpace(line)) return true;
+                        if (Lines != null) foreach (string line in Lines) if (!string.IsNullOrWhiteSpace(line)) return true;
                         return false;
                     }
                 }
@@ -130,7 +130,7 @@ namespace GalriVia {
                         // Counts as rich text only when there is exactly one line that both starts
                         // with the RTF header and ends with a closing brace; a first line of null
                         // would throw here.
-                        if (_f2218_ != null && _f2218_.Length == 1 && _f2218_[0].StartsWith("{\\rtf")) return _f2218_[0].EndsWith("}");
+                        if (Lines != null && Lines.Length == 1 && Lines[0].StartsWith("{\\rtf")) return Lines[0].EndsWith("}");
                         return false;
                     }
                 }
@@ -246,7 +246,7 @@ namespace GalriVia {
                 /// The rot argument is not stored by either constructor.
                 /// </summary>
                 public FTTextBox(string[] lines,string _f705_,double h,FontStyle style,double rot,Color col,HorizontalAlign hadj,VerticalAlign vadj,FTComponent.ComponentGraphics.FTTextBox.TextType type) {
-                    _f2218_ = lines;
+                    Lines = lines;
                     // For any generated list the lines are also taken as the key array, so ids can
                     // later be matched to them.
                     if (type != FTComponent.ComponentGraphics.FTTextBox.TextType.Normal)
@@ -274,7 +274,7 @@ namespace GalriVia {
                 /// creates only parts list settings.
                 /// </summary>
                 public FTTextBox(string[] lines,string _f705_,double h,FontStyle style,double rot,Color col,ADJUSTMENTTYPE hadj,ADJUSTMENTTYPE vadj,FTComponent.ComponentGraphics.FTTextBox.TextType type) {
-                    _f2218_ = lines;
+                    Lines = lines;
                     if (type != FTComponent.ComponentGraphics.FTTextBox.TextType.Normal)
                         _f276a_ = lines;
                     font_name = _f705_;
@@ -297,14 +297,14 @@ namespace GalriVia {
                         ftTextBox._f2771_ = null;
                         ftTextBox._f277f_ = new _s21_();
                         ftTextBox.font_name = this.font_name;
-                        if(this._f2218_ != null)
+                        if(this.Lines != null)
                         {
                             // These writes go through the properties: setting the text resets the
                             // copy's cache flag, and setting the keys rebuilds the ids, so ids are
                             // then copied explicitly afterwards to keep them exact.
-                            ftTextBox._f2218_ = new string[this._f2218_.Length];
-                            for(int index = 0; index < this._f2218_.Length; ++index)
-                                ftTextBox._f2218_[index] = this._f2218_[index];
+                            ftTextBox.Lines = new string[this.Lines.Length];
+                            for(int index = 0; index < this.Lines.Length; ++index)
+                                ftTextBox.Lines[index] = this.Lines[index];
                         }
                         if(this._f276a_ != null)
                         {
@@ -357,12 +357,12 @@ namespace GalriVia {
             /// </summary>
             public RectangleD _f2750_(double _f3dc_,double _f3dd_,double zoom) {
                 if(FTCompare._f2c3b_(_f2715_,1) && FTCompare._f2c3b_(_f2716_, 1))
-                    return new RectangleD((_f2707_.X) * zoom + _f3dc_,(_f2707_.Y) * zoom + _f3dd_,_f2708_.Width * zoom,_f2708_.Height * zoom);
+                    return new RectangleD((UndoOrigin.X) * zoom + _f3dc_,(UndoOrigin.Y) * zoom + _f3dd_,UndoExtent.Width * zoom,UndoExtent.Height * zoom);
                 double scaleX = Math.Abs(_f2715_);
                 double scaleY = Math.Abs(_f2716_);
                 // The vertical centering uses the height of extent while the size uses the other
                 // stored area; these are assumed to agree.
-                return new RectangleD((_f2707_.X + (_f2708_.Width - _f2708_.Width * scaleX) / 2) * zoom + _f3dc_,(_f2707_.Y + (extent.Height - extent.Height * scaleY) / 2) * zoom + _f3dd_,_f2708_.Width * scaleX * zoom,_f2708_.Height * scaleY * zoom);
+                return new RectangleD((UndoOrigin.X + (UndoExtent.Width - UndoExtent.Width * scaleX) / 2) * zoom + _f3dc_,(UndoOrigin.Y + (extent.Height - extent.Height * scaleY) / 2) * zoom + _f3dd_,UndoExtent.Width * scaleX * zoom,UndoExtent.Height * scaleY * zoom);
             }
             /// <summary>
             /// Recomputes the real area with every option on and stores it, so callers reading the
@@ -451,24 +451,24 @@ namespace GalriVia {
             /// Finds the layer by name, creating it at the end if none has that name; "default0"
             /// and a null layer list always go to layer 0.
             /// </summary>
-            public bool _f2893_(GraphicsLayer.Primitive [] _f60d_,string _f207a_,int add_count) {
+            public bool AddPrimitives(GraphicsLayer.Primitive [] _f60d_,string _f207a_,int add_count) {
                 if (Layers != null && _f207a_ != "default0")
                 {
                     for (int i = 0; i < Layers.Length; i++)
                     {
                         if (Layers[i] != null && Layers[i].name == _f207a_)
-                            return _f2893_(_f60d_, i, add_count);
+                            return AddPrimitives(_f60d_, i, add_count);
                     }
-                    _f2745_(_f207a_);
-                    return _f2893_(_f60d_, Layers.Length - 1, add_count);
+                    AddLayer(_f207a_);
+                    return AddPrimitives(_f60d_, Layers.Length - 1, add_count);
                 }
-                return _f2893_(_f60d_, 0, add_count);
+                return AddPrimitives(_f60d_, 0, add_count);
             }
             /// <summary>
             /// Fills a layer only while it is empty; a layer that already has primitives is left
             /// alone and false is returned.
             /// </summary>
-            public bool _f2893_(GraphicsLayer.Primitive [] _f60d_,int num,int add_count) {
+            public bool AddPrimitives(GraphicsLayer.Primitive [] _f60d_,int num,int add_count) {
                 if (Layers == null)
                     Layers = new GraphicsLayer [num+1];
                 // The layer array grows to hold the requested index, keeping existing layers; gaps
@@ -494,23 +494,23 @@ namespace GalriVia {
                 // The whole array is passed when add_count covers it; otherwise only the first
                 // add_count items are added.
                 if(_f60d_.Length == add_count)
-                    return Layers[num]._f2892_(_f60d_);
+                    return Layers[num].SetPrimitives(_f60d_);
                 else
-                    return Layers[num]._f2892_(_f60d_, add_count);
+                    return Layers[num].SetPrimitives(_f60d_, add_count);
             }
-            public bool _f2893_(GraphicsLayer.Primitive [] _f60d_,int num) {
-                return _f2893_(_f60d_, num, _f60d_.Length);
+            public bool AddPrimitives(GraphicsLayer.Primitive [] _f60d_,int num) {
+                return AddPrimitives(_f60d_, num, _f60d_.Length);
             }
             /// <summary>
             /// Clears the layer first so the add below is not refused for being non-empty. It
             /// assumes Layers is not null.
             /// </summary>
-            public bool _f2892_(GraphicsLayer.Primitive [] _f60d_,int num) {
+            public bool SetPrimitives(GraphicsLayer.Primitive [] _f60d_,int num) {
                 if (Layers.Length > num && Layers[num].get_prim_count > 0)
                     Layers[num]._f2891_();
-                return _f2893_(_f60d_, num, _f60d_.Length);
+                return AddPrimitives(_f60d_, num, _f60d_.Length);
             }
-            public bool _f2892_(GraphicsLayer.Primitive [] _f60d_,int num,Color col,double thickness) {
+            public bool SetPrimitives(GraphicsLayer.Primitive [] _f60d_,int num,Color col,double thickness) {
                 // Primitives are cloned before color and thickness are set, so the caller's array
                 // is not changed.
                 var arr = new System.Collections.Generic.List<GraphicsLayer.Primitive>(_f60d_.Length);
@@ -523,7 +523,7 @@ namespace GalriVia {
                 }
                 if (Layers.Length > num && Layers[num].get_prim_count > 0)
                     Layers[num]._f2891_();
-                return _f2893_(arr.ToArray(), num, _f60d_.Length);
+                return AddPrimitives(arr.ToArray(), num, _f60d_.Length);
             }
             public ComponentGraphics Clone(bool copy_primitives,bool new_id) {
                 ComponentGraphics componentGraphics = (ComponentGraphics)this.MemberwiseClone();

@@ -43,8 +43,8 @@ namespace GalriVia
 
                 // A group passes the state on to each of its members. A table passes it to its
                 // single inner object. Any other type stops here.
-                if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
-                    foreach (FTComponent compo in _f2a1d_) compo._f2a4b_(state, sel_types, selection_active_layer_only, active_layer);
+                if (objectType == FTObject.ObjectType._e134_ && GroupChildren != null)
+                    foreach (FTComponent compo in GroupChildren) compo._f2a4b_(state, sel_types, selection_active_layer_only, active_layer);
                 else if (objectType == FTObject.ObjectType.Table && _f2a1e_ != null)
                     _f2a1e_._f2a4b_(state, sel_types, selection_active_layer_only, active_layer);
 
@@ -61,8 +61,8 @@ namespace GalriVia
         public void _f24b9_(ComponentGraphics.State state)
         {
             GraphProps.state = state;
-            if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
-                foreach (FTComponent compo in _f2a1d_) compo._f24b9_(state);
+            if (objectType == FTObject.ObjectType._e134_ && GroupChildren != null)
+                foreach (FTComponent compo in GroupChildren) compo._f24b9_(state);
             else if (objectType == FTObject.ObjectType.Table && _f2a1e_ != null)
                 _f2a1e_._f24b9_(state);
 
@@ -120,8 +120,8 @@ namespace GalriVia
             {
                 // Reset the caches
                 compo.GraphProps.rotation = compo.GraphProps._f2718_;
-                compo.GraphProps.origin = compo.GraphProps._f2707_;
-                compo.GraphProps.extent = compo.GraphProps._f2708_;
+                compo.GraphProps.origin = compo.GraphProps.UndoOrigin;
+                compo.GraphProps.extent = compo.GraphProps.UndoExtent;
             }
             if (!FTCompare._f2fc8_(angle)) _f2a1e_._f29c6_(angle, center_x, center_y, false);
         }
@@ -209,12 +209,12 @@ namespace GalriVia
             // A member is moved only when it has no anchor, when its anchor component does not
             // have the flag set, or when its anchor connector's component is not in a group. The
             // other members move with their anchor, and moving them here would shift them twice.
-            if (_f2a1d_ != null)
+            if (GroupChildren != null)
             {
-                foreach (FTComponent comp in _f2a1d_)
-                    if (comp._f2a5d_ == null
-                        || ((comp._f2a5d_ is FTComponent) && !((FTComponent)(comp._f2a5d_))._f2a3f_)
-                        || ((comp._f2a5d_ is FTConnector) && ((FTConnector)(comp._f2a5d_)).component.GroupParent == null))
+                foreach (FTComponent comp in GroupChildren)
+                    if (comp.OwnerObject == null
+                        || ((comp.OwnerObject is FTComponent) && !((FTComponent)(comp.OwnerObject))._f2a3f_)
+                        || ((comp.OwnerObject is FTConnector) && ((FTConnector)(comp.OwnerObject)).component.GroupParent == null))
                         comp._f2a50_(dx, dy);
             }
         }
@@ -222,18 +222,18 @@ namespace GalriVia
         public void _f2a40_(double scale_x, double scale_y, double angle, FTCircuit.ComponentList<FTComponent> comps)
         {
             // The center combines the stored origin with the current extent.
-            double ccx = GraphProps._f2707_.X + GraphProps.extent.Width / 2.0;
-            double ccy = GraphProps._f2707_.Y + GraphProps.extent.Height / 2.0;
+            double ccx = GraphProps.UndoOrigin.X + GraphProps.extent.Width / 2.0;
+            double ccy = GraphProps.UndoOrigin.Y + GraphProps.extent.Height / 2.0;
 
             // The component's own children are transformed only when this flag is set.
             if (_f2a33_) _f2a4c_(scale_x, scale_y, angle, ccx, ccy, comps);
 
             // This dereferences the member list without a null check, so it expects a group with
             // members.
-            foreach (FTComponent comp in _f2a1d_)
+            foreach (FTComponent comp in GroupChildren)
             {
                 // Members with no anchor are transformed with both independent flags set.
-                bool independent = comp._f2a5d_ == null;
+                bool independent = comp.OwnerObject == null;
                 comp._f2a43_(this, scale_x, scale_y, angle, ccx, ccy, independent, independent);
                 comp._f2a4c_(scale_x, scale_y, angle, ccx, ccy, comps);
 
@@ -271,9 +271,9 @@ namespace GalriVia
                     foreach (FTConnector conn in this)
                         if (conn._f1d51_ == FTObject.MediumType._e1d4_ || conn._f1d51_ == FTObject.MediumType._e1d7_) return true;
                 }
-                else if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+                else if (objectType == FTObject.ObjectType._e134_ && GroupChildren != null)
                 {
-                    foreach (FTComponent comp in _f2a1d_)
+                    foreach (FTComponent comp in GroupChildren)
                         if (comp._f2a53_) return true;
                 }
                 return false;
@@ -289,9 +289,9 @@ namespace GalriVia
                     foreach (FTConnector conn in this)
                         if (conn._f1d51_ == FTObject.MediumType.RotationalLabel) return true;
                 }
-                else if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+                else if (objectType == FTObject.ObjectType._e134_ && GroupChildren != null)
                 {
-                    foreach (FTComponent comp in _f2a1d_)
+                    foreach (FTComponent comp in GroupChildren)
                         if (comp._f2a54_) return true;
                 }
                 return false;
@@ -307,9 +307,9 @@ namespace GalriVia
 							foreach (FTConnector conn in this)
 								if (conn._f1d51_ == FTObject.MediumType.Hydraulic) return true;
 						}
-						else if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+						else if (objectType == FTObject.ObjectType._e134_ && GroupChildren != null)
 						{
-							foreach (FTComponent comp in _f2a1d_)
+							foreach (FTComponent comp in GroupChildren)
 								if (comp._f2a55_) return true;
 						}
 						return false;
@@ -325,9 +325,9 @@ namespace GalriVia
 							foreach (FTConnector conn in this)
 								if (conn._f1d51_ == FTObject.MediumType.Pneumatic) return true;
 						}
-						else if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+						else if (objectType == FTObject.ObjectType._e134_ && GroupChildren != null)
 						{
-							foreach (FTComponent comp in _f2a1d_)
+							foreach (FTComponent comp in GroupChildren)
 								if (comp._f2a56_) return true;
 						}
 						return false;
@@ -343,9 +343,9 @@ namespace GalriVia
 							foreach (FTConnector conn in this)
 								if (conn._f1d51_ == FTObject.MediumType.Pneumatic || conn._f1d51_ == FTObject.MediumType.Hydraulic) return true;
 						}
-						else if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+						else if (objectType == FTObject.ObjectType._e134_ && GroupChildren != null)
 						{
-							foreach (FTComponent comp in _f2a1d_)
+							foreach (FTComponent comp in GroupChildren)
 								if (comp._f2a57_) return true;
 						}
 						return false;
@@ -364,9 +364,9 @@ namespace GalriVia
                     foreach (FTConnector conn in this)
                         if (conn._f1d51_ != FTObject.MediumType.Pneumatic && conn._f1d51_ != FTObject.MediumType.Hydraulic) return false;
                 }
-                else if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+                else if (objectType == FTObject.ObjectType._e134_ && GroupChildren != null)
                 {
-                    foreach (FTComponent comp in _f2a1d_)
+                    foreach (FTComponent comp in GroupChildren)
                         if (!comp._f2a58_) return false;
                 }
                 return true;
@@ -382,9 +382,9 @@ namespace GalriVia
                     foreach (FTConnector conn in this)
                         if (conn._f1d51_ == FTObject.MediumType.Digital) return true;
                 }
-                else if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+                else if (objectType == FTObject.ObjectType._e134_ && GroupChildren != null)
                 {
-                    foreach (FTComponent comp in _f2a1d_)
+                    foreach (FTComponent comp in GroupChildren)
                         if (comp._f2a59_) return true;
                 }
                 return false;
@@ -403,9 +403,9 @@ namespace GalriVia
                         foreach (FTConnector conn in this)
                             if (conn._f1d51_ == FTObject.MediumType.Grafcet) return true;
                     }
-                    else if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+                    else if (objectType == FTObject.ObjectType._e134_ && GroupChildren != null)
                     {
-                        foreach (FTComponent comp in _f2a1d_)
+                        foreach (FTComponent comp in GroupChildren)
                             if (comp._f2a5a_) return true;
                     }
                 }
@@ -425,9 +425,9 @@ namespace GalriVia
                     // Any component with connectors counts, whatever its type. A group with no
                     // connectors of its own is then checked through its members.
                     if (this._f2ad8_ > 0) return true;
-                    if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+                    if (objectType == FTObject.ObjectType._e134_ && GroupChildren != null)
                     {
-                        foreach (FTComponent comp in _f2a1d_)
+                        foreach (FTComponent comp in GroupChildren)
                             if (comp._f2a5b_) return true;
                     }
                 }
@@ -467,9 +467,9 @@ namespace GalriVia
                 // this component's graphics as their parent, and the member is given this
                 // component as its group parent.
                 GraphProps._f2705_ = new ArrayList();
-                if (_f2a1d_ != null)
+                if (GroupChildren != null)
                 {
-                    foreach (FTComponent comp in _f2a1d_)
+                    foreach (FTComponent comp in GroupChildren)
                     {
                         GraphProps._f2705_.Add(comp.GraphProps);
                         comp.GraphProps._f2706_ = GraphProps;
@@ -488,14 +488,14 @@ namespace GalriVia
                 // This follows the reference chain one link at a time. It returns true once an ID
                 // appears a second time, which is a cycle. A zero or negative ID, or a reference
                 // that cannot be found, ends the chain with false.
-                if (_f2a6e_._f801_ > 0)
+                if (AutoDesignation._f801_ > 0)
                 {
-                    if (visited.ContainsKey(_f2a6e_._f801_)) return true;
+                    if (visited.ContainsKey(AutoDesignation._f801_)) return true;
                     FTCircuit found_circ = ref_circ;
-                    FTComponent ref_obj = ref_circ._f3e2_(_f2a6e_._f801_);
+                    FTComponent ref_obj = ref_circ._f3e2_(AutoDesignation._f801_);
                     // If the reference is not in the given circuit, the project is searched. The
                     // circuit where it was found then becomes the context for the next link.
-                    if (ref_obj == null && prj != null) ref_obj = prj._f3e2_(_f2a6e_._f801_, out found_circ);
+                    if (ref_obj == null && prj != null) ref_obj = prj._f3e2_(AutoDesignation._f801_, out found_circ);
                     if (ref_obj != null)
                     {
                         visited.Add(ref_obj.ID, true);
@@ -578,12 +578,12 @@ namespace GalriVia
                     }
                 }
 
-                if (_f2a6e_._f801_ > 0)
+                if (AutoDesignation._f801_ > 0)
                 {
-                    if (visited.ContainsKey(_f2a6e_._f801_)) return true;
+                    if (visited.ContainsKey(AutoDesignation._f801_)) return true;
                     FTCircuit found_circ = ref_circ;
-                    FTComponent ref_obj = ref_circ._f3e2_(_f2a6e_._f801_);
-                    if (ref_obj == null && prj != null) ref_obj = prj._f3e2_(_f2a6e_._f801_, out found_circ);
+                    FTComponent ref_obj = ref_circ._f3e2_(AutoDesignation._f801_);
+                    if (ref_obj == null && prj != null) ref_obj = prj._f3e2_(AutoDesignation._f801_, out found_circ);
                     if (ref_obj != null)
                     {
                         visited.Add(ref_obj.ID, true);
@@ -613,15 +613,15 @@ namespace GalriVia
         {
             // On a circular chain, this component's own stored value is returned instead of
             // following the chain.
-            if (_f2a71_(ref_circ, prj)) return _f2a6e_._f667_;
+            if (_f2a71_(ref_circ, prj)) return AutoDesignation._f667_;
             try
             {
-                if (_f2a6e_._f2a67_)
+                if (AutoDesignation._f2a67_)
                 {
-                    if (!this._f2a6e_._f2a64_) return _f2a6e_._f667_;
+                    if (!this.AutoDesignation._f2a64_) return AutoDesignation._f667_;
                     // The reference in _f2700_ takes precedence over the other one. A reference
                     // that points at this component is ignored.
-                    long ref_comp_id = _f2700_ > 0 ? _f2700_ : _f2a6e_._f801_;
+                    long ref_comp_id = _f2700_ > 0 ? _f2700_ : AutoDesignation._f801_;
                     if (ref_comp_id > 0 && ref_comp_id != this.ID)
                     {
 
@@ -632,7 +632,7 @@ namespace GalriVia
                         // inherit flag. Otherwise, and when nothing is found, the value falls back
                         // to the one resolved by the circuit.
                         if (ref_comp != null)
-                            if (ref_comp._f2a6e_._f2a67_)
+                            if (ref_comp.AutoDesignation._f2a67_)
                                 return ref_comp._f2a72_(found_circ, prj);
                     }
                 }
@@ -646,13 +646,13 @@ namespace GalriVia
         }
         public string _f2a73_(FTCircuit ref_circ, FTProject prj)
         {
-            if (_f2a71_(ref_circ, prj)) return _f2a6e_._f669_;
+            if (_f2a71_(ref_circ, prj)) return AutoDesignation._f669_;
             try
             {
-                if (_f2a6e_._f2a67_)
+                if (AutoDesignation._f2a67_)
                 {
-                    if (!this._f2a6e_._f2a66_) return _f2a6e_._f669_;
-                    long ref_comp_id = _f2700_ > 0 ? _f2700_ : _f2a6e_._f801_;
+                    if (!this.AutoDesignation._f2a66_) return AutoDesignation._f669_;
+                    long ref_comp_id = _f2700_ > 0 ? _f2700_ : AutoDesignation._f801_;
                     if (ref_comp_id > 0 && ref_comp_id != this.ID)
                     {
 
@@ -660,7 +660,7 @@ namespace GalriVia
                         FTComponent ref_comp = ref_circ._f3e2_(ref_comp_id);
                         if (ref_comp == null && prj != null) ref_comp = prj._f3e2_(ref_comp_id, out found_circ);
                         if (ref_comp != null)
-                            if (ref_comp._f2a6e_._f2a67_)
+                            if (ref_comp.AutoDesignation._f2a67_)
                                 return ref_comp._f2a73_(found_circ, prj);
                     }
                 }
@@ -672,13 +672,13 @@ namespace GalriVia
         }
         public string _f2a74_(FTCircuit ref_circ, FTProject prj)
         {
-            if (_f2a71_(ref_circ, prj)) return _f2a6e_._f668_;
+            if (_f2a71_(ref_circ, prj)) return AutoDesignation._f668_;
             try
             {
-                if (_f2a6e_._f2a67_)
+                if (AutoDesignation._f2a67_)
                 {
-                    if (!this._f2a6e_._f2a65_) return _f2a6e_._f668_;
-                    long ref_comp_id = _f2700_ > 0 ? _f2700_ : _f2a6e_._f801_;
+                    if (!this.AutoDesignation._f2a65_) return AutoDesignation._f668_;
+                    long ref_comp_id = _f2700_ > 0 ? _f2700_ : AutoDesignation._f801_;
                     if (ref_comp_id > 0 && ref_comp_id != this.ID)
                     {
 
@@ -687,7 +687,7 @@ namespace GalriVia
                         if (ref_comp == null && prj != null) ref_comp = prj._f3e2_(ref_comp_id, out found_circ);
                         if (ref_comp != null)
                         {
-                            if (ref_comp._f2a6e_._f2a67_)
+                            if (ref_comp.AutoDesignation._f2a67_)
                                 return ref_comp._f2a74_(found_circ, prj);
                         }
 
@@ -703,13 +703,13 @@ namespace GalriVia
             string src_inherited_circ_id, string src_inherited_loc_id, string disp_inherited_plant_id,
             string disp_inherited_circ_id, string disp_inherited_loc_id)
         {
-            string explicit_id = this._f2a6e_._f2a60_;
+            string explicit_id = this.AutoDesignation._f2a60_;
 
             // When a part is not inherited, the component's own stored value replaces the
             // inherited one.
-            if (!this._f2a6e_._f2a64_) src_inherited_plant_id = _f2a6e_._f667_;
-            if (!this._f2a6e_._f2a66_) src_inherited_circ_id = _f2a6e_._f669_;
-            if (!this._f2a6e_._f2a65_) src_inherited_loc_id = _f2a6e_._f668_;
+            if (!this.AutoDesignation._f2a64_) src_inherited_plant_id = AutoDesignation._f667_;
+            if (!this.AutoDesignation._f2a66_) src_inherited_circ_id = AutoDesignation._f669_;
+            if (!this.AutoDesignation._f2a65_) src_inherited_loc_id = AutoDesignation._f668_;
 
             // A non-empty explicit ID suppresses all three inherited parts.
             if (!string.IsNullOrEmpty(explicit_id))
@@ -732,19 +732,19 @@ namespace GalriVia
 
             // Electric and the other named system each use their own format. Any other system uses
             // the default format.
-            if (_f2a6e_.designating_system == DesignatingSystem.Electric)
+            if (AutoDesignation.designating_system == DesignatingSystem.Electric)
                 return _c137_._f2a68_(format.electric, src_inherited_plant_id, 
-                    src_inherited_circ_id, explicit_id, _f2a6e_._f2a61_, _f2a6e_._f2a62_, _f2a6e_._f2a63_, 
+                    src_inherited_circ_id, explicit_id, AutoDesignation._f2a61_, AutoDesignation._f2a62_, AutoDesignation._f2a63_, 
                     src_inherited_loc_id, 
                     null);
-            else if (_f2a6e_.designating_system == DesignatingSystem._e16b_)
+            else if (AutoDesignation.designating_system == DesignatingSystem._e16b_)
                 return _c137_._f2a68_(format.fluidic, src_inherited_plant_id, 
-                    src_inherited_circ_id, explicit_id, _f2a6e_._f2a61_, _f2a6e_._f2a62_, _f2a6e_._f2a63_, 
+                    src_inherited_circ_id, explicit_id, AutoDesignation._f2a61_, AutoDesignation._f2a62_, AutoDesignation._f2a63_, 
                     src_inherited_loc_id, 
                     null);
             else
                 return _c137_._f2a68_(format._f2616_, src_inherited_plant_id, 
-                    src_inherited_circ_id, explicit_id, _f2a6e_._f2a61_, _f2a6e_._f2a62_, _f2a6e_._f2a63_, 
+                    src_inherited_circ_id, explicit_id, AutoDesignation._f2a61_, AutoDesignation._f2a62_, AutoDesignation._f2a63_, 
                     src_inherited_loc_id, 
                     null);
         }
@@ -752,7 +752,7 @@ namespace GalriVia
         {
             // The same values are passed as source and display. With abbreviation on, every
             // inherited part therefore drops out.
-            return _f2a75_(format, _f2a6e_._f2419_, plant_id,
+            return _f2a75_(format, AutoDesignation._f2419_, plant_id,
                 circ_id, loc_id, plant_id, circ_id, loc_id);
         }
 
@@ -796,8 +796,8 @@ namespace GalriVia
             FTCircuit.ComponentList<FTComponent> comps = new FTCircuit.ComponentList<FTComponent>();
             try
             {
-                if (this._f2a1d_ != null)
-                    foreach (FTComponent comp in this._f2a1d_)
+                if (this.GroupChildren != null)
+                    foreach (FTComponent comp in this.GroupChildren)
                     {
                         FTComponent subcircuit_comp = comp;
                         comps.Add(subcircuit_comp);
@@ -827,7 +827,7 @@ namespace GalriVia
                 _t_drawing_.Components = new FTCircuit.ComponentList<FTComponent>();
                 FTComponent _t_component_ = this.Clone(true, true, true);
                 _t_drawing_.Components.Add(_t_component_);
-                if (this._f2a1d_ != null) _t_drawing_.Components.AddRange(_t_component_._f2a9e_());
+                if (this.GroupChildren != null) _t_drawing_.Components.AddRange(_t_component_._f2a9e_());
                 // The circuit clones its own list, presumably so links between the copied members
                 // point inside the copy.
                 _t_drawing_.Components = _t_drawing_.Clone(true, true, true);
@@ -879,12 +879,12 @@ namespace GalriVia
                     // primitive is used instead of the width.
                     if (GraphProps.Layers != null && GraphProps.Layers.Length > 0 && GraphProps.Layers[0].get_prim_count > 2)
                     {
-                        ComponentGraphics.GraphicsLayer.Primitive _t_graph_obj_ = GraphProps.Layers[0]._f288f_[2];
-                        if (_t_graph_obj_._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle)
+                        ComponentGraphics.GraphicsLayer.Primitive _t_graph_obj_ = GraphProps.Layers[0].Primitives[2];
+                        if (_t_graph_obj_.ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle)
                         {
                             double _t_sc_x_ = Math.Abs(GraphProps._f0_);
                             double _t_sc_y_ = Math.Abs(GraphProps._f1_);
-                            ComponentGraphics.GraphicsLayer.Primitive _t_graph_obj1_ = GraphProps.Layers[0]._f288f_[0];
+                            ComponentGraphics.GraphicsLayer.Primitive _t_graph_obj1_ = GraphProps.Layers[0].Primitives[0];
                             _t_px_ = FTCompare._f2fd3_(new PointD(_t_graph_obj1_.x1 * _t_sc_x_, _t_graph_obj1_.y1 * _t_sc_y_),
                                         new PointD(_t_graph_obj1_.x2 * _t_sc_x_, _t_graph_obj1_.y2 * _t_sc_y_));
                         }
@@ -940,12 +940,12 @@ namespace GalriVia
                     if (GraphProps.Layers != null && GraphProps.Layers.Length > 0 && GraphProps.Layers[0].get_prim_count > 0)
                     {
                         // Only the last primitive is examined, and only when it is an arc.
-                        ComponentGraphics.GraphicsLayer.Primitive _t_graph_obj_ = GraphProps.Layers[0]._f288f_[GraphProps.Layers[0].get_prim_count - 1];
-                        if (_t_graph_obj_._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc)
+                        ComponentGraphics.GraphicsLayer.Primitive _t_graph_obj_ = GraphProps.Layers[0].Primitives[GraphProps.Layers[0].get_prim_count - 1];
+                        if (_t_graph_obj_.ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc)
                         {
                             double _t_sc_x_ = Math.Abs(GraphProps._f0_);
                             double _t_sc_y_ = Math.Abs(GraphProps._f1_);
-                            double _t_start_ = _c1b1_._f30f3_(_t_graph_obj_._f21a8_, _t_sc_x_ * 1.0, _t_sc_y_ * 1.0);
+                            double _t_start_ = _c1b1_._f30f3_(_t_graph_obj_.StartAngle, _t_sc_x_ * 1.0, _t_sc_y_ * 1.0);
                             double _t_end_ = _c1b1_._f30f3_(_t_graph_obj_.end, _t_sc_x_ * 1.0, _t_sc_y_ * 1.0);
                             double _t_span_ = _t_end_ - _t_start_;
                             // A negative span wraps around. For example, a start of 300 and an end
@@ -1035,7 +1035,7 @@ namespace GalriVia
                 // refreshed. On failure it shows "?".
                 FTComponent _t_ref_ = _f2651_("~DimensionValueString");
                 if (_t_ref_ != null && _t_ref_.GraphProps.text_box != null)
-                    _t_ref_.GraphProps.text_box._f2218_ = new string[] { _t_dim_str_ };
+                    _t_ref_.GraphProps.text_box.Lines = new string[] { _t_dim_str_ };
             }
         }
 

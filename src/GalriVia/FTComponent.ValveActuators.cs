@@ -222,24 +222,24 @@ namespace GalriVia
                 if (_gen_left_pilot_) extsup_y = 1;
                 else if (_gen_add_left_pilot_) extsup_y = 3;
                 if (_gen_left_ex_up_) extsup_y++;
-                _c1aa_.Verify(_f261a_._f2a0c_("pilotL", extsup_y) != null);
+                _c1aa_.Verify(_f261a_.SetParameter("pilotL", extsup_y) != null);
 
                 int extsup_y_2 = 0;
                 if (_gen_right_pilot_) extsup_y_2 = 1;
                 else if (_gen_add_right_pilot_) extsup_y_2 = 3;
                 if (_gen_right_ex_up_) extsup_y_2++;
-                _c1aa_.Verify(_f261a_._f2a0c_("pilotR", extsup_y_2) != null);
+                _c1aa_.Verify(_f261a_.SetParameter("pilotR", extsup_y_2) != null);
 
                 // The spring parameters are set false on both sides as soon as either side has a
                 // manual actuator selected, even when a spring layer was chosen.
-                _c1aa_.Verify(_f261a_._f2a0c_("springL", spring_left != null && !_f2995_(pilotL) && !_f2995_(pilotR)) != null);
-                _c1aa_.Verify(_f261a_._f2a0c_("springR", spring_right != null && !_f2995_(pilotL) && !_f2995_(pilotR)) != null);
-                _f261a_._f2a0c_("dirL", _f2996_(actL_mech));
-                _f261a_._f2a0c_("dirR", _f2996_(actR_mech));
+                _c1aa_.Verify(_f261a_.SetParameter("springL", spring_left != null && !_f2995_(pilotL) && !_f2995_(pilotR)) != null);
+                _c1aa_.Verify(_f261a_.SetParameter("springR", spring_right != null && !_f2995_(pilotL) && !_f2995_(pilotR)) != null);
+                _f261a_.SetParameter("dirL", _f2996_(actL_mech));
+                _f261a_.SetParameter("dirR", _f2996_(actR_mech));
                 // Each side's value depends on the opposite side's spring flag. "aFL" reads the
                 // right spring and "aFR" reads the left spring.
-                _f261a_._f2a0c_("aFL", _gen_ex_dn_ && _is_right_spring_connected_ ? 5 : 10);
-                _f261a_._f2a0c_("aFR", _gen_ex_dn_ && _is_left_spring_connected_ ? 5 : 10);
+                _f261a_.SetParameter("aFL", _gen_ex_dn_ && _is_right_spring_connected_ ? 5 : 10);
+                _f261a_.SetParameter("aFR", _gen_ex_dn_ && _is_left_spring_connected_ ? 5 : 10);
 
                 List<ComponentGraphics.GraphicsLayer> final_component_layers = new List<ComponentGraphics.GraphicsLayer>();
                 double final_x = 0.0;
@@ -464,14 +464,14 @@ namespace GalriVia
                     Dictionary<long, PointD> old_connections = new Dictionary<long, PointD>();
                     foreach (ComponentGraphics.GraphicsLayer layer in GraphProps.Layers)
                     {
-                        if (layer._f286c_ != null && layer._f286c_.Length > 0)
+                        if (layer.Connectors != null && layer.Connectors.Length > 0)
                         {
                             old_layers.Add(layer.name, layer);
                             // The origin of the first connector of the last CON layer is kept. It
                             // is later compared with its position after re-centring.
                             if (layer.name.StartsWith("CON"))
-                                temp_part_origin = layer._f286c_[0].Origin;
-                            foreach (FTConnector pt in layer._f286c_)
+                                temp_part_origin = layer.Connectors[0].Origin;
+                            foreach (FTConnector pt in layer.Connectors)
                                 old_connections.Add(pt.ID, pt.Origin);
                         }
                     }
@@ -489,14 +489,14 @@ namespace GalriVia
                             ComponentGraphics.GraphicsLayer old_layer = old_layers[layer.name];
                             layer._f286e_ = old_layer._f286e_;
                             layer.reference_y_before_move = old_layer.reference_y_before_move;
-                            layer._f286c_ = old_layer._f286c_;
+                            layer.Connectors = old_layer.Connectors;
                             old_layers.Remove(layer.name);
                         }
-                        else if (layer._f286c_ != null)
+                        else if (layer.Connectors != null)
                         {
                             // Connectors on layers that are new to the symbol are cloned from the
                             // template, so their owner is set to this component.
-                            foreach (FTConnector pt in layer._f286c_)
+                            foreach (FTConnector pt in layer.Connectors)
                                 pt.component = this;
                         }
                     }
@@ -506,7 +506,7 @@ namespace GalriVia
                     {
                         foreach (ComponentGraphics.GraphicsLayer layer in old_layers.Values)
                         {
-                            foreach (FTConnector pt in layer._f286c_)
+                            foreach (FTConnector pt in layer.Connectors)
                             {
                                 if (pt._f1d51_ == FTObject.MediumType.Pneumatic || pt._f1d51_ == FTObject.MediumType.Hydraulic)
                                 {
@@ -546,7 +546,7 @@ namespace GalriVia
                                         if (pt._f2b02_ != null)
                                         {
                                             out_pneuhyd2._f2b02_ = pt._f2b02_;
-                                            out_pneuhyd2._f2b02_._f2a5d_ = out_pneuhyd2;
+                                            out_pneuhyd2._f2b02_.OwnerObject = out_pneuhyd2;
                                             pt._f2b02_ = null;
                                         }
                                     }
@@ -559,8 +559,8 @@ namespace GalriVia
                                             // The tube is taken out of its group's member list
                                             // before removal, so the group does not keep a
                                             // reference to a deleted object.
-                                            if (pt._f2b02_.GroupParent != null && pt._f2b02_.GroupParent._f2a1d_.Contains(pt._f2b02_))
-                                                pt._f2b02_.GroupParent._f2a1d_.Remove(pt._f2b02_);
+                                            if (pt._f2b02_.GroupParent != null && pt._f2b02_.GroupParent.GroupChildren.Contains(pt._f2b02_))
+                                                pt._f2b02_.GroupParent.GroupChildren.Remove(pt._f2b02_);
                                             FTCircuit._f2162_(circ_comps, pt._f2b02_);
                                         }
                                         // Only a line left isolated by this connector is deleted,
@@ -568,8 +568,8 @@ namespace GalriVia
                                         FTComponent line = pt._f2b14_(circ_comps);
                                         if (line != null)
                                         {
-                                            if (pt.component.GroupParent != null && pt.component.GroupParent._f2a1d_.Contains(line))
-                                                pt.component.GroupParent._f2a1d_.Remove(line);
+                                            if (pt.component.GroupParent != null && pt.component.GroupParent.GroupChildren.Contains(line))
+                                                pt.component.GroupParent.GroupChildren.Remove(line);
                                             FTCircuit._f2162_(circ_comps, line);
                                         }
                                     }
@@ -588,7 +588,7 @@ namespace GalriVia
                                         if (pt._f2b02_ != null)
                                         {
                                             out_mechel2._f2b02_ = pt._f2b02_;
-                                            out_mechel2._f2b02_._f2a5d_ = out_mechel2;
+                                            out_mechel2._f2b02_.OwnerObject = out_mechel2;
                                             pt._f2b02_ = null;
                                         }
                                     }
@@ -598,7 +598,7 @@ namespace GalriVia
                     }
                     // A group with fewer than two members left is removed from the circuit and
                     // detached from this component.
-                    if (GroupParent != null && GroupParent._f2a1d_.Count < 2)
+                    if (GroupParent != null && GroupParent.GroupChildren.Count < 2)
                     {
                         FTCircuit._f2162_(circ_comps, GroupParent);
                         GroupParent = null;
@@ -609,13 +609,13 @@ namespace GalriVia
                     // while its contents scale.
                     PointD conn_unzoomed_origin = GraphProps.origin;
                     SizeD conn_unzoomed_extent = GraphProps.extent;
-                    PointD conn_unzoomed_grp = GraphProps._f2707_;
-                    SizeD conn_unzoomed_grp_xt = GraphProps._f2708_;
+                    PointD conn_unzoomed_grp = GraphProps.UndoOrigin;
+                    SizeD conn_unzoomed_grp_xt = GraphProps.UndoExtent;
                     GraphProps._f2748_(psc, true, false);
                     GraphProps.origin = conn_unzoomed_origin;
                     GraphProps.extent = conn_unzoomed_extent;
-                    GraphProps._f2707_ = conn_unzoomed_grp;
-                    GraphProps._f2708_ = conn_unzoomed_grp_xt;
+                    GraphProps.UndoOrigin = conn_unzoomed_grp;
+                    GraphProps.UndoExtent = conn_unzoomed_grp_xt;
                     foreach (FTConnector con_o in this)
                     {
                         if (connections.ContainsKey(con_o))
@@ -650,8 +650,8 @@ namespace GalriVia
                         final_layer.reference_y -= y_shift;
                         // lay_diff is how far the CON connector moved in x through rebuilding and
                         // centring.
-                        if (final_layer.name.StartsWith("CON") && final_layer._f286c_ != null && final_layer._f286c_.Length > 0)
-                            lay_diff = final_layer._f286c_[0].Origin.X - temp_part_origin.X;
+                        if (final_layer.name.StartsWith("CON") && final_layer.Connectors != null && final_layer.Connectors.Length > 0)
+                            lay_diff = final_layer.Connectors[0].Origin.X - temp_part_origin.X;
                     }
                     RectangleD new_extent = GraphProps.GetRealExtent();
                     // When the CON connector has not moved, the symbol is kept centred where it
@@ -836,20 +836,20 @@ namespace GalriVia
             {
                 ComponentGraphics.GraphicsLayer.Primitive[] prims = new ComponentGraphics.GraphicsLayer.Primitive[mirr_act.get_prim_count];
                 int pri_count = 0;
-                foreach (ComponentGraphics.GraphicsLayer.Primitive prim in mirr_act._f288f_)
+                foreach (ComponentGraphics.GraphicsLayer.Primitive prim in mirr_act.Primitives)
                 {
                     prims[pri_count] = prim.Clone();
                     // A vertical line that starts at the local origin gets its end divided by the
                     // scale. It therefore keeps its unscaled length after scaling. For example, 30
                     // / 0.75 = 40 is drawn as 30, so it still reaches the same point.
-                    if (prim._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line
+                    if (prim.ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line
                         && FTCompare._f2fc7_(prims[pri_count].x1, prims[pri_count].x2)
                         && FTCompare._f2fc8_(prims[pri_count].x1)
                         && FTCompare._f2fc8_(prims[pri_count].y1))
                         prims[pri_count].y2 /= act_xy_scal;
                     pri_count++;
                 }
-                mirr_act._f2892_(prims);
+                mirr_act.SetPrimitives(prims);
             }
         }
     }

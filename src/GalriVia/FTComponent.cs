@@ -19,8 +19,8 @@ namespace GalriVia
         public long _f2700_;
         public string _f2701_;
         private static TelriBex.TextPositioner _f29cb_;
-        public List<_c135_> _f3911_;
-        public FTCircuit.ComponentList<FTComponent> _f2a1d_;
+        public List<Hyperlink> _f3911_;
+        public FTCircuit.ComponentList<FTComponent> GroupChildren;
         public FTComponent GroupParent;
         public FTComponent _f2a1e_;
         public FTCircuit.ComponentList<FTComponent> _f2a1f_;
@@ -31,7 +31,7 @@ namespace GalriVia
         public bool is_cross_reference_object;
         public bool is_temporary;
         public bool is_excluded;
-        public FTObject _f2a5d_;
+        public FTObject OwnerObject;
         private string _f2619_;
         public _c143_ _e13c_;
         public _c134_ _f2ac6_;
@@ -41,7 +41,7 @@ namespace GalriVia
         public _c13b_ TerminalStrip;
         public _c140_ _e139_;
         public _c138_ _f2acf_;
-        public _c13e_ Cable;
+        public CableData Cable;
         public _c13d_ wire_info;
         public List<ComponentAttribute> _f2ad1_;
         public FTComponent _f262c_;
@@ -103,7 +103,7 @@ namespace GalriVia
             }
         }
 
-        public _c137_ _f2a6e_ = new _c137_();
+        public _c137_ AutoDesignation = new _c137_();
 
         public bool active = true;
 
@@ -144,7 +144,7 @@ namespace GalriVia
                     if (objectType == FTObject.ObjectType.Component || is_graphic_object ||
                         objectType == FTObject.ObjectType.Text)
                         if (!is_cross_reference_object && !_f2a3f_)
-                            return _f2a5d_ == null;
+                            return OwnerObject == null;
                     return false;
                 }
                 return false;
@@ -159,8 +159,8 @@ namespace GalriVia
                 // no positive group id.
                 if (_f26b9_ && _f2700_ < 1L)
                 {
-                    if (_f2a6e_._f2a67_)
-                        return _f2a6e_._f801_ < 1L;
+                    if (AutoDesignation._f2a67_)
+                        return AutoDesignation._f801_ < 1L;
 
                     return true;
                 }
@@ -184,8 +184,8 @@ namespace GalriVia
         {
             get
             {
-                if (_f26b9_ && _f2a6e_._f2a67_)
-                    return _f2a6e_._f801_ > 0L;
+                if (_f26b9_ && AutoDesignation._f2a67_)
+                    return AutoDesignation._f801_ > 0L;
 
                 return false;
             }
@@ -272,18 +272,18 @@ namespace GalriVia
         /// </summary>
         public bool _f26c1_(FTCircuit circ, List<FTComponent> comps)
         {
-            comps.Add(_f2a3a_());
+            comps.Add(GetTopGroupParent());
 
             try
             {
                 foreach (FTComponent comp in circ.Components)
                 {
-                    if (comp._f2a5d_ == null)
+                    if (comp.OwnerObject == null)
                     {
                         if (comp.GraphProps.center.X > GraphProps.origin.X)
                         {
-                            if (comp.GraphProps.center.X < GraphProps.origin.X + GraphProps.extent.Width && !comps.Contains(comp._f2a3a_()))
-                                comps.Add(comp._f2a3a_());
+                            if (comp.GraphProps.center.X < GraphProps.origin.X + GraphProps.extent.Width && !comps.Contains(comp.GetTopGroupParent()))
+                                comps.Add(comp.GetTopGroupParent());
                         }
                     }
                 }

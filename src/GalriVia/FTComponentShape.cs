@@ -40,7 +40,7 @@ namespace GalriVia
 								// segments 1, 2 and 3. Any other index returns false before points
 								// is touched.
 								if (type == ShapeType._e15e_)
-								{ if (index < 1 || index >= _f27aa_.Length) { hit_point = new PointD(); return false; } }
+								{ if (index < 1 || index >= PointsX.Length) { hit_point = new PointD(); return false; } }
 								// The angle is scaled by _f2704_ and truncated to int, so
 								// rotations too small to survive truncation are treated as none
 								// and cost no trigonometry.
@@ -60,11 +60,11 @@ namespace GalriVia
 									// The segment vertices are written into the shared x1..x2
 									// fields so the endpoint code below serves lines and polylines
 									// alike.
-									x1 = _f27aa_[index - 1];
-									y1 = _f27ab_[index - 1];
+									x1 = PointsX[index - 1];
+									y1 = PointsY[index - 1];
 
-									x2 = _f27aa_[index];
-									y2 = _f27ab_[index];
+									x2 = PointsX[index];
+									y2 = PointsY[index];
 								}
 
 								double startX = refX + x1 * sx + ox;
@@ -113,10 +113,10 @@ namespace GalriVia
 								// The shape's own rotation is undone first, about its centre
 								// _f5db_/_f5ea_, and then the outer rotation. This is the reverse
 								// of how the shape is drawn, so keep this order.
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double rotX = FTObject._f26b1_(1, -_f27a5_, px - refX - _f5db_ - ox, py - refY - _f5ea_ - oy) + refX + _f5db_ + ox;
-									double rotY = FTObject._f26b1_(0, -_f27a5_, px - refX - _f5db_ - ox, py - refY - _f5ea_ - oy) + refY + _f5ea_ + oy;
+									double rotX = FTObject._f26b1_(1, -Rotation, px - refX - _f5db_ - ox, py - refY - _f5ea_ - oy) + refX + _f5db_ + ox;
+									double rotY = FTObject._f26b1_(0, -Rotation, px - refX - _f5db_ - ox, py - refY - _f5ea_ - oy) + refY + _f5ea_ + oy;
 									px = rotX;
 									py = rotY;
 								}
@@ -155,19 +155,19 @@ namespace GalriVia
 								// All four corners are turned by the shape's own rotation about
 								// its scaled centre, so the stored points and the hit match what
 								// is drawn. The outer rotation is not applied to them.
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, _f27a5_, left - centerX, top - centerY);
-									double turnY = FTObject._f26b1_(0, _f27a5_, left - centerX, top - centerY);
+									double turnX = FTObject._f26b1_(1, Rotation, left - centerX, top - centerY);
+									double turnY = FTObject._f26b1_(0, Rotation, left - centerX, top - centerY);
 									left = turnX + centerX; top = turnY + centerY;
-									turnX = FTObject._f26b1_(1, _f27a5_, right - centerX, bottom - centerY);
-									turnY = FTObject._f26b1_(0, _f27a5_, right - centerX, bottom - centerY);
+									turnX = FTObject._f26b1_(1, Rotation, right - centerX, bottom - centerY);
+									turnY = FTObject._f26b1_(0, Rotation, right - centerX, bottom - centerY);
 									right = turnX + centerX; bottom = turnY + centerY;
-									turnX = FTObject._f26b1_(1, _f27a5_, x3 - centerX, y3 - centerY);
-									turnY = FTObject._f26b1_(0, _f27a5_, x3 - centerX, y3 - centerY);
+									turnX = FTObject._f26b1_(1, Rotation, x3 - centerX, y3 - centerY);
+									turnY = FTObject._f26b1_(0, Rotation, x3 - centerX, y3 - centerY);
 									x3 = turnX + centerX; y3 = turnY + centerY;
-									turnX = FTObject._f26b1_(1, _f27a5_, x4 - centerX, y4 - centerY);
-									turnY = FTObject._f26b1_(0, _f27a5_, x4 - centerX, y4 - centerY);
+									turnX = FTObject._f26b1_(1, Rotation, x4 - centerX, y4 - centerY);
+									turnY = FTObject._f26b1_(0, Rotation, x4 - centerX, y4 - centerY);
 									x4 = turnX + centerX; y4 = turnY + centerY;
 								}
 
@@ -200,7 +200,7 @@ namespace GalriVia
 								double centerX = refX + x1 * sx + ox;
 								double centerY = refY + y1 * sy + oy;
 
-								PointD startPoint = _f2817_(_f21a8_, sx, sy);
+								PointD startPoint = _f2817_(StartAngle, sx, sy);
 								startPoint.X += centerX; startPoint.Y += centerY;
 								PointD endPoint = _f2817_(end, sx, sy);
 								endPoint.X += centerX; endPoint.Y += centerY;
@@ -223,13 +223,13 @@ namespace GalriVia
 							}
 						case ShapeType._e160_:
 							{
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
 									// The shape's own rotation is undone about x1,y1 without
 									// scale, while the centre below uses scaled x1,y1. The two
 									// agree only when the scale is 1.
-									double rotX = FTObject._f26b1_(1, -_f27a5_, px - refX - x1 - ox, py - refY - y1 - oy) + refX + x1 + ox;
-									double rotY = FTObject._f26b1_(0, -_f27a5_, px - refX - x1 - ox, py - refY - y1 - oy) + refY + y1 + oy;
+									double rotX = FTObject._f26b1_(1, -Rotation, px - refX - x1 - ox, py - refY - y1 - oy) + refX + x1 + ox;
+									double rotY = FTObject._f26b1_(0, -Rotation, px - refX - x1 - ox, py - refY - y1 - oy) + refY + y1 + oy;
 									px = rotX;
 									py = rotY;
 								}
@@ -243,7 +243,7 @@ namespace GalriVia
 								double centerX = refX + x1 * sx + ox;
 								double centerY = refY + y1 * sy + oy;
 
-								PointD startPoint = _f280e_(_f21a8_, sx, sy, false);
+								PointD startPoint = _f280e_(StartAngle, sx, sy, false);
 								PointD endPoint = _f280e_(end, sx, sy, false);
 								double startX = startPoint.X;
 								double startY = startPoint.Y;
@@ -253,14 +253,14 @@ namespace GalriVia
 								// The end points come unrotated from _f280e_ and are turned by the
 								// shape's own rotation as offsets from the centre, before the
 								// centre is added.
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, _f27a5_, startX, startY);
-									double turnY = FTObject._f26b1_(0, _f27a5_, startX, startY);
+									double turnX = FTObject._f26b1_(1, Rotation, startX, startY);
+									double turnY = FTObject._f26b1_(0, Rotation, startX, startY);
 									startX = turnX; startY = turnY;
 
-									turnX = FTObject._f26b1_(1, _f27a5_, endX, endY);
-									turnY = FTObject._f26b1_(0, _f27a5_, endX, endY);
+									turnX = FTObject._f26b1_(1, Rotation, endX, endY);
+									turnY = FTObject._f26b1_(0, Rotation, endX, endY);
 									endX = turnX; endY = turnY;
 								}
 
@@ -354,11 +354,11 @@ namespace GalriVia
 								}
 								if (type == ShapeType._e15e_)
 								{
-									x1 = _f27aa_[index - 1];
-									y1 = _f27ab_[index - 1];
+									x1 = PointsX[index - 1];
+									y1 = PointsY[index - 1];
 
-									x2 = _f27aa_[index];
-									y2 = _f27ab_[index];
+									x2 = PointsX[index];
+									y2 = PointsY[index];
 								}
 
 								double startX = refX + x1 * sx + ox;
@@ -382,10 +382,10 @@ namespace GalriVia
 						case ShapeType._e15f_:
 						case ShapeType.Text:
 							{
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double rotX = FTObject._f26b1_(1, -_f27a5_, px - refX - _f5db_ - ox, py - refY - _f5ea_ - oy) + refX + _f5db_ + ox;
-									double rotY = FTObject._f26b1_(0, -_f27a5_, px - refX - _f5db_ - ox, py - refY - _f5ea_ - oy) + refY + _f5ea_ + oy;
+									double rotX = FTObject._f26b1_(1, -Rotation, px - refX - _f5db_ - ox, py - refY - _f5ea_ - oy) + refX + _f5db_ + ox;
+									double rotY = FTObject._f26b1_(0, -Rotation, px - refX - _f5db_ - ox, py - refY - _f5ea_ - oy) + refY + _f5ea_ + oy;
 									px = rotX;
 									py = rotY;
 								}
@@ -413,10 +413,10 @@ namespace GalriVia
 								// Candidates are tested against the cursor in the unrotated frame
 								// but stored in points turned about the centre, which is where
 								// they are drawn.
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, _f27a5_, mid.X - centerX, mid.Y - centerY);
-									double turnY = FTObject._f26b1_(0, _f27a5_, mid.X - centerX, mid.Y - centerY);
+									double turnX = FTObject._f26b1_(1, Rotation, mid.X - centerX, mid.Y - centerY);
+									double turnY = FTObject._f26b1_(0, Rotation, mid.X - centerX, mid.Y - centerY);
 									points.Add(new PointD(turnX + centerX, turnY + centerY));
 								}
 								else points.Add(mid);
@@ -424,10 +424,10 @@ namespace GalriVia
 								{ hit_point = mid; found = true; }
 
 								mid = new PointD((left + right) / 2, top);
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, _f27a5_, mid.X - centerX, mid.Y - centerY);
-									double turnY = FTObject._f26b1_(0, _f27a5_, mid.X - centerX, mid.Y - centerY);
+									double turnX = FTObject._f26b1_(1, Rotation, mid.X - centerX, mid.Y - centerY);
+									double turnY = FTObject._f26b1_(0, Rotation, mid.X - centerX, mid.Y - centerY);
 									points.Add(new PointD(turnX + centerX, turnY + centerY));
 								}
 								else points.Add(mid);
@@ -435,10 +435,10 @@ namespace GalriVia
 								{ hit_point = mid; found = true; }
 
 								mid = new PointD((left + right) / 2, bottom);
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, _f27a5_, mid.X - centerX, mid.Y - centerY);
-									double turnY = FTObject._f26b1_(0, _f27a5_, mid.X - centerX, mid.Y - centerY);
+									double turnX = FTObject._f26b1_(1, Rotation, mid.X - centerX, mid.Y - centerY);
+									double turnY = FTObject._f26b1_(0, Rotation, mid.X - centerX, mid.Y - centerY);
 									points.Add(new PointD(turnX + centerX, turnY + centerY));
 								}
 								else points.Add(mid);
@@ -446,10 +446,10 @@ namespace GalriVia
 								{ hit_point = mid; found = true; }
 
 								mid = new PointD(left, (top + bottom) / 2);
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, _f27a5_, mid.X - centerX, mid.Y - centerY);
-									double turnY = FTObject._f26b1_(0, _f27a5_, mid.X - centerX, mid.Y - centerY);
+									double turnX = FTObject._f26b1_(1, Rotation, mid.X - centerX, mid.Y - centerY);
+									double turnY = FTObject._f26b1_(0, Rotation, mid.X - centerX, mid.Y - centerY);
 									points.Add(new PointD(turnX + centerX, turnY + centerY));
 								}
 								else points.Add(mid);
@@ -457,10 +457,10 @@ namespace GalriVia
 								{ hit_point = mid; found = true; }
 
 								mid = new PointD(right, (top + bottom) / 2);
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, _f27a5_, mid.X - centerX, mid.Y - centerY);
-									double turnY = FTObject._f26b1_(0, _f27a5_, mid.X - centerX, mid.Y - centerY);
+									double turnX = FTObject._f26b1_(1, Rotation, mid.X - centerX, mid.Y - centerY);
+									double turnY = FTObject._f26b1_(0, Rotation, mid.X - centerX, mid.Y - centerY);
 									points.Add(new PointD(turnX + centerX, turnY + centerY));
 								}
 								else points.Add(mid);
@@ -473,10 +473,10 @@ namespace GalriVia
 								{
 									double hitX = hit_point.X - centerX;
 									double hitY = hit_point.Y - centerY;
-									if ((int)(_f27a5_ * _f2704_) != 0)
+									if ((int)(Rotation * _f2704_) != 0)
 									{
-										double turnX = FTObject._f26b1_(1, _f27a5_, hitX, hitY);
-										double turnY = FTObject._f26b1_(0, _f27a5_, hitX, hitY);
+										double turnX = FTObject._f26b1_(1, Rotation, hitX, hitY);
+										double turnY = FTObject._f26b1_(0, Rotation, hitX, hitY);
 										hitX = turnX; hitY = turnY;
 									}
 									hit_point = new PointD(hitX + centerX, hitY + centerY);
@@ -498,10 +498,10 @@ namespace GalriVia
 									px = rotX;
 									py = rotY;
 								}
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double rotX = FTObject._f26b1_(1, -_f27a5_, px - refX - x1 - ox, py - refY - y1 - oy) + refX + x1 + ox;
-									double rotY = FTObject._f26b1_(0, -_f27a5_, px - refX - x1 - ox, py - refY - y1 - oy) + refY + y1 + oy;
+									double rotX = FTObject._f26b1_(1, -Rotation, px - refX - x1 - ox, py - refY - y1 - oy) + refX + x1 + ox;
+									double rotY = FTObject._f26b1_(0, -Rotation, px - refX - x1 - ox, py - refY - y1 - oy) + refY + y1 + oy;
 									px = rotX;
 									py = rotY;
 								}
@@ -528,10 +528,10 @@ namespace GalriVia
 
 								double pointX = -radiusX;
 								double pointY = 0.0;
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, _f27a5_, pointX, pointY);
-									double turnY = FTObject._f26b1_(0, _f27a5_, pointX, pointY);
+									double turnX = FTObject._f26b1_(1, Rotation, pointX, pointY);
+									double turnY = FTObject._f26b1_(0, Rotation, pointX, pointY);
 									pointX = turnX; pointY = turnY;
 								}
 								var candidate = new PointD(pointX + centerX, pointY + centerY);
@@ -557,10 +557,10 @@ namespace GalriVia
 
 								pointX = radiusX;
 								pointY = 0;
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, _f27a5_, pointX, pointY);
-									double turnY = FTObject._f26b1_(0, _f27a5_, pointX, pointY);
+									double turnX = FTObject._f26b1_(1, Rotation, pointX, pointY);
+									double turnY = FTObject._f26b1_(0, Rotation, pointX, pointY);
 									pointX = turnX; pointY = turnY;
 								}
 								candidate = new PointD(pointX + centerX, pointY + centerY);
@@ -577,10 +577,10 @@ namespace GalriVia
 
 								pointX = 0;
 								pointY = -radiusY;
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, _f27a5_, pointX, pointY);
-									double turnY = FTObject._f26b1_(0, _f27a5_, pointX, pointY);
+									double turnX = FTObject._f26b1_(1, Rotation, pointX, pointY);
+									double turnY = FTObject._f26b1_(0, Rotation, pointX, pointY);
 									pointX = turnX; pointY = turnY;
 								}
 								candidate = new PointD(pointX + centerX, pointY + centerY);
@@ -597,10 +597,10 @@ namespace GalriVia
 
 								pointX = 0;
 								pointY = radiusY;
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, _f27a5_, pointX, pointY);
-									double turnY = FTObject._f26b1_(0, _f27a5_, pointX, pointY);
+									double turnX = FTObject._f26b1_(1, Rotation, pointX, pointY);
+									double turnY = FTObject._f26b1_(0, Rotation, pointX, pointY);
 									pointX = turnX; pointY = turnY;
 								}
 								candidate = new PointD(pointX + centerX, pointY + centerY);
@@ -660,10 +660,10 @@ namespace GalriVia
 
 								double cornerX = radiusX;
 								double cornerY = radiusY;
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, _f27a5_, cornerX, cornerY);
-									double turnY = FTObject._f26b1_(0, _f27a5_, cornerX, cornerY);
+									double turnX = FTObject._f26b1_(1, Rotation, cornerX, cornerY);
+									double turnY = FTObject._f26b1_(0, Rotation, cornerX, cornerY);
 									cornerX = turnX; cornerY = turnY;
 								}
 								points.Add(new PointD(centerX + cornerX, centerY + cornerY));
@@ -674,10 +674,10 @@ namespace GalriVia
 
 								cornerX = radiusX;
 								cornerY = -radiusY;
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, _f27a5_, cornerX, cornerY);
-									double turnY = FTObject._f26b1_(0, _f27a5_, cornerX, cornerY);
+									double turnX = FTObject._f26b1_(1, Rotation, cornerX, cornerY);
+									double turnY = FTObject._f26b1_(0, Rotation, cornerX, cornerY);
 									cornerX = turnX; cornerY = turnY;
 								}
 								points.Add(new PointD(centerX + cornerX, centerY + cornerY));
@@ -686,10 +686,10 @@ namespace GalriVia
 
 								cornerX = -radiusX;
 								cornerY = radiusY;
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, _f27a5_, cornerX, cornerY);
-									double turnY = FTObject._f26b1_(0, _f27a5_, cornerX, cornerY);
+									double turnX = FTObject._f26b1_(1, Rotation, cornerX, cornerY);
+									double turnY = FTObject._f26b1_(0, Rotation, cornerX, cornerY);
 									cornerX = turnX; cornerY = turnY;
 								}
 								points.Add(new PointD(centerX + cornerX, centerY + cornerY));
@@ -698,10 +698,10 @@ namespace GalriVia
 
 								cornerX = -radiusX;
 								cornerY = -radiusY;
-								if ((int)(_f27a5_ * _f2704_) != 0)
+								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, _f27a5_, cornerX, cornerY);
-									double turnY = FTObject._f26b1_(0, _f27a5_, cornerX, cornerY);
+									double turnX = FTObject._f26b1_(1, Rotation, cornerX, cornerY);
+									double turnY = FTObject._f26b1_(0, Rotation, cornerX, cornerY);
 									cornerX = turnX; cornerY = turnY;
 								}
 								points.Add(new PointD(centerX + cornerX, centerY + cornerY));

@@ -120,12 +120,12 @@ namespace GalriVia {
           designation.GraphProps.text_box._f651_ = term._f29c3_(circ.GetDesignationFormat(prj));
           circ.Components.Add(designation);
           term._f262c_ = designation;
-          designation._f2a5d_ = term;
+          designation.OwnerObject = term;
 
           // If the measured text is still under 11 units wide, it is laid out again without the
           // suffix.
           if(term._f262c_ != null && term._f262c_.GraphProps.extent.Width < 11) {
-            term._f262c_.GraphProps.text_box._f2218_ = new string[]{term.designation};
+            term._f262c_.GraphProps.text_box.Lines = new string[]{term.designation};
             term._f262c_.GraphProps._f2740_();
           }
           designation.GraphProps.visible = false;
@@ -174,7 +174,7 @@ namespace GalriVia {
 			x = y = bx = by = 0;
 			vertical = false;
 			try {
-				if (p._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
+				if (p.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
 					PointD end = GraphProps._f2af3_;
           if(System.Math.Abs(p.x1-p.x2) < 15*bus && System.Math.Abs(p.y1-p.y2) < 15*bus) {
   					if (FTCompare._f2c3b_(p.x1, p.x2) && FTCompare._f2c3b_(p.x1, end.X)) {
@@ -235,12 +235,12 @@ namespace GalriVia {
 				pt.Offset(dx, dy);
 				double tol_len = bus * 1;
 				double tol = bus * 0.2;
-				if (p._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
+				if (p.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
 					if (vertical && FTCompare._f2c3b_(p.y1, p.y2) && System.Math.Abs(p.y1 - pt.Y) < tol &&
 						((p.x1 <= pt.X - tol_len && p.x2 >= pt.X + tol_len) || (p.x2 <= pt.X - tol_len && p.x1 >= pt.X + tol_len)) && System.Math.Abs(p.x1-p.x2) > 15*bus) {
 						return true;
 					}
-				} else if (p._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle) {
+				} else if (p.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle) {
 					if (vertical) {
 						if ((System.Math.Abs(p.y1 - pt.Y) < tol || System.Math.Abs(p.y1 + p.h - pt.Y) < tol) &&
 							((p.x1 <= pt.X - tol_len && p.x1 + p.w >= pt.X + tol_len) || (p.x1 + p.w <= pt.X - tol_len && p.x1 >= pt.X + tol_len))) {
@@ -249,12 +249,12 @@ namespace GalriVia {
 					}
 				}
 				if(!vertical) {
-					if (p._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
+					if (p.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
 						if (FTCompare._f2c3b_(p.x1, p.x2) && System.Math.Abs(p.x1 - pt.X) < tol &&
 							((p.x1 <= pt.X - tol_len && p.x2 >= pt.X + tol_len) || (p.x2 <= pt.X - tol_len && p.x1 >= pt.X + tol_len)) && System.Math.Abs(p.x1-p.x2) > 15*bus) {
 							return true;
 						}
-					} else if (p._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle && !vertical) {
+					} else if (p.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle && !vertical) {
 						if ((System.Math.Abs(p.x1 - pt.X) < tol || System.Math.Abs(p.x1 + p.w - pt.X) < tol) &&
 							((p.y1 <= pt.Y - tol_len && p.y1 + p.h >= pt.Y + tol_len) || (p.y1 + p.h <= pt.Y - tol_len && p.y1 >= pt.Y + tol_len))) {
 							if(System.Math.Abs(p.h) > 15*bus) return true;
@@ -268,7 +268,7 @@ namespace GalriVia {
 		
 		private bool EndsAt(FTComponent.ComponentGraphics.GraphicsLayer.Primitive p, PointD pt) {
 			try {
-				if (p._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
+				if (p.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
 					if (FTCompare._f2c3b_(p.x1, pt.X) && FTCompare._f2c3b_(p.y1, pt.Y)) return true;
 					if (FTCompare._f2c3b_(p.x2, pt.X) && FTCompare._f2c3b_(p.y2, pt.Y)) return true;
 				}
@@ -290,15 +290,15 @@ namespace GalriVia {
 					if (this._f2b05_) return true;
 					foreach (FTComponent.ComponentGraphics.GraphicsLayer lay in component.GraphProps.Layers) {
 						if (lay.get_prim_count > 0) {
-							foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in lay._f288f_) {
+							foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in lay.Primitives) {
 								double x, y, bx, by;
 								bool vertical;
-								if(prim._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
+								if(prim.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
 									if (FindEndLine(prim, out x, out y, out bx, out by, out vertical, scale)) {
 										foreach (FTComponent.ComponentGraphics.GraphicsLayer lay2 in component.GraphProps.Layers) {
 											if (lay2.get_prim_count > 0) {
-												foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim2 in lay2._f288f_) {
-													if (prim2._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line || prim2._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle) {
+												foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim2 in lay2.Primitives) {
+													if (prim2.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line || prim2.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle) {
 														if (CrossesLine(prim2, new GalriVia.PointD(bx, by), (lay.reference_x-lay2.reference_x),
 															(lay.reference_y-lay2.reference_y), vertical, scale)) {
 															return true;
@@ -316,16 +316,16 @@ namespace GalriVia {
 					foreach (FTComponent.ComponentGraphics.GraphicsLayer lay in component.GraphProps.Layers) {
 						if (lay.get_prim_count > 0) {
 							List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> new_prims = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
-							foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in lay._f288f_) {
+							foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in lay.Primitives) {
 								FTComponent.ComponentGraphics.GraphicsLayer.Primitive new_prim = prim;
 								double x, y, bx, by;
 								bool vertical;
-								if(!this._f2b05_ && prim._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
+								if(!this._f2b05_ && prim.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
 									if (FindEndLine(prim, out x, out y, out bx, out by, out vertical, scale)) {
 										foreach (FTComponent.ComponentGraphics.GraphicsLayer lay2 in component.GraphProps.Layers) {
 											if(lay2.get_prim_count > 0) {
-												foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim2 in lay2._f288f_) {
-													if (prim2._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line || prim2._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle) {
+												foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim2 in lay2.Primitives) {
+													if (prim2.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line || prim2.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle) {
 														if (!this._f2b05_ && CrossesLine(prim2, new PointD(bx, by), (lay.reference_x-lay2.reference_x),
 															(lay.reference_y-lay2.reference_y), vertical, scale)) {
 															_f2b04_ = _f2b03_.None;
@@ -372,7 +372,7 @@ namespace GalriVia {
 								new_prims.Add(new_prim);
 							}
 							if (result) {
-								lay._f2892_(new_prims);
+								lay.SetPrimitives(new_prims);
 								lay._f2765_();
 								break;
 							}
@@ -397,7 +397,7 @@ namespace GalriVia {
 					_f2b04_ = _f2b03_.None;
 					foreach (FTComponent.ComponentGraphics.GraphicsLayer lay in component.GraphProps.Layers) {
 						List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> new_prims = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
-						foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in lay._f288f_) {
+						foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in lay.Primitives) {
 							FTComponent.ComponentGraphics.GraphicsLayer.Primitive new_prim = prim;
 							if (prim._f27a4_ && EndsAt(prim, GraphProps._f2af3_)
 							 || EndsAt(prim, GraphProps._f2af4_)) {
@@ -412,7 +412,7 @@ namespace GalriVia {
 						}
 						if (result) {
 							GraphProps._f2af3_ = GraphProps._f2af4_;
-							lay._f2892_(new_prims);
+							lay.SetPrimitives(new_prims);
 							lay._f2765_();
 							break;
 						}
@@ -499,15 +499,15 @@ namespace GalriVia {
 		public void _f2b0c_(FTComponent term, FTCircuit.ComponentList<FTComponent> comps) {
 			try {
 				if(term != null && component != null) {
-					if(component._f2a6e_._f2a67_ && component._f2a6e_.designating_system == FTComponent.DesignatingSystem._e16b_) {
-						term._f2a6e_._f2a67_ = true;
+					if(component.AutoDesignation._f2a67_ && component.AutoDesignation.designating_system == FTComponent.DesignatingSystem._e16b_) {
+						term.AutoDesignation._f2a67_ = true;
 						if(comps != null && term.designation != null && !term.designation.StartsWith("?")) {
 							List<string> names = new List<string>();
 							foreach(FTConnector con in component) if(con != this) {
 								FTComponent term2 = con._f2b14_(comps);
 								if (term2 != null) {
                   names.Add(term2.designation);
-									if (term2._f2a6e_._f2a67_) names.Add(term2._f2a6e_._f2a62_);
+									if (term2.AutoDesignation._f2a67_) names.Add(term2.AutoDesignation._f2a62_);
 								}
 							}
 							// An empty designation would make this index -1. The exception is
@@ -515,9 +515,9 @@ namespace GalriVia {
 							if(names.Contains(term.designation) || !Char.IsDigit(term.designation[term.designation.Length-1])) {
 								int i = 1;
 								while(true) {
-									if(term._f2a6e_._f2a67_) {
-										while(names.Contains(term._f2a6e_._f2a62_ + i)) i++;
-										term._f2a6e_._f2a62_ += i;
+									if(term.AutoDesignation._f2a67_) {
+										while(names.Contains(term.AutoDesignation._f2a62_ + i)) i++;
+										term.AutoDesignation._f2a62_ += i;
 										break;
 									} else {
 										while(names.Contains(term.designation + i)) i++;
@@ -527,11 +527,11 @@ namespace GalriVia {
 								}
 							}
 						}
-						term._f2a6e_.designating_system = FTComponent.DesignatingSystem._e16b_;
-						term._f2a6e_._f801_ = component.ID;
-						term._f2a6e_._f2419_ = false;
+						term.AutoDesignation.designating_system = FTComponent.DesignatingSystem._e16b_;
+						term.AutoDesignation._f801_ = component.ID;
+						term.AutoDesignation._f2419_ = false;
 					} else {
-						term._f2a6e_._f2a67_ = false;
+						term.AutoDesignation._f2a67_ = false;
 						term.designation = "?" + term.designation;
 					}
 				}
@@ -844,11 +844,11 @@ namespace GalriVia {
 				group.GraphProps.layer = comp.GraphProps.layer;
 				new_comps.Add(group);
 				comp.GroupParent = group;
-				group._f2a1d_ = new FTCircuit.ComponentList<FTComponent>(2, new_comps._f1dc5_);
-				group._f2a1d_.Add(comp);
+				group.GroupChildren = new FTCircuit.ComponentList<FTComponent>(2, new_comps._f1dc5_);
+				group.GroupChildren.Add(comp);
 			}
 			term.GroupParent = group;
-			group._f2a1d_.Add(term);
+			group.GroupChildren.Add(term);
 			group._f2478_();
     }
     
@@ -910,11 +910,11 @@ namespace GalriVia {
   				group.GraphProps.layer = comp.GraphProps.layer;
   				new_comps.Add(group);
   				comp.GroupParent = group;
-  				group._f2a1d_ = new FTCircuit.ComponentList<FTComponent>(2, new_comps._f1dc5_);
-  				group._f2a1d_.Add(comp);
+  				group.GroupChildren = new FTCircuit.ComponentList<FTComponent>(2, new_comps._f1dc5_);
+  				group.GroupChildren.Add(comp);
   			}
   			term.GroupParent = group;
-  			group._f2a1d_.Add(term);
+  			group.GroupChildren.Add(term);
   			group._f2478_();
   			// The group takes the component's rotation and scale so the pair transforms as one.
   			group.GraphProps.rotation = component.GraphProps.rotation;

@@ -872,14 +872,14 @@ namespace GalriVia
           }
           else _f3856_();
 
-          if (prim._f27a1_ != FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.None) _f3710_.Add(prim);
+          if (prim.ShapeKind != FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.None) _f3710_.Add(prim);
           #endregion
         }
         else if (nodetype == XmlNodeType.EndElement) {
           #region EndElement
           // Any end tag ends the layer. Child elements with content are consumed whole by the
           // ReadElementContent or ReadString calls, so their own end tags do not reach this point.
-          if (_f3710_.Count > 0) new_layer._f2892_(_f3710_);
+          if (_f3710_.Count > 0) new_layer.SetPrimitives(_f3710_);
           _f3710_.Clear();
           break;
           #endregion
@@ -888,13 +888,13 @@ namespace GalriVia
 
       // A connector whose name equals a text UID passes its ID to that text, linking the label to
       // its connection point. Indices outside the layer's primitive range are ignored.
-      if (name_index_map.Count > 0 && new_layer._f286c_ != null) {
-        foreach (var con in new_layer._f286c_) {
+      if (name_index_map.Count > 0 && new_layer.Connectors != null) {
+        foreach (var con in new_layer.Connectors) {
           try {
             if (con._f2b08_ != null && name_index_map.ContainsKey(con._f2b08_)) {
               var ix = name_index_map[con._f2b08_];
               if (ix >= 0 && ix < new_layer.get_prim_count)
-                new_layer._f288f_[ix]._fac4_ = con.ID;
+                new_layer.Primitives[ix]._fac4_ = con.ID;
             }
           }
           catch { }

@@ -243,15 +243,15 @@ namespace GalriVia
 					// non-empty primitive array.
 					if(new_component.GraphProps.Layers != null && new_component.GraphProps.Layers.Length == 1 && new_component.GraphProps.Layers[0]._f288d_ == 1)
 					{
-						FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prim = new_component.GraphProps.Layers[0]._f288f_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Circle) new_component.objectType = FTObject.ObjectType._e137_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc) new_component.objectType = FTObject.ObjectType._e137_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Ellipse) new_component.objectType = FTObject.ObjectType._e137_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.EllipticalArc) new_component.objectType = FTObject.ObjectType._e137_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle) new_component.objectType = FTObject.ObjectType._e135_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) new_component.objectType = FTObject.ObjectType._e138_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Path) new_component.objectType = FTObject.ObjectType._e136_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Bitmap) new_component.objectType = FTObject.ObjectType.Bitmap;
+						FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prim = new_component.GraphProps.Layers[0].Primitives;
+						if(prim[0].ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Circle) new_component.objectType = FTObject.ObjectType._e137_;
+						if(prim[0].ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc) new_component.objectType = FTObject.ObjectType._e137_;
+						if(prim[0].ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Ellipse) new_component.objectType = FTObject.ObjectType._e137_;
+						if(prim[0].ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.EllipticalArc) new_component.objectType = FTObject.ObjectType._e137_;
+						if(prim[0].ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle) new_component.objectType = FTObject.ObjectType._e135_;
+						if(prim[0].ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) new_component.objectType = FTObject.ObjectType._e138_;
+						if(prim[0].ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Path) new_component.objectType = FTObject.ObjectType._e136_;
+						if(prim[0].ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Bitmap) new_component.objectType = FTObject.ObjectType.Bitmap;
 					}
 				}
 			}
@@ -837,21 +837,21 @@ namespace GalriVia
                                             var nodeGraphProps = new FTComponent.ComponentGraphics();
                                             // "tmp$$$" names a scratch layer; the layer is added
                                             // to the result only if reading the data renamed it.
-                                            var nodeCurLayer = nodeGraphProps._f2745_("tmp$$$");
+                                            var nodeCurLayer = nodeGraphProps.AddLayer("tmp$$$");
                                             var tmp_analyser_graph_props_change = new List<_s4e_>();
                                             _f3782_(nodeGraphProps, nodeCurLayer, tmp_analyser_graph_props_change, null, null);
 											var connectors = new System.Collections.ArrayList();
-											if(nodeCurLayer._f286c_ != null)
+											if(nodeCurLayer.Connectors != null)
                                             {
-                                                foreach(FTConnector con in nodeCurLayer._f286c_)
+                                                foreach(FTConnector con in nodeCurLayer.Connectors)
                                                 {
                                                     FTConnector new_c = con.Clone(true);
                                                     if(nodeCurLayer.get_prim_count > 0)
                                                     {
-                                                        for(int i=0; i < nodeCurLayer._f288f_.Length; i++)
-                                                            if(nodeCurLayer._f288f_[i]._fac4_ == con.ID)
+                                                        for(int i=0; i < nodeCurLayer.Primitives.Length; i++)
+                                                            if(nodeCurLayer.Primitives[i]._fac4_ == con.ID)
                                                         {
-                                                            nodeCurLayer._f288f_[i]._fac4_ = new_c.ID;
+                                                            nodeCurLayer.Primitives[i]._fac4_ = new_c.ID;
                                                             break;
                                                         }     
                                                     }
@@ -860,8 +860,8 @@ namespace GalriVia
                                             }
 											if(nodeCurLayer.name != "tmp$$$")
                                                 cp_list.Add(nodeCurLayer);
-                                            if(nodeCurLayer._f288f_ != null)
-                                                cp_list.AddRange(nodeCurLayer._f288f_);
+                                            if(nodeCurLayer.Primitives != null)
+                                                cp_list.AddRange(nodeCurLayer.Primitives);
 											cp_list.AddRange(connectors);
                                         }
 									}
@@ -963,7 +963,7 @@ namespace GalriVia
 										// The component's designation is put in front when the
 										// component's flag asks for it; for example "K1" and ":A1"
 										// give "K1:A1".
-										if(con.component != null && con.component._f2a6e_._f2a67_
+										if(con.component != null && con.component.AutoDesignation._f2a67_
 											&& !String.IsNullOrEmpty(con.component.designation))
 											designation = _f202b_(con.component.designation) + designation;
 										_f3751_(_f35e5_, designation);

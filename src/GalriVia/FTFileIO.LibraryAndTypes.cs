@@ -298,7 +298,7 @@ namespace GalriVia
           try
           {
             // Set display text to lebel text
-            foreach (FTComponent cp in c.Components) if (cp.GraphProps.text_box != null && cp.GraphProps.text_box._f2776_ && cp.GraphProps.text_box._f276a_ != null) cp.GraphProps.text_box._f2218_ = cp.GraphProps.text_box._f276a_;
+            foreach (FTComponent cp in c.Components) if (cp.GraphProps.text_box != null && cp.GraphProps.text_box._f2776_ && cp.GraphProps.text_box._f276a_ != null) cp.GraphProps.text_box.Lines = cp.GraphProps.text_box._f276a_;
           }
           catch { }
           return c.GetBitmap(g, w, h, 0, force_width, 0, worker);

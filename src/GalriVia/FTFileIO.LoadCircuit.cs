@@ -1190,7 +1190,7 @@ namespace GalriVia
                 FTComponent label = _f382c_(components_by_ident, blr._f379b_);
                 if (label != null)
                 {
-                    label._f2a5d_ = blr.comp;
+                    label.OwnerObject = blr.comp;
                     if (label.GraphProps.text_box == null) label.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                     if (blr.attrib != null)
                     {
@@ -1224,7 +1224,7 @@ namespace GalriVia
                 FTComponent label = _f382c_(components_by_ident, blre._f379b_);
                 if (label != null)
                 {
-                    label._f2a5d_ = blre.con;
+                    label.OwnerObject = blre.con;
                     blre.con._f2b02_ = label;
                     try
                     {
@@ -1242,7 +1242,7 @@ namespace GalriVia
                 if (label != null && lines_by_name.ContainsKey(line_attr._f379c_))
                 {
                     FTLine line = lines_by_name[line_attr._f379c_];
-                    label._f2a5d_ = line;
+                    label.OwnerObject = line;
                     if (line_attr.attrib != null)
                     {
                         line_attr.attrib._f2a18_ = label;
@@ -1273,7 +1273,7 @@ namespace GalriVia
                     FTComponent label = _f382c_(components_by_ident, result._f379b_);
                     if (label != null)
                     {
-                        label._f2a5d_ = result.comp;
+                        label.OwnerObject = result.comp;
                         if (result.comp._f2ad3_ == null) result.comp._f2ad3_ = new List<FTComponent>();
                         result.comp._f2ad3_.Add(label);
                     }
@@ -1304,12 +1304,12 @@ namespace GalriVia
 
                     try
                     {
-                        if (item._f2a6e_._f801_ > 0)
+                        if (item.AutoDesignation._f801_ > 0)
                         {
-                            long old_id = item._f2a6e_._f801_;
+                            long old_id = item.AutoDesignation._f801_;
                             FTComponent found = _f382c_(components_by_ident, old_id);
                             if (found != null)
-                                item._f2a6e_._f801_ = found.ID;
+                                item.AutoDesignation._f801_ = found.ID;
                         }
                     }
                     catch { }
@@ -1684,14 +1684,14 @@ namespace GalriVia
             {
                 // Hidden components that label nothing are dropped, except strips and _e139_
                 // objects, which are hidden by design.
-                if (!fct.GraphProps.visible && fct._f2a5d_ == null && fct.objectType != FTObject.ObjectType.TerminalStrip && fct.objectType != FTObject.ObjectType._e139_)
+                if (!fct.GraphProps.visible && fct.OwnerObject == null && fct.objectType != FTObject.ObjectType.TerminalStrip && fct.objectType != FTObject.ObjectType._e139_)
                     components_to_be_deleted.Add(fct);
             }
             foreach (FTComponent fct in components_to_be_deleted)
             {
                 // A removed component is also taken out of its group and out of its parent's child
                 // list, so no reference to it is left behind.
-                if (fct.GroupParent != null && fct.GroupParent._f2a1d_ != null) fct.GroupParent._f2a1d_.Remove(fct);
+                if (fct.GroupParent != null && fct.GroupParent.GroupChildren != null) fct.GroupParent.GroupChildren.Remove(fct);
                 if (fct._f2a20_ > 0)
                 {
                     FTComponent fp = circuit._f3e2_(fct._f2a20_);
@@ -1738,8 +1738,8 @@ namespace GalriVia
                             // gives A_piston ≈314.16 and A_ring ≈235.62.
                             area1 = piston_diameter * piston_diameter / 4 * 3.141592653589793;
                             area2 = rod_diameter * rod_diameter / 4 * 3.141592653589793;
-                            sd3._f261a_._f2a0c_("A_piston", area1);
-                            sd3._f261a_._f2a0c_("A_ring", area1 - area2);
+                            sd3._f261a_.SetParameter("A_piston", area1);
+                            sd3._f261a_.SetParameter("A_ring", area1 - area2);
                         }
                     }
                     catch { }
@@ -1844,7 +1844,7 @@ namespace GalriVia
 
             foreach (FTComponent nocomp in not_ref_list)
             {
-                if (nocomp.GroupParent != null && nocomp.GroupParent._f2a1d_ != null) nocomp.GroupParent._f2a1d_.Remove(nocomp);
+                if (nocomp.GroupParent != null && nocomp.GroupParent.GroupChildren != null) nocomp.GroupParent.GroupChildren.Remove(nocomp);
                 if (nocomp._f2a20_ > 0)
                 {
                     FTComponent fp = circuit._f3e2_(nocomp._f2a20_);
@@ -1862,7 +1862,7 @@ namespace GalriVia
                     {
                         FTComponent comp1 = null;
                         foreach (FTComponent comp in circuit.Components)
-                            if (comp.GroupParent == null && (comp.objectType == FTObject.ObjectType.Component || comp.objectType == FTObject.ObjectType._e138_) && comp._f2a5d_ == null)
+                            if (comp.GroupParent == null && (comp.objectType == FTObject.ObjectType.Component || comp.objectType == FTObject.ObjectType._e138_) && comp.OwnerObject == null)
                             {
                                 if (comp1 != null) { comp1 = null; break; }
                                 comp1 = comp;
@@ -1881,12 +1881,12 @@ namespace GalriVia
                 foreach (FTComponent fuc in circuit.Components)
                     if (fuc.GraphProps.text_box != null &&
                         fuc.GraphProps.text_box.text_type == FTComponent.ComponentGraphics.FTTextBox.TextType.Normal
-                        && !fuc._f2a3a_().is_cross_reference_object && fuc.GraphProps.text_box._f2763_)
+                        && !fuc.GetTopGroupParent().is_cross_reference_object && fuc.GraphProps.text_box._f2763_)
                     {
                         try
                         {
-                            if (fuc.GraphProps.text_box._f2218_ != null && fuc.GraphProps.text_box._f2218_.Length > 0 &&
-                                fuc.GraphProps.text_box._f2218_[0].Contains("Contoso Foundation"))
+                            if (fuc.GraphProps.text_box.Lines != null && fuc.GraphProps.text_box.Lines.Length > 0 &&
+                                fuc.GraphProps.text_box.Lines[0].Contains("Contoso Foundation"))
                                 fuc.GraphProps.text_box._f2763_ = false;
                             else
                                 fuc.GraphProps._f2740_();
@@ -1919,7 +1919,7 @@ namespace GalriVia
                 FTCircuit._f2010_ visibility_mode = circuit._f2011_;
                 foreach (FTComponent comp in circuit.Components)
                 {
-                    if (comp._f2a5d_ != null && comp._f2a5d_ is FTConnector)
+                    if (comp.OwnerObject != null && comp.OwnerObject is FTConnector)
                     {
                         comp.GraphProps._f2719_ = comp.GraphProps.visible;
                         // Connector labels are shown according to the circuit setting. Individual
@@ -1948,14 +1948,14 @@ namespace GalriVia
                 }
 
             foreach (FTComponent comp in circuit.Components) // Lines overlapping on label
-                if (comp._f2775_ && comp._f2a5d_ != null && comp._f2a5d_ is FTComponent && ((FTComponent)comp._f2a5d_)._f2a34_)
+                if (comp._f2775_ && comp.OwnerObject != null && comp.OwnerObject is FTComponent && ((FTComponent)comp.OwnerObject)._f2a34_)
                 {
                     try
                     {
-                        ((FTComponent)comp._f2a5d_)._f262c_ = null;
+                        ((FTComponent)comp.OwnerObject)._f262c_ = null;
                         comp.GraphProps.text_box._f2775_ = false;
                         comp.GraphProps.text_box._f276a_ = null;
-                        comp._f2a5d_ = null;
+                        comp.OwnerObject = null;
                     }
                     catch { }
                 }

@@ -13,7 +13,7 @@ namespace GalriVia
             // An empty element still counts as success but adds no path.
             if (!input.IsEmptyElement)
             {
-                FTComponent.ComponentGraphics.GraphicsLayer path = graphics._f2745_(ReadStringAttribute(_f35b6_, _f356c_));
+                FTComponent.ComponentGraphics.GraphicsLayer path = graphics.AddLayer(ReadStringAttribute(_f35b6_, _f356c_));
 
                 if (input.HasAttributes)
                 {
@@ -536,7 +536,7 @@ namespace GalriVia
                                 // their first connector on the first layer is always taken. This
                                 // throws if either collection is empty, and the outer catch then
                                 // returns null.
-                                con = (c.objectType == FTObject.ObjectType._e133_) ? c.GraphProps.Layers[0]._f286c_[0] : c._f2ae4_(connect);
+                                con = (c.objectType == FTObject.ObjectType._e133_) ? c.GraphProps.Layers[0].Connectors[0] : c._f2ae4_(connect);
                                 if (con != null) return con;
                             }
                         }
@@ -626,9 +626,9 @@ namespace GalriVia
             }
         }
 
-        private void _f37a8_(FTComponent._c13e_ CD)
+        private void _f37a8_(FTComponent.CableData CD)
         {
-            List<FTComponent._c13e_._c13f_> pins = new List<FTComponent._c13e_._c13f_>();
+            List<FTComponent.CableData.CableWire> pins = new List<FTComponent.CableData.CableWire>();
 
             while (input.Read())
             {
@@ -642,7 +642,7 @@ namespace GalriVia
                     {
                         string id_int_sim = ReadStringAttribute(_f3644_, "");
 
-                        FTComponent._c13e_._c13f_ pin = new FTComponent._c13e_._c13f_();
+                        FTComponent.CableData.CableWire pin = new FTComponent.CableData.CableWire();
 
                         if ((id_int_sim != null) && (id_int_sim.Length > 0))
                         {
@@ -905,46 +905,46 @@ namespace GalriVia
 
                         #region automatic designation
 
-                        component._f2a6e_._f2a67_ = ReadBoolAttribute(_f35ea_, false);
-                        component._f2a6e_._f2419_ = ReadBoolAttribute(_f35e9_, true);
+                        component.AutoDesignation._f2a67_ = ReadBoolAttribute(_f35ea_, false);
+                        component.AutoDesignation._f2419_ = ReadBoolAttribute(_f35e9_, true);
 
                         string first_bla = ReadStringAttribute(_f35eb_, null);
                         // A missing attribute sets the flag, while an attribute that is present
                         // but empty clears it and keeps the existing value. The code tells
                         // "absent" apart from "empty" for this reason.
-                        component._f2a6e_._f2a64_ = (first_bla == null);
-                        if ((first_bla != null) && (first_bla.Length > 0)) component._f2a6e_._f667_ = first_bla;
+                        component.AutoDesignation._f2a64_ = (first_bla == null);
+                        if ((first_bla != null) && (first_bla.Length > 0)) component.AutoDesignation._f667_ = first_bla;
 
                         string second_bla = ReadStringAttribute(_f35ec_, null);
                         // The same absent-versus-empty rule applies as for the first value above.
-                        component._f2a6e_._f2a66_ = (second_bla == null);
-                        if ((second_bla != null) && (second_bla.Length > 0)) component._f2a6e_._f669_ = second_bla;
+                        component.AutoDesignation._f2a66_ = (second_bla == null);
+                        if ((second_bla != null) && (second_bla.Length > 0)) component.AutoDesignation._f669_ = second_bla;
 
                         string max_in = ReadStringAttribute(_f35ed_, "");
-                        if ((max_in != null) && (max_in.Length > 0)) component._f2a6e_._f2a62_ = max_in;
+                        if ((max_in != null) && (max_in.Length > 0)) component.AutoDesignation._f2a62_ = max_in;
 
                         string prefix = ReadStringAttribute(_f35f0_, null);
                         // Here an empty prefix is accepted and overwrites the current one; only a
                         // missing attribute keeps it.
-                        if (prefix != null) component._f2a6e_._f2a61_ = prefix;
+                        if (prefix != null) component.AutoDesignation._f2a61_ = prefix;
 
                         string suffix = ReadStringAttribute(_f35f1_, null);
-                        if (suffix != null) component._f2a6e_._f2a63_ = suffix;
+                        if (suffix != null) component.AutoDesignation._f2a63_ = suffix;
 
                         string max_out = ReadStringAttribute(_f35ee_, null);
                         // The same absent-versus-empty rule applies to the maximum output value.
-                        component._f2a6e_._f2a65_ = (max_out == null);
-                        if ((max_out != null) && (max_out.Length > 0)) component._f2a6e_._f668_ = max_out;
+                        component.AutoDesignation._f2a65_ = (max_out == null);
+                        if ((max_out != null) && (max_out.Length > 0)) component.AutoDesignation._f668_ = max_out;
 
                         FTComponent.DesignatingSystem desig_system = _f375f_(_f35ef_, FTComponent.DesignatingSystem._e16b_);
-                        component._f2a6e_.designating_system = desig_system;
+                        component.AutoDesignation.designating_system = desig_system;
 
                         string terminal_name = ReadStringAttribute(_f3593_, "");
-                        if (!string.IsNullOrEmpty(terminal_name)) component._f2a6e_._f2a5f_ = terminal_name;
+                        if (!string.IsNullOrEmpty(terminal_name)) component.AutoDesignation._f2a5f_ = terminal_name;
 
                         // The numeric id is only read when one of the two format flags is set.
                         // Otherwise the existing value stays.
-                        if ((_f3704_) || (_f3705_)) component._f2a6e_._f801_ = ReadLongAttribute(_f3594_, 0);
+                        if ((_f3704_) || (_f3705_)) component.AutoDesignation._f801_ = ReadLongAttribute(_f3594_, 0);
                         #endregion
                     }
                     #endregion
@@ -1270,27 +1270,27 @@ namespace GalriVia
 
                             if ((x_att != null) && (y_att != null) && (sheet_id != null))
                             {
-                                FTComponent._c135_._f2a11_ x = FTComponent._c135_._f2a11_.None;;
-                                if (x_att == _f3652_) x = FTComponent._c135_._f2a11_._e161_;
-                                else if (x_att == _f3653_) x = FTComponent._c135_._f2a11_._e162_;
-                                else if (x_att == _f3654_) x = FTComponent._c135_._f2a11_._e163_;
-                                else if (x_att == _f3655_) x = FTComponent._c135_._f2a11_._e164_;
-                                else if (x_att == _f3656_) x = FTComponent._c135_._f2a11_._e165_;
+                                FTComponent.Hyperlink._f2a11_ x = FTComponent.Hyperlink._f2a11_.None;;
+                                if (x_att == _f3652_) x = FTComponent.Hyperlink._f2a11_._e161_;
+                                else if (x_att == _f3653_) x = FTComponent.Hyperlink._f2a11_._e162_;
+                                else if (x_att == _f3654_) x = FTComponent.Hyperlink._f2a11_._e163_;
+                                else if (x_att == _f3655_) x = FTComponent.Hyperlink._f2a11_._e164_;
+                                else if (x_att == _f3656_) x = FTComponent.Hyperlink._f2a11_._e165_;
 
-                                FTComponent._c135_._f2a12_ y = FTComponent._c135_._f2a12_.None;
-                                if (y_att == _f3657_) y = FTComponent._c135_._f2a12_._e166_;
-                                else if (y_att == _f3658_) y = FTComponent._c135_._f2a12_._e167_;
-                                else if (y_att == _f3659_) y = FTComponent._c135_._f2a12_._e168_;
-                                else if (y_att == _f365a_) y = FTComponent._c135_._f2a12_._e169_;
-                                else if (y_att == _f365b_) y = FTComponent._c135_._f2a12_._e16a_;
+                                FTComponent.Hyperlink._f2a12_ y = FTComponent.Hyperlink._f2a12_.None;
+                                if (y_att == _f3657_) y = FTComponent.Hyperlink._f2a12_._e166_;
+                                else if (y_att == _f3658_) y = FTComponent.Hyperlink._f2a12_._e167_;
+                                else if (y_att == _f3659_) y = FTComponent.Hyperlink._f2a12_._e168_;
+                                else if (y_att == _f365a_) y = FTComponent.Hyperlink._f2a12_._e169_;
+                                else if (y_att == _f365b_) y = FTComponent.Hyperlink._f2a12_._e16a_;
 
                                 // A panel entry is kept only when both positions map to known
                                 // values; unknown strings are dropped without a message.
-                                if ((x != FTComponent._c135_._f2a11_.None) && (y != FTComponent._c135_._f2a12_.None) && (sheet_id != null))
+                                if ((x != FTComponent.Hyperlink._f2a11_.None) && (y != FTComponent.Hyperlink._f2a12_.None) && (sheet_id != null))
                                 {
-                                    FTComponent._c135_ info = new FTComponent._c135_(x, sheet_id, y);
+                                    FTComponent.Hyperlink info = new FTComponent.Hyperlink(x, sheet_id, y);
 
-                                    if (component._f3911_ == null) component._f3911_ = new List<FTComponent._c135_>();
+                                    if (component._f3911_ == null) component._f3911_ = new List<FTComponent.Hyperlink>();
                                     component._f3911_.Add(info);
                                 }
                             }

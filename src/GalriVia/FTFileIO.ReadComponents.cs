@@ -123,7 +123,7 @@ namespace GalriVia {
                                 // origin X, taking it far to the left of the drawing, and it is
                                 // removed from components because it is added again at the end.
                                 component = best;
-                                component._f2a3a_()._f2a50_(-100000d - component._f2a3a_().GraphProps.origin.X, 0d);
+                                component.GetTopGroupParent()._f2a50_(-100000d - component.GetTopGroupParent().GraphProps.origin.X, 0d);
                                 component.DKI.sym_name = sym_lib_ref;
                                 components.Remove(best);
                             }
@@ -139,7 +139,7 @@ namespace GalriVia {
                             // part × 3000, negated. For example, 2.5 gives -(2400 + 1500) = -3900.
                             // The component is then moved so that its origin Y lands there.
                             offset_y = -((int)vertical_position * 600 * 2 + (vertical_position - (int)vertical_position) * 1500d * 2d);
-                            component._f2a3a_()._f2a50_(0d, offset_y - component.GraphProps.origin.Y);
+                            component.GetTopGroupParent()._f2a50_(0d, offset_y - component.GraphProps.origin.Y);
                         }
                         if (ReadBoolAttribute("page-break", false)) component.GraphProps._f2724_ = true;
                         component.GraphProps._f2729_ = ReadDoubleAttribute("margin-left", 0d);
@@ -392,7 +392,7 @@ namespace GalriVia {
                                 if (!input.IsEmptyElement) component._e139_.cables = XMLReadCables();
                             }
                         } else if (input.Name == _f363c_ && !is_plain_group) {
-                            component.Cable = new FTComponent._c13e_();
+                            component.Cable = new FTComponent.CableData();
                             component.Cable._f2a8f_ = ReadBoolAttribute(_f36b9_, true);
                             if (!input.IsEmptyElement) _f37a8_(component.Cable);
                         } else if (input.Name == _f363d_ && !is_plain_group) {
@@ -451,8 +451,8 @@ namespace GalriVia {
                                     // itself. It may return null, which is still added to this
                                     // component's child list.
                                     FTComponent child = _f37be_(graphics_map, flex_list_map, static_table_map, mod_map, component_map, components, connector_refs, group_refs, logo_box_refs, sym_lib_graphics, image_map, old_designation_mapping);
-                                    if (component._f2a1d_ == null) component._f2a1d_ = new FTCircuit.ComponentList<FTComponent>();
-                                    component._f2a1d_.Add(child);
+                                    if (component.GroupChildren == null) component.GroupChildren = new FTCircuit.ComponentList<FTComponent>();
+                                    component.GroupChildren.Add(child);
                                 }
                             }
                         } else _f3856_(); else if (input.NodeType == XmlNodeType.EndElement) {
@@ -477,8 +477,8 @@ namespace GalriVia {
                     // test uses the element name at the end of reading.
                     if (input.Name == _f355a_) {
                         layer = component.GraphProps.Layers[0];
-                        elements = layer._f288f_;
-                        if (elements != null && elements[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text) {
+                        elements = layer.Primitives;
+                        if (elements != null && elements[0].ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text) {
                             element = elements[0];
                             // A background image turns the text into a bitmap that fills the
                             // extent centered on the origin, for example a 200×100 extent spans
@@ -497,18 +497,18 @@ namespace GalriVia {
                                 }
                                 if (image_path.Length > 0) elements[0]._f27b1_(image_path, new PointD(-width / 2d, -height / 2d), new PointD(width / 2d, height / 2d), from_file);
                             } else {
-                                component.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(element._f2218_, element.font_name, element._f97_, element._fade_, element._f27a5_, element._f24eb_, element._f2773_, element._f2774_, is_variable ? FTComponent.ComponentGraphics.FTTextBox.TextType.Variable : FTComponent.ComponentGraphics.FTTextBox.TextType.Normal);
+                                component.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(element.Lines, element.font_name, element._f97_, element._fade_, element.Rotation, element._f24eb_, element._f2773_, element._f2774_, is_variable ? FTComponent.ComponentGraphics.FTTextBox.TextType.Variable : FTComponent.ComponentGraphics.FTTextBox.TextType.Normal);
                                 component.GraphProps.text_box._f651_ = text_flag_a;
                                 component.GraphProps.text_box._f277e_ = has_frame;
                                 component.GraphProps.text_box._f2763_ = text_flag_b;
                                 component.GraphProps.text_box._f2764_ = text_flag_c;
                                 // Variable text boxes show only the placeholder line in place of
                                 // the stored lines.
-                                if (is_variable && element._f2218_ != null && element._f2218_.Length > 0) {
+                                if (is_variable && element.Lines != null && element.Lines.Length > 0) {
                                     FTComponent.ComponentGraphics.FTTextBox text_box = component.GraphProps.text_box;
                                     lines = new string[1];
                                     lines[0] = variable_text;
-                                    text_box._f2218_ = lines;
+                                    text_box.Lines = lines;
                                 }
                                 component.GraphProps.text_box._f276c_ = linked_ids;
                                 if (text_values != null) component.GraphProps.text_box._f2767_ = text_values;
@@ -519,15 +519,15 @@ namespace GalriVia {
                         }
                     } else if (input.Name == _f362c_) {
                         FTComponent.ComponentGraphics.GraphicsLayer list_layer = component.GraphProps.Layers[0];
-                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] list_elements = list_layer._f288f_;
-                        if (list_elements != null && list_elements[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text) {
+                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] list_elements = list_layer.Primitives;
+                        if (list_elements != null && list_elements[0].ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text) {
                             FTComponent.ComponentGraphics.GraphicsLayer.Primitive list_element = list_elements[0];
-                            component.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(list_element._f2218_, list_element.font_name, list_element._f97_, list_element._fade_, list_element._f27a5_, list_element._f24eb_, list_element._f2773_, list_element._f2774_, FTComponent.ComponentGraphics.FTTextBox.TextType._ea6_);
-                            if (list_element._f2218_ != null && list_element._f2218_.Length > 0) {
+                            component.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(list_element.Lines, list_element.font_name, list_element._f97_, list_element._fade_, list_element.Rotation, list_element._f24eb_, list_element._f2773_, list_element._f2774_, FTComponent.ComponentGraphics.FTTextBox.TextType._ea6_);
+                            if (list_element.Lines != null && list_element.Lines.Length > 0) {
                                 FTComponent.ComponentGraphics.FTTextBox text_box = component.GraphProps.text_box;
                                 lines = new string[1];
                                 lines[0] = variable_text;
-                                text_box._f2218_ = lines;
+                                text_box.Lines = lines;
                             }
                             if (parts_list_settings != null) component.GraphProps.text_box.PartsListSettings = parts_list_settings;
                             list_layer._f2891_();
@@ -535,21 +535,21 @@ namespace GalriVia {
                         }
                     } else if (input.Name == _f362d_) {
                         FTComponent.ComponentGraphics.GraphicsLayer table_layer = component.GraphProps.Layers[0];
-                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] table_elements = table_layer._f288f_;
+                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] table_elements = table_layer.Primitives;
                         if (table_elements != null) {
                             FTComponent.ComponentGraphics.FTTextBox.TextType text_type = FTComponent.ComponentGraphics.FTTextBox.TextType.Normal;
-                            if (table_elements[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text) {
+                            if (table_elements[0].ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text) {
                                 // The first table section found sets the box type, in the order
                                 // checked. The assignment below follows the same order, so type
                                 // and content agree when several sections are present.
                                 if (terminal_diagram != null) text_type = FTComponent.ComponentGraphics.FTTextBox.TextType.TerminalAssignmentDiagram; else if (switching_table != null) text_type = FTComponent.ComponentGraphics.FTTextBox.TextType.SwitchingElementsTable; else if (cable_map != null) text_type = FTComponent.ComponentGraphics.FTTextBox.TextType.CableMap; else if (cable_list != null) text_type = FTComponent.ComponentGraphics.FTTextBox.TextType.CableList; else if (connection_list != null) text_type = FTComponent.ComponentGraphics.FTTextBox.TextType._e15c_; else if (connection_list_alt != null) text_type = FTComponent.ComponentGraphics.FTTextBox.TextType._e15b_; else if (flex_list != null) text_type = FTComponent.ComponentGraphics.FTTextBox.TextType.FlexList; else if (static_table != null) text_type = FTComponent.ComponentGraphics.FTTextBox.TextType._e15d_;
                                 FTComponent.ComponentGraphics.GraphicsLayer.Primitive table_element = table_elements[0];
-                                component.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(table_element._f2218_, table_element.font_name, table_element._f97_, table_element._fade_, table_element._f27a5_, table_element._f24eb_, table_element._f2773_, table_element._f2774_, text_type);
-                                if (table_element._f2218_ != null && table_element._f2218_.Length > 0) {
+                                component.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(table_element.Lines, table_element.font_name, table_element._f97_, table_element._fade_, table_element.Rotation, table_element._f24eb_, table_element._f2773_, table_element._f2774_, text_type);
+                                if (table_element.Lines != null && table_element.Lines.Length > 0) {
                                     FTComponent.ComponentGraphics.FTTextBox text_box = component.GraphProps.text_box;
                                     lines = new string[1];
                                     lines[0] = variable_text;
-                                    text_box._f2218_ = lines;
+                                    text_box.Lines = lines;
                                 }
                                 if (terminal_diagram != null) component.GraphProps.text_box.TerminalAssignmentDiagram = terminal_diagram; else if (switching_table != null) component.GraphProps.text_box.SwitchingElementsTable = switching_table; else if (cable_map != null) component.GraphProps.text_box.CableMap = cable_map; else if (cable_list != null) component.GraphProps.text_box.CableList = cable_list; else if (connection_list != null) component.GraphProps.text_box.ConnectionList = connection_list; else if (connection_list_alt != null) component.GraphProps.text_box.ConnectionList = connection_list_alt; else if (flex_list != null) component.GraphProps.text_box._f2770_ = flex_list; else if (static_table != null) component.GraphProps.text_box._f276f_ = static_table;
                                 table_layer._f2891_();

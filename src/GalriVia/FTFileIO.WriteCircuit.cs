@@ -216,15 +216,15 @@ namespace GalriVia
 						for (int j = 0; j < layers.Length; j++)
 						{
 							GalriVia.FTComponent.ComponentGraphics.GraphicsLayer layer = layers[j];
-							if (layer._f288f_ != null && layer._f288f_.Length > 0)
+							if (layer.Primitives != null && layer.Primitives.Length > 0)
 							{
-								GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] elements = layer._f288f_;
+								GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] elements = layer.Primitives;
 								for (int k = 0; k < elements.Length; k++)
 								{
 									GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive element = elements[k];
 									// Only image elements whose _f90e_ flag is not set are
 									// gathered for embedding.
-									if (element._f27a1_ == GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e15f_ && !element._f90e_)
+									if (element.ShapeKind == GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e15f_ && !element._f90e_)
 									{
 										string image_link = element.image_link;
 										if (image_link != null && !imageRefs.bin_ref.ContainsKey(image_link))
@@ -570,7 +570,7 @@ namespace GalriVia
 								GalriVia.FTComponent.ComponentGraphics.FTTextBox textBox = symbolComponent.GraphProps.text_box;
 								this._f3754_(FTFileIO._f3573_);
 								GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive textElement = default(GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
-								string[] lines = textBox._f2218_;
+								string[] lines = textBox.Lines;
 								if (textBox._f2775_)
 								{
 									lines = textBox._f276a_;
@@ -922,9 +922,9 @@ namespace GalriVia
 								for (int n = 0; n < graphicsLayers.Length; n++)
 								{
 									GalriVia.FTComponent.ComponentGraphics.GraphicsLayer graphicsLayer = graphicsLayers[n];
-									if (graphicsLayer._f286c_ != null)
+									if (graphicsLayer.Connectors != null)
 									{
-										foreach (GalriVia.FTConnector connector in graphicsLayer._f286c_)
+										foreach (GalriVia.FTConnector connector in graphicsLayer.Connectors)
 										{
 											if (connector.connection != null && connector.line != null && connector.line.GraphProps.point != null && connector.line.GraphProps.point.Count > 0)
 											{

@@ -86,7 +86,7 @@ namespace GalriVia
             // When the parent is a connector, visibility comes from _f2719_ instead of the general
             // visible flag. In both cases the attribute is written only when false, so a missing
             // attribute means visible.
-            if ((component._f2a5d_ != null) && (component._f2a5d_ is FTConnector))
+            if ((component.OwnerObject != null) && (component.OwnerObject is FTConnector))
             {
                 if (!component.GraphProps._f2719_)
                 {
@@ -221,10 +221,10 @@ namespace GalriVia
                         {
                             this._f3745_(_f3577_, component.GraphProps.text_box._f276c_);
                         }
-                        if ((component.GraphProps.text_box._f2218_ != null) && (component.GraphProps.text_box._f2218_.Length > 0))
+                        if ((component.GraphProps.text_box.Lines != null) && (component.GraphProps.text_box.Lines.Length > 0))
                         {
-                            // Only the first entry of _f2218_ is written as the value here.
-                            this._f3751_(_f35c7_, component.GraphProps.text_box._f2218_[0]);
+                            // Only the first entry of Lines is written as the value here.
+                            this._f3751_(_f35c7_, component.GraphProps.text_box.Lines[0]);
                         }
                     }
                     if (component.GraphProps.text_box._f651_)
@@ -343,7 +343,7 @@ namespace GalriVia
                 }
                 // The original text is stored only when it differs from the current text array, so
                 // unchanged text is not duplicated in the file.
-                if (((component.GraphProps.text_box != null) && (component.GraphProps.text_box._f2767_ != null)) && !FTCompare._f2fbf_(component.GraphProps.text_box._f2218_, component.GraphProps.text_box._f2767_))
+                if (((component.GraphProps.text_box != null) && (component.GraphProps.text_box._f2767_ != null)) && !FTCompare._f2fbf_(component.GraphProps.text_box.Lines, component.GraphProps.text_box._f2767_))
                 {
                     this._f3754_(_f3550_);
                     this.WriteStringArray(_f354f_, component.GraphProps.text_box._f2767_);
@@ -392,77 +392,77 @@ namespace GalriVia
                         }
                         // All of these extra designation attributes depend on _f2a62_ being set;
                         // otherwise only the value and the owner reference are written.
-                        if (component._f2a6e_._f2a62_ != null)
+                        if (component.AutoDesignation._f2a62_ != null)
                         {
-                            if (component._f2a6e_._f2a67_)
+                            if (component.AutoDesignation._f2a67_)
                             {
                                 this._f372a_(_f35ea_, true);
                             }
-                            if (!component._f2a6e_._f2419_)
+                            if (!component.AutoDesignation._f2419_)
                             {
                                 this._f372a_(_f35e9_, false);
                             }
-                            if (!component._f2a6e_._f2a64_)
+                            if (!component.AutoDesignation._f2a64_)
                             {
                                 // When the matching flag is false, the attribute is always
                                 // written, as an empty string if there is no value, so presence
                                 // reflects the flag rather than the value.
-                                if ((component._f2a6e_._f667_ != null) && (component._f2a6e_._f667_.Length > 0))
+                                if ((component.AutoDesignation._f667_ != null) && (component.AutoDesignation._f667_.Length > 0))
                                 {
-                                    this.output.WriteAttributeString(_f35eb_, component._f2a6e_._f667_);
+                                    this.output.WriteAttributeString(_f35eb_, component.AutoDesignation._f667_);
                                 }
                                 else
                                 {
                                     this.output.WriteAttributeString(_f35eb_, "");
                                 }
                             }
-                            if (!component._f2a6e_._f2a66_)
+                            if (!component.AutoDesignation._f2a66_)
                             {
-                                if ((component._f2a6e_._f669_ != null) && (component._f2a6e_._f669_.Length > 0))
+                                if ((component.AutoDesignation._f669_ != null) && (component.AutoDesignation._f669_.Length > 0))
                                 {
-                                    this.output.WriteAttributeString(_f35ec_, component._f2a6e_._f669_);
+                                    this.output.WriteAttributeString(_f35ec_, component.AutoDesignation._f669_);
                                 }
                                 else
                                 {
                                     this.output.WriteAttributeString(_f35ec_, "");
                                 }
                             }
-                            if (component._f2a6e_._f2a62_ != null)
+                            if (component.AutoDesignation._f2a62_ != null)
                             {
-                                this.output.WriteAttributeString(_f35ed_, component._f2a6e_._f2a62_);
+                                this.output.WriteAttributeString(_f35ed_, component.AutoDesignation._f2a62_);
                             }
                             // The "\0" string marks "no value" here, so only those two fields are
                             // compared against it rather than against null or empty.
-                            if (component._f2a6e_._f2a61_ != "\0")
+                            if (component.AutoDesignation._f2a61_ != "\0")
                             {
-                                this.output.WriteAttributeString(_f35f0_, component._f2a6e_._f2a61_);
+                                this.output.WriteAttributeString(_f35f0_, component.AutoDesignation._f2a61_);
                             }
-                            if (component._f2a6e_._f2a63_ != "\0")
+                            if (component.AutoDesignation._f2a63_ != "\0")
                             {
-                                this.output.WriteAttributeString(_f35f1_, component._f2a6e_._f2a63_);
+                                this.output.WriteAttributeString(_f35f1_, component.AutoDesignation._f2a63_);
                             }
-                            if (!component._f2a6e_._f2a65_)
+                            if (!component.AutoDesignation._f2a65_)
                             {
-                                if ((component._f2a6e_._f668_ != null) && (component._f2a6e_._f668_.Length > 0))
+                                if ((component.AutoDesignation._f668_ != null) && (component.AutoDesignation._f668_.Length > 0))
                                 {
-                                    this.output.WriteAttributeString(_f35ee_, component._f2a6e_._f668_);
+                                    this.output.WriteAttributeString(_f35ee_, component.AutoDesignation._f668_);
                                 }
                                 else
                                 {
                                     this.output.WriteAttributeString(_f35ee_, "");
                                 }
                             }
-                            if (component._f2a6e_.designating_system != FTComponent.DesignatingSystem._e16b_)
+                            if (component.AutoDesignation.designating_system != FTComponent.DesignatingSystem._e16b_)
                             {
-                                this._f3750_(_f35ef_, component._f2a6e_.designating_system);
+                                this._f3750_(_f35ef_, component.AutoDesignation.designating_system);
                             }
-                            if (component._f2a6e_._f801_ > 0L)
+                            if (component.AutoDesignation._f801_ > 0L)
                             {
-                                this._f3744_(_f3594_, component._f2a6e_._f801_);
+                                this._f3744_(_f3594_, component.AutoDesignation._f801_);
                             }
-                            if (!string.IsNullOrEmpty(component._f2a6e_._f2a5f_))
+                            if (!string.IsNullOrEmpty(component.AutoDesignation._f2a5f_))
                             {
-                                this._f3751_(_f3593_, component._f2a6e_._f2a5f_);
+                                this._f3751_(_f3593_, component.AutoDesignation._f2a5f_);
                             }
                         }
                         this.output.WriteEndElement();
@@ -708,7 +708,7 @@ namespace GalriVia
                     {
                         // Every wire gets an element, even without a reference, so wire positions
                         // survive the save.
-                        foreach (FTComponent._c13e_._c13f_ wire in component.Cable.wires)
+                        foreach (FTComponent.CableData.CableWire wire in component.Cable.wires)
                         {
                             this.output.WriteStartElement(_f3642_);
                             if (wire._f1045_ > 0L)
@@ -819,7 +819,7 @@ namespace GalriVia
                 if ((component._f3911_ != null) && (component._f3911_.Count > 0))
                 {
                     this._f3754_(_f3650_);
-                    foreach (FTComponent._c135_ subComponent in component._f3911_)
+                    foreach (FTComponent.Hyperlink subComponent in component._f3911_)
                     {
                         this._f386d_(subComponent);
                     }
@@ -848,9 +848,9 @@ namespace GalriVia
                         this._f3868_(ownConnector, connector_index_map[ownConnector.ID], connectorsByName, save_selection_flag);
                     }
                 }
-                if ((component._f2a1d_ != null) && (component._f2a1d_.Count > 0))
+                if ((component.GroupChildren != null) && (component.GroupChildren.Count > 0))
                 {
-                    foreach (FTComponent child in component._f2a1d_)
+                    foreach (FTComponent child in component.GroupChildren)
                     {
                         // Child elements are written inside this element's tag with the same maps
                         // and flags, so the nesting in the file follows the element tree.

@@ -324,7 +324,7 @@ namespace GalriVia
 		/// </summary>
 		private void _f386b_ ( FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim, Dictionary<string, int> bin_ref, Hashtable ref_names )
 		{
-			switch ( prim._f27a1_ )
+			switch ( prim.ShapeKind )
 			{
 				default:
 					return;
@@ -422,17 +422,17 @@ namespace GalriVia
 					// A polyline needs at least two points in both arrays. A shorter one writes
 					// nothing and falls through to break. The code assumes both arrays have the
 					// same length.
-					if ( prim._f27aa_.Length > 1 && prim._f27ab_.Length > 1 )
+					if ( prim.PointsX.Length > 1 && prim.PointsY.Length > 1 )
 					{
 						_f3754_ ( _f354d_ );
 						if ( !_f3700_ || !_f3702_ )
 						{
-							StringBuilder points = new StringBuilder ( prim._f27aa_.Length * 20 );
-							for ( int i = 0; i < prim._f27aa_.Length; i++ )
+							StringBuilder points = new StringBuilder ( prim.PointsX.Length * 20 );
+							for ( int i = 0; i < prim.PointsX.Length; i++ )
 							{
 								if ( i > 0 )
 									points.Append ( " " );
-								points.AppendFormat ( _f3a_, "{0:G},{1:G}", prim._f27aa_[i], prim._f27ab_[i] );
+								points.AppendFormat ( _f3a_, "{0:G},{1:G}", prim.PointsX[i], prim.PointsY[i] );
 							}
 							_f3751_ ( _f354e_, points.ToString ( ) );
 						}
@@ -453,10 +453,10 @@ namespace GalriVia
 						// another, each count*8 bytes.
 						if ( _f3700_ && _f3702_ )
 						{
-							int byte_count = prim._f27aa_.Length * 8;
-							_f372d_ ( _f35fe_, prim._f27aa_.Length );
-							output.WriteBinHex ( _f3864_ ( prim._f27aa_, byte_count ), 0, byte_count );
-							output.WriteBinHex ( _f3864_ ( prim._f27ab_, byte_count ), 0, byte_count );
+							int byte_count = prim.PointsX.Length * 8;
+							_f372d_ ( _f35fe_, prim.PointsX.Length );
+							output.WriteBinHex ( _f3864_ ( prim.PointsX, byte_count ), 0, byte_count );
+							output.WriteBinHex ( _f3864_ ( prim.PointsY, byte_count ), 0, byte_count );
 						}
 						output.WriteEndElement ( );
 						return;
@@ -487,7 +487,7 @@ namespace GalriVia
 					_f3729_ ( _f3542_, prim.x1 );
 					_f3729_ ( _f3543_, prim.y1 );
 					_f3729_ ( _f3544_, prim.r1 );
-					_f3729_ ( _f3546_, prim._f21a8_ );
+					_f3729_ ( _f3546_, prim.StartAngle );
 					_f3729_ ( _f3547_, prim.end );
 					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
 						_f3729_ ( _f352e_, prim.thickness );
@@ -512,8 +512,8 @@ namespace GalriVia
 					_f3729_ ( _f3543_, prim.y1 );
 					_f3729_ ( _f3549_, prim.r1 );
 					_f3729_ ( _f354a_, prim._f2797_ );
-					if ( !FTCompare._f2c3b_ ( prim._f27a5_, 0f ) )
-						_f3729_ ( _f354b_, prim._f27a5_ );
+					if ( !FTCompare._f2c3b_ ( prim.Rotation, 0f ) )
+						_f3729_ ( _f354b_, prim.Rotation );
 					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
 						_f3729_ ( _f352e_, prim.thickness );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
@@ -533,10 +533,10 @@ namespace GalriVia
 					_f3729_ ( _f3543_, prim.y1 );
 					_f3729_ ( _f3549_, prim.r1 );
 					_f3729_ ( _f354a_, prim._f2797_ );
-					_f3729_ ( _f3546_, prim._f21a8_ );
+					_f3729_ ( _f3546_, prim.StartAngle );
 					_f3729_ ( _f3547_, prim.end );
-					if ( !FTCompare._f2c3b_ ( prim._f27a5_, 0f ) )
-						_f3729_ ( _f354b_, prim._f27a5_ );
+					if ( !FTCompare._f2c3b_ ( prim.Rotation, 0f ) )
+						_f3729_ ( _f354b_, prim.Rotation );
 					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
 						_f3729_ ( _f352e_, prim.thickness );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
@@ -566,8 +566,8 @@ namespace GalriVia
 						_f3749_ ( _f3553_, prim._f2773_ );
 					if ( prim._f2774_ != FTComponent.ComponentGraphics.VerticalAlign.Center )
 						_f374a_ ( _f3554_, prim._f2774_ );
-					if ( !FTCompare._f2c3b_ ( prim._f27a5_, 0f ) )
-						_f3729_ ( _f354b_, prim._f27a5_ );
+					if ( !FTCompare._f2c3b_ ( prim.Rotation, 0f ) )
+						_f3729_ ( _f354b_, prim.Rotation );
 					if ( !FTCompare._f2c3b_ ( prim._f2785_, 1f ) )
 						_f3729_ ( _f3555_, prim._f2785_ );
 					if ( !FTCompare._f2c3b_ ( prim._f27a9_, 1f ) )
@@ -582,8 +582,8 @@ namespace GalriVia
 						_f3751_ ( _f35bb_, (string) ref_names[prim._fac4_] );
 					if ( prim._f27a8_ )
 						_f372a_ ( _f36d5_, prim._f27a8_ );
-					if ( prim._f2218_ != null )
-						WriteStringArray ( _f354f_, prim._f2218_ );
+					if ( prim.Lines != null )
+						WriteStringArray ( _f354f_, prim.Lines );
 					output.WriteEndElement ( );
 					break;
 			}
@@ -645,46 +645,46 @@ namespace GalriVia
 		/// Writes one event element. Kinds not covered by a case leave the matching attribute out.
 		/// The attribute name used for ev.obj depends on the object kind.
 		/// </summary>
-		private void _f386d_ ( FTComponent._c135_ ev )
+		private void _f386d_ ( FTComponent.Hyperlink ev )
 		{
 			output.WriteStartElement ( _f3651_ );
 			switch ( ev._f2a13_ )
 			{
-				case FTComponent._c135_._f2a11_._e161_:
+				case FTComponent.Hyperlink._f2a11_._e161_:
 					output.WriteAttributeString ( _f355d_, _f3652_ );
 					break;
-				case FTComponent._c135_._f2a11_._e162_:
+				case FTComponent.Hyperlink._f2a11_._e162_:
 					output.WriteAttributeString ( _f355d_, _f3653_ );
 					break;
-				case FTComponent._c135_._f2a11_._e163_:
+				case FTComponent.Hyperlink._f2a11_._e163_:
 					output.WriteAttributeString ( _f355d_, _f3654_ );
 					break;
-				case FTComponent._c135_._f2a11_._e164_:
+				case FTComponent.Hyperlink._f2a11_._e164_:
 					output.WriteAttributeString ( _f355d_, _f3655_ );
 					break;
-				case FTComponent._c135_._f2a11_._e165_:
+				case FTComponent.Hyperlink._f2a11_._e165_:
 					output.WriteAttributeString ( _f355d_, _f3656_ );
 					break;
 			}
 			switch ( ev._fe7c_ )
 			{
-				case FTComponent._c135_._f2a12_._e166_:
+				case FTComponent.Hyperlink._f2a12_._e166_:
 					output.WriteAttributeString ( _f3661_, _f3657_ );
 					output.WriteAttributeString ( _f35b9_, ev.obj );
 					break;
-				case FTComponent._c135_._f2a12_._e167_:
+				case FTComponent.Hyperlink._f2a12_._e167_:
 					output.WriteAttributeString ( _f3661_, _f3658_ );
 					output.WriteAttributeString ( _f365f_, ev.obj );
 					break;
-				case FTComponent._c135_._f2a12_._e168_:
+				case FTComponent.Hyperlink._f2a12_._e168_:
 					output.WriteAttributeString ( _f3661_, _f3659_ );
 					output.WriteAttributeString ( _f35b9_, ev.obj );
 					break;
-				case FTComponent._c135_._f2a12_._e169_:
+				case FTComponent.Hyperlink._f2a12_._e169_:
 					output.WriteAttributeString ( _f3661_, _f365a_ );
 					output.WriteAttributeString ( _f365f_, ev.obj );
 					break;
-				case FTComponent._c135_._f2a12_._e16a_:
+				case FTComponent.Hyperlink._f2a12_._e16a_:
 					output.WriteAttributeString ( _f3661_, _f365b_ );
 					output.WriteAttributeString ( _f35b9_, ev.obj );
 					break;

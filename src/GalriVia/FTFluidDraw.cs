@@ -65,9 +65,9 @@ namespace GalriVia
                 Dictionary<FTConnector, PointD> comp_connector_centers = new Dictionary<FTConnector, PointD>();
                 double min_con_offset_x = 1000000;
                 foreach (FTComponent.ComponentGraphics.GraphicsLayer lyr in templateWV.GraphProps.Layers)
-                    if (lyr.name == "CON" + num.ToString() && lyr._f286c_ != null)
+                    if (lyr.name == "CON" + num.ToString() && lyr.Connectors != null)
                     {
-                        foreach (FTConnector con in lyr._f286c_)
+                        foreach (FTConnector con in lyr.Connectors)
                             if (con._f1d51_ == FTObject.MediumType.Pneumatic || con._f1d51_ == FTObject.MediumType.Hydraulic)
                                 if (con.GraphProps._f2af3_.X < min_con_offset_x)
                                     min_con_offset_x = con.GraphProps._f2af3_.X;
@@ -75,12 +75,12 @@ namespace GalriVia
                         break;
                     }
                 foreach (FTComponent.ComponentGraphics.GraphicsLayer lyr in comp.GraphProps.Layers)
-                    if (lyr._f286c_ != null)
+                    if (lyr.Connectors != null)
                     {
                         List<FTConnector> lyr_connectors = new List<FTConnector>();
                         double con_offset_x = 1000000;
                         double con_offset_y = 1000000;
-                        foreach (FTConnector con in lyr._f286c_)
+                        foreach (FTConnector con in lyr.Connectors)
                             if (!string.IsNullOrEmpty(con._f2b08_))
                             {
                                 // Only visible numbered connectors can be found later by
@@ -172,7 +172,7 @@ namespace GalriVia
                             // Only the fluid "C" ports stay on this layer. Other connectors are
                             // dropped from it here, and some are later re-attached by
                             // AssignConnectorsToLayer.
-                            lyr._f286c_ = lyr_connectors.ToArray();
+                            lyr.Connectors = lyr_connectors.ToArray();
 
                             FTComponent.ComponentGraphics.GraphicsLayer.Primitive span = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                             // This overwrites the position count read from VALUECLASS and the
@@ -182,10 +182,10 @@ namespace GalriVia
                             // single 36 by 48 box from (-12, -24) to (24, 24), whatever VALUECLASS
                             // held.
                             span._f27b0_(new RectangleD(-18 * rom + 6, -24, 36 * rom, 48), 0, System.Drawing.Color.Transparent, System.Drawing.Color.Black, LineStyle.STY_STDLINE);
-                            lyr._f2892_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { span });
+                            lyr.SetPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { span });
                         }
                         else
-                            lyr._f286c_ = null;
+                            lyr.Connectors = null;
                     }
 
 

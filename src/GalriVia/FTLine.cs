@@ -726,8 +726,8 @@ namespace GalriVia
                 FTComponent comp = con1.component;
                 if (con2 != null && con2.component != null)
                 {
-                    FTComponent src_comp = comp._f2a3f_ ? comp._f2a3a_() : comp;
-                    FTComponent dst_comp = con2.component._f2a3f_ ? con2.component._f2a3a_() : con2.component;
+                    FTComponent src_comp = comp._f2a3f_ ? comp.GetTopGroupParent() : comp;
+                    FTComponent dst_comp = con2.component._f2a3f_ ? con2.component.GetTopGroupParent() : con2.component;
                     String src_name = src_comp.designation;
                     String dst_name = dst_comp.designation;
                     String src_con_name = con1.designation;
@@ -803,7 +803,7 @@ namespace GalriVia
                     if (attribute.name == name_str)
                     {
                         attribute._f2a18_ = text_comp;
-                        text_comp._f2a5d_ = this;
+                        text_comp.OwnerObject = this;
                         return true;
                     }
             return  false;
@@ -843,7 +843,7 @@ namespace GalriVia
                 text_comp.GraphProps.text_box._f276c_ = new long[] { ID };
                 circ.Components.Add(text_comp);
                 _f262c_ = text_comp;
-                text_comp._f2a5d_ = this;
+                text_comp.OwnerObject = this;
                 text_comp.GraphProps.rotation = rotation;
                 return text_comp;
             }
@@ -1708,7 +1708,7 @@ namespace GalriVia
                 conn5 = new FTConnector(medium);
                 conn6 = new FTConnector(medium);
                 if (comp.GraphProps.Layers.Length < 1)
-                    comp.GraphProps._f2745_("connectors");
+                    comp.GraphProps.AddLayer("connectors");
                 comp.AddConnector(comp.GraphProps.Layers[0], conn3);
                 comp.AddConnector(comp.GraphProps.Layers[0], conn4);
                 comp.AddConnector(comp.GraphProps.Layers[0], conn5);
@@ -1840,7 +1840,7 @@ namespace GalriVia
                 }
 
                 FTComponent comp = _f288_._f2055_(medium, xx, yy, angle, _f2a22_);
-                FTConnector con_a = comp.GraphProps.Layers[0]._f286c_[0], con_b = comp.GraphProps.Layers[0]._f286c_[1];
+                FTConnector con_a = comp.GraphProps.Layers[0].Connectors[0], con_b = comp.GraphProps.Layers[0].Connectors[1];
                 FTConnector in_con = con_a, out_con = con_b;
                 // A segment running toward smaller X or Y enters from the other side, so the input
                 // and output connectors are swapped.

@@ -1093,8 +1093,8 @@ namespace GalriVia
 					foreach (FTComponent comp in terminal_strip)
 					{
 						terminal_strips[comp.designation] = true;
-						if (comp._f2a6e_._f2a67_)
-							terminal_strips[comp._f2a6e_._f2a62_] = true;
+						if (comp.AutoDesignation._f2a67_)
+							terminal_strips[comp.AutoDesignation._f2a62_] = true;
 					}
 				}
 			}
@@ -1116,8 +1116,8 @@ namespace GalriVia
 					foreach (FTComponent comp in cable_bundle)
 					{
 						cable_bundles[comp.designation] = true;
-						if (comp._f2a6e_._f2a67_)
-							cable_bundles[comp._f2a6e_._f2a62_] = true;
+						if (comp.AutoDesignation._f2a67_)
+							cable_bundles[comp.AutoDesignation._f2a62_] = true;
 					}
 				}
 			}

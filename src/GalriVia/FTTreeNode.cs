@@ -217,7 +217,7 @@ namespace GalriVia
           }
         }
         foreach (FTComponent comp in frame_comps) {
-          if (comp.GraphProps.text_box != null && comp.GraphProps.text_box._f2775_ && comp._f2a5d_ == null) {
+          if (comp.GraphProps.text_box != null && comp.GraphProps.text_box._f2775_ && comp.OwnerObject == null) {
             foreach (string var_name in comp.GraphProps.text_box._f276a_) {
               // existing_attribs is not updated, so a name used by two text boxes is added twice.
               if (!existing_attribs.ContainsKey(var_name) && !var_name.StartsWith("%")) {
@@ -683,10 +683,10 @@ namespace GalriVia
 
       if (_f3cab_) {
         Dictionary<long, FTProject._c1cd_> component_tree_nodes = new Dictionary<long, FTProject._c1cd_>();
-        // Components with _f2a5d_ set, and divider rulers, are left out. Designations starting
+        // Components with OwnerObject set, and divider rulers, are left out. Designations starting
         // with "?" are skipped unless add_attrib_links is set or the component has _f26ca_.
         foreach (FTComponent comp in circ.Components) {
-          if (comp._f2a5d_ == null) {
+          if (comp.OwnerObject == null) {
             if (String.IsNullOrEmpty(comp.designation) || comp.designation.StartsWith("$DIV_RULER_COMP") == false) {
               if (add_attrib_links || comp.designation == null || comp.designation.Length <= 0 || 
                 comp.designation.StartsWith("?") == false || comp._f26ca_) { // generic device
@@ -722,23 +722,23 @@ namespace GalriVia
                       string comp_code = comp.designation + FTConst._f2f84_;
                       string full_var = name_path + descr_or_file + "." + comp_code;
                       references.Add(full_var, new FTObject.ObjectReference(comp.ID, comp.designation));
-                      // Components with _f2a6e_._f2a67_ set also get bare keys, even outside the
+                      // Components with AutoDesignation._f2a67_ set also get bare keys, even outside the
                       // reference circuit.
-                      if (includes_ref_circ || comp._f2a6e_._f2a67_) // needed for XML template
+                      if (includes_ref_circ || comp.AutoDesignation._f2a67_) // needed for XML template
                         references.Add(comp_code, new FTObject.ObjectReference(comp.ID, comp.designation));
 
                       if (!string.IsNullOrEmpty(comp._f56a_)) {
                         string comp_code2 = comp.designation + FTConst._f2f87_;
                         string full_var2 = name_path + descr_or_file + "." + comp_code2;
                         references.Add(full_var2, new FTObject.ObjectReference(comp.ID, comp._f56a_));
-                        if (includes_ref_circ || comp._f2a6e_._f2a67_) // needed for XML template
+                        if (includes_ref_circ || comp.AutoDesignation._f2a67_) // needed for XML template
                           references.Add(comp_code2, new FTObject.ObjectReference(comp.ID, comp._f56a_));
                       }
 
                       string comp_code3 = comp.designation + FTConst._f2f89_;
                       string full_var3 = name_path + descr_or_file + "." + comp_code3;
                       references.Add(full_var3, new FTObject.ObjectReference(comp.ID, comp._f56a_));
-                      if (includes_ref_circ || comp._f2a6e_._f2a67_) // needed for XML template
+                      if (includes_ref_circ || comp.AutoDesignation._f2a67_) // needed for XML template
                         references.Add(comp_code3, new FTObject.ObjectReference(comp.ID, comp._f56a_));
 
                       foreach (FTComponent.ComponentAttribute att2 in comp._f2a5e_) {
@@ -750,7 +750,7 @@ namespace GalriVia
                           comp_code2 = comp.designation + "." + att2.name;
                         string full_var2 = name_path + descr_or_file + "." + comp_code2;
                         references.Add(full_var2, new FTObject.ObjectReference(att2.ID, att2.value));
-                        if (includes_ref_circ || comp._f2a6e_._f2a67_) // needed for XML template
+                        if (includes_ref_circ || comp.AutoDesignation._f2a67_) // needed for XML template
                           references.Add(comp_code2, new FTObject.ObjectReference(att2.ID, att2.value));
                       }
                       if (comp.DKI._f2a96_ != null) {
@@ -758,7 +758,7 @@ namespace GalriVia
                           string comp_code2 = comp.designation + "." + att2.name;
                           string full_var2 = name_path + descr_or_file + "." + comp_code2;
                           references.Add(full_var2, new FTObject.ObjectReference(att2.ID, att2.value));
-                          if (includes_ref_circ || comp._f2a6e_._f2a67_) // needed for XML template
+                          if (includes_ref_circ || comp.AutoDesignation._f2a67_) // needed for XML template
                             references.Add(comp_code2, new FTObject.ObjectReference(att2.ID, att2.value));
                         }
                       }
@@ -784,7 +784,7 @@ namespace GalriVia
                             string comp_code = comp.designation + "." + con.designation + "." + FTConst._f2f83_;
                             string full_var = name_path + descr_or_file + "." + comp_code;
                             references.Add(full_var, new FTObject.ObjectReference(con.ID, con.designation));
-                            if (includes_ref_circ || comp._f2a6e_._f2a67_) // needed for XML template
+                            if (includes_ref_circ || comp.AutoDesignation._f2a67_) // needed for XML template
                               references.Add(comp_code, new FTObject.ObjectReference(con.ID, con.designation));
                           }
                         }
@@ -800,13 +800,13 @@ namespace GalriVia
         // come after the child in the component list.
         if (hierarchial_component_view && SharedResources._f24ff_(SharedResources._f24f9_._c137_)) { // "Hierarchy"
           foreach (FTComponent comp in circ.Components) {
-            if (component_tree_nodes.ContainsKey(comp.ID) && comp._f2a6e_._f2a67_ && 
-              comp._f2a6e_._f801_ > 0 && component_tree_nodes.ContainsKey(comp._f2a6e_._f801_)) {
+            if (component_tree_nodes.ContainsKey(comp.ID) && comp.AutoDesignation._f2a67_ && 
+              comp.AutoDesignation._f801_ > 0 && component_tree_nodes.ContainsKey(comp.AutoDesignation._f801_)) {
               FTProject._c1cd_ c1 = component_tree_nodes[comp.ID];
               // The node is always detached first, but it is attached to the parent component only
               // if its text starts with the parent's text. Otherwise it drops out of the tree.
               c1.ParentNode._f3297_.Remove(c1);
-              FTProject._c1cd_ c2 = component_tree_nodes[comp._f2a6e_._f801_];
+              FTProject._c1cd_ c2 = component_tree_nodes[comp.AutoDesignation._f801_];
               if (c1.text.StartsWith(c2.text)) {
                 c1.parent_text = c1.ParentNode.text;
                 c2._f3297_.Add(c1);
@@ -839,7 +839,7 @@ namespace GalriVia
                     string comp_code = line.designation + "." + FTConst._f2f83_;
                     string full_var = name_path + descr_or_file + "." + comp_code;
                     references.Add(full_var, new FTObject.ObjectReference(line.ID, line.designation));
-                    if (includes_ref_circ || comp._f2a6e_._f2a67_) // needed for XML template
+                    if (includes_ref_circ || comp.AutoDesignation._f2a67_) // needed for XML template
                       references.Add(comp_code,
                         new FTObject.ObjectReference(line.ID, line.designation));
                     if (line._f2ad1_ != null) {
@@ -852,7 +852,7 @@ namespace GalriVia
                           comp_code2 = line.designation + "." + att2.name;
                         string full_var2 = name_path + descr_or_file + "." + comp_code2;
                         references.Add(full_var2, new FTObject.ObjectReference(att2.ID, att2.value));
-                        if (includes_ref_circ || comp._f2a6e_._f2a67_) // needed for XML template
+                        if (includes_ref_circ || comp.AutoDesignation._f2a67_) // needed for XML template
                           references.Add(comp_code2, new FTObject.ObjectReference(att2.ID, att2.value));
                       }
                     }

@@ -362,8 +362,8 @@ namespace GalriVia
                         if (href.StartsWith("goto"))
                         {
                           if (current._f3911_ == null)
-                            current._f3911_ = new List<FTComponent._c135_>();
-                          var link = new FTComponent._c135_(FTComponent._c135_._f2a11_._e161_, href, FTComponent._c135_._f2a12_._e167_);
+                            current._f3911_ = new List<FTComponent.Hyperlink>();
+                          var link = new FTComponent.Hyperlink(FTComponent.Hyperlink._f2a11_._e161_, href, FTComponent.Hyperlink._f2a12_._e167_);
                           current._f3911_.Add(link);
                         }
                       }
@@ -443,7 +443,7 @@ namespace GalriVia
                         else if (tokens[2].Equals("SWITCH_TYPE"))
                         {
                           if (int.TryParse(tokens[4], out int switchType))
-                            current._f261a_._f2a0c_("switch-type", switchType);
+                            current._f261a_.SetParameter("switch-type", switchType);
                         }
                         else if (tokens[2].Equals("label"))
                         {
@@ -453,9 +453,9 @@ namespace GalriVia
                               if (current.GroupParent != null)
                               {
                                 current.GroupParent._f26c8_ = tokens[4];
-                                var refText = current.GroupParent._f2a1d_[2];
+                                var refText = current.GroupParent.GroupChildren[2];
                                 if (refText.objectType == FTObject.ObjectType.Text && refText.GraphProps.text_box != null)
-                                  refText.GraphProps.text_box._f2218_ = new string[] { tokens[4] };
+                                  refText.GraphProps.text_box.Lines = new string[] { tokens[4] };
                               }
                             }
                             else if (!current._f2a2b_ && !current._f2a28_)
@@ -479,12 +479,12 @@ namespace GalriVia
                             if (current._f26ac_ == "REF1" || current._f26ac_ == "REF2")
                               if (current.GroupParent != null)
                               {
-                                var refText = current.GroupParent._f2a1d_[1];
+                                var refText = current.GroupParent.GroupChildren[1];
                                 if (refText.objectType == FTObject.ObjectType.Text && refText.GraphProps.text_box != null)
                                 {
                                   var refString = tokens[4];
                                   for (var ix = 5; ix < tokens.Length; ++ix) refString += " " + tokens[ix];
-                                  refText.GraphProps.text_box._f2218_ = new string[] { refString };
+                                  refText.GraphProps.text_box.Lines = new string[] { refString };
                                 }
                               }
                         }
@@ -522,9 +522,9 @@ namespace GalriVia
                             if (slotName == "mod_flag" && current._f26d4_)
                             {
                               if ((intValue & 4096) == 4096)
-                                current._f261a_._f2a0c_("show-cond-descr", true);
+                                current._f261a_.SetParameter("show-cond-descr", true);
                               if ((intValue & 8192) == 8192)
-                                current._f261a_._f2a0c_("show-alloc-descr", true);
+                                current._f261a_.SetParameter("show-alloc-descr", true);
                               if ((intValue & 1) != 0) intValue = 6;
                               else if ((intValue & 2) != 0) intValue = 2;
                               else if ((intValue & 4) != 0) intValue = 3;
@@ -601,10 +601,10 @@ namespace GalriVia
                             }
                             parameter.SetValue(valueText);
                             if (parameter.name == "F_var_ex")
-                              current._f261a_._f2a0c_("F_var_re", valueText);
+                              current._f261a_.SetParameter("F_var_re", valueText);
                             if (parameter.name == "profile_x")
                             {
-                              current._f261a_._f2a0c_("profile_y", yValues);
+                              current._f261a_.SetParameter("profile_y", yValues);
                             }
                             continue;
                           }
@@ -644,38 +644,38 @@ namespace GalriVia
                           var moName = tokens[4];
                           if (moName == "Hyd.Actuator.CylinderSA_SR")
                           {
-                            current._f261a_._f2a0c_("connector_left", true);
-                            current._f261a_._f2a0c_("connector_right", false);
+                            current._f261a_.SetParameter("connector_left", true);
+                            current._f261a_.SetParameter("connector_right", false);
                             moName = "Hyd.Actuator.CYL_CONF";
                           }
                           else if (moName == "Hyd.Actuator.CylinderSA_SE")
                           {
-                            current._f261a_._f2a0c_("connector_left", false);
-                            current._f261a_._f2a0c_("connector_right", true);
+                            current._f261a_.SetParameter("connector_left", false);
+                            current._f261a_.SetParameter("connector_right", true);
                             moName = "Hyd.Actuator.CYL_CONF";
                           }
                           else if (moName == "Hyd.Actuator.CylinderDA")
                           {
-                            current._f261a_._f2a0c_("connector_left", true);
-                            current._f261a_._f2a0c_("connector_right", true);
+                            current._f261a_.SetParameter("connector_left", true);
+                            current._f261a_.SetParameter("connector_right", true);
                             moName = "Hyd.Actuator.CYL_CONF";
                           }
                           else if (moName.Replace("FS4", "Actuator") == "Pneu.Actuator.CylinderSA_SR")
                           {
-                            current._f261a_._f2a0c_("connector_left", true);
-                            current._f261a_._f2a0c_("connector_right", false);
+                            current._f261a_.SetParameter("connector_left", true);
+                            current._f261a_.SetParameter("connector_right", false);
                             moName = "Pneu.Actuator.CYL_CONF";
                           }
                           else if (moName.Replace("FS4", "Actuator") == "Pneu.Actuator.CylinderSA_SE")
                           {
-                            current._f261a_._f2a0c_("connector_left", false);
-                            current._f261a_._f2a0c_("connector_right", true);
+                            current._f261a_.SetParameter("connector_left", false);
+                            current._f261a_.SetParameter("connector_right", true);
                             moName = "Pneu.Actuator.CYL_CONF";
                           }
                           else if (moName.Replace("FS4", "Actuator") == "Pneu.Actuator.CylinderDA")
                           {
-                            current._f261a_._f2a0c_("connector_left", true);
-                            current._f261a_._f2a0c_("connector_right", true);
+                            current._f261a_.SetParameter("connector_left", true);
+                            current._f261a_.SetParameter("connector_right", true);
                             moName = "Pneu.Actuator.CYL_CONF";
                           }
                           if (Kb._f2dee_(moName) == null)
@@ -701,7 +701,7 @@ namespace GalriVia
                               graphics[0].AddLine(new PointD(0, -current.GraphProps.extent.Height / 2), new PointD(0, current.GraphProps.extent.Height / 2), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                               graphics[1] = new GraphicsLayer.Primitive();
                               graphics[1].AddLine(new PointD(-current.GraphProps.extent.Width / 2, 0), new PointD(current.GraphProps.extent.Width / 2, 0), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
-                              current.GraphProps._f2893_(graphics, 0, 2);
+                              current.GraphProps.AddPrimitives(graphics, 0, 2);
                             }
                             else if (graphType == 4)
                             {
@@ -709,13 +709,13 @@ namespace GalriVia
                               graphics[0].AddLine(new PointD(-current.GraphProps.extent.Width / 2, current.GraphProps.extent.Height / 2), new PointD(current.GraphProps.extent.Width / 2, current.GraphProps.extent.Height / 2), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                               graphics[1] = new GraphicsLayer.Primitive();
                               graphics[1].AddLine(new PointD(-current.GraphProps.extent.Width / 2, -current.GraphProps.extent.Height / 2), new PointD(current.GraphProps.extent.Width / 2, -current.GraphProps.extent.Height / 2), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
-                              current.GraphProps._f2893_(graphics, 0, 2);
+                              current.GraphProps.AddPrimitives(graphics, 0, 2);
                             }
                             else
                             {
                               graphics[0] = new GraphicsLayer.Primitive();
                               graphics[0]._f27b0_(new PointD(-current.GraphProps.extent.Width / 2, -current.GraphProps.extent.Height / 2), current.GraphProps.extent, SharedResources._f252d_, Color.Black, Color.Transparent, Color.Transparent, LineStyle.STY_STDLINE, GraphicsLayer.Primitive.GratientDirection.None);
-                              current.GraphProps._f2893_(graphics, 0, 1);
+                              current.GraphProps.AddPrimitives(graphics, 0, 1);
                             }
                             current._f26ac_ += "_" + graphType.ToString();
                             descriptor = Kb._f2df3_(current._f26ac_);
@@ -740,16 +740,16 @@ namespace GalriVia
                           current.GraphProps.text_box._f2763_ = false;
                           if (tokens[2].StartsWith("text") && tokens[3].Equals("S"))
                             if (current._f26ac_ == "RTF_TEXT")
-                              current.GraphProps.text_box._f2218_ = new string[] { text.Substring(" S text S ".ToString().Length) };
+                              current.GraphProps.text_box.Lines = new string[] { text.Substring(" S text S ".ToString().Length) };
                             else
                             {
                               try
                               {
-                                current.GraphProps.text_box._f2218_ = text.Substring(" S text S ".ToString().Length).Split('|');
+                                current.GraphProps.text_box.Lines = text.Substring(" S text S ".ToString().Length).Split('|');
                               }
                               catch
                               {
-                                current.GraphProps.text_box._f2218_ = new string[] { "?" };
+                                current.GraphProps.text_box.Lines = new string[] { "?" };
                               }
                               if (_f1b8e_._f2602_ != 0)
                                 current.GraphProps._f272d_ = ZLocation.Foreground;
@@ -875,26 +875,26 @@ namespace GalriVia
                         else if (tokens[2] == "COLOR" && tokens[3] == "I")
                         {
                           ref var g = ref graphics[0];
-                          g = current.GraphProps.Layers[0]._f288f_[0];
+                          g = current.GraphProps.Layers[0].Primitives[0];
                           graphics[0].color = _f2e8a_(int.Parse(tokens[4]));
                           current.GraphProps.Layers[0]._f2891_();
-                          current.GraphProps._f2893_(graphics, 0, 1);
+                          current.GraphProps.AddPrimitives(graphics, 0, 1);
                         }
                         else if (tokens[2] == "Style" && tokens[3] == "I")
                         {
                           ref var g = ref graphics[0];
-                          g = current.GraphProps.Layers[0]._f288f_[0];
+                          g = current.GraphProps.Layers[0].Primitives[0];
                           graphics[0].style = (LineStyle)int.Parse(tokens[4]);
                           current.GraphProps.Layers[0]._f2891_();
-                          current.GraphProps._f2893_(graphics, 0, 1);
+                          current.GraphProps.AddPrimitives(graphics, 0, 1);
                         }
                         else if (tokens[2] == "filled" && tokens[3] == "B" && tokens[4] == "T")
                         {
                           ref var g = ref graphics[0];
-                          g = current.GraphProps.Layers[0]._f288f_[0];
+                          g = current.GraphProps.Layers[0].Primitives[0];
                           graphics[0]._f20b0_ = graphics[0].color;
                           current.GraphProps.Layers[0]._f2891_();
-                          current.GraphProps._f2893_(graphics, 0, 1);
+                          current.GraphProps.AddPrimitives(graphics, 0, 1);
                         }
                       }
                       else if (current.objectType == FTObject.ObjectType._e137_)
@@ -906,67 +906,67 @@ namespace GalriVia
                         else if (tokens[2] == "COLOR" && tokens[3] == "I")
                         {
                           ref var g = ref graphics[0];
-                          g = current.GraphProps.Layers[0]._f288f_[0];
+                          g = current.GraphProps.Layers[0].Primitives[0];
                           graphics[0].color = _f2e8a_(int.Parse(tokens[4]));
                           current.GraphProps.Layers[0]._f2891_();
-                          current.GraphProps._f2893_(graphics, 0, 1);
+                          current.GraphProps.AddPrimitives(graphics, 0, 1);
                         }
                         else if (tokens[2] == "Style" && tokens[3] == "I")
                         {
                           ref var g = ref graphics[0];
-                          g = current.GraphProps.Layers[0]._f288f_[0];
+                          g = current.GraphProps.Layers[0].Primitives[0];
                           graphics[0].style = (LineStyle)int.Parse(tokens[4]);
                           current.GraphProps.Layers[0]._f2891_();
-                          current.GraphProps._f2893_(graphics, 0, 1);
+                          current.GraphProps.AddPrimitives(graphics, 0, 1);
                         }
                         else if (tokens[2] == "filled" && tokens[3] == "B" && tokens[4] == "T")
                         {
                           ref var g = ref graphics[0];
-                          g = current.GraphProps.Layers[0]._f288f_[0];
+                          g = current.GraphProps.Layers[0].Primitives[0];
                           graphics[0]._f20b0_ = graphics[0].color;
                           current.GraphProps.Layers[0]._f2891_();
-                          current.GraphProps._f2893_(graphics, 0, 1);
+                          current.GraphProps.AddPrimitives(graphics, 0, 1);
                         }
                         else if (tokens[2] == "b_ang" && tokens[3] == "F")
                         {
                           ref var g = ref graphics[0];
-                          g = current.GraphProps.Layers[0]._f288f_[0];
-                          graphics[0]._f21a8_ = double.Parse(tokens[4], NumberStyles.Float, enUS) - 90;
-                          if (graphics[0]._f21a8_ < 0)
-                            graphics[0]._f21a8_ += 360;
-                          if (FTCompare._f2fc8_(graphics[0]._f21a8_))
+                          g = current.GraphProps.Layers[0].Primitives[0];
+                          graphics[0].StartAngle = double.Parse(tokens[4], NumberStyles.Float, enUS) - 90;
+                          if (graphics[0].StartAngle < 0)
+                            graphics[0].StartAngle += 360;
+                          if (FTCompare._f2fc8_(graphics[0].StartAngle))
                             continue;
-                          if (graphics[0]._f27a1_ == GraphicsLayer.Primitive.ShapeType.Circle)
-                            graphics[0]._f27b4_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0]._f21a8_, 0, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
+                          if (graphics[0].ShapeKind == GraphicsLayer.Primitive.ShapeType.Circle)
+                            graphics[0]._f27b4_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0].StartAngle, 0, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
                           else
-                            graphics[0]._f27b5_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0]._f2797_, graphics[0]._f21a8_, 0, 0, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
+                            graphics[0]._f27b5_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0]._f2797_, graphics[0].StartAngle, 0, 0, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
                           current.GraphProps.Layers[0]._f2891_();
-                          current.GraphProps._f2893_(graphics, 0, 1);
+                          current.GraphProps.AddPrimitives(graphics, 0, 1);
                         }
                         else if (tokens[2] == "e_ang" && tokens[3] == "F")
                         {
                           ref var g = ref graphics[0];
-                          g = current.GraphProps.Layers[0]._f288f_[0];
+                          g = current.GraphProps.Layers[0].Primitives[0];
                           graphics[0].end = double.Parse(tokens[4], NumberStyles.Float, enUS) - 90;
                           if (graphics[0].end < 0)
                             graphics[0].end += 360;
-                          if (!FTCompare._f2c3b_(graphics[0]._f21a8_, graphics[0].end))
+                          if (!FTCompare._f2c3b_(graphics[0].StartAngle, graphics[0].end))
                           {
-                            if (graphics[0]._f27a1_ == GraphicsLayer.Primitive.ShapeType.Arc)
-                              graphics[0]._f27b4_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0]._f21a8_, graphics[0].end, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
+                            if (graphics[0].ShapeKind == GraphicsLayer.Primitive.ShapeType.Arc)
+                              graphics[0]._f27b4_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0].StartAngle, graphics[0].end, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
                             else
-                              graphics[0]._f27b5_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0]._f2797_, graphics[0]._f21a8_, graphics[0].end, 0, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
+                              graphics[0]._f27b5_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0]._f2797_, graphics[0].StartAngle, graphics[0].end, 0, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
                             current.GraphProps.Layers[0]._f2891_();
-                            current.GraphProps._f2893_(graphics, 0, 1);
+                            current.GraphProps.AddPrimitives(graphics, 0, 1);
                           }
                           else
                           {
-                            if (graphics[0]._f27a1_ == GraphicsLayer.Primitive.ShapeType.Arc)
+                            if (graphics[0].ShapeKind == GraphicsLayer.Primitive.ShapeType.Arc)
                               graphics[0]._f27b2_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, true);
                             else
                               graphics[0]._f27b3_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0]._f2797_, 0, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, true);
                             current.GraphProps.Layers[0]._f2891_();
-                            current.GraphProps._f2893_(graphics, 0, 1);
+                            current.GraphProps.AddPrimitives(graphics, 0, 1);
                           }
                         }
                       }
@@ -1050,7 +1050,7 @@ namespace GalriVia
                             if (!FTCompare.IsTransparent(current.GraphProps._e13b_._f20b0_))
                             {
                               current.GraphProps._e13b_._f20b0_ = current.GraphProps._e13b_.color;
-                              current.GraphProps.Layers[0]._f288f_[0]._f20b0_ = current.GraphProps._e13b_._f20b0_;
+                              current.GraphProps.Layers[0].Primitives[0]._f20b0_ = current.GraphProps._e13b_._f20b0_;
                             }
                           }
                           catch
@@ -1060,7 +1060,7 @@ namespace GalriVia
                         else if (tokens[2].StartsWith("filled") && tokens[3].Equals("B"))
                         {
                           current.GraphProps._e13b_._f20b0_ = current.GraphProps._e13b_.color;
-                          current.GraphProps.Layers[0]._f288f_[0]._f20b0_ = current.GraphProps._e13b_._f20b0_;
+                          current.GraphProps.Layers[0].Primitives[0]._f20b0_ = current.GraphProps._e13b_._f20b0_;
                         }
                         else if (tokens[2].StartsWith("THICKNESS") && tokens[3].Equals("I"))
                         {
@@ -1244,9 +1244,9 @@ namespace GalriVia
                       var index = int.Parse(tokens[2]);
                       if (index < 0 || index >= objectCount)
                         continue;
-                      if (current._f2a1d_ == null)
-                        current._f2a1d_ = new FTCircuit.ComponentList<FTComponent>();
-                      current._f2a1d_.Add((FTComponent)objects[index]);
+                      if (current.GroupChildren == null)
+                        current.GroupChildren = new FTCircuit.ComponentList<FTComponent>();
+                      current.GroupChildren.Add((FTComponent)objects[index]);
                     }
                   }
                   else if (tokens[1] == "D" && tokens.Length >= 1)
@@ -1257,7 +1257,7 @@ namespace GalriVia
                       if (index < 0 || index >= objectCount || !(objects[index] is FTComponent) || !((FTComponent)objects[index])._f37f_)
                         continue;
                       current._f2a23_ = (FTComponent)objects[index];
-                      current._f261a_._f2a0c_("location", 1);
+                      current._f261a_.SetParameter("location", 1);
                       if (current._f2a23_._f2a21_ == null)
                         current._f2a23_._f2a21_ = new List<FTComponent>();
                       current._f2a23_._f2a21_.Add(current);
@@ -1327,13 +1327,13 @@ namespace GalriVia
                   {
                     try
                     {
-                      if (current != null && current.GraphProps.text_box._f2218_.Length < 2)
+                      if (current != null && current.GraphProps.text_box.Lines.Length < 2)
                       {
                         var index = int.Parse(tokens[2]);
                         if (index >= 0 && index < objectCount)
                         {
                           var target = (FTComponent)objects[index];
-                          current._f2a5d_ = target;
+                          current.OwnerObject = target;
                           target._f262c_ = current;
                           current.GraphProps.text_box._f2775_ = true;
                           current.GraphProps.text_box._f276a_ = new string[1];
@@ -1456,7 +1456,7 @@ namespace GalriVia
                       newComp._f261a_.MoName = descriptor._f1233_;
                       newComp._f261a_.Parameter = descriptor._f3919_();
                       if (newComp._f2a2b_ || newComp._f2a28_)
-                        newComp._f261a_._f2a0c_("use_F_const", false);
+                        newComp._f261a_.SetParameter("use_F_const", false);
                       if (descriptor.display_names.ContainsKey(SharedResources._f110a_))
                         newComp.DKI.description = descriptor.display_names[SharedResources._f110a_];
                       else if (descriptor.display_names.ContainsKey("title"))
@@ -1494,8 +1494,8 @@ namespace GalriVia
                     {
                       var cref = new FTComponent(FTObject.ObjectType._e134_);
                       cref._f2a33_ = true;
-                      cref._f2a1d_ = new FTCircuit.ComponentList<FTComponent>(3, 1);
-                      cref._f2a1d_.Add(newComp);
+                      cref.GroupChildren = new FTCircuit.ComponentList<FTComponent>(3, 1);
+                      cref.GroupChildren.Add(newComp);
                       newComp.GroupParent = cref;
                       cref.GraphProps.extent = newComp.GraphProps.extent;
                       cref.GraphProps.origin = newComp.GraphProps.origin;
@@ -1503,12 +1503,12 @@ namespace GalriVia
                       // page
                       var tref = new FTComponent(FTObject.ObjectType.Text);
                       tref.GraphProps.text_box = new FTTextBox();
-                      tref.GraphProps.text_box._f2218_ = new string[] { "" };
+                      tref.GraphProps.text_box.Lines = new string[] { "" };
                       tref.GraphProps.text_box._f2775_ = false;
                       tref.GraphProps.text_box._f2773_ = HorizontalAlign.Center;
                       tref.GraphProps.text_box._f2774_ = VerticalAlign.Bottom;
                       tref.GraphProps.text_box.height = 7;
-                      cref._f2a1d_.Add(tref);
+                      cref.GroupChildren.Add(tref);
                       tref.GroupParent = cref;
                       tref.GraphProps.extent = newComp.GraphProps.extent;
                       tref.GraphProps.extent.Width += 0;
@@ -1519,13 +1519,13 @@ namespace GalriVia
                       // file name
                       var fref = new FTComponent(FTObject.ObjectType.Text);
                       fref.GraphProps.text_box = new FTTextBox();
-                      fref.GraphProps.text_box._f2218_ = new string[] { "" };
+                      fref.GraphProps.text_box.Lines = new string[] { "" };
                       fref.GraphProps.text_box._f2775_ = false;
                       fref.GraphProps.text_box._f2773_ = HorizontalAlign.Center;
                       fref.GraphProps.text_box._f2774_ = VerticalAlign.Bottom;
                       fref.GraphProps.text_box.height = 7;
                       fref.GraphProps.text_box.color = Color.DarkGray;
-                      cref._f2a1d_.Add(fref);
+                      cref.GroupChildren.Add(fref);
                       fref.GroupParent = cref;
                       fref.GraphProps.extent = newComp.GraphProps.extent;
                       fref.GraphProps.extent.Width += 0;
@@ -1544,7 +1544,7 @@ namespace GalriVia
                       var top = -current.GraphProps.extent.Height / 2;
                       graphics[0] = new GraphicsLayer.Primitive();
                       graphics[0]._f27b0_(new PointD(left, top), current.GraphProps.extent, penWidth, Color.Black, Color.Transparent, Color.Transparent, LineStyle.STY_STDLINE, GraphicsLayer.Primitive.GratientDirection.None);
-                      current.GraphProps._f2893_(graphics, 0, 1);
+                      current.GraphProps.AddPrimitives(graphics, 0, 1);
                     }
                     else if (objectType == FTObject.ObjectType._e137_)
                     {
@@ -1555,7 +1555,7 @@ namespace GalriVia
                         graphics[0]._f27b2_(new PointD(0, 0), radiusX, penWidth, Color.Black, Color.Transparent, LineStyle.STY_STDLINE, true);
                       else
                         graphics[0]._f27b3_(new PointD(0, 0), radiusX, radiusY, 0, penWidth, Color.Black, Color.Transparent, LineStyle.STY_STDLINE, true);
-                      current.GraphProps._f2893_(graphics, 0, 1);
+                      current.GraphProps.AddPrimitives(graphics, 0, 1);
                     }
                     if (objectType == FTObject.ObjectType.Bitmap)
                     {
@@ -1579,7 +1579,7 @@ namespace GalriVia
                     var diagramTop = -current.GraphProps.extent.Height / 2;
                     graphics[0] = new GraphicsLayer.Primitive();
                     graphics[0]._f27b0_(new PointD(diagramLeft, diagramTop), current.GraphProps.extent, penWidth, Color.Black, Color.Transparent, Color.Transparent, LineStyle.STY_STDLINE, GraphicsLayer.Primitive.GratientDirection.None);
-                    current.GraphProps._f2893_(graphics, 0, 1);
+                    current.GraphProps.AddPrimitives(graphics, 0, 1);
                     current.GraphProps._e13b_ = new FTCircuit._cfa_();
                   }
                 }
@@ -1674,17 +1674,17 @@ namespace GalriVia
                     var gateComp = (FTComponent)objects[int.Parse(tokens[2])];
                     var gateConn = (FTConnector)objects[int.Parse(tokens[3])];
                     if (gateComp.GraphProps.Layers.Length < 1)
-                      gateComp.GraphProps._f2745_("default");
+                      gateComp.GraphProps.AddLayer("default");
                     var gateLayer = gateComp.GraphProps.Layers[0];
                     var gateDescriptor = Kb._f2df3_(gateComp._f26ac_);
                     if (gateDescriptor != null)
                     {
                       var layerName = "PLCtrl";
                       if (gateDescriptor.Slot != null && gateDescriptor.Slot.ContainsKey(layerName) && gateDescriptor.Slot[layerName].StringValue == tokens[0])
-                        gateLayer = gateComp.GraphProps._f2745_(layerName);
+                        gateLayer = gateComp.GraphProps.AddLayer(layerName);
                       layerName = "PRCtrl";
                       if (gateDescriptor.Slot != null && gateDescriptor.Slot.ContainsKey(layerName) && gateDescriptor.Slot[layerName].StringValue == tokens[0])
-                        gateLayer = gateComp.GraphProps._f2745_(layerName);
+                        gateLayer = gateComp.GraphProps.AddLayer(layerName);
                     }
                     if (gateLayer.name == null)
                       gateLayer.name = "default";
@@ -1748,7 +1748,7 @@ namespace GalriVia
                   if (tokens.Length == 2 && tokens[0] == "SYM")
                   {
                     if (current != null)
-                      current.GraphProps._f2893_(graphics, "default" + comp_gr.ToString(), conn_gr);
+                      current.GraphProps.AddPrimitives(graphics, "default" + comp_gr.ToString(), conn_gr);
                     conn_gr = 0;
                     comp_gr = 0;
                     var symbolIndex = int.Parse(tokens[1]);
@@ -1929,7 +1929,7 @@ namespace GalriVia
                   else if (tokens.Length == 1 && tokens[0] == "ENDSYM")
                   {
                     if (current != null)
-                      current.GraphProps._f2893_(graphics, "default" + comp_gr.ToString(), conn_gr);
+                      current.GraphProps.AddPrimitives(graphics, "default" + comp_gr.ToString(), conn_gr);
                     conn_gr = 0;
                     current = null;
                     descriptor = null;
@@ -2065,7 +2065,7 @@ namespace GalriVia
             {
               try
               {
-                var picture = comp._f261a_._f2a0a_("picture");
+                var picture = comp._f261a_.GetStringParameter("picture");
                 if (!string.IsNullOrEmpty(picture))
                 {
                   var flipped = comp._f2ac7_("FLIPPED");
@@ -2132,7 +2132,7 @@ namespace GalriVia
               }
               else if (comp._f26d3_)
               {
-                var stepFlags = comp._f261a_._f2a0a_("flags");
+                var stepFlags = comp._f261a_.GetStringParameter("flags");
                 var stepLayers = new List<GraphicsLayer>();
                 comp.GraphProps.Layers[0].name = "StaticLayer";
                 stepLayers.Add(comp.GraphProps.Layers[0]);
@@ -2142,7 +2142,7 @@ namespace GalriVia
                 {
                   foreach (var layer in SharedResources._f2537_.GraphProps.Layers)
                   {
-                    if (layer.name.StartsWith("GSStatic") && layer._f286c_ != null)
+                    if (layer.name.StartsWith("GSStatic") && layer.Connectors != null)
                     {
                       resize_w = re.Width / layer.GetRealExtent().Width;
                       resize_h = re.Height / layer.GetRealExtent().Height;
@@ -2154,7 +2154,7 @@ namespace GalriVia
                 }
                 foreach (var layer in SharedResources._f2537_.GraphProps.Layers)
                 {
-                  if (layer.name.StartsWith("GS") && layer._f286c_ == null)
+                  if (layer.name.StartsWith("GS") && layer.Connectors == null)
                   {
                     var l2 = layer.Clone(true, true);
                     l2.name = l2.name.Substring(2);
@@ -2178,7 +2178,7 @@ namespace GalriVia
                 {
                   foreach (var layer in SharedResources._f2537_.GraphProps.Layers)
                   {
-                    if (layer.name.StartsWith("GAStatic") && layer._f286c_ != null)
+                    if (layer.name.StartsWith("GAStatic") && layer.Connectors != null)
                     {
                       resize_w = re.Width / layer.GetRealExtent().Width;
                       resize_h = re.Height / layer.GetRealExtent().Height;
@@ -2190,7 +2190,7 @@ namespace GalriVia
                 }
                 foreach (var layer in SharedResources._f2537_.GraphProps.Layers)
                 {
-                  if (layer.name.StartsWith("GA") && layer._f286c_ == null)
+                  if (layer.name.StartsWith("GA") && layer.Connectors == null)
                   {
                     var l2 = layer.Clone(true, true);
                     l2.name = l2.name.Substring(2);
@@ -2235,7 +2235,7 @@ namespace GalriVia
                 var connectedComps = new Dictionary<FTConnector, FTComponent>();
                 if (comp.GraphProps.Layers != null && comp.GraphProps.Layers.Length > 0 && comp.GraphProps.Layers[0]._f288e_ > 0)
                 {
-                  foreach (var conn in comp.GraphProps.Layers[0]._f286c_)
+                  foreach (var conn in comp.GraphProps.Layers[0].Connectors)
                   {
                     var bc = conn._f2b14_(circuit);
                     if (bc != null)
@@ -2263,23 +2263,23 @@ namespace GalriVia
                       }
                       if (comp._f26ac_ == "PAL1")
                       {
-                        comp._f261a_._f2a0c_("connector_left", true);
-                        comp._f261a_._f2a0c_("connector_right", false);
-                        comp._f261a_._f2a0c_("spring_right", true);
+                        comp._f261a_.SetParameter("connector_left", true);
+                        comp._f261a_.SetParameter("connector_right", false);
+                        comp._f261a_.SetParameter("spring_right", true);
                       }
                       if (comp._f26ac_ == "PAL2")
                       {
-                        comp._f261a_._f2a0c_("damping_left", true);
-                        comp._f261a_._f2a0c_("damping_right", true);
+                        comp._f261a_.SetParameter("damping_left", true);
+                        comp._f261a_.SetParameter("damping_right", true);
                         comp._f2ac8_("DAMPING_ADJ_L", "T");
                       }
                       if (comp._f26ac_ == "PAL3")
                       {
-                        comp._f261a_._f2a0c_("damping_left", true);
-                        comp._f261a_._f2a0c_("damping_right", true);
-                        comp._f261a_._f2a0c_("rod_left", false);
-                        comp._f261a_._f2a0c_("rod_right", false);
-                        comp._f261a_._f2a0c_("cylNumber", 0);
+                        comp._f261a_.SetParameter("damping_left", true);
+                        comp._f261a_.SetParameter("damping_right", true);
+                        comp._f261a_.SetParameter("rod_left", false);
+                        comp._f261a_.SetParameter("rod_right", false);
+                        comp._f261a_.SetParameter("cylNumber", 0);
                         comp._f2ac8_("COUPLING", "T");
                         comp._f2ac8_("SENSING", "T");
                       }
@@ -2419,9 +2419,9 @@ namespace GalriVia
                           if (part.StartsWith("PLTR"))
                             comp.Slots.Add("PILOT_R", "T");
                           if (part.StartsWith("SPR"))
-                            comp._f261a_._f2a0c_("springR", true);
+                            comp._f261a_.SetParameter("springR", true);
                           if (part.StartsWith("SPL"))
-                            comp._f261a_._f2a0c_("springL", true);
+                            comp._f261a_.SetParameter("springL", true);
                         }
 
                         // reset settings
@@ -2436,7 +2436,7 @@ namespace GalriVia
                         double minY = 0;
                         var maxY = -1000.0;
                         var maxX = -1000.0;
-                        foreach (var conn in comp.GraphProps.Layers[0]._f286c_)
+                        foreach (var conn in comp.GraphProps.Layers[0].Connectors)
                           if ((conn._f1d51_ == FTObject.MediumType.Pneumatic || conn._f1d51_ == FTObject.MediumType.Hydraulic) && (int)Math.Abs(Math.Round(conn.GraphProps._f2af3_.Y)) > 12)
                           {
                             count++;
@@ -2477,7 +2477,7 @@ namespace GalriVia
                         }
                         int nr = 1;
                         var offsetY = 18 - maxY;
-                        foreach (var conn in comp.GraphProps.Layers[0]._f286c_)
+                        foreach (var conn in comp.GraphProps.Layers[0].Connectors)
                         {
                           // correct offset
                           conn.GraphProps._f2af3_.Y += offsetY;
@@ -2548,23 +2548,23 @@ namespace GalriVia
                     {
                       dPiston /= Math.Sqrt(cylNumber);
                       dRod /= Math.Sqrt(cylNumber);
-                      comp._f261a_._f2a0c_("d_piston", dPiston);
-                      comp._f261a_._f2a0c_("d_rod", dRod);
+                      comp._f261a_.SetParameter("d_piston", dPiston);
+                      comp._f261a_.SetParameter("d_rod", dRod);
                     }
                   }
                   else if (moName.StartsWith("Hyd.Actuator.CYL_CONF"))
                   {
-                    var forceProfile = comp._f261a_._f2a0a_("F_var_ex");
+                    var forceProfile = comp._f261a_.GetStringParameter("F_var_ex");
                     if (string.IsNullOrEmpty(forceProfile) || forceProfile == "{0, 0}")
-                      comp._f261a_._f2a0c_("use_F_const", true);
+                      comp._f261a_.SetParameter("use_F_const", true);
                     _f2ee0_(comp, SharedResources._f2534_, circuit);
                     if (comp._f261a_._f2a09_("cylNumber", out int cylNumber) && cylNumber > 1
                         && comp._f261a_._f2a08_("d_piston", out double dPiston) && comp._f261a_._f2a08_("d_rod", out double dRod))
                     {
                       dPiston /= Math.Sqrt(cylNumber);
                       dRod /= Math.Sqrt(cylNumber);
-                      comp._f261a_._f2a0c_("d_piston", dPiston);
-                      comp._f261a_._f2a0c_("d_rod", dRod);
+                      comp._f261a_.SetParameter("d_piston", dPiston);
+                      comp._f261a_.SetParameter("d_rod", dRod);
                     }
                   }
                   else if (moName.StartsWith("Pneu.DirectionalValve"))
@@ -2731,7 +2731,7 @@ namespace GalriVia
                   {
                     var timerLayers = new List<GraphicsLayer>();
                     timerLayers.AddRange(comp.GraphProps.Layers);
-                    var timerConnector = comp.GraphProps.Layers[0]._f286c_[2];
+                    var timerConnector = comp.GraphProps.Layers[0].Connectors[2];
                     comp.GraphProps.Layers[0]._f4d9_(timerConnector);
                     var conLayer = new GraphicsLayer();
                     timerLayers.Add(conLayer);
@@ -2763,22 +2763,22 @@ namespace GalriVia
                     var regrouped = new List<GraphicsLayer>();
                     var staticLayer = comp.GraphProps.Layers[1];
                     staticLayer.name = "StaticLayer";
-                    var c1 = comp.GraphProps.Layers[0]._f286c_[0];
-                    var c2 = comp.GraphProps.Layers[0]._f286c_[1];
-                    var c3 = comp.GraphProps.Layers[0]._f286c_[2];
-                    var pilot = comp.GraphProps.Layers[0]._f286c_[3];
-                    var selector = comp.GraphProps.Layers[0]._f286c_[4];
+                    var c1 = comp.GraphProps.Layers[0].Connectors[0];
+                    var c2 = comp.GraphProps.Layers[0].Connectors[1];
+                    var c3 = comp.GraphProps.Layers[0].Connectors[2];
+                    var pilot = comp.GraphProps.Layers[0].Connectors[3];
+                    var selector = comp.GraphProps.Layers[0].Connectors[4];
                     comp.GraphProps.Layers[0]._f4d9_(c1);
                     comp.GraphProps.Layers[0]._f4d9_(c2);
                     comp.GraphProps.Layers[0]._f4d9_(c3);
 
-                    var prim3 = staticLayer._f288f_[3];
-                    var prim4 = staticLayer._f288f_[4];
+                    var prim3 = staticLayer.Primitives[3];
+                    var prim4 = staticLayer.Primitives[4];
                     staticLayer._f28bc_(prim3);
                     staticLayer._f28bc_(prim4);
-                    var bodyPrims = new List<GraphicsLayer.Primitive>(comp.GraphProps.Layers[0]._f288f_);
+                    var bodyPrims = new List<GraphicsLayer.Primitive>(comp.GraphProps.Layers[0].Primitives);
                     bodyPrims.Add(prim4);
-                    comp.GraphProps.Layers[0]._f2892_(bodyPrims.ToArray());
+                    comp.GraphProps.Layers[0].SetPrimitives(bodyPrims.ToArray());
 
                     staticLayer.AddConnector(c1);
                     staticLayer.AddConnector(c2);
@@ -2808,7 +2808,7 @@ namespace GalriVia
                   var regrouped = new List<GraphicsLayer>();
                   comp.GraphProps.Layers[0].name = "StaticLayer";
                   regrouped.Add(comp.GraphProps.Layers[0]);
-                  var prims = comp.GraphProps.Layers[1]._f288f_;
+                  var prims = comp.GraphProps.Layers[1].Primitives;
                   var rod1 = new GraphicsLayer();
                   var rod1Prims = new GraphicsLayer.Primitive[5];
                   rod1Prims[0] = prims[10];
@@ -2821,7 +2821,7 @@ namespace GalriVia
                   rod1.Animations._f279b_._f279a_ = "PIC_x1";
                   rod1.Animations._f279b_.Multiplier = 45 / 2.0;
                   rod1.reference_x = -1.5;
-                  rod1._f2893_(rod1Prims);
+                  rod1.AddPrimitives(rod1Prims);
                   regrouped.Add(rod1);
 
                   var rod2 = new GraphicsLayer();
@@ -2841,7 +2841,7 @@ namespace GalriVia
                     rod1._f3dc_ = (rod2.Animations._f279b_.Multiplier * xstart1) / xmax;
                     rod2._f3dc_ = (rod2.Animations._f279b_.Multiplier * xstart) / xmax;
                   }
-                  rod2._f2893_(rod2Prims);
+                  rod2.AddPrimitives(rod2Prims);
                   regrouped.Add(rod2);
 
                   comp.GraphProps.Layers = regrouped.ToArray();
@@ -2854,9 +2854,9 @@ namespace GalriVia
                 // clean compressed semi rot motors
                 if (comp._f261a_.MoName.Contains("Actuator.SemiRotaryMotor") && comp._f261a_._f2a08_("xStart", out var fxstart) && fxstart > 0.9 && comp._f261a_._f2a08_("xMax", out double f35))
                 {
-                  comp._f261a_._f2a0c_("xStart", f35);
-                  comp._f261a_._f2a0c_("x21", f35);
-                  comp._f261a_._f2a0c_("x22", f35);
+                  comp._f261a_.SetParameter("xStart", f35);
+                  comp._f261a_.SetParameter("x21", f35);
+                  comp._f261a_.SetParameter("x22", f35);
                 }
                 if (comp._f2a26_)    // symbols with labels
                 {
@@ -2879,7 +2879,7 @@ namespace GalriVia
                   mc.reference_x = -4;
                   var dp = new GraphicsLayer.Primitive[1];
                   dp[0]._f27b2_(new PointD(0, -15), 3, SharedResources._f252d_, Color.Black, Color.Black, LineStyle.STY_STDLINE, true);
-                  mc._f2893_(dp);
+                  mc.AddPrimitives(dp);
                   reordered.Add(mc);
                   if (comp._f261a_.MoName.Contains("Hyd."))
                   {
@@ -2896,7 +2896,7 @@ namespace GalriVia
                     o2.Offset(0, 18);
                     o3.Offset(0, 18);
                     dp[1]._f27af_(new[] { o1, o2, o3 }, SharedResources._f252d_, cl1, cl2, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
-                    mc2._f2893_(dp);
+                    mc2.AddPrimitives(dp);
                     reordered.Add(mc2);
                   }
                   comp.GraphProps.Layers = reordered.ToArray();
@@ -2911,26 +2911,26 @@ namespace GalriVia
                 if (comp._f261a_.MoName == "Digital.Logo.Switch")
                 {
                   var con = comp._f2ae4_("A");
-                  comp.GraphProps._f2745_("con_line");
+                  comp.GraphProps.AddLayer("con_line");
                   var layer = comp.GraphProps._f274a_("con_line");
                   var g = new GraphicsLayer.Primitive[1];
                   var x = con.GraphProps._f2af3_.X;
                   var y = con.GraphProps._f2af3_.Y;
                   g[0].AddLine(x, y, -12, y, SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
-                  layer._f2892_(g);
+                  layer.SetPrimitives(g);
                   if (!string.IsNullOrEmpty(con.label))
                     layer.visible = false;
                 }
                 if (comp._f261a_.MoName == "Digital.Logo.OutputQ")
                 {
                   var con = comp._f2ae4_("A");
-                  comp.GraphProps._f2745_("con_line");
+                  comp.GraphProps.AddLayer("con_line");
                   var layer = comp.GraphProps._f274a_("con_line");
                   var g = new GraphicsLayer.Primitive[1];
                   var x = con.GraphProps._f2af3_.X;
                   var y = con.GraphProps._f2af3_.Y;
                   g[0].AddLine(x, y, 12, y, SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
-                  layer._f2892_(g);
+                  layer.SetPrimitives(g);
                   if (!string.IsNullOrEmpty(con.label))
                     layer.visible = false;
                 }
@@ -2952,13 +2952,13 @@ namespace GalriVia
                   {
                     var z = 0;
                     var p = new List<GraphicsLayer.Primitive>();
-                    foreach (var ss in g._f288f_)
+                    foreach (var ss in g.Primitives)
                     {
                       if (z == 0 || z == 3)
                         p.Add(ss);
                       z++;
                     }
-                    g._f2892_(p);
+                    g.SetPrimitives(p);
                   }
                 }
                 if (comp._f261a_.MoName == "ET.Source.Pot0V_ladder")
@@ -2967,13 +2967,13 @@ namespace GalriVia
                   {
                     var z = 0;
                     var p = new List<GraphicsLayer.Primitive>();
-                    foreach (var ss in g._f288f_)
+                    foreach (var ss in g.Primitives)
                     {
                       if (z == 0 || z == 1)
                         p.Add(ss);
                       z++;
                     }
-                    g._f2892_(p);
+                    g.SetPrimitives(p);
                   }
                 }
               }
@@ -3013,7 +3013,7 @@ namespace GalriVia
                     comp.GraphProps.Layers = extended.ToArray();
                   }
                   if (comp._f261a_._f2a09_("waveForm", out var waveForm))
-                    comp._f261a_._f2a0c_("waveForm", waveForm + 1);
+                    comp._f261a_.SetParameter("waveForm", waveForm + 1);
                 }
               }
 
@@ -3281,10 +3281,10 @@ namespace GalriVia
                 {
                   labelComp.GraphProps.text_box._f2773_ = HorizontalAlign.Center;
                   labelComp.GraphProps.text_box._f2774_ = VerticalAlign.Center;
-                  if (labelComp._f2a5d_ != null)
-                    if ((object)labelComp._f2a5d_ is FTConnector)
+                  if (labelComp.OwnerObject != null)
+                    if ((object)labelComp.OwnerObject is FTConnector)
                     {
-                      var target = (object)labelComp._f2a5d_ as FTConnector;
+                      var target = (object)labelComp.OwnerObject as FTConnector;
                       var offsetKey = target.component.ID.ToString() + "." + target.MoGateMapping.ToString();
                       var dx = 0;
                       var dy = 0;
@@ -3379,12 +3379,12 @@ namespace GalriVia
                     comp._f261a_.MoName = "Hyd.Sensor.Flowmeter03";
                     comp._f26ac_ = "FlowmeterH3";
                     var prims = new List<GraphicsLayer.Primitive>();
-                    foreach (var prim in comp.GraphProps.Layers[0]._f288f_)
+                    foreach (var prim in comp.GraphProps.Layers[0].Primitives)
                       prims.Add(prim);
                     var volumeSymbol = new GraphicsLayer.Primitive();
                     volumeSymbol._f27af_(new[] { new PointD(-5, 4), new PointD(-5, -4), new PointD(0, 0), new PointD(5, -4), new PointD(5, 4) }, SharedResources._f252d_, Color.Black, Color.Transparent, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                     prims.Add(volumeSymbol);
-                    comp.GraphProps.Layers[0]._f2892_(prims);
+                    comp.GraphProps.Layers[0].SetPrimitives(prims);
                   }
                 }
                 if (comp._f261a_.MoName == "Pneu.Sensor.Flowmeter")
@@ -3396,12 +3396,12 @@ namespace GalriVia
                     comp._f261a_.MoName = "Pneu.Sensor.Flowmeter03";
                     comp._f26ac_ = "FlowmeterP3";
                     var prims = new List<GraphicsLayer.Primitive>();
-                    foreach (var prim in comp.GraphProps.Layers[0]._f288f_)
+                    foreach (var prim in comp.GraphProps.Layers[0].Primitives)
                       prims.Add(prim);
                     var volumeSymbol = new GraphicsLayer.Primitive();
                     volumeSymbol._f27af_(new[] { new PointD(-5, 4), new PointD(-5, -4), new PointD(0, 0), new PointD(5, -4), new PointD(5, 4) }, SharedResources._f252d_, Color.Black, Color.Transparent, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                     prims.Add(volumeSymbol);
-                    comp.GraphProps.Layers[0]._f2892_(prims);
+                    comp.GraphProps.Layers[0].SetPrimitives(prims);
                   }
                 }
               }
@@ -3421,8 +3421,8 @@ namespace GalriVia
                       comp._f261a_._f2a08_(highName, out double high);
                       if (pos < low || pos > high)
                       {
-                        comp._f261a_._f2a0c_(lowName, pos);
-                        comp._f261a_._f2a0c_(highName, pos);
+                        comp._f261a_.SetParameter(lowName, pos);
+                        comp._f261a_.SetParameter(highName, pos);
                       }
                     }
                   }
@@ -3486,7 +3486,7 @@ namespace GalriVia
                 string ident = null;
                 if (compDescriptor != null)
                 {
-                  ident = compDescriptor._f1997_("ident", comp.GraphProps.Layers[0]._f286c_.Length);
+                  ident = compDescriptor._f1997_("ident", comp.GraphProps.Layers[0].Connectors.Length);
                   if (!string.IsNullOrEmpty(compDescriptor._fe85_))
                   {
                     var n = 0;
@@ -3595,7 +3595,7 @@ namespace GalriVia
                     {
                       ComponentLibrary.ComponentClass.ParameterBase input = comp._f261a_._f9b9_("in" + ix);
                       if (input != null)
-                        input._f9d2_ = comp._f261a_._f2a0a_(l);
+                        input._f9d2_ = comp._f261a_.GetStringParameter(l);
                     }
                   }
                   for (var ix = 0; ix < 8; ++ix)
@@ -3605,7 +3605,7 @@ namespace GalriVia
                     {
                       ComponentLibrary.ComponentClass.ParameterBase output = comp._f261a_._f9b9_("out" + ix);
                       if (output != null)
-                        output._f9d2_ = comp._f261a_._f2a0a_(l);
+                        output._f9d2_ = comp._f261a_.GetStringParameter(l);
                     }
                   }
                 }

@@ -26,7 +26,7 @@ namespace GalriVia
                     FTComponent term = terminators[con1];
                     // Only the first connector of the first layer is used to match; a symbol whose
                     // anchor connector is elsewhere will be misplaced.
-                    FTConnector con2 = term.GraphProps.Layers[0]._f286c_[0];
+                    FTConnector con2 = term.GraphProps.Layers[0].Connectors[0];
                     if (con2 != null)
                     {
                         // Offset is con1 minus con2, so adding it to the origin brings con2 onto
@@ -109,15 +109,15 @@ namespace GalriVia
                 // from the collection during the foreach would break enumeration.
                 List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> kept = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
 
-                foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive graphic in item._f288f_)
+                foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive graphic in item.Primitives)
                 {
-                    if (graphic._f27a1_ != FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text)
+                    if (graphic.ShapeKind != FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text)
                     {
                         kept.Add(graphic);
                     }
                 }
 
-                item._f2892_(kept);
+                item.SetPrimitives(kept);
             }
         }
 
@@ -319,7 +319,7 @@ namespace GalriVia
                 c1.GraphProps.extent = new SizeD(length, height);
                 // Only the first count entries of the buffer belong to this file; older entries
                 // past count are left over from earlier files.
-                c1.GraphProps._f2893_(graphics, 0, count);
+                c1.GraphProps.AddPrimitives(graphics, 0, count);
                 result.Add(c1);
             }
 
@@ -525,9 +525,9 @@ namespace GalriVia
                 {
                     bool con_found = false;
 
-                    if (item._f286c_ != null)
+                    if (item.Connectors != null)
                     {
-                        foreach (FTConnector con in item._f286c_)
+                        foreach (FTConnector con in item.Connectors)
                         {
                             if (con._f1d51_ == FTObject.MediumType.Pneumatic || con._f1d51_ == FTObject.MediumType.Hydraulic)
                             {
@@ -576,7 +576,7 @@ namespace GalriVia
                 {
                     templ_pistonRod = templs["CT_S_0"];
                     templ_psView = null;
-                    comp._f261a_._f2a0c_("cylNumber", 1);
+                    comp._f261a_.SetParameter("cylNumber", 1);
                 }
                 else if (cylNumber == 2)
                 {
@@ -645,7 +645,7 @@ namespace GalriVia
                     }
                 }
 
-                if (comp.GroupParent != null) comp._f2a3a_()._f2a49_();
+                if (comp.GroupParent != null) comp.GetTopGroupParent()._f2a49_();
 
                 if (comp._f2a2c_)
                 {
@@ -667,12 +667,12 @@ namespace GalriVia
                         // the rod sides and the stroke. Failed reads leave zero or default values
                         // in these inputs.
                         double mass = FTConvert._fb95_(d_piston, d_rod, fixed_cyl, rod_left, rod_right, xMax);
-                        comp._f261a_._f2a0c_("m_cyl", mass);
+                        comp._f261a_.SetParameter("m_cyl", mass);
                     }
 
-                    comp._f261a_._f2a0c_("F_B", FTConvert._fb92_(d_piston));
-                    comp._f261a_._f2a0c_("F_M", FTConvert._fb93_(d_piston));
-                    comp._f261a_._f2a0c_("F_V", FTConvert._fb94_(d_piston));
+                    comp._f261a_.SetParameter("F_B", FTConvert._fb92_(d_piston));
+                    comp._f261a_.SetParameter("F_M", FTConvert._fb93_(d_piston));
+                    comp._f261a_.SetParameter("F_V", FTConvert._fb94_(d_piston));
                 }
 
                 if (comp._f2a28_)
@@ -690,12 +690,12 @@ namespace GalriVia
                     comp._f261a_._f2a08_("xMax", out xMax);
 
                     double mass = FTConvert._fb9b_(d_piston, d_rod, fixed_cyl, rod_left, rod_right, xMax);
-                    comp._f261a_._f2a0c_("m_cyl", mass);
+                    comp._f261a_.SetParameter("m_cyl", mass);
 
-                    comp._f261a_._f2a0c_("dp_ref", FTConvert._fb97_(d_piston));
-                    comp._f261a_._f2a0c_("F_stat", FTConvert._fb98_(d_piston));
-                    comp._f261a_._f2a0c_("v_ref", FTConvert._fb99_(d_piston));
-                    comp._f261a_._f2a0c_("F_ref", FTConvert._fb9a_(d_piston));
+                    comp._f261a_.SetParameter("dp_ref", FTConvert._fb97_(d_piston));
+                    comp._f261a_.SetParameter("F_stat", FTConvert._fb98_(d_piston));
+                    comp._f261a_.SetParameter("v_ref", FTConvert._fb99_(d_piston));
+                    comp._f261a_.SetParameter("F_ref", FTConvert._fb9a_(d_piston));
                 }
 
                 if (comp._f2a2b_ || comp._f2a28_)
@@ -714,8 +714,8 @@ namespace GalriVia
                             double area_piston = d_piston * d_piston / 4.0 * Math.PI;
                             double area_rod = d_rod * d_rod / 4.0 * Math.PI;
 
-                            comp._f261a_._f2a0c_("A_piston", area_piston);
-                            comp._f261a_._f2a0c_("A_ring", area_piston - area_rod);
+                            comp._f261a_.SetParameter("A_piston", area_piston);
+                            comp._f261a_.SetParameter("A_ring", area_piston - area_rod);
                         }
                     }
                     catch { }

@@ -623,7 +623,7 @@ namespace GalriVia
         graphics[0]._f27b1_(image_path, new PointD(-extent2d.Width / 2, -extent2d.Height / 2), extent2d, file_name == image_path);
 
         comp.GraphProps.extent = new SizeD(size);
-        comp.GraphProps._f2893_(graphics, 0, 1);
+        comp.GraphProps.AddPrimitives(graphics, 0, 1);
       }
       catch
       {
@@ -639,17 +639,17 @@ namespace GalriVia
     {
       if (ak > 0)
       {
-        c._f261a_._f2a0c_("d_piston", System.Math.Round(System.Math.Sqrt(ak / System.Math.PI) * 2, 5));
+        c._f261a_.SetParameter("d_piston", System.Math.Round(System.Math.Sqrt(ak / System.Math.PI) * 2, 5));
 
         if (ar > 0)
         {
           double d = ak - ar;
-          c._f261a_._f2a0c_("d_rod", System.Math.Round(System.Math.Sqrt(d / System.Math.PI) * 2, 5));
+          c._f261a_.SetParameter("d_rod", System.Math.Round(System.Math.Sqrt(d / System.Math.PI) * 2, 5));
         }
       }
       else if (ak_r > 0)
       {
-        c._f261a_._f2a0c_("d_piston", System.Math.Round(System.Math.Sqrt(ak_r / System.Math.PI) * 2, 5));
+        c._f261a_.SetParameter("d_piston", System.Math.Round(System.Math.Sqrt(ak_r / System.Math.PI) * 2, 5));
         if (ar_l > 0)
         {
           double d = ak_r - ar_l;
@@ -658,7 +658,7 @@ namespace GalriVia
           if (System.Math.Abs(d) < 0.001)
             d = ak_r - 1.22993;
 
-          c._f261a_._f2a0c_("d_rod", System.Math.Round(System.Math.Sqrt(d / System.Math.PI) * 2, 5));
+          c._f261a_.SetParameter("d_rod", System.Math.Round(System.Math.Sqrt(d / System.Math.PI) * 2, 5));
         }
       }
     }

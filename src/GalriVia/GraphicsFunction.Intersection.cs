@@ -143,16 +143,16 @@ namespace GalriVia
 								x = abs_x;y = abs_y;
 							}
 
-							// The ellipse has its own rotation _f27a5_ about its center. The
+							// The ellipse has its own rotation Rotation about its center. The
 							// cursor and target are turned into the ellipse's axis-aligned frame,
-							// and the results are rotated back by +_f27a5_ before use.
-							if ((int)(_f27a5_ * _f2704_) != 0) {
-								var abs_x = _f26b1_(1, -_f27a5_, x - cx - x1 - offsetX, y - cy - y1 - offsetY) + cx + x1 + offsetX;
-								var abs_y = _f26b1_(0, -_f27a5_, x - cx - x1 - offsetX, y - cy - y1 - offsetY) + cy + y1 + offsetY;
+							// and the results are rotated back by +Rotation before use.
+							if ((int)(Rotation * _f2704_) != 0) {
+								var abs_x = _f26b1_(1, -Rotation, x - cx - x1 - offsetX, y - cy - y1 - offsetY) + cx + x1 + offsetX;
+								var abs_y = _f26b1_(0, -Rotation, x - cx - x1 - offsetX, y - cy - y1 - offsetY) + cy + y1 + offsetY;
 								x = abs_x;y = abs_y;
 
-								var trel_x = _f26b1_(1, -_f27a5_, target.X - cx - x1 - offsetX, target.Y - cy - y1 - offsetY) + cx + x1 + offsetX;
-								var trel_y = _f26b1_(0, -_f27a5_, target.X - cx - x1 - offsetX, target.Y - cy - y1 - offsetY) + cy + y1 + offsetY;
+								var trel_x = _f26b1_(1, -Rotation, target.X - cx - x1 - offsetX, target.Y - cy - y1 - offsetY) + cx + x1 + offsetX;
+								var trel_y = _f26b1_(0, -Rotation, target.X - cx - x1 - offsetX, target.Y - cy - y1 - offsetY) + cy + y1 + offsetY;
 								target.X = trel_x;target.Y = trel_y;
 							}
 
@@ -184,18 +184,18 @@ namespace GalriVia
 								var yp1_ = yp1;
 								var xp2 = xp;
 								var yp2_ = yp2;
-								if ((int)(_f27a5_ * _f2704_) != 0) {
-									var abs_x = _f26b1_(1, _f27a5_, xp, yp1_);
-									var abs_y = _f26b1_(0, _f27a5_, xp, yp1_);
+								if ((int)(Rotation * _f2704_) != 0) {
+									var abs_x = _f26b1_(1, Rotation, xp, yp1_);
+									var abs_y = _f26b1_(0, Rotation, xp, yp1_);
 									xp = abs_x;yp1_ = abs_y;
 								}
 								r = new PointD(xp + x11, yp1_ + y11);
 
 								if (_f2828_(r, pref, rotation, offset_x, offset_y, scale_x, scale_y, check_outside, out hit_point, out on_edge, out part_index, tolerance, options) && FTCompare._f2c3b_(hit_point, r)) intersections.Add(r);
 
-								if ((int)(_f27a5_ * _f2704_) != 0) {
-									var abs_x = _f26b1_(1, _f27a5_, xp2, yp2_);
-									var abs_y = _f26b1_(0, _f27a5_, xp2, yp2_);
+								if ((int)(Rotation * _f2704_) != 0) {
+									var abs_x = _f26b1_(1, Rotation, xp2, yp2_);
+									var abs_y = _f26b1_(0, Rotation, xp2, yp2_);
 									xp2 = abs_x;yp2_ = abs_y;
 								}
 								r = new PointD(xp2 + x11, yp2_ + y11);
@@ -210,9 +210,9 @@ namespace GalriVia
 
 								var xr = Xp;
 								var yr = yp1;
-								if ((int)(_f27a5_ * _f2704_) != 0) {
-									var abs_x = _f26b1_(1, _f27a5_, xr, yr);
-									var abs_y = _f26b1_(0, _f27a5_, xr, yr);
+								if ((int)(Rotation * _f2704_) != 0) {
+									var abs_x = _f26b1_(1, Rotation, xr, yr);
+									var abs_y = _f26b1_(0, Rotation, xr, yr);
 									xr = abs_x;yr = abs_y;
 								}
 								hit_point = new PointD(xr + x11, yr + y11);
@@ -234,18 +234,18 @@ namespace GalriVia
 								var yr = Pt;
 								var xr2 = Ps2;
 								var yr2 = Pt2;
-								if ((int)(_f27a5_ * _f2704_) != 0) {
-									var abs_x = _f26b1_(1, _f27a5_, xr, yr);
-									var abs_y = _f26b1_(0, _f27a5_, xr, yr);
+								if ((int)(Rotation * _f2704_) != 0) {
+									var abs_x = _f26b1_(1, Rotation, xr, yr);
+									var abs_y = _f26b1_(0, Rotation, xr, yr);
 									xr = abs_x;yr = abs_y;
 								}
 								r = new PointD(xr + x11, yr + y11);
 
 								if (_f2828_(r, pref, rotation, offset_x, offset_y, scale_x, scale_y, check_outside, out hit_point, out on_edge, out part_index, tolerance, options) && FTCompare._f2c3b_(hit_point, r)) intersections.Add(r);
 
-								if ((int)(_f27a5_ * _f2704_) != 0) {
-									var abs_x = _f26b1_(1, _f27a5_, xr2, yr2);
-									var abs_y = _f26b1_(0, _f27a5_, xr2, yr2);
+								if ((int)(Rotation * _f2704_) != 0) {
+									var abs_x = _f26b1_(1, Rotation, xr2, yr2);
+									var abs_y = _f26b1_(0, Rotation, xr2, yr2);
 									xr2 = abs_x;yr2 = abs_y;
 								}
 								r = new PointD(xr2 + x11, yr2 + y11);
@@ -258,9 +258,9 @@ namespace GalriVia
 									Ps = Ps2;
 									Pt = Pt2;
 								}
-								if ((int)(_f27a5_ * _f2704_) != 0) {
-									var abs_x = _f26b1_(1, _f27a5_, Ps, Pt);
-									var abs_y = _f26b1_(0, _f27a5_, Ps, Pt);
+								if ((int)(Rotation * _f2704_) != 0) {
+									var abs_x = _f26b1_(1, Rotation, Ps, Pt);
+									var abs_y = _f26b1_(0, Rotation, Ps, Pt);
 									Ps = abs_x;Pt = abs_y;
 								}
 								hit_point = new PointD(Ps + x11, Pt + y11);

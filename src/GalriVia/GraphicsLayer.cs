@@ -45,11 +45,11 @@ namespace GalriVia
                                 y2 += dy;
                                 return true;
                             case ShapeType._e15e_:
-                                // The point arrays _f27aa_ (x) and _f27ab_ (y) are walked in
-                                // parallel, so _f27ab_ must be at least as long as _f27aa_.
-                                for (int i = 0; i < _f27aa_.Length; ++i) {
-                                    _f27aa_[i] += dx;
-                                    _f27ab_[i] += dy;
+                                // The point arrays PointsX (x) and PointsY (y) are walked in
+                                // parallel, so PointsY must be at least as long as PointsX.
+                                for (int i = 0; i < PointsX.Length; ++i) {
+                                    PointsX[i] += dx;
+                                    PointsY[i] += dy;
                                 }
                                 return true;
                             case ShapeType.Rectangle:
@@ -117,19 +117,19 @@ namespace GalriVia
                             case ShapeType._e15e_:
                                 // Index 0 seeds the min/max values, so an empty point array throws
                                 // here.
-                                double firstx = _f27aa_[0] * scale_x;
-                                double firsty = _f27ab_[0] * scale_y;
+                                double firstx = PointsX[0] * scale_x;
+                                double firsty = PointsY[0] * scale_y;
                                 if ((int)(rotation * _f2704_) != 0) {
-                                    firstx = FTObject._f26b1_(1, rotation, ((_f27aa_[0]) * scale_x), ((_f27ab_[0]) * scale_y));
-                                    firsty = FTObject._f26b1_(0, rotation, ((_f27aa_[0]) * scale_x), ((_f27ab_[0]) * scale_y));
+                                    firstx = FTObject._f26b1_(1, rotation, ((PointsX[0]) * scale_x), ((PointsY[0]) * scale_y));
+                                    firsty = FTObject._f26b1_(0, rotation, ((PointsX[0]) * scale_x), ((PointsY[0]) * scale_y));
                                 }
                                 double minx = firstx, maxx = firstx, miny = firsty, maxy = firsty;
-                                for (int i = 1; i < _f27aa_.Length; i++) {
-                                    double xx = (_f27aa_[i]) * scale_x;
-                                    double yy = (_f27ab_[i]) * scale_y;
+                                for (int i = 1; i < PointsX.Length; i++) {
+                                    double xx = (PointsX[i]) * scale_x;
+                                    double yy = (PointsY[i]) * scale_y;
                                     if ((int)(rotation * _f2704_) != 0) {
-                                        xx = FTObject._f26b1_(1, rotation, ((_f27aa_[i]) * scale_x), ((_f27ab_[i]) * scale_y));
-                                        yy = FTObject._f26b1_(0, rotation, ((_f27aa_[i]) * scale_x), ((_f27ab_[i]) * scale_y));
+                                        xx = FTObject._f26b1_(1, rotation, ((PointsX[i]) * scale_x), ((PointsY[i]) * scale_y));
+                                        yy = FTObject._f26b1_(0, rotation, ((PointsX[i]) * scale_x), ((PointsY[i]) * scale_y));
                                     }
                                     // The else-if is correct because min and max start equal to
                                     // the first point. A new value can then only go past one of
@@ -148,19 +148,19 @@ namespace GalriVia
                                 double right1 = y1 * scale_y;
                                 double top1 = x2 * scale_x;
                                 double bottom1 = y2 * scale_y;
-                                // The shape's own rotation _f27a5_ is applied first, about the
+                                // The shape's own rotation Rotation is applied first, about the
                                 // pivot (_f5db_, _f5ea_). All four corners are rotated because a
                                 // rotated rectangle's extremes can be at any corner. The min/max
                                 // results are then written back into the same x/y variables.
-                                if ((int)(_f27a5_ * _f2704_) != 0) {
-                                    double r1x = FTObject._f26b1_(1, _f27a5_, left1 - _f5db_, right1 - _f5ea_) + _f5db_;
-                                    double r1y = FTObject._f26b1_(0, _f27a5_, left1 - _f5db_, right1 - _f5ea_) + _f5ea_;
-                                    double r2x = FTObject._f26b1_(1, _f27a5_, top1 - _f5db_, bottom1 - _f5ea_) + _f5db_;
-                                    double r2y = FTObject._f26b1_(0, _f27a5_, top1 - _f5db_, bottom1 - _f5ea_) + _f5ea_;
-                                    double r3x = FTObject._f26b1_(1, _f27a5_, top1 - _f5db_, right1 - _f5ea_) + _f5db_;
-                                    double r3y = FTObject._f26b1_(0, _f27a5_, top1 - _f5db_, right1 - _f5ea_) + _f5ea_;
-                                    double r4x = FTObject._f26b1_(1, _f27a5_, left1 - _f5db_, bottom1 - _f5ea_) + _f5db_;
-                                    double r4y = FTObject._f26b1_(0, _f27a5_, left1 - _f5db_, bottom1 - _f5ea_) + _f5ea_;
+                                if ((int)(Rotation * _f2704_) != 0) {
+                                    double r1x = FTObject._f26b1_(1, Rotation, left1 - _f5db_, right1 - _f5ea_) + _f5db_;
+                                    double r1y = FTObject._f26b1_(0, Rotation, left1 - _f5db_, right1 - _f5ea_) + _f5ea_;
+                                    double r2x = FTObject._f26b1_(1, Rotation, top1 - _f5db_, bottom1 - _f5ea_) + _f5db_;
+                                    double r2y = FTObject._f26b1_(0, Rotation, top1 - _f5db_, bottom1 - _f5ea_) + _f5ea_;
+                                    double r3x = FTObject._f26b1_(1, Rotation, top1 - _f5db_, right1 - _f5ea_) + _f5db_;
+                                    double r3y = FTObject._f26b1_(0, Rotation, top1 - _f5db_, right1 - _f5ea_) + _f5ea_;
+                                    double r4x = FTObject._f26b1_(1, Rotation, left1 - _f5db_, bottom1 - _f5ea_) + _f5db_;
+                                    double r4y = FTObject._f26b1_(0, Rotation, left1 - _f5db_, bottom1 - _f5ea_) + _f5ea_;
                                     left1 = Math.Min(Math.Min(r1x, r2x), Math.Min(r3x, r4x));
                                     top1 = Math.Max(Math.Max(r1x, r2x), Math.Max(r3x, r4x));
                                     right1 = Math.Min(Math.Min(r1y, r2y), Math.Min(r3y, r4y));
@@ -193,7 +193,7 @@ namespace GalriVia
                                 // angles (steps of PI/1000), because a rotated ellipse has no
                                 // simple closed-form box. The centre seeds the bounds, which is
                                 // harmless because the centre is inside the outline.
-                                if ((int)(rotation*_f2704_) != 0 || (int)(_f27a5_*_f2704_) != 0) {
+                                if ((int)(rotation*_f2704_) != 0 || (int)(Rotation*_f2704_) != 0) {
                                     left2 = FTObject._f26b1_(1, rotation, xc, yc);
                                     top2 = FTObject._f26b1_(0, rotation, xc, yc);
                                     left3 = left2;
@@ -203,8 +203,8 @@ namespace GalriVia
                                         // Y is negated so that positive angles run upward on a
                                         // y-down screen.
                                         pointy = -_f2797_*Math.Sin(angle);
-                                        left4 = xc + FTObject._f26b1_(1, _f27a5_, pointx, pointy)*scale_x;
-                                        top4 = yc + FTObject._f26b1_(0, _f27a5_, pointx, pointy)*scale_y;
+                                        left4 = xc + FTObject._f26b1_(1, Rotation, pointx, pointy)*scale_x;
+                                        top4 = yc + FTObject._f26b1_(0, Rotation, pointx, pointy)*scale_y;
                                         right2 = FTObject._f26b1_(1, rotation, left4, top4);
                                         bottom2 = FTObject._f26b1_(0, rotation, left4, top4);
                                         if (right2 < left2) left2 = right2; else if (right2 > left3) left3 = right2;
@@ -227,17 +227,17 @@ namespace GalriVia
                                 // The start and end points are taken from the angles at scale 1.
                                 // Equal scaled radii choose _f2817_ and unequal ones choose
                                 // _f280e_.
-                                PointD ll = (FTCompare._f2c3b_(rx, ry)) ? _f2817_(_f21a8_, 1, 1) : _f280e_(_f21a8_, 1, 1, false);
+                                PointD ll = (FTCompare._f2c3b_(rx, ry)) ? _f2817_(StartAngle, 1, 1) : _f280e_(StartAngle, 1, 1, false);
                                 PointD lll = FTCompare._f2c3b_(rx, ry) ? _f2817_(end, 1, 1) : _f280e_(end, 1, 1, false);
                                 // A negative scale mirrors the arc, so the quadrant shortcut below
                                 // no longer applies and the sampled path is used as well.
-                                if ((int)(rotation * _f2704_) != 0 || (int)(_f27a5_ * _f2704_) != 0 || scale_x < 0 || scale_y < 0) {
+                                if ((int)(rotation * _f2704_) != 0 || (int)(Rotation * _f2704_) != 0 || scale_x < 0 || scale_y < 0) {
                                     // Acos only gives 0..PI, so an angle above 180 degrees is
                                     // reflected to 2*PI minus the result to recover the lower
                                     // half.
                                     double s = Math.Acos(ll.X / Math.Abs(r1));
                                     double e = Math.Acos(lll.X / Math.Abs(r1));
-                                    if (_f21a8_ > 180) s = 2 * Math.PI - s;
+                                    if (StartAngle > 180) s = 2 * Math.PI - s;
                                     if (end > 180) e = 2 * Math.PI - e;
                                     // If the arc wraps past 0 degrees, the end is raised by a full
                                     // turn so the sampling loop runs forward.
@@ -267,8 +267,8 @@ namespace GalriVia
                                     for (angle = s; angle <= e; angle += (Math.PI / 1000)) {
                                         pointx = r1 * Math.Cos(angle);
                                         pointy = -_f2797_ * Math.Sin(angle);
-                                        double x11 = xx2 + FTObject._f26b1_(1, _f27a5_, pointx, pointy) * scale_x;
-                                        double y11 = yy1 + FTObject._f26b1_(0, _f27a5_, pointx, pointy) * scale_y;
+                                        double x11 = xx2 + FTObject._f26b1_(1, Rotation, pointx, pointy) * scale_x;
+                                        double y11 = yy1 + FTObject._f26b1_(0, Rotation, pointx, pointy) * scale_y;
                                         double newx = FTObject._f26b1_(1, rotation, x11, y11);
                                         double newy = FTObject._f26b1_(0, rotation, x11, y11);
                                         if (newx < left2) left2 = newx;
@@ -282,25 +282,25 @@ namespace GalriVia
                                     // 180, 90 or 270, the arc reaches that axis extreme: left, top
                                     // or bottom at the full radius. Otherwise the extreme lies at
                                     // an end point.
-                                    if (_f21a8_ <= end) {
-                                        if (_f21a8_ <= 180 && end >= 180) left2 = xx2 - rx;
+                                    if (StartAngle <= end) {
+                                        if (StartAngle <= 180 && end >= 180) left2 = xx2 - rx;
                                         else left2 = xx2 + Math.Min(ll.X, lll.X) * scale_x;
                                         right2 = xx2 + Math.Max(ll.X, lll.X) * scale_x;
-                                        if (_f21a8_ <= 90 && end >= 90) top2 = yy1 - ry;
+                                        if (StartAngle <= 90 && end >= 90) top2 = yy1 - ry;
                                         else top2 = yy1 + Math.Min(ll.Y, lll.Y) * scale_y;
-                                        if (_f21a8_ <= 270 && end >= 270) bottom2 = yy1 + ry;
+                                        if (StartAngle <= 270 && end >= 270) bottom2 = yy1 + ry;
                                         else bottom2 = yy1 + Math.Max(ll.Y, lll.Y) * scale_y;
                                     } else {
                                         // When start > end the arc wraps through 0 degrees, so the
                                         // right extreme (centre + rx) is always included. Each
                                         // other extreme is included if either part of the wrapped
                                         // span reaches it.
-                                        if (_f21a8_ <= 180 || end >= 180) left2 = xx2 - rx;
+                                        if (StartAngle <= 180 || end >= 180) left2 = xx2 - rx;
                                         else left2 = xx2 + Math.Min(ll.X, lll.X) * scale_x;
                                         right2 = xx2 + rx;
-                                        if (_f21a8_ <= 90 || end >= 90) top2 = yy1 - ry;
+                                        if (StartAngle <= 90 || end >= 90) top2 = yy1 - ry;
                                         else top2 = yy1 + Math.Min(ll.Y, lll.Y) * scale_y;
-                                        if (_f21a8_ <= 270 || end >= 270) bottom2 = yy1 + ry;
+                                        if (StartAngle <= 270 || end >= 270) bottom2 = yy1 + ry;
                                         else bottom2 = yy1 + Math.Max(ll.Y, lll.Y) * scale_y;
                                     }
                                     // Filled or hatched arcs also take in the centre, as in the

@@ -478,7 +478,7 @@ namespace GalriVia
       FTComponent comp = new FTComponent(obj_type);
       comp.GraphProps.Layers = new FTComponent.ComponentGraphics.GraphicsLayer[1];
       comp.GraphProps.Layers[0] = new FTComponent.ComponentGraphics.GraphicsLayer();
-      comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { prim }, 0, 1);
+      comp.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { prim }, 0, 1);
       comp.GraphProps.origin = new PointD(left, top);
       comp.GraphProps.extent = new SizeD(Math.Max(right - left, 0.5), Math.Max(bottom - top, 0.5));
       return comp;

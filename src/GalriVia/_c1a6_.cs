@@ -24,14 +24,14 @@ namespace GalriVia
                 // They are lined up left to right starting at x 100, with 200 between them, and
                 // just below the top of the existing extent.
                 foreach (FTComponent c in components)
-                    if (c.GroupParent == null && c._f2a5d_ == null && c.GraphProps.origin.X < -10000)
+                    if (c.GroupParent == null && c.OwnerObject == null && c.GraphProps.origin.X < -10000)
                     {
                         c._f2a50_(-c.GraphProps.origin.X + x, -extent.Top + 10);
                         x += c.GraphProps.extent.Width + 200;
                         caComps.Add(c);
                         // Members of a placed group are included in the set so that later
                         // alignment and collision checks see them too.
-                        if (c._f2a1d_ != null)
+                        if (c.GroupChildren != null)
                         {
                             foreach (FTComponent x2 in c._f2a3e_)
                                 caComps.Add(x2);
@@ -96,7 +96,7 @@ namespace GalriVia
                                         {
                                             break;
                                         }
-                                        c._f2a3a_()._f2a50_(targetX - c.GraphProps.origin.X, 0);
+                                        c.GetTopGroupParent()._f2a50_(targetX - c.GraphProps.origin.X, 0);
                                         break;
                                     }
                             }
@@ -253,7 +253,7 @@ namespace GalriVia
                             if (!FTCompare._f2fc8_(shifts[comp].X) || !FTCompare._f2fc8_(shifts[comp].Y))
                             {
                                 moved = true;
-                                comp._f2a3a_()._f2a50_(shifts[comp].X, shifts[comp].Y);
+                                comp.GetTopGroupParent()._f2a50_(shifts[comp].X, shifts[comp].Y);
                             }
                         }
                         if (!moved)
@@ -283,9 +283,9 @@ namespace GalriVia
                     // label or to the matching attribute.
                     foreach (FTComponent textComp in components)
                     {
-                        if (textComp._f2a5d_ != null && textComp._f2a5d_ is FTComponent && textComp.objectType == FTObject.ObjectType.Text && caComps.Contains((FTComponent)textComp._f2a5d_))
+                        if (textComp.OwnerObject != null && textComp.OwnerObject is FTComponent && textComp.objectType == FTObject.ObjectType.Text && caComps.Contains((FTComponent)textComp.OwnerObject))
                         {
-                            FTComponent owner = (FTComponent)textComp._f2a5d_;
+                            FTComponent owner = (FTComponent)textComp.OwnerObject;
                             if (textComp.GraphProps.text_box._f276a_ != null)
                                 if (textComp.GraphProps.text_box._f276a_[0].EndsWith("." + FTConst._f2f83_))
                                 {
@@ -839,7 +839,7 @@ namespace GalriVia
                                     FTComponent junction = splitLine._f269e_(circuit, segIndex, splitX, splitY, Color.Black, SharedResources._f252d_, LineStyle.STY_STDLINE, FTComponent.ComponentGraphics.ConnectorStyle.Normal);
                                     if (junction != null)
                                     {
-                                        FTConnector junctionCon = junction.GraphProps.Layers[0]._f286c_[0];
+                                        FTConnector junctionCon = junction.GraphProps.Layers[0].Connectors[0];
                                         free.Connect(null, circuit, junctionCon, false, null, -1, null, -1, Color.Black, SharedResources._f252d_, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, 1, 12);
                                         // On a vertical split the free line leaves sideways first.
                                         // The offset grows by 12 for each sibling connector in the
@@ -981,7 +981,7 @@ namespace GalriVia
                         {
                             if (c.GraphProps.layer >= 1)
                             {
-                                RectangleD realExtent = c._f2a3a_().GraphProps._f28c8_();
+                                RectangleD realExtent = c.GetTopGroupParent().GraphProps._f28c8_();
                                 if (realExtent.Bottom > band.Top)
                                 {
                                     if (realExtent.IntersectsWith(band))
@@ -1168,7 +1168,7 @@ namespace GalriVia
                             // are stored as attribute text.
                             if (text2.attrib.EndsWith(FTConst._f2f83_))
                             {
-                                label._f2a5d_ = owner;
+                                label.OwnerObject = owner;
                                 owner._f262c_ = label;
                             }
                             else
@@ -1226,7 +1226,7 @@ namespace GalriVia
                         {
                             if (c.GraphProps.layer >= 1)
                             {
-                                RectangleD realExtent = c._f2a3a_().GraphProps._f28c8_();
+                                RectangleD realExtent = c.GetTopGroupParent().GraphProps._f28c8_();
                                 if (realExtent.Right > column.Left)
                                 {
                                     if (realExtent.IntersectsWith(column))
@@ -1353,7 +1353,7 @@ namespace GalriVia
                                             Dictionary<long, FTComponent> movedComps = new Dictionary<long, FTComponent>();
                                             foreach (FTComponent c2 in group)
                                             {
-                                                FTComponent root = c2._f2a3a_();
+                                                FTComponent root = c2.GetTopGroupParent();
                                                 if (!movedComps.ContainsKey(root.ID))
                                                 {
                                                     root._f2a50_(dx, 0);
@@ -1414,7 +1414,7 @@ namespace GalriVia
                                         circuit.Components.Add(label);
                                         if (text.attrib.EndsWith(FTConst._f2f83_))
                                         {
-                                            label._f2a5d_ = owner;
+                                            label.OwnerObject = owner;
                                             line._f262c_ = label;
                                         }
                                         else
@@ -1610,7 +1610,7 @@ namespace GalriVia
                                         c._f2a50_(-con.Center.X + connection.Center.X, -con.Center.Y + connection.Center.Y);
                                         if (connection.component.GroupParent != null)
                                         {
-                                            connection.component.GroupParent._f2a1d_.Add(c);
+                                            connection.component.GroupParent.GroupChildren.Add(c);
                                             c.GroupParent = connection.component.GroupParent;
                                         }
                                         connection.connection = null;
@@ -1739,7 +1739,7 @@ namespace GalriVia
                     // Rotated line labels move to the center of the first free area they overlap.
                     foreach (FTComponent textComp in circuit.Components)
                     {
-                        if (textComp.objectType == FTObject.ObjectType.Text && textComp._f2a5d_ != null && textComp._f2a5d_ is FTLine && !FTCompare._f2fc8_(textComp.GraphProps.rotation))
+                        if (textComp.objectType == FTObject.ObjectType.Text && textComp.OwnerObject != null && textComp.OwnerObject is FTLine && !FTCompare._f2fc8_(textComp.GraphProps.rotation))
                         {
                             RectangleD realExtent = textComp.GraphProps.GetRealExtent();
                             double newY = textComp.GraphProps.origin.Y;

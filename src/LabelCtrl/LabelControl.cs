@@ -607,8 +607,8 @@ namespace LabelCtrl
 
 					if (dist_rule_comps != null && dist_rule_comps.Length > 0)
 						foreach (FTComponent dist_rule in dist_rule_comps)
-							if (dist_rule._f2a6e_ != null && dist_rule._f2a6e_._f801_ > 0)
-								leave_relative.Add(dist_rule._f2a6e_._f801_);  //don't show relative
+							if (dist_rule.AutoDesignation != null && dist_rule.AutoDesignation._f801_ > 0)
+								leave_relative.Add(dist_rule.AutoDesignation._f801_);  //don't show relative
 
 					if (not_copied_grafcet != null && not_copied_grafcet.Length > 0)
 						foreach (FTComponent ncgrafcet in not_copied_grafcet)
@@ -636,8 +636,8 @@ namespace LabelCtrl
 									FTComponent lbl = (FTComponent)obj;
 									// For a copied component, the component it was copied from
 									// supplies the designation.
-									if (lbl._f2a6e_ != null && lbl._f2a6e_._f2a67_)
-										lbl = this.prj._f3e2_(lbl._f2a6e_._f801_, out found_circ);
+									if (lbl.AutoDesignation != null && lbl.AutoDesignation._f2a67_)
+										lbl = this.prj._f3e2_(lbl.AutoDesignation._f801_, out found_circ);
 									name = this.prj._f3290_._f327a_(found_circ) + "." + lbl.designation + "." + name;
 								}
 							}
@@ -647,8 +647,8 @@ namespace LabelCtrl
 								if (comp != null)
 								{
 									FTComponent lbl = comp;
-									if (lbl._f2a6e_ != null && lbl._f2a6e_._f2a67_)
-										lbl = this.circ._f3e2_(lbl._f2a6e_._f801_);
+									if (lbl.AutoDesignation != null && lbl.AutoDesignation._f2a67_)
+										lbl = this.circ._f3e2_(lbl.AutoDesignation._f801_);
 									name = lbl.designation + "." + name;
 								}
 							}

@@ -1340,7 +1340,7 @@ namespace ManageDataBase
 									}
 								}
 								bool hasTexts = ftcomponent.objectType == FTObject.ObjectType.Component
-									|| (ftcomponent.objectType == FTObject.ObjectType.Text && ftcomponent._f2a5d_ == null && ftcomponent._f2ad2_ > 0)
+									|| (ftcomponent.objectType == FTObject.ObjectType.Text && ftcomponent.OwnerObject == null && ftcomponent._f2ad2_ > 0)
 									|| ftcomponent.objectType == FTObject.ObjectType.Cable
 									|| ftcomponent.objectType == FTObject.ObjectType._e138_
 									|| ftcomponent.objectType == FTObject.ObjectType._e135_
@@ -1351,9 +1351,9 @@ namespace ManageDataBase
 									|| ftcomponent.objectType == FTObject.ObjectType.TerminalStrip
 									|| ftcomponent.objectType == FTObject.ObjectType.Bitmap
 									|| ftcomponent._f2a33_;
-								// Drawing frames, rulers and objects flagged by _f2a3a_()._f2a36_
+								// Drawing frames, rulers and objects flagged by GetTopGroupParent()._f2a36_
 								// are skipped.
-								if (!hasTexts || ftcomponent._f2a3a_()._f2a36_ || ftcomponent.GetAttributeValue("$DRAWINGFRAME_BORDER") != null || ftcomponent.GetAttributeValue("$DRAWINGFRAME_FIXED") != null || ftcomponent.designation == "$DIV_RULER_COMP")
+								if (!hasTexts || ftcomponent.GetTopGroupParent()._f2a36_ || ftcomponent.GetAttributeValue("$DRAWINGFRAME_BORDER") != null || ftcomponent.GetAttributeValue("$DRAWINGFRAME_FIXED") != null || ftcomponent.designation == "$DIV_RULER_COMP")
 								{
 									continue;
 								}
@@ -1397,9 +1397,9 @@ namespace ManageDataBase
 										}
 									}
 								}
-								else if (ftcomponent.GraphProps.text_box != null && ftcomponent.GraphProps.text_box._f2218_ != null)
+								else if (ftcomponent.GraphProps.text_box != null && ftcomponent.GraphProps.text_box.Lines != null)
 								{
-									foreach (string text5 in ftcomponent.GraphProps.text_box._f2218_)
+									foreach (string text5 in ftcomponent.GraphProps.text_box.Lines)
 									{
 										if (!string.IsNullOrEmpty(text5))
 										{

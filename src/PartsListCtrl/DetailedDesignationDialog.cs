@@ -101,7 +101,7 @@ namespace PartsListCtrl
             if (conn != null)
                 connid = conn.ID;
 
-            this.detailedDesignationControl.Setup(this.c._f2a6e_, this.c.designation, connid, this.circ, this.prj, null, textBoxDesignation, textBoxObjectId, linkBank, null, null);
+            this.detailedDesignationControl.Setup(this.c.AutoDesignation, this.c.designation, connid, this.circ, this.prj, null, textBoxDesignation, textBoxObjectId, linkBank, null, null);
             ShowPreview(c);
         }
 
@@ -109,27 +109,27 @@ namespace PartsListCtrl
         {
             c.designation = textBoxDesignation.Text;
 
-            c._f2a6e_._f667_ = this.detailedDesignationControl.textBoxInstallation.Text;
-            c._f2a6e_._f669_ = this.detailedDesignationControl.textBoxCircuit.Text;
-            c._f2a6e_._f2a62_ = this.detailedDesignationControl.textBoxDesignation.Text;
-            c._f2a6e_._f668_ = this.detailedDesignationControl.textBoxLocation.Text;
-            c._f2a6e_._f2a64_ = this.detailedDesignationControl.checkBoxInheritInstallation.Checked;
-            c._f2a6e_._f2a66_ = this.detailedDesignationControl.checkBoxInheritCircuit.Checked;
-            c._f2a6e_._f2a65_ = this.detailedDesignationControl.checkBoxInheritLocation.Checked;
+            c.AutoDesignation._f667_ = this.detailedDesignationControl.textBoxInstallation.Text;
+            c.AutoDesignation._f669_ = this.detailedDesignationControl.textBoxCircuit.Text;
+            c.AutoDesignation._f2a62_ = this.detailedDesignationControl.textBoxDesignation.Text;
+            c.AutoDesignation._f668_ = this.detailedDesignationControl.textBoxLocation.Text;
+            c.AutoDesignation._f2a64_ = this.detailedDesignationControl.checkBoxInheritInstallation.Checked;
+            c.AutoDesignation._f2a66_ = this.detailedDesignationControl.checkBoxInheritCircuit.Checked;
+            c.AutoDesignation._f2a65_ = this.detailedDesignationControl.checkBoxInheritLocation.Checked;
             // Index 0 leaves the designating system unchanged and turns off _f2a67_; indexes 1 to
             // 3 pick a system.
-            c._f2a6e_._f2a67_ = this.detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex > 0;
-            c._f2a6e_._f2419_ = this.detailedDesignationControl.checkBoxSuppressInherited.Checked;
+            c.AutoDesignation._f2a67_ = this.detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex > 0;
+            c.AutoDesignation._f2419_ = this.detailedDesignationControl.checkBoxSuppressInherited.Checked;
             if (this.detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex == 1)
-                c._f2a6e_.designating_system = FTComponent.DesignatingSystem._e16b_;
+                c.AutoDesignation.designating_system = FTComponent.DesignatingSystem._e16b_;
             else if (this.detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex == 2)
-                c._f2a6e_.designating_system = FTComponent.DesignatingSystem.Electric;
+                c.AutoDesignation.designating_system = FTComponent.DesignatingSystem.Electric;
             else if (this.detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex == 3)
-                c._f2a6e_.designating_system = FTComponent.DesignatingSystem.UserDefined;
+                c.AutoDesignation.designating_system = FTComponent.DesignatingSystem.UserDefined;
 
             // Set after the detailed fields so that, when _f2a67_ is on, the designation built by
             // the control overrides the read-only text box.
-            if (c._f2a6e_._f2a67_)
+            if (c.AutoDesignation._f2a67_)
                 c.designation = this.detailedDesignationControl.FullComponentID;
         }
 

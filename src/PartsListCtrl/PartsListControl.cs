@@ -91,7 +91,7 @@ namespace PartsListCtrl
                 FTCircuit.ComponentList<FTComponent> comps = new FTCircuit.ComponentList<FTComponent>();
                 comps.Add(list_obj);
                 FTCircuit._f2216_(comps, circ, prj, dkiDb, translations, circ._f212a_(prj), null);
-                string[] lines = list_obj.GraphProps.text_box._f2218_;
+                string[] lines = list_obj.GraphProps.text_box.Lines;
                 if (lines == null)
                     return result;
                 foreach (string line in lines)

@@ -177,7 +177,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                                 // One wire adapter is produced per wire of each resolved bundle,
                                 // carrying both this component and the bundle it came from.
                                 if (allCableBundles.TryGetValue(connectedCable._f7c_, out cableBundle) && cableBundle.Cable != null && cableBundle.Cable.wires != null)
-                                    foreach (FTComponent._c13e_._c13f_ wires in cableBundle.Cable.wires)
+                                    foreach (FTComponent.CableData.CableWire wires in cableBundle.Cable.wires)
                                         yield return new CableWireToFlexListAdapter(this.ParentProject,this.ParentCircuit, this.Component, cableBundle, wires);
                             }
                         }

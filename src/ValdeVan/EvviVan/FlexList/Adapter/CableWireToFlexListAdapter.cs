@@ -47,7 +47,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         /// <summary>
         /// Kabel-Ader.
         /// </summary>
-        public FTComponent._c13e_._c13f_ Wire
+        public FTComponent.CableData.CableWire Wire
         {
             get; private set;
         }
@@ -208,7 +208,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
             }
         }
 
-        public CableWireToFlexListAdapter(FTProject parentProject, FTCircuit parentCircuit, FTComponent parentCable, FTComponent parentCableSymbol, FTComponent._c13e_._c13f_ wire)
+        public CableWireToFlexListAdapter(FTProject parentProject, FTCircuit parentCircuit, FTComponent parentCable, FTComponent parentCableSymbol, FTComponent.CableData.CableWire wire)
         {
             ParentProject = parentProject;
             ParentCircuit = parentCircuit;
@@ -257,7 +257,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                         }
                         else
                         {
-                            return new FlexListPropertyValue(this.SourceConnector.component._f2a3a_().designation, this.SourceConnector.component.ID);
+                            return new FlexListPropertyValue(this.SourceConnector.component.GetTopGroupParent().designation, this.SourceConnector.component.ID);
                         }
                     }
                     
@@ -266,7 +266,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                         // Remainder after the prefix, e.g. the SourceComponent name followed by
                         // "Designation" yields "Designation", read from the master component.
                         string subPropertyName = propertyName.Substring(FlexListAdapterBase.Properties.SourceComponent.Name.Length);
-                        FTComponentToFlexListAdapter refComponentAdapter = new FTComponentToFlexListAdapter(this.ParentProject, this.SourceConnector.component._f2a3a_());
+                        FTComponentToFlexListAdapter refComponentAdapter = new FTComponentToFlexListAdapter(this.ParentProject, this.SourceConnector.component.GetTopGroupParent());
                         return refComponentAdapter.GetPropertyValue(subPropertyName);
                     }
                 }
@@ -281,13 +281,13 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                         }
                         else
                         {
-                            return new FlexListPropertyValue(this.TargetConnector.component._f2a3a_().designation, this.TargetConnector.component.ID);
+                            return new FlexListPropertyValue(this.TargetConnector.component.GetTopGroupParent().designation, this.TargetConnector.component.ID);
                         }
                     }
                     else
                     {
                         string subPropertyName = propertyName.Substring(FlexListAdapterBase.Properties.TargetComponent.Name.Length);
-                        FTComponentToFlexListAdapter refComponentAdapter = new FTComponentToFlexListAdapter(this.ParentProject, this.TargetConnector.component._f2a3a_());
+                        FTComponentToFlexListAdapter refComponentAdapter = new FTComponentToFlexListAdapter(this.ParentProject, this.TargetConnector.component.GetTopGroupParent());
                         return refComponentAdapter.GetPropertyValue(subPropertyName);
                     }
                 }

@@ -286,14 +286,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                         if(SourceConnector.component.Terminal != null)
                             return new FlexList.Base.FlexListPropertyValue(SourceConnector.component.Terminal._f2a83_, SourceConnector.component.ID);
                         else
-                            return new FlexList.Base.FlexListPropertyValue(SourceConnector.component._f2a3a_().designation, SourceConnector.component.ID);
+                            return new FlexList.Base.FlexListPropertyValue(SourceConnector.component.GetTopGroupParent().designation, SourceConnector.component.ID);
                     }
                     else
                     {
                         // For example a name of SourceComponent followed by an attribute name
                         // passes only the attribute part on.
                         string componentPropertyName = propertyName.Substring(Properties.SourceComponent.Name.Length);
-                        return new FTComponentToFlexListAdapter(ParentProject, SourceConnector.component._f2a3a_()).GetPropertyValue(componentPropertyName);
+                        return new FTComponentToFlexListAdapter(ParentProject, SourceConnector.component.GetTopGroupParent()).GetPropertyValue(componentPropertyName);
                     }
                 }
                 
@@ -304,12 +304,12 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                         if(TargetConnector.component.Terminal != null)
                             return new FlexList.Base.FlexListPropertyValue(TargetConnector.component.Terminal._f2a83_, TargetConnector.component.ID);
                         else
-                            return new FlexList.Base.FlexListPropertyValue(TargetConnector.component._f2a3a_().designation, TargetConnector.component.ID);
+                            return new FlexList.Base.FlexListPropertyValue(TargetConnector.component.GetTopGroupParent().designation, TargetConnector.component.ID);
                     }
                     else
                     {
                         string componentPropertyName = propertyName.Substring(Properties.TargetComponent.Name.Length);
-                        return new FTComponentToFlexListAdapter(ParentProject, TargetConnector.component._f2a3a_()).GetPropertyValue(componentPropertyName);
+                        return new FTComponentToFlexListAdapter(ParentProject, TargetConnector.component.GetTopGroupParent()).GetPropertyValue(componentPropertyName);
                     }
                 }
                 

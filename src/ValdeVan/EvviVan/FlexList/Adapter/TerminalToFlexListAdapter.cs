@@ -225,10 +225,10 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 						{
 							return new FlexListPropertyValue(ExternalConnector.component.Terminal._f2a83_, ExternalConnector.component.ID);
 						}
-						return new FlexListPropertyValue(ExternalConnector.component._f2a3a_().designation, ExternalConnector.component.ID);
+						return new FlexListPropertyValue(ExternalConnector.component.GetTopGroupParent().designation, ExternalConnector.component.ID);
 					}
 					string propertyName3 = propertyName.Substring(FlexListAdapterBase.Properties.ExternalComponent.Name.Length);
-					return new FTComponentToFlexListAdapter(ParentProject, ExternalConnector.component._f2a3a_()).GetPropertyValue(propertyName3);
+					return new FTComponentToFlexListAdapter(ParentProject, ExternalConnector.component.GetTopGroupParent()).GetPropertyValue(propertyName3);
 				}
 				if (propertyName.StartsWith(FlexListAdapterBase.Properties.ExternalConnector.Name, StringComparison.OrdinalIgnoreCase) && ExternalConnector != null && ExternalConnector.component != null)
 				{
@@ -253,10 +253,10 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 						{
 							return new FlexListPropertyValue(InternalConnector.component.Terminal._f2a83_, InternalConnector.component.ID);
 						}
-						return new FlexListPropertyValue(InternalConnector.component._f2a3a_().designation, InternalConnector.component.ID);
+						return new FlexListPropertyValue(InternalConnector.component.GetTopGroupParent().designation, InternalConnector.component.ID);
 					}
 					string propertyName5 = propertyName.Substring(FlexListAdapterBase.Properties.InternalComponent.Name.Length);
-					return new FTComponentToFlexListAdapter(ParentProject, InternalConnector.component._f2a3a_()).GetPropertyValue(propertyName5);
+					return new FTComponentToFlexListAdapter(ParentProject, InternalConnector.component.GetTopGroupParent()).GetPropertyValue(propertyName5);
 				}
 				if (propertyName.StartsWith(FlexListAdapterBase.Properties.InternalConnector.Name, StringComparison.OrdinalIgnoreCase) && InternalConnector != null && InternalConnector.component != null)
 				{
