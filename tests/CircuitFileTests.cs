@@ -184,10 +184,10 @@ namespace EvviVan.Tests
             Assert.Equal(40, circle.GraphProps.extent.Width, 6);
             Assert.Equal(40, circle.GraphProps.extent.Height, 6);
             // the page takes the drawing's size in mm, landscape as it is wider than high
-            Assert.Equal(FTUnitLength.Unit_mm, circ._f1b8e_.unit);
-            Assert.Equal(40, circ._f1b8e_._f25ff_, 6);
-            Assert.Equal(25, circ._f1b8e_._f1407_, 6);
-            Assert.True(circ._f1b8e_._f2600_);
+            Assert.Equal(FTUnitLength.Unit_mm, circ.PageFormat.unit);
+            Assert.Equal(40, circ.PageFormat._f25ff_, 6);
+            Assert.Equal(25, circ.PageFormat._f1407_, 6);
+            Assert.True(circ.PageFormat._f2600_);
         }
 
         [Fact]

@@ -576,7 +576,7 @@ namespace EvviVan.Tests
                 // Two steps as the sheet records them: snapshot, change, named step.
                 foreach (var step in new[] { "~ActionMoveObjects", "~ActionMoveConnectionLine" })
                 {
-                    circ._f21be_();
+                    circ.TakeUndoSnapshot();
                     circ.Components.Add(CircuitFileTests.DrawnCircuit(circ._f808_).Components[0]);
                     circ.AddUndoStep(step, true);
                 }

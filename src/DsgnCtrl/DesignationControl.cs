@@ -249,8 +249,8 @@ namespace DsgnCtrl
                     }
                 }
 
-                // _f215a_ runs afterwards only if _f2158_ returned false before the format lookup.
-                bool wasDocu = circ._f2158_();
+                // Unlock runs afterwards only if Lock returned false before the format lookup.
+                bool wasDocu = circ.Lock();
 
                 if (checkBoxInheritInstallation.Checked) textBoxInstallation.Text = fluidics_value;
                 if (checkBoxInheritCircuit.Checked) textBoxCircuit.Text = elec_value;
@@ -261,7 +261,7 @@ namespace DsgnCtrl
                 if (comboBoxDesignationSystem.SelectedIndex == 2) format = designationFormat.electric;
                 else if (comboBoxDesignationSystem.SelectedIndex == 3) format = designationFormat._f2616_;
 
-                if (!wasDocu) circ._f215a_();
+                if (!wasDocu) circ.Unlock();
 
                 textBoxInstallation.Enabled = !checkBoxInheritInstallation.Checked;
                 textBoxCircuit.Enabled = !checkBoxInheritCircuit.Checked;

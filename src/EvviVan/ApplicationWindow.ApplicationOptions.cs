@@ -105,17 +105,17 @@ namespace EvviVan
             }
 
             /// <summary>The snap mode made of the snap switches.</summary>
-            public FTCircuit._f2020_ _f112b_
+            public FTCircuit.SnapPointType _f112b_
             {
                 get
                 {
-                    FTCircuit._f2020_ mode = FTCircuit._f2020_.None;
-                    if (_f112c_) mode |= FTCircuit._f2020_.Grid;
-                    if (_f112d_) mode |= FTCircuit._f2020_.EndPoint;
-                    if (_f112e_) mode |= FTCircuit._f2020_.MidPoint;
-                    if (_f112f_) mode |= FTCircuit._f2020_.Center;
-                    if (_f1130_) mode |= FTCircuit._f2020_.Intersection;
-                    if (_f1131_) mode |= FTCircuit._f2020_.Connector;
+                    FTCircuit.SnapPointType mode = FTCircuit.SnapPointType.None;
+                    if (_f112c_) mode |= FTCircuit.SnapPointType.Grid;
+                    if (_f112d_) mode |= FTCircuit.SnapPointType.EndPoint;
+                    if (_f112e_) mode |= FTCircuit.SnapPointType.MidPoint;
+                    if (_f112f_) mode |= FTCircuit.SnapPointType.Center;
+                    if (_f1130_) mode |= FTCircuit.SnapPointType.Intersection;
+                    if (_f1131_) mode |= FTCircuit.SnapPointType.Connector;
                     return mode;
                 }
             }

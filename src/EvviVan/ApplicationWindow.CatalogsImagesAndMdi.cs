@@ -31,7 +31,7 @@ namespace EvviVan
 		/// Entry 0 is always the built-in table for lang; one more entry follows for each catalogue
 		/// that loads. Catalogues that throw are left out, so positions can shift.
 		/// </summary>
-		public GalriVia.FTFileIO._c1f0_[] _f1336_(string lang)
+		public GalriVia.FTFileIO.CatalogFile[] _f1336_(string lang)
 		{
 			if(SharedResources._f24ff_(SharedResources._f24f9_.CustomProductDataBase))
 			{
@@ -41,15 +41,15 @@ namespace EvviVan
 					if(!_f142c_(lang))
 						return(null);
 					var item0 = (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang];
-					List<GalriVia.FTFileIO._c1f0_> all_tables = new List<GalriVia.FTFileIO._c1f0_>(
+					List<GalriVia.FTFileIO.CatalogFile> all_tables = new List<GalriVia.FTFileIO.CatalogFile>(
 						_f11e5_.DataBaseFiles.Count + 1);
-					all_tables.Add(new GalriVia.FTFileIO._c1f0_(null, item0));
+					all_tables.Add(new GalriVia.FTFileIO.CatalogFile(null, item0));
 					foreach(string pdf_file in _f11e5_.DataBaseFiles)
 					{
 						try
 						{
 							plist = LoadCustomDb(pdf_file, null);
-							all_tables.Add(new GalriVia.FTFileIO._c1f0_(pdf_file, plist));
+							all_tables.Add(new GalriVia.FTFileIO.CatalogFile(pdf_file, plist));
 						}
 						catch
 						{
@@ -69,7 +69,7 @@ namespace EvviVan
 		/// the one matching selected_file are actually loaded; the others get a null list. index
 		/// returns the position of the match.
 		/// </summary>
-		public GalriVia.FTFileIO._c1f0_[] _f1336_(string selected_file, string lang, out int index)
+		public GalriVia.FTFileIO.CatalogFile[] _f1336_(string selected_file, string lang, out int index)
 		{
 			index = 0;
 			if(SharedResources._f24ff_(SharedResources._f24f9_.CustomProductDataBase))
@@ -82,9 +82,9 @@ namespace EvviVan
 					if(!_f142c_(lang))
 						return(null);
 					var item0 = (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang];
-					List<GalriVia.FTFileIO._c1f0_> all_tables = new List<GalriVia.FTFileIO._c1f0_>(
+					List<GalriVia.FTFileIO.CatalogFile> all_tables = new List<GalriVia.FTFileIO.CatalogFile>(
 						_f11e5_.DataBaseFiles.Count + 1);
-					all_tables.Add(new GalriVia.FTFileIO._c1f0_(null, item0));
+					all_tables.Add(new GalriVia.FTFileIO.CatalogFile(null, item0));
 					int ii = 1;
 					foreach(string pdf_file in _f11e5_.DataBaseFiles)
 					{
@@ -103,10 +103,10 @@ namespace EvviVan
 							if(do_it)
 							{
 								plist = LoadCustomDb(pdf_file, null);
-								all_tables.Add(new GalriVia.FTFileIO._c1f0_(pdf_file, plist));
+								all_tables.Add(new GalriVia.FTFileIO.CatalogFile(pdf_file, plist));
 							}
 							else
-								all_tables.Add(new GalriVia.FTFileIO._c1f0_(pdf_file, null));
+								all_tables.Add(new GalriVia.FTFileIO.CatalogFile(pdf_file, null));
 							// ii advances only when the step does not throw, so a failing
 							// catalogue shifts the positions of the ones after it.
 							++ii;
@@ -137,7 +137,7 @@ namespace EvviVan
 					string file_name = (string)((ToolStripMenuItem)(sender)).Tag;
 					string lang = ActiveSheet._f288_._f212a_(_f7d5_(ActiveSheet._f288_));
 					int init_index;
-					GalriVia.FTFileIO._c1f0_[] all_tables = _f1336_(file_name, lang, out init_index);
+					GalriVia.FTFileIO.CatalogFile[] all_tables = _f1336_(file_name, lang, out init_index);
 					if(all_tables != null)
 					{
 						FormInsertFromDKI filterPartsF = new FormInsertFromDKI(all_tables, init_index,

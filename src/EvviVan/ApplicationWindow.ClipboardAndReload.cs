@@ -25,7 +25,7 @@ namespace EvviVan
 			{
 				if (ActiveSheet != null && ActiveSheet._f288_ != null)
 				{
-					if (ActiveSheet._f288_._f201d_ || (ActiveSheet._f288_._f1b8e_._f2602_ & GalriVia._f25fd_.WBT_NOEDIT) != 0)
+					if (ActiveSheet._f288_._f201d_ || (ActiveSheet._f288_.PageFormat._f2602_ & GalriVia._f25fd_.WBT_NOEDIT) != 0)
 						return;
 					GalriVia.FTFileIO sfact = new GalriVia.FTFileIO(_f808_);
 					sfact._f2532_ = _f10a6_;
@@ -122,9 +122,9 @@ namespace EvviVan
 								image._f27b1_(tf, new PointD(-(comp.GraphProps.extent.Width / 2), -(comp.GraphProps.extent.Height / 2)), comp.GraphProps.extent, false);
 								comp.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { image }, 0);
 								comp.GraphProps.origin = new PointD(_f2ed_, _f2ed_);
-								// When _f2081_ is false, the pasted object goes onto layer
-								// _f2080_.
-								if (!ActiveSheet._f288_._f2081_) comp.GraphProps.layer = ActiveSheet._f288_._f2080_;
+								// When KeepOwnLayer is false, the pasted object goes onto layer
+								// ActiveLayer.
+								if (!ActiveSheet._f288_.KeepOwnLayer) comp.GraphProps.layer = ActiveSheet._f288_.ActiveLayer;
                                 comps = new FTCircuit.ComponentList<FTComponent>(1, ActiveSheet._f288_._f1dc5_);
                                 comps.Add(comp);
 							}
@@ -153,7 +153,7 @@ namespace EvviVan
 									image._f27b1_(tf, new PointD(-(comp.GraphProps.extent.Width / 2), -(comp.GraphProps.extent.Height / 2)), comp.GraphProps.extent, false);
                                     comp.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { image }, 0);
                                     comp.GraphProps.origin = new PointD(_f2ed_, _f2ed_);
-									if (!ActiveSheet._f288_._f2081_) comp.GraphProps.layer = ActiveSheet._f288_._f2080_;
+									if (!ActiveSheet._f288_.KeepOwnLayer) comp.GraphProps.layer = ActiveSheet._f288_.ActiveLayer;
 									comps = new FTCircuit.ComponentList<FTComponent>(1, ActiveSheet._f288_._f1dc5_);
                                     comps.Add(comp);
 								}
@@ -164,10 +164,10 @@ namespace EvviVan
 						// The option is read before any change, so the whole paste uses one
 						// placement mode.
 						bool use_orig_pos = SharedSettings._f111b_;
-						// _f21be_ runs before the components are changed. On success AddUndoStep
-						// follows with the action name, and on failure _f21f4_ runs instead.
+						// TakeUndoSnapshot runs before the components are changed. On success AddUndoStep
+						// follows with the action name, and on failure RestoreUndoSnapshot runs instead.
 						ActiveSheet._f544_(); 
-						ActiveSheet._f288_._f21be_();
+						ActiveSheet._f288_.TakeUndoSnapshot();
                         Point p;
 						p = System.Windows.Forms.Cursor.Position;
 						p = ActiveSheet.DrawPanel.PointToClient(p);
@@ -239,12 +239,12 @@ namespace EvviVan
 							}
 							else
 							{
-								ActiveSheet._f288_._f21f4_(); 
+								ActiveSheet._f288_.RestoreUndoSnapshot(); 
 							}
 						}
 						catch
 						{
-							ActiveSheet._f288_._f21f4_(); 
+							ActiveSheet._f288_.RestoreUndoSnapshot(); 
 						}
 					}
 					// Runs even when nothing was pasted, so the view and menus are always
@@ -265,7 +265,7 @@ namespace EvviVan
 		{
 			if (ActiveSheet != null && ActiveSheet._f288_ != null)
 			{
-				if(ActiveSheet._f288_._f201d_ || (ActiveSheet._f288_._f1b8e_._f2602_ & GalriVia._f25fd_.WBT_NOEDIT) != 0)
+				if(ActiveSheet._f288_._f201d_ || (ActiveSheet._f288_.PageFormat._f2602_ & GalriVia._f25fd_.WBT_NOEDIT) != 0)
 					return;
 				if (ActiveSheet._f2a0_ == CircuitWindow.ViewMode._e35_)
 				{
@@ -295,7 +295,7 @@ namespace EvviVan
 		/// </summary>
 		public void _f13ae_(FTCircuit circ)
 		{
-			if(circ._f201d_ || (circ._f1b8e_._f2602_ & GalriVia._f25fd_.WBT_NOEDIT) != 0)
+			if(circ._f201d_ || (circ.PageFormat._f2602_ & GalriVia._f25fd_.WBT_NOEDIT) != 0)
 				return;
 			FTCircuit.ComponentList<FTComponent> comps = new FTCircuit.ComponentList<FTComponent>();
 			comps = circ._f21d6_(true); 
@@ -624,8 +624,8 @@ namespace EvviVan
 							// Page division is copied only when the source has a non-default one
 							// and the target uses mode _ea9_. It is shifted by the new frame's
 							// top-left corner.
-							if (f_circ._f210f_ != null && !FTCompare._f2fbe_(f_circ._f210f_, new PageDivisionData()) && circ._f210f_._f25cb_ == GalriVia.PageDivisionData._f25ca_._ea9_)
-								circ._f2174_(f_circ._f210f_, -newframe.Left, -newframe.Top); 
+							if (f_circ.PageDivision != null && !FTCompare._f2fbe_(f_circ.PageDivision, new PageDivisionData()) && circ.PageDivision._f25cb_ == GalriVia.PageDivisionData._f25ca_._ea9_)
+								circ._f2174_(f_circ.PageDivision, -newframe.Left, -newframe.Top); 
 							circ.SetChangedFlag();
 							circ._f215d_ = true;
 							InvalidateAllViews(circ, false);
@@ -751,7 +751,7 @@ namespace EvviVan
 										FTCircuit en = _f13d3_(ref circ.file_name, out labels);
 										if (en != null)
 										{
-											circ._f21be_();
+											circ.TakeUndoSnapshot();
 											circ.AddUndoStep("~ActionReloadFile", false);
 											en._f213f_(circ);
 											upd = true;

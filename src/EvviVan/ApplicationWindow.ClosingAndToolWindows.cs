@@ -285,19 +285,19 @@ namespace EvviVan
                 // call on the circuit is made whenever the operation reports false or throws.
                 // Every arrange handler follows this same pattern.
                 ActiveSheet._f544_();
-                ActiveSheet._f288_._f21be_();
+                ActiveSheet._f288_.TakeUndoSnapshot();
                 try
                 {
                     // A false result means nothing was moved.
                     if (!ActiveSheet._f559_(type))
-                        ActiveSheet._f288_._f21f4_();
+                        ActiveSheet._f288_.RestoreUndoSnapshot();
                     CheckCurrentMenuCommands();
                 }
                 catch
                 {
                     // Called on any failure as well, so an aborted align leaves the circuit in the
                     // same condition as a no-op.
-                    ActiveSheet._f288_._f21f4_();
+                    ActiveSheet._f288_.RestoreUndoSnapshot();
                 }
             }
         }
@@ -336,18 +336,18 @@ namespace EvviVan
             if (ActiveSheet != null)
             {
                 ActiveSheet._f544_();
-                ActiveSheet._f288_._f21be_();
+                ActiveSheet._f288_.TakeUndoSnapshot();
                 try
                 {
                     // Same flow as AlignSelection, with three flags set to false, false, false;
                     // the variant below passes true as the second flag.
                     if (!ActiveSheet._f55a_(false, false, false))
-                        ActiveSheet._f288_._f21f4_();
+                        ActiveSheet._f288_.RestoreUndoSnapshot();
                     CheckCurrentMenuCommands();
                 }
                 catch
                 {
-                    ActiveSheet._f288_._f21f4_();
+                    ActiveSheet._f288_.RestoreUndoSnapshot();
                 }
             }
         }
@@ -357,17 +357,17 @@ namespace EvviVan
             if (ActiveSheet != null)
             {
                 ActiveSheet._f544_();
-                ActiveSheet._f288_._f21be_();
+                ActiveSheet._f288_.TakeUndoSnapshot();
                 try
                 {
                     // The compact arrangement takes a single flag, passed as false here.
                     if (!ActiveSheet._f55d_(false))
-                        ActiveSheet._f288_._f21f4_();
+                        ActiveSheet._f288_.RestoreUndoSnapshot();
                     CheckCurrentMenuCommands();
                 }
                 catch
                 {
-                    ActiveSheet._f288_._f21f4_();
+                    ActiveSheet._f288_.RestoreUndoSnapshot();
                 }
             }
         }
@@ -377,16 +377,16 @@ namespace EvviVan
             if (ActiveSheet != null)
             {
                 ActiveSheet._f544_();
-                ActiveSheet._f288_._f21be_();
+                ActiveSheet._f288_.TakeUndoSnapshot();
                 try
                 {
                     if (!ActiveSheet._f55a_(false, true, false))
-                        ActiveSheet._f288_._f21f4_();
+                        ActiveSheet._f288_.RestoreUndoSnapshot();
                     CheckCurrentMenuCommands();
                 }
                 catch
                 {
-                    ActiveSheet._f288_._f21f4_();
+                    ActiveSheet._f288_.RestoreUndoSnapshot();
                 }
             }
         }

@@ -21,7 +21,7 @@ namespace EvviVan
             _f15aa_ = false;
             if (ActiveSheet == null || ActiveSheet._f288_ == null) return;
             GalriVia._f2e83_ c = SharedSettings._f10f8_;
-            ActiveSheet._f288_._f2158_();
+            ActiveSheet._f288_.Lock();
             try
             {
                 GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> comps;
@@ -34,7 +34,7 @@ namespace EvviVan
                         DialogResult answer = MessageBox.Show(GalriVia.SharedResources.TransProg("~QuestionAssignPropertiesToSelectedObjects"), _f10a6_, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                         if (answer == DialogResult.Yes)
                         {
-                            ActiveSheet._f288_._f21be_(true);
+                            ActiveSheet._f288_.TakeUndoSnapshot(true);
                             foreach (GalriVia.FTComponent com in comps)
                                 if (com.objectType == GalriVia.FTObject.ObjectType._e138_ || com.objectType == GalriVia.FTObject.ObjectType._e135_ ||
                                     com.objectType == GalriVia.FTObject.ObjectType._e137_ || com.objectType == GalriVia.FTObject.ObjectType._e136_)
@@ -56,7 +56,7 @@ namespace EvviVan
             catch
             {
             }
-            ActiveSheet._f288_._f215a_();
+            ActiveSheet._f288_.Unlock();
             toolStripLineEnd.Invalidate();
             toolStripLineEnd.Invalidate();
             CheckCurrentMenuCommands();
@@ -231,7 +231,7 @@ namespace EvviVan
             {
                 //check whether we have to modify this to selected items
                 GalriVia.FTComponent.ComponentGraphics.ConnectorStyle style = SharedSettings._f10fa_;
-                ActiveSheet._f288_._f2158_();
+                ActiveSheet._f288_.Lock();
                 try
                 {
                     GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> comps;
@@ -243,7 +243,7 @@ namespace EvviVan
                             DialogResult answer = MessageBox.Show(GalriVia.SharedResources.TransProg("~QuestionAssignPropertiesToSelectedObjects"), _f10a6_, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                             if (answer == DialogResult.Yes)
                             {
-                                ActiveSheet._f288_._f21be_(true);
+                                ActiveSheet._f288_.TakeUndoSnapshot(true);
                                 foreach (GalriVia.FTComponent com in comps)
                                     com.GraphProps._f10fa_ = style;
                                 ActiveSheet._f288_.AddUndoStep("~ActionEditProperties", true);
@@ -256,7 +256,7 @@ namespace EvviVan
                 catch
                 {
                 }
-                ActiveSheet._f288_._f215a_();
+                ActiveSheet._f288_.Unlock();
             }
             catch
             {

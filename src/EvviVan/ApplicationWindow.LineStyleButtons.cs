@@ -143,7 +143,7 @@ namespace EvviVan
             GalriVia.LineStyle newValue = SharedSettings._f10f4_;
             // This call and the one after the catch always run as a pair around the work. An
             // exception inside the try is swallowed, so the closing call is still reached.
-            ActiveSheet._f288_._f2158_();
+            ActiveSheet._f288_.Lock();
             try
             {
                 GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> sel_comps;
@@ -163,7 +163,7 @@ namespace EvviVan
                             // This runs before any property is changed, and the action name is
                             // passed after all edits are done. The edits therefore sit between
                             // these two calls as one step.
-                            ActiveSheet._f288_._f21be_(true);
+                            ActiveSheet._f288_.TakeUndoSnapshot(true);
                             foreach (GalriVia.FTComponent l in sel_comps)
                                 if (l.objectType == GalriVia.FTObject.ObjectType._e138_
                                         || l.objectType == GalriVia.FTObject.ObjectType._e135_
@@ -193,7 +193,7 @@ namespace EvviVan
                     }
             }
             catch { }
-            ActiveSheet._f288_._f215a_();
+            ActiveSheet._f288_.Unlock();
             toolStripPenStyle.Invalidate();
             CheckCurrentMenuCommands();
         }
@@ -332,7 +332,7 @@ namespace EvviVan
             _f15aa_ = false;
             if (ActiveSheet == null || ActiveSheet._f288_ == null) return;
             Color newValue = SharedSettings._f10f5_;
-            ActiveSheet._f288_._f2158_();
+            ActiveSheet._f288_.Lock();
             try
             {
                 GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> sel_comps;
@@ -345,7 +345,7 @@ namespace EvviVan
                             MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                         if (Result == DialogResult.Yes)
                         {
-                            ActiveSheet._f288_._f21be_(true);
+                            ActiveSheet._f288_.TakeUndoSnapshot(true);
                             foreach (GalriVia.FTComponent l in sel_comps)
                                 if (l.objectType == GalriVia.FTObject.ObjectType._e138_
                                         || l.objectType == GalriVia.FTObject.ObjectType._e135_
@@ -372,7 +372,7 @@ namespace EvviVan
                     }
             }
             catch { }
-            ActiveSheet._f288_._f215a_();
+            ActiveSheet._f288_.Unlock();
             toolStripPenColor.Invalidate();
             CheckCurrentMenuCommands();
         }
@@ -531,7 +531,7 @@ namespace EvviVan
             _f15aa_ = false;
             if (ActiveSheet == null || ActiveSheet._f288_ == null) return;
             GalriVia._f2e83_ newValue = SharedSettings._f10f9_;
-            ActiveSheet._f288_._f2158_();
+            ActiveSheet._f288_.Lock();
             try
             {
                 GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> sel_comps;
@@ -544,7 +544,7 @@ namespace EvviVan
                             MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                         if (Result == DialogResult.Yes)
                         {
-                            ActiveSheet._f288_._f21be_(true);
+                            ActiveSheet._f288_.TakeUndoSnapshot(true);
                             foreach (GalriVia.FTComponent l in sel_comps)
                                 if (l.objectType == GalriVia.FTObject.ObjectType._e138_
                                         || l.objectType == GalriVia.FTObject.ObjectType._e135_
@@ -570,7 +570,7 @@ namespace EvviVan
                     }
             }
             catch { }
-            ActiveSheet._f288_._f215a_();
+            ActiveSheet._f288_.Unlock();
             toolStripLineEnd.Invalidate();
             CheckCurrentMenuCommands();
         }

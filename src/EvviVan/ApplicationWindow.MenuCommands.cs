@@ -345,14 +345,14 @@ namespace EvviVan
             try
             {
                 ActiveSheet._f544_();
-                ActiveSheet._f288_._f21be_();
+                ActiveSheet._f288_.TakeUndoSnapshot();
                 if (!ActiveSheet._f55a_(false, variant, false))
-                    ActiveSheet._f288_._f21f4_();
+                    ActiveSheet._f288_.RestoreUndoSnapshot();
                 CheckCurrentMenuCommands();
             }
             catch
             {
-                ActiveSheet._f288_._f21f4_();
+                ActiveSheet._f288_.RestoreUndoSnapshot();
             }
         }
 
@@ -836,9 +836,9 @@ namespace EvviVan
             if (ActiveSheet == null || ActiveSheet._f288_ == null) return;
             int a = Array.IndexOf(new object[] { MenuItemPaperSizeA0, MenuItemPaperSizeA1, MenuItemPaperSizeA2, MenuItemPaperSizeA3, MenuItemPaperSizeA4 }, sender);
             double[] sizes = { 841.0, 1189.0, 594.0, 841.0, 420.0, 594.0, 297.0, 420.0, 210.0, 297.0 };
-            ActiveSheet._f288_._f1b8e_._f1407_ = sizes[2 * a];
-            ActiveSheet._f288_._f1b8e_._f25ff_ = sizes[2 * a + 1];
-            ActiveSheet._f288_._f1b8e_.unit = FTUnitLength.Unit_mm;
+            ActiveSheet._f288_.PageFormat._f1407_ = sizes[2 * a];
+            ActiveSheet._f288_.PageFormat._f25ff_ = sizes[2 * a + 1];
+            ActiveSheet._f288_.PageFormat.unit = FTUnitLength.Unit_mm;
             ActiveSheet._f288_.SetChangedFlag();
             InvalidateAllViews(ActiveSheet._f288_, false);
             CheckCurrentMenuCommands();
@@ -868,7 +868,7 @@ namespace EvviVan
         private void MenuItemConnectAutomatically_Click(object sender, EventArgs e)
         {
             if (ActiveSheet == null || ActiveSheet._f288_ == null) return;
-            ActiveSheet._f288_._f21be_();
+            ActiveSheet._f288_.TakeUndoSnapshot();
             if (ActiveSheet._f4ef_())
             {
                 ActiveSheet._f288_.AddUndoStep("~ActionDrawConnectionLine", true);
@@ -876,7 +876,7 @@ namespace EvviVan
                 ActiveSheet.InvalidateAllViews(false);
             }
             else
-                ActiveSheet._f288_._f21f4_();
+                ActiveSheet._f288_.RestoreUndoSnapshot();
             CheckCurrentMenuCommands();
         }
 

@@ -536,7 +536,7 @@ namespace EvviVan
                         ImportDXFDlg ImportDlg = new ImportDXFDlg(circ, dxf_import, _f808_, 4.0);
                         if (ImportDlg.ShowDialog(this) == DialogResult.OK)
                         {
-                            _s1f_ bkImage = circ._f1b8e_;
+                            _s1f_ bkImage = circ.PageFormat;
                             // A second import runs only when the options differ from the first one
                             // (scale 1, flags true/true/false). A scale of 1.005 is within 0.01 of
                             // 1, so it does not trigger one. A scale of 1.5 re-imports at 4.0 *
@@ -550,7 +550,7 @@ namespace EvviVan
                                 if (circ != null)
                                 {
                                     circ.file_name = file_name;
-                                    circ._f1b8e_ = bkImage;
+                                    circ.PageFormat = bkImage;
                                 }
                                 else return null;
                             }

@@ -145,7 +145,7 @@ namespace EvviVan
             /// The snap_to_* properties below read and write single bits of this mask, so it is the
             /// only stored state for snapping. Grid and Connector are on by default.
             /// </summary>
-            public GalriVia.FTCircuit._f2020_ default_gfx_ctrl_points = GalriVia.FTCircuit._f2020_.Grid | GalriVia.FTCircuit._f2020_.Connector;
+            public GalriVia.FTCircuit.SnapPointType default_gfx_ctrl_points = GalriVia.FTCircuit.SnapPointType.Grid | GalriVia.FTCircuit.SnapPointType.Connector;
 
             /// <summary>
             /// Setting true ORs the bit in and setting false clears it with AND-NOT; other bits are
@@ -153,73 +153,73 @@ namespace EvviVan
             /// </summary>
             public bool snap_to_grid
             {
-                get { return (default_gfx_ctrl_points & GalriVia.FTCircuit._f2020_.Grid) != 0; }
+                get { return (default_gfx_ctrl_points & GalriVia.FTCircuit.SnapPointType.Grid) != 0; }
                 set
                 {
                     if (value)
-                        default_gfx_ctrl_points |= GalriVia.FTCircuit._f2020_.Grid;
+                        default_gfx_ctrl_points |= GalriVia.FTCircuit.SnapPointType.Grid;
                     else
-                        default_gfx_ctrl_points &= ~GalriVia.FTCircuit._f2020_.Grid;
+                        default_gfx_ctrl_points &= ~GalriVia.FTCircuit.SnapPointType.Grid;
                 }
             }
 
             public bool snap_to_end_point
             {
-                get { return (default_gfx_ctrl_points & GalriVia.FTCircuit._f2020_.EndPoint) != 0; }
+                get { return (default_gfx_ctrl_points & GalriVia.FTCircuit.SnapPointType.EndPoint) != 0; }
                 set
                 {
                     if (value)
-                        default_gfx_ctrl_points |= GalriVia.FTCircuit._f2020_.EndPoint;
+                        default_gfx_ctrl_points |= GalriVia.FTCircuit.SnapPointType.EndPoint;
                     else
-                        default_gfx_ctrl_points &= ~GalriVia.FTCircuit._f2020_.EndPoint;
+                        default_gfx_ctrl_points &= ~GalriVia.FTCircuit.SnapPointType.EndPoint;
                 }
             }
 
             public bool snap_to_mid_point
             {
-                get { return (default_gfx_ctrl_points & GalriVia.FTCircuit._f2020_.MidPoint) != 0; }
+                get { return (default_gfx_ctrl_points & GalriVia.FTCircuit.SnapPointType.MidPoint) != 0; }
                 set
                 {
                     if (value)
-                        default_gfx_ctrl_points |= GalriVia.FTCircuit._f2020_.MidPoint;
+                        default_gfx_ctrl_points |= GalriVia.FTCircuit.SnapPointType.MidPoint;
                     else
-                        default_gfx_ctrl_points &= ~GalriVia.FTCircuit._f2020_.MidPoint;
+                        default_gfx_ctrl_points &= ~GalriVia.FTCircuit.SnapPointType.MidPoint;
                 }
             }
 
             public bool snap_to_center
             {
-                get { return (default_gfx_ctrl_points & GalriVia.FTCircuit._f2020_.Center) != 0; }
+                get { return (default_gfx_ctrl_points & GalriVia.FTCircuit.SnapPointType.Center) != 0; }
                 set
                 {
                     if (value)
-                        default_gfx_ctrl_points |= GalriVia.FTCircuit._f2020_.Center;
+                        default_gfx_ctrl_points |= GalriVia.FTCircuit.SnapPointType.Center;
                     else
-                        default_gfx_ctrl_points &= ~GalriVia.FTCircuit._f2020_.Center;
+                        default_gfx_ctrl_points &= ~GalriVia.FTCircuit.SnapPointType.Center;
                 }
             }
 
             public bool snap_to_intersection
             {
-                get { return (default_gfx_ctrl_points & GalriVia.FTCircuit._f2020_.Intersection) != 0; }
+                get { return (default_gfx_ctrl_points & GalriVia.FTCircuit.SnapPointType.Intersection) != 0; }
                 set
                 {
                     if (value)
-                        default_gfx_ctrl_points |= GalriVia.FTCircuit._f2020_.Intersection;
+                        default_gfx_ctrl_points |= GalriVia.FTCircuit.SnapPointType.Intersection;
                     else
-                        default_gfx_ctrl_points &= ~GalriVia.FTCircuit._f2020_.Intersection;
+                        default_gfx_ctrl_points &= ~GalriVia.FTCircuit.SnapPointType.Intersection;
                 }
             }
 
             public bool snap_to_connector
             {
-                get { return (default_gfx_ctrl_points & GalriVia.FTCircuit._f2020_.Connector) != 0; }
+                get { return (default_gfx_ctrl_points & GalriVia.FTCircuit.SnapPointType.Connector) != 0; }
                 set
                 {
                     if (value)
-                        default_gfx_ctrl_points |= GalriVia.FTCircuit._f2020_.Connector;
+                        default_gfx_ctrl_points |= GalriVia.FTCircuit.SnapPointType.Connector;
                     else
-                        default_gfx_ctrl_points &= ~GalriVia.FTCircuit._f2020_.Connector;
+                        default_gfx_ctrl_points &= ~GalriVia.FTCircuit.SnapPointType.Connector;
                 }
             }
 

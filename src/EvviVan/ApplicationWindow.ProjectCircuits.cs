@@ -393,7 +393,7 @@ namespace EvviVan
                     FTProject prj = _f7d5_(circ);
                     // The snapshot is taken before the dialog so edits can be undone as one step
                     // or discarded on cancel.
-                    circ._f21be_(true);
+                    circ.TakeUndoSnapshot(true);
                     string file_name = circ.file_name;
                     string settings1 = circ._f667_;
                     string settings2 = circ._f669_;
@@ -409,8 +409,8 @@ namespace EvviVan
                     string reportsLabel = (t != null) ? t.source_file : null;
                     database = new ManageDataBase.ManageDataBaseDialog(_f808_, _f11e5_, new ManageDataBase.ManageDataBaseDialog.GetLastPathDelegate(this.GetInitialDirectory), new ManageDataBase.ManageDataBaseDialog.SetLastPathDelegate(this.RememberLastFile), new ManageDataBase.ManageDataBaseDialog.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase.ManageDataBaseDialog.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase.ManageDataBaseDialog.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                     double dcOperatingPointResults = circ._f1dc5_;
-                    PageDivisionData._f25ca_ oldDivisionMode = circ._f210f_._f25cb_;
-                    string str6 = circ._f210f_.ToString();
+                    PageDivisionData._f25ca_ oldDivisionMode = circ.PageDivision._f25cb_;
+                    string str6 = circ.PageDivision.ToString();
                     FTTreeNode treeNode = (prj != null) && (prj._f3290_ != null) ? prj._f3290_._f18f1_(circ) : null;
                     CircuitSettingsDialog dialog = new CircuitSettingsDialog(circ, treeNode, prj, _f808_, this, activated_tab, selected_attrib, _f80c_, this._f11e5_._f11e2_.ToArray(), database);
                     if (dialog.ShowDialog(ParentDlg) == DialogResult.OK)
@@ -424,7 +424,7 @@ namespace EvviVan
                         // dropped instead of recorded.
                         if (FTCompare._f2c3b_(dcOperatingPointResults, circ._f1dc5_) && !flag2)
                         {
-                            circ._f21f4_();
+                            circ.RestoreUndoSnapshot();
                         }
                         else
                         {
@@ -435,7 +435,7 @@ namespace EvviVan
                             }
                         }
                         circ._f215d_ = true;
-                        if (circ._f210f_.ToString() != str6)
+                        if (circ.PageDivision.ToString() != str6)
                         {
                             circ._f2115_ = true;
                         }
@@ -465,7 +465,7 @@ namespace EvviVan
                         // The frame is rebuilt when the dialog forces it, when the frame file path
                         // changed (compared case-insensitively, so null or deleted paths count as
                         // changed), or when a non-default division mode was changed.
-                        if ((dialog._f1e62_ || (oldFrameFile == null)) || (!oldFrameFile.Equals(path, StringComparison.InvariantCultureIgnoreCase) || ((circ._f210f_._f25cb_ != default(PageDivisionData._f25ca_)) && (oldDivisionMode != circ._f210f_._f25cb_))))
+                        if ((dialog._f1e62_ || (oldFrameFile == null)) || (!oldFrameFile.Equals(path, StringComparison.InvariantCultureIgnoreCase) || ((circ.PageDivision._f25cb_ != default(PageDivisionData._f25ca_)) && (oldDivisionMode != circ.PageDivision._f25cb_))))
                         {
                             FTFileIO loader = new FTFileIO(_f808_);
                             loader._f3709_ = true;
@@ -519,26 +519,26 @@ namespace EvviVan
                                         circ.Components.Remove(component3);
                                         circ.Components.Add(drawFrameComponent.Clone(true, true, true));
                                     }
-                                    if ((frameCirc._f210f_ != null) && !FTCompare._f2fbe_(frameCirc._f210f_, new PageDivisionData()))
+                                    if ((frameCirc.PageDivision != null) && !FTCompare._f2fbe_(frameCirc.PageDivision, new PageDivisionData()))
                                     {
                                         // When the new frame carries its own page division that
                                         // differs from the page's, the user is asked whether to
                                         // switch to the frame's division; declining keeps the
                                         // page's division and only marks the page changed.
-                                        if (dialog._f1e62_ && (circ._f210f_._f25cb_ != PageDivisionData._f25ca_._ea9_))
+                                        if (dialog._f1e62_ && (circ.PageDivision._f25cb_ != PageDivisionData._f25ca_._ea9_))
                                         {
                                             FTCircuit circuit4 = new FTCircuit((ComponentLibrary) null);
                                             // The frame division is shifted by the negative frame
                                             // origin so it lines up with the page coordinates
                                             // before it is compared as text with the page's
                                             // division.
-                                            circuit4._f2174_(frameCirc._f210f_, -ofd.Left, -ofd.Top);
-                                            if (circuit4._f210f_.ToString() != circ._f210f_.ToString())
+                                            circuit4._f2174_(frameCirc.PageDivision, -ofd.Left, -ofd.Top);
+                                            if (circuit4.PageDivision.ToString() != circ.PageDivision.ToString())
                                             {
                                                 PageDivisionDialog confirmDialog = new PageDivisionDialog(_f10a6_);
                                                 if ((confirmDialog.ShowDialog() == DialogResult.OK) && confirmDialog.TakeOverFrameDivision)
                                                 {
-                                                    circ._f210f_._f25cb_ = PageDivisionData._f25ca_._ea9_;
+                                                    circ.PageDivision._f25cb_ = PageDivisionData._f25ca_._ea9_;
                                                 }
                                                 else
                                                 {
@@ -547,9 +547,9 @@ namespace EvviVan
                                                 }
                                             }
                                         }
-                                        if (circ._f210f_._f25cb_ == PageDivisionData._f25ca_._ea9_)
+                                        if (circ.PageDivision._f25cb_ == PageDivisionData._f25ca_._ea9_)
                                         {
-                                            circ._f2174_(frameCirc._f210f_, -ofd.Left, -ofd.Top);
+                                            circ._f2174_(frameCirc.PageDivision, -ofd.Left, -ofd.Top);
                                         }
                                     }
                                 }
@@ -562,7 +562,7 @@ namespace EvviVan
                                     {
                                         circ._f2161_(0);
                                     }
-                                    else if (circ._f1b8e_._f2601_)
+                                    else if (circ.PageFormat._f2601_)
                                     {
                                         circ._f2170_();
                                     }
@@ -630,7 +630,7 @@ namespace EvviVan
                     else
                     {
                         // On cancel the snapshot started before the dialog is discarded.
-                        circ._f21f4_();
+                        circ.RestoreUndoSnapshot();
                     }
                 }
             }
@@ -691,18 +691,18 @@ namespace EvviVan
             List<string> columns = null;
             if (pl_obj != null)
             {
-                columns = pl_obj.GraphProps.text_box.PartsListSettings._f20d9_;
+                columns = pl_obj.GraphProps.text_box.PartsListSettings.SelectedAttributes;
                 if (columns == null)
                 {
-                    columns = pl_obj.GraphProps.text_box.PartsListSettings._f20d9_ = new List<string>();
+                    columns = pl_obj.GraphProps.text_box.PartsListSettings.SelectedAttributes = new List<string>();
                 }
             }
             else
             {
-                columns = ref_circ.PartsListSettings._f20d9_;
+                columns = ref_circ.PartsListSettings.SelectedAttributes;
                 if (columns == null)
                 {
-                    columns = ref_circ.PartsListSettings._f20d9_ = new List<string>();
+                    columns = ref_circ.PartsListSettings.SelectedAttributes = new List<string>();
                 }
             }
             // These columns are always added when missing, so a list without chosen columns still
@@ -782,7 +782,7 @@ namespace EvviVan
                         ref_circ._f215d_ = true;
                         if (partsListObject != null)
                         {
-                            ref_circ._f21be_(true);
+                            ref_circ.TakeUndoSnapshot(true);
                             ref_circ.AddUndoStep("~ActionEditPartsList", true);
                         }
                         else if (dialog._f1b19_ != ref_circ._f110c_)
@@ -799,15 +799,15 @@ namespace EvviVan
                         settings._f209f_();
                         if (dialog._f1b3d_.Checked)
                         {
-                            settings._f209c_ = FTCircuit._c100_._f209b_._ea1_;
+                            settings.CircuitSelection = FTCircuit._c100_.CircuitSelectionType.AllCircuits;
                         }
                         else if (dialog._f1b3c_.Checked)
                         {
-                            settings._f209c_ = FTCircuit._c100_._f209b_._ea0_;
+                            settings.CircuitSelection = FTCircuit._c100_.CircuitSelectionType.CurrentCircuit;
                         }
                         else
                         {
-                            settings._f209c_ = FTCircuit._c100_._f209b_._ea2_;
+                            settings.CircuitSelection = FTCircuit._c100_.CircuitSelectionType.SelectedCircuits;
                         }
 
                         if (dialog._f1b42_.Checked)
@@ -820,9 +820,9 @@ namespace EvviVan
                         }
 
                         settings.user_attribs_override_catalog_data = dialog.user_attribs_override_catalog_data;
-                        settings._f209d_ = dialog._f1b0f_;
+                        settings.SelectedCircuitIds = dialog._f1b0f_;
                         settings._f209e_ = dialog._f1b10_;
-                        settings._f20d9_ = dialog._f1b11_;
+                        settings.SelectedAttributes = dialog._f1b11_;
                         settings.font_name = dialog.font_name;
                         settings._fadd_ = dialog._fadd_;
                         settings._fade_ = dialog._fade_;
@@ -965,7 +965,7 @@ namespace EvviVan
                         // A parts-list page is an ordinary new page switched to parts-list type
                         // before its properties dialog opens.
                         circ._f210d_ = FTCircuit._f210c_._ea6_;
-                        circ.PartsListSettings._f209c_ = FTCircuit._c100_._f209b_._ea1_;
+                        circ.PartsListSettings.CircuitSelection = FTCircuit._c100_.CircuitSelectionType.AllCircuits;
                         circ._f211a_ = node._f211a_;
                         circ._f1dc5_ = node._f1dc5_;
                         if (ActiveSheet != null)

@@ -22,7 +22,7 @@ namespace EvviVan
        // The undo step is opened before the rotation so the whole change can be committed or
        // rolled back together.
        ActiveSheet._f544_();
-       ActiveSheet._f288_. _f21be_();
+       ActiveSheet._f288_. TakeUndoSnapshot();
        try
        {
            if (ActiveSheet.RotateSelection(angle))
@@ -32,10 +32,10 @@ namespace EvviVan
                ActiveSheet.InvalidateAllViews(false);
            }
            else
-               ActiveSheet._f288_._f21f4_();
+               ActiveSheet._f288_.RestoreUndoSnapshot();
            CheckCurrentMenuCommands();
        }
-       catch (Exception) { ActiveSheet._f288_._f21f4_(); }
+       catch (Exception) { ActiveSheet._f288_.RestoreUndoSnapshot(); }
    }
         }
 
@@ -330,11 +330,11 @@ namespace EvviVan
                     this.Update();
                     // The in-memory list for the language comes first, followed by one file-backed
                     // entry for each extra database path.
-                    List<GalriVia.FTFileIO._c1f0_> db_lists
-                        = new List<GalriVia.FTFileIO._c1f0_>(_f11e5_.DataBaseFiles.Count + 1);
-                    db_lists.Add(new GalriVia.FTFileIO._c1f0_(null, (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang]));
+                    List<GalriVia.FTFileIO.CatalogFile> db_lists
+                        = new List<GalriVia.FTFileIO.CatalogFile>(_f11e5_.DataBaseFiles.Count + 1);
+                    db_lists.Add(new GalriVia.FTFileIO.CatalogFile(null, (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang]));
                     foreach (string path in _f11e5_.DataBaseFiles)
-                        db_lists.Add(new GalriVia.FTFileIO._c1f0_(path, null));
+                        db_lists.Add(new GalriVia.FTFileIO.CatalogFile(path, null));
                     FormInsertFromDKI box = new FormInsertFromDKI(db_lists.ToArray(), 0, sym_name, -1, null, null, ComponentLibraryWindow,
                         lang, this, null, ActiveSheet._f288_);
                     if (box.ShowDialog() == DialogResult.OK && box.res_list.Count > 0)
@@ -349,7 +349,7 @@ namespace EvviVan
 
         private void _f1499_(string lang, List<GalriVia.FTFileIO.CatalogArticle> res_list)
         {
-            ActiveSheet._f288_._f21be_();
+            ActiveSheet._f288_.TakeUndoSnapshot();
             ActiveSheet._f3fb_();
 
             // The cursor's screen position is converted to draw-panel coordinates, then divided by
@@ -563,8 +563,8 @@ namespace EvviVan
                                 if (comp.GraphProps.extent.Height > max_height)
                                     max_height = comp.GraphProps.extent.Height;
                                 comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                                if (ActiveSheet._f288_._f2081_ == false)
-                                    comp.GraphProps.layer = ActiveSheet._f288_._f2080_;
+                                if (ActiveSheet._f288_.KeepOwnLayer == false)
+                                    comp.GraphProps.layer = ActiveSheet._f288_.ActiveLayer;
 
                                 // Only the first ordinary top-level component in the inserted
                                 // group receives the database attributes and the ident text.
@@ -603,7 +603,7 @@ namespace EvviVan
                                             text_comps_tmp,
                                             comp,
                                             SharedSettings._f1189_,
-                                            ActiveSheet._f288_._f2081_ ? comp.GraphProps.layer : ActiveSheet._f288_._f2080_,
+                                            ActiveSheet._f288_.KeepOwnLayer ? comp.GraphProps.layer : ActiveSheet._f288_.ActiveLayer,
                                             attr_type);
                                         if (!SharedSettings._f10f1_ && db_insert)
                                         {
@@ -748,7 +748,7 @@ namespace EvviVan
                             _f14df_(ref max_width, ref max_height,
                                 text_comps, all_comps[0],
                                 SharedSettings._f1189_,
-                                ActiveSheet._f288_._f2081_ ? all_comps[0].GraphProps.layer : ActiveSheet._f288_._f2080_,
+                                ActiveSheet._f288_.KeepOwnLayer ? all_comps[0].GraphProps.layer : ActiveSheet._f288_.ActiveLayer,
                                 attr_type);
                         }
                 }
@@ -793,17 +793,17 @@ namespace EvviVan
         }
 
 
-        public List<FTFileIO._c1f0_> GetDKIDBLists(string lang)
+        public List<FTFileIO.CatalogFile> GetDKIDBLists(string lang)
         {
             if (!_f142c_(lang))
                 return null;
             List<GalriVia.FTFileIO.CatalogArticle> db_list = (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang];
 
-            List<FTFileIO._c1f0_> list
-                = new List<FTFileIO._c1f0_>(_f11e5_.DataBaseFiles.Count + 1);
-            list.Add(new FTFileIO._c1f0_(null, db_list));
+            List<FTFileIO.CatalogFile> list
+                = new List<FTFileIO.CatalogFile>(_f11e5_.DataBaseFiles.Count + 1);
+            list.Add(new FTFileIO.CatalogFile(null, db_list));
             foreach (string path in _f11e5_.DataBaseFiles)
-                list.Add(new FTFileIO._c1f0_(path, null));
+                list.Add(new FTFileIO.CatalogFile(path, null));
 
             return list;
         }
@@ -885,7 +885,7 @@ namespace EvviVan
                         FTCircuit circuit = box.result;
                         if (circuit.Components.Count > 0)
                         {
-                            ActiveSheet._f288_._f21be_();
+                            ActiveSheet._f288_.TakeUndoSnapshot();
                             ActiveSheet._f3fb_();
 
                             Point current_point = Cursor.Position;
@@ -923,8 +923,8 @@ namespace EvviVan
                                 if (comp.GraphProps.extent.Height > max_height)
                                     max_height = comp.GraphProps.extent.Height;
                                 comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                                if (ActiveSheet._f288_._f2081_ == false)
-                                    comp.GraphProps.layer = ActiveSheet._f288_._f2080_;
+                                if (ActiveSheet._f288_.KeepOwnLayer == false)
+                                    comp.GraphProps.layer = ActiveSheet._f288_.ActiveLayer;
                             }
                             _f14a6_(inserted_comps);
                             ActiveSheet._f288_._f21c8_(inserted_comps, true,

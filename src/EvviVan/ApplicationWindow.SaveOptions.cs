@@ -414,7 +414,7 @@ public partial class ApplicationWindow : System.Windows.Forms.Form {
     public string _f124b_ = null;
     public string _f124c_ = null;
     public GalriVia.FTCircuit._s11_ _f124d_;
-    public GalriVia.FTCircuit._cf0_[] Layers = null;
+    public GalriVia.FTCircuit.DrawingLayer[] Layers = null;
     public bool _f124e_ = false;
     public bool _f11ab_ = false;
     public bool _f11ac_ = false;
@@ -702,7 +702,7 @@ public partial class ApplicationWindow : System.Windows.Forms.Form {
           // After four count digits the rest is the name, minus one trailing byte. hex must hold
           // at least 10 characters, or GetString throws and -1 is returned.
           string pname = System.Text.Encoding.Default.GetString(mes, 4, hex.Length / 2 - 4 - 1);
-          GalriVia.FTFileIO._f34f7_[current_lic_index] = pname;
+          GalriVia.FTFileIO.TagNames[current_lic_index] = pname;
           
           // The four digit bytes form a number, and 2000 minus it is returned.
           int val = (mes[0] - '0') * 1000 + (mes[1] - '0') * 100 + (mes[2] - '0') * MaxLRUItems + (mes[3] - '0');

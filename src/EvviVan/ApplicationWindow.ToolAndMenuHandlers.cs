@@ -103,9 +103,9 @@ namespace EvviVan
 				FTComponent tsew = null;
 				bool created = false;
 				// Both calls come before any change. Every path that reaches the dialog ends with
-				// _f215a_, either after AddUndoStep records the action or after _f21f4_ discards it.
-				circ._f2158_();
-				circ._f21be_();
+				// Unlock, either after AddUndoStep records the action or after RestoreUndoSnapshot discards it.
+				circ.Lock();
+				circ.TakeUndoSnapshot();
 
 				tsew = new FTComponent( GalriVia.FTObject.ObjectType.TerminalStrip );
 				tsew.TerminalStrip = new FTComponent._c13b_();
@@ -210,9 +210,9 @@ namespace EvviVan
 					created = true;
 				}
 				else
-					circ._f21f4_();
+					circ.RestoreUndoSnapshot();
 
-				circ._f215a_();
+				circ.Unlock();
 
 				if( created )
 					return( tsew );
@@ -251,8 +251,8 @@ namespace EvviVan
 				FTProject main_prj = _f7d5_( circ );
 				FTComponent cbew = null;
 				bool created = false;
-				circ._f2158_();
-				circ._f21be_();
+				circ.Lock();
+				circ.TakeUndoSnapshot();
 
 				cbew = new FTComponent( GalriVia.FTObject.ObjectType._e139_ );
 				cbew._e139_ = new FTComponent._c140_();
@@ -342,9 +342,9 @@ namespace EvviVan
 					created = true;
 				}
 				else
-					circ._f21f4_();
+					circ.RestoreUndoSnapshot();
 
-				circ._f215a_();
+				circ.Unlock();
 
 				if( created )
 					return( cbew );
@@ -529,17 +529,17 @@ namespace EvviVan
 					else if( sender is ToolStripMenuItem && SelectionMenuItemAssignment.ContainsKey(( ToolStripMenuItem )sender ))
 					{
 						ToolStripMenuItem smi = ( ToolStripMenuItem )sender;
-                        FTCircuit._f2021_ fs = SelectionMenuItemAssignment[ smi ];
+                        FTCircuit.ObjectTypeFilter fs = SelectionMenuItemAssignment[ smi ];
 
 						// Toggling "All" sets every mapped filter item to the same state and
 						// applies All or None.
-						if( fs == FTCircuit._f2021_.All )
+						if( fs == FTCircuit.ObjectTypeFilter.All )
 						{
 							smi.Checked = !smi.Checked;
 							if( smi.Checked )
-								SetTypeFilter( FTCircuit._f2021_.All );
+								SetTypeFilter( FTCircuit.ObjectTypeFilter.All );
 							else
-								SetTypeFilter( FTCircuit._f2021_.None );
+								SetTypeFilter( FTCircuit.ObjectTypeFilter.None );
 
 							foreach( ToolStripItem tsi in _f10ae_.DropDownItems )
 							{
@@ -569,7 +569,7 @@ namespace EvviVan
 							}
 							_f10b0_.Checked = all;
 							if( all )
-								SetTypeFilter( FTCircuit._f2021_.All );
+								SetTypeFilter( FTCircuit.ObjectTypeFilter.All );
 						}
 					}
 					if( ActiveSheet != null )

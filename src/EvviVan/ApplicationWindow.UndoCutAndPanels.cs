@@ -166,7 +166,7 @@ namespace EvviVan
 										if (!names_changed)
 										{
 											if (wp._f124b_ != null)
-												circ._f2144_(wp._f124a_._f500_, wp._f124b_, wp._f124c_, wp._f124a_._f1381_);
+												circ._f2144_(wp._f124a_.UndoLevel, wp._f124b_, wp._f124c_, wp._f124a_._f1381_);
 
 											_f1236_(circ);
 											if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.ObjectBrowser))
@@ -262,7 +262,7 @@ namespace EvviVan
 				if (action == UndoRedoAction.Undo && level >= 0 ||
 						action == UndoRedoAction.Redo && level < circ._f213e_)
 				{
-					circ._f2158_();
+					circ.Lock();
 					
 					FTProject prjc = null;
 					FTTreeNode trprj = null;
@@ -295,7 +295,7 @@ namespace EvviVan
 							catch { }
 						}
 
-					circ._f215a_();
+					circ.Unlock();
 					ActiveSheet._f319_();
 					InvalidateAllViews(circ, false);
 				}
@@ -684,7 +684,7 @@ namespace EvviVan
 			}
 		}
 
-		public void _f13a5_(/*Selection*/FTCircuit.ComponentList<FTComponent> _f3863_, FTCircuit._cf0_[] layers, double _f1dc5_, bool _f2889_, long _f5b0_)
+		public void _f13a5_(/*Selection*/FTCircuit.ComponentList<FTComponent> _f3863_, FTCircuit.DrawingLayer[] layers, double _f1dc5_, bool _f2889_, long _f5b0_)
 		{
 			try
 			{
@@ -836,7 +836,7 @@ namespace EvviVan
 			if (circ != null)
 			{
 				//	Do not cut from readonly circuits
-				if (circ._f201d_ || (circ._f1b8e_._f2602_ & GalriVia._f25fd_.WBT_NOEDIT) != 0)
+				if (circ._f201d_ || (circ.PageFormat._f2602_ & GalriVia._f25fd_.WBT_NOEDIT) != 0)
 					return;
 
 				if (circ != null)
@@ -847,8 +847,8 @@ namespace EvviVan
 							ActiveSheet._f544_();
 
 					// Opens an undo step. Each path ends with either AddUndoStep to commit it or
-					// _f21f4_ to drop it, so a failed cut leaves no empty history entry.
-					circ._f21be_();
+					// RestoreUndoSnapshot to drop it, so a failed cut leaves no empty history entry.
+					circ.TakeUndoSnapshot();
 
 					//	Cut selection
 					try
@@ -871,11 +871,11 @@ namespace EvviVan
 									prj.SetChangedFlag(circ);
 						}
 						else
-							circ._f21f4_();
+							circ.RestoreUndoSnapshot();
 					}
 					catch
 					{
-						circ._f21f4_();
+						circ.RestoreUndoSnapshot();
 					}
 
 					if (ActiveSheet != null)
@@ -899,14 +899,14 @@ namespace EvviVan
 			if (circ != null)
 			{
 				//	Do not change readonly circuits
-				if (circ._f201d_ || (circ._f1b8e_._f2602_ & GalriVia._f25fd_.WBT_NOEDIT) != 0)
+				if (circ._f201d_ || (circ.PageFormat._f2602_ & GalriVia._f25fd_.WBT_NOEDIT) != 0)
 					return;
 
 				if (ActiveSheet != null)
 					if (ActiveSheet._f288_ == circ)
 						ActiveSheet._f544_();
 
-				circ._f21be_();
+				circ.TakeUndoSnapshot();
 				bool found_any = false;
 				try
 				{
@@ -962,14 +962,14 @@ namespace EvviVan
 						found_any = true;
 					}
 					else
-						circ._f21f4_();
+						circ.RestoreUndoSnapshot();
 
 					if (removed_contacts > 0)
 						MessageBox.Show(SharedResources.TransProg("~MessageContactImagesCannotBeDeleted").Replace("#MenuItemView#", "'" + MenuItemView.Text + "'").Replace("#MenuItemDisplaySwitchingElementsTable#", "'" + MenuItemDisplaySwitchingElementsTable.Text + "'"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
 				catch
 				{
-					circ._f21f4_();
+					circ.RestoreUndoSnapshot();
 				}
 
 				circ._f24ab_();

@@ -39,7 +39,7 @@ namespace EvviVan {
 						foreach (GalriVia.FTCircuit._c119_ item in warningCollector._f2447_)
 							item._f2429_ = true;
 
-						GalriVia.FTCircuit._f2427_(circ.Components, circ, _f10ad_, circ._f1b8e_._f2607_(), has_project ? ft_p : null, warningCollector, null);
+						GalriVia.FTCircuit._f2427_(circ.Components, circ, _f10ad_, circ.PageFormat._f2607_(), has_project ? ft_p : null, warningCollector, null);
 					} else {
 						// A check that is still running is waited on first. If that wait ends
 						// without success, the old run is cancelled and the method reports true
@@ -48,19 +48,19 @@ namespace EvviVan {
 							_f1241_.CancelAsync();
 							return true;
 						}
-						// _f2158_ before the worker starts is paired with _f215a_ on both exits
+						// Lock before the worker starts is paired with Unlock on both exits
 						// below, including the cancelled one. Any new exit path has to call
-						// _f215a_ as well.
-						circ._f2158_();
-						_f1241_.RunWorkerAsync(new object[] { circ.Components, circ, circ._f1b8e_._f2607_(), has_project ? ft_p : null });
+						// Unlock as well.
+						circ.Lock();
+						_f1241_.RunWorkerAsync(new object[] { circ.Components, circ, circ.PageFormat._f2607_(), has_project ? ft_p : null });
 						// _f1494_ blocks until the worker finishes. A false result means the wait
 						// was abandoned, so the check is cancelled and no warnings are evaluated.
 						if (!_f1494_(ref _f10d6_)) {
 							_f1241_.CancelAsync();
-							circ._f215a_();
+							circ.Unlock();
 							return true;
 						}
-						circ._f215a_();
+						circ.Unlock();
 					}
 
 					// Views are repainted before counting so the warning markers set by the check

@@ -273,13 +273,13 @@ namespace EvviVan {
                                  bw1.components = items;
                                  // The layer array is cloned so that the worker's copy is not
                                  // affected when the circuit's own layer array is changed later.
-                                 bw1.Layers = (FTCircuit._cf0_[])circ.Layers.Clone();
+                                 bw1.Layers = (FTCircuit.DrawingLayer[])circ.Layers.Clone();
                                  bw1._f124e_ = circ._f124e_;
                                  bw1._f1246_ = circ._f1246_;
                               } else if( ActiveSheet._f2ff_ ) {
                                  items = circ.Clone( false, false, false );
                                  bw1.components = items;
-                                 bw1.Layers = (FTCircuit._cf0_[])circ.Layers.Clone();
+                                 bw1.Layers = (FTCircuit.DrawingLayer[])circ.Layers.Clone();
                                  bw1._f124e_ = circ._f124e_;
                                  bw1._f1251_ = true;
                               } else {
@@ -321,13 +321,13 @@ namespace EvviVan {
                                     if( x_wnd2.Changed ) {
                                        items = circ.Clone( circ._f1246_, false, false );
                                        bw2.components = items;
-                                       bw2.Layers = (FTCircuit._cf0_[])circ.Layers.Clone();
+                                       bw2.Layers = (FTCircuit.DrawingLayer[])circ.Layers.Clone();
                                        bw2._f124e_ = circ._f124e_;
                                        bw2._f1246_ = circ._f1246_;
                                     } else if( x_wnd2._f2ff_ ) {
                                        items = circ.Clone( false, false, false );
                                        bw2.components = items;
-                                       bw2.Layers = (FTCircuit._cf0_[])circ.Layers.Clone();
+                                       bw2.Layers = (FTCircuit.DrawingLayer[])circ.Layers.Clone();
                                        bw2._f124e_ = circ._f124e_;
                                        bw2._f1251_ = true;
                                     } else {
@@ -378,7 +378,7 @@ namespace EvviVan {
                                     // editing.
                                     FTCircuit.ComponentList<FTComponent> comps = circ.Clone( false, false, false );
                                     bw2.components = comps;
-                                    bw2.Layers = (FTCircuit._cf0_[])circ.Layers.Clone();
+                                    bw2.Layers = (FTCircuit.DrawingLayer[])circ.Layers.Clone();
                                     bw2._f124e_ = circ._f124e_;
                                     bw2.ref_circ = circ;
                                     bw2._f1245_ = prj;
@@ -572,7 +572,7 @@ namespace EvviVan {
             // the first cancellation.
             for( int pass = 0; pass < 1; pass++ ) {
                // This pass runs only for circuits with this page division setting.
-               if( worker_args.ref_circ._f210f_._f25cb_ == PageDivisionData._f25ca_._eaa_ ) {
+               if( worker_args.ref_circ.PageDivision._f25cb_ == PageDivisionData._f25ca_._eaa_ ) {
                   worker_args._f1256_ = FTCircuit._f220f_( worker_args.components, worker_args.ref_circ, worker );
                   if( worker.CancellationPending ) { cancelled = true; break; }
                }
@@ -664,7 +664,7 @@ namespace EvviVan {
                }
                if( SharedSettings._f1112_ ) {
                   // --> selective_ampacity
-                  worker_args.components = FTCircuit._f2427_( worker_args.components, worker_args.ref_circ, _f10ad_, worker_args.ref_circ._f1b8e_._f2607_(), worker_args._f1245_, SharedSettings._fc3f_, worker );
+                  worker_args.components = FTCircuit._f2427_( worker_args.components, worker_args.ref_circ, _f10ad_, worker_args.ref_circ.PageFormat._f2607_(), worker_args._f1245_, SharedSettings._fc3f_, worker );
                   if( worker.CancellationPending ) { cancelled = true; break; }
                } else {
                   FTCircuit._f21bf_( worker_args.components ); // clear selective_ampacity flag
@@ -679,7 +679,7 @@ namespace EvviVan {
          if( cancelled ) {
             e.Cancel = true;
          } else if( worker_args._f124a_ != null ) {
-            if( worker_args._f124a_._f2140_ != null && worker_args._f124a_._f500_ >= 0 ) {
+            if( worker_args._f124a_._f2140_ != null && worker_args._f124a_.UndoLevel >= 0 ) {
                FTFileIO file_io = new FTFileIO( null );
                file_io._f2532_ = _f10a6_;
                file_io._f13b6_ = _f10a8_;

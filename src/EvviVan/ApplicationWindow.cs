@@ -439,7 +439,7 @@ namespace EvviVan
                     // Index 0 stands for keeping each object's own layer. It is selected when the
                     // selection spans differing layers (0), or when nothing is selected and the
                     // circuit's flag asks for it.
-                    if ((circuit._f2081_ && selected_layer < 0) || selected_layer == 0)
+                    if ((circuit.KeepOwnLayer && selected_layer < 0) || selected_layer == 0)
                     {
                         ToolStripComboBoxLayer.SelectedIndex = 0;
                     }
@@ -448,7 +448,7 @@ namespace EvviVan
                         // A positive shared selection layer wins over the circuit's current layer;
                         // anything outside 0..255 falls back to layer 1, since the combo box holds
                         // exactly 256 entries.
-                        int layer = ((selected_layer > 0) ? selected_layer : circuit._f2080_);
+                        int layer = ((selected_layer > 0) ? selected_layer : circuit.ActiveLayer);
                         if (layer < 0 || layer > 255) layer = 1;
                         ToolStripComboBoxLayer.SelectedIndex = layer;
                     }
@@ -464,7 +464,7 @@ namespace EvviVan
                         {
                             if (circuit.Layers[i] == null)
                             {
-                                circuit.Layers[i] = new FTCircuit._cf0_();
+                                circuit.Layers[i] = new FTCircuit.DrawingLayer();
                             }
                             string description = (circuit.Layers[i].description != null) ? circuit.Layers[i].description : "";
                             ToolStripComboBoxLayer.Items[i] = GalriVia.SharedResources.TransProg("~LabelLayer") + " " + i.ToString() + " " + description;

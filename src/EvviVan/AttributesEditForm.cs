@@ -17,7 +17,7 @@ namespace EvviVan
 		private void ok_button_Click(object sender, System.EventArgs e)
 		{
 			// Set at the start of applying the dialog. The duplicate-question returns below clear
-			// it again, together with the matching circ._f215a_ call.
+			// it again, together with the matching circ.Unlock call.
 			is_in_updating = true;
 			// If the component is no longer in the circuit, the dialog simply closes and nothing
 			// is applied.
@@ -27,7 +27,7 @@ namespace EvviVan
 				Close();
 				return;
 			}
-			this.circ._f2158_();
+			this.circ.Lock();
 			this.circ.SetChangedFlag();
 			component.changed=true;
 			// Kept so that references to the old designation can be renamed after the new one is
@@ -58,7 +58,7 @@ namespace EvviVan
 						// apply and leaves the dialog open.
 						if(dlg_result==DialogResult.Yes)
 							break;
-						circ._f215a_();
+						circ.Unlock();
 						is_in_updating=false;
 						return;
 					}
@@ -81,14 +81,14 @@ namespace EvviVan
 						is_questioning_duplicated_nums=false;
 						if(dlg_result==DialogResult.Yes)
 							break;
-						circ._f215a_();
+						circ.Unlock();
 						is_in_updating=false;
 						return;
 					}
 					att_nums.Add(num);
 				}
 			}
-			this.circ._f21be_(component.designation!=this.components_designation_textbox.Text || component.objectType==FTObject.ObjectType._e138_ || component.objectType==FTObject.ObjectType._e135_ || component.objectType==FTObject.ObjectType._e137_ || component.objectType==FTObject.ObjectType._e136_);
+			this.circ.TakeUndoSnapshot(component.designation!=this.components_designation_textbox.Text || component.objectType==FTObject.ObjectType._e138_ || component.objectType==FTObject.ObjectType._e135_ || component.objectType==FTObject.ObjectType._e137_ || component.objectType==FTObject.ObjectType._e136_);
 			#region set parameters
 			component._f64d_=this.components_graph_option_chk.Checked;
 			component.DKI.part_nr=this.components_part_number_textbox.Text;
@@ -368,10 +368,10 @@ namespace EvviVan
 				// all rows and deletions are processed.
 				foreach(FTCircuit circ_in_temp in updated_circs)
 					circ_in_temp.AddUndoStep((string)circs_actions[circ_in_temp],true);
-				// Every circuit collected in temp_circs gets the closing _f215a_ call, matching
+				// Every circuit collected in temp_circs gets the closing Unlock call, matching
 				// the entries added by updated_circs_add.
 				foreach(FTCircuit circ_in_temp in temp_circs)
-					circ_in_temp._f215a_();
+					circ_in_temp.Unlock();
 			}
 			#endregion
 			if(component._e139_!=null)
@@ -963,11 +963,11 @@ namespace EvviVan
 						{
 							if(prj_route_form!=null)
 							{
-								prj_route_form._f2158_();
+								prj_route_form.Lock();
 								FTComponent labe=prj_route_form.find_component(included_in_circs_id);
 								if(labe!=null)
 									component._f262e_(labe,prj_route_form,display_num_mode,_f3c_.SharedSettings._f1185_);
-								prj_route_form._f215a_();
+								prj_route_form.Unlock();
 								prj_route_form.SetChangedFlag();
 							}
 						}
@@ -1124,7 +1124,7 @@ namespace EvviVan
 			catch
 			{
             }
-            circ._f215a_();
+            circ.Unlock();
             circ._f208a_();
 			components_lbl_tb.Lines=null;
 			// While a duplicate question is pending, the grid keeps its rows so the dialog still

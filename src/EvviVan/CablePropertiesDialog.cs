@@ -160,7 +160,7 @@ namespace EvviVan
             {
                 // Empty layer slots are filled here so that every index from 1 to 255 has a
                 // description to show.
-                if (circ.Layers[i] == null) circ.Layers[i] = new FTCircuit._cf0_();
+                if (circ.Layers[i] == null) circ.Layers[i] = new FTCircuit.DrawingLayer();
                 string layer_description = (circ.Layers[i].description != null) ? circ.Layers[i].description : "";
                 comboBoxLayer.Items.Add(i.ToString() + " " + layer_description);
             }
@@ -445,7 +445,7 @@ namespace EvviVan
             if (comp == null) { Close(); return; }
 
             // make sure references are updated before anything is done
-            circ._f2158_();
+            circ.Lock();
 
             // find library if any
             FTProject project = parentWindow._f7d5_(circ);
@@ -477,8 +477,8 @@ namespace EvviVan
 
             ResumeLayout(false);
             PerformLayout();
-            // This pairs with _f2158_ above. The calls are kept together in pairs.
-            circ._f215a_();
+            // This pairs with Lock above. The calls are kept together in pairs.
+            circ.Unlock();
         }
 
         /// <summary>
@@ -605,7 +605,7 @@ namespace EvviVan
         {
             try
             {
-                if (highlightCircuit != null && !highlightCircuit.Changed && !highlightCircuit._f2159_)
+                if (highlightCircuit != null && !highlightCircuit.Changed && !highlightCircuit.IsLocked)
                 {
                     FTLine line = highlightCircuit._f3f4_(highlightLineId);
 
@@ -642,7 +642,7 @@ namespace EvviVan
                     FTLine line = circ._f3f4_(lineid);
                     if (line != null)
                     {
-                        lineCircuit._f2158_();
+                        lineCircuit.Lock();
                         {
                             foreach (FTComponent comp in lineCircuit.Components) comp.GraphProps._f2666_();
                         }
@@ -679,7 +679,7 @@ namespace EvviVan
                         highlightCount = 10;
                         highlightTimer.Start();
                         lineCircuit.SetChangedFlag();
-                        lineCircuit._f215a_();
+                        lineCircuit.Unlock();
                     }
                 }
             }
@@ -730,7 +730,7 @@ namespace EvviVan
 
             if (comp.Cable != null && comp.Cable.wires != null)
             {
-                circ._f2158_();
+                circ.Lock();
                 foreach (FTComponent.CableData.CableWire wire in comp.Cable.wires)
                 {
                     FTLine line = circ._f3f4_(wire._f1045_);
@@ -764,7 +764,7 @@ namespace EvviVan
                     }
                 }
                 PopulateWires(comp.Cable); // show the swapped connectors before applying
-                circ._f215a_();
+                circ.Unlock();
                 ApplyChanges(sender, e);
             }
         }
@@ -807,7 +807,7 @@ namespace EvviVan
             {
                 if (!savedCircuits.Contains(term_circ)) // only save circuits once
                 {
-                    term_circ._f2158_();
+                    term_circ.Lock();
                     term_circ.SetChangedFlag();
                     savedCircuits.Add(term_circ);
                 }
@@ -816,7 +816,7 @@ namespace EvviVan
                 {
                     undoRedoDone.Add(term_circ);
                     if (!undoRedoActions.ContainsKey(term_circ)) undoRedoActions[term_circ] = undo_str;
-                    term_circ._f21be_();
+                    term_circ.TakeUndoSnapshot();
                 }
             }
         }
@@ -830,7 +830,7 @@ namespace EvviVan
 
             FTComponent comp = circ._f3e2_(objectId);
             if (comp == null) { Close(); return; }
-            circ._f2158_();
+            circ.Lock();
 
             try
             {
@@ -843,7 +843,7 @@ namespace EvviVan
             {
             }
 
-            circ._f215a_();
+            circ.Unlock();
         }
 
         /// <summary>
@@ -991,9 +991,9 @@ namespace EvviVan
             FTComponent comp = circ._f3e2_(objectId);
             if (comp == null) { Close(); return; }
 
-            circ._f2158_();
+            circ.Lock();
             circ.SetChangedFlag();
-            circ._f21be_();
+            circ.TakeUndoSnapshot();
             comp.changed = true;
 
             // ok to leave with unset fields now (but make sure refdes is unique if set)
@@ -1222,7 +1222,7 @@ namespace EvviVan
                 }
                 foreach (FTCircuit changedCircuit in saved_circuits)
                 {
-                    changedCircuit._f215a_();
+                    changedCircuit.Unlock();
                 }
             }
             catch { }
@@ -1273,7 +1273,7 @@ namespace EvviVan
                     textComp.GraphProps.extent.Height = 10;
                     // The text goes on the component's layer when the circuit flag is set, and
                     // otherwise on the circuit's default layer.
-                    textComp.GraphProps.layer = (circ._f2081_) ? comp.GraphProps.layer : circ._f2080_;
+                    textComp.GraphProps.layer = (circ.KeepOwnLayer) ? comp.GraphProps.layer : circ.ActiveLayer;
                     textComp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox
                                                      (new string[] { comp.designation + FTConst._f2f8f_ },
                                                       "Arial", fontSize, FontStyle.Regular, 0, Color.Black,
@@ -1331,7 +1331,7 @@ namespace EvviVan
                             textComp.GraphProps.origin = comp._f2670_(0.1, 1.0, 0.0, 10.0, 0, 1);
                             textComp.GraphProps.extent.Width = 10;
                             textComp.GraphProps.extent.Height = 10;
-                            textComp.GraphProps.layer = (circ._f2081_) ? comp.GraphProps.layer : circ._f2080_;
+                            textComp.GraphProps.layer = (circ.KeepOwnLayer) ? comp.GraphProps.layer : circ.ActiveLayer;
                             textComp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox
                                                              (new string[] { comp.designation + "." + name },
                                                               "Arial", fontSize, FontStyle.Regular, 0, Color.Black,
@@ -1353,7 +1353,7 @@ namespace EvviVan
 
             circ.AddUndoStep("~ActionEditComponentProperties", true);
             circ._f21c5_();
-            circ._f215a_();
+            circ.Unlock();
             circ._f208a_();
             // On the first activation, _f72_ has not filled the controls yet, so a refresh is
             // skipped until then.

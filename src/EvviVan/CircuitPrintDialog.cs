@@ -189,7 +189,7 @@ namespace EvviVan {
                     Document.DocumentName = circ.description;
                     // This must run before anything reads Landscape, or the cached orientation
                     // would be the printer default.
-                    Document.DefaultPageSettings.Landscape = circ._f1b8e_._f2600_;
+                    Document.DefaultPageSettings.Landscape = circ.PageFormat._f2600_;
                     listCircuits.Enabled = print_all;
                     _f1bdd_.Checked = print_all;
                 } else {
@@ -936,7 +936,7 @@ namespace EvviVan {
                 foreach (GalriVia.FTCircuit c2 in circs) {
                     for (int i = 0; i < c2.Layers.Length; i++) {
                         if (layer_names[i] == null) layer_names[i] = new Dictionary<string, bool>();
-                        GalriVia.FTCircuit._cf0_ layer = c2.Layers[i];
+                        GalriVia.FTCircuit.DrawingLayer layer = c2.Layers[i];
 
                         // With no override, a slot is active if any circuit lacks that layer or
                         // shows it. Once active, it is never reset within the pass.

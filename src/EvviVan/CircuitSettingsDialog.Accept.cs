@@ -79,7 +79,7 @@ namespace EvviVan
                 {
                     // Simulation Information
 
-                    circ._f2158_();
+                    circ.Lock();
 
                     // Password
 
@@ -395,26 +395,26 @@ namespace EvviVan
 
                         // One checkbox drives both the dialog field and the circuit's division
                         // data.
-                        _f1eac_ = circ._f210f_._f1eac_ = _f1f15_.Checked;
+                        _f1eac_ = circ.PageDivision._f1eac_ = _f1f15_.Checked;
                         if (_f1f02_.Checked)
-                            circ._f210f_._f25cb_ = PageDivisionData._f25ca_._ea9_;
+                            circ.PageDivision._f25cb_ = PageDivisionData._f25ca_._ea9_;
                         else if (_f1f01_.Checked)
-                            circ._f210f_._f25cb_ = PageDivisionData._f25ca_._eaa_;
+                            circ.PageDivision._f25cb_ = PageDivisionData._f25ca_._eaa_;
                         else
-                            circ._f210f_._f25cb_ = PageDivisionData._f25ca_.Manual;
+                            circ.PageDivision._f25cb_ = PageDivisionData._f25ca_.Manual;
 
                         // The division positions are rebuilt only when forced by the flag or when
                         // the count changed, so a manual layout survives other edits. n dividers
                         // give n+1 entries.
-                        if (_f1ae0_ || _f1ada_ != circ._f210f_._f25c7_.Length)
-                            circ._f210f_._f25c6_ = PageDivisionData._f25d4_(_f1ada_ + 1, circ._f1b8e_._f2600_ ? circ._f1b8e_._ff61_ : circ._f1b8e_._ff62_);
+                        if (_f1ae0_ || _f1ada_ != circ.PageDivision._f25c7_.Length)
+                            circ.PageDivision._f25c6_ = PageDivisionData._f25d4_(_f1ada_ + 1, circ.PageFormat._f2600_ ? circ.PageFormat._ff61_ : circ.PageFormat._ff62_);
                         // The labels are always regenerated, even when the positions were kept.
-                        circ._f210f_._f25c7_ = PageDivisionData.MakeEnumStrings(_f1ada_, _f1adc_, _f1adb_, _f5fe_, _f1eac_);
+                        circ.PageDivision._f25c7_ = PageDivisionData.MakeEnumStrings(_f1ada_, _f1adc_, _f1adb_, _f5fe_, _f1eac_);
 
 
-                        if (_f1ae0_ || _f1add_ != circ._f210f_._f25c9_.Length)
-                            circ._f210f_._f25c8_ = PageDivisionData._f25d4_(_f1add_ + 1, circ._f1b8e_._f2600_ ? circ._f1b8e_._ff62_ : circ._f1b8e_._ff61_);
-                        circ._f210f_._f25c9_ = PageDivisionData.MakeEnumStrings(_f1add_, _f1adf_, _f1ade_, _f5fb_, _f1eac_);
+                        if (_f1ae0_ || _f1add_ != circ.PageDivision._f25c9_.Length)
+                            circ.PageDivision._f25c8_ = PageDivisionData._f25d4_(_f1add_ + 1, circ.PageFormat._f2600_ ? circ.PageFormat._ff62_ : circ.PageFormat._ff61_);
+                        circ.PageDivision._f25c9_ = PageDivisionData.MakeEnumStrings(_f1add_, _f1adf_, _f1ade_, _f5fb_, _f1eac_);
                     }
                 }
                 else
@@ -690,75 +690,75 @@ namespace EvviVan
                         // 0 to 11 leaves the current values.
                         if (_ff76_.SelectedIndex == 0) // ISO A5
                         {
-                            circ._f1b8e_._f1407_ = 148.0;
-                            circ._f1b8e_._f25ff_ = 210.0;
-                            circ._f1b8e_.unit = FTUnitLength.Unit_mm;
+                            circ.PageFormat._f1407_ = 148.0;
+                            circ.PageFormat._f25ff_ = 210.0;
+                            circ.PageFormat.unit = FTUnitLength.Unit_mm;
                         }
                         else if (_ff76_.SelectedIndex == 1) // ISO A4
                         {
-                            circ._f1b8e_._f1407_ = 210.0;
-                            circ._f1b8e_._f25ff_ = 297.0;
-                            circ._f1b8e_.unit = FTUnitLength.Unit_mm;
+                            circ.PageFormat._f1407_ = 210.0;
+                            circ.PageFormat._f25ff_ = 297.0;
+                            circ.PageFormat.unit = FTUnitLength.Unit_mm;
                         }
                         else if (_ff76_.SelectedIndex == 2) // ISO A3
                         {
-                            circ._f1b8e_._f1407_ = 297.0;
-                            circ._f1b8e_._f25ff_ = 420.0;
-                            circ._f1b8e_.unit = FTUnitLength.Unit_mm;
+                            circ.PageFormat._f1407_ = 297.0;
+                            circ.PageFormat._f25ff_ = 420.0;
+                            circ.PageFormat.unit = FTUnitLength.Unit_mm;
                         }
                         else if (_ff76_.SelectedIndex == 3) // ISO A2
                         {
-                            circ._f1b8e_._f1407_ = 420.0;
-                            circ._f1b8e_._f25ff_ = 594.0;
-                            circ._f1b8e_.unit = FTUnitLength.Unit_mm;
+                            circ.PageFormat._f1407_ = 420.0;
+                            circ.PageFormat._f25ff_ = 594.0;
+                            circ.PageFormat.unit = FTUnitLength.Unit_mm;
                         }
                         else if (_ff76_.SelectedIndex == 4) // ISO A1
                         {
-                            circ._f1b8e_._f1407_ = 594.0;
-                            circ._f1b8e_._f25ff_ = 841.0;
-                            circ._f1b8e_.unit = FTUnitLength.Unit_mm;
+                            circ.PageFormat._f1407_ = 594.0;
+                            circ.PageFormat._f25ff_ = 841.0;
+                            circ.PageFormat.unit = FTUnitLength.Unit_mm;
                         }
                         else if (_ff76_.SelectedIndex == 5) // ISO A0
                         {
-                            circ._f1b8e_._f1407_ = 841.0;
-                            circ._f1b8e_._f25ff_ = 1189.0;
-                            circ._f1b8e_.unit = FTUnitLength.Unit_mm;
+                            circ.PageFormat._f1407_ = 841.0;
+                            circ.PageFormat._f25ff_ = 1189.0;
+                            circ.PageFormat.unit = FTUnitLength.Unit_mm;
                         }
                         else if (_ff76_.SelectedIndex == 6) // Letter
                         {
-                            circ._f1b8e_._f1407_ = 8.5;
-                            circ._f1b8e_._f25ff_ = 11.0;
-                            circ._f1b8e_.unit = FTUnitLength.Unit_in;
+                            circ.PageFormat._f1407_ = 8.5;
+                            circ.PageFormat._f25ff_ = 11.0;
+                            circ.PageFormat.unit = FTUnitLength.Unit_in;
                         }
                         else if (_ff76_.SelectedIndex == 7) // Legal
                         {
-                            circ._f1b8e_._f1407_ = 8.5;
-                            circ._f1b8e_._f25ff_ = 14.0;
-                            circ._f1b8e_.unit = FTUnitLength.Unit_in;
+                            circ.PageFormat._f1407_ = 8.5;
+                            circ.PageFormat._f25ff_ = 14.0;
+                            circ.PageFormat.unit = FTUnitLength.Unit_in;
                         }
                         else if (_ff76_.SelectedIndex == 8) // Tabloid
                         {
-                            circ._f1b8e_._f1407_ = 11.0;
-                            circ._f1b8e_._f25ff_ = 17.0;
-                            circ._f1b8e_.unit = FTUnitLength.Unit_in;
+                            circ.PageFormat._f1407_ = 11.0;
+                            circ.PageFormat._f25ff_ = 17.0;
+                            circ.PageFormat.unit = FTUnitLength.Unit_in;
                         }
                         else if (_ff76_.SelectedIndex == 9) // ANSI C
                         {
-                            circ._f1b8e_._f1407_ = 17.0;
-                            circ._f1b8e_._f25ff_ = 22.0;
-                            circ._f1b8e_.unit = FTUnitLength.Unit_in;
+                            circ.PageFormat._f1407_ = 17.0;
+                            circ.PageFormat._f25ff_ = 22.0;
+                            circ.PageFormat.unit = FTUnitLength.Unit_in;
                         }
                         else if (_ff76_.SelectedIndex == 10) // ANSI D
                         {
-                            circ._f1b8e_._f1407_ = 22.0;
-                            circ._f1b8e_._f25ff_ = 34.0;
-                            circ._f1b8e_.unit = FTUnitLength.Unit_in;
+                            circ.PageFormat._f1407_ = 22.0;
+                            circ.PageFormat._f25ff_ = 34.0;
+                            circ.PageFormat.unit = FTUnitLength.Unit_in;
                         }
                         else if (_ff76_.SelectedIndex == 11) // ANSI E
                         {
-                            circ._f1b8e_._f1407_ = 34.0;
-                            circ._f1b8e_._f25ff_ = 44.0;
-                            circ._f1b8e_.unit = FTUnitLength.Unit_in;
+                            circ.PageFormat._f1407_ = 34.0;
+                            circ.PageFormat._f25ff_ = 44.0;
+                            circ.PageFormat.unit = FTUnitLength.Unit_in;
                         }
                     }
                     else
@@ -771,7 +771,7 @@ namespace EvviVan
                         width_str = width_str.Replace(",", ".");
                         try
                         {
-                            circ._f1b8e_._f1407_ = double.Parse(width_str, _f3a_);
+                            circ.PageFormat._f1407_ = double.Parse(width_str, _f3a_);
                         }
                         catch
                         {
@@ -785,7 +785,7 @@ namespace EvviVan
                         height_str = height_str.Replace(",", ".");
                         try
                         {
-                            circ._f1b8e_._f25ff_ = double.Parse(height_str, _f3a_);
+                            circ.PageFormat._f25ff_ = double.Parse(height_str, _f3a_);
                         }
                         catch
                         {
@@ -794,20 +794,20 @@ namespace EvviVan
                         // Unit
 
                         if (_fbd9_.SelectedIndex == 0)
-                            circ._f1b8e_.unit = FTUnitLength.Unit_mm;
+                            circ.PageFormat.unit = FTUnitLength.Unit_mm;
                         else if (_fbd9_.SelectedIndex == 1)
-                            circ._f1b8e_.unit = FTUnitLength.Unit_cm;
+                            circ.PageFormat.unit = FTUnitLength.Unit_cm;
                         else if (_fbd9_.SelectedIndex == 2)
-                            circ._f1b8e_.unit = FTUnitLength.Unit_in;
+                            circ.PageFormat.unit = FTUnitLength.Unit_in;
                     }
 
                     // Orientation
 
-                    circ._f1b8e_._f2600_ = _ff79_.Checked;
+                    circ.PageFormat._f2600_ = _ff79_.Checked;
 
                     // Paper Margin
 
-                    circ._f1b8e_._f2601_ = _f1ee0_.Checked;
+                    circ.PageFormat._f2601_ = _f1ee0_.Checked;
 
                     // Grid Spacing
 
@@ -898,7 +898,7 @@ namespace EvviVan
 
                     // Update Circuit Diagram
 
-                    circ._f215a_();
+                    circ.Unlock();
                 }
 
                 #endregion

@@ -100,29 +100,29 @@ namespace EvviVan
                     _f1b51_.Enabled = false;
                 }
                 // Values are rounded to two decimals before display, so 210.004 shows as 210.
-                _ff73_.Text = string.Format("{0:G}", Math.Round(circ._f1b8e_._f1407_, 2));
-                _ff72_.Text = string.Format("{0:G}", Math.Round(circ._f1b8e_._f25ff_, 2));
+                _ff73_.Text = string.Format("{0:G}", Math.Round(circ.PageFormat._f1407_, 2));
+                _ff72_.Text = string.Format("{0:G}", Math.Round(circ.PageFormat._f25ff_, 2));
 
-                if (circ._f1b8e_.unit == GalriVia.FTUnitLength.Unit_mm) _fbd9_.SelectedIndex = 0;
-                else if (circ._f1b8e_.unit == GalriVia.FTUnitLength.Unit_cm) _fbd9_.SelectedIndex = 1;
-                else if (circ._f1b8e_.unit == GalriVia.FTUnitLength.Unit_in) _fbd9_.SelectedIndex = 2;
+                if (circ.PageFormat.unit == GalriVia.FTUnitLength.Unit_mm) _fbd9_.SelectedIndex = 0;
+                else if (circ.PageFormat.unit == GalriVia.FTUnitLength.Unit_cm) _fbd9_.SelectedIndex = 1;
+                else if (circ.PageFormat.unit == GalriVia.FTUnitLength.Unit_in) _fbd9_.SelectedIndex = 2;
 
                 // Paper sizes are matched with a tolerant compare in order; the first six use the
                 // metric fields in millimetres (148x210 up to 841x1189), the rest use the inch
                 // fields (8.5x11 up to 34x44). Order matters because 8.5 appears twice.
-                if (GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2603_, 148) && GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2605_, 210)) _ff76_.SelectedIndex = 0;
-                else if (GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2603_, 210) && GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2605_, 297)) _ff76_.SelectedIndex = 1;
-                else if (GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2603_, 297) && GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2605_, 420)) _ff76_.SelectedIndex = 2;
-                else if (GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2603_, 420) && GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2605_, 594)) _ff76_.SelectedIndex = 3;
-                else if (GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2603_, 594) && GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2605_, 841)) _ff76_.SelectedIndex = 4;
-                else if (GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2603_, 841) && GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2605_, 1189)) _ff76_.SelectedIndex = 5;
+                if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 148) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 210)) _ff76_.SelectedIndex = 0;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 210) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 297)) _ff76_.SelectedIndex = 1;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 297) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 420)) _ff76_.SelectedIndex = 2;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 420) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 594)) _ff76_.SelectedIndex = 3;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 594) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 841)) _ff76_.SelectedIndex = 4;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 841) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 1189)) _ff76_.SelectedIndex = 5;
 
-                else if (GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2604_, 8.5) && GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2606_, 11)) _ff76_.SelectedIndex = 6;
-                else if (GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2604_, 8.5) && GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2606_, 14)) _ff76_.SelectedIndex = 7;
-                else if (GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2604_, 11) && GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2606_, 17)) _ff76_.SelectedIndex = 8;
-                else if (GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2604_, 17) && GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2606_, 22)) _ff76_.SelectedIndex = 9;
-                else if (GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2604_, 22) && GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2606_, 34)) _ff76_.SelectedIndex = 10;
-                else if (GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2604_, 34) && GalriVia.FTCompare._f2c3b_(circ._f1b8e_._f2606_, 44)) _ff76_.SelectedIndex = 11;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 8.5) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 11)) _ff76_.SelectedIndex = 6;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 8.5) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 14)) _ff76_.SelectedIndex = 7;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 11) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 17)) _ff76_.SelectedIndex = 8;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 17) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 22)) _ff76_.SelectedIndex = 9;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 22) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 34)) _ff76_.SelectedIndex = 10;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 34) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 44)) _ff76_.SelectedIndex = 11;
 
                 // A matched standard size selects the standard-size option; a size of index 6 or
                 // above is an inch format, so the unit list is forced to index 2.
@@ -138,9 +138,9 @@ namespace EvviVan
                     _f1ed8_.Checked = true;
                 }
 
-                if (circ._f1b8e_._f2601_) _f1ee0_.Checked = true;
-                _ff79_.Checked = circ._f1b8e_._f2600_;
-                _ff78_.Checked = !circ._f1b8e_._f2600_;
+                if (circ.PageFormat._f2601_) _f1ee0_.Checked = true;
+                _ff79_.Checked = circ.PageFormat._f2600_;
+                _ff78_.Checked = !circ.PageFormat._f2600_;
 
                 _f1e75_();
 
@@ -223,19 +223,19 @@ namespace EvviVan
                     // Page-division state is copied into fields before the helper redraws from
                     // them. The last entry of each label list is shown when the reverse flag is
                     // set, the first otherwise, and an empty list gives an empty string.
-                    _f1eaa_ = circ._f210f_._f25cb_ == GalriVia.PageDivisionData._f25ca_._ea9_;
+                    _f1eaa_ = circ.PageDivision._f25cb_ == GalriVia.PageDivisionData._f25ca_._ea9_;
 
-                    _f1ada_ = circ._f210f_._f25c7_.Length;
-                    _f1adb_ = GalriVia.PageDivisionData._f1ae1_(circ._f210f_._f25c7_);
-                    _f5fe_ = circ._f210f_._f25d1_;
-                    if (_f1ada_ > 0) if (_f5fe_) _f1adc_ = circ._f210f_._f25c7_[_f1ada_ - 1]; else _f1adc_ = circ._f210f_._f25c7_[0]; else _f1adc_ = "";
+                    _f1ada_ = circ.PageDivision._f25c7_.Length;
+                    _f1adb_ = GalriVia.PageDivisionData._f1ae1_(circ.PageDivision._f25c7_);
+                    _f5fe_ = circ.PageDivision._f25d1_;
+                    if (_f1ada_ > 0) if (_f5fe_) _f1adc_ = circ.PageDivision._f25c7_[_f1ada_ - 1]; else _f1adc_ = circ.PageDivision._f25c7_[0]; else _f1adc_ = "";
 
-                    _f1add_ = circ._f210f_._f25c9_.Length;
-                    _f1ade_ = GalriVia.PageDivisionData._f1ae1_(circ._f210f_._f25c9_);
-                    _f5fb_ = circ._f210f_._f25d0_;
-                    if (_f1add_ > 0) if (_f5fb_) _f1adf_ = circ._f210f_._f25c9_[_f1add_ - 1]; else _f1adf_ = circ._f210f_._f25c9_[0]; else _f1adf_ = "";
+                    _f1add_ = circ.PageDivision._f25c9_.Length;
+                    _f1ade_ = GalriVia.PageDivisionData._f1ae1_(circ.PageDivision._f25c9_);
+                    _f5fb_ = circ.PageDivision._f25d0_;
+                    if (_f1add_ > 0) if (_f5fb_) _f1adf_ = circ.PageDivision._f25c9_[_f1add_ - 1]; else _f1adf_ = circ.PageDivision._f25c9_[0]; else _f1adf_ = "";
 
-                    _f1eac_ = circ._f210f_._f1eac_;
+                    _f1eac_ = circ.PageDivision._f1eac_;
 
                     _f1ead_();
                 }

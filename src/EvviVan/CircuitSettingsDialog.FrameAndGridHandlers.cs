@@ -322,9 +322,9 @@ namespace EvviVan
                 // The unchecked box sets the flag to true; the meaning is inverted against the
                 // check box.
                 if (_ff78_.Checked)
-                    circ._f1b8e_._f2600_ = false;
+                    circ.PageFormat._f2600_ = false;
                 else
-                    circ._f1b8e_._f2600_ = true;
+                    circ.PageFormat._f2600_ = true;
             }
 
             _f1e75_();

@@ -686,7 +686,7 @@ namespace EvviVan
 			r.Inflate(-1, -1);
 			// The preview dereferences circ without a null check, so this handler must only be
 			// attached when the dialog was opened for a circuit.
-			if (circ._f1b8e_._f2600_)
+			if (circ.PageFormat._f2600_)
 			{
 				// For a landscape format the preview height shrinks by a quarter of the width and
 				// is centred vertically; e.g. a 100x100 client area inflated to 98x98 becomes 98

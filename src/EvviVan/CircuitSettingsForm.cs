@@ -123,20 +123,20 @@ namespace EvviVan
 			// A new circuit is built only to take its default division arrays, sized to the
 			// current circuit's values.
 			FTCircuit c = new FTCircuit(null);
-			c._f210f_._f25cd_(circ._f1b8e_._ff61_, circ._f1b8e_._ff62_, circ._f1b8e_._f2600_);
+			c.PageDivision._f25cd_(circ.PageFormat._ff61_, circ.PageFormat._ff62_, circ.PageFormat._f2600_);
 
 			// Both division counts come from the lengths of the default label arrays, and the
 			// start values come from their first entries, so each default array must have at least
 			// one element.
-			_f1ada_ = c._f210f_._f25c7_.Length;
-			_f1adb_ = PageDivisionData._f1ae1_(c._f210f_._f25c7_);
-			_f1adc_ = c._f210f_._f25c7_[0];
-			_f5fe_ = c._f210f_._f25d1_;
-			_f1add_ = c._f210f_._f25c9_.Length;
-			_f1ade_ = PageDivisionData._f1ae1_(c._f210f_._f25c9_);
-			_f1adf_ = c._f210f_._f25c9_[0];
-			_f5fb_ = c._f210f_._f25d0_;
-			_f1eac_ = c._f210f_._f1eac_;
+			_f1ada_ = c.PageDivision._f25c7_.Length;
+			_f1adb_ = PageDivisionData._f1ae1_(c.PageDivision._f25c7_);
+			_f1adc_ = c.PageDivision._f25c7_[0];
+			_f5fe_ = c.PageDivision._f25d1_;
+			_f1add_ = c.PageDivision._f25c9_.Length;
+			_f1ade_ = PageDivisionData._f1ae1_(c.PageDivision._f25c9_);
+			_f1adf_ = c.PageDivision._f25c9_[0];
+			_f5fb_ = c.PageDivision._f25d0_;
+			_f1eac_ = c.PageDivision._f1eac_;
 			fill();
 		}
 		private void OnSearchClick(object sender, EventArgs e)

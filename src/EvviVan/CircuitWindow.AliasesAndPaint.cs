@@ -75,7 +75,7 @@ namespace EvviVan
 			// Page and grid under the circuit, as the first commit's paint handler draws them
 			// (FTCircuitForm.PaintEventHandler.cs:338-460, out of the build): _f2dd_ shows the grid,
 			// filled gray when its points come closer than 2 pixels; _f2dc_ shows the page frame.
-			SizeD page = _f288_._f1b8e_._f2607_();
+			SizeD page = _f288_.PageFormat._f2607_();
 			float width = (float)(page.Width * zoom), height = (float)(page.Height * zoom);
 			double grid = ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_);
 			if (_f2dd_ && grid * zoom >= 2.0)

@@ -67,7 +67,7 @@ namespace EvviVan
             {
                 // Called before the removals, with AddUndoStep after them, so that the whole cut is
                 // recorded as one undoable move action.
-                _f288_._f21be_();
+                _f288_.TakeUndoSnapshot();
                 foreach (GalriVia.FTComponent el in obj_list)
                 {
                     _f288_.Components.Remove(el);

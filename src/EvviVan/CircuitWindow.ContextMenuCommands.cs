@@ -253,7 +253,7 @@ namespace EvviVan
           if (FTCompare._f2c3b_(scale_x, 1.0f) && FTCompare._f2c3b_(scale_y, 1))
             return true;
 
-          _f288_._f21be_();
+          _f288_.TakeUndoSnapshot();
           _f288_._f21c0_();
 
           // Unlike rotation, components attached to a line are not included here. Skipped
@@ -439,9 +439,9 @@ namespace EvviVan
               main_cmp._f2ad3_ = new List<FTComponent>();
             main_cmp._f2ad3_.Add(symb_text);
 
-            // _f21be_ is called before the text is added. The undo step is recorded after it is
+            // TakeUndoSnapshot is called before the text is added. The undo step is recorded after it is
             // added.
-            _f288_._f21be_();
+            _f288_.TakeUndoSnapshot();
             _f288_.Components.Add(symb_text);
             _f288_.AddUndoStep("~MenuItemInsertCrossReference", true);
             _f288_.SetChangedFlag();

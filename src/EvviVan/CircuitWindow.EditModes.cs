@@ -499,15 +499,15 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 	}
 
 	/// <summary>
-	/// Removes all selected connectors in one undoable action. _f21be_ opens the action before any
-	/// change, and _f21f4_ runs if anything throws, so partial removals are not left open.
+	/// Removes all selected connectors in one undoable action. TakeUndoSnapshot opens the action before any
+	/// change, and RestoreUndoSnapshot runs if anything throws, so partial removals are not left open.
 	/// </summary>
 	public void _f4d9_()
 	{
 		List<FTConnector> list = _f288_._f24b1_();
 		if (list != null && list.Count > 0)
 		{
-			_f288_._f21be_(true);
+			_f288_.TakeUndoSnapshot(true);
 			try
 			{
 				foreach (FTConnector con in list)
@@ -557,7 +557,7 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 			}
 			catch
 			{
-				_f288_._f21f4_();
+				_f288_.RestoreUndoSnapshot();
 			}
 		}
 	}

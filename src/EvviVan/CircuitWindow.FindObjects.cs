@@ -647,7 +647,7 @@ namespace EvviVan
 						// keeps them only if they still pass the _f202c_ test.
 						if (comp.GraphProps._f2656_ == FTComponent.ComponentGraphics.State.Selected)
 						{
-							if (FTCircuit._f202c_(comp, ParentWnd.TypeFilter, ParentWnd._f10b3_, _f288_._f2080_))
+							if (FTCircuit._f202c_(comp, ParentWnd.TypeFilter, ParentWnd._f10b3_, _f288_.ActiveLayer))
 								comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
 							else
 								comp.GraphProps.state = FTComponent.ComponentGraphics.State.Normal;
@@ -656,7 +656,7 @@ namespace EvviVan
 						{
 							if (connector.GraphProps._f2656_ == FTConnector._c145_.State.Selected)
 							{
-								if (FTCircuit._f202c_(connector, ParentWnd.TypeFilter, ParentWnd._f10b3_, _f288_._f2080_))
+								if (FTCircuit._f202c_(connector, ParentWnd.TypeFilter, ParentWnd._f10b3_, _f288_.ActiveLayer))
 									connector.GraphProps.state = FTConnector._c145_.State.Selected;
 								else
 									connector.GraphProps.state = FTConnector._c145_.State.Normal;
@@ -664,7 +664,7 @@ namespace EvviVan
 							FTLine line = connector.line;
 							if (line != null && line.GraphProps._f2656_ == FTLine._c124_.State.Selected)
 							{
-								if (FTCircuit._f202c_(line, ParentWnd.TypeFilter, ParentWnd._f10b3_, _f288_._f2080_))
+								if (FTCircuit._f202c_(line, ParentWnd.TypeFilter, ParentWnd._f10b3_, _f288_.ActiveLayer))
 									line.GraphProps.state = FTLine._c124_.State.Selected;
 								else
 									line.GraphProps.state = FTLine._c124_.State.Normal;
@@ -703,12 +703,12 @@ namespace EvviVan
 					}
 					if (v6)
 					{
-						if (FTCircuit._f202c_(comp, ParentWnd.TypeFilter, ParentWnd._f10b3_, _f288_._f2080_) &&
+						if (FTCircuit._f202c_(comp, ParentWnd.TypeFilter, ParentWnd._f10b3_, _f288_.ActiveLayer) &&
 							(comp.GraphProps._f272e_ & FTComponent.ComponentGraphics._f2723_.Static) == 0)
 							comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
 						foreach (FTConnector connector in comp)
 						{
-							if (FTCircuit._f202c_(connector, ParentWnd.TypeFilter, ParentWnd._f10b3_, _f288_._f2080_) &&
+							if (FTCircuit._f202c_(connector, ParentWnd.TypeFilter, ParentWnd._f10b3_, _f288_.ActiveLayer) &&
 								connector.GraphProps.visible)
 								connector.GraphProps.state = FTConnector._c145_.State.Selected;
 							FTLine line = connector.line;
@@ -717,7 +717,7 @@ namespace EvviVan
 								int lineLayer = line.GraphProps.layer;
 								if (lineLayer > 0 && lineLayer <= 255 &&
 									(_f288_.Layers[lineLayer] == null || _f288_.Layers[lineLayer].editable) &&
-									FTCircuit._f202c_(line, ParentWnd.TypeFilter, ParentWnd._f10b3_, _f288_._f2080_))
+									FTCircuit._f202c_(line, ParentWnd.TypeFilter, ParentWnd._f10b3_, _f288_.ActiveLayer))
 									line.GraphProps.state = FTLine._c124_.State.Selected;
 							}
 						}

@@ -378,13 +378,13 @@ namespace EvviVan
 				_f2ee_ = false;
 				_f358_(false);
 
-				// Leaving a non-normal mode marks the circuit changed and runs _f215a_ and _f21f4_
+				// Leaving a non-normal mode marks the circuit changed and runs Unlock and RestoreUndoSnapshot
 				// on it.
 				if (_f296_ != EditMode.NormalMode)
 				{
 					_f288_.SetChangedFlag();
-					_f288_._f215a_();
-					_f288_._f21f4_();
+					_f288_.Unlock();
+					_f288_.RestoreUndoSnapshot();
 				}
 
 				ParentWnd._f1238_();
@@ -612,19 +612,19 @@ namespace EvviVan
 							InvalidateAllViews(false);
 						}
 						else
-							_f288_._f21f4_();
+							_f288_.RestoreUndoSnapshot();
 						ParentWnd.CheckCurrentMenuCommands();
 					}
 					catch
 					{
-						_f288_._f21f4_();
+						_f288_.RestoreUndoSnapshot();
 					}
 					return;
 				}
 				_f288_.SetChangedFlag();
 			}
 
-			_f288_._f21f4_();
+			_f288_.RestoreUndoSnapshot();
 			_f296_ = EditMode._e0_;
 
 			// Hit order matters: connector first, then line, then component, so a connector on a
@@ -675,7 +675,7 @@ namespace EvviVan
 										comp = owner.component.GetTopGroupParent();
 									else
 										comp = owner.component;
-									comp._f2a4b_(state, ParentWnd.TypeFilter, ParentWnd._f10b3_, _f288_._f2080_);
+									comp._f2a4b_(state, ParentWnd.TypeFilter, ParentWnd._f10b3_, _f288_.ActiveLayer);
 								}
 							}
 						}
@@ -808,8 +808,8 @@ namespace EvviVan
 			{
 				// The undo step is opened before the dialog; OK commits it, cancel or an exception
 				// rolls it back.
-				_f288_._f2158_();
-				_f288_._f21be_(true);
+				_f288_.Lock();
+				_f288_.TakeUndoSnapshot(true);
 
 				try
 				{
@@ -817,15 +817,15 @@ namespace EvviVan
 					if (form2.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 						_f288_.AddUndoStep("~ActionEditComponentProperties", true);
 					else
-						_f288_._f21f4_();
+						_f288_.RestoreUndoSnapshot();
 					InvalidateAllViews(false);
 					ParentWnd.CheckCurrentMenuCommands();
 				}
 				catch
 				{
-					_f288_._f21f4_();
+					_f288_.RestoreUndoSnapshot();
 				}
-				_f288_._f215a_();
+				_f288_.Unlock();
 			}
 		}
 
@@ -872,7 +872,7 @@ namespace EvviVan
 							_f4de_ = -_f4de_ - 1;
 							if (comp._e13c_._f2aba_.Length > _f4de_)
 							{
-								_f288_._f21be_(true);
+								_f288_.TakeUndoSnapshot(true);
 								comp._e13c_._f2aba_[_f4de_] = 0;
 								comp._e13c_._f28e8_ = 0;
 								_f288_.AddUndoStep("~DeleteMeasuringTip", true);
@@ -1078,10 +1078,10 @@ namespace EvviVan
 					comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
 					if (create_macro || cross_reference)
 					{
-						// Macros and cross-references go on the current layer unless _f2081_ is
+						// Macros and cross-references go on the current layer unless KeepOwnLayer is
 						// set.
-						if (!_f288_._f2081_)
-							comp.GraphProps.layer = _f288_._f2080_;
+						if (!_f288_.KeepOwnLayer)
+							comp.GraphProps.layer = _f288_.ActiveLayer;
 						if (create_macro)
 							comp._f2a33_ = true;
 						if (cross_reference)

@@ -97,11 +97,11 @@ namespace EvviVan
 				return;
 			if (_f296_ == CircuitWindow.EditMode._e3_)
 				return;
-			// Every press that gets past this point sets these two flags and calls _f2158_, even
+			// Every press that gets past this point sets these two flags and calls Lock, even
 			// if a later mode check returns straight away.
 			_f28f_ = true;
 			_f2eb_ = false;
-			_f288_._f2158_();
+			_f288_.Lock();
 			if (_f296_ == CircuitWindow.EditMode._eb_)
 				return;
 			if (_f296_ == CircuitWindow.EditMode._ec_ || _f296_ == CircuitWindow.EditMode._ed_)
@@ -146,7 +146,7 @@ namespace EvviVan
 							_f29a_ = new GalriVia.PointD(x/zoom, y/zoom);
 						_f29e_ = CircuitWindow.EditSubmode._e30_;
 						_f288_._f21c0_();
-						_f288_._f21be_();
+						_f288_.TakeUndoSnapshot();
 						var draw_conn = _f3f8_(x/zoom, y/zoom, true, true, _f299_);
 						if (draw_conn == null)
 						{
@@ -183,10 +183,10 @@ namespace EvviVan
 								(
 									_f299_, _f29a_, ParentWnd.SharedSettings._f10fa_, true, _f288_._f3e2_(ViewId)
 								);
-								// The new component goes on the current layer unless _f2081_ is
+								// The new component goes on the current layer unless KeepOwnLayer is
 								// set.
-								if (!_f288_._f2081_)
-									comp.GraphProps.layer = _f288_._f2080_;
+								if (!_f288_.KeepOwnLayer)
+									comp.GraphProps.layer = _f288_.ActiveLayer;
 								draw_conn = comp._f2adb_();
 							}
 						}
@@ -446,7 +446,7 @@ namespace EvviVan
 				_f288_.SetChangedFlag();
 				_f296_ = CircuitWindow.EditMode._e6_;
 				bool bIsLineInCircle = false;
-				_f288_._f21be_();
+				_f288_.TakeUndoSnapshot();
 				_f288_._f21c0_();
 				var con_track = _f3f8_(x/zoom, y/zoom, true, true, GalriVia.FTObject.MediumType.NA);
 				// A connector that belongs to an ungrouped _e133_ component is treated as part of
@@ -506,7 +506,7 @@ namespace EvviVan
 									{
 										if (sel_comps[sel_comp])
 											sel_comp._f266f_(GalriVia.FTComponent.ComponentGraphics.State.Selected,
-												GalriVia.FTCircuit._f2021_.All, false);
+												GalriVia.FTCircuit.ObjectTypeFilter.All, false);
 									}
 									// Converts the component centre back to zoomed panel units,
 									// because x and y are divided by zoom again later.
@@ -626,13 +626,13 @@ namespace EvviVan
 										else
 											_f296_ = CircuitWindow.EditMode._e19_;
 										_f288_._f21f5_();
-										_f288_._f21be_(true);
+										_f288_.TakeUndoSnapshot(true);
 									}
 									else
 									{
 										_f296_ = CircuitWindow.EditMode._e19_;
 										_f288_._f21f5_();
-										_f288_._f21be_(true);
+										_f288_.TakeUndoSnapshot(true);
 										// An edge hit inserts a new vertex at the click point,
 										// relative to the centre. The index then moves to that new
 										// vertex so it can be dragged.
@@ -646,7 +646,7 @@ namespace EvviVan
 									{
 										_f296_ = CircuitWindow.EditMode._e18_;
 										_f288_._f21f5_();
-										_f288_._f21be_(true);
+										_f288_.TakeUndoSnapshot(true);
 									} else _f296_ = CircuitWindow.EditMode._e8_;
 								else if (ParentWnd._f10e3_)
 									_f296_ = CircuitWindow.EditMode._e9_;
@@ -668,13 +668,13 @@ namespace EvviVan
 								// layer filters. Deselecting is always allowed.
 								if (new_state != GalriVia.FTComponent.ComponentGraphics.State.Selected ||
 									GalriVia.FTCircuit._f202c_(track_comp, ParentWnd.TypeFilter,
-										ParentWnd._f10b3_, _f288_._f2080_))
+										ParentWnd._f10b3_, _f288_.ActiveLayer))
 								{
 									track_comp.GraphProps.state = new_state;
 									track_comp._f2a4b_
 									(
 										track_comp.GraphProps.state, ParentWnd.TypeFilter,
-										ParentWnd._f10b3_, _f288_._f2080_
+										ParentWnd._f10b3_, _f288_.ActiveLayer
 									);
 								}
 								// The time is recorded only when the selection actually changes.
@@ -752,7 +752,7 @@ namespace EvviVan
 								catch
 								{
 								}
-								_f288_._f215a_();
+								_f288_.Unlock();
 								return;
 							}
 							if (tr_rec == null)
@@ -815,7 +815,7 @@ namespace EvviVan
 									catch
 									{
 									}
-									_f288_._f215a_();
+									_f288_.Unlock();
 									return;
 								}
 							}

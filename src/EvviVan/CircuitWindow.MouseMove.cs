@@ -238,7 +238,7 @@ namespace EvviVan
                                     if (this._f288_.Layers[layerIndex] == null || this._f288_.Layers[layerIndex].editable)
                                         if (component.GroupChildren == null || component.GroupChildren.Count <= 0 || component._f2a3c_(this._f288_.Layers))
                                             if ((component.GraphProps._f272e_ & FTComponent.ComponentGraphics._f2723_.Static) == 0
-                                              && FTCircuit._f202c_(component, ParentWnd.TypeFilter, ParentWnd._f10b3_, this._f288_._f2080_))
+                                              && FTCircuit._f202c_(component, ParentWnd.TypeFilter, ParentWnd._f10b3_, this._f288_.ActiveLayer))
                                             {
                                                 RectangleD rectD = component.GraphProps._f274e_((double)pt.X, (double)pt.Y, this.zoom);
                                                 bool selected1 = false;
@@ -323,7 +323,7 @@ namespace EvviVan
 
                                                 if (component.objectType == FTObject.ObjectType._e134_)
                                                     component._f2a4b_(component.GraphProps.state,
-                                                        FTCircuit._f2021_.All, false, 0);
+                                                        FTCircuit.ObjectTypeFilter.All, false, 0);
 
                                                 // At most 200 changed rectangles are collected.
                                                 // Beyond that many, single updates would cost more
@@ -441,7 +441,7 @@ namespace EvviVan
                                                 this._f288_, dst_connector, true, null, 0, this._f2af_, this._f2b0_,
                                                 ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_,
                                                 ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
-                                                this._f288_._f2081_ ? 1 : this._f288_._f2080_,
+                                                this._f288_.KeepOwnLayer ? 1 : this._f288_.ActiveLayer,
                                                 ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_)))
                                             {
                                                 tmp_connector.line._f26aa_();
@@ -538,7 +538,7 @@ namespace EvviVan
                                             this._f288_, connector_from, true, line, index, this._f2af_, this._f2b0_,
                                             ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_,
                                             ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
-                                            this._f288_._f2081_ ? 1 : this._f288_._f2080_,
+                                            this._f288_.KeepOwnLayer ? 1 : this._f288_.ActiveLayer,
                                             ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_));
 
                                         FTLine line1 = connector_to.line;
@@ -806,7 +806,7 @@ namespace EvviVan
                                                     if (component.OwnerObject is FTConnector)
                                                     {
                                                         FTConnector connector = (FTConnector)component.OwnerObject;
-                                                        connector.component.GetTopGroupParent()._f2a4b_(component.GraphProps.state, ParentWnd.TypeFilter, ParentWnd._f10b3_, this._f288_._f2080_);
+                                                        connector.component.GetTopGroupParent()._f2a4b_(component.GraphProps.state, ParentWnd.TypeFilter, ParentWnd._f10b3_, this._f288_.ActiveLayer);
                                                     }
 
                                                     cuiCompArray = this._f288_._f24b2_();
@@ -926,7 +926,7 @@ namespace EvviVan
                                     if (Math.Round(posX, 8) == roundPosX) posX = roundPosX;
                                     if (Math.Round(posY, 8) == roundPosY) posY = roundPosY;
 
-                                    if ((ParentWnd.SharedSettings._f112b_ & FTCircuit._f2020_.Grid) == FTCircuit._f2020_.Grid)
+                                    if ((ParentWnd.SharedSettings._f112b_ & FTCircuit.SnapPointType.Grid) == FTCircuit.SnapPointType.Grid)
                                     {
                                         // Snaps only values already within 0.0001 of a grid line,
                                         // so it removes drift rather than pulling parts onto the
@@ -1264,7 +1264,7 @@ namespace EvviVan
                                         null, 0,
                                         ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_,
                                         ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
-                                        this._f288_._f2081_ ? 1 : this._f288_._f2080_,
+                                        this._f288_.KeepOwnLayer ? 1 : this._f288_.ActiveLayer,
                                         ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_));
                                 else if (this._f2af_ != null
                                     && this._f2ac_ != this._f2af_.connector)
@@ -1281,7 +1281,7 @@ namespace EvviVan
                                             connector2, (this._f2af_ != null), null, 0, this._f2af_, this._f2b0_,
                                             ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_,
                                             ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
-                                            this._f288_._f2081_ ? 1 : this._f288_._f2080_,
+                                            this._f288_.KeepOwnLayer ? 1 : this._f288_.ActiveLayer,
                                             ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_));
                                 }
                                 else if (this._f2b6_ != null && this._f2b6_._f26d5_)
@@ -1293,7 +1293,7 @@ namespace EvviVan
                                         null, 0,
                                         ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_,
                                         ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
-                                        this._f288_._f2081_ ? 1 : this._f288_._f2080_,
+                                        this._f288_.KeepOwnLayer ? 1 : this._f288_.ActiveLayer,
                                         ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_));
                                 }
                                 else
@@ -1301,7 +1301,7 @@ namespace EvviVan
                                         (this._f2af_ != null), null, 0, null, 0,
                                         ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_,
                                         ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
-                                        this._f288_._f2081_ ? 1 : this._f288_._f2080_,
+                                        this._f288_.KeepOwnLayer ? 1 : this._f288_.ActiveLayer,
                                         ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_));
 
                                 if (connector1.line != null)

@@ -92,7 +92,7 @@ namespace EvviVan
 						if (_f28e_ != null && _f28e_.Count > 0 && ParentWnd._f11fd_(DrawPanel.PointToScreen(e.Location)) == this)
 						{
 							FTProject prj = ParentWnd._f7d5_(_f288_);
-							_f288_._f21be_();
+							_f288_.TakeUndoSnapshot();
 							_f288_._f21c8_(_f28e_, false, ParentWnd.SharedSettings._f1103_, ParentWnd.SharedSettings._f1104_, true, true, prj);
 							_f288_.Components.AddRange(_f28e_);
 							_f288_.SetChangedFlag();
@@ -105,10 +105,10 @@ namespace EvviVan
 						break;
 					default:
 						// A drawing tool makes its object once its last point is in (FinishDrawingTool); until
-						// then it goes on with its next press. The update the press opened (_f2158_
+						// then it goes on with its next press. The update the press opened (Lock
 						// in _f4db_) is closed.
 						FinishDrawingTool(x, y);
-						_f288_._f215a_();
+						_f288_.Unlock();
 						return;
 				}
 				if (action != null)
@@ -131,7 +131,7 @@ namespace EvviVan
 				_f29e_ = EditSubmode.NormalMode;
 				_f291_.Width = _f291_.Height = 0;
 				_f358_(false);
-				_f288_._f215a_();
+				_f288_.Unlock();
 				InvalidateAllViews(true);
 				ParentWnd.CheckCurrentMenuCommands();
 			}
@@ -344,8 +344,8 @@ namespace EvviVan
 						if (target == null)
 						{
 							FTComponent end_pot = _f288_._f24bf_(_f299_, end, o._f10fa_, true, logo);
-							if (!_f288_._f2081_)
-								end_pot.GraphProps.layer = _f288_._f2080_;
+							if (!_f288_.KeepOwnLayer)
+								end_pot.GraphProps.layer = _f288_.ActiveLayer;
 							target = end_pot._f2adb_();
 							if (target != null && Math.Abs(start.Origin.Y - target.Origin.Y) > Math.Abs(start.Origin.X - target.Origin.X))
 								foreach (FTComponent pot in new FTComponent[] { end_pot, start.component })
@@ -356,7 +356,7 @@ namespace EvviVan
 						}
 						if (target != null && target != start && (start.component != target.component || start.component.objectType != FTObject.ObjectType._e133_))
 							start.Connect(new SetStatusTextDelegate(ParentWnd._f134c_), _f288_, target, false, null, 0, null, 0,
-								o._f10f5_, o._f10f3_, o._f10f4_, o._f10f8_, o._f10f9_, _f288_._f2081_ ? 1 : _f288_._f2080_, o._f1128_(_f288_._f1dc5_));
+								o._f10f5_, o._f10f3_, o._f10f4_, o._f10f8_, o._f10f9_, _f288_.KeepOwnLayer ? 1 : _f288_.ActiveLayer, o._f1128_(_f288_._f1dc5_));
 						if (start.component.objectType == FTObject.ObjectType._e133_)
 						{
 							start.GraphProps.state = FTConnector._c145_.State.Normal;
@@ -376,7 +376,7 @@ namespace EvviVan
 						if (con == null && (line == null || (line.connector._f1d51_ == FTObject.MediumType.Electric && line.GraphProps.point != null
 							&& seg >= 1 && seg < line.GraphProps.point.Count)))
 						{
-							_f288_._f21be_();
+							_f288_.TakeUndoSnapshot();
 							if (line != null)
 								comp = line._f26a0_(_f288_, seg, p1.X, p1.Y, o._f10f5_, o._f10f3_, o._f10f4_, logo);
 							else
@@ -397,14 +397,14 @@ namespace EvviVan
 			{
 				if (!added)
 				{
-					_f288_._f21be_();
+					_f288_.TakeUndoSnapshot();
 					_f288_.Components.Add(comp);
 				}
 				// Drawn objects, texts, lists and tables stay out of the parts list (_f64d_), as in the
 				// first commit's mouse-up (DrawForm.cs).
 				comp._f64d_ = false;
-				if (!_f288_._f2081_)
-					comp.GraphProps.layer = _f288_._f2080_;
+				if (!_f288_.KeepOwnLayer)
+					comp.GraphProps.layer = _f288_.ActiveLayer;
 				if (comp.objectType == FTObject.ObjectType._e13a_ && o._f1145_ > 0)
 					comp.GraphProps.layer = o._f1145_;
 				_f288_._f3fb_();
@@ -678,7 +678,7 @@ namespace EvviVan
 			FTCircuit.ComponentList<FTComponent> comps = _f288_._f24b2_();
 			if (comps.Count < 1)
 				return;
-			_f288_._f21be_();
+			_f288_.TakeUndoSnapshot();
 			try
 			{
 				foreach (FTComponent c in comps)
@@ -694,7 +694,7 @@ namespace EvviVan
 			}
 			catch
 			{
-				_f288_._f21f4_();
+				_f288_.RestoreUndoSnapshot();
 			}
 			InvalidateAllViews(true);
 			ParentWnd.CheckCurrentMenuCommands();

@@ -31,7 +31,7 @@ namespace EvviVan
 
                     // The move is opened for undo only on the first nudge of a key sequence; the
                     // flag stays set until key release commits it as one undo step.
-                    if (!_f2ee_) { _f288_._f21be_(); _f2ee_ = true; }
+                    if (!_f2ee_) { _f288_.TakeUndoSnapshot(); _f2ee_ = true; }
 
                     _f288_._f21c0_();
                     FTCircuit.ComponentList<FTComponent> movable_objects = _f288_._f24b2_();
@@ -47,17 +47,17 @@ namespace EvviVan
                         Segment[] guides_y, guides_x;
                         bool snapped = _f288_._f21a9_(snap_objects,
                             ref sx, ref sy, out guides_y, out guides_x, ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_),
-                            ParentWnd.SharedSettings._f112a_(), out _f2db_, ParentWnd.SharedSettings._f112b_ & ~FTCircuit._f2020_.Grid, ViewId);
+                            ParentWnd.SharedSettings._f112a_(), out _f2db_, ParentWnd.SharedSettings._f112b_ & ~FTCircuit.SnapPointType.Grid, ViewId);
                         // If snapping to guides fails and grid snapping is enabled, snapping is
                         // retried against the grid alone, starting again from the unmodified key
                         // step.
-                        if (!snapped && (ParentWnd.SharedSettings._f112b_ & FTCircuit._f2020_.Grid) == FTCircuit._f2020_.Grid)
+                        if (!snapped && (ParentWnd.SharedSettings._f112b_ & FTCircuit.SnapPointType.Grid) == FTCircuit.SnapPointType.Grid)
                         {
                             sx = delta_x;
                             sy = delta_y;
                             snapped = _f288_._f21a9_(snap_objects, ref sx, ref sy,
                                 out guides_y, out guides_x, ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_),
-                                ParentWnd.SharedSettings._f112a_(), out _f2db_, FTCircuit._f2020_.Grid, ViewId);
+                                ParentWnd.SharedSettings._f112a_(), out _f2db_, FTCircuit.SnapPointType.Grid, ViewId);
                         }
                         if (snapped)
                         {
@@ -135,14 +135,14 @@ namespace EvviVan
                             Segment[] guides_y, guides_x;
                             bool snapped = _f288_._f21a9_(new Segment(sp, ep), ref dx, ref dy,
                                 out guides_y, out guides_x, ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_),
-                                ParentWnd.SharedSettings._f112a_(), out _f2db_, ParentWnd.SharedSettings._f112b_ & ~FTCircuit._f2020_.Grid);
-                            if (!snapped && (ParentWnd.SharedSettings._f112b_ & FTCircuit._f2020_.Grid) == FTCircuit._f2020_.Grid)
+                                ParentWnd.SharedSettings._f112a_(), out _f2db_, ParentWnd.SharedSettings._f112b_ & ~FTCircuit.SnapPointType.Grid);
+                            if (!snapped && (ParentWnd.SharedSettings._f112b_ & FTCircuit.SnapPointType.Grid) == FTCircuit.SnapPointType.Grid)
                             {
                                 dx = delta_x;
                                 dy = delta_y;
                                 snapped = _f288_._f21a9_(new Segment(sp, ep), ref dx, ref dy,
                                     out guides_y, out guides_x, ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_),
-                                    ParentWnd.SharedSettings._f112a_(), out _f2db_, FTCircuit._f2020_.Grid);
+                                    ParentWnd.SharedSettings._f112a_(), out _f2db_, FTCircuit.SnapPointType.Grid);
                             }
                             if (snapped)
                             {
@@ -366,8 +366,8 @@ namespace EvviVan
                     PDlg.StartPosition = FormStartPosition.Manual;
                     // Undo recording and change batching start here; each exit below either
                     // commits or rolls back, and the final commit/end call closes the batch.
-                    _f288_._f2158_();
-                    _f288_._f21be_(false);
+                    _f288_.Lock();
+                    _f288_.TakeUndoSnapshot(false);
                     // The loop runs again only when the user steps back past the first component
                     // and confirms the options dialog again; every other path returns or breaks.
                     while (true)
@@ -780,8 +780,8 @@ namespace EvviVan
                                 last_comp.GraphProps._f2666_();
                             }
                             if (changed) _f288_.AddUndoStep("~UndoActionRenumberDesignations", true);
-                            else _f288_._f21f4_();
-                            _f288_._f215a_();
+                            else _f288_.RestoreUndoSnapshot();
+                            _f288_.Unlock();
                             if (prj != null)
                             {
                                 prj._f743_(ParentWnd._f808_);
@@ -794,7 +794,7 @@ namespace EvviVan
                         }
                         catch
                         {
-                            _f288_._f21f4_();
+                            _f288_.RestoreUndoSnapshot();
                             break;
                         }
                     }
@@ -952,7 +952,7 @@ namespace EvviVan
             }
             // Changes are batched only when a nudge happened; the matching end and undo commit
             // come on key up.
-            if (done) _f288_._f2158_();
+            if (done) _f288_.Lock();
             if (done) _f288_._f2028_();
         }
 
@@ -969,7 +969,7 @@ namespace EvviVan
                     _f288_.AddUndoStep("~ActionMoveObjects", true);
                     _f2ee_ = false;
                 }
-                _f288_._f215a_();
+                _f288_.Unlock();
                 _f288_.SetChangedFlag();
                 ParentWnd.CheckCurrentMenuCommands();
             }
@@ -1034,16 +1034,16 @@ namespace EvviVan
                     Point pos = _f2fb_;
                     pageSplitterH.Offset = pos.X / zoom;
                     pageSplitterH.Zoom = zoom;
-                    pageSplitterH.Stops = _f288_._f210f_._f25c8_;
-                    pageSplitterH.StopTexts = _f288_._f210f_._f25c9_;
+                    pageSplitterH.Stops = _f288_.PageDivision._f25c8_;
+                    pageSplitterH.StopTexts = _f288_.PageDivision._f25c9_;
                 }
                 if (SplitterPanelV.Visible)
                 {
                     Point pos = _f2fb_;
                     pageSplitterV.Offset = pos.Y / zoom;
                     pageSplitterV.Zoom = zoom;
-                    pageSplitterV.Stops = _f288_._f210f_._f25c6_;
-                    pageSplitterV.StopTexts = _f288_._f210f_._f25c7_;
+                    pageSplitterV.Stops = _f288_.PageDivision._f25c6_;
+                    pageSplitterV.StopTexts = _f288_.PageDivision._f25c7_;
                 }
             }
             catch

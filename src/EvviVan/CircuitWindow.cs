@@ -21,7 +21,7 @@ namespace EvviVan
 			if (SharedResources.dpi_scale > 1.05)
 				max_zoom *= SharedResources.dpi_scale;
 
-			_f288_._f2158_();
+			_f288_.Lock();
 
 			// Only this reference is kept, so the catch below restores the Components reference
 			// and does not undo moves already applied to the components.
@@ -50,7 +50,7 @@ namespace EvviVan
 				{
 					// Called before the shift and paired with the "~ActionMoveObjects" call after
 					// it, so the move is recorded as one action.
-					_f288_._f21be_ ();
+					_f288_.TakeUndoSnapshot ();
 
 					if ((circuit_extent.X < 0) && (circuit_extent.Y < 0))
 						FTCircuit._f5a3_ (components_without_dividers , new PointD(-circuit_extent.X , -circuit_extent.Y));
@@ -107,7 +107,7 @@ namespace EvviVan
 				_f288_.Components = collection_copy;
 			}
 
-			_f288_._f215a_ ();
+			_f288_.Unlock ();
 		}
 
 		/// <summary>
@@ -275,7 +275,7 @@ namespace EvviVan
 			AutoScroll = false;
 			Icon = new Icon(typeof(ApplicationWindow), "Resources.FluidDraw5P.ico");
 
-			if (_f288_._f1b8e_._f2602_ == GalriVia._f25fd_.WBT_NONE)
+			if (_f288_.PageFormat._f2602_ == GalriVia._f25fd_.WBT_NONE)
 			{
 				ShowRulers = ParentWnd.SharedSettings.ShowRulers;
 				ShowPageDividers = ParentWnd.SharedSettings.ShowPageDividers;
@@ -317,7 +317,7 @@ namespace EvviVan
 			catch
 			{
 			}
-			if (_f288_._f1b8e_._f2602_ == GalriVia._f25fd_.WBT_NONE)
+			if (_f288_.PageFormat._f2602_ == GalriVia._f25fd_.WBT_NONE)
 			{
 				_f2dd_ = ParentWnd.SharedSettings._f2dd_;
 				_f2dc_ = ParentWnd.SharedSettings._f2dc_;
@@ -406,14 +406,14 @@ namespace EvviVan
 			toolStripButtonDividerProps.ToolTipText = SharedResources.TransProg("~TabPageDividerProps");
 
 			pageSplitterH.StopChangedCallback = new PageSplitter.StopsChangedCallbackDelegate(StopsChanged);
-			pageSplitterH.Stops = _f288_._f210f_._f25c8_;
-			pageSplitterH.StopTexts = _f288_._f210f_._f25c9_;
+			pageSplitterH.Stops = _f288_.PageDivision._f25c8_;
+			pageSplitterH.StopTexts = _f288_.PageDivision._f25c9_;
 			pageSplitterH.FontName = pageSplitterV.Font.Name;
 			pageSplitterH.FontSize = pageSplitterV.Font.Size;
 
 			pageSplitterV.StopChangedCallback = new PageSplitter.StopsChangedCallbackDelegate(StopsChanged);
-			pageSplitterV.Stops = _f288_._f210f_._f25c6_;
-			pageSplitterV.StopTexts = _f288_._f210f_._f25c7_;
+			pageSplitterV.Stops = _f288_.PageDivision._f25c6_;
+			pageSplitterV.StopTexts = _f288_.PageDivision._f25c7_;
 			pageSplitterV.FontName = pageSplitterV.Font.Name;
 			pageSplitterV.FontSize = pageSplitterV.Font.Size;
 

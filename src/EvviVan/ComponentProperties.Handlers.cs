@@ -322,10 +322,10 @@ namespace EvviVan
 			int series_no = 0;
 			string DKI_API_series = null;
 			DKI_API_series = c.DKI._f133c_;
-			GalriVia.FTFileIO._c1f0_[] sl = _f3c_._f1336_(DKI_API_series, paper_size, out series_no);
+			GalriVia.FTFileIO.CatalogFile[] sl = _f3c_._f1336_(DKI_API_series, paper_size, out series_no);
 			if (sl != null)
 			{
-				circ._f2158_();
+				circ.Lock();
 				// retrieve accessory components
 				string[] acc_list = null;
 				try
@@ -447,7 +447,7 @@ namespace EvviVan
 					}
 				// The call before opening the dialog and this one bracket the part change; this
 				// one only runs when the series list was found.
-				circ._f215a_();
+				circ.Unlock();
 			}
 			_f59_ = false;
 			_f83c_(c);

@@ -602,7 +602,7 @@ namespace EvviVan
 
             if (imageFadeoutCircuit != null
                 && !imageFadeoutCircuit.Changed
-                    && !imageFadeoutCircuit._f2159_)
+                    && !imageFadeoutCircuit.IsLocked)
             {
                 FTComponent c = imageFadeoutCircuit._f3e2_(imageFadeoutId);
                 // The counter is decremented after it is read, so the highlight is set once more

@@ -19,9 +19,9 @@ namespace EvviVan
 			FTComponent c = circ._f3e2_(_f5a_);
 			if (c == null) { Close(); return; }
 
-			circ._f2158_();
+			circ.Lock();
 			circ.SetChangedFlag();
-			circ._f21be_(true);
+			circ.TakeUndoSnapshot(true);
 			c.changed = true;
 
 			ApplyIdentification(c);
@@ -41,7 +41,7 @@ namespace EvviVan
 
 			circ.AddUndoStep("~ActionEditComponentProperties", true);
 			c._f208a_();
-			circ._f215a_();
+			circ.Unlock();
 			_f3c_.InvalidateAllViews(circ, true);
 			_f83c_(c);
 		}

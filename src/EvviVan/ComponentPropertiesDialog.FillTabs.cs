@@ -23,9 +23,9 @@ namespace EvviVan
                 this.Close();
                 return false;
             }
-            // Paired with circ._f215a_() at the end of the method. The early return above happens
+            // Paired with circ.Unlock() at the end of the method. The early return above happens
             // before this call, so no matching call is needed there.
-            this.circ._f2158_();
+            this.circ.Lock();
             // Layout stays suspended while tabs are removed and controls are moved or hidden. It
             // is resumed only at the end of the method.
             this.SuspendLayout();
@@ -1181,7 +1181,7 @@ namespace EvviVan
             // Layout is resumed without forcing it, then run once for all the changes made above.
             this.ResumeLayout(false);
             this.PerformLayout();
-            this.circ._f215a_();
+            this.circ.Unlock();
             return true;
         }
     }

@@ -104,7 +104,7 @@ namespace EvviVan
                     {
                         // Highlighting is cleared on every component of the owning circuit and all
                         // views are repainted before the new highlight is set.
-                        circ._f2158_();
+                        circ.Lock();
                         foreach (GalriVia.FTComponent m in circ.Components) m.GraphProps._f2666_();
                         _f3c_.InvalidateAllViews(circ, false);
                         // A click on the button column also runs the shared _f90_ handler and then
@@ -128,7 +128,7 @@ namespace EvviVan
                         // The circuit is marked changed, as the click has altered its graphics
                         // state.
                         circ.SetChangedFlag();
-                        circ._f215a_();
+                        circ.Unlock();
                     }
                 }
             }
@@ -200,7 +200,7 @@ namespace EvviVan
                     if (t == null && prj != null) t = prj._f3e2_(ID, out circ);
                     if (t != null && t.objectType == GalriVia.FTObject.ObjectType.Cable)
                     {
-                        circ._f2158_();
+                        circ.Lock();
                         foreach (GalriVia.FTComponent m in circ.Components) m.GraphProps._f2666_();
                         _f3c_.InvalidateAllViews(circ, false);
                         if (_fa9c_.Rows[i].Cells[j] is DataGridViewButtonCell)
@@ -217,7 +217,7 @@ namespace EvviVan
                             _f55_.Start();
                         }
                         circ.SetChangedFlag();
-                        circ._f215a_();
+                        circ.Unlock();
                     }
                 }
             }

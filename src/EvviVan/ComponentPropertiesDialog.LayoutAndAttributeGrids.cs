@@ -328,7 +328,7 @@ namespace EvviVan
       {
         if (!changedCircuits.Contains(term_circ))
         {
-          term_circ._f2158_();
+          term_circ.Lock();
           term_circ.SetChangedFlag();
           changedCircuits.Add(term_circ);
         }
@@ -341,7 +341,7 @@ namespace EvviVan
           if (!undoStrings.ContainsKey(term_circ))
             undoStrings[term_circ] = undo_str;
 
-          term_circ._f21be_();
+          term_circ.TakeUndoSnapshot();
         }
       }
     }

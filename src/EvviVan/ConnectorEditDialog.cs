@@ -48,7 +48,7 @@ namespace EvviVan
                 return;
             }
 
-            circ._f2158_();
+            circ.Lock();
             SuspendLayout();
             // The note about displaying descriptions is shown except in Individual mode.
             labelNote.Visible = (circ._f2011_ != GalriVia.FTCircuit._f2010_.Individual);
@@ -243,7 +243,7 @@ namespace EvviVan
                 groupBoxTerminator.Visible = compbox_visible;
             }
 
-            ResumeLayout(); circ._f215a_();
+            ResumeLayout(); circ.Unlock();
         }
 
         /// <summary>
@@ -327,11 +327,11 @@ namespace EvviVan
             GalriVia.FTConnector conn = circ._f3f8_(conn_id);
             if (conn == null) { Close(); return; }
 
-            // The edit is bracketed by _f2158_ and _f215a_ (also at the end of this method), and
+            // The edit is bracketed by Lock and Unlock (also at the end of this method), and
             // recorded as one action under "~ActionEditConnectorProperties".
-            circ._f2158_();
+            circ.Lock();
             circ.SetChangedFlag();
-            circ._f21be_();
+            circ.TakeUndoSnapshot();
             try
             {
                 conn.component.changed = true;
@@ -452,7 +452,7 @@ namespace EvviVan
             // The project is flagged changed only when it and its _f3290_ exist.
             if (prj != null && prj._f3290_ != null) prj.SetChangedFlag(circ);
             circ.AddUndoStep("~ActionEditConnectorProperties", true);
-            circ._f215a_();
+            circ.Unlock();
             circ._f2028_();
         }
 

@@ -149,7 +149,7 @@ namespace EvviVan
             // this adds entries to the circuit's layer table.
             for (i = 1; i < 256; i++)
             {
-                if (circ.Layers[i] == null) circ.Layers[i] = new GalriVia.FTCircuit._cf0_();
+                if (circ.Layers[i] == null) circ.Layers[i] = new GalriVia.FTCircuit.DrawingLayer();
                 s = (circ.Layers[i].description != null) ? circ.Layers[i].description : "";
                 comboBoxLayer.Items.Add((i.ToString() + " " + s));
             }
@@ -176,8 +176,8 @@ namespace EvviVan
                 return;
             }
 
-            // Paired with circ._f215a_ at the end of this method.
-            circ._f2158_();
+            // Paired with circ.Unlock at the end of this method.
+            circ.Lock();
 
             this.SuspendLayout();
 
@@ -309,7 +309,7 @@ namespace EvviVan
 
             this.ResumeLayout(false);
             this.PerformLayout();
-            circ._f215a_();
+            circ.Unlock();
 
             updating = false;
         }
@@ -352,9 +352,9 @@ namespace EvviVan
                     this.Close();
                     return;
                 }
-                // Paired with circ._f215a_ after the reload at the end of this method.
-                circ._f2158_();
-                circ._f21be_();
+                // Paired with circ.Unlock after the reload at the end of this method.
+                circ.Lock();
+                circ.TakeUndoSnapshot();
                 c.changed = true;
 
                 // Inverse of the mapping in PopulateLayerList: index 6 is stored as layer 7.
@@ -470,7 +470,7 @@ namespace EvviVan
             // values are refreshed.
             UpdateControls();
 
-            circ._f215a_();
+            circ.Unlock();
         }
 
         private void ButtonOK_Click(object sender, EventArgs e)
@@ -501,7 +501,7 @@ namespace EvviVan
                 circ._f3fb_();
                 // Marks the edited component as selected and redraws every view so it stands out
                 // while the dialog is active.
-                c._f2a4b_(GalriVia.FTComponent.ComponentGraphics.State.Selected, GalriVia.FTCircuit._f2021_.All, false, 0);
+                c._f2a4b_(GalriVia.FTComponent.ComponentGraphics.State.Selected, GalriVia.FTCircuit.ObjectTypeFilter.All, false, 0);
                 parentWnd.InvalidateAllViews(circ, true);
             }
             catch { }

@@ -36,7 +36,7 @@ private void MenuItemExport_Click(object sender,EventArgs e)
 		List<string> Lines=new List<string>();
 		foreach (FTCircuit c in Circuits) {
 		if (c._f2009_!=false) continue;
-		FTCircuit._cf0_[] Layers=c.Layers;
+		FTCircuit.DrawingLayer[] Layers=c.Layers;
 		foreach (FTComponent o in c.Components) {
 			// Components whose _f64d_ is false are skipped. The CSV export has no such check.
 			if (!o._f64d_!=false) continue;
@@ -94,7 +94,7 @@ private void MenuItemExport2_Click(object sender,EventArgs e)
 		int idx=1;
 		foreach (FTCircuit c in Circuits) {
 		if (c._f2009_!=false) continue;
-		FTCircuit._cf0_[] Layers=c.Layers;
+		FTCircuit.DrawingLayer[] Layers=c.Layers;
 		foreach (FTComponent o in c.Components) {
 			if (o._f2a3f_ || o._f2a34_ || o._f26ca_ || o._f26cc_) continue;
 			int obj_layer=o.GraphProps.layer;
@@ -486,18 +486,18 @@ private void LayerComboBox_SelectedIndexChanged(object sender,EventArgs e)
 try {
 	int layer=ToolStripComboBoxLayer.SelectedIndex;
 	if (ActiveSheet!=null && ActiveSheet._f288_!=null) {
-	// Index 0 assigns no layer. It only sets _f2081_ when _f24b8_(1) returns no items.
+	// Index 0 assigns no layer. It only sets KeepOwnLayer when _f24b8_(1) returns no items.
 	if (layer>0) {
-		ActiveSheet._f288_._f2158_();
+		ActiveSheet._f288_.Lock();
 		FTCircuit.ComponentList<FTComponent> comps; List<FTLine> lines;
 		int layer_old=_f1212_(out comps,out lines);
 		if (comps.Count+lines.Count>0) {
 			if (layer_old!=layer) {
 			DialogResult r=MessageBox.Show(SharedResources.TransProg("~QuestionAssignPropertiesToSelectedObjects"),_f10a6_,MessageBoxButtons.YesNoCancel,MessageBoxIcon.Question);
-			// After Yes, the selected components and lines get the new layer between _f21be_ and
+			// After Yes, the selected components and lines get the new layer between TakeUndoSnapshot and
 			// AddUndoStep, and the circuit is marked changed.
 			if (r==DialogResult.Yes) {
-				ActiveSheet._f288_._f21be_();
+				ActiveSheet._f288_.TakeUndoSnapshot();
 				foreach (FTComponent comp in comps) comp.GraphProps.layer=layer;
 				foreach (FTLine l in lines) l.GraphProps.layer=layer;
 				ActiveSheet._f288_.AddUndoStep("~ActionEditProperties",true);
@@ -507,14 +507,14 @@ try {
 			else if (r==DialogResult.No) { layer_old=-1; }
 			}
 		}
-		ActiveSheet._f288_._f215a_();
-		// After No, layer_old is -1, so the chosen layer becomes the circuit's _f2080_ and _f2081_
+		ActiveSheet._f288_.Unlock();
+		// After No, layer_old is -1, so the chosen layer becomes the circuit's ActiveLayer and KeepOwnLayer
 		// is cleared. After Yes or Cancel this happens only if _f1212_ returned a negative value.
-		if (layer_old<0) { ActiveSheet._f288_._f2080_=layer; ActiveSheet._f288_._f2081_=false; }
+		if (layer_old<0) { ActiveSheet._f288_.ActiveLayer=layer; ActiveSheet._f288_.KeepOwnLayer=false; }
 	}
-	else if (ActiveSheet._f288_._f24b8_(1).Count<1) ActiveSheet._f288_._f2081_=true;
-	// Keeps _f2080_ within 1 to 255, the range the exports accept; 256 becomes 1.
-	if (ActiveSheet._f288_._f2080_>255) ActiveSheet._f288_._f2080_=1;
+	else if (ActiveSheet._f288_._f24b8_(1).Count<1) ActiveSheet._f288_.KeepOwnLayer=true;
+	// Keeps ActiveLayer within 1 to 255, the range the exports accept; 256 becomes 1.
+	if (ActiveSheet._f288_.ActiveLayer>255) ActiveSheet._f288_.ActiveLayer=1;
 	}
 	else ToolStripComboBoxLayer.Enabled=false;
 } catch {}

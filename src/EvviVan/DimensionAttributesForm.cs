@@ -112,7 +112,7 @@ namespace EvviVan
 				// Layers 1 to 255 are listed, so list index = layer - 1. Missing layer entries are
 				// created on the way.
 				for(int i=1;i<256;i++) {
-					if (circ.Layers[i] == null) circ.Layers[i] = new FTCircuit._cf0_();
+					if (circ.Layers[i] == null) circ.Layers[i] = new FTCircuit.DrawingLayer();
 					string descr = circ.Layers[i].description != null ? circ.Layers[i].description : "";
 					cbLayer.Items.Add(i + " " + descr);
 				}
@@ -135,7 +135,7 @@ namespace EvviVan
 				return;
 			}
 			
-			circ._f2158_(); // also blocks circuit-locked Update checks
+			circ.Lock(); // also blocks circuit-locked Update checks
 		
 			this.SuspendLayout();			
 			PopulateLayerList(c);
@@ -210,7 +210,7 @@ namespace EvviVan
 			this.ResumeLayout(false); 
 			this.PerformLayout();
 			
-			circ._f215a_(); // restore circuit-locked Update checks
+			circ.Unlock(); // restore circuit-locked Update checks
 		}
 
 		private void cbDimensionUnit_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -259,9 +259,9 @@ namespace EvviVan
 				this.Close();
 				return;
 			}
-			circ._f2158_();
+			circ.Lock();
 			circ.SetChangedFlag();
-			circ._f21be_(true);
+			circ.TakeUndoSnapshot(true);
 			c.changed = true;
 			
 			if (cbAuto.Checked)
@@ -466,7 +466,7 @@ namespace EvviVan
 			// is reordered.
 			circ.AddUndoStep("~ActionEditDimensionProperties", true);
 			c._f2aa4_(true);
-			circ._f215a_();
+			circ.Unlock();
 			circ._f208a_(); 
 
 			// The fields are reloaded from the component so they show what was actually stored,

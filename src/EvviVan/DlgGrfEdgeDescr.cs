@@ -138,9 +138,9 @@ namespace EvviVan
                 Close();
                 return;
             }
-            // _f2158_ and _f215a_ bracket the load; _f215a_ runs after the try block, so it is
+            // Lock and Unlock bracket the load; Unlock runs after the try block, so it is
             // reached even when loading throws.
-            circ._f2158_();
+            circ.Lock();
             try
             {
                 ComponentLibrary.ComponentClass compinfo = _parentWnd._f808_._f2dee_(c._f261a_.MoName);
@@ -187,7 +187,7 @@ namespace EvviVan
             catch
             {
             }
-            circ._f215a_();
+            circ.Unlock();
         }
         public void LockDialog(bool do_lock)
         {
@@ -250,7 +250,7 @@ namespace EvviVan
             for (int i = 1; i < 256; i++)
             {
                 if (circ.Layers[i] == null)
-                    circ.Layers[i] = new GalriVia.FTCircuit._cf0_();
+                    circ.Layers[i] = new GalriVia.FTCircuit.DrawingLayer();
                 string s = circ.Layers[i].description == null
                     ? "" : circ.Layers[i].description;
                 this._comboBoxLayerSelection.Items.Add(i.ToString() + " " + s);
@@ -310,9 +310,9 @@ namespace EvviVan
                 Close();
                 return;
             }
-            circ._f2158_();
+            circ.Lock();
             circ.SetChangedFlag();
-            circ._f21be_();
+            circ.TakeUndoSnapshot();
             gl.changed = true;
             // Inverse of the index mapping in PopulateLayerList.
             int layer = this._comboBoxLayerSelection.SelectedIndex + 1;
@@ -346,10 +346,10 @@ namespace EvviVan
             catch
             {
             }
-            // AddUndoStep records the edit under the properties action name; _f215a_ closes the
-            // bracket opened by _f2158_ at the start of the method.
+            // AddUndoStep records the edit under the properties action name; Unlock closes the
+            // bracket opened by Lock at the start of the method.
             circ.AddUndoStep("~ActionEditProperties", true);
-            circ._f215a_();
+            circ.Unlock();
             circ._f208a_();
             if (!_locked)
                 Init();

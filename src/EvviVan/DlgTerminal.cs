@@ -55,7 +55,7 @@ namespace EvviVan
 			for (int i = 1; i < 256; i++)
 			{
 				if (circ.Layers[i] == null)
-					circ.Layers[i] = new GalriVia.FTCircuit._cf0_();
+					circ.Layers[i] = new GalriVia.FTCircuit.DrawingLayer();
 				string s = circ.Layers[i].description != null ? circ.Layers[i].description : "";
 				comboBoxLayer.Items.Add(i.ToString() + " " + s);
 			}
@@ -150,7 +150,7 @@ namespace EvviVan
 				Close();
 				return;
 			}
-			circ._f2158_();
+			circ.Lock();
 			{ bool changed = false; GalriVia.FTCircuit._f23f7_(circ.Components, circ, prj, ref changed, wnd.SharedSettings._f1186_, null); }
 			this.SuspendLayout();
 			labelDescriptionVisibility.Visible = !(circ._f2012_ == GalriVia.FTCircuit._f2010_.Individual);
@@ -175,7 +175,7 @@ namespace EvviVan
 			}
 			this.ResumeLayout(false);
 			this.PerformLayout();
-			circ._f215a_();
+			circ.Unlock();
 		}
 		/// <summary>
 		/// Refreshes the dialog on every activation unless suppress_update is set. It then marks
@@ -232,7 +232,7 @@ namespace EvviVan
 			{
 				if (!ref_redo.Contains(term_circ))
 				{
-					term_circ._f2158_();
+					term_circ.Lock();
 					term_circ.SetChangedFlag();
 					ref_redo.Add(term_circ);
 				}
@@ -241,7 +241,7 @@ namespace EvviVan
 					ref_undo.Add(term_circ);
 					if (!termcirc_to_undolist.ContainsKey(term_circ))
 						termcirc_to_undolist[term_circ] = undo_str;
-					term_circ._f21be_();
+					term_circ.TakeUndoSnapshot();
 				}
 			}
 		}
@@ -262,9 +262,9 @@ namespace EvviVan
 			// PushHistory here is balanced by the PopHistory near the end. SetChangedFlag and
 			// PushPartialHistory must run before any field changes so the undo entry captures the
 			// old state.
-			circ._f2158_();
+			circ.Lock();
 			circ.SetChangedFlag();
-			circ._f21be_();
+			circ.TakeUndoSnapshot();
 			c.changed = true;
 			if (c.Terminal == null) c.Terminal = new GalriVia.FTComponent._c13a_();
 			if (comboBoxLevel.SelectedIndex >= 0) c.Terminal.level = comboBoxLevel.SelectedIndex + 1;
@@ -368,7 +368,7 @@ namespace EvviVan
 			foreach (GalriVia.FTCircuit rc in undo_circ)
 				rc.AddUndoStep((string)undo_strings[rc], true);
 			foreach (GalriVia.FTCircuit rc in redo_circ)
-				rc._f215a_();
+				rc.Unlock();
 			// layer
 			int new_layer = comboBoxLayer.SelectedIndex + 1;
 			// Helper texts follow the new layer only if they were on the old layer. Helpers placed
@@ -422,7 +422,7 @@ namespace EvviVan
 						c2.GraphProps.extent.Height = 10;
 						// The new text goes on the component's layer when helper components are
 						// shown. Otherwise it goes on the circuit's default layer.
-						c2.GraphProps.layer = circ._f2081_ ? c.GraphProps.layer : circ._f2080_;
+						c2.GraphProps.layer = circ.KeepOwnLayer ? c.GraphProps.layer : circ.ActiveLayer;
 						c2.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(
 							new string[] { c.designation + GalriVia.FTConst._f2f8b_ }, "Arial", wnd.SharedSettings._f1188_,
 							System.Drawing.FontStyle.Regular, 0, Color.Black, h_align, v_align, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
@@ -463,7 +463,7 @@ namespace EvviVan
 						}
 						c2.GraphProps.extent.Width = 10;
 						c2.GraphProps.extent.Height = 10;
-						c2.GraphProps.layer = circ._f2081_ ? c.GraphProps.layer : circ._f2080_;
+						c2.GraphProps.layer = circ.KeepOwnLayer ? c.GraphProps.layer : circ.ActiveLayer;
 						c2.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(
 							new string[] { c.designation + GalriVia.FTConst._f2f8d_ }, "Arial", wnd.SharedSettings._f1185_,
 							System.Drawing.FontStyle.Regular, 0, Color.Black, h_align, v_align, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
@@ -479,7 +479,7 @@ namespace EvviVan
 			if (prj != null) prj.SetChangedFlag(circ);
 			circ.AddUndoStep("~ActionEditComponentProperties", true);
 			circ._f208a_();
-			circ._f215a_();
+			circ.Unlock();
 			circ._f3fb_();
 			if(!suppress_update)
 				UpdateDialog();
@@ -539,7 +539,7 @@ namespace EvviVan
 				Close();
 				return;
 			}
-			circ._f2158_();
+			circ.Lock();
 			try
 			{
 				GalriVia.FTCircuit terminal_circ = circ;
@@ -547,7 +547,7 @@ namespace EvviVan
 				if (main_term != null && terminal_circ != null) wnd._f4ed_(terminal_circ, main_term);
 			}
 			catch { }
-			circ._f215a_();
+			circ.Unlock();
 		}
 		/// <summary>
 		/// Applies first, then selects the newly created strip by its designation after the
@@ -575,7 +575,7 @@ namespace EvviVan
 				Close();
 				return;
 			}
-			circ._f2158_();
+			circ.Lock();
 			if (c.Terminal == null) c.Terminal = new GalriVia.FTComponent._c13a_();
 			c.Terminal._f1d71_ = !c.Terminal._f1d71_;
 			long tmp = c.Terminal._f2630_;
@@ -584,7 +584,7 @@ namespace EvviVan
 			string tmp2 = c.Terminal._f262f_;
 			c.Terminal._f262f_ = c.Terminal._f2635_;
 			c.Terminal._f2635_ = tmp2;
-			circ._f215a_();
+			circ.Unlock();
 			buttonApply_Click(sender, e);
 		}
 

@@ -795,7 +795,7 @@ namespace EvviVan
                 // any missing layer object is created on the way.
                 for (int lcnt = 1; lcnt < 256; lcnt++)
                 {
-                    if (circ.Layers[lcnt] == null) circ.Layers[lcnt] = new FTCircuit._cf0_();
+                    if (circ.Layers[lcnt] == null) circ.Layers[lcnt] = new FTCircuit.DrawingLayer();
                     string tmfr = (circ.Layers[lcnt].description != null ? circ.Layers[lcnt].description : "");
                     _fa6_.Items.Add((lcnt).ToString() + " " + tmfr);
                 }

@@ -404,7 +404,7 @@ namespace EvviVan
                         FTComponent comp = _SelectObject(pt_x, pt_y, zoom, out hit_text_index, out hit_line_index, out hit_table_index, true, false, false, false, (Panel)sender);
                         if (con == null && l != null)
                         {
-                            Circuit._f21be_(true);
+                            Circuit.TakeUndoSnapshot(true);
                             try
                             {
                                 double dist1 = 0, dist2 = 0;
@@ -429,7 +429,7 @@ namespace EvviVan
                                         Circuit._f3fb_();
                                         new_con.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
                                     }
-                                    Circuit._f21be_();
+                                    Circuit.TakeUndoSnapshot();
                                     if (_ConnectionLine())
                                         cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                                     else Circuit._f21f5_();
@@ -446,7 +446,7 @@ namespace EvviVan
                         }
                         else if (con == null && l == null && comp != null && comp.GraphProps != null && comp.GraphProps.Layers != null)
                         {
-                            Circuit._f21be_(true);
+                            Circuit.TakeUndoSnapshot(true);
                             // Connectors are stored on a layer, so a component without any layer
                             // gets a default layer first.
                             if (comp.GraphProps.Layers.Length < 1)
@@ -511,7 +511,7 @@ namespace EvviVan
                         // 1..point.Count-1.
                         if (con == null && (l == null || (l != null && l.GraphProps.point != null && line_index >= 1 && line_index < l.GraphProps.point.Count)))
                         {
-                            Circuit._f21be_(true);
+                            Circuit.TakeUndoSnapshot(true);
                             try
                             {
                                 FTComponent pot = null;
@@ -536,7 +536,7 @@ namespace EvviVan
                                 // While all layers are shown, the new object keeps its own layer.
                                 // Otherwise it goes onto the current layer. The same rule is used
                                 // for every object created below.
-                                pot.GraphProps.layer = Circuit._f2081_ ? pot.GraphProps.layer : Circuit._f2080_;
+                                pot.GraphProps.layer = Circuit.KeepOwnLayer ? pot.GraphProps.layer : Circuit.ActiveLayer;
 
                                 MovePotential(new FTCircuit.ComponentList<FTComponent>() { pot }, true, true, Circuit, ParentWnd._f7d5_(Circuit));
                                 _f29e_ = EditSubmode.NormalMode;
@@ -575,7 +575,7 @@ namespace EvviVan
                         // on a fluid line or on a connector shows the warning instead.
                         if (con == null && (l == null || (l != null && l.IsElectric && l.GraphProps.point != null && line_index >= 1 && line_index < l.GraphProps.point.Count)))
                         {
-                            Circuit._f21be_(true);
+                            Circuit.TakeUndoSnapshot(true);
                             try
                             {
                                 FTComponent term = null;
@@ -588,7 +588,7 @@ namespace EvviVan
                                 }
                                 else
                                     term = Circuit.AddElectricalPort(FTObject.MediumType.Electric, pt_x, pt_y, 0, Circuit._f3e2_(ViewId));
-                                term.GraphProps.layer = Circuit._f2081_ ? term.GraphProps.layer : Circuit._f2080_;
+                                term.GraphProps.layer = Circuit.KeepOwnLayer ? term.GraphProps.layer : Circuit.ActiveLayer;
                                 _f29e_ = EditSubmode.NormalMode;
                                 Circuit.SetChangedFlag();
                                 cmd2_id = Circuit.AddUndoStep("~ActionSetTerminal", true);
@@ -628,7 +628,7 @@ namespace EvviVan
                         FTLine l = _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject.MediumType.NA);
                         if (con == null && (l == null || (l != null && l.IsElectric && l.GraphProps.point != null && line_index >= 1 && line_index < l.GraphProps.point.Count)))
                         {
-                            Circuit._f21be_(true);
+                            Circuit.TakeUndoSnapshot(true);
                             try
                             {
                                 FTComponent term = null;
@@ -708,8 +708,8 @@ namespace EvviVan
                                 if (FTCompare._f2fc7_(draw_point2.Y, _f29a_.Y)) draw_point2.Y = _f29a_.Y;
                             }
                             FTComponent end_pot = Circuit._f24bf_(_f299_, draw_point2, ParentWnd.PotentialSymbolType, true, Circuit._f3e2_(ViewId));
-                            if (!Circuit._f2081_)
-                                end_pot.GraphProps.layer = Circuit._f2080_;
+                            if (!Circuit.KeepOwnLayer)
+                                end_pot.GraphProps.layer = Circuit.ActiveLayer;
                             Circuit.SetChangedFlag();
                             active_con = end_pot._f2adb_();
                             var end_symbol = ParentWnd.PotentialSymbolType;
@@ -741,7 +741,7 @@ namespace EvviVan
                             }
                             _f2ac_.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, active_con, false, null, 0, null, 0,
                                 ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
-                                Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
+                                Circuit.KeepOwnLayer ? 1 : Circuit.ActiveLayer, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
                             // active_con is cleared once it has been used, so that the shared
                             // connector code below does not connect it a second time.
                             active_con = null;
@@ -769,18 +769,18 @@ namespace EvviVan
                                         end_y += spacing;
                                     }
                                     FTComponent start_pot = Circuit._f24bf_(_f299_, new PointD(start_x, start_y), start_symbol, true, Circuit._f3e2_(ViewId));
-                                    if (!Circuit._f2081_)
-                                        start_pot.GraphProps.layer = Circuit._f2080_;
+                                    if (!Circuit.KeepOwnLayer)
+                                        start_pot.GraphProps.layer = Circuit.ActiveLayer;
                                     FTConnector start_con = start_pot._f2adb_();
                                     FTComponent next_pot = Circuit._f24bf_(_f299_, new PointD(end_x, end_y), end_symbol, true, Circuit._f3e2_(ViewId));
-                                    if (!Circuit._f2081_)
-                                        next_pot.GraphProps.layer = Circuit._f2080_;
+                                    if (!Circuit.KeepOwnLayer)
+                                        next_pot.GraphProps.layer = Circuit.ActiveLayer;
                                     FTConnector end_con = next_pot._f2adb_();
                                     start_pots.Add(start_pot);
                                     end_pots.Add(next_pot);
                                     start_con.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, end_con, false, null, 0, null, 0,
                                         ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
-                                        Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
+                                        Circuit.KeepOwnLayer ? 1 : Circuit.ActiveLayer, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
                                 }
                             }
                             Circuit.UpdateConnections();
@@ -805,7 +805,7 @@ namespace EvviVan
                 {
                     if (_f29e_ == EditSubmode._e30_ || _f29e_ == EditSubmode._e31_)
                     {
-                        Circuit._f21be_();
+                        Circuit.TakeUndoSnapshot();
                         // A point at (0,0) means the second point was never set. Because of this,
                         // the real drawing origin cannot be used as an end point.
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
@@ -842,8 +842,8 @@ namespace EvviVan
                             // a thin line can still be hit.
                             comp.GraphProps.origin = new PointD(center.X - length / 2.0 - 1, center.Y - 2);
                             comp.GraphProps.extent = new SizeD(length + 2, 4);
-                            if (!Circuit._f2081_)
-                                comp.GraphProps.layer = Circuit._f2080_;
+                            if (!Circuit.KeepOwnLayer)
+                                comp.GraphProps.layer = Circuit.ActiveLayer;
                             Circuit.Components.Add(comp);
                             Circuit._f3fb_();
                             comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
@@ -859,7 +859,7 @@ namespace EvviVan
                 {
                     if (_f29e_ == EditSubmode._e30_ || _f29e_ == EditSubmode._e31_)
                     {
-                        Circuit._f21be_();
+                        Circuit.TakeUndoSnapshot();
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
                         _f29e_ = EditSubmode._e2f_;
@@ -888,8 +888,8 @@ namespace EvviVan
                             // Cable designations are renumbered before the new cable gets its "W"
                             // prefix designation.
                             Circuit.UpdateCableDesignations(ParentWnd._f7d5_(Circuit));
-                            if (!Circuit._f2081_)
-                                cable.GraphProps.layer = Circuit._f2080_;
+                            if (!Circuit.KeepOwnLayer)
+                                cable.GraphProps.layer = Circuit.ActiveLayer;
                             Circuit.Components.Add(cable);
                             Circuit._f3fb_();
                             cable.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
@@ -907,7 +907,7 @@ namespace EvviVan
                                 text.GraphProps.origin = cable.GetDesignationPosition(Circuit.translator, (FTConnector)null, out h_align, out v_align, ref text_height, ref text_str, true, Circuit._f1dc5_);
                                 text.GraphProps.extent.Width = 10;
                                 text.GraphProps.extent.Height = 10;
-                                text.GraphProps.layer = Circuit._f2081_ ? cable.GraphProps.layer : Circuit._f2080_;
+                                text.GraphProps.layer = Circuit.KeepOwnLayer ? cable.GraphProps.layer : Circuit.ActiveLayer;
                                 string[] lines = new string[] { cable.designation + FTConst.DESIG_SUFFIX };
                                 text.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(lines, "Arial", text_height, FontStyle.Regular, 0, Color.Black, h_align, v_align, FTComponent.ComponentGraphics.FTTextBox.TextType.Attribute);
                                 text.GraphProps.text_box.attribute_ids = new long[] { desig_att.ID };
@@ -941,7 +941,7 @@ namespace EvviVan
                 {
                     if (_f29e_ == EditSubmode._e30_ || _f29e_ == EditSubmode._e31_)
                     {
-                        Circuit._f21be_();
+                        Circuit.TakeUndoSnapshot();
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
                         _f29e_ = EditSubmode._e2f_;
@@ -965,8 +965,8 @@ namespace EvviVan
                             if (comp.GraphProps.extent.Height < 4) comp.GraphProps.extent.Height = 4;
                             comp.GraphProps.Layers[0].Offset(-real_ext.Left - real_ext.Width / 2.0, -real_ext.Top - real_ext.Height / 2.0);
                             comp.GraphProps.origin = new PointD(real_ext.Left, real_ext.Top);
-                            if (!Circuit._f2081_)
-                                comp.GraphProps.layer = Circuit._f2080_;
+                            if (!Circuit.KeepOwnLayer)
+                                comp.GraphProps.layer = Circuit.ActiveLayer;
                             Circuit.Components.Add(comp);
                             Circuit._f3fb_();
                             comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
@@ -983,7 +983,7 @@ namespace EvviVan
                 {
                     if (_f29e_ == EditSubmode._e30_ || _f29e_ == EditSubmode._e31_)
                     {
-                        Circuit._f21be_();
+                        Circuit.TakeUndoSnapshot();
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
                         _f29e_ = EditSubmode._e2f_;
@@ -1010,8 +1010,8 @@ namespace EvviVan
                             comp.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - rect_width / 2.0, center.Y - rect_height / 2.0);
                             comp.GraphProps.extent = new SizeD(rect_width, rect_height);
-                            if (!Circuit._f2081_)
-                                comp.GraphProps.layer = Circuit._f2080_;
+                            if (!Circuit.KeepOwnLayer)
+                                comp.GraphProps.layer = Circuit.ActiveLayer;
                             Circuit.Components.Add(comp);
                             Circuit._f3fb_();
                             comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
@@ -1027,7 +1027,7 @@ namespace EvviVan
                 {
                     if (_f29e_ == EditSubmode._e30_ || _f29e_ == EditSubmode._e31_)
                     {
-                        Circuit._f21be_();
+                        Circuit.TakeUndoSnapshot();
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
                         _f29e_ = EditSubmode._e2f_;
@@ -1048,8 +1048,8 @@ namespace EvviVan
                             comp.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - radius, center.Y - radius);
                             comp.GraphProps.extent = new SizeD(2.0 * radius, 2.0 * radius);
-                            if (!Circuit._f2081_)
-                                comp.GraphProps.layer = Circuit._f2080_;
+                            if (!Circuit.KeepOwnLayer)
+                                comp.GraphProps.layer = Circuit.ActiveLayer;
                             Circuit.Components.Add(comp);
                             Circuit._f3fb_();
                             comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
@@ -1074,7 +1074,7 @@ namespace EvviVan
                     }
                     if (_f29e_ == EditSubmode._e31_ || _f29e_ == EditSubmode._e32_)
                     {
-                        Circuit._f21be_();
+                        Circuit.TakeUndoSnapshot();
                         if (draw_point3.X == 0 && draw_point3.Y == 0)
                             draw_point3 = new PointD(diff_x / zoom, diff_y / zoom);
                         _f29e_ = EditSubmode._e2f_;
@@ -1097,8 +1097,8 @@ namespace EvviVan
                             comp.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - len_x, center.Y - len_y);
                             comp.GraphProps.extent = new SizeD(2.0 * len_x, 2.0 * len_y);
-                            if (!Circuit._f2081_)
-                                comp.GraphProps.layer = Circuit._f2080_;
+                            if (!Circuit.KeepOwnLayer)
+                                comp.GraphProps.layer = Circuit.ActiveLayer;
                             Circuit.Components.Add(comp);
                             Circuit._f3fb_();
                             comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
@@ -1114,7 +1114,7 @@ namespace EvviVan
                 {
                     if (_f29e_ == EditSubmode._e30_)
                     {
-                        Circuit._f21be_();
+                        Circuit.TakeUndoSnapshot();
                         _f29e_ = EditSubmode._e2f_;
 
                         var comp = new FTComponent(FTObject.ObjectType.Text, Circuit._f3e2_(ViewId));
@@ -1127,8 +1127,8 @@ namespace EvviVan
                         comp.GraphProps.text_box.text_color = ParentWnd.SharedSettings.TextColor;
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                         comp.GraphProps.extent = new SizeD(20, 20);
-                        if (!Circuit._f2081_)
-                            comp.GraphProps.layer = Circuit._f2080_;
+                        if (!Circuit.KeepOwnLayer)
+                            comp.GraphProps.layer = Circuit.ActiveLayer;
                         Circuit.Components.Add(comp);
 
                         _f4ed_(comp);
@@ -1144,7 +1144,7 @@ namespace EvviVan
                 {
                     if (_f29e_ == EditSubmode._e30_)
                     {
-                        Circuit._f21be_();
+                        Circuit.TakeUndoSnapshot();
                         _f29e_ = EditSubmode._e2f_;
                         // Parts lists and the table objects below all start as 20x20 boxes at the
                         // click point. RefreshTables fills them in and sizes them after they have
@@ -1162,8 +1162,8 @@ namespace EvviVan
                         comp.GraphProps.text_box.PartsListSettings.header_font_color = ParentWnd.SharedSettings.TextColor;
                         comp.GraphProps.text_box.PartsListSettings.header_border_color = ParentWnd.SharedSettings._f10f5_;
                         comp.GraphProps.text_box.PartsListSettings.cells_border_color = ParentWnd.SharedSettings._f10f5_;
-                        if (!Circuit._f2081_)
-                            comp.GraphProps.layer = Circuit._f2080_;
+                        if (!Circuit.KeepOwnLayer)
+                            comp.GraphProps.layer = Circuit.ActiveLayer;
                         Circuit.Components.Add(comp);
                         Circuit._f3fb_();
                         comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
@@ -1180,7 +1180,7 @@ namespace EvviVan
                 {
                     if (_f29e_ == EditSubmode._e30_)
                     {
-                        Circuit._f21be_();
+                        Circuit.TakeUndoSnapshot();
                         _f29e_ = EditSubmode._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
@@ -1196,8 +1196,8 @@ namespace EvviVan
                         comp.GraphProps.text_box.TerminalAssignmentDiagram.header_font_color = ParentWnd.SharedSettings.TextColor;
                         comp.GraphProps.text_box.TerminalAssignmentDiagram.header_border_color = ParentWnd.SharedSettings._f10f5_;
                         comp.GraphProps.text_box.TerminalAssignmentDiagram.cells_border_color = ParentWnd.SharedSettings._f10f5_;
-                        if (!Circuit._f2081_)
-                            comp.GraphProps.layer = Circuit._f2080_;
+                        if (!Circuit.KeepOwnLayer)
+                            comp.GraphProps.layer = Circuit.ActiveLayer;
                         Circuit.Components.Add(comp);
                         _f4ed_(comp);
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
@@ -1212,7 +1212,7 @@ namespace EvviVan
                 {
                     if (_f29e_ == EditSubmode._e30_)
                     {
-                        Circuit._f21be_();
+                        Circuit.TakeUndoSnapshot();
                         _f29e_ = EditSubmode._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
@@ -1228,8 +1228,8 @@ namespace EvviVan
                         comp.GraphProps.text_box.CableMap.header_font_color = ParentWnd.SharedSettings.TextColor;
                         comp.GraphProps.text_box.CableMap.header_border_color = ParentWnd.SharedSettings._f10f5_;
                         comp.GraphProps.text_box.CableMap.cells_border_color = ParentWnd.SharedSettings._f10f5_;
-                        if (!Circuit._f2081_)
-                            comp.GraphProps.layer = Circuit._f2080_;
+                        if (!Circuit.KeepOwnLayer)
+                            comp.GraphProps.layer = Circuit.ActiveLayer;
                         Circuit.Components.Add(comp);
                         _f4ed_(comp);
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
@@ -1244,7 +1244,7 @@ namespace EvviVan
                 {
                     if (_f29e_ == EditSubmode._e30_)
                     {
-                        Circuit._f21be_();
+                        Circuit.TakeUndoSnapshot();
                         _f29e_ = EditSubmode._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
@@ -1260,8 +1260,8 @@ namespace EvviVan
                         comp.GraphProps.text_box.CableList.header_font_color = ParentWnd.SharedSettings.TextColor;
                         comp.GraphProps.text_box.CableList.header_border_color = ParentWnd.SharedSettings._f10f5_;
                         comp.GraphProps.text_box.CableList.cells_border_color = ParentWnd.SharedSettings._f10f5_;
-                        if (!Circuit._f2081_)
-                            comp.GraphProps.layer = Circuit._f2080_;
+                        if (!Circuit.KeepOwnLayer)
+                            comp.GraphProps.layer = Circuit.ActiveLayer;
                         Circuit.Components.Add(comp);
                         _f4ed_(comp);
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
@@ -1276,7 +1276,7 @@ namespace EvviVan
                 {
                     if (_f29e_ == EditSubmode._e30_)
                     {
-                        Circuit._f21be_();
+                        Circuit.TakeUndoSnapshot();
                         _f29e_ = EditSubmode._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
@@ -1292,8 +1292,8 @@ namespace EvviVan
                         comp.GraphProps.text_box.ConnectionList.header_font_color = ParentWnd.SharedSettings.TextColor;
                         comp.GraphProps.text_box.ConnectionList.header_border_color = ParentWnd.SharedSettings._f10f5_;
                         comp.GraphProps.text_box.ConnectionList.cells_border_color = ParentWnd.SharedSettings._f10f5_;
-                        if (!Circuit._f2081_)
-                            comp.GraphProps.layer = Circuit._f2080_;
+                        if (!Circuit.KeepOwnLayer)
+                            comp.GraphProps.layer = Circuit.ActiveLayer;
                         Circuit.Components.Add(comp);
                         _f4ed_(comp);
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
@@ -1308,7 +1308,7 @@ namespace EvviVan
                 {
                     if (_f29e_ == EditSubmode._e30_)
                     {
-                        Circuit._f21be_();
+                        Circuit.TakeUndoSnapshot();
                         _f29e_ = EditSubmode._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
@@ -1324,8 +1324,8 @@ namespace EvviVan
                         comp.GraphProps.text_box.ConnectionList.header_font_color = ParentWnd.SharedSettings.TextColor;
                         comp.GraphProps.text_box.ConnectionList.header_border_color = ParentWnd.SharedSettings._f10f5_;
                         comp.GraphProps.text_box.ConnectionList.cells_border_color = ParentWnd.SharedSettings._f10f5_;
-                        if (!Circuit._f2081_)
-                            comp.GraphProps.layer = Circuit._f2080_;
+                        if (!Circuit.KeepOwnLayer)
+                            comp.GraphProps.layer = Circuit.ActiveLayer;
                         Circuit.Components.Add(comp);
                         _f4ed_(comp);
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
@@ -1404,7 +1404,7 @@ namespace EvviVan
                                         }
                                     }
 
-                                    Circuit._f21be_();
+                                    Circuit.TakeUndoSnapshot();
                                     _f29e_ = EditSubmode._e2f_;
                                     var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                                     comp._f64d_ = false;
@@ -1418,8 +1418,8 @@ namespace EvviVan
                                     comp.GraphProps.text_box.FlexList.flex_def = new FlexListDefinition();
                                     comp.GraphProps.text_box.FlexList.flex_def.Load(file_list_select_dlg.FileName);
 
-                                    if (!Circuit._f2081_)
-                                        comp.GraphProps.layer = Circuit._f2080_;
+                                    if (!Circuit.KeepOwnLayer)
+                                        comp.GraphProps.layer = Circuit.ActiveLayer;
                                     Circuit.Components.Add(comp);
                                     _f4ed_(comp);
                                     _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
@@ -1443,7 +1443,7 @@ namespace EvviVan
                     // Static tables need the V6 feature. The dialog suggests 6 by 4 cells.
                     if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6) && _f29e_ == EditSubmode._e30_)
                     {
-                        Circuit._f21be_();
+                        Circuit.TakeUndoSnapshot();
                         _f29e_ = EditSubmode._e2f_;
                         var insert_table_dlg = new InsertTableDialog(new System.Drawing.Point(int.MinValue, int.MinValue), 6, 4);
                         if (insert_table_dlg.ShowDialog(this) == DialogResult.OK)
@@ -1459,8 +1459,8 @@ namespace EvviVan
                             comp.GraphProps.text_box.is_static_table = true;
                             comp.GraphProps.text_box.StaticTable = new FTCircuit.StaticTable();
                             comp.GraphProps.text_box.StaticTable.table = table;
-                            if (!Circuit._f2081_)
-                                comp.GraphProps.layer = Circuit._f2080_;
+                            if (!Circuit.KeepOwnLayer)
+                                comp.GraphProps.layer = Circuit.ActiveLayer;
                             Circuit.Components.Add(comp);
 
                             _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
@@ -1491,7 +1491,7 @@ namespace EvviVan
                         file_select_dlg.Dispose();
                         if (res == DialogResult.OK && File.Exists(file_name))
                         {
-                            Circuit._f21be_();
+                            Circuit.TakeUndoSnapshot();
                             _f29e_ = EditSubmode._e2f_;
                             var symbol = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
                             var comp = new FTComponent(FTObject.ObjectType.Bitmap, Circuit._f3e2_(ViewId));
@@ -1514,8 +1514,8 @@ namespace EvviVan
                             symbol._f27b1_(file_name, new PointD(-comp.GraphProps.extent.Width / 2.0, -comp.GraphProps.extent.Height / 2.0), comp.GraphProps.extent, true);
                             comp.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { symbol }, 0);
                             comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
-                            if (!Circuit._f2081_)
-                                comp.GraphProps.layer = Circuit._f2080_;
+                            if (!Circuit.KeepOwnLayer)
+                                comp.GraphProps.layer = Circuit.ActiveLayer;
                             Circuit.Components.Add(comp);
                             Circuit._f3fb_();
                             comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
@@ -1540,7 +1540,7 @@ namespace EvviVan
                     }
                     if (_f29e_ == EditSubmode._e31_ || _f29e_ == EditSubmode._e32_ || _f29e_ == EditSubmode._e33_)
                     {
-                        Circuit._f21be_();
+                        Circuit.TakeUndoSnapshot();
                         if (draw_point3.X == 0 && draw_point3.Y == 0)
                             draw_point3 = new PointD(diff_x / zoom, diff_y / zoom);
                         // draw_point4 is set the same way, so the shared offset code below always
@@ -1663,8 +1663,8 @@ namespace EvviVan
                             // the usual layer rule.
                             if (ParentWnd.SharedSettings._f1145_ > 0)
                                 comp.GraphProps.layer = ParentWnd.SharedSettings._f1145_;
-                            else if (!Circuit._f2081_)
-                                comp.GraphProps.layer = Circuit._f2080_;
+                            else if (!Circuit.KeepOwnLayer)
+                                comp.GraphProps.layer = Circuit.ActiveLayer;
 
                             Circuit.Components.Add(comp);
                             Circuit._f3fb_();
@@ -1719,7 +1719,7 @@ namespace EvviVan
                     }
                     if (_f29e_ == EditSubmode._e31_ || _f29e_ == EditSubmode._e32_ || _f29e_ == EditSubmode._e33_)
                     {
-                        Circuit._f21be_();
+                        Circuit.TakeUndoSnapshot();
                         if (draw_point3.X == 0 && draw_point3.Y == 0)
                             draw_point3 = new PointD(diff_x / zoom, diff_y / zoom);
                         if (draw_point4.X == 0 && draw_point4.Y == 0)
@@ -1879,8 +1879,8 @@ namespace EvviVan
 
                             if (ParentWnd.SharedSettings._f1145_ > 0)
                                 comp.GraphProps.layer = ParentWnd.SharedSettings._f1145_;
-                            else if (!Circuit._f2081_)
-                                comp.GraphProps.layer = Circuit._f2080_;
+                            else if (!Circuit.KeepOwnLayer)
+                                comp.GraphProps.layer = Circuit.ActiveLayer;
 
                             Circuit.Components.Add(comp);
                             Circuit._f3fb_();
@@ -1949,7 +1949,7 @@ namespace EvviVan
                             ParentWnd.DrawForm_InvokeOpenComponentProperties(Circuit, component_add2);
                         }
                         else
-                            Circuit._f21f4_();
+                            Circuit.RestoreUndoSnapshot();
                     }
                     FTComponent component_add3 = _SelectComponent(diff_x / zoom, diff_y / zoom, zoom);
                     if (component_add3 == null)
@@ -2018,7 +2018,7 @@ namespace EvviVan
                             }
                         }
                         else
-                            Circuit._f21f4_();
+                            Circuit.RestoreUndoSnapshot();
                     }
 
                     // A move is recorded only if some origin has changed. The positions are then
@@ -2063,7 +2063,7 @@ namespace EvviVan
 
                     if (!all_unchanged && ParentWnd.SharedSettings.DrawConnectionLineAffterMoving)
                     {
-                        Circuit._f21be_();
+                        Circuit.TakeUndoSnapshot();
                         bool isLineDrawn = Circuit.ConnectionLine(ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_);
                         if (this._ConnectionLine())
                             isLineDrawn = true;
@@ -2083,9 +2083,9 @@ namespace EvviVan
                         Circuit.SetChangedFlag();
                         if (ParentWnd.PaC == null || ParentWnd.PaC.Circuit != Circuit)
                         {
-                            Circuit._f21be_();
+                            Circuit.TakeUndoSnapshot();
                             if (ParentWnd.PaC != null)
-                                ParentWnd.PaC.Circuit._f21f4_();
+                                ParentWnd.PaC.Circuit.RestoreUndoSnapshot();
                         }
                         foreach (FTComponent comp in co_components)
                             comp.SetCSPos();
@@ -2099,7 +2099,7 @@ namespace EvviVan
                         cmd2_id = Circuit.AddUndoStep("~ActionCopyObjects", true);
                         if (ParentWnd.SharedSettings.DrawConnectionLineAffterMoving)
                         {
-                            Circuit._f21be_();
+                            Circuit.TakeUndoSnapshot();
                             bool isLineDrawn = Circuit.ConnectionLine(ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_);
                             if (this._ConnectionLine())
                                 isLineDrawn = true;
@@ -2194,7 +2194,7 @@ namespace EvviVan
                             FTComponent line_pot = _f2af_._f269e_(Circuit, _f2b0_, _f291_.X, _f291_.Y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
                             line_pot._f2adb_().Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, target_con, false, null, 0, null, 0,
                                 ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
-                                Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
+                                Circuit.KeepOwnLayer ? 1 : Circuit.ActiveLayer, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
                         }
                     }
                     else
@@ -2225,7 +2225,7 @@ namespace EvviVan
                             FTComponent pot2 = target_line._f269e_(Circuit, target_index, x2, y2, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
                             pot1._f2adb_().Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, pot2._f2adb_(), false, null, 0, null, 0,
                                 ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
-                                Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
+                                Circuit.KeepOwnLayer ? 1 : Circuit.ActiveLayer, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
                         }
                         else if (_f2af_.HasMoved())
                         {
@@ -2363,7 +2363,7 @@ namespace EvviVan
                                             cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                                         _f2ac_.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, target_con, false, null, 0, null, 0,
                                             ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
-                                            Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
+                                            Circuit.KeepOwnLayer ? 1 : Circuit.ActiveLayer, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
                                         try
                                         {
                                             if (_f2ac_.line != null)
@@ -2402,7 +2402,7 @@ namespace EvviVan
                                     path_line.GraphProps.color = ParentWnd.SharedSettings._f10f5_;
                                     path_line.GraphProps.thickness = ParentWnd.SharedSettings._f10f3_;
                                     path_line.GraphProps.style = ParentWnd.SharedSettings._f10f4_;
-                                    path_line.GraphProps.layer = Circuit._f2081_ ? 1 : Circuit._f2080_;
+                                    path_line.GraphProps.layer = Circuit.KeepOwnLayer ? 1 : Circuit.ActiveLayer;
                                     FTConnector.Pos start_pos = _f2ac_.GetPosition();
                                     last_up_point = new PointD(diff_x, diff_y);
                                     double end_x = old_connection_point.X;
@@ -2441,7 +2441,7 @@ namespace EvviVan
                                 if (!FTCompare._f2fc7_(comp.GraphProps.UndoOrigin, comp.GraphProps.origin))
                                 {
                                     cmd2_id = Circuit.AddUndoStep("~ActionMoveObjects", true);
-                                    Circuit._f21be_();
+                                    Circuit.TakeUndoSnapshot();
                                     if (_ConnectionLine())
                                     {
                                         cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
@@ -2676,14 +2676,14 @@ namespace EvviVan
                             // Static components are never made Selected from an auto-selection.
                             if ((comp.GraphProps.flags & FTComponent.ComponentGraphics.Flags.Static) == 0)
                                 comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                            comp.SetLockState(comp.GraphProps.state, ParentWnd.ObjectRasterColor, ParentWnd.ObjectRasterWidth, Circuit._f2080_);
+                            comp.SetLockState(comp.GraphProps.state, ParentWnd.ObjectRasterColor, ParentWnd.ObjectRasterWidth, Circuit.ActiveLayer);
                             changed = true;
                         }
                         else if (comp.GraphProps.state == FTComponent.ComponentGraphics.State.AutoUnselected)
                         {
                             comp.GraphProps.state = FTComponent.ComponentGraphics.State.Normal;
                             changed = true;
-                            comp.SetLockState(comp.GraphProps.state, ParentWnd.ObjectRasterColor, ParentWnd.ObjectRasterWidth, Circuit._f2080_);
+                            comp.SetLockState(comp.GraphProps.state, ParentWnd.ObjectRasterColor, ParentWnd.ObjectRasterWidth, Circuit.ActiveLayer);
                         }
                         if (comp.GraphProps.state != comp.GraphProps.old_state)
                             changed = true;

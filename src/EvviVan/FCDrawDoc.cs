@@ -147,7 +147,7 @@ namespace EvviVan
 				// Editing requires the normal mode or one of four edit modes and the circuit must not be locked in
 				// any state other than None.
 				return (edit_mode==EditMode.NormalMode || edit_mode==EditMode._e4_ || edit_mode==EditMode._ed_ || edit_mode==EditMode._ec_ || edit_mode==EditMode._ef_) &&
-					!circuit._f2159_ && circuit._f2023_==GalriVia.FTCircuit._f2022_.None;
+					!circuit.IsLocked && circuit._f2023_==GalriVia.FTCircuit._f2022_.None;
 			}
 			catch{}
 			return false;
@@ -338,7 +338,7 @@ namespace EvviVan
 			{
 				// Changes are wrapped in an action so they can be undone as one; an action with no
 				// change is closed without recording.
-				circuit._f21be_();	// Start of action
+				circuit.TakeUndoSnapshot();	// Start of action
 				bool changed=false;
 
 				foreach (GalriVia.FTLine hl in hl_list)
@@ -356,7 +356,7 @@ namespace EvviVan
 					ParentWnd.CheckCurrentMenuCommands();
 				}
 				else 
-					circuit._f21f4_();
+					circuit.RestoreUndoSnapshot();
 			}
 		}
 
@@ -368,7 +368,7 @@ namespace EvviVan
 
 			if (hl_list!=null && hl_list.Count>0)
 			{
-				circuit._f21be_();	// Start of action
+				circuit.TakeUndoSnapshot();	// Start of action
 				bool changed=false;
 
 				foreach (GalriVia.FTLine hl in hl_list)
@@ -386,7 +386,7 @@ namespace EvviVan
 					ParentWnd.CheckCurrentMenuCommands();
 				}
 				else 
-					circuit._f21f4_();
+					circuit.RestoreUndoSnapshot();
 			}
 		}
 
@@ -547,7 +547,7 @@ namespace EvviVan
 				// own text.
 				if (circuit.file_name!=null && System.IO.Path.GetExtension(circuit.file_name).ToUpperInvariant()==".CIRC")
 					title=circuit._f2105_;	// priority 1 for display: circuit title
-				else if (!GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.DebugMenu) && circuit._f1b8e_._f2602_!=0 && !String.IsNullOrEmpty(circuit.description))
+				else if (!GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.DebugMenu) && circuit.PageFormat._f2602_!=0 && !String.IsNullOrEmpty(circuit.description))
 					title=circuit.description; else // priority 2 descriptions
 				if (String.IsNullOrEmpty(circuit.file_name))
 					title=circuit.ToString();  else // priority 3 either file or doc title
@@ -740,8 +740,8 @@ namespace EvviVan
 				// The canvas is at least the configured virtual size, the page size plus 10, and
 				// the extent of all parts plus 5 percent, so every part stays reachable by
 				// scrolling.
-				double virtual_width = Math.Max(virtual_size_x,circuit._f1b8e_._ff61_+10);
-				double virtual_height= Math.Max(virtual_size_y,circuit._f1b8e_._ff62_+10);
+				double virtual_width = Math.Max(virtual_size_x,circuit.PageFormat._ff61_+10);
+				double virtual_height= Math.Max(virtual_size_y,circuit.PageFormat._ff62_+10);
 				GalriVia.RectangleD rect=circuit.GetRealExtent();
 				virtual_width = Math.Max(virtual_width, rect.Right*1.05);
 				virtual_height = Math.Max(virtual_height, rect.Bottom*1.05);
@@ -770,8 +770,8 @@ namespace EvviVan
 		{
 			try
 			{
-				double virtual_width = Math.Max(virtual_size_x,circuit._f1b8e_._ff61_+10);
-				double virtual_height= Math.Max(virtual_size_y,circuit._f1b8e_._ff62_+10);
+				double virtual_width = Math.Max(virtual_size_x,circuit.PageFormat._ff61_+10);
+				double virtual_height= Math.Max(virtual_size_y,circuit.PageFormat._ff62_+10);
 				GalriVia.RectangleD rect=circuit.GetRealExtent();
 				// A full SetZoom runs only when the parts extend beyond the current canvas;
 				// otherwise the scroll area is left as is and false is returned.

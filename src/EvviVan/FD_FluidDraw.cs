@@ -460,7 +460,7 @@ namespace EvviVan
                     foreach (FTComponent comp in result) if (comp._f2a5b_) topCount++;
                     if (topCount == 1) {
                         foreach (FTComponent comp in result) {
-                            comp._f2a4b_(FTComponent.ComponentGraphics.State.Selected, FTCircuit._f2021_.All, false, 0);
+                            comp._f2a4b_(FTComponent.ComponentGraphics.State.Selected, FTCircuit.ObjectTypeFilter.All, false, 0);
                             if (set_used_layer_debug && sbLayers.Length > 0) comp.SetAttribute("Layers", sbLayers.ToString(), "");
                         }
                     } else {
@@ -492,7 +492,7 @@ namespace EvviVan
                             if (comp222.GroupParent == null) groupItems.Add(comp222);
                         }
                         group.GroupChildren = groupItems;
-                        group._f2a4b_(FTComponent.ComponentGraphics.State.Selected, FTCircuit._f2021_.All, false, 0);
+                        group._f2a4b_(FTComponent.ComponentGraphics.State.Selected, FTCircuit.ObjectTypeFilter.All, false, 0);
                         result.Add(group);
                         FTCircuit._f2478_(result);
                         group._f2a49_();

@@ -127,7 +127,7 @@ public partial class ApplicationWindow : Form
       {
       // resize of PartsList needed ?
 
-        if ((child._f288_ == circ) || (child._f288_.PartsListSettings._f209c_ == FTCircuit._c100_._f209b_._ea1_) ||
+        if ((child._f288_ == circ) || (child._f288_.PartsListSettings.CircuitSelection == FTCircuit._c100_.CircuitSelectionType.AllCircuits) ||
             (child._f288_.PartsListSettings._f20a1_(circ, prj)))
         {
           child._f30a_();
@@ -140,7 +140,7 @@ public partial class ApplicationWindow : Form
 
         foreach (FTComponent c in child._f288_.Components)
           if ((c.GraphProps.text_box != null) && (c.GraphProps.text_box._f2776_ == true) && (c.GraphProps.text_box.PartsListSettings != null))
-            if ((child._f288_ == circ) || (c.GraphProps.text_box.PartsListSettings._f209c_ == FTCircuit._c100_._f209b_._ea1_) ||
+            if ((child._f288_ == circ) || (c.GraphProps.text_box.PartsListSettings.CircuitSelection == FTCircuit._c100_.CircuitSelectionType.AllCircuits) ||
                 (c.GraphProps.text_box.PartsListSettings._f20a1_(circ, prj)))
             {
               child._f288_._f215e_();

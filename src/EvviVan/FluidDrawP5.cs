@@ -811,12 +811,12 @@ namespace EvviVan
                 CircuitWindow cw = (CircuitWindow)((ToolStripMenuItem)sender).Tag;
                 // The two calls around the clone appear to bracket a snapshot of the circuit. The
                 // copy is taken so the background worker never renders the live drawing.
-                cw._f288_._f2158_();
+                cw._f288_.Lock();
                 GalriVia.FTCircuit fc = new GalriVia.FTCircuit(_f808_);
                 fc.Components = cw._f288_.Clone(true, true, true);
-                fc.Layers = (GalriVia.FTCircuit._cf0_[])cw._f288_.Layers.Clone();
+                fc.Layers = (GalriVia.FTCircuit.DrawingLayer[])cw._f288_.Layers.Clone();
                 _f640_.Tag = fc;
-                cw._f288_._f215a_();
+                cw._f288_.Unlock();
                 Rectangle rec = ((ToolStripMenuItem)sender).Owner.DisplayRectangle;
                 Point p = new Point(-ToolTipMenuPreviewSize, rec.Y);
                 p = ((ToolStripMenuItem)sender).Owner.PointToScreen(p);

@@ -137,7 +137,7 @@ namespace EvviVan
                     // Missing layer entries are created in the circuit itself, so opening the
                     // dialog can add empty LayerInfo objects.
                     if (circ.Layers[layerIndex] == null)
-                        circ.Layers[layerIndex] = new GalriVia.FTCircuit._cf0_();
+                        circ.Layers[layerIndex] = new GalriVia.FTCircuit.DrawingLayer();
                     string description = circ.Layers[layerIndex].description != null ? circ.Layers[layerIndex].description : "";
                     comboBoxLayer.Items.Add(layerIndex.ToString() + " " + description);
                 }
@@ -1043,7 +1043,7 @@ namespace EvviVan
         {
             // Every BeginUpdate/BeginModification here is paired with the calls at the end. Those
             // calls run even when a pass throws, because each pass catches its own exceptions.
-            circ._f2158_();
+            circ.Lock();
             double rotation = 0d;
             bool rotationSet = false;
             double scaleX = 1d;
@@ -1357,7 +1357,7 @@ namespace EvviVan
             System.Collections.ArrayList changedComponents = new System.Collections.ArrayList(selectedObjects.Length);
             try
             {
-                circ._f2158_();
+                circ.Lock();
                 // Transforms act on the top group, and this set makes sure each group is rotated
                 // and scaled once even if several of its members are selected.
                 System.Collections.Hashtable processedGroups = new System.Collections.Hashtable(selectedObjects.Length);
@@ -1436,7 +1436,7 @@ namespace EvviVan
                                         // New designation labels are created only in an unlocked
                                         // circuit; making existing labels visible or hidden works
                                         // either way.
-                                        if (!circ._f2159_)
+                                        if (!circ.IsLocked)
                                             comp._f29b2_(null, circ, extended, parentWnd.SharedSettings._f1185_);
                                     }
                                 }
@@ -1732,9 +1732,9 @@ namespace EvviVan
             }
             // The update is ended (the connections were adjusted per component above) and the modification is
             // closed; the modification closes last.
-            circ._f215a_();
+            circ.Unlock();
             circ.SetChangedFlag();
-            circ._f215a_();
+            circ.Unlock();
         }
 
         /// <summary>
@@ -2034,7 +2034,7 @@ namespace EvviVan
         {
             // The strip's properties dialog may change the circuit, so it runs inside an update
             // bracket.
-            circ._f2158_();
+            circ.Lock();
             try
             {
                 GalriVia.FTCircuit stripCircuit = circ;
@@ -2045,7 +2045,7 @@ namespace EvviVan
             catch
             {
             }
-            circ._f215a_();
+            circ.Unlock();
         }
 
         private void buttonCreateNewTerminalStrip_Click(object sender, EventArgs e)

@@ -521,7 +521,7 @@ namespace EvviVan
 
                 // The undo state is stored before editing; OK pushes it as one action and cancel
                 // pops it.
-                circ._f21be_();
+                circ.TakeUndoSnapshot();
                 circ.SetAsIsMode(true);
 
                 ValdeVan.EvviVan.FlexList.Controls.FlexListPropertiesDialog frm;
@@ -536,7 +536,7 @@ namespace EvviVan
                     frm = new ValdeVan.EvviVan.FlexList.Controls.FlexListPropertiesDialog(p, c.GraphProps.text_box._f2770_._f2097_, new ValdeVan.EvviVan.FlexList.Adapter.FTProjectToFlexListAdapter(prj));
                     // Selected circuits are restored only when circ belongs to this project;
                     // otherwise the stored choice falls back below.
-                    if (c.GraphProps.text_box._f2770_._f2096_._f209c_ == FTCircuit._cf9_._f209b_._ea2_ && prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(circ))
+                    if (c.GraphProps.text_box._f2770_._f2096_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.SelectedCircuits && prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(circ))
                     {
                         frm.CircuitSelection = ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.CircuitSelectionType.SelectedCircuits; 
                         List<long> il = new List<long>();
@@ -547,7 +547,7 @@ namespace EvviVan
                     }
                     else
                     {
-                        if (c.GraphProps.text_box._f2770_._f2096_._f209c_ == FTCircuit._cf9_._f209b_._ea1_)
+                        if (c.GraphProps.text_box._f2770_._f2096_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.AllCircuits)
                             frm.CircuitSelection = ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.CircuitSelectionType.AllCircuits; 
                         else
                             frm.CircuitSelection = ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.CircuitSelectionType.CurrentCircuit; 
@@ -596,14 +596,14 @@ namespace EvviVan
                     // not as an empty selection.
                     if (frm.CircuitSelection == ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.CircuitSelectionType.SelectedCircuits && frm.SelectedCircuits != null && frm.SelectedCircuits.Length > 0)
                     {
-                        c.GraphProps.text_box._f2770_._f2096_._f209c_ = FTCircuit._cf9_._f209b_._ea2_;
-                        c.GraphProps.text_box._f2770_._f2096_._f209d_ = new List<long>(frm.SelectedCircuits);
+                        c.GraphProps.text_box._f2770_._f2096_.CircuitSelection = FTCircuit.TableSettings.CircuitSelectionType.SelectedCircuits;
+                        c.GraphProps.text_box._f2770_._f2096_.SelectedCircuitIds = new List<long>(frm.SelectedCircuits);
                     }
                     else
                         if (frm.CircuitSelection == ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.CircuitSelectionType.AllCircuits)
-                            c.GraphProps.text_box._f2770_._f2096_._f209c_ = FTCircuit._cf9_._f209b_._ea1_;
+                            c.GraphProps.text_box._f2770_._f2096_.CircuitSelection = FTCircuit.TableSettings.CircuitSelectionType.AllCircuits;
                         else
-                            c.GraphProps.text_box._f2770_._f2096_._f209c_ = FTCircuit._cf9_._f209b_._ea0_;
+                            c.GraphProps.text_box._f2770_._f2096_.CircuitSelection = FTCircuit.TableSettings.CircuitSelectionType.CurrentCircuit;
 
                     circ.AddUndoStep("~ActionEditComponentProperties", true);
 
@@ -632,7 +632,7 @@ namespace EvviVan
 
                 System.Drawing.Point p = new System.Drawing.Point(int.MinValue, int.MinValue);
 
-                circ._f21be_();
+                circ.TakeUndoSnapshot();
                 circ.SetAsIsMode(true);
 
                 ManageDataBase.ManageDataBaseDialog manDB = null;

@@ -23,7 +23,7 @@ namespace EvviVan
 		private static NumberFormatInfo usNumberFormat = new System.Globalization.CultureInfo("en-US", false).NumberFormat;
 
 		private List<GalriVia.FTFileIO.CatalogArticle> dbList;
-		private GalriVia.FTFileIO._c1f0_[] dbLists;
+		private GalriVia.FTFileIO.CatalogFile[] dbLists;
 		private int dbIndex;
 		private string sym_name;
 		private string part_nr;
@@ -227,7 +227,7 @@ namespace EvviVan
 		}
 
 		// ------------------------------------------------------------
-		public FormInsertFromDKI(GalriVia.FTFileIO._c1f0_[] lists, int db_index, string symbol, int connection_count, string p_nr, string symbol_class, LibraryWindow symbol_library, string language, ApplicationWindow main_form, string[] accessory_part_nos, GalriVia.FTCircuit circ)
+		public FormInsertFromDKI(GalriVia.FTFileIO.CatalogFile[] lists, int db_index, string symbol, int connection_count, string p_nr, string symbol_class, LibraryWindow symbol_library, string language, ApplicationWindow main_form, string[] accessory_part_nos, GalriVia.FTCircuit circ)
 		{
 			InitializeComponent();
 
@@ -365,7 +365,7 @@ namespace EvviVan
 				}
 
 				comboBoxDatabase.Enabled = false;
-                foreach (GalriVia.FTFileIO._c1f0_ a in this.dbLists)
+                foreach (GalriVia.FTFileIO.CatalogFile a in this.dbLists)
                     comboBoxDatabase.Items.Add(a);
                 comboBoxDatabase.SelectedIndex = dbIndex;
 

@@ -21,7 +21,7 @@ namespace EvviVan
 				if (File.Exists(file_name))
 				{
 					string lung_file_directory = SharedSettings._f110c_;
-					GalriVia.FTFileIO._c1f0_[] partslib_kz = _f1336_(lung_file_directory);
+					GalriVia.FTFileIO.CatalogFile[] partslib_kz = _f1336_(lung_file_directory);
 
 					int exception_counter = 0;
 					string[] input_lines = File.ReadAllLines(file_name, Encoding.Default);
@@ -473,7 +473,7 @@ namespace EvviVan
 												// parts list.
 												if (part_supplier.ToLower() != "zallevia" || pi == null)
 												{
-													foreach (GalriVia.FTFileIO._c1f0_ paf in partslib_kz)
+													foreach (GalriVia.FTFileIO.CatalogFile paf in partslib_kz)
 													{
 														foreach (GalriVia.FTFileIO.CatalogArticle pif in paf.list) if (pif._f14c5_ != null)
 															{
@@ -624,7 +624,7 @@ namespace EvviVan
 					}
 				items = new_ret_list;
 				//
-				cwnd._f288_._f21be_();
+				cwnd._f288_.TakeUndoSnapshot();
 				cwnd._f3fb_();
 				//
 				double x = 20;
@@ -826,8 +826,8 @@ namespace EvviVan
 									//
 									comp_oi.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
 									//
-									if (!cwnd._f288_._f2081_)
-										comp_oi.GraphProps.layer = cwnd._f288_._f2080_;
+									if (!cwnd._f288_.KeepOwnLayer)
+										comp_oi.GraphProps.layer = cwnd._f288_.ActiveLayer;
 									//
 									// on the first symbol place the HW attributes
 									//
@@ -881,7 +881,7 @@ namespace EvviVan
 										{
 											if (comp_oi.GraphProps.text_box == null)
 											{
-												_f14df_(ref x2, ref y_max, circuit_store5, comp_oi, SharedSettings._f1189_, cwnd._f288_._f2081_ ? comp_oi.GraphProps.layer : cwnd._f288_._f2080_, drawn_with_symlib);
+												_f14df_(ref x2, ref y_max, circuit_store5, comp_oi, SharedSettings._f1189_, cwnd._f288_.KeepOwnLayer ? comp_oi.GraphProps.layer : cwnd._f288_.ActiveLayer, drawn_with_symlib);
 												// After the attribute block is added, the block
 												// diagram is skipped when the option is set or no
 												// library symbol was drawn.

@@ -58,12 +58,12 @@ namespace EvviVan
                                     if (!string.IsNullOrEmpty(article_nr))
                                     {
                                         int index = 0;
-                                        GalriVia.FTFileIO._c1f0_[] pgp_key_ring_array = ParentWnd._f1336_(article_nr, language, out index);                                    
+                                        GalriVia.FTFileIO.CatalogFile[] pgp_key_ring_array = ParentWnd._f1336_(article_nr, language, out index);                                    
                                         // Index 0 is treated as "not found", so the first entry of
                                         // the returned array is never used.
                                         if (pgp_key_ring_array != null && index != 0) 
                                         {
-                                            GalriVia.FTFileIO._c1f0_ pgp_key_ring = pgp_key_ring_array[index];                                        
+                                            GalriVia.FTFileIO.CatalogFile pgp_key_ring = pgp_key_ring_array[index];                                        
                                             // The part number is compared in upper case on this
                                             // side only; stored keys must already be upper case to
                                             // match.

@@ -175,7 +175,7 @@ namespace EvviVan
 				return;
 				}
 
-			circ._f2158_();
+			circ.Lock();
 
 			try
 				{
@@ -299,7 +299,7 @@ namespace EvviVan
 				{
 				}
 
-			circ._f215a_();
+			circ.Unlock();
 			}
 
 		/// <summary>
@@ -415,7 +415,7 @@ namespace EvviVan
 
 			for (int z = 1; z < 256; z++)
 				{
-				if (circ.Layers[z] == null) circ.Layers[z] = new FTCircuit._cf0_();
+				if (circ.Layers[z] == null) circ.Layers[z] = new FTCircuit.DrawingLayer();
 
 				string s = circ.Layers[z].description != null ? circ.Layers[z].description : "";
 
@@ -493,10 +493,10 @@ namespace EvviVan
 				return;
 				}
 
-			circ._f2158_();
+			circ.Lock();
 
 			circ.SetChangedFlag();
-			circ._f21be_();
+			circ.TakeUndoSnapshot();
 
 			comp.changed = true;
 
@@ -511,7 +511,7 @@ namespace EvviVan
 
 			// Changes are unlocked before Recalculate, so the recalculation sees them as
 			// committed.
-			circ._f215a_();
+			circ.Unlock();
 			circ._f208a_();
 
 			if (!dialog_locked) UpdateControls();

@@ -111,7 +111,7 @@ namespace EvviVan
             if (c == null) { Close(); return; }
             // Paired with the call after the catch block, so the pair stays balanced even if
             // loading fails.
-            circ._f2158_();
+            circ.Lock();
             try
             {
                 GalriVia.ComponentLibrary.ComponentClass s = parentWnd._f808_._f2dee_(c._f261a_.MoName);
@@ -170,7 +170,7 @@ namespace EvviVan
                 UpdatePreview(c);
             }
             catch { } 
-            circ._f215a_();
+            circ.Unlock();
         }
 
 
@@ -249,7 +249,7 @@ namespace EvviVan
             // list index n-1 is layer n.
             for (int n = 1; n < 256; n++)
             {
-                if (circ.Layers[n] == null) circ.Layers[n] = new FTCircuit._cf0_();
+                if (circ.Layers[n] == null) circ.Layers[n] = new FTCircuit.DrawingLayer();
                 string s = circ.Layers[n].description != null ? circ.Layers[n].description : "";
                 comboLayer.Items.Add(n.ToString() + " " + s);
             }
@@ -299,15 +299,15 @@ namespace EvviVan
             if (c == null) { Close(); return; }
             // Marks the start of an undoable edit named for property editing; the calls after
             // ApplyStepSettings close it and refresh.
-            circ._f2158_();
+            circ.Lock();
             circ.SetChangedFlag();
-            circ._f21be_();
+            circ.TakeUndoSnapshot();
             c.changed = true;
             int l = comboLayer.SelectedIndex + 1;
             c.GraphProps.layer = l;
             ApplyStepSettings(c);
             circ.AddUndoStep("~ActionEditProperties", true);
-            circ._f215a_();
+            circ.Unlock();
             circ._f208a_();
             if (!locked) UpdateControls();
         }

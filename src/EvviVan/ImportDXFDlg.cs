@@ -18,32 +18,32 @@ namespace EvviVan
         {
             get
             {
-                if (!circ._f1b8e_._f2600_) return circ._f1b8e_._ff61_;
-                return circ._f1b8e_._ff62_;
+                if (!circ.PageFormat._f2600_) return circ.PageFormat._ff61_;
+                return circ.PageFormat._ff62_;
             }
 
             set
             {
-                if (circ._f1b8e_._f2600_)
-                    circ._f1b8e_._f25ff_ = value * 4.0;
+                if (circ.PageFormat._f2600_)
+                    circ.PageFormat._f25ff_ = value * 4.0;
                 else 
-                    circ._f1b8e_._f1407_ = value * 4.0;
+                    circ.PageFormat._f1407_ = value * 4.0;
             }
         }
         private double _h_dlg
         {
             get
             {
-                if (!circ._f1b8e_._f2600_) return circ._f1b8e_._ff62_;
-                return circ._f1b8e_._ff61_;
+                if (!circ.PageFormat._f2600_) return circ.PageFormat._ff62_;
+                return circ.PageFormat._ff61_;
             }
 
             set
             {
-                if (circ._f1b8e_._f2600_)
-                    circ._f1b8e_._f1407_ = value * 4.0;
+                if (circ.PageFormat._f2600_)
+                    circ.PageFormat._f1407_ = value * 4.0;
                 else 
-                    circ._f1b8e_._f25ff_ = value * 4.0;
+                    circ.PageFormat._f25ff_ = value * 4.0;
             }
         }
 
@@ -98,12 +98,12 @@ namespace EvviVan
             // drawing forces landscape, but nothing here turns landscape off.
             _Extent = circ.GetRealExtent();
             // Default circuit paper orientation
-            if (_Extent.Width > _Extent.Height) circ._f1b8e_._f2600_ = true;
+            if (_Extent.Width > _Extent.Height) circ.PageFormat._f2600_ = true;
 
             // Setting Checked fires radioOrientationA3_CheckedChanged, which writes
             // paper_landscape back from the radio button and renders.
-            radioOrientationLandscape.Checked = circ._f1b8e_._f2600_;
-            radioOrientationPortrait.Checked = !circ._f1b8e_._f2600_;
+            radioOrientationLandscape.Checked = circ.PageFormat._f2600_;
+            radioOrientationPortrait.Checked = !circ.PageFormat._f2600_;
 
             // Fires comboBoxPaperSize_SelectedIndexChanged, which sets the paper size, refits and
             // renders before the explicit RenderView below.
@@ -236,24 +236,24 @@ namespace EvviVan
             try
             {
                 // DIN A5: 148 x  210 mm
-                if (comboBoxPaperSize.SelectedIndex == 0) { circ._f1b8e_._f1407_ = 148; circ._f1b8e_._f25ff_ = 210; circ._f1b8e_.unit = FTUnitLength.Unit_mm; }
-                else if (comboBoxPaperSize.SelectedIndex == 1) { circ._f1b8e_._f1407_ = 210; circ._f1b8e_._f25ff_ = 297; circ._f1b8e_.unit = FTUnitLength.Unit_mm; }
-                else if (comboBoxPaperSize.SelectedIndex == 2) { circ._f1b8e_._f1407_ = 297; circ._f1b8e_._f25ff_ = 420; circ._f1b8e_.unit = FTUnitLength.Unit_mm; }
-                else if (comboBoxPaperSize.SelectedIndex == 3) { circ._f1b8e_._f1407_ = 420; circ._f1b8e_._f25ff_ = 594; circ._f1b8e_.unit = FTUnitLength.Unit_mm; }
-                else if (comboBoxPaperSize.SelectedIndex == 4) { circ._f1b8e_._f1407_ = 594; circ._f1b8e_._f25ff_ = 841; circ._f1b8e_.unit = FTUnitLength.Unit_mm; }
-                else if (comboBoxPaperSize.SelectedIndex == 5) { circ._f1b8e_._f1407_ = 841; circ._f1b8e_._f25ff_ = 1189; circ._f1b8e_.unit = FTUnitLength.Unit_mm; }
+                if (comboBoxPaperSize.SelectedIndex == 0) { circ.PageFormat._f1407_ = 148; circ.PageFormat._f25ff_ = 210; circ.PageFormat.unit = FTUnitLength.Unit_mm; }
+                else if (comboBoxPaperSize.SelectedIndex == 1) { circ.PageFormat._f1407_ = 210; circ.PageFormat._f25ff_ = 297; circ.PageFormat.unit = FTUnitLength.Unit_mm; }
+                else if (comboBoxPaperSize.SelectedIndex == 2) { circ.PageFormat._f1407_ = 297; circ.PageFormat._f25ff_ = 420; circ.PageFormat.unit = FTUnitLength.Unit_mm; }
+                else if (comboBoxPaperSize.SelectedIndex == 3) { circ.PageFormat._f1407_ = 420; circ.PageFormat._f25ff_ = 594; circ.PageFormat.unit = FTUnitLength.Unit_mm; }
+                else if (comboBoxPaperSize.SelectedIndex == 4) { circ.PageFormat._f1407_ = 594; circ.PageFormat._f25ff_ = 841; circ.PageFormat.unit = FTUnitLength.Unit_mm; }
+                else if (comboBoxPaperSize.SelectedIndex == 5) { circ.PageFormat._f1407_ = 841; circ.PageFormat._f25ff_ = 1189; circ.PageFormat.unit = FTUnitLength.Unit_mm; }
                 // US A (Letter): 8.5 x 11 in
-                else if (comboBoxPaperSize.SelectedIndex == 6) { circ._f1b8e_._f1407_ = 8.5; circ._f1b8e_._f25ff_ = 11; circ._f1b8e_.unit = FTUnitLength.Unit_in; }
+                else if (comboBoxPaperSize.SelectedIndex == 6) { circ.PageFormat._f1407_ = 8.5; circ.PageFormat._f25ff_ = 11; circ.PageFormat.unit = FTUnitLength.Unit_in; }
                 // Legal: 8.5 x 14 in
-                else if (comboBoxPaperSize.SelectedIndex == 7) { circ._f1b8e_._f1407_ = 8.5; circ._f1b8e_._f25ff_ = 14; circ._f1b8e_.unit = FTUnitLength.Unit_in; }
+                else if (comboBoxPaperSize.SelectedIndex == 7) { circ.PageFormat._f1407_ = 8.5; circ.PageFormat._f25ff_ = 14; circ.PageFormat.unit = FTUnitLength.Unit_in; }
                 // US B: 11 x 17 in
-                else if (comboBoxPaperSize.SelectedIndex == 8) { circ._f1b8e_._f1407_ = 11; circ._f1b8e_._f25ff_ = 17; circ._f1b8e_.unit = FTUnitLength.Unit_in; }
+                else if (comboBoxPaperSize.SelectedIndex == 8) { circ.PageFormat._f1407_ = 11; circ.PageFormat._f25ff_ = 17; circ.PageFormat.unit = FTUnitLength.Unit_in; }
                 // US C: 17 x 22 in
-                else if (comboBoxPaperSize.SelectedIndex == 9) { circ._f1b8e_._f1407_ = 17; circ._f1b8e_._f25ff_ = 22; circ._f1b8e_.unit = FTUnitLength.Unit_in; }
+                else if (comboBoxPaperSize.SelectedIndex == 9) { circ.PageFormat._f1407_ = 17; circ.PageFormat._f25ff_ = 22; circ.PageFormat.unit = FTUnitLength.Unit_in; }
                 // US D: 22 x 34 in
-                else if (comboBoxPaperSize.SelectedIndex == 10) { circ._f1b8e_._f1407_ = 22; circ._f1b8e_._f25ff_ = 34; circ._f1b8e_.unit = FTUnitLength.Unit_in; }
+                else if (comboBoxPaperSize.SelectedIndex == 10) { circ.PageFormat._f1407_ = 22; circ.PageFormat._f25ff_ = 34; circ.PageFormat.unit = FTUnitLength.Unit_in; }
                 // US E: 34 x 44 in
-                else if (comboBoxPaperSize.SelectedIndex == 11) { circ._f1b8e_._f1407_ = 34; circ._f1b8e_._f25ff_ = 44; circ._f1b8e_.unit = FTUnitLength.Unit_in; }
+                else if (comboBoxPaperSize.SelectedIndex == 11) { circ.PageFormat._f1407_ = 34; circ.PageFormat._f25ff_ = 44; circ.PageFormat.unit = FTUnitLength.Unit_in; }
             }
             catch { }
             // Refitting sets upDownScale.Value, whose ValueChanged handler updates scale and
@@ -295,7 +295,7 @@ namespace EvviVan
 
         private void radioOrientationA3_CheckedChanged(object sender, EventArgs e)
         {
-            circ._f1b8e_._f2600_ = radioOrientationLandscape.Checked;
+            circ.PageFormat._f2600_ = radioOrientationLandscape.Checked;
             // Swapping orientation swaps the dialog width and height, so a fitted scale must be
             // recomputed.
             if (cbFitToPaper.Checked)
@@ -312,7 +312,7 @@ namespace EvviVan
             // back onto it from the old circuit and the radio button.
             circ = dxf._f2ca2_(fn, kernel, zoom, use_DXF_paper, use_DXF_modelspace, includeHidden);
             circ.file_name = fn;
-            circ._f1b8e_._f2600_ = radioOrientationLandscape.Checked;
+            circ.PageFormat._f2600_ = radioOrientationLandscape.Checked;
             if (cbFitToPaper.Checked) RecalcFitGrid();
             RenderView();
         }

@@ -150,7 +150,7 @@ namespace EvviVan
 
                 // Creates any missing layer in the circuit itself, so opening the dialog fills
                 // empty slots.
-                if (ct.Layers[layer] == null) ct.Layers[layer] = new FTCircuit._cf0_();
+                if (ct.Layers[layer] == null) ct.Layers[layer] = new FTCircuit.DrawingLayer();
                 string desc = (ct.Layers[layer].description != null ? ct.Layers[layer].description : "");
                 // translate language dependent strings
                 if (desc.StartsWith("~")) desc = SharedResources.TransProg(desc);
@@ -229,12 +229,12 @@ namespace EvviVan
             UpdateLayerCombo();
 
             // set current layer
-            comboDefaultLayer.SelectedIndex = ct._f2080_ - 1;
+            comboDefaultLayer.SelectedIndex = ct.ActiveLayer - 1;
 
             // now set radio button:
-            radioPreserveLayer.Checked = ct._f2081_;
-            radioDefaultLayer.Checked = !ct._f2081_;
-            comboDefaultLayer.Enabled = !ct._f2081_;
+            radioPreserveLayer.Checked = ct.KeepOwnLayer;
+            radioDefaultLayer.Checked = !ct.KeepOwnLayer;
+            comboDefaultLayer.Enabled = !ct.KeepOwnLayer;
 
             // display parts list info
             checkShowHidden.Checked = ct._f124e_;
@@ -292,7 +292,7 @@ namespace EvviVan
                     bool z4 = (bool)gridLayers.Rows[i].Cells["LayerEdit"].Value;
                     bool z5 = (bool)gridLayers.Rows[i].Cells["LayerDisplay"].Value;
 
-                    if (circ.Layers[i] == null) circ.Layers[i] = new FTCircuit._cf0_();
+                    if (circ.Layers[i] == null) circ.Layers[i] = new FTCircuit.DrawingLayer();
                     // NOTE: careful, if the translation in the datagrid generates a default layer description, 
                     // the defined custom description would be lost again!
                     if (circ.Layers[i].description == null ||
@@ -319,10 +319,10 @@ namespace EvviVan
                 }
 
                 // NOTE: combobox counts layer 1 .. 256, while table shows 0..255
-                circ._f2080_ = comboDefaultLayer.SelectedIndex + 1;
+                circ.ActiveLayer = comboDefaultLayer.SelectedIndex + 1;
                 // A failure in the loop skips these settings but leaves earlier rows already
                 // written.
-                circ._f2081_ = radioPreserveLayer.Checked;
+                circ.KeepOwnLayer = radioPreserveLayer.Checked;
                 circ._f124e_ = checkShowHidden.Checked;
             } catch {
             }

@@ -180,7 +180,7 @@ namespace EvviVan
       for (int layerIndex = 1; layerIndex < 256; layerIndex++)
       {
         if (circ.Layers[layerIndex] == null)
-          circ.Layers[layerIndex] = new GalriVia.FTCircuit._cf0_();
+          circ.Layers[layerIndex] = new GalriVia.FTCircuit.DrawingLayer();
         string description = circ.Layers[layerIndex].description != null ? circ.Layers[layerIndex].description : "";
         comboBoxLayer.Items.Add(layerIndex.ToString() + " " + description);
       }
@@ -312,7 +312,7 @@ namespace EvviVan
         return;
       }
       graphicsGroupId = line.GraphProps._f1046_;
-      circ._f2158_();
+      circ.Lock();
       this.SuspendLayout();
       checkBoxShowAllSettings.Visible = false;
       try
@@ -432,7 +432,7 @@ namespace EvviVan
       HideTabPage(tabPageErrorModel);
       this.ResumeLayout(false);
       this.PerformLayout();
-      circ._f215a_();
+      circ.Unlock();
     }
     private void parameterGrid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
     {
@@ -497,7 +497,7 @@ namespace EvviVan
         Close();
         return;
       }
-      circ._f2158_();
+      circ.Lock();
       circ.SetChangedFlag();
       try
       {
@@ -523,14 +523,14 @@ namespace EvviVan
             updateLocked = false;
             if (dr == DialogResult.Yes)
               break;
-            circ._f215a_();
+            circ.Unlock();
             closeAfterApply = false;
             return;
           }
           names.Add(name);
         }
       }
-      circ._f21be_();
+      circ.TakeUndoSnapshot();
       line._f21cd_ = checkBoxAutomaticDesignation.Checked;
       line._f64d_ = checkBoxDisplayInPartsLists.Checked;
       line.display_in_tube_or_wiring_lists = checkBoxDisplayInTubeLists.Checked;
@@ -623,7 +623,7 @@ namespace EvviVan
         prj.SetChangedFlag(circ);
       circ.AddUndoStep("~ActionEditProperties", true);
       circ._f21c5_();
-      circ._f215a_();
+      circ.Unlock();
       if (!updateLocked)
       {
         _f9eb_.Rows.Clear();
@@ -937,7 +937,7 @@ namespace EvviVan
       }
       updateLocked = true;
       string prjContext = circ._f212a_(prj);
-      List<GalriVia.FTFileIO._c1f0_> dbLists = parentWindow.GetDKIDBLists(prjContext);
+      List<GalriVia.FTFileIO.CatalogFile> dbLists = parentWindow.GetDKIDBLists(prjContext);
       if (dbLists == null)
       {
         updateLocked = false;
@@ -1250,7 +1250,7 @@ namespace EvviVan
     {
       try
       {
-        circ._f2158_();
+        circ.Lock();
         GalriVia.FTLine line = circ._f3f4_(lineId);
         if (line == null)
         {
@@ -1320,7 +1320,7 @@ namespace EvviVan
                     Dictionary<GalriVia.FTCircuit, bool> changedCircuits = new Dictionary<GalriVia.FTCircuit, bool>();
                     component._f26c4_(connected, visited, changedCircuits, circ, prj);
                     foreach (GalriVia.FTCircuit changedCircuit in changedCircuits.Keys)
-                      changedCircuit._f215a_();
+                      changedCircuit.Unlock();
                   }
                 }
               }
@@ -1336,7 +1336,7 @@ namespace EvviVan
           line._f2620_(line.connector, line.connector.connection, ref fd);
           textBoxDesignation.Text = line._f2629_();
         }
-        circ._f215a_();
+        circ.Unlock();
         ButtonApply_Click(sender, e);
       }
       catch
@@ -1357,9 +1357,9 @@ namespace EvviVan
       if (checkBoxAutomaticDesignation.Checked)
       {
         manualDesignation = textBoxDesignation.Text;
-        circ._f2158_();
+        circ.Lock();
         textBoxDesignation.Text = line._f2629_();
-        circ._f215a_();
+        circ.Unlock();
         textBoxDesignation.Enabled = false;
       }
       else

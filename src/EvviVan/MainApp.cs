@@ -18,7 +18,7 @@ namespace EvviVan
         public ArrayList liveCompList = new ArrayList();
         public Dictionary<string, FTComponent> selectedTerminals = new Dictionary<string, FTComponent>();
 
-        public FTCircuit._f2021_ TypeFilter = FTCircuit._f2021_.All;
+        public FTCircuit.ObjectTypeFilter TypeFilter = FTCircuit.ObjectTypeFilter.All;
         public List<FTProject> Projects = new List<FTProject>();
         private object stateLock = new object();
         private bool initPending = true;
@@ -26,7 +26,7 @@ namespace EvviVan
         public Hashtable circuitTable = new Hashtable();
         public List<Form> childForms = new List<Form>();
         private int LicensedProduct = 6528;
-        private Dictionary<ToolStripMenuItem, FTCircuit._f2021_> SelectionMenuItemAssignment = new Dictionary<ToolStripMenuItem, FTCircuit._f2021_>();
+        private Dictionary<ToolStripMenuItem, FTCircuit.ObjectTypeFilter> SelectionMenuItemAssignment = new Dictionary<ToolStripMenuItem, FTCircuit.ObjectTypeFilter>();
         private _c8c_ bw1 = new _c8c_(), bw2 = new _c8c_();
         private long startTicks = DateTime.Now.Ticks;
         private long lastActionTicks = DateTime.Now.Ticks;
@@ -45,21 +45,21 @@ namespace EvviVan
             APP_EV_BUTTON_PRESSED = 3
         }
 
-        public bool _f10b5_(FTCircuit._f2021_ types)
+        public bool _f10b5_(FTCircuit.ObjectTypeFilter types)
         {
             // All requested bits must be set. Asking about a combination of types returns false if
             // even one of them is filtered out.
             return ((this.TypeFilter & types) == types);
         }
-        public void SetTypeFilter(FTCircuit._f2021_ types)
+        public void SetTypeFilter(FTCircuit.ObjectTypeFilter types)
         {
             this.TypeFilter = types;
         }
-        public void AddToTypeFilter(FTCircuit._f2021_ types)
+        public void AddToTypeFilter(FTCircuit.ObjectTypeFilter types)
         {
             this.TypeFilter |= types;
         }
-        public void RemoveFromTypeFilter(FTCircuit._f2021_ types)
+        public void RemoveFromTypeFilter(FTCircuit.ObjectTypeFilter types)
         {
             // This clears only the given bits and leaves every other filter type as it was.
             this.TypeFilter &= ~types;
@@ -120,24 +120,24 @@ namespace EvviVan
             if (SharedResources._f24ff_(SharedResources._f24f9_.FluidDrawV6))
             {
                 _f10ae_ = new ToolStripMenuItem("~MenuItemSelect");
-                _f10b0_ = AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionAllObjects", FTCircuit._f2021_.All);
+                _f10b0_ = AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionAllObjects", FTCircuit.ObjectTypeFilter.All);
                 _f10ae_.DropDownItems.Add(new ToolStripSeparator());
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionMainComponents", FTCircuit._f2021_.MainComponents);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionSubComponents", FTCircuit._f2021_.SubComponents);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionConnectionLines", FTCircuit._f2021_.ConnectionLines);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionConnectors", FTCircuit._f2021_.Connectors);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionComponentDesignations", FTCircuit._f2021_.ComponentDesignations);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionConnectorDesignations", FTCircuit._f2021_.ConnectorDesignations);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionTextObjects", FTCircuit._f2021_.TextBoxes);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionAttributeLinks", FTCircuit._f2021_.AttributeLinks);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionTerminals", FTCircuit._f2021_.Terminals);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionLines", FTCircuit._f2021_.CADLines);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionRectangles", FTCircuit._f2021_.CADRectangles);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionEllispes", FTCircuit._f2021_.CADEllipses);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionPolylines", FTCircuit._f2021_.CADPolylines);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionMainComponents", FTCircuit.ObjectTypeFilter.MainComponents);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionSubComponents", FTCircuit.ObjectTypeFilter.SubComponents);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionConnectionLines", FTCircuit.ObjectTypeFilter.ConnectionLines);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionConnectors", FTCircuit.ObjectTypeFilter.Connectors);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionComponentDesignations", FTCircuit.ObjectTypeFilter.ComponentDesignations);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionConnectorDesignations", FTCircuit.ObjectTypeFilter.ConnectorDesignations);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionTextObjects", FTCircuit.ObjectTypeFilter.TextBoxes);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionAttributeLinks", FTCircuit.ObjectTypeFilter.AttributeLinks);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionTerminals", FTCircuit.ObjectTypeFilter.Terminals);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionLines", FTCircuit.ObjectTypeFilter.CADLines);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionRectangles", FTCircuit.ObjectTypeFilter.CADRectangles);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionEllispes", FTCircuit.ObjectTypeFilter.CADEllipses);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionPolylines", FTCircuit.ObjectTypeFilter.CADPolylines);
                 // The filter is cleared first and the "all objects" item is then clicked, so the
                 // selection handler starts from an empty filter.
-                SetTypeFilter(FTCircuit._f2021_.None);
+                SetTypeFilter(FTCircuit.ObjectTypeFilter.None);
                 _f1615_(_f10b0_, new EventArgs());
 
                 _f10ae_.DropDownItems.Add(new ToolStripSeparator());
@@ -259,7 +259,7 @@ namespace EvviVan
         /// Each item maps to its filter type for the click handler. Dictionary.Add throws if the
         /// same item is added twice.
         /// </summary>
-        private ToolStripMenuItem AppendSelectMenuItem(ToolStripMenuItem _SelectMenu, string text, FTCircuit._f2021_ sel_type)
+        private ToolStripMenuItem AppendSelectMenuItem(ToolStripMenuItem _SelectMenu, string text, FTCircuit.ObjectTypeFilter sel_type)
         {
             var tsi = new ToolStripMenuItem(text, null, new EventHandler(_f1615_));
             SelectionMenuItemAssignment.Add(tsi, sel_type);

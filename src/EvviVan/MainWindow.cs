@@ -33,7 +33,7 @@ namespace EvviVan
 					return (false);
 
 				try {
-					circ._f2158_();
+					circ.Lock();
 
 					List<FTComponent>	comps = circ._f24bc_(-1);
 					List<FTComponent>	comps2 = new List<FTComponent>(comps.Count);
@@ -70,9 +70,9 @@ namespace EvviVan
 						}
 					}
 					// With fewer than two candidates there is nothing to split. Every early return
-					// after _f2158_ has to call _f215a_ so the two calls stay paired.
+					// after Lock has to call Unlock so the two calls stay paired.
 					if (comps2.Count < 2) {
-						circ._f215a_();
+						circ.Unlock();
 						return (false);
 					}
 
@@ -116,14 +116,14 @@ namespace EvviVan
 					// A single band means the sheet is not wider than one band can hold, so the
 					// split is refused.
 					if (clusters.Count < 2) {
-						circ._f215a_();
+						circ.Unlock();
 						return (false);
 					}
 
 					// In check mode the bands are only counted and nothing is changed, which lets
 					// callers enable or disable the command.
 					if (only_check) {
-						circ._f215a_();
+						circ.Unlock();
 						return (true);
 					}
 
@@ -149,12 +149,12 @@ namespace EvviVan
 					}
 
 					ActiveSheet._f544_();
-					circ._f21be_();
+					circ.TakeUndoSnapshot();
 					DistributePagesForm	dlg = new DistributePagesForm(_f808_, clusters, dic2, SharedSettings._f1113_, circ._f1dc5_);
 					if (dlg.ShowDialog() == DialogResult.OK) {
 						if (!ActiveSheet._f55d_(false))
-							circ._f21f4_();
-						circ._f21be_();
+							circ.RestoreUndoSnapshot();
+						circ.TakeUndoSnapshot();
 
 						Dictionary<FTCircuit, FTTreeNode>	split_prj_dic = new Dictionary<FTCircuit,FTTreeNode>();
 						int	next_id = prj._f32aa_();
@@ -559,10 +559,10 @@ namespace EvviVan
 						circ.AddUndoStep("~ActionDistributeObjects", true);
 						circ.SetChangedFlag();
 						ActiveSheet.InvalidateAllViews(false);
-						circ._f215a_();
+						circ.Unlock();
 					} else {
-						circ._f21f4_();
-						circ._f215a_();
+						circ.RestoreUndoSnapshot();
+						circ.Unlock();
 						return (false);
 					}
 					if (prj_wnd != null)
@@ -572,7 +572,7 @@ namespace EvviVan
 					CheckCurrentMenuCommands();
 					return (true);
 				} catch {
-					circ._f21f4_();
+					circ.RestoreUndoSnapshot();
 				}
 			} catch {
 			}

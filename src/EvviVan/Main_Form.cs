@@ -176,7 +176,7 @@ namespace EvviVan
 									try
 									{
 										int res = Dlg.res;
-										rect = new RectangleD(new PointD(0, 0), view._f288_._f1b8e_._f2607_());
+										rect = new RectangleD(new PointD(0, 0), view._f288_.PageFormat._f2607_());
 										// res equals Dlg.res here, so the bitmap size equals the
 										// extent, e.g. 400 x 200 stays 400 x 200 pixels.
 										int rw = (int)((rect.Width * res) / Dlg.res);
@@ -828,7 +828,7 @@ namespace EvviVan
 			_f15aa_ = false;
 			if (ActiveSheet == null || ActiveSheet._f288_ == null) return;
 			double thickness = SharedSettings._f10f3_;
-			ActiveSheet._f288_._f2158_();
+			ActiveSheet._f288_.Lock();
 			try
 			{
 				FTCircuit.ComponentList<FTComponent> sel_comps;
@@ -844,7 +844,7 @@ namespace EvviVan
 					{
 						// Opens an edit recorded under "~ActionEditProperties" when AddUndoStep is
 						// called below.
-						ActiveSheet._f288_._f21be_(true);
+						ActiveSheet._f288_.TakeUndoSnapshot(true);
 						foreach (FTComponent sel_comp in sel_comps)
 						{
 							if (sel_comp.objectType == FTObject.ObjectType._e138_ || sel_comp.objectType == FTObject.ObjectType._e135_ || sel_comp.objectType == FTObject.ObjectType._e137_ || sel_comp.objectType == FTObject.ObjectType._e136_)
@@ -869,8 +869,8 @@ namespace EvviVan
 				}
 			}
 			catch { }
-			// Runs even after an exception, so it always pairs with _f2158_ above.
-			ActiveSheet._f288_._f215a_();
+			// Runs even after an exception, so it always pairs with Lock above.
+			ActiveSheet._f288_.Unlock();
 			toolStripPenWidth.Invalidate();
 			CheckCurrentMenuCommands();
 		}

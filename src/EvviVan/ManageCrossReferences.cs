@@ -95,7 +95,7 @@ namespace EvviVan
 					{
 						// Every circuit of the view is locked, not only those with labels, before
 						// any of them is read.
-						circuit._f2158_();
+						circuit.Lock();
 						if (!containingCircuitList.Contains(circuit))
 							containingCircuitList.Add(circuit);
 					}
@@ -171,7 +171,7 @@ namespace EvviVan
 				{
 					//unlock circuits
 					foreach (FTCircuit circuit in lockedCircs)
-						circuit._f215a_();
+						circuit.Unlock();
 
 					this.dataGridView1.Rows.Clear();
 					return;
@@ -261,7 +261,7 @@ namespace EvviVan
 				
 				//unlock circuits
 				foreach (FTCircuit circuit in lockedCircs)
-					circuit._f215a_();
+					circuit.Unlock();
 
 				//Sort by reference label
 				this.dataGridView1.Sort(this.dataGridView1.Columns[0], ListSortDirection.Ascending);
@@ -324,7 +324,7 @@ namespace EvviVan
                             FTCircuit[] circuits = (FTCircuit[])row.Cells[1].Tag;
                             foreach (FTCircuit circuit in circuits)
                             {
-                                circuit._f2158_();
+                                circuit.Lock();
                                 if (!lockedCircs.Contains(circuit))
                                     lockedCircs.Add(circuit);
 
@@ -356,7 +356,7 @@ namespace EvviVan
                                         // exactly one ActionFinished or CancelAction.
                                         if (!changedCircuits.Contains(circuit))
                                         {
-                                            circuit._f21be_();
+                                            circuit.TakeUndoSnapshot();
                                             changedCircuits.Add(circuit);
                                         }
                                         foreach (FTComponent comp in oldComps)
@@ -378,7 +378,7 @@ namespace EvviVan
                 foreach (FTCircuit circuit in changedCircuits)
                 {
                     if (cancel)
-                        circuit._f21f4_();
+                        circuit.RestoreUndoSnapshot();
                     else
                         circuit.AddUndoStep("~ActionEditProperties", true);
                     circuit.SetChangedFlag();
@@ -390,7 +390,7 @@ namespace EvviVan
 
 			//unlock circuits
 			foreach (FTCircuit circuit in lockedCircs)
-				circuit._f215a_();
+				circuit.Unlock();
 
 			this.FillListControl();
             // The project is flagged changed after every apply, whether or not a label was
@@ -496,7 +496,7 @@ namespace EvviVan
 				{
 					// Only circuits touched by the current selection are cleared, and other pages
 					// keep their selection.
-					circuit._f2158_();
+					circuit.Lock();
 					circuit._f3fb_();
 					foreach (FTComponent comp in circuit.Components)
 						comp.GraphProps.state = FTComponent.ComponentGraphics.State.Normal;
@@ -508,7 +508,7 @@ namespace EvviVan
 
 				foreach (FTCircuit circuit in selectedCircuits)
 				{
-					circuit._f215a_();
+					circuit.Unlock();
 					circuit.SetChangedFlag();
 					this.form.InvalidateAllViews(circuit, false);
 				}

@@ -372,7 +372,7 @@ namespace EvviVan {
                                         dictCirc.Add(srcCirc.ID, s_val);
                                         if(!changed_circs.Contains(srcCirc)) {
                                             changed_circs.Add(srcCirc, true);
-                                            srcCirc._f21be_();
+                                            srcCirc.TakeUndoSnapshot();
                                         }                                        
                                         comp.designation = s_val;
                                     }
@@ -387,13 +387,13 @@ namespace EvviVan {
                                                     if(srcCirc.Components.Contains(comp)) {
                                                         if(!changed_circs.Contains(srcCirc)) {
                                                             changed_circs.Add(srcCirc, true);
-                                                            srcCirc._f21be_();
+                                                            srcCirc.TakeUndoSnapshot();
                                                         }
                                                         srcCirc.Components.Remove(comp);
                                                     }
                                                     if(!changed_circs.Contains(cabl)) {
                                                         changed_circs.Add(cabl, true);
-                                                        cabl._f21be_();
+                                                        cabl.TakeUndoSnapshot();
                                                     }
                                                     GalriVia.FTComponent compClone = comp.Clone(true, true, true);
                                                     comp = compClone;
@@ -429,7 +429,7 @@ namespace EvviVan {
                             if(srcCirc != null) {
                                 if(!changed_circs.Contains(srcCirc)) {
                                     changed_circs.Add(srcCirc, true);
-                                    srcCirc._f21be_();
+                                    srcCirc.TakeUndoSnapshot();
                                 }
                                 srcCirc.Components.Remove(compremaning);
                             }
@@ -447,7 +447,7 @@ namespace EvviVan {
                                             dictTermStrips[comp.ID] = true;
                                             if(!changed_circs.Contains(cc)) {
                                                 changed_circs.Add(cc, true);
-                                                cc._f21be_();
+                                                cc.TakeUndoSnapshot();
                                             }
                                             Dictionary<long, string> dictTransCir = dictTrans[comp.Terminal._f2a81_];
                                             // A terminal follows the rename made in its own
@@ -467,7 +467,7 @@ namespace EvviVan {
                                       dictTrans.ContainsKey(comp.GraphProps.text_box.TerminalAssignmentDiagram._f65a_)) {
                                         if(!changed_circs.Contains(cc)) {
                                             changed_circs.Add(cc, true);
-                                            cc._f21be_();
+                                            cc.TakeUndoSnapshot();
                                         }                                        
                                         Dictionary<long, string> dictTransCir = dictTrans[comp.GraphProps.text_box.TerminalAssignmentDiagram._f65a_];
                                         if(dictTransCir.ContainsKey(cc.ID)) comp.GraphProps.text_box.TerminalAssignmentDiagram._f65a_ = dictTransCir[cc.ID];
@@ -489,7 +489,7 @@ namespace EvviVan {
                                     if(dictTermStrips.ContainsKey(ts._f7c_)) {
                                       if(!changed_circs.Contains(cc)) {
                                           changed_circs.Add(cc, true);
-                                          cc._f21be_();
+                                          cc.TakeUndoSnapshot();
                                       }                                        
                                       // Detached entries lose their terminal link and
                                       // identification and keep only their slot number as the

@@ -56,12 +56,12 @@ public class MultipleTerminalsDialog : System.Windows.Forms.Form
         // filled with new objects in the circuit itself, so the description can be read.
         for (lcount = 1; lcount < 256; lcount++)
         {
-            if (circ.Layers[lcount] == null) circ.Layers[lcount] = new GalriVia.FTCircuit._cf0_();
+            if (circ.Layers[lcount] == null) circ.Layers[lcount] = new GalriVia.FTCircuit.DrawingLayer();
             sc = circ.Layers[lcount].description != null ? circ.Layers[lcount].description : "";
             comboBoxLayer.Items.Add(lcount.ToString() + " " + sc);
         }
 
-        int d = circ._f2080_;
+        int d = circ.ActiveLayer;
         if (d < 0 || d > 255) d = 1;
         // Turns the layer number into a list index, for example layer 1 → index 0.
         comboBoxLayer.SelectedIndex = d - 1;

@@ -1436,7 +1436,7 @@ namespace EvviVan
                             if (component.GraphProps.visible)
                             {
                                 component.SelectObject();
-                                component._f2a4b_(component.GraphProps.state, FTCircuit._f2021_.All, false, 0);
+                                component._f2a4b_(component.GraphProps.state, FTCircuit.ObjectTypeFilter.All, false, 0);
                             }
                         }
                         if (obj is FTConnector)

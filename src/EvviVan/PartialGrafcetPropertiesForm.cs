@@ -57,7 +57,7 @@ namespace EvviVan
 				return;
 			}
 
-			circ._f2158_();
+			circ.Lock();
 
 			try
 			{
@@ -82,7 +82,7 @@ namespace EvviVan
 
 			// This pairs with the call before the try block and still runs when loading fails,
 			// because the catch swallows every exception.
-			circ._f215a_();
+			circ.Unlock();
 		}
 		
 		private void Form_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
@@ -108,7 +108,7 @@ namespace EvviVan
 				// Empty layer slots are filled in the circuit itself, so the list always holds
 				// exactly 255 entries (layers 1 to 255).
 				if( circ.Layers[i] == null )
-					circ.Layers[i] = new FTCircuit._cf0_();
+					circ.Layers[i] = new FTCircuit.DrawingLayer();
 				string layerDesc = ( circ.Layers[i].description != null ? circ.Layers[i].description : "" );
 				comboBoxLayer.Items.Add( i.ToString() + " " + layerDesc );
 			}
@@ -177,10 +177,10 @@ namespace EvviVan
 			}
 		
 			// store data into component
-			circ._f2158_();
+			circ.Lock();
 			circ.SetChangedFlag();
 
-			circ._f21be_();
+			circ.TakeUndoSnapshot();
 			component.changed = true;
 
 			// This is the inverse of the load mapping. For example, index 4 stores layer 5.
@@ -191,7 +191,7 @@ namespace EvviVan
 			component._f261a_.SetParameter( "name", textBoxName.Text );
 
 			circ.AddUndoStep("~ActionEditProperties", true);
-			circ._f215a_();
+			circ.Unlock();
 
 			// must be done after code (name) is written...
 			circ._f208a_();

@@ -219,7 +219,7 @@ namespace EvviVan
             Dictionary<string, bool> dico = new Dictionary<string, bool>();
             if (partsListData._f20e1_() > 0)
             {
-                foreach (string str in partsListData._f20d9_)
+                foreach (string str in partsListData.SelectedAttributes)
                     if (list.Contains(str) && !dico.ContainsKey(str))
                     {
                         attributesList.Items.Add(new AttributeItem(str, lang), true);
@@ -254,7 +254,7 @@ namespace EvviVan
                 comboBoxLayer.Items.Clear();
                 for (int i = 1; i < 256; i++)
                 {
-                    if (ref_circ.Layers[i] == null) ref_circ.Layers[i] = new GalriVia.FTCircuit._cf0_();
+                    if (ref_circ.Layers[i] == null) ref_circ.Layers[i] = new GalriVia.FTCircuit.DrawingLayer();
                     string s = ref_circ.Layers[i].description != null ? ref_circ.Layers[i].description : "";
                     comboBoxLayer.Items.Add(i.ToString() + " " + s);
                 }
@@ -281,9 +281,9 @@ namespace EvviVan
 	    {
 		  circuitsCheckedList.SuspendLayout();
 
-		    radioButtonAllProjectFiles.Checked = partsListData._f209c_ == GalriVia.FTCircuit._c100_._f209b_._ea1_;
-		    radioButtonSelectedFiles.Checked = partsListData._f209c_ == GalriVia.FTCircuit._c100_._f209b_._ea2_;
-		    radioButtonThisCircuitOnly.Checked = partsListData._f209c_ == GalriVia.FTCircuit._c100_._f209b_._ea0_;
+		    radioButtonAllProjectFiles.Checked = partsListData.CircuitSelection == GalriVia.FTCircuit._c100_.CircuitSelectionType.AllCircuits;
+		    radioButtonSelectedFiles.Checked = partsListData.CircuitSelection == GalriVia.FTCircuit._c100_.CircuitSelectionType.SelectedCircuits;
+		    radioButtonThisCircuitOnly.Checked = partsListData.CircuitSelection == GalriVia.FTCircuit._c100_.CircuitSelectionType.CurrentCircuit;
 
 		    // Files can only be chosen when ref_circ belongs to the project's circuit collection;
 		    // otherwise only this circuit is available.

@@ -228,8 +228,8 @@ namespace EvviVan
 		{
 			// Two clones are made. The old one is kept for comparison and rollback, and the new
 			// one takes the edit, so the circuit's own data is untouched until the end.
-			PageDivisionData olddivisions = _f288_._f210f_.Clone();
-			PageDivisionData new_divisions = _f288_._f210f_.Clone();
+			PageDivisionData olddivisions = _f288_.PageDivision.Clone();
+			PageDivisionData new_divisions = _f288_.PageDivision.Clone();
 			try {
 				if (sender == pageSplitterH) {
 					new_divisions._f25c8_ = _f492f_;
@@ -274,11 +274,11 @@ namespace EvviVan
 			// The new divisions are assigned before the type check because the properties dialog
 			// opened below reads and may change the circuit's current divisions.
 			_f288_.SetChangedFlag();
-			_f288_._f210f_ = new_divisions;
+			_f288_.PageDivision = new_divisions;
 			if (!FTCompare._f2fbe_(olddivisions, new_divisions)) {
 				// Dividers can be edited on the ruler only for the enumerated division type. For
 				// any other type the user is offered the properties dialog.
-				if (_f288_._f210f_._f25cb_ != PageDivisionData._f25ca_.Manual) {
+				if (_f288_.PageDivision._f25cb_ != PageDivisionData._f25ca_.Manual) {
 					if (MessageBox.Show(SharedResources.TransProg("~MessageCannotEditPageDividers"), "FluidDraw Demo",
 											MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
 						OpenCircuitProperties();
@@ -286,9 +286,9 @@ namespace EvviVan
 
 					// The type is checked again after the dialog. If it is still not enumerated,
 					// the ruler edit is rolled back to the old divisions and no redraw is flagged.
-					if (_f288_._f210f_._f25cb_ != PageDivisionData._f25ca_.Manual) {
+					if (_f288_.PageDivision._f25cb_ != PageDivisionData._f25ca_.Manual) {
 						// restore old circuit divisions
-						_f288_._f210f_ = olddivisions;
+						_f288_.PageDivision = olddivisions;
 						return;
 					}
 				}
@@ -404,9 +404,9 @@ namespace EvviVan
 						if (oldTerminator != null && FTCompare._f2fd2_(terminator, oldTerminator)) changed = false;
 
 						if (changed) {
-							_f288_._f2158_();
+							_f288_.Lock();
 							_f288_.SetChangedFlag();
-							_f288_._f21be_();
+							_f288_.TakeUndoSnapshot();
 							FTProject project = ParentWnd._f7d5_(_f288_);
 							// Only a connector that is not connected has its end replaced.
 							if (connector.connection == null) {
@@ -464,7 +464,7 @@ namespace EvviVan
 							// BeginUpdate and BeginUndo are closed in reverse order, so the whole
 							// change is a single undo step.
 							_f288_.AddUndoStep("~ActionEditConnectorProperties", true);
-							_f288_._f215a_();
+							_f288_.Unlock();
 						}
 						ParentWnd.CheckCurrentMenuCommands();
 					}
@@ -522,7 +522,7 @@ namespace EvviVan
 					return false;
 				}
 
-				_f288_._f21be_();
+				_f288_.TakeUndoSnapshot();
 
 				// Any link a text has to a step is removed before it is anchored, so a text never
 				// belongs to both.

@@ -228,7 +228,7 @@ namespace EvviVan
 			}
 			// BeginUpdate and EndUpdate bracket the reading of the component's properties so the
 			// circuit is not redrawn midway.
-			circ._f2158_();
+			circ.Lock();
 			this.SuspendLayout();
 			FillContactsTable( comp );
 
@@ -264,7 +264,7 @@ namespace EvviVan
 
 			this.ResumeLayout( false );
 			this.PerformLayout();
-			circ._f215a_();
+			circ.Unlock();
 			UpdatePreview( comp );
 		}
 
@@ -369,11 +369,11 @@ namespace EvviVan
 				Close();
 				return;
 			}
-			circ._f2158_();
+			circ.Lock();
 			circ.SetChangedFlag();
 			// The undo state is opened before any property changes and committed after them, so
 			// the whole edit undoes as one step.
-			circ._f21be_( true );
+			circ.TakeUndoSnapshot( true );
 			comp.changed = true;
 
 			comp.GraphProps.text_box.SwitchingElementsTable.font_name = font_name;
@@ -399,7 +399,7 @@ namespace EvviVan
 			if ( prj != null ) prj.SetChangedFlag( circ );
 			circ.AddUndoStep( "~ActionEditComponentProperties", true );
 			circ._f21c5_();
-			circ._f215a_();
+			circ.Unlock();
 			// Switching tables are rebuilt after EndUpdate and links refresh, then the controls
 			// are reloaded from the stored values.
 			circ._f208a_();
@@ -527,7 +527,7 @@ namespace EvviVan
 		{
 			try
 			{
-				if ( m_highlight_circ != null && !m_highlight_circ.Changed && !m_highlight_circ._f2159_ )
+				if ( m_highlight_circ != null && !m_highlight_circ.Changed && !m_highlight_circ.IsLocked )
 				{
 					GalriVia.FTComponent comp = m_highlight_circ._f3e2_( m_highlight_comp_id );
 					GalriVia.FTLine line = m_highlight_circ._f3f4_( m_highlight_line_id );
@@ -573,7 +573,7 @@ namespace EvviVan
 									// Clears earlier highlights on the page, applies pending
 									// edits, then shows the page before starting the new animated
 									// highlight.
-									page._f2158_();
+									page.Lock();
 									foreach ( GalriVia.FTComponent other in page.Components )
 										other.GraphProps._f2666_();
 									m_wndParent.InvalidateAllViews( page, false );
@@ -590,7 +590,7 @@ namespace EvviVan
 										m_highlight_timer.Start();
 									}
 									page.SetChangedFlag();
-									page._f215a_();
+									page.Unlock();
 								}
 							}
 							catch
@@ -639,7 +639,7 @@ namespace EvviVan
 				{
 					// Every page is put into update mode before any component is selected and
 					// released only afterwards, so each page redraws once.
-					page._f2158_();
+					page.Lock();
 					page._f3fb_();
 					foreach ( GalriVia.FTComponent comp in page.Components )
 						comp.GraphProps._f2666_();
@@ -648,7 +648,7 @@ namespace EvviVan
 					comp.SelectObject();
 				foreach ( GalriVia.FTCircuit page in pages )
 				{
-					page._f215a_();
+					page.Unlock();
 					page.SetChangedFlag();
 					m_wndParent.InvalidateAllViews( page, false );
 				}

@@ -255,7 +255,7 @@ namespace EvviVan {
             comboBoxLayer.Items.Clear();
             for (int i = 1; i < 256; i++) {
                 if (circ.Layers[i] == null)
-                    circ.Layers[i] = new FTCircuit._cf0_();
+                    circ.Layers[i] = new FTCircuit.DrawingLayer();
                 string description = circ.Layers[i].description != null ? circ.Layers[i].description : "";
                 comboBoxLayer.Items.Add(i.ToString() + " " + description);
             }
@@ -276,9 +276,9 @@ namespace EvviVan {
             if (CD != null) {
                 checkedListBoxCircuits.SuspendLayout();
                 checkedListBoxCircuits.Items.Clear();
-                _f1b3d_.Checked = CD._f20d4_._f209c_ == FTCircuit._cf9_._f209b_._ea1_;
-                _f1b3e_.Checked = CD._f20d4_._f209c_ == FTCircuit._cf9_._f209b_._ea2_;
-                _f1b3c_.Checked = CD._f20d4_._f209c_ == FTCircuit._cf9_._f209b_._ea0_;
+                _f1b3d_.Checked = CD._f20d4_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.AllCircuits;
+                _f1b3e_.Checked = CD._f20d4_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.SelectedCircuits;
+                _f1b3c_.Checked = CD._f20d4_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.CurrentCircuit;
                 if (prj != null && prj._f3290_ != null) {
                     foreach (FTCircuit circ in prj._f3290_)
                         if (!circ._f2009_)
@@ -301,9 +301,9 @@ namespace EvviVan {
             if (TD != null) {
                 checkedListBoxCircuits.SuspendLayout();
                 checkedListBoxCircuits.Items.Clear();
-                _f1b3d_.Checked = TD._f20d5_._f209c_ == FTCircuit._cf9_._f209b_._ea1_;
-                _f1b3e_.Checked = TD._f20d5_._f209c_ == FTCircuit._cf9_._f209b_._ea2_;
-                _f1b3c_.Checked = TD._f20d5_._f209c_ == FTCircuit._cf9_._f209b_._ea0_;
+                _f1b3d_.Checked = TD._f20d5_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.AllCircuits;
+                _f1b3e_.Checked = TD._f20d5_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.SelectedCircuits;
+                _f1b3c_.Checked = TD._f20d5_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.CurrentCircuit;
                 if (prj != null && prj._f3290_ != null) {
                     foreach (FTCircuit circ in prj._f3290_)
                         if (!circ._f2009_)
@@ -330,8 +330,8 @@ namespace EvviVan {
                 return;
             }
 
-            // Paired with circ._f215a_() at the end of this method.
-            circ._f2158_();
+            // Paired with circ.Unlock() at the end of this method.
+            circ.Lock();
 
             FTCircuit._f743_(circ, prj, main_wnd._f808_);
 
@@ -482,7 +482,7 @@ namespace EvviVan {
 
             ResumeLayout(false);
             PerformLayout();
-            circ._f215a_();
+            circ.Unlock();
             UpdatePreview(comp);
         }
 
@@ -619,10 +619,10 @@ namespace EvviVan {
                 return;
             }
 
-            circ._f2158_();
+            circ.Lock();
 
             circ.SetChangedFlag();
-            circ._f21be_(true);
+            circ.TakeUndoSnapshot(true);
             comp.changed = true;
 
             // Combo index 0 is layer 1 (see PopulateLayerList).
@@ -737,11 +737,11 @@ namespace EvviVan {
                 // Clears the previous settings before writing the new include mode.
                 CD._f20d4_._f209f_();
                 if (_f1b3d_.Checked)
-                    CD._f20d4_._f209c_ = FTCircuit._cf9_._f209b_._ea1_;
+                    CD._f20d4_.CircuitSelection = FTCircuit.TableSettings.CircuitSelectionType.AllCircuits;
                 else if (_f1b3c_.Checked)
-                    CD._f20d4_._f209c_ = FTCircuit._cf9_._f209b_._ea0_;
+                    CD._f20d4_.CircuitSelection = FTCircuit.TableSettings.CircuitSelectionType.CurrentCircuit;
                 else
-                    CD._f20d4_._f209c_ = FTCircuit._cf9_._f209b_._ea2_;
+                    CD._f20d4_.CircuitSelection = FTCircuit.TableSettings.CircuitSelectionType.SelectedCircuits;
                 // The ID list is rebuilt only in the selected-files mode. In the other modes the
                 // last list held in _f1b0f_ is stored unchanged.
                 if (_f1b3e_.Checked) {
@@ -749,7 +749,7 @@ namespace EvviVan {
                     foreach (FTCircuit checked_circ in checkedListBoxCircuits.CheckedItems)
                         _f1b0f_.Add(checked_circ.ID);
                 }
-                CD._f20d4_._f209d_ = _f1b0f_;
+                CD._f20d4_.SelectedCircuitIds = _f1b0f_;
                 CD.font_name = font_name;
                 CD._fade_ = _fade_;
                 CD._fadd_ = _fadd_;
@@ -792,17 +792,17 @@ namespace EvviVan {
                 TD.template = template;
                 TD._f20d5_._f209f_();
                 if (_f1b3d_.Checked)
-                    TD._f20d5_._f209c_ = FTCircuit._cf9_._f209b_._ea1_;
+                    TD._f20d5_.CircuitSelection = FTCircuit.TableSettings.CircuitSelectionType.AllCircuits;
                 else if (_f1b3c_.Checked)
-                    TD._f20d5_._f209c_ = FTCircuit._cf9_._f209b_._ea0_;
+                    TD._f20d5_.CircuitSelection = FTCircuit.TableSettings.CircuitSelectionType.CurrentCircuit;
                 else
-                    TD._f20d5_._f209c_ = FTCircuit._cf9_._f209b_._ea2_;
+                    TD._f20d5_.CircuitSelection = FTCircuit.TableSettings.CircuitSelectionType.SelectedCircuits;
                 if (_f1b3e_.Checked) {
                     _f1b0f_ = new List<long>(checkedListBoxCircuits.CheckedItems.Count);
                     foreach (FTCircuit checked_circ in checkedListBoxCircuits.CheckedItems)
                         _f1b0f_.Add(checked_circ.ID);
                 }
-                TD._f20d5_._f209d_ = _f1b0f_;
+                TD._f20d5_.SelectedCircuitIds = _f1b0f_;
                 TD.font_name = font_name;
                 TD._fade_ = _fade_;
                 TD._fadd_ = _fadd_;
@@ -855,7 +855,7 @@ namespace EvviVan {
                 prj.SetChangedFlag(circ);
             circ.AddUndoStep("~ActionEditComponentProperties", true);
             circ._f21c5_();
-            circ._f215a_();
+            circ.Unlock();
             circ._f208a_();
             _f72_();
         }
@@ -996,7 +996,7 @@ namespace EvviVan {
                 return;
             }
 
-            circ._f2158_();
+            circ.Lock();
 
             try {
                 FTCircuit ref_circ = circ;
@@ -1010,7 +1010,7 @@ namespace EvviVan {
             }
             catch {
             }
-            circ._f215a_();
+            circ.Unlock();
         }
 
         /// <summary>

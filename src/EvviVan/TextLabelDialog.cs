@@ -109,7 +109,7 @@ namespace EvviVan
 				for (i=1; i<256; i++)
 				{
 					// Empty layer slots are filled so every entry has a description to read.
-					if (circ.Layers[i]==null) circ.Layers[i] = new FTCircuit._cf0_();
+					if (circ.Layers[i]==null) circ.Layers[i] = new FTCircuit.DrawingLayer();
 					string desc = ((circ.Layers[i].description != null) ? circ.Layers[i].description : "");
 					this.comboBoxLayer.Items.Add(i.ToString() + " " + desc);
 				}
@@ -134,7 +134,7 @@ namespace EvviVan
 					return;
 				}
 
-				circ._f2158_();
+				circ.Lock();
 
 				this.SuspendLayout();
 
@@ -161,7 +161,7 @@ namespace EvviVan
 				this.ResumeLayout(false);
 				this.PerformLayout();
 
-				this.circ._f215a_();
+				this.circ.Unlock();
 			}
 			catch {}
 		}
@@ -231,9 +231,9 @@ namespace EvviVan
 					return;
 				}
 
-				this.circ._f2158_();
+				this.circ.Lock();
 				this.circ.SetChangedFlag();
-				this.circ._f21be_();
+				this.circ.TakeUndoSnapshot();
 
 				comp.changed = true;
 
@@ -277,7 +277,7 @@ namespace EvviVan
 				comp._f208a_();
 
 				this.circ.AddUndoStep("~ActionEditProperties", true);
-				this.circ._f215a_();
+				this.circ.Unlock();
 			}
 			catch {}
 		}

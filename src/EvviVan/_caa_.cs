@@ -75,7 +75,7 @@ namespace EvviVan
 			for (i = 1; i < 256; i++)
 			{
 				if (circ.Layers[i] == null)
-					circ.Layers[i] = new GalriVia.FTCircuit._cf0_();
+					circ.Layers[i] = new GalriVia.FTCircuit.DrawingLayer();
 				// Layers 1..255 are listed and any null slot is filled in place, so the circuit's
 				// layer table is changed as a side effect of opening the dialog.
 				d = (circ.Layers[i].description != null) ? circ.Layers[i].description : "";
@@ -410,7 +410,7 @@ namespace EvviVan
 
 		/// <summary>
 		/// Reloads every control from the component. Closes the dialog if the component no longer
-		/// exists. The circuit is locked with _f2158_ and released with _f215a_ at the end.
+		/// exists. The circuit is locked with Lock and released with Unlock at the end.
 		/// </summary>
 		public void _f72_()
 		{
@@ -422,7 +422,7 @@ namespace EvviVan
 			}
 
 			// restore content from component with id ctrl
-			circ._f2158_();
+			circ.Lock();
 			GalriVia.FTCircuit._f743_(circ, prj, mainWnd._f808_);
 
 			SuspendLayout();
@@ -462,7 +462,7 @@ namespace EvviVan
 			this.ResumeLayout(false);
 			this.PerformLayout();
 
-			circ._f215a_();
+			circ.Unlock();
 		}
 
 		/// <summary>
@@ -654,7 +654,7 @@ namespace EvviVan
 					foreach (GalriVia.FTCircuit cir in lockedCircs)
 					{
 						if (!related_circs.Contains(cir))
-							cir._f215a_();
+							cir.Unlock();
 					}
 					lockedCircs = related_circs;
 
@@ -685,7 +685,7 @@ namespace EvviVan
 				// another is still unlocked.
 				foreach (GalriVia.FTCircuit file in prj._f3290_)
 				{
-					file._f2158_();
+					file.Lock();
 					if (!lockedCircs.Contains(file))
 						lockedCircs.Add(file);
 				}
@@ -703,7 +703,7 @@ namespace EvviVan
 			}
 			else
 			{	// Betrachtung nur für den aktuellen Schaltplan
-				circ._f2158_();
+				circ.Lock();
 				lockedCircs.Add(circ);
 				lock (circ)
 				{
@@ -738,8 +738,8 @@ namespace EvviVan
 				string val = ctrl.GetAttributeValue(GalriVia.FTConst._f2f90_);
 				if (val == null) val = "";
 
-				circ._f2158_();
-				circ._f21be_();
+				circ.Lock();
+				circ.TakeUndoSnapshot();
 				ctrl.changed = true;
 
 				int layer = comboBoxLayer.SelectedIndex + 1;
@@ -793,11 +793,11 @@ namespace EvviVan
 								// und zielkomponente gleichfassl updaten, indem vom Schaltplan die Designation durchgereicht wird
 								lock (tri_file)
 								{
-									tri_file._f2158_();
+									tri_file.Lock();
 									tri_file.SetChangedFlag();
 									tri_file._f215d_ = true;
 									target_tri.SetAttribute(GalriVia.FTConst._f2f92_, "<?>", guid_str);
-									tri_file._f215a_();
+									tri_file.Unlock();
 								}
 								break;
 							}
@@ -821,7 +821,7 @@ namespace EvviVan
 						Dictionary<GalriVia.FTCircuit, bool> cache = new Dictionary<GalriVia.FTCircuit, bool>();
 						ctrl._f26c4_(trilist, done, cache, circ, prj);
 						foreach (GalriVia.FTCircuit fb_file in cache.Keys)
-							fb_file._f215a_();
+							fb_file.Unlock();
 					}
 					catch
 					{
@@ -846,7 +846,7 @@ namespace EvviVan
 						text.GraphProps.origin = ctrl._f2670_(1, 0d, 10d, 0d, 0, 1);
 						text.GraphProps.extent.Width = 10d;
 						text.GraphProps.extent.Height = 10d;
-						text.GraphProps.layer = circ._f2081_ ? ctrl.GraphProps.layer : circ._f2080_;
+						text.GraphProps.layer = circ.KeepOwnLayer ? ctrl.GraphProps.layer : circ.ActiveLayer;
 						text.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(new string[] { ctrl.designation + GalriVia.FTConst._f2f91_ }, "Arial", mainWnd.SharedSettings._f118a_, FontStyle.Regular, 0, Color.Black, halign, valign, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
 						text.GraphProps.text_box._f276c_ = new long[] { attr.ID };
 						circ.Components.Add(text);
@@ -881,7 +881,7 @@ namespace EvviVan
 						text.GraphProps.origin = ctrl._f2670_(1, 0d, 10d, 0d, 0, 1);
 						text.GraphProps.extent.Width = 10d;
 						text.GraphProps.extent.Height = 10d;
-						text.GraphProps.layer = circ._f2081_ ? ctrl.GraphProps.layer : circ._f2080_;
+						text.GraphProps.layer = circ.KeepOwnLayer ? ctrl.GraphProps.layer : circ.ActiveLayer;
 						text.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(new string[] { ctrl.designation + GalriVia.FTConst._f2f93_ }, "Arial", mainWnd.SharedSettings._f118a_, FontStyle.Regular, 0, Color.Black, halign, valign, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
 						text.GraphProps.text_box._f276c_ = new long[] { id };
 						circ.Components.Add(text);
@@ -923,28 +923,28 @@ namespace EvviVan
 					DialogResult dr = MessageBox.Show(s, "FluidDraw Demo", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 					suppressRefresh = false;
 
-					// Cancel undoes the circuit changes through _f21f4_ and leaves the dialog
+					// Cancel undoes the circuit changes through RestoreUndoSnapshot and leaves the dialog
 					// open.
 					if (dr == DialogResult.Cancel)
 					{
-						circ._f21f4_();
+						circ.RestoreUndoSnapshot();
 						this.DialogResult = DialogResult.Cancel;
 						if (!circs.Contains(circ))
 							circs.Add(circ);
 						foreach (GalriVia.FTCircuit cir in circs)
-							cir._f215a_();
-						circ._f215a_();
+							cir.Unlock();
+						circ.Unlock();
 						return;
 					}
 					else if (dr != DialogResult.Yes)
 						tris = null;
 					else
 					{
-						// Other sheets are prepared with _f21be_ before renaming, just as the
+						// Other sheets are prepared with TakeUndoSnapshot before renaming, just as the
 						// current circuit was at the start.
 						foreach (GalriVia.FTCircuit cir in circs)
 							if (cir != circ)
-								cir._f21be_();
+								cir.TakeUndoSnapshot();
 						foreach (GalriVia.FTComponent tri in tris)
 							tri.SetAttribute(GalriVia.FTConst._f2f90_, textBoxId.Text, "");
 					}
@@ -966,7 +966,7 @@ namespace EvviVan
 					if ((tris != null) || (cir == circ))
 						cir.AddUndoStep("~ActionEditProperties", true);
 					cir.SetChangedFlag();
-					cir._f215a_();
+					cir.Unlock();
 				}
 				ctrl = circ._f3e2_(ctrl.ID);
 			}
@@ -977,7 +977,7 @@ namespace EvviVan
 			// The controls are reloaded even after an exception, so the dialog shows the stored
 			// state.
 			_f72_();
-			circ._f215a_();
+			circ.Unlock();
 		}
 
 		private void buttonHelp_Click(object sender, EventArgs e)

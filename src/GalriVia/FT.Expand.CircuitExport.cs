@@ -91,7 +91,7 @@ namespace GalriVia
                                 if (ms != null)
                                 {
                                     // The full row count is recorded, not the count for this page.
-                                    c.GraphProps.text_box._f276f_._f2095_ = table.Rows.Count;
+                                    c.GraphProps.text_box._f276f_.ColumnCount = table.Rows.Count;
                                     FTFileIO job = new FTFileIO(null);
                                     job._f3709_ = true;
                                     job._f3705_ = true;
@@ -177,11 +177,11 @@ namespace GalriVia
                             {
                                 if (worker != null && worker.CancellationPending)
                                     return null;
-                                // Two lists describe the selected circuits: ids in _f209d_ and
+                                // Two lists describe the selected circuits: ids in SelectedCircuitIds and
                                 // names in _f209e_. When ids exist, the names are rebuilt from
                                 // them. Otherwise the ids are rebuilt from the names, so whichever
                                 // list is present becomes the source of the other.
-                                if (c.GraphProps.text_box._f2770_._f2096_._f209d_ != null)
+                                if (c.GraphProps.text_box._f2770_._f2096_.SelectedCircuitIds != null)
                                 {
                                     // The name list is rebuilt from scratch so that renamed
                                     // circuits do not leave stale entries.
@@ -194,7 +194,7 @@ namespace GalriVia
                                         {
                                             try
                                             {
-                                                if (c.GraphProps.text_box._f2770_._f2096_._f209d_.Contains(circ.ID))
+                                                if (c.GraphProps.text_box._f2770_._f2096_.SelectedCircuitIds.Contains(circ.ID))
                                                     c.GraphProps.text_box._f2770_._f2096_._f209e_.Add(prj._f3290_._f3279_(circ));
                                             }
                                             catch
@@ -208,7 +208,7 @@ namespace GalriVia
                                         // collection, for example when no project exists. Then it
                                         // is matched on its own so its entry is not lost.
                                         if (prj == null || !prj._f3290_._f20a1_(ref_circ))
-                                            if (c.GraphProps.text_box._f2770_._f2096_._f209d_.Contains(ref_circ.ID))
+                                            if (c.GraphProps.text_box._f2770_._f2096_.SelectedCircuitIds.Contains(ref_circ.ID))
                                                 c.GraphProps.text_box._f2770_._f2096_._f209e_.Add(ref_circ._f2105_);
                                     }
                                     catch
@@ -220,7 +220,7 @@ namespace GalriVia
                                 {
                                     if (c.GraphProps.text_box._f2770_._f2096_._f209e_ != null)
                                     {
-                                        c.GraphProps.text_box._f2770_._f2096_._f209d_ = new List<long>();
+                                        c.GraphProps.text_box._f2770_._f2096_.SelectedCircuitIds = new List<long>();
                                         if (prj != null && prj._f3290_ != null)
                                         {
                                             foreach (FTCircuit circ in prj._f3290_)
@@ -231,9 +231,9 @@ namespace GalriVia
                                                     // or _f327a_ of the circuit. Each circuit is added
                                                     // at most once, because of the else.
                                                     if (c.GraphProps.text_box._f2770_._f2096_._f209e_.Contains(prj._f3290_._f3279_(circ)))
-                                                        c.GraphProps.text_box._f2770_._f2096_._f209d_.Add(circ.ID);
+                                                        c.GraphProps.text_box._f2770_._f2096_.SelectedCircuitIds.Add(circ.ID);
                                                     else if (c.GraphProps.text_box._f2770_._f2096_._f209e_.Contains(prj._f3290_._f327a_(circ)))
-                                                        c.GraphProps.text_box._f2770_._f2096_._f209d_.Add(circ.ID);
+                                                        c.GraphProps.text_box._f2770_._f2096_.SelectedCircuitIds.Add(circ.ID);
                                                 }
                                                 catch
                                                 {
@@ -248,7 +248,7 @@ namespace GalriVia
                                             if (prj == null || !prj._f3290_._f20a1_(ref_circ))
                                                 if (c.GraphProps.text_box._f2770_._f2096_._f209e_.Contains(ref_circ._f2105_) ||
                                                     c.GraphProps.text_box._f2770_._f2096_._f209e_.Contains(ref_circ.description))
-                                                    c.GraphProps.text_box._f2770_._f2096_._f209d_.Add(ref_circ.ID);
+                                                    c.GraphProps.text_box._f2770_._f2096_.SelectedCircuitIds.Add(ref_circ.ID);
                                         }
                                         catch
                                         {
@@ -258,23 +258,23 @@ namespace GalriVia
                                 ValdeVan.EvviVan.FlexList.Base.FlexListDefinition f =
                                     c.GraphProps.text_box._f2770_._f2097_;
                                 ValdeVan.EvviVan.FlexList.Base.FlexListResult result;
-                                // Scope of evaluation: _ea0_ uses the current circuit, _ea1_
+                                // Scope of evaluation: CurrentCircuit uses the current circuit, AllCircuits
                                 // uses the whole project, and any other value uses the project
                                 // restricted to the selected circuit ids. The last case needs
-                                // _f209d_ to be non-null here.
-                                if (c.GraphProps.text_box._f2770_._f2096_._f209c_ == FTCircuit._cf9_._f209b_._ea0_)
+                                // SelectedCircuitIds to be non-null here.
+                                if (c.GraphProps.text_box._f2770_._f2096_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.CurrentCircuit)
                                     result = ValdeVan.EvviVan.FlexList.Base.FlexListEvaluator.Evaluate(f,
                                         new ValdeVan.EvviVan.FlexList.Adapter.FTCircuitToFlexListAdapter(prj, ref_circ),
                                         null);
-                                else if (c.GraphProps.text_box._f2770_._f2096_._f209c_ == FTCircuit._cf9_._f209b_._ea1_)
+                                else if (c.GraphProps.text_box._f2770_._f2096_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.AllCircuits)
                                     result = ValdeVan.EvviVan.FlexList.Base.FlexListEvaluator.Evaluate(f,
                                         new ValdeVan.EvviVan.FlexList.Adapter.FTProjectToFlexListAdapter(prj),
                                         null);
                                 else result = ValdeVan.EvviVan.FlexList.Base.FlexListEvaluator.Evaluate(f,
                                         new ValdeVan.EvviVan.FlexList.Adapter.FTProjectToFlexListAdapter(prj),
-                                        c.GraphProps.text_box._f2770_._f2096_._f209d_.ToArray());
+                                        c.GraphProps.text_box._f2770_._f2096_.SelectedCircuitIds.ToArray());
                                 // Total row count before paging, kept for the caller.
-                                c.GraphProps.text_box._f2770_._f2095_ = result.Table.Rows.Count;
+                                c.GraphProps.text_box._f2770_.ColumnCount = result.Table.Rows.Count;
                                 double scale_x = Math.Abs(c.GraphProps._f0_);
                                 double scale_y = Math.Abs(c.GraphProps._f1_);
                                 ToCircExportParams p = new ToCircExportParams();
@@ -589,7 +589,7 @@ namespace GalriVia
                             // ordered list.
                             list.Sort();
                             bool flag = false;
-                            cm._f2095_ = list.Count;
+                            cm.ColumnCount = list.Count;
                             // Paging by a fixed row count, e.g. 10 rows per page on page index 1
                             // with 25 rows drops rows 0 to 9 and keeps rows 10 to 19. On page
                             // index 3 the start index 30 exceeds 25, so the page is empty. flag

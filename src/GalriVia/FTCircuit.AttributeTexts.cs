@@ -113,7 +113,7 @@ namespace GalriVia
                                         else
                                             line.Wire._f2639_ = "O" + end_con.component.ID + "." + end_con._f2b08_;
 
-                                        line.Wire._f2637_ = _f2249_(end_con.component, end_circ._f210f_);
+                                        line.Wire._f2637_ = _f2249_(end_con.component, end_circ.PageDivision);
                                         line.Wire._f2638_ = end_circ._f2107_;
                                     }
                                 }
@@ -154,7 +154,7 @@ namespace GalriVia
                                         else
                                             line.Wire._f2633_ = "O" + start_con.component.ID + "." + start_con._f2b08_;
 
-                                        line.Wire._f2631_ = _f2249_(start_con.component, start_circ._f210f_);
+                                        line.Wire._f2631_ = _f2249_(start_con.component, start_circ.PageDivision);
                                         line.Wire._f2632_ = start_circ._f2107_;
                                     }
                                 }

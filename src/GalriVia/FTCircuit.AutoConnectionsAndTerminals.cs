@@ -596,7 +596,7 @@ namespace GalriVia
                                                     comp.Terminal._f2633_ = _f2403_(prj, right_conn, conn_circ);
                                                 else
                                                     comp.Terminal._f2633_ = "O" + right_conn.component.ID + "." + right_conn._f2b08_;
-                                                comp.Terminal._f2631_ = _f2249_(right_conn.component, conn_circ._f210f_);
+                                                comp.Terminal._f2631_ = _f2249_(right_conn.component, conn_circ.PageDivision);
                                                 comp.Terminal._f2632_ = conn_circ._f2107_;
                                             }
                                         }
@@ -634,7 +634,7 @@ namespace GalriVia
                                                     comp.Terminal._f2639_ = _f2403_(prj, left_conn, conn_circ);
                                                 else
                                                     comp.Terminal._f2639_ = "O" + left_conn.component.ID + "." + left_conn._f2b08_;
-                                                comp.Terminal._f2637_ = _f2249_(left_conn.component, conn_circ._f210f_);
+                                                comp.Terminal._f2637_ = _f2249_(left_conn.component, conn_circ.PageDivision);
                                                 comp.Terminal._f2638_ = conn_circ._f2107_;
                                             }
                                         }

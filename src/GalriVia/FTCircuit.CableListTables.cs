@@ -109,11 +109,11 @@ namespace GalriVia
 								if (worker != null && worker.CancellationPending) return null;
 
 
-								// The page filter is kept both as IDs (_f209d_) and as names
+								// The page filter is kept both as IDs (SelectedCircuitIds) and as names
 								// (_f209e_). When IDs exist they win and the names are rebuilt
 								// from them. Otherwise the IDs are rebuilt from the names, which
 								// are matched against either of two name forms.
-								if (table_comp.GraphProps.text_box.CableList._f20d4_._f209d_ != null)
+								if (table_comp.GraphProps.text_box.CableList._f20d4_.SelectedCircuitIds != null)
 								{
 									if (table_comp.GraphProps.text_box.CableList._f20d4_._f209e_ == null)
 										table_comp.GraphProps.text_box.CableList._f20d4_._f209e_ = new List<string>();
@@ -125,7 +125,7 @@ namespace GalriVia
 										{
 											try
 											{
-												if (table_comp.GraphProps.text_box.CableList._f20d4_._f209d_.Contains(circ.ID))
+												if (table_comp.GraphProps.text_box.CableList._f20d4_.SelectedCircuitIds.Contains(circ.ID))
 													table_comp.GraphProps.text_box.CableList._f20d4_._f209e_.Add(prj._f3290_._f3279_(circ));
 											}
 											catch { }
@@ -137,14 +137,14 @@ namespace GalriVia
 										// ref_circ is handled separately only when the project
 										// does not already contain it, so it is not added twice.
 										if (prj == null || !prj._f3290_._f20a1_(ref_circ))
-											if (table_comp.GraphProps.text_box.CableList._f20d4_._f209d_.Contains(ref_circ.ID))
+											if (table_comp.GraphProps.text_box.CableList._f20d4_.SelectedCircuitIds.Contains(ref_circ.ID))
 												table_comp.GraphProps.text_box.CableList._f20d4_._f209e_.Add(ref_circ._f2105_);
 									}
 									catch { }
 								}
 								else if (table_comp.GraphProps.text_box.CableList._f20d4_._f209e_ != null)
 								{
-									table_comp.GraphProps.text_box.CableList._f20d4_._f209d_ = new List<long>();
+									table_comp.GraphProps.text_box.CableList._f20d4_.SelectedCircuitIds = new List<long>();
 
 									if (prj != null && prj._f3290_ != null)
 									{
@@ -153,9 +153,9 @@ namespace GalriVia
 											try
 											{
 												if (table_comp.GraphProps.text_box.CableList._f20d4_._f209e_.Contains(prj._f3290_._f3279_(circ)))
-													table_comp.GraphProps.text_box.CableList._f20d4_._f209d_.Add(circ.ID);
+													table_comp.GraphProps.text_box.CableList._f20d4_.SelectedCircuitIds.Add(circ.ID);
 												else if (table_comp.GraphProps.text_box.CableList._f20d4_._f209e_.Contains(prj._f3290_._f327a_(circ)))
-													table_comp.GraphProps.text_box.CableList._f20d4_._f209d_.Add(circ.ID);
+													table_comp.GraphProps.text_box.CableList._f20d4_.SelectedCircuitIds.Add(circ.ID);
 											}
 											catch { }
 										}
@@ -165,7 +165,7 @@ namespace GalriVia
 									{
 										if (prj == null || !prj._f3290_._f20a1_(ref_circ))
 											if (table_comp.GraphProps.text_box.CableList._f20d4_._f209e_.Contains(ref_circ._f2105_) || table_comp.GraphProps.text_box.CableList._f20d4_._f209e_.Contains(ref_circ.description))
-												table_comp.GraphProps.text_box.CableList._f20d4_._f209d_.Add(ref_circ.ID);
+												table_comp.GraphProps.text_box.CableList._f20d4_.SelectedCircuitIds.Add(ref_circ.ID);
 									}
 									catch { }
 								}
@@ -190,8 +190,8 @@ namespace GalriVia
 									FTCircuit cable_circ = (FTCircuit)objects_by_id[-cable_id];
 									// Cables are filtered by page: either only this page, or only
 									// pages accepted by the list's page filter.
-									if (cable_list._f20d4_._f209c_ == FTCircuit._cf9_._f209b_._ea1_ && cable_circ != ref_circ) continue;
-									if (cable_list._f20d4_._f209c_ == FTCircuit._cf9_._f209b_._ea2_ && !cable_list._f20d4_._f20a1_(cable_circ, prj)) continue;
+									if (cable_list._f20d4_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.AllCircuits && cable_circ != ref_circ) continue;
+									if (cable_list._f20d4_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.SelectedCircuits && !cable_list._f20d4_._f20a1_(cable_circ, prj)) continue;
 
 									Dictionary<string, string> attribs = new Dictionary<string, string>();
 
@@ -363,7 +363,7 @@ namespace GalriVia
 
 								bool paged = false;
 								// The total row count is stored before paging trims the lists.
-								table_comp.GraphProps.text_box.CableList._f2095_ = rows.Count;
+								table_comp.GraphProps.text_box.CableList.ColumnCount = rows.Count;
 								if (table_comp.GraphProps.text_box.CableList._f1b18_ > 0)
 								{
 									if (ref_circ._f1568_ > 0)

@@ -222,7 +222,7 @@ namespace GalriVia
 											// This leaves the real circuit's cache and list
 											// untouched.
 											FTCircuit ref_circ2 = (FTCircuit)ref_circ.MemberwiseClone();
-											ref_circ2._f213a_ = null;
+											ref_circ2.undoLevels = null;
 											ref_circ2._f2083_.bmp = null;
 											ref_circ2.Components = new ComponentList<FTComponent>(comps);
 											FTComponent new_comp = FTComponent._f29b0_(ref_circ2, f, f.designation, inserted, _f97_, _f11ab_, _f11ac_);
@@ -492,7 +492,7 @@ namespace GalriVia
 		/// Convenience overload that starts with empty references, a fresh reference tree and no
 		/// circuit map. The full overload collects references itself when a project is given.
 		/// </summary>
-		public static _s11_ _f2472_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, _cf0_[] Layers, bool _f166b_, BackgroundWorker _f2380_)
+		public static _s11_ _f2472_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, DrawingLayer[] Layers, bool _f166b_, BackgroundWorker _f2380_)
 		{
 			FTProject._c1cd_ ref_tree = new FTProject._c1cd_();
 			return _f2472_(comps, ref_circ, prj, null, ref_tree, null, Layers, _f166b_, _f2380_);
@@ -540,7 +540,7 @@ namespace GalriVia
 		/// components and lines, then one row per component followed by one row per line. Each cell
 		/// is prefixed with "+" or "-". A cancelled run returns a result whose _f2086_ is false.
 		/// </summary>
-		public static _s11_ _f2472_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, FTObject._c127_ references, FTProject._c1cd_ ref_tree, Dictionary<long, FTCircuit> _f1832_, _cf0_[] Layers, bool _f166b_, BackgroundWorker _f2380_)
+		public static _s11_ _f2472_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, FTObject._c127_ references, FTProject._c1cd_ ref_tree, Dictionary<long, FTCircuit> _f1832_, DrawingLayer[] Layers, bool _f166b_, BackgroundWorker _f2380_)
 		{
 			_s11_ result = new _s11_();
 			// When _f2009_ is set, an empty result is returned at once without touching the

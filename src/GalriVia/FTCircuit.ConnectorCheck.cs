@@ -29,7 +29,7 @@ namespace GalriVia
             try
             {
                 // readonly circuit?
-                if ((ref_circ._f1b8e_._f2602_ & _f25fd_.WBT_NOEDIT) != 0)
+                if ((ref_circ.PageFormat._f2602_ & _f25fd_.WBT_NOEDIT) != 0)
                     return comps;
 
                 // Connectors are bucketed by rounded position so that connectors on the same spot

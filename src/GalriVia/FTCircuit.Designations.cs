@@ -249,13 +249,13 @@ namespace GalriVia {
 
         public bool _f2070_(FTProject prj) {
             bool ret = false;
-            // _f2158_ and _f215a_ bracket the update and run even when it throws.
-            _f2158_();
+            // Lock and Unlock bracket the update and run even when it throws.
+            Lock();
             try {
                 _f205d_(Components, this, prj, out ret, null);
             } catch {
             }
-            _f215a_();
+            Unlock();
             return ret;
         }
 

@@ -1248,12 +1248,12 @@ namespace GalriVia
 FTProject prj,
 bool apply_all)
         {
-            // _f500_ is used as a 1-based index into _f213a_.
-            int temp = (this._f500_ - 1);
+            // UndoLevel is used as a 1-based index into undoLevels.
+            int temp = (this.UndoLevel - 1);
 
-            if (_f213a_[temp].Components != null)
+            if (undoLevels[temp].Components != null)
             {
-                _f213a_[temp]._f2138_ = prj;
+                undoLevels[temp]._f2138_ = prj;
 
                 return true;
             }

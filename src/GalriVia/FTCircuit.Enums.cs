@@ -7,7 +7,7 @@ namespace GalriVia
     /// Flag values are powers of two so they can be combined with bitwise OR; All is 2^24 - 1,
     /// which sets every bit up to and including Cable (2^22) plus one more unassigned bit.
     /// </summary>
-    public enum _f2021_ : int
+    public enum ObjectTypeFilter : int
     {
       None = 0,
       MainComponents = 1,
@@ -126,7 +126,7 @@ namespace GalriVia
       public string _f124b_;
     }
 
-    private _s16_[] _f213a_;
+    private _s16_[] undoLevels;
 
     /// <summary>
     /// Layer filter of the drawing and extent passes: a negative filter takes every component,

@@ -65,11 +65,11 @@ namespace GalriVia
                         anchor_comps.Add(con._f2b00_._f2aea_, comp);
 
             foreach (FTComponent comp in new_comps) {
-                if (set_layer && !_f2081_) {
-                    comp.GraphProps.layer = _f2080_;
+                if (set_layer && !KeepOwnLayer) {
+                    comp.GraphProps.layer = ActiveLayer;
                     foreach (FTConnector con in (IEnumerable)comp)
                         if (con.line != null)
-                            con.line.GraphProps.layer = _f2080_;
+                            con.line.GraphProps.layer = ActiveLayer;
                 }
                 if (set_font_sizes) {
                     try {
@@ -400,7 +400,7 @@ namespace GalriVia
         /// <returns></returns>
         public ComponentList<FTComponent> _f21d6_(bool include_logo_box_comps) {
             // Works on a clone, so removing cross-reference labels does not touch this circuit.
-            FTCircuit copy = new FTCircuit((ComponentLibrary)null) { Layers = (_cf0_[])this.Layers.Clone() };
+            FTCircuit copy = new FTCircuit((ComponentLibrary)null) { Layers = (DrawingLayer[])this.Layers.Clone() };
             copy.Components = this.Clone(true, false, true);
             copy.Components = copy._f21c2_(false, include_logo_box_comps);
             ComponentList<FTComponent> remove_list = new ComponentList<FTComponent>();

@@ -153,7 +153,7 @@ namespace GalriVia
         /// <summary>
         /// Holds a description together with line style and display settings.
         /// </summary>
-        public class _cf0_
+        public class DrawingLayer
         {
             public string description;
             public LineStyle _f102e_ = LineStyle.STY_STDLINE;
@@ -384,7 +384,7 @@ namespace GalriVia
             public bool _f517_ = false;
             public bool _f518_ = false;
             public int _f1b18_;
-            public int _f2095_;
+            public int ColumnCount;
             public bool _f1b16_ = true;
         }
 
@@ -403,13 +403,13 @@ namespace GalriVia
                 return copy;
             }
 
-            public FTCircuit._cf9_ _f2096_ = new _cf9_();
+            public FTCircuit.TableSettings _f2096_ = new TableSettings();
             public double _f1b12_;
             public double _f1b13_;
             public bool _f517_ = false;
             public bool _f518_ = false;
             public int _f1b18_;
-            public int _f2095_;
+            public int ColumnCount;
             public ValdeVan.EvviVan.FlexList.Base.FlexListDefinition _f2097_ = null;
             public FontStyle _fade_ = FontStyle.Regular;
             public string font_name = "Arial";
@@ -445,7 +445,7 @@ namespace GalriVia
             public bool _f517_ = false;
             public bool _f518_ = false;
             public int _f1b18_;
-            public int _f2095_;
+            public int ColumnCount;
             public bool _f1b16_ = true;
         }
 
@@ -472,24 +472,24 @@ namespace GalriVia
             public bool _f517_ = false;
             public bool _f518_ = false;
             public int _f1b18_;
-            public int _f2095_;
+            public int ColumnCount;
             public bool _f1b16_ = true;
         }
 
         /// <summary>
         /// Contains formatting and content information about plotting in tables.
         /// </summary>
-        public partial class _cf9_
+        public partial class TableSettings
         {
             /// <summary>
             /// Clone method.
             /// </summary>
             /// <returns>Returns a new copy.</returns>
-            public _cf9_ Clone()
+            public TableSettings Clone()
             {
-                _cf9_ copy = (_cf9_)MemberwiseClone();
-                if (_f209d_ != null)
-                    copy._f209d_ = new List<long>(_f209d_);
+                TableSettings copy = (TableSettings)MemberwiseClone();
+                if (SelectedCircuitIds != null)
+                    copy.SelectedCircuitIds = new List<long>(SelectedCircuitIds);
                 if (_f209e_ != null)
                     copy._f209e_ = new List<string>(_f209e_);
                 return copy;
@@ -498,11 +498,11 @@ namespace GalriVia
             /// <summary>
             /// The mode for page table creation.
             /// </summary>
-            public _f209b_ _f209c_;
+            public CircuitSelectionType CircuitSelection;
             /// <summary>
             /// Contains link IDs.
             /// </summary>
-            public List<long> _f209d_ = null;
+            public List<long> SelectedCircuitIds = null;
             /// <summary>
             /// Contains manual link names.
             /// </summary>
@@ -515,7 +515,7 @@ namespace GalriVia
             public int _f20a0_()
             {
                 // A null link list counts as 0 links.
-                if (_f209d_ != null) return _f209d_.Count;
+                if (SelectedCircuitIds != null) return SelectedCircuitIds.Count;
                 return 0;
             }
 
@@ -524,7 +524,7 @@ namespace GalriVia
             /// </summary>
             public void _f209f_()
             {
-                if (_f209d_ != null) _f209d_.Clear();
+                if (SelectedCircuitIds != null) SelectedCircuitIds.Clear();
             }
         }
 
@@ -706,9 +706,9 @@ namespace GalriVia
                             }
                             txt.GraphProps.extent.Width = 10;
                             txt.GraphProps.extent.Height = 10;
-                            // Labels go on the owner's layer when the page flag _f2081_ is set,
-                            // otherwise on the page's fixed layer _f2080_.
-                            txt.GraphProps.layer = page._f2081_ ? layer : page._f2080_;
+                            // Labels go on the owner's layer when the page flag KeepOwnLayer is set,
+                            // otherwise on the page's fixed layer ActiveLayer.
+                            txt.GraphProps.layer = page.KeepOwnLayer ? layer : page.ActiveLayer;
 
                             txt.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new string[] { designation + "." + name }, "Arial", _f1189_, FontStyle.Regular, 0, Color.Black, h_align, v_align,
                                 FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
@@ -852,7 +852,7 @@ namespace GalriVia
                                 txt.GraphProps.origin = comp._f2670_();
                             txt.GraphProps.extent.Width = 10;
                             txt.GraphProps.extent.Height = 10;
-                            txt.GraphProps.layer = page._f2081_ ? layer : page._f2080_;
+                            txt.GraphProps.layer = page.KeepOwnLayer ? layer : page.ActiveLayer;
 
                             FTComponent.ComponentGraphics.HorizontalAlign h_align = FTComponent.ComponentGraphics.HorizontalAlign.Center;
                             FTComponent.ComponentGraphics.VerticalAlign v_align = FTComponent.ComponentGraphics.VerticalAlign.Top;
@@ -905,9 +905,9 @@ namespace GalriVia
             {
                 if (page != null)
                 {
-                    // _f2158_ and _f215a_ enclose every scan of Components, and the closing call
+                    // Lock and Unlock enclose every scan of Components, and the closing call
                     // runs even when the loop throws, because the inner catch handles it.
-                    page._f2158_();
+                    page.Lock();
                     try
                     {
                         foreach (FTComponent c in page.Components)
@@ -920,7 +920,7 @@ namespace GalriVia
                     catch
                     {
                     }
-                    page._f215a_();
+                    page.Unlock();
                 }
             }
             catch
@@ -939,7 +939,7 @@ namespace GalriVia
             int modes_to_process = 1;
             if (_f111c_) modes_to_process = 2;
 
-            circuit._f2158_();
+            circuit.Lock();
             try
             {
                 foreach (FTComponent comp in circuit.Components)
@@ -1019,7 +1019,7 @@ namespace GalriVia
             catch
             {
             }
-            circuit._f215a_();
+            circuit.Unlock();
         }
 
         /// <summary>
@@ -1038,7 +1038,7 @@ namespace GalriVia
             {
                 if (page != null)
                 {
-                    page._f2158_();
+                    page.Lock();
                     try
                     {
                         Dictionary<string, Rectangle> page_symbol_rects = new Dictionary<string, Rectangle>();
@@ -1098,7 +1098,7 @@ namespace GalriVia
                     catch
                     {
                     }
-                    page._f215a_();
+                    page.Unlock();
                 }
             }
             catch
@@ -1176,7 +1176,7 @@ namespace GalriVia
             {
                 if (page != null)
                 {
-                    page._f2158_();
+                    page.Lock();
                     try
                     {
 
@@ -1191,7 +1191,7 @@ namespace GalriVia
                     catch
                     {
                     }
-                    page._f215a_();
+                    page.Unlock();
                 }
             }
             catch
@@ -1253,7 +1253,7 @@ namespace GalriVia
             {
                 if (page != null)
                 {
-                    page._f2158_();
+                    page.Lock();
                     try
                     {
                         Dictionary<string, Rectangle> page_symbol_rects = new Dictionary<string, Rectangle>();
@@ -1277,7 +1277,7 @@ namespace GalriVia
                         if (!is_action)
                         {
                             FTComponent prev_comp = page._f3e2_(_f5d_);
-                            if (prev_comp == null) { page._f215a_(); return list; }
+                            if (prev_comp == null) { page.Unlock(); return list; }
                             foreach (string symbol_name in page_symbol_rects.Keys)
                                 if (page_symbol_rects[symbol_name].Contains(prev_comp.GraphProps._f274f_()))
                                 {
@@ -1314,7 +1314,7 @@ namespace GalriVia
                     catch
                     {
                     }
-                    page._f215a_();
+                    page.Unlock();
                 }
             }
             catch

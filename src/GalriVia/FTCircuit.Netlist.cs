@@ -405,7 +405,7 @@ namespace GalriVia
 					return null;
 				if(!comp._f2a36_ && !comp._f2a3f_)
 				{
-					if(comp._f2ab2_(ref_circ._f210f_, ref_circ.description))
+					if(comp._f2ab2_(ref_circ.PageDivision, ref_circ.description))
 						comp.changed = _f69_ = true;
 				}
 			}
@@ -689,8 +689,8 @@ namespace GalriVia
 
 												text_comp.GraphProps.extent.Width = 10;
 												text_comp.GraphProps.extent.Height = 10;
-												text_comp.GraphProps.layer = ref_circ._f2081_ ?
-													line.GraphProps.layer : ref_circ._f2080_;
+												text_comp.GraphProps.layer = ref_circ.KeepOwnLayer ?
+													line.GraphProps.layer : ref_circ.ActiveLayer;
 												if(line_seg.IsVertical)
 													text_comp.GraphProps.rotation = 90;
 
@@ -795,7 +795,7 @@ namespace GalriVia
 				FTLine[] lines = new FTLine[symbol_lines.Keys.Count];
 				symbol_lines.Keys.CopyTo(lines, 0);
 
-				_f2401_(comps, ref_circ, prj, _f1389_, references, lines, ref_circ._f210f_, ref _f69_, _f2380_);
+				_f2401_(comps, ref_circ, prj, _f1389_, references, lines, ref_circ.PageDivision, ref _f69_, _f2380_);
 				#endregion
 
 				if(new_comps.Count > 0)

@@ -81,16 +81,16 @@ namespace GalriVia
                     RectangleD extent = FTCircuit.GetRealExtent(comps, -1, extent_mask);
                     // The auxiliary grid spacing is a quarter of the far edge, since *2.5/10
                     // equals /4. For example, a right edge of 400 gives 100.
-                    _f1b8e_.grid_aux_h = (extent.Left + extent.Width) * 2.5 / 10;
-                    _f1b8e_.grid_aux_v = (extent.Top + extent.Height) * 2.5 / 10;
+                    PageFormat.grid_aux_h = (extent.Left + extent.Width) * 2.5 / 10;
+                    PageFormat.grid_aux_v = (extent.Top + extent.Height) * 2.5 / 10;
                     // When the current units exceed the auxiliary units, the two values are
                     // swapped, and the flag records that the swap happened.
-                    _f1b8e_.grid_aux_modified = _f1b8e_.Units > _f1b8e_.grid_aux_units;
-                    if (_f1b8e_.grid_aux_modified)
+                    PageFormat.grid_aux_modified = PageFormat.Units > PageFormat.grid_aux_units;
+                    if (PageFormat.grid_aux_modified)
                     {
-                        double temp = _f1b8e_.Units;
-                        _f1b8e_.Units = _f1b8e_.grid_aux_units;
-                        _f1b8e_.grid_aux_units = temp;
+                        double temp = PageFormat.Units;
+                        PageFormat.Units = PageFormat.grid_aux_units;
+                        PageFormat.grid_aux_units = temp;
                     }
                 }
             }
@@ -112,7 +112,7 @@ namespace GalriVia
                 // Without an existing layer-0 frame, the ruler line position is reset to its
                 // default.
                 if (!has_layer0)
-                    _f210f_._f25cb_ = PageDivisionData._f25ca_.Manual;
+                    PageDivision._f25cb_ = PageDivisionData._f25ca_.Manual;
                 ComponentList<FTComponent> comps = new ComponentList<FTComponent>(frame_comps.Count, _f1dc5_);
                 bool is_border_comp = false;
                 foreach (FTComponent c in frame_comps)
@@ -154,7 +154,7 @@ namespace GalriVia
                     _f2148_(Components);
 
                 }
-                if (_f1b8e_.grid_aux_enabled)
+                if (PageFormat.grid_aux_enabled)
                     _f2170_();
 
             }
@@ -196,14 +196,14 @@ namespace GalriVia
         {
             if (pd != null)
             {
-                PageDivisionData._f25ca_ p_pos = _f210f_._f25cb_;
-                _f210f_ = pd.Clone();
-                _f210f_._f25cb_ = p_pos;
-                for (int i = 0; i < _f210f_._f25c8_.Length; i++)
-                    _f210f_._f25c8_[i] += offset_x;
+                PageDivisionData._f25ca_ p_pos = PageDivision._f25cb_;
+                PageDivision = pd.Clone();
+                PageDivision._f25cb_ = p_pos;
+                for (int i = 0; i < PageDivision._f25c8_.Length; i++)
+                    PageDivision._f25c8_[i] += offset_x;
 
-                for (int i = 0; i < _f210f_._f25c6_.Length; i++)
-                    _f210f_._f25c6_[i] += offset_y;
+                for (int i = 0; i < PageDivision._f25c6_.Length; i++)
+                    PageDivision._f25c6_[i] += offset_y;
             }
         }
         public static string _f12a9_(string str)
@@ -274,7 +274,7 @@ namespace GalriVia
 
             try
             {
-                PageDivisionData pd = ref_circ._f210f_.Clone();
+                PageDivisionData pd = ref_circ.PageDivision.Clone();
                 // Outer and inner bounds start inverted: tops and lefts at 500, bottoms and rights
                 // at 0. Any real min or max found below replaces them, and untouched values fail
                 // the has_* tests further down.

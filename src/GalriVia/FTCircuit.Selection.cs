@@ -521,7 +521,7 @@ namespace GalriVia
             // after this call.
             foreach (FTComponent c in Components)
                 if (c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && c.GroupParent != null)
-                    c.GetTopGroupParent()._f2a4b_(FTComponent.ComponentGraphics.State.Selected, FTCircuit._f2021_.All, false, 0);
+                    c.GetTopGroupParent()._f2a4b_(FTComponent.ComponentGraphics.State.Selected, FTCircuit.ObjectTypeFilter.All, false, 0);
         }
         /// <summary>
         /// Önmagukra kötött csatlakozások bontása, felesleges vonalvégek törlése és automatikus csatlakoztatás.

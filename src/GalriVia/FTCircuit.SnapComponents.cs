@@ -108,7 +108,7 @@ namespace GalriVia
 		}
 
 		// Add the snap points and intersection segments of a primitive of c, depending on the snap mode
-		void _f21a7_(_f2020_ snap_mode, Dictionary<int, bool> x_points, Dictionary<int, bool> y_points,
+		void _f21a7_(SnapPointType snap_mode, Dictionary<int, bool> x_points, Dictionary<int, bool> y_points,
 			Dictionary<PointD, bool> static_comp_points, List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> segments,
 			FTComponent c, FTComponent.ComponentGraphics.GraphicsLayer l,
 			FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim)
@@ -117,7 +117,7 @@ namespace GalriVia
 			// than to primitive geometry.
 			if( c.objectType == FTObject.ObjectType.Text || c.GraphProps.text_box != null)
 			{
-				if( (snap_mode & _f2020_.EndPoint) != 0)
+				if( (snap_mode & SnapPointType.EndPoint) != 0)
 				{
 					_f21a3_( c, -c.GraphProps.extent.Width/2, -c.GraphProps.extent.Height/2,
 						x_points, y_points, static_comp_points);
@@ -128,7 +128,7 @@ namespace GalriVia
 					_f21a3_( c, c.GraphProps.extent.Width/2, -c.GraphProps.extent.Height/2,
 						x_points, y_points, static_comp_points);
 				}
-				if( (snap_mode & _f2020_.MidPoint) != 0)
+				if( (snap_mode & SnapPointType.MidPoint) != 0)
 				{
 					_f21a3_( c, -c.GraphProps.extent.Width/2, 0,
 						x_points, y_points, static_comp_points);
@@ -139,7 +139,7 @@ namespace GalriVia
 					_f21a3_( c, 0, -c.GraphProps.extent.Height/2,
 						x_points, y_points, static_comp_points);
 				}
-				if( (snap_mode & _f2020_.Center) != 0)
+				if( (snap_mode & SnapPointType.Center) != 0)
 				{
 					_f21a3_( c, 0, 0,
 						x_points, y_points, static_comp_points);
@@ -165,16 +165,16 @@ namespace GalriVia
 				switch( prim.ShapeKind)
 				{
 					case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line:
-						if( (snap_mode & _f2020_.Intersection) != 0)
+						if( (snap_mode & SnapPointType.Intersection) != 0)
 							_f21a6_( c, x1, y1, x2, y2, segments);
 
-						if( (snap_mode & _f2020_.EndPoint) != 0)
+						if( (snap_mode & SnapPointType.EndPoint) != 0)
 						{
 							_f21a3_( c, x1, y1, x_points, y_points, static_comp_points);
 							_f21a3_( c, x2, y2, x_points, y_points, static_comp_points);
 						}
 						// A line's midpoint serves for both MidPoint and Center modes.
-						if( (snap_mode & (_f2020_.MidPoint | _f2020_.Center)) != 0)
+						if( (snap_mode & (SnapPointType.MidPoint | SnapPointType.Center)) != 0)
 							_f21a3_( c, (x1+x2)/2, (y1+y2)/2, x_points, y_points, static_comp_points);
 						break;
 
@@ -195,15 +195,15 @@ namespace GalriVia
 							double	py1 = prim.PointsY[ii];
 							double	px2 = prim.PointsX[ii+1];
 							double	py2 = prim.PointsY[ii+1];
-							if( (snap_mode & _f2020_.Intersection) != 0)
+							if( (snap_mode & SnapPointType.Intersection) != 0)
 								_f21a6_( c, px1, py1, px2, py2, segments);
 
-							if( (snap_mode & _f2020_.EndPoint) != 0)
+							if( (snap_mode & SnapPointType.EndPoint) != 0)
 							{
 								_f21a3_( c, px1, py1, x_points, y_points, static_comp_points);
 								_f21a3_( c, px2, py2, x_points, y_points, static_comp_points);
 							}
-							if( (snap_mode & (_f2020_.MidPoint | _f2020_.Center)) != 0)
+							if( (snap_mode & (SnapPointType.MidPoint | SnapPointType.Center)) != 0)
 								_f21a3_( c, (px1+px2)/2, (py1+py2)/2, x_points, y_points, static_comp_points);
 						}
 						break;
@@ -213,10 +213,10 @@ namespace GalriVia
 					case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc:
 					case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Ellipse:
 					case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e160_:
-						if( (snap_mode & _f2020_.Center) != 0)
+						if( (snap_mode & SnapPointType.Center) != 0)
 							_f21a3_( c, x1, y1, x_points, y_points, static_comp_points);
 
-						if( (snap_mode & _f2020_.EndPoint) != 0)
+						if( (snap_mode & SnapPointType.EndPoint) != 0)
 						{
 							_f21a2_( c, x1, y1, -5);
 							// Arc end points are added only for a partial sweep. A full 360 sweep
@@ -246,7 +246,7 @@ namespace GalriVia
 								}
 							}
 						}
-						if( (snap_mode & _f2020_.MidPoint) != 0)
+						if( (snap_mode & SnapPointType.MidPoint) != 0)
 						{
 							// The axis extremes are taken in unscaled local units. _f21a3_ applies
 							// the scaling afterwards.
@@ -260,7 +260,7 @@ namespace GalriVia
 								x_points, y_points, static_comp_points);
 						}
 
-						if( (snap_mode & _f2020_.Intersection) != 0)
+						if( (snap_mode & SnapPointType.Intersection) != 0)
 						{
 							// Explicitly construct an arc primitive
 							FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim2 = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
@@ -312,7 +312,7 @@ namespace GalriVia
 					case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle:
 					case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text:
 					{
-						if( (snap_mode & _f2020_.Intersection) != 0)
+						if( (snap_mode & SnapPointType.Intersection) != 0)
 						{
 							// The four rectangle edges are added as separate segments for
 							// intersection tests.
@@ -321,21 +321,21 @@ namespace GalriVia
 							_f21a6_( c, x2, y2, x2, y1, segments);
 							_f21a6_( c, x2, y1, x1, y1, segments);
 						}
-						if( (snap_mode & _f2020_.EndPoint) != 0)
+						if( (snap_mode & SnapPointType.EndPoint) != 0)
 						{
 							_f21a3_( c, x1, y1, x_points, y_points, static_comp_points);
 							_f21a3_( c, x2, y2, x_points, y_points, static_comp_points);
 							_f21a3_( c, x1, y2, x_points, y_points, static_comp_points);
 							_f21a3_( c, x2, y1, x_points, y_points, static_comp_points);
 						}
-						if( (snap_mode & _f2020_.MidPoint) != 0)
+						if( (snap_mode & SnapPointType.MidPoint) != 0)
 						{
 							_f21a3_( c, (x1+x2)/2, y1, x_points, y_points, static_comp_points);
 							_f21a3_( c, x2, (y1+y2)/2, x_points, y_points, static_comp_points);
 							_f21a3_( c, (x1+x2)/2, y2, x_points, y_points, static_comp_points);
 							_f21a3_( c, x1, (y1+y2)/2, x_points, y_points, static_comp_points);
 						}
-						if( (snap_mode & _f2020_.Center) != 0)
+						if( (snap_mode & SnapPointType.Center) != 0)
 						{
 							_f21a3_( c, (x1+x2)/2, (y1+y2)/2, x_points, y_points, static_comp_points);
 						}
@@ -355,7 +355,7 @@ namespace GalriVia
 			double grid_width,			// width of the grid
 			double snap_distance,			// snap distance when not snapping to the grid
 			out bool on_line_start_point,
-			_f2020_ snap_mode,
+			SnapPointType snap_mode,
 			long circuit_id			// ID of the circuit whose components are considered
 		)
 		{
@@ -371,7 +371,7 @@ namespace GalriVia
 			{
 				double	snap_dist = snap_distance;
 				// In grid mode the grid width replaces snap_distance as the capture threshold.
-				if( (snap_mode & _f2020_.Grid) == _f2020_.Grid)
+				if( (snap_mode & SnapPointType.Grid) == SnapPointType.Grid)
 					snap_dist = grid_width;
 				// glow and ghigh start at the snap threshold in 1/10000 units and are lowered as
 				// closer candidates are found. A move is snapped only if one ends below this start
@@ -433,7 +433,7 @@ namespace GalriVia
 							if( c.objectType != 0)
 							if( !moved_comps.Contains( c))
 							{
-								if( (snap_mode & _f2020_.Connector) != 0)
+								if( (snap_mode & SnapPointType.Connector) != 0)
 								{
 									foreach( FTConnector conn in c)
 										if( conn.GraphProps.visible)
@@ -535,7 +535,7 @@ namespace GalriVia
 
 										if( c.objectType == FTObject.ObjectType._e136_ &&
 											c.GraphProps.Layers[0].get_prim_count > 1 &&
-											(snap_mode & _f2020_.EndPoint) != 0)
+											(snap_mode & SnapPointType.EndPoint) != 0)
 										{
 											FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
 											prim = c.GraphProps.Layers[0].Primitives[0];
@@ -589,7 +589,7 @@ namespace GalriVia
 				}
 
 				// Intersections need at least two segments.
-				if( (snap_mode & _f2020_.Intersection) != 0 && segments.Count > 1)
+				if( (snap_mode & SnapPointType.Intersection) != 0 && segments.Count > 1)
 				{
 					List<PointD>	intersections = new List<PointD>();
 					FTComponent.ComponentGraphics.GraphicsLayer._c12f_	options = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(
@@ -646,7 +646,7 @@ namespace GalriVia
 						_f21ba_( ref ghigh, ref adjust_y, vertical_1000_units, new_y);
 
 						// if we are performing magnetic grid snapping, then compute grid adjustment
-						if( (snap_mode & _f2020_.Grid) == _f2020_.Grid)
+						if( (snap_mode & SnapPointType.Grid) == SnapPointType.Grid)
 							_f219f_( new PointD( offset.X + conn.GraphProps.extent.Width/2,
 								offset.Y + conn.GraphProps.extent.Height/2), grid_width, ref adjust_x, ref adjust_y,
 								ref glow, ref ghigh, ref on_line_start_point);
@@ -654,7 +654,7 @@ namespace GalriVia
 
 				    // Grid snapping of component outlines applies only to top-level components,
 				    // not to members of a group.
-				    if( ( (snap_mode & _f2020_.Grid) == _f2020_.Grid) &&
+				    if( ( (snap_mode & SnapPointType.Grid) == SnapPointType.Grid) &&
 					    ( c.GroupParent == null))
 					{
 						// A group snaps by the four corners of its extent.

@@ -51,7 +51,7 @@ namespace GalriVia
     /// connector, wire segment or grid line within range, and fills guide lines for every match.
     /// Both axes are handled independently, so a point-like line can snap in both.
     /// </summary>
-    public	bool _f21a9_(Segment line,ref double offsetX,ref double offsetY,out Segment[] horizontalGuides,out Segment[] verticalGuides,double gridSize,double snapDistance,out bool multipleSnaps,_f2020_ snapMode)
+    public	bool _f21a9_(Segment line,ref double offsetX,ref double offsetY,out Segment[] horizontalGuides,out Segment[] verticalGuides,double gridSize,double snapDistance,out bool multipleSnaps,SnapPointType snapMode)
 	{
 		verticalGuides=horizontalGuides=null;
 		int snapCount=0;
@@ -59,7 +59,7 @@ namespace GalriVia
 		{
 			// In grid mode the search range becomes the grid size rather than the snap distance.
 			double range=snapDistance;
-			if ((snapMode&_f2020_.Grid)==_f2020_.Grid) range=gridSize;
+			if ((snapMode&SnapPointType.Grid)==SnapPointType.Grid) range=gridSize;
 			double dx1=range,dy1=range,dx=0.0,dy=0.0;
 			if (FTCompare._f2c3b_(line.p1.X,line.p2.X))
 			{
@@ -91,7 +91,7 @@ namespace GalriVia
 				// Grid wins only if strictly closer than any object found, and counts as a snap so
 				// multipleSnaps can report ties with objects. Example: gridSize 10, pos 23 gives
 				// index 2, delta 3, dx -3.
-				if ((snapMode&_f2020_.Grid)==_f2020_.Grid && gridSize>0.0)
+				if ((snapMode&SnapPointType.Grid)==SnapPointType.Grid && gridSize>0.0)
 				{
 					double pos=x+5.0;
 					int gridIndex=(int)Math.Round(pos/gridSize);
@@ -185,7 +185,7 @@ namespace GalriVia
 						}
 					}
 				}
-				if ((snapMode&_f2020_.Grid)==_f2020_.Grid && gridSize>0.0)
+				if ((snapMode&SnapPointType.Grid)==SnapPointType.Grid && gridSize>0.0)
 				{
 					double pos=y+5.0;
 					int gridIndex=(int)Math.Round(pos/gridSize);
@@ -258,7 +258,7 @@ namespace GalriVia
 	/// Snaps a single point by wrapping it in a temporary 12x12 component with one 10x10 connector
 	/// centred on the point, then running the component snap.
 	/// </summary>
-	public	bool _f21a9_(double x,double y,double zoom,ref double offsetX,ref double offsetY,out Segment[] horizontalGuides,out Segment[] verticalGuides,double gridSize,double snapDistance,out bool multipleSnaps,_f2020_ snapMode,long context)
+	public	bool _f21a9_(double x,double y,double zoom,ref double offsetX,ref double offsetY,out Segment[] horizontalGuides,out Segment[] verticalGuides,double gridSize,double snapDistance,out bool multipleSnaps,SnapPointType snapMode,long context)
 	{
 		PointD org=new PointD(x/zoom,y/zoom);
 		FTComponent snap_comp=new FTComponent(FTObject.ObjectType.NA);
@@ -287,7 +287,7 @@ namespace GalriVia
 		offsetY-=(y/zoom*10000.0-(int)(y/zoom*10000))/10000.0;
 		return res;
 	}
-		public	void _f21be_(bool deep_copy)
+		public	void TakeUndoSnapshot(bool deep_copy)
 		{
 			try
 			{
@@ -296,7 +296,7 @@ namespace GalriVia
 				pending_undo_data=new _c102_(Clone(deep_copy,false,true),_f1dc5_);
 			} catch {}
 		}
-		public	void _f21be_() { _f21be_(false); }
+		public	void TakeUndoSnapshot() { TakeUndoSnapshot(false); }
 		public static void _f21bf_(FTCircuit.ComponentList<FTComponent> comps)
 		{
 			foreach (FTComponent comp in comps)

@@ -63,7 +63,7 @@ namespace GalriVia
 									table.GraphProps.extent.Height = 10;
 									// The table goes on the component's layer or on a fixed
 									// circuit layer depending on the circuit setting.
-									table.GraphProps.layer = ref_circ._f2081_ ? comp.GraphProps.layer : ref_circ._f2080_;
+									table.GraphProps.layer = ref_circ.KeepOwnLayer ? comp.GraphProps.layer : ref_circ.ActiveLayer;
 									string[] texts = { comp.designation + "SwitchingElementsTable" };
 									table.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(texts, "Arial", fontSize, FontStyle.Regular, 0, Color.Black, FTComponent.ComponentGraphics.HorizontalAlign.Center, FTComponent.ComponentGraphics.VerticalAlign.Top, FTComponent.ComponentGraphics.FTTextBox.TextType.SwitchingElementsTable);
 									table.GraphProps.text_box.SwitchingElementsTable._fadd_ = fontSize;
@@ -498,7 +498,7 @@ namespace GalriVia
 							bool paged = false;
 							// The full row count is stored before any paging trims or clears the
 							// list.
-							diagram._f2095_ = terms.Count;
+							diagram.ColumnCount = terms.Count;
 							// Paging applies only when the diagram has a positive rows-per-page
 							// count. Example: 4 rows per page on page 2 gives offset 8, so rows
 							// 8..11 are shown; an offset beyond the row count empties the list and

@@ -13,24 +13,24 @@ namespace GalriVia {
 	public partial class FTCircuit {
     ///************************************************************************
     ///************************************************************************
-    public partial class _cf9_ {
+    public partial class TableSettings {
       ///......................................................................
-      public enum _f209b_ { // analysis mode
-          _ea0_ = 0, // none
-          _ea1_ = 1, // all circuits
-          _ea2_ = 2, // list selected by object
+      public enum CircuitSelectionType { // analysis mode
+          CurrentCircuit = 0, // none
+          AllCircuits = 1, // all circuits
+          SelectedCircuits = 2, // list selected by object
       }
       ///** Checks whether a circuit must be handled according to circuit selection list
       public bool _f20a1_(FTCircuit circ, FTProject prj) { /// throw();
         try {
           // A null selection list returns false, so an unset selection matches no circuit.
-          if (_f209d_ == null || prj == null || prj._f3290_ == null) return false;
+          if (SelectedCircuitIds == null || prj == null || prj._f3290_ == null) return false;
           // Any exception, for example a null circuit, also makes this return false.
-          if (_f209d_.Contains(circ.ID)) return true;
+          if (SelectedCircuitIds.Contains(circ.ID)) return true;
         } catch { }
         return false;
       }
-    } // _cf9_
+    } // TableSettings
     ///************************************************************************
     /**
      * structure to store timing element properties
@@ -235,7 +235,7 @@ namespace GalriVia {
     ///************************************************************************
     public class _cfd_ { // class _cfd_
       ///......................................................................
-      public _cf9_ _f20d4_ = new _cf9_(); // list of circuits for which components are displayed
+      public TableSettings _f20d4_ = new TableSettings(); // list of circuits for which components are displayed
       public string font_name = "Arial"; // font name
       public double _fadd_ = 10; // font size in points
       public FontStyle _fade_; // font style
@@ -248,7 +248,7 @@ namespace GalriVia {
       public bool _f518_; // stretch parts list in y-direction to fit circuit height
       public bool _f1b16_ = true; // flag that indicates if description line in parts list shall be split at spaces into multiple lines
       public int _f1b18_; // width of single cell in parts-list (mm) (useful for fixed cell alignment) -- function of flags _f517_ and _f518_
-      public int _f2095_; // number of columns (useful for fixed cell alignment) -- function of flags _f517_ and _f518_
+      public int ColumnCount; // number of columns (useful for fixed cell alignment) -- function of flags _f517_ and _f518_
       ///......................................................................
       public _cfd_ Clone() { /// throw()
         _cfd_ copy = (_cfd_)MemberwiseClone();
@@ -265,7 +265,7 @@ namespace GalriVia {
     ///************************************************************************
     public class _cfe_ { // class _cfe_
       ///......................................................................
-      public _cf9_ _f20d5_ = new _cf9_(); // list of circuits for which connectors are displayed
+      public TableSettings _f20d5_ = new TableSettings(); // list of circuits for which connectors are displayed
       public string font_name = "Arial"; // font name
       public double _fadd_ = 10; // font size in points
       public FontStyle _fade_; // font style
@@ -279,7 +279,7 @@ namespace GalriVia {
       public string template;
       public bool _f1b16_ = true; // flag that indicates if description line in parts list shall be split at spaces into multiple lines
       public int _f1b18_; // width of single cell in parts-list (mm) (useful for fixed cell alignment) -- function of flags _f517_ and _f518_
-      public int _f2095_; // number of columns (useful for fixed cell alignment) -- function of flags _f517_ and _f518_
+      public int ColumnCount; // number of columns (useful for fixed cell alignment) -- function of flags _f517_ and _f518_
       ///......................................................................
       public _cfe_ Clone() { /// throw()
         _cfe_ copy = (_cfe_)MemberwiseClone();
@@ -314,12 +314,12 @@ namespace GalriVia {
     ///************************************************************************
     public class _c100_ { // class _c100_
       ///......................................................................
-      public _f209b_ _f209c_; // analysis mode
+      public CircuitSelectionType CircuitSelection; // analysis mode
       ///......................................................................
-      public enum _f209b_ { // analysis mode
-          _ea0_ = 0, // none
-          _ea1_ = 1, // all circuits
-          _ea2_ = 2, // list selected by object
+      public enum CircuitSelectionType { // analysis mode
+          CurrentCircuit = 0, // none
+          AllCircuits = 1, // all circuits
+          SelectedCircuits = 2, // list selected by object
       }
       ///......................................................................
       public enum _f20d7_ { // category type
@@ -327,8 +327,8 @@ namespace GalriVia {
           ListSelectedAttribs, // list only selected attibutes
       }
       public List<string> _f209e_; // name list for display categories (name is parameter display name if single attribute or display name of catalog if multiple attribute type
-      public List<long> _f209d_; // circuit list
-      public List<string> _f20d9_ = null; // attribute selection list
+      public List<long> SelectedCircuitIds; // circuit list
+      public List<string> SelectedAttributes = null; // attribute selection list
       public _f20d7_ _f20d8_; // display either all categories or only selected one
       public Dictionary<string, int> parts_list_column_width;
       public int[] _f20da_; // table position in drawing
@@ -354,23 +354,23 @@ namespace GalriVia {
       public long _f20e0_ = -1; // id of circuit for which the parts list has been created
       public bool user_attribs_override_catalog_data = true;
       public int _f1b18_; // width of single cell in parts-list (mm) (useful for fixed cell alignment) -- function of flags _f517_ and _f518_
-      public int _f2095_; // number of columns (useful for fixed cell alignment) -- function of flags _f517_ and _f518_
+      public int ColumnCount; // number of columns (useful for fixed cell alignment) -- function of flags _f517_ and _f518_
       ///......................................................................
       public _c100_ Clone() { /// throw()
         _c100_ copy = (_c100_)MemberwiseClone();
         // The selection lists are copied, so that clearing or editing them on the copy leaves the
         // source unchanged. The column width dictionary and the arrays are shared between the copy
         // and the source.
-        if (_f20d9_ != null) copy._f20d9_ = new List<string>(_f20d9_);
-        if (_f209d_ != null) copy._f209d_ = new List<long>(_f209d_);
+        if (SelectedAttributes != null) copy.SelectedAttributes = new List<string>(SelectedAttributes);
+        if (SelectedCircuitIds != null) copy.SelectedCircuitIds = new List<long>(SelectedCircuitIds);
         return copy;
       } // Clone
       public int _f20a0_() { /// throw();
-        if (_f209d_ != null) return _f209d_.Count;
+        if (SelectedCircuitIds != null) return SelectedCircuitIds.Count;
         return 0;
       }
       public int _f20e1_() { /// throw();
-        if (_f20d9_ != null) return _f20d9_.Count;
+        if (SelectedAttributes != null) return SelectedAttributes.Count;
         return 0;
       }
       public int _f20e2_() { /// throw();
@@ -382,11 +382,11 @@ namespace GalriVia {
           // With no circuit selection, the key is the reference circuit's own value. Otherwise the
           // values of all selected circuits are combined with XOR, so the order of the circuits
           // does not change the result.
-          if (_f209c_ == _f209b_._ea0_) return ref_circ._f2118_;
+          if (CircuitSelection == CircuitSelectionType.CurrentCircuit) return ref_circ._f2118_;
           if (prj != null && prj._f3290_ != null) {
             long hash = 0;
             foreach (FTCircuit circuit in prj._f3290_) {
-              if (_f209c_ == _f209b_._ea1_ || (_f209d_ != null && _f209d_.Contains(circuit.ID))) {
+              if (CircuitSelection == CircuitSelectionType.AllCircuits || (SelectedCircuitIds != null && SelectedCircuitIds.Contains(circuit.ID))) {
                 // XOR cancels pairs. Two selected circuits with the same value add 0, and an empty
                 // selection gives 0.
                 hash ^= circuit._f2118_;
@@ -403,21 +403,21 @@ namespace GalriVia {
         try {
           // Only the ID list is checked. The project is only required to be non-null and to have a
           // circuit tree.
-          if (_f209d_ == null || prj == null || prj._f3290_ == null) return false;
-          if (_f209d_.Contains(circ.ID)) return true;
+          if (SelectedCircuitIds == null || prj == null || prj._f3290_ == null) return false;
+          if (SelectedCircuitIds.Contains(circ.ID)) return true;
         } catch { }
         return false;
       }
       /** Clears the list of circuits for which parts-list will be created */
       public void _f209f_() { /// throw();
-        if (_f209d_ != null) _f209d_.Clear();
+        if (SelectedCircuitIds != null) SelectedCircuitIds.Clear();
       }
       public bool _f20e3_(string name, string lang) {
         if (name == null) return false;
-        if (_f20d9_ == null) return false;
-        if (_f20d9_.Contains(name)) return true;
+        if (SelectedAttributes == null) return false;
+        if (SelectedAttributes.Contains(name)) return true;
         if (user_attribs_override_catalog_data) { // attirbutes specified in catalog are also accepted as selected attributes
-          foreach (string attrib in _f20d9_) {
+          foreach (string attrib in SelectedAttributes) {
             // Each selected attribute is also passed through _f259f_ with the language, and the
             // result is compared with the name. This lets a name in one language match a selection
             // stored in another.
@@ -428,7 +428,7 @@ namespace GalriVia {
       }
       /** Clears the attribute list for which parts-list will be created */
       public void _f20e4_() { /// throw();
-        if (_f20d9_ != null) _f20d9_.Clear();
+        if (SelectedAttributes != null) SelectedAttributes.Clear();
       }
       ///......................................................................
       public List<string> _f20e5_(FTCircuit ref_circ, FTProject project, string lang, out List<FTCircuit> used_circuits) { /// throw();
@@ -438,7 +438,7 @@ namespace GalriVia {
         // for component connections within a single circuit it will do all circuits
         // collected into a single cross reference with information about the circuit
         // listed there 
-        var circuit_list = ((_f209c_ == _f209b_._ea1_ || _f209c_ == _f209b_._ea2_) && 
+        var circuit_list = ((CircuitSelection == CircuitSelectionType.AllCircuits || CircuitSelection == CircuitSelectionType.SelectedCircuits) && 
           project != null && project._f3290_ != null);
         // The capacity is only a size hint. The list holds just the circuits that were examined
         // and that have attributes.
@@ -449,7 +449,7 @@ namespace GalriVia {
         var check_disallowed = new Hashtable();
         if (circuit_list) {
           foreach (FTCircuit circuit in project._f3290_) {
-            if (_f209c_ == _f209b_._ea1_ || _f20a1_(circuit, project)) { // current circuit shall be examined
+            if (CircuitSelection == CircuitSelectionType.AllCircuits || _f20a1_(circuit, project)) { // current circuit shall be examined
               if (circuit._f210a_._f2087_ != null) {
                 used_circuits.Add(circuit);
                 foreach (_s10_ attrib in circuit._f210a_._f2087_) { // loop through all attributes of current circuit
@@ -505,9 +505,9 @@ namespace GalriVia {
       public List<string> _f20eb_(List<string> categories, string lang, bool list_all) { /// throw();
         // With no selection this returns null. The caller above calls it only when the selection
         // count is greater than 0.
-        if (_f20d9_ != null && _f20d9_.Count > 0) {
+        if (SelectedAttributes != null && SelectedAttributes.Count > 0) {
           List<string> sorted = new List<string>(categories.Count);
-          foreach (string attrib in _f20d9_) { // sort by row
+          foreach (string attrib in SelectedAttributes) { // sort by row
             if (categories.Contains(attrib)) {
               // Each match is removed from the input list. A selection entry that appears twice is
               // therefore placed only once, and the input list is changed by this method.
@@ -538,14 +538,14 @@ namespace GalriVia {
       public ComponentList<FTComponent> _f2140_;
       public string _f2141_;
       public FTTreeNode _f2142_;
-      public int _f500_ = -1; // circuit level
+      public int UndoLevel = -1; // circuit level
       public double _f1381_ = 1;
       public _c101_(ComponentList<FTComponent> comps, string description, FTProject prj, int level, double scale) { // throw();
         _f2140_ = comps;
         _f2141_ = description;
         // Only the project's circuit tree is kept here. It is null when no project is given.
         _f2142_ = prj != null ? prj._f3290_ : null;
-        _f500_ = level;
+        UndoLevel = level;
         _f1381_ = scale;
       }
     } // _c101_
@@ -921,7 +921,7 @@ namespace GalriVia {
     }
     ///************************************************************************
     ///************************************************************************
-    public enum _f2020_ { // selected grid point type
+    public enum SnapPointType { // selected grid point type
       /// <summary>
       /// The values are powers of two, so they can be combined as flags.
       /// </summary>

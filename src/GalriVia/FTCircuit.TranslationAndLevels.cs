@@ -16,19 +16,19 @@ namespace GalriVia
 		public bool _f200f_ = true;
 		public _f2010_ _f2011_ = _f2010_.Individual;
 		public _f2010_ _f2012_ = _f2010_.Individual;
-		public _s1f_ _f1b8e_;
+		public _s1f_ PageFormat;
 		public _s20_ _f2015_;
 		public bool _f1109_ = FTConst._f2f9d_;
 		public string _f669_ = "";
 		public string template = "";
-		public _cf0_[] Layers = new _cf0_[256];
-		public int _f2080_ = 1;
-		public bool _f2081_ = true;
+		public DrawingLayer[] Layers = new DrawingLayer[256];
+		public int ActiveLayer = 1;
+		public bool KeepOwnLayer = true;
 		public _cf4_ _f2083_ = new _cf4_();
 		public string _f2106_ = "1";
 		public _c100_ PartsListSettings = new _c100_();
 		public _c122_ _f210e_ = new _c122_();
-		public PageDivisionData _f210f_ = new PageDivisionData();
+		public PageDivisionData PageDivision = new PageDivisionData();
 		public bool _f2115_ = true;
 		private int _f213b_ = -1;
 		private int _f213c_ = -1;
@@ -354,7 +354,7 @@ namespace GalriVia
 
 		public int _f213d_
 		{
-			get { return _f500_; }
+			get { return UndoLevel; }
 		}
 		public int _f213e_
 		{
@@ -362,29 +362,29 @@ namespace GalriVia
 		}
 		public void _f213f_(FTCircuit circ)
 		{
-			// The source circuit is marked with _f2158_ during the move and cleared with _f215a_
+			// The source circuit is marked with Lock during the move and cleared with Unlock
 			// afterwards; its level array is set to null so both circuits never share the
 			// temporary files of one level.
-			circ._f2158_();
-			_f213a_ = (_s16_[])circ._f213a_.Clone();
+			circ.Lock();
+			undoLevels = (_s16_[])circ.undoLevels.Clone();
 			_f213b_ = circ._f213b_;
-			_f500_ = circ._f500_;
+			UndoLevel = circ.UndoLevel;
 			_f213c_ = circ._f213c_;
-			circ._f213a_ = null;
-			circ._f215a_();
+			circ.undoLevels = null;
+			circ.Unlock();
 		}
 		public _c101_ _f2143_(string description)
 		{
-			if(_f213a_ == null)
+			if(undoLevels == null)
 				return null;
 			try
 			{
 				// Only the first level that still holds components in memory is returned; levels
 				// swapped out to files are skipped.
-				for(int i = 0 ; i < _f500_ ; i++)
-					if(_f213a_[i].Components != null)
+				for(int i = 0 ; i < UndoLevel ; i++)
+					if(undoLevels[i].Components != null)
 					{
-						_c101_ entry = new _c101_(_f213a_[i].Components, description, _f213a_[i]._f2138_, i, _f213a_[i]._f1dc5_);
+						_c101_ entry = new _c101_(undoLevels[i].Components, description, undoLevels[i]._f2138_, i, undoLevels[i]._f1dc5_);
 						return entry;
 					}
 			}
@@ -395,61 +395,61 @@ namespace GalriVia
 		{
 			// Releasing a level only keeps the file paths and scale; _f2145_ and _f2146_ need
 			// those paths to bring the components and project back.
-			if(_f213a_ != null && _f500_ > level && _f213a_[level].Components != null)
+			if(undoLevels != null && UndoLevel > level && undoLevels[level].Components != null)
 			{
-				_f213a_[level]._f124b_ = circuitFile;
-				_f213a_[level]._f124c_ = projectFile;
-				_f213a_[level]._f1dc5_ = scale;
-				_f213a_[level].Components = null;
-				_f213a_[level]._f2138_ = null;
+				undoLevels[level]._f124b_ = circuitFile;
+				undoLevels[level]._f124c_ = projectFile;
+				undoLevels[level]._f1dc5_ = scale;
+				undoLevels[level].Components = null;
+				undoLevels[level]._f2138_ = null;
 			}
 		}
 		private ComponentList<FTComponent> _f2145_(int level)
 		{
-			if(_f213a_ == null)
+			if(undoLevels == null)
 				return null;
 			try
 			{
 				// A level whose components were released by _f2144_ is reloaded from its temporary
 				// circuit file; the file is deleted and its path cleared afterwards, so a level
 				// can be restored from disk only once.
-				if(_f213a_[level].Components == null && _f213a_[level]._f124b_ != null && File.Exists(_f213a_[level]._f124b_))
+				if(undoLevels[level].Components == null && undoLevels[level]._f124b_ != null && File.Exists(undoLevels[level]._f124b_))
 				{
-					string path = _f213a_[level]._f124b_;
+					string path = undoLevels[level]._f124b_;
 					if(path != null && File.Exists(path))
 					{
 						FTCircuit circ = new FTFileIO(_f808_) { _f2532_ = SharedResources._f2532_, _f3704_ = true }._f3830_(path, (string)null);
 						if(circ != null)
 						{
-							_f213a_[level].Components = circ.Components;
+							undoLevels[level].Components = circ.Components;
 							// If the loaded file is flagged as an original, this circuit takes the
 							// flag and the level gets an empty component list rather than the
 							// loaded components.
 							if(circ._f201d_)
 							{
 								_f201d_ = true;
-								_f213a_[level].Components = new ComponentList<FTComponent>();
+								undoLevels[level].Components = new ComponentList<FTComponent>();
 							}
 						}
 						File.Delete(path);
-						_f213a_[level]._f124b_ = null;
+						undoLevels[level]._f124b_ = null;
 					}
 				}
 			}
 			catch { }
-			if(_f213a_[level].Components != null)
-				_f213a_[level].Components._f1dc5_ = _f213a_[level]._f1dc5_;
-			return _f213a_[level].Components;
+			if(undoLevels[level].Components != null)
+				undoLevels[level].Components._f1dc5_ = undoLevels[level]._f1dc5_;
+			return undoLevels[level].Components;
 		}
 		private FTProject _f2146_(int level, string folder)
 		{
-			if(_f213a_ == null)
+			if(undoLevels == null)
 				return null;
 			try
 			{
-				if(_f213a_[level]._f2138_ == null && _f213a_[level]._f124c_ != null && File.Exists(_f213a_[level]._f124c_))
+				if(undoLevels[level]._f2138_ == null && undoLevels[level]._f124c_ != null && File.Exists(undoLevels[level]._f124c_))
 				{
-					string path = _f213a_[level]._f124c_;
+					string path = undoLevels[level]._f124c_;
 					if(path != null && File.Exists(path))
 					{
 						FTProject proj = new FTFileIO(_f808_) { _f3704_ = true }._f385c_(path, (FTCircuit[])null);
@@ -469,10 +469,10 @@ namespace GalriVia
 										circ._f215d_ = true;
 								}
 							}
-							_f213a_[level]._f2138_ = proj;
+							undoLevels[level]._f2138_ = proj;
 						}
 						File.Delete(path);
-						_f213a_[level]._f124c_ = null;
+						undoLevels[level]._f124c_ = null;
 					}
 				}
 			}
@@ -480,8 +480,8 @@ namespace GalriVia
 			// This checks Components rather than the level's components, and the scale is copied
 			// from the level whatever the project load did.
 			if(Components != null)
-				_f1dc5_ = _f213a_[level]._f1dc5_;
-			return _f213a_[level]._f2138_;
+				_f1dc5_ = undoLevels[level]._f1dc5_;
+			return undoLevels[level]._f2138_;
 		}
 		public string _f2147_(FTObject.MediumType domain, int n)
 		{
@@ -803,17 +803,17 @@ namespace GalriVia
 			catch { }
 			return false;
 		}
-		public bool _f2158_()
+		public bool Lock()
 		{
 			bool previous = _f2117_;
 			_f2117_ = true;
 			return previous;
 		}
-		public bool _f2159_
+		public bool IsLocked
 		{
 			get { return _f2117_; }
 		}
-		public void _f215a_()
+		public void Unlock()
 		{
 			_f2117_ = false;
 		}
@@ -850,13 +850,13 @@ namespace GalriVia
 			{
 				// Circuits whose settings carry WBT_NOSAVE ignore the setter entirely, so neither
 				// the flag nor _f213b_ nor _f2113_ changes.
-				if((_f1b8e_._f2602_ & _f25fd_.WBT_NOSAVE) != 0)
+				if((PageFormat._f2602_ & _f25fd_.WBT_NOSAVE) != 0)
 					return;
 				_f2110_ = value;
 				// Clearing the flag records the current undo count in _f213b_, marking the level
 				// that matches the saved state.
 				if(!_f2110_)
-					_f213b_ = _f500_;
+					_f213b_ = UndoLevel;
 				_f2113_ = true;
 			}
 		}
@@ -874,7 +874,7 @@ namespace GalriVia
 		}
 		private void _f2160_()
 		{
-			Layers[0] = new _cf0_();
+			Layers[0] = new DrawingLayer();
 			Layers[0].editable = false;
 			Layers[0].description = "~LabelDrawingFrame";
 		}
@@ -889,7 +889,7 @@ namespace GalriVia
 				_c100_ plistset;
 				Components = ForeignCircuitParser._f2ea4_(
 					file_name = ct_file_name, _f808_,
-					Layers, out head, out _f1b8e_, out plistset, Kb != null ? Kb._f17b4_ : null);
+					Layers, out head, out PageFormat, out plistset, Kb != null ? Kb._f17b4_ : null);
 				// A circuit loaded from a file is flagged as an original and starts out marked
 				// changed.
 				_f201d_ = true;	// It is an original loaded from the client!
@@ -898,9 +898,9 @@ namespace GalriVia
 				{
 					// Every one of the 256 layer slots is filled and made read-only, so later code
 					// can index any layer without a null check.
-					_cf0_ layer = Layers[i];
+					DrawingLayer layer = Layers[i];
 					if(layer == null)
-						layer = Layers[i] = new _cf0_();
+						layer = Layers[i] = new DrawingLayer();
 					layer.editable = false;
 				}
 				// Determine the 'last write' timestamp of the main drawing!
@@ -929,7 +929,7 @@ namespace GalriVia
 			{
 				ForeignCircuitParser._s37_ head;
 				_c100_ plistset;
-				Components = ForeignCircuitParser._f2ea4_(fs, _f808_, Layers, out head, out _f1b8e_, out plistset, Kb != null ? Kb._f17b4_ : null, pb);
+				Components = ForeignCircuitParser._f2ea4_(fs, _f808_, Layers, out head, out PageFormat, out plistset, Kb != null ? Kb._f17b4_ : null, pb);
 				PartsListSettings = plistset;
 				if(head._f2e96_ != null && head._f2e96_.Length > 0)
 					description = head._f2e96_;
@@ -945,8 +945,8 @@ namespace GalriVia
 		{
 			_f808_ = Kb;
 			_f2160_();
-			_f1b8e_._f2608_();	// Set default values
-			_f210f_._f25cd_(_f1b8e_._ff61_, _f1b8e_._ff62_, _f1b8e_._f2600_);
+			PageFormat._f2608_();	// Set default values
+			PageDivision._f25cd_(PageFormat._ff61_, PageFormat._ff62_, PageFormat._f2600_);
 			Components = new ComponentList<FTComponent>(100, 1.0);
 			file_name = "";
 		}
@@ -954,8 +954,8 @@ namespace GalriVia
 		{
 			_f808_ = Kb;
 			_f2160_();
-			_f1b8e_._f2608_();	// Set default values
-			_f210f_._f25cd_(_f1b8e_._ff61_, _f1b8e_._ff62_, _f1b8e_._f2600_);
+			PageFormat._f2608_();	// Set default values
+			PageDivision._f25cd_(PageFormat._ff61_, PageFormat._ff62_, PageFormat._f2600_);
 			Components = comps;
 			file_name = "";
 		}
@@ -964,22 +964,22 @@ namespace GalriVia
 			if(_f2083_.bmp != null)
 				_f2083_.bmp.Dispose();
 			// Make sure that there are no temporary files in the wild, should the circuit die in unexpected ways!
-			if(_f213a_ != null)
+			if(undoLevels != null)
 				for(int i = 0 ; i < _f213c_ ; i++)
 				{
-					if(_f213a_[i]._f124b_ != null && File.Exists(_f213a_[i]._f124b_))
+					if(undoLevels[i]._f124b_ != null && File.Exists(undoLevels[i]._f124b_))
 					{
 						try
 						{
-							File.Delete(_f213a_[i]._f124b_);
+							File.Delete(undoLevels[i]._f124b_);
 						}
 						catch { }
 					}
-					if(_f213a_[i]._f124c_ != null && File.Exists(_f213a_[i]._f124c_))
+					if(undoLevels[i]._f124c_ != null && File.Exists(undoLevels[i]._f124c_))
 					{
 						try
 						{
-							File.Delete(_f213a_[i]._f124c_);
+							File.Delete(undoLevels[i]._f124c_);
 						}
 						catch { }
 					}

@@ -18,58 +18,58 @@ namespace GalriVia
         {
             if (this._f2023_ != _f2022_._f303f_)
                 return -1;
-            if (this._f213a_ == null)
-                this._f213a_ = new _s16_[1000];
-            if (this._f500_ < 0 || this._f500_ >= this._f213a_.Length || this.pending_undo_data == null)
+            if (this.undoLevels == null)
+                this.undoLevels = new _s16_[1000];
+            if (this.UndoLevel < 0 || this.UndoLevel >= this.undoLevels.Length || this.pending_undo_data == null)
                 return -1;
             // When the last of the 1000 slots is reached, the oldest step is dropped: its files
             // are deleted and every entry shifts down one. Example: index 999 becomes 998 before
             // the snapshot is stored, and the count ends at 999.
-            if (this._f500_ == this._f213a_.Length - 1)
+            if (this.UndoLevel == this.undoLevels.Length - 1)
             {
-                if (File.Exists(this._f213a_[0]._f124b_))
-                    File.Delete(this._f213a_[0]._f124b_);
-                if (File.Exists(this._f213a_[0]._f124c_))
-                    File.Delete(this._f213a_[0]._f124c_);
-                for (int index = 1; index < this._f213a_.Length; ++index)
-                    this._f213a_[index - 1] = this._f213a_[index];
-                --this._f500_;
+                if (File.Exists(this.undoLevels[0]._f124b_))
+                    File.Delete(this.undoLevels[0]._f124b_);
+                if (File.Exists(this.undoLevels[0]._f124c_))
+                    File.Delete(this.undoLevels[0]._f124c_);
+                for (int index = 1; index < this.undoLevels.Length; ++index)
+                    this.undoLevels[index - 1] = this.undoLevels[index];
+                --this.UndoLevel;
             }
             // The pending snapshot moves into the current slot and is then cleared, so each
             // snapshot is stored only once.
-            this._f213a_[this._f500_].Components = this.pending_undo_data._f21bd_;
-            this._f213a_[this._f500_]._f1dc5_ = this.pending_undo_data._f1dc5_;
-            this._f213a_[this._f500_]._f2139_ = operation;
-            this._f213a_[this._f500_]._f1631_ = this._f215d_;
+            this.undoLevels[this.UndoLevel].Components = this.pending_undo_data._f21bd_;
+            this.undoLevels[this.UndoLevel]._f1dc5_ = this.pending_undo_data._f1dc5_;
+            this.undoLevels[this.UndoLevel]._f2139_ = operation;
+            this.undoLevels[this.UndoLevel]._f1631_ = this._f215d_;
             this.pending_undo_data = null;
             if (_f1253_)
                 this._f215d_ = true;
             // Any redo branch is discarded: files are deleted from the current slot onward, and
             // slots after it are emptied. This runs before the index is advanced.
-            for (int index = this._f500_; index < 1000; ++index)
+            for (int index = this.UndoLevel; index < 1000; ++index)
             {
-                if (File.Exists(this._f213a_[index]._f124b_))
-                    File.Delete(this._f213a_[index]._f124b_);
-                if (File.Exists(this._f213a_[index]._f124c_))
-                    File.Delete(this._f213a_[index]._f124c_);
-                if (index > this._f500_)
+                if (File.Exists(this.undoLevels[index]._f124b_))
+                    File.Delete(this.undoLevels[index]._f124b_);
+                if (File.Exists(this.undoLevels[index]._f124c_))
+                    File.Delete(this.undoLevels[index]._f124c_);
+                if (index > this.UndoLevel)
                 {
-                    this._f213a_[index].Components = null;
-                    this._f213a_[index]._f2139_ = null;
-                    this._f213a_[index]._f124b_ = null;
-                    this._f213a_[index]._f124c_ = null;
-                    this._f213a_[index]._f1631_ = false;
+                    this.undoLevels[index].Components = null;
+                    this.undoLevels[index]._f2139_ = null;
+                    this.undoLevels[index]._f124b_ = null;
+                    this.undoLevels[index]._f124c_ = null;
+                    this.undoLevels[index]._f1631_ = false;
                 }
             }
             // The index and the count become equal, so redo is unavailable until an undo lowers
             // the index.
-            this._f213c_ = ++this._f500_;
-            return this._f500_;
+            this._f213c_ = ++this.UndoLevel;
+            return this.UndoLevel;
         }
         public string _f21f3_(int i)
         {
             // Returns the operation name only for steps within the stored count; otherwise null.
-            return this._f213a_ != null && i >= 0 && (i < this._f213a_.Length && i < this._f213c_) ? this._f213a_[i]._f2139_ : null;
+            return this.undoLevels != null && i >= 0 && (i < this.undoLevels.Length && i < this._f213c_) ? this.undoLevels[i]._f2139_ : null;
         }
         /// <summary>
         /// Undo moves to new_level. It needs a history and an index of at least 1, and returns -1
@@ -77,7 +77,7 @@ namespace GalriVia
         /// </summary>
         public int _f138c_(int new_level, string _f13ee_, ref FTProject _f2142_)
         {
-            if (this._f213a_ == null || this._f500_ < 1)
+            if (this.undoLevels == null || this.UndoLevel < 1)
                 return -1;
             lock (this)
             {
@@ -86,30 +86,30 @@ namespace GalriVia
                 ComponentList<FTComponent> previousComponents = this.Components;
                 // The live state is written into the current slot before switching, so a redo can
                 // come back to it.
-                this._f213a_[this._f500_].Components = this.Components;
-                this._f213a_[this._f500_]._f1dc5_ = this._f1dc5_;
-                this._f213a_[this._f500_]._f1631_ = this._f215d_;
-                this._f213a_[this._f500_]._f2138_ = _f2142_;
-                this.Components = this._f213a_[this._f500_ = new_level].Components;
-                _f2142_ = this._f213a_[this._f500_]._f2138_;
+                this.undoLevels[this.UndoLevel].Components = this.Components;
+                this.undoLevels[this.UndoLevel]._f1dc5_ = this._f1dc5_;
+                this.undoLevels[this.UndoLevel]._f1631_ = this._f215d_;
+                this.undoLevels[this.UndoLevel]._f2138_ = _f2142_;
+                this.Components = this.undoLevels[this.UndoLevel = new_level].Components;
+                _f2142_ = this.undoLevels[this.UndoLevel]._f2138_;
                 // A project not held in memory is reloaded from the slot's file when the slot
                 // names one.
-                if (_f2142_ == null && this._f213a_[this._f500_]._f124c_ != null)
-                    _f2142_ = _f2146_(this._f500_, _f13ee_);
+                if (_f2142_ == null && this.undoLevels[this.UndoLevel]._f124c_ != null)
+                    _f2142_ = _f2146_(this.UndoLevel, _f13ee_);
                 if (this.Components == null)
-                    this.Components = _f2145_(this._f500_);
+                    this.Components = _f2145_(this.UndoLevel);
                 if (this.Components == null)
                     this.Components = previousComponents;
-                this._f1dc5_ = this._f213a_[new_level]._f1dc5_;
+                this._f1dc5_ = this.undoLevels[new_level]._f1dc5_;
                 // The changed flag is set whenever the reached step differs from _f213b_.
-                this._f215d_ = this._f500_ != this._f213b_;
+                this._f215d_ = this.UndoLevel != this._f213b_;
                 this._f2115_ = true;
                 // Restored components go through _f12a9_ with this circuit before use, the same as
                 // on redo.
                 this.Components = FTCircuit._f12a9_(this.Components, this);
                 this.SetChangedFlag();
             }
-            return this._f500_;
+            return this.UndoLevel;
         }
         public int _f138c_(int new_level) {
 			FTProject _f2142_ = null;
@@ -118,7 +118,7 @@ namespace GalriVia
         /// <summary>
         /// Restores the pending snapshot and discards it. Returns null when none is pending.
         /// </summary>
-        public ComponentList<FTComponent> _f21f4_()
+        public ComponentList<FTComponent> RestoreUndoSnapshot()
         {
             if (this.pending_undo_data != null)
             {
@@ -136,30 +136,30 @@ namespace GalriVia
         /// </summary>
         public int _f138d_(int new_level, string _f13ee_, ref FTProject _f2142_)
         {
-            if (this._f213a_ != null && this._f500_ < this._f213c_)
+            if (this.undoLevels != null && this.UndoLevel < this._f213c_)
             {
                 lock (this)
                 {
                     ComponentList<FTComponent> previousComponents = this.Components;
-                    this._f213a_[this._f500_].Components = this.Components;
-                    this._f213a_[this._f500_]._f1dc5_ = this._f1dc5_;
-                    this._f213a_[this._f500_]._f1631_ = this._f215d_;
-                    this._f213a_[this._f500_]._f2138_ = _f2142_;
-                    this.Components = this._f213a_[this._f500_ = new_level].Components;
-                    _f2142_ = this._f213a_[this._f500_]._f2138_;
-                    if (_f2142_ == null && this._f213a_[this._f500_]._f124c_ != null)
-                        _f2142_ = _f2146_(this._f500_, _f13ee_);
+                    this.undoLevels[this.UndoLevel].Components = this.Components;
+                    this.undoLevels[this.UndoLevel]._f1dc5_ = this._f1dc5_;
+                    this.undoLevels[this.UndoLevel]._f1631_ = this._f215d_;
+                    this.undoLevels[this.UndoLevel]._f2138_ = _f2142_;
+                    this.Components = this.undoLevels[this.UndoLevel = new_level].Components;
+                    _f2142_ = this.undoLevels[this.UndoLevel]._f2138_;
+                    if (_f2142_ == null && this.undoLevels[this.UndoLevel]._f124c_ != null)
+                        _f2142_ = _f2146_(this.UndoLevel, _f13ee_);
                     if (this.Components == null)
-                        this.Components = _f2145_(this._f500_);
+                        this.Components = _f2145_(this.UndoLevel);
                     if (this.Components == null)
                         this.Components = previousComponents;
-                    this._f1dc5_ = this._f213a_[new_level]._f1dc5_;
-                    this._f215d_ = this._f500_ != this._f213b_;
+                    this._f1dc5_ = this.undoLevels[new_level]._f1dc5_;
+                    this._f215d_ = this.UndoLevel != this._f213b_;
                     this._f2115_ = true;
                     this.Components = FTCircuit._f12a9_(this.Components, this);
                     this.SetChangedFlag();
                 }
-                return this._f500_;
+                return this.UndoLevel;
             }
             return -1;
         }
@@ -545,7 +545,7 @@ namespace GalriVia
                             return null;
                         // Circuits are selected by ID list or by name list. Whichever list exists
                         // is used to rebuild the other, keeping the two in sync.
-                        if (comp.GraphProps.text_box.PartsListSettings._f209d_ != null)
+                        if (comp.GraphProps.text_box.PartsListSettings.SelectedCircuitIds != null)
                         {
                             if (comp.GraphProps.text_box.PartsListSettings._f209e_ == null)
                                 comp.GraphProps.text_box.PartsListSettings._f209e_ = new List<string>();
@@ -557,7 +557,7 @@ namespace GalriVia
                                 {
                                     try
                                     {
-                                        if (comp.GraphProps.text_box.PartsListSettings._f209d_.Contains(circuit.ID))
+                                        if (comp.GraphProps.text_box.PartsListSettings.SelectedCircuitIds.Contains(circuit.ID))
                                             comp.GraphProps.text_box.PartsListSettings._f209e_.Add(prj._f3290_._f3279_(circuit));
                                     }
                                     catch
@@ -569,7 +569,7 @@ namespace GalriVia
                             {
                                 // The reference circuit is added separately when the project's
                                 // circuit list does not contain it.
-                                if ((prj == null || prj._f3290_ == null || !prj._f3290_._f20a1_(ref_circ)) && comp.GraphProps.text_box.PartsListSettings._f209d_.Contains(ref_circ.ID))
+                                if ((prj == null || prj._f3290_ == null || !prj._f3290_._f20a1_(ref_circ)) && comp.GraphProps.text_box.PartsListSettings.SelectedCircuitIds.Contains(ref_circ.ID))
                                     comp.GraphProps.text_box.PartsListSettings._f209e_.Add(ref_circ._f2105_);
                             }
                             catch
@@ -578,7 +578,7 @@ namespace GalriVia
                         }
                         else if (comp.GraphProps.text_box.PartsListSettings._f209e_ != null)
                         {
-                            comp.GraphProps.text_box.PartsListSettings._f209d_ = new List<long>();
+                            comp.GraphProps.text_box.PartsListSettings.SelectedCircuitIds = new List<long>();
                             if (prj != null && prj._f3290_ != null)
                             {
                                 foreach (FTCircuit circuit in prj._f3290_)
@@ -586,9 +586,9 @@ namespace GalriVia
                                     try
                                     {
                                         if (comp.GraphProps.text_box.PartsListSettings._f209e_.Contains(prj._f3290_._f3279_(circuit)))
-                                            comp.GraphProps.text_box.PartsListSettings._f209d_.Add(circuit.ID);
+                                            comp.GraphProps.text_box.PartsListSettings.SelectedCircuitIds.Add(circuit.ID);
                                         else if (comp.GraphProps.text_box.PartsListSettings._f209e_.Contains(prj._f3290_._f327a_(circuit)))
-                                            comp.GraphProps.text_box.PartsListSettings._f209d_.Add(circuit.ID);
+                                            comp.GraphProps.text_box.PartsListSettings.SelectedCircuitIds.Add(circuit.ID);
                                     }
                                     catch
                                     {
@@ -598,7 +598,7 @@ namespace GalriVia
                             try
                             {
                                 if ((prj == null || prj._f3290_ == null || !prj._f3290_._f20a1_(ref_circ)) && (comp.GraphProps.text_box.PartsListSettings._f209e_.Contains(ref_circ._f2105_) || comp.GraphProps.text_box.PartsListSettings._f209e_.Contains(ref_circ.description)))
-                                    comp.GraphProps.text_box.PartsListSettings._f209d_.Add(ref_circ.ID);
+                                    comp.GraphProps.text_box.PartsListSettings.SelectedCircuitIds.Add(ref_circ.ID);
                             }
                             catch
                             {
@@ -710,7 +710,7 @@ namespace GalriVia
                             }
                         }
                         bool removeIdheader = false;
-                        comp.GraphProps.text_box.PartsListSettings._f2095_ = objectList.Count;
+                        comp.GraphProps.text_box.PartsListSettings.ColumnCount = objectList.Count;
                         // Paging: with rows per page set, earlier pages are skipped. Example: page
                         // index 2 at 20 rows per page drops rows 0–39 and keeps at most 20.
                         if (comp.GraphProps.text_box.PartsListSettings._f1b18_ > 0)

@@ -159,7 +159,7 @@ namespace GalriVia
 									// names. Whichever form is present is used to rebuild the
 									// other, so the two stay in step with the project's current
 									// names.
-									if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209d_ != null)
+									if (comp.GraphProps.text_box.ConnectionList._f20d5_.SelectedCircuitIds != null)
 									{
 										// Преобразуем список ID схем в их названия.
 										if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_ == null)
@@ -171,7 +171,7 @@ namespace GalriVia
                                             {
                                                 try
                                                 {
-                                                    if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209d_.Contains(cur_circuit.ID))
+                                                    if (comp.GraphProps.text_box.ConnectionList._f20d5_.SelectedCircuitIds.Contains(cur_circuit.ID))
                                                         comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_.Add(prj._f3290_._f3279_(cur_circuit));
                                                 }
                                                 catch { }
@@ -183,14 +183,14 @@ namespace GalriVia
                                             // is no project), it is matched separately by its own
                                             // name or description.
                                             if (prj == null || prj._f3290_ == null || !prj._f3290_._f20a1_(ref_circ))
-                                                if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209d_.Contains(ref_circ.ID))
+                                                if (comp.GraphProps.text_box.ConnectionList._f20d5_.SelectedCircuitIds.Contains(ref_circ.ID))
                                                     comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_.Add(ref_circ._f2105_);
                                         }
                                         catch { }
 									}
 									else if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_ != null)
 									{
-										comp.GraphProps.text_box.ConnectionList._f20d5_._f209d_ = new List<long>();
+										comp.GraphProps.text_box.ConnectionList._f20d5_.SelectedCircuitIds = new List<long>();
                                         if (prj != null && prj._f3290_ != null)
                                         {
                                             foreach (FTCircuit cur_circuit in prj._f3290_)
@@ -198,9 +198,9 @@ namespace GalriVia
                                                 try
                                                 {
                                                     if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_.Contains(prj._f3290_._f3279_(cur_circuit)))
-                                                        comp.GraphProps.text_box.ConnectionList._f20d5_._f209d_.Add(cur_circuit.ID);
+                                                        comp.GraphProps.text_box.ConnectionList._f20d5_.SelectedCircuitIds.Add(cur_circuit.ID);
                                                     else if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_.Contains(prj._f3290_._f327a_(cur_circuit)))
-                                                        comp.GraphProps.text_box.ConnectionList._f20d5_._f209d_.Add(cur_circuit.ID);
+                                                        comp.GraphProps.text_box.ConnectionList._f20d5_.SelectedCircuitIds.Add(cur_circuit.ID);
                                                 }
                                                 catch { }
                                             }
@@ -209,7 +209,7 @@ namespace GalriVia
                                         {
                                             if (prj == null || prj._f3290_ == null || !prj._f3290_._f20a1_(ref_circ))
                                                 if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_.Contains(ref_circ._f2105_) || comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_.Contains(ref_circ.description))
-                                                    comp.GraphProps.text_box.ConnectionList._f20d5_._f209d_.Add(ref_circ.ID);
+                                                    comp.GraphProps.text_box.ConnectionList._f20d5_.SelectedCircuitIds.Add(ref_circ.ID);
                                         }
                                         catch { }
 									}
@@ -229,9 +229,9 @@ namespace GalriVia
 										// page holding this line.
 										FTCircuit cur_circesit = (FTCircuit)object_table[-key];
 										// Не будем проверять, принадлежит ли линия текущей схеме, заранее ведь отобраны только корректные линии.
-										if ((conn_list._f20d5_._f209c_ != default(_cf9_._f209b_)
+										if ((conn_list._f20d5_.CircuitSelection != default(TableSettings.CircuitSelectionType)
 											|| object.ReferenceEquals(cur_circesit, ref_circ))
-											&& (conn_list._f20d5_._f209c_ != _cf9_._f209b_._ea2_ || conn_list._f20d5_._f20a1_(cur_circesit, prj))
+											&& (conn_list._f20d5_.CircuitSelection != TableSettings.CircuitSelectionType.SelectedCircuits || conn_list._f20d5_._f20a1_(cur_circesit, prj))
 											)
 										{
 											Dictionary<string, string> row_attrs = new Dictionary<string, string>();
@@ -461,7 +461,7 @@ namespace GalriVia
 									// This records the total row count before paging, so it counts
 									// every matching connection rather than only those on this
 									// page.
-									conn_list._f2095_ = rows_list.Count; // Полное количество строк в таблице.
+									conn_list.ColumnCount = rows_list.Count; // Полное количество строк в таблице.
 									// Применяем к строкам фильтр по страницам схемы.
 									if (conn_list._f1b18_ > 0)
 									{ // В настройках количество строк таблицы и не учитываем начальную и конечную строки.

@@ -53,7 +53,7 @@ namespace GalriVia
 		/// <summary>
 		/// Checks whether all flags of <paramref name="types"/> are set in <paramref name="value"/>.
 		/// </summary>
-		public static bool _f10b5_(FTCircuit._f2021_ value, FTCircuit._f2021_ types)
+		public static bool _f10b5_(FTCircuit.ObjectTypeFilter value, FTCircuit.ObjectTypeFilter types)
 		{
 			return (value & types) == types;
 		}
@@ -104,7 +104,7 @@ namespace GalriVia
 		/// <param name="obj"></param>
 		/// <param name="type"></param>
 		/// <returns></returns>
-		public static bool _f202c_(FTObject obj, FTCircuit._f2021_ type, bool SelectionActiverLayerOnly, int activeLayer)
+		public static bool _f202c_(FTObject obj, FTCircuit.ObjectTypeFilter type, bool SelectionActiverLayerOnly, int activeLayer)
 		{
 			// The filter only applies when this feature is available; otherwise every object
 			// matches.
@@ -112,7 +112,7 @@ namespace GalriVia
 			{
 				try { 
 				// All matches at once unless the active-layer restriction is also asked for.
-				if (type.HasFlag(FTCircuit._f2021_.All) && SelectionActiverLayerOnly == false) return true;
+				if (type.HasFlag(FTCircuit.ObjectTypeFilter.All) && SelectionActiverLayerOnly == false) return true;
 
 				if (obj is FTComponent)
 				{
@@ -124,32 +124,32 @@ namespace GalriVia
 					if (SelectionActiverLayerOnly == true && activeLayer != comp.GraphProps.layer) return false; // if only query active layer and don't have the same layer then no
 
 					if (comp.objectType == FTObject.ObjectType.Component && comp.OwnerObject == null
-						&& type.HasFlag(FTCircuit._f2021_.MainComponents)) return true;
+						&& type.HasFlag(FTCircuit.ObjectTypeFilter.MainComponents)) return true;
 					if (comp.objectType == FTObject.ObjectType._e134_ && comp.OwnerObject == null
-						&& type.HasFlag(FTCircuit._f2021_.MainComponents)) return true;
+						&& type.HasFlag(FTCircuit.ObjectTypeFilter.MainComponents)) return true;
 
 					if (comp.objectType == FTObject.ObjectType.Component && comp.OwnerObject != null
-						&& type.HasFlag(FTCircuit._f2021_.SubComponents)) return true;
+						&& type.HasFlag(FTCircuit.ObjectTypeFilter.SubComponents)) return true;
 
 					if (comp.objectType == FTObject.ObjectType.Terminal
-						&& type.HasFlag(FTCircuit._f2021_.Terminals)) return true;
+						&& type.HasFlag(FTCircuit.ObjectTypeFilter.Terminals)) return true;
 
 					if (comp.objectType == FTObject.ObjectType._e138_
-						&& type.HasFlag(FTCircuit._f2021_.CADLines)) return true;
+						&& type.HasFlag(FTCircuit.ObjectTypeFilter.CADLines)) return true;
 					if (comp.objectType == FTObject.ObjectType._e135_
-						&& type.HasFlag(FTCircuit._f2021_.CADRectangles)) return true;
+						&& type.HasFlag(FTCircuit.ObjectTypeFilter.CADRectangles)) return true;
 					if (comp.objectType == FTObject.ObjectType._e137_
-						&& type.HasFlag(FTCircuit._f2021_.CADEllipses)) return true;
+						&& type.HasFlag(FTCircuit.ObjectTypeFilter.CADEllipses)) return true;
 					if (comp.objectType == FTObject.ObjectType._e136_
-						&& type.HasFlag(FTCircuit._f2021_.CADPolylines)) return true;
+						&& type.HasFlag(FTCircuit.ObjectTypeFilter.CADPolylines)) return true;
 					if (comp.objectType == FTObject.ObjectType._e13a_
-						&& type.HasFlag(FTCircuit._f2021_._e13a_)) return true;
+						&& type.HasFlag(FTCircuit.ObjectTypeFilter._e13a_)) return true;
 
 					if (comp.objectType == FTObject.ObjectType.Cable
-						&& type.HasFlag(FTCircuit._f2021_.Cable)) return true;
+						&& type.HasFlag(FTCircuit.ObjectTypeFilter.Cable)) return true;
 					
 					if (comp.objectType == FTObject.ObjectType.Text && comp.OwnerObject == null
-						&& type.HasFlag(FTCircuit._f2021_.TextBoxes)) return true;
+						&& type.HasFlag(FTCircuit.ObjectTypeFilter.TextBoxes)) return true;
 
 					// A text owned by another object is a designation only when it has exactly one
 					// non-empty line of auto text.
@@ -165,16 +165,16 @@ namespace GalriVia
 						// attribute link below.
 						if (comp.OwnerObject is FTComponent
 							&& comp.GraphProps.text_box._f276a_[0].EndsWith(FTConst._f2f83_) 
-							&& type.HasFlag(FTCircuit._f2021_.ComponentDesignations)) return true;
+							&& type.HasFlag(FTCircuit.ObjectTypeFilter.ComponentDesignations)) return true;
 
 						if (comp.OwnerObject is FTConnector
-							&& type.HasFlag(FTCircuit._f2021_.ConnectorDesignations)) return true;
+							&& type.HasFlag(FTCircuit.ObjectTypeFilter.ConnectorDesignations)) return true;
 
 						if (comp.OwnerObject is FTLine
-							&& type.HasFlag(FTCircuit._f2021_.LineDesignations)) return true;
+							&& type.HasFlag(FTCircuit.ObjectTypeFilter.LineDesignations)) return true;
 
 						if (comp.OwnerObject is FTComponent
-							&& type.HasFlag(FTCircuit._f2021_.AttributeLinks)) return true;
+							&& type.HasFlag(FTCircuit.ObjectTypeFilter.AttributeLinks)) return true;
 					}
 				}
 
@@ -185,7 +185,7 @@ namespace GalriVia
 					// The layer of a connector is the layer of the component that owns it.
 					if (SelectionActiverLayerOnly == true && activeLayer != con.component.GraphProps.layer) return false; // if only query active layer and don't have the same layer then no
 
-					if (type.HasFlag(FTCircuit._f2021_.Connectors)) return true;
+					if (type.HasFlag(FTCircuit.ObjectTypeFilter.Connectors)) return true;
 				}
 
 				if (obj is FTLine)
@@ -194,7 +194,7 @@ namespace GalriVia
 							
 					if (SelectionActiverLayerOnly == true && activeLayer != line.GraphProps.layer) return false; // if only query active layer and don't have the same layer then no
 
-					if (type.HasFlag(FTCircuit._f2021_.ConnectionLines)) return true;
+					if (type.HasFlag(FTCircuit.ObjectTypeFilter.ConnectionLines)) return true;
 				}
 				}
 				catch
@@ -306,7 +306,7 @@ namespace GalriVia
 		public string _f110e_;
 		public string _f110d_;
 		public FTUnitLength _f211a_;
-		private int _f500_;
+		private int UndoLevel;
 
 		/// <summary>
 		/// Returns null, never an empty array, when no cross-reference object qualifies or the scan
@@ -449,14 +449,14 @@ namespace GalriVia
 						&& comp.GraphProps.text_box.PartsListSettings != null
 						)
 					{
-						if (comp.GraphProps.text_box.PartsListSettings._f1b18_ > 0 && comp.GraphProps.text_box.PartsListSettings._f2095_ > 0)
+						if (comp.GraphProps.text_box.PartsListSettings._f1b18_ > 0 && comp.GraphProps.text_box.PartsListSettings.ColumnCount > 0)
 						{
                             int real_max;
 							// Last page index for rows split over pages, counted from zero: 25
 							// rows at 10 per page give 2 (three pages), 20 rows give 1 (two
 							// pages).
-							real_max = comp.GraphProps.text_box.PartsListSettings._f2095_ / comp.GraphProps.text_box.PartsListSettings._f1b18_;
-							if ((comp.GraphProps.text_box.PartsListSettings._f2095_ % comp.GraphProps.text_box.PartsListSettings._f1b18_) == 0) real_max--;
+							real_max = comp.GraphProps.text_box.PartsListSettings.ColumnCount / comp.GraphProps.text_box.PartsListSettings._f1b18_;
+							if ((comp.GraphProps.text_box.PartsListSettings.ColumnCount % comp.GraphProps.text_box.PartsListSettings._f1b18_) == 0) real_max--;
 
 							if (real_max > max) 
 								max = real_max;
@@ -467,11 +467,11 @@ namespace GalriVia
 						&& comp.GraphProps.text_box.ConnectionList != null
 						)
 					{
-						if (comp.GraphProps.text_box.ConnectionList._f1b18_ > 0 && comp.GraphProps.text_box.ConnectionList._f2095_ > 0)
+						if (comp.GraphProps.text_box.ConnectionList._f1b18_ > 0 && comp.GraphProps.text_box.ConnectionList.ColumnCount > 0)
 						{
 							int real_max;
-							real_max = comp.GraphProps.text_box.ConnectionList._f2095_ / comp.GraphProps.text_box.ConnectionList._f1b18_;
-							if ((comp.GraphProps.text_box.ConnectionList._f2095_ % comp.GraphProps.text_box.ConnectionList._f1b18_) == 0) real_max--;
+							real_max = comp.GraphProps.text_box.ConnectionList.ColumnCount / comp.GraphProps.text_box.ConnectionList._f1b18_;
+							if ((comp.GraphProps.text_box.ConnectionList.ColumnCount % comp.GraphProps.text_box.ConnectionList._f1b18_) == 0) real_max--;
 
 							if (real_max > max)
 								max = real_max;
@@ -482,11 +482,11 @@ namespace GalriVia
 						&& comp.GraphProps.text_box.CableList != null
 						)
 					{
-						if (comp.GraphProps.text_box.CableList._f1b18_ > 0 && comp.GraphProps.text_box.CableList._f2095_ > 0)
+						if (comp.GraphProps.text_box.CableList._f1b18_ > 0 && comp.GraphProps.text_box.CableList.ColumnCount > 0)
 						{
 							int real_max;
-							real_max = comp.GraphProps.text_box.CableList._f2095_ / comp.GraphProps.text_box.CableList._f1b18_;
-							if ((comp.GraphProps.text_box.CableList._f2095_ % comp.GraphProps.text_box.CableList._f1b18_) == 0) real_max--;
+							real_max = comp.GraphProps.text_box.CableList.ColumnCount / comp.GraphProps.text_box.CableList._f1b18_;
+							if ((comp.GraphProps.text_box.CableList.ColumnCount % comp.GraphProps.text_box.CableList._f1b18_) == 0) real_max--;
 
 							if (real_max > max)
 								max = real_max;
@@ -497,11 +497,11 @@ namespace GalriVia
 						&& comp.GraphProps.text_box.CableMap != null
 						)
 					{
-						if (comp.GraphProps.text_box.CableMap._f1b18_ > 0 && comp.GraphProps.text_box.CableMap._f2095_ > 0)
+						if (comp.GraphProps.text_box.CableMap._f1b18_ > 0 && comp.GraphProps.text_box.CableMap.ColumnCount > 0)
 						{
 							int real_max;
-							real_max = comp.GraphProps.text_box.CableMap._f2095_ / comp.GraphProps.text_box.CableMap._f1b18_;
-							if ((comp.GraphProps.text_box.CableMap._f2095_ % comp.GraphProps.text_box.CableMap._f1b18_) == 0) real_max--;
+							real_max = comp.GraphProps.text_box.CableMap.ColumnCount / comp.GraphProps.text_box.CableMap._f1b18_;
+							if ((comp.GraphProps.text_box.CableMap.ColumnCount % comp.GraphProps.text_box.CableMap._f1b18_) == 0) real_max--;
 
 							if (real_max > max)
 								max = real_max;
@@ -512,11 +512,11 @@ namespace GalriVia
 						&& comp.GraphProps.text_box.TerminalAssignmentDiagram != null
 						)
 					{
-						if (comp.GraphProps.text_box.TerminalAssignmentDiagram._f1b18_ > 0 && comp.GraphProps.text_box.TerminalAssignmentDiagram._f2095_ > 0)
+						if (comp.GraphProps.text_box.TerminalAssignmentDiagram._f1b18_ > 0 && comp.GraphProps.text_box.TerminalAssignmentDiagram.ColumnCount > 0)
 						{
 							int real_max;
-							real_max = comp.GraphProps.text_box.TerminalAssignmentDiagram._f2095_ / comp.GraphProps.text_box.TerminalAssignmentDiagram._f1b18_;
-							if ((comp.GraphProps.text_box.TerminalAssignmentDiagram._f2095_ % comp.GraphProps.text_box.TerminalAssignmentDiagram._f1b18_) == 0) real_max--;
+							real_max = comp.GraphProps.text_box.TerminalAssignmentDiagram.ColumnCount / comp.GraphProps.text_box.TerminalAssignmentDiagram._f1b18_;
+							if ((comp.GraphProps.text_box.TerminalAssignmentDiagram.ColumnCount % comp.GraphProps.text_box.TerminalAssignmentDiagram._f1b18_) == 0) real_max--;
 
 							if (real_max > max)
 								max = real_max;
@@ -527,11 +527,11 @@ namespace GalriVia
 						&& comp.GraphProps.text_box._f2770_ != null
 						)
 					{
-						if (comp.GraphProps.text_box._f2770_._f1b18_ > 0 && comp.GraphProps.text_box._f2770_._f2095_ > 0)
+						if (comp.GraphProps.text_box._f2770_._f1b18_ > 0 && comp.GraphProps.text_box._f2770_.ColumnCount > 0)
 						{
 							int real_max;
-							real_max = comp.GraphProps.text_box._f2770_._f2095_ / comp.GraphProps.text_box._f2770_._f1b18_;
-							if ((comp.GraphProps.text_box._f2770_._f2095_ % comp.GraphProps.text_box._f2770_._f1b18_) == 0) real_max--;
+							real_max = comp.GraphProps.text_box._f2770_.ColumnCount / comp.GraphProps.text_box._f2770_._f1b18_;
+							if ((comp.GraphProps.text_box._f2770_.ColumnCount % comp.GraphProps.text_box._f2770_._f1b18_) == 0) real_max--;
 
 							if (real_max > max)
 								max = real_max;
@@ -540,11 +540,11 @@ namespace GalriVia
 					else if (comp.objectType == FTObject.ObjectType.Table 
 						&& comp.GraphProps.text_box != null 
 						&& comp.GraphProps.text_box._f276f_ != null 
-						&& comp.GraphProps.text_box._f276f_._f1b18_ > 0 && comp.GraphProps.text_box._f276f_._f2095_ > 0)
+						&& comp.GraphProps.text_box._f276f_._f1b18_ > 0 && comp.GraphProps.text_box._f276f_.ColumnCount > 0)
 					{
 						// count pages of table
-						int real_max = comp.GraphProps.text_box._f276f_._f2095_ / comp.GraphProps.text_box._f276f_._f1b18_;
-						if ((comp.GraphProps.text_box._f276f_._f2095_ % comp.GraphProps.text_box._f276f_._f1b18_) == 0) real_max--;
+						int real_max = comp.GraphProps.text_box._f276f_.ColumnCount / comp.GraphProps.text_box._f276f_._f1b18_;
+						if ((comp.GraphProps.text_box._f276f_.ColumnCount % comp.GraphProps.text_box._f276f_._f1b18_) == 0) real_max--;
 							
 						try
 						{

@@ -28,19 +28,19 @@ namespace GalriVia {
 					output.WriteStartDocument();
 					_f3754_(fluiddraw5);
 					_f3754_(sets); // begin element user variables
-					_f3751_(type, user_vars_set);
+					WriteStringAttribute(type, user_vars_set);
 					foreach (string var in user_vars.Keys) {
 						_f3754_(symbol);
-						_f3751_(varname, var);
+						WriteStringAttribute(varname, var);
 						// The values in user_vars must be strings, or the cast throws and the save
 						// returns false.
-						_f3751_(var_value, (string)user_vars[var]);
+						WriteStringAttribute(var_value, (string)user_vars[var]);
 						output.WriteEndElement();
 					}
 					output.WriteEndElement();
 
 					_f3754_(sets);
-					_f3751_(type, observed_gates_set);
+					WriteStringAttribute(type, observed_gates_set);
 					// Copies the keys into a fresh array sized from the current key count. The
 					// table must not change while this runs.
 					string[] gate_names = new string[observed_gates.Keys.Count];
@@ -49,28 +49,28 @@ namespace GalriVia {
 					output.WriteEndElement();
 
 					_f3754_(sets);
-					_f3751_(type, observed_signals_set);
+					WriteStringAttribute(type, observed_signals_set);
 					gate_names = new string[observed_signals.Keys.Count];
 					observed_signals.Keys.CopyTo(gate_names, 0);
 					WriteStringCollectionElement(observed_signal, gate_names);
 					output.WriteEndElement();
 
 					_f3754_(sets);
-					_f3751_(type, disabled_gates_set);
+					WriteStringAttribute(type, disabled_gates_set);
 					gate_names = new string[disabled_gates.Keys.Count];
 					disabled_gates.Keys.CopyTo(gate_names, 0);
 					WriteStringCollectionElement(disabled_gate, gate_names);
 					output.WriteEndElement();
 
 					_f3754_(sets);
-					_f3751_(type, hilighted_gates_set);
+					WriteStringAttribute(type, hilighted_gates_set);
 					gate_names = new string[hilighted_gates.Keys.Count];
 					hilighted_gates.Keys.CopyTo(gate_names, 0);
 					WriteStringCollectionElement(hilighted_gate, gate_names);
 					output.WriteEndElement();
 
 					_f3754_(sets);
-					_f3751_(type, controller_slots_set);
+					WriteStringAttribute(type, controller_slots_set);
 					gate_names = new string[controller_slots.Keys.Count];
 					controller_slots.Keys.CopyTo(gate_names, 0);
 					WriteStringCollectionElement(controller_slot, gate_names);

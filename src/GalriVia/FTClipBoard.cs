@@ -18,33 +18,33 @@ namespace GalriVia {
 
         private void _f388b_(bool only_symbol_graphics, bool save_selection_flag, Dictionary<string, int> bin_ref, Dictionary<long, int> sel_conn_ref,  FTComponent.ComponentGraphics.GraphicsLayer layer) {
             _f3754_(_f3573_);
-            _f3751_(_f35b6_, layer.name);
+            WriteStringAttribute(TagIdent, layer.name);
             if (!String.IsNullOrEmpty(layer.description)) {
-                _f3751_(_f35f9_, layer.description);
+                WriteStringAttribute(_f35f9_, layer.description);
             }
             if (layer._f2875_) {
-                _f372a_(_f364a_, true);
+                WriteBoolAttribute(_f364a_, true);
             }
             if (layer.Hatching != null) {
-                _f372a_(_f36c4_, true);
+                WriteBoolAttribute(_f36c4_, true);
                 // The hatching fields are compared against a freshly built default hatching, and
                 // only the values that differ are written. This keeps the files small, so a reader
                 // must apply the same defaults.
                 FTComponent.ComponentGraphics.GraphicsLayer._c12e_ refH = new FTComponent.ComponentGraphics.GraphicsLayer._c12e_();
                 if (!FTCompare._f2c3b_(refH.angle, layer.Hatching.angle)) {
-                    _f3729_(_f36c5_, layer.Hatching.angle);
+                    WriteDoubleAttribute(_f36c5_, layer.Hatching.angle);
                 }
                 if (!FTCompare._f2fca_(refH.col, layer.Hatching.col)) {
-                    _f372f_(_f36c6_, layer.Hatching.col);
+                    WriteColorAttribute(_f36c6_, layer.Hatching.col);
                 }
                 if (!FTCompare._f2c3b_(refH.spacing, layer.Hatching.spacing)) {
-                    _f3729_(_f36c7_, layer.Hatching.spacing);
+                    WriteDoubleAttribute(_f36c7_, layer.Hatching.spacing);
                 }
                 if (refH.style != layer.Hatching.style) {
                     _f3730_(_f36c8_, layer.Hatching.style);
                 }
                 if (!FTCompare._f2c3b_(refH.thickness, layer.Hatching.thickness)) {
-                    _f3729_(_f36c9_, layer.Hatching.thickness);
+                    WriteDoubleAttribute(_f36c9_, layer.Hatching.thickness);
                 }
             }
             if (layer.Animations != null) {
@@ -52,51 +52,51 @@ namespace GalriVia {
                 // multiplier. A channel with a zero multiplier is dropped entirely, together with
                 // its variable.
                 if (!String.IsNullOrEmpty(layer.Animations.ScaleX._f279a_) && !FTCompare._f2fc8_(layer.Animations.ScaleX.Multiplier)) {
-                    _f3751_("pic-var-sx", layer.Animations.ScaleX._f279a_);
-                    _f3729_("multiplier-sx", layer.Animations.ScaleX.Multiplier);
+                    WriteStringAttribute("pic-var-sx", layer.Animations.ScaleX._f279a_);
+                    WriteDoubleAttribute("multiplier-sx", layer.Animations.ScaleX.Multiplier);
                 }
                 if (!String.IsNullOrEmpty(layer.Animations.ScaleY._f279a_) && !FTCompare._f2fc8_(layer.Animations.ScaleY.Multiplier)) {
-                    _f3751_("pic-var-sy", layer.Animations.ScaleY._f279a_);
-                    _f3729_("multiplier-sy", layer.Animations.ScaleY.Multiplier);
+                    WriteStringAttribute("pic-var-sy", layer.Animations.ScaleY._f279a_);
+                    WriteDoubleAttribute("multiplier-sy", layer.Animations.ScaleY.Multiplier);
                 }
                 if (!String.IsNullOrEmpty(layer.Animations.Rotation._f279a_) && !FTCompare._f2fc8_(layer.Animations.Rotation.Multiplier)) {
-                    _f3751_("pic-var-rot", layer.Animations.Rotation._f279a_);
-                    _f3729_("multiplier-rot", layer.Animations.Rotation.Multiplier);
+                    WriteStringAttribute("pic-var-rot", layer.Animations.Rotation._f279a_);
+                    WriteDoubleAttribute("multiplier-rot", layer.Animations.Rotation.Multiplier);
                 }
                 if (!String.IsNullOrEmpty(layer.Animations._f279b_._f279a_) && !FTCompare._f2fc8_(layer.Animations._f279b_.Multiplier)) {
-                    _f3751_("pic-var-ox", layer.Animations._f279b_._f279a_);
-                    _f3729_("multiplier-ox", layer.Animations._f279b_.Multiplier);
+                    WriteStringAttribute("pic-var-ox", layer.Animations._f279b_._f279a_);
+                    WriteDoubleAttribute("multiplier-ox", layer.Animations._f279b_.Multiplier);
                 }
                 if (!String.IsNullOrEmpty(layer.Animations._f279c_._f279a_) && !FTCompare._f2fc8_(layer.Animations._f279c_.Multiplier)) {
-                    _f3751_("pic-var-oy", layer.Animations._f279c_._f279a_);
-                    _f3729_("multiplier-oy", layer.Animations._f279c_.Multiplier);
+                    WriteStringAttribute("pic-var-oy", layer.Animations._f279c_._f279a_);
+                    WriteDoubleAttribute("multiplier-oy", layer.Animations._f279c_.Multiplier);
                 }
             }
             if (!FTCompare._f2fc8_(layer.reference_x)) {
-                _f3729_(_f356d_, layer.reference_x);
+                WriteDoubleAttribute(_f356d_, layer.reference_x);
             }
             if (!FTCompare._f2fc8_(layer.reference_y)) {
-                _f3729_(_f356e_, layer.reference_y);
+                WriteDoubleAttribute(_f356e_, layer.reference_y);
             }
             if (!layer.visible) {
-                _f372a_(_f3616_, layer.visible);
+                WriteBoolAttribute(_f3616_, layer.visible);
             }
             // The clip rectangle is written only when both its width and height are positive. An
             // empty or degenerate rectangle means the layer has no clipping.
             if (layer._f36b_.Width > 0 && layer._f36b_.Height > 0) {
-                _f3729_("clipping-x", layer._f36b_.X);
-                _f3729_("clipping-y", layer._f36b_.Y);
-                _f3729_("clipping-w", layer._f36b_.Width);
-                _f3729_("clipping-h", layer._f36b_.Height);
+                WriteDoubleAttribute("clipping-x", layer._f36b_.X);
+                WriteDoubleAttribute("clipping-y", layer._f36b_.Y);
+                WriteDoubleAttribute("clipping-w", layer._f36b_.Width);
+                WriteDoubleAttribute("clipping-h", layer._f36b_.Height);
             }
             if (!only_symbol_graphics) {
                 // Scale values are only stored for full documents, and only when they differ from
                 // 1. A reader must therefore default missing values to 1.
                 if (!FTCompare._f2c3b_(layer._f0_, 1f)) {
-                    _f3729_(_f356f_, layer._f0_);
+                    WriteDoubleAttribute(_f356f_, layer._f0_);
                 }
                 if (!FTCompare._f2c3b_(layer._f1_, 1f)) {
-                    _f3729_(_f3570_, layer._f1_);
+                    WriteDoubleAttribute(_f3570_, layer._f1_);
                 }
             } else if (layer.Connectors != null) {
                 // Symbol graphics get their connectors renumbered from 1 within each layer. The
@@ -149,15 +149,15 @@ namespace GalriVia {
             // only when they differ from their defaults.
             if (!format.Equals(new DesignationFormat())) {
                 _f3754_(_f351b_);
-                _f372a_(_f360d_, format.inherit);
-                if (!String.IsNullOrEmpty(format.fluidic)) _f3751_(_f3512_, format.fluidic);
-                if (!String.IsNullOrEmpty(format.electric)) _f3751_(_f3513_, format.electric);
-                if (!String.IsNullOrEmpty(format._f2616_)) _f3751_(_f351a_, format._f2616_);
+                WriteBoolAttribute(_f360d_, format.inherit);
+                if (!String.IsNullOrEmpty(format.fluidic)) WriteStringAttribute(_f3512_, format.fluidic);
+                if (!String.IsNullOrEmpty(format.electric)) WriteStringAttribute(_f3513_, format.electric);
+                if (!String.IsNullOrEmpty(format._f2616_)) WriteStringAttribute(_f351a_, format._f2616_);
                 DesignationFormat def = new DesignationFormat();
-                _f372a_(_f360e_, format._f11ab_);
-                if (format._f11ac_ != def._f11ac_) _f372a_(_f360f_, format._f11ac_);
-                if (format._f124f_ != def._f124f_) _f372a_(_f3610_, format._f124f_);
-                if (format._f1250_ != def._f1250_) _f372a_(_f3611_, format._f1250_);
+                WriteBoolAttribute(_f360e_, format._f11ab_);
+                if (format._f11ac_ != def._f11ac_) WriteBoolAttribute(_f360f_, format._f11ac_);
+                if (format._f124f_ != def._f124f_) WriteBoolAttribute(_f3610_, format._f124f_);
+                if (format._f1250_ != def._f1250_) WriteBoolAttribute(_f3611_, format._f1250_);
                 output.WriteEndElement();
             }
         }
@@ -171,17 +171,17 @@ namespace GalriVia {
             bool result = true;
             try {
                 _f3700_ = compress_file;
-                _f3754_(_f3581_);
-                _f3751_(_f355d_, _f35fa_);
+                _f3754_(TagSection);
+                WriteStringAttribute(TagType, _f35fa_);
                 if(tree.Circuits != null) output.WriteAttributeString(_f35fe_, tree.Circuits.Count.ToString());
                 if(tree.AllCircuits != null) output.WriteAttributeString(_f35ff_, tree.AllCircuits.Count.ToString());
-                output.WriteAttributeString(_f35d5_, tree.text);
+                output.WriteAttributeString(TagName, tree.text);
                 _f3754_(_f3693_);
                 // The stored value is 1.5 times the tree scale, converted according to the tree's
                 // unit. Readers are expected to divide by the same 1.5 factor.
-                _f3729_(_f3695_, FTConvert._f2fe8_(1.5 * tree._f1dc5_, tree._f211a_));
+                WriteDoubleAttribute(_f3695_, FTConvert._f2fe8_(1.5 * tree._f1dc5_, tree._f211a_));
                 _f3736_(_f366c_, tree._f211a_);
-                if (tree._f211b_) _f372a_(_f360d_, true);
+                if (tree._f211b_) WriteBoolAttribute(_f360d_, true);
                 // The factor of 1.5 appears both in the stored value and in this comment line, so
                 // the two must be changed together. Example: with a scale of 1, one unit is
                 // 0.25/1.5 ≈ 0.1667 of the first unit, 0.25 mm and 0.0098425197 in, that is
@@ -191,37 +191,37 @@ namespace GalriVia {
 
                 if (tree._f210e_ != null) if (!String.IsNullOrEmpty(tree._f210e_.file_name) || tree._f210e_._f25da_) {
                     _f3754_(_f3600_);
-                    if (!String.IsNullOrEmpty(tree._f210e_.file_name)) _f3751_(_f3584_, _f385a_(tree._f210e_.file_name, pagerealpath));
-                    if (tree._f210e_._f25da_) _f372a_(_f360d_, true);
+                    if (!String.IsNullOrEmpty(tree._f210e_.file_name)) WriteStringAttribute(_f3584_, _f385a_(tree._f210e_.file_name, pagerealpath));
+                    if (tree._f210e_._f25da_) WriteBoolAttribute(_f360d_, true);
                     output.WriteEndElement();
                 }
                 _f3890_(tree._f2025_);
                 if (tree._f667_ != null || tree._f669_ != null || tree._f668_ != null) {
                     _f3754_(_f35ea_);
-                    if (tree._f667_ != null) _f3751_(_f35eb_, tree._f667_);
-                    if (tree._f669_ != null) _f3751_(_f35ec_, tree._f669_);
-                    if (tree._f668_ != null) _f3751_(_f35ee_, tree._f668_);
+                    if (tree._f667_ != null) WriteStringAttribute(_f35eb_, tree._f667_);
+                    if (tree._f669_ != null) WriteStringAttribute(_f35ec_, tree._f669_);
+                    if (tree._f668_ != null) WriteStringAttribute(_f35ee_, tree._f668_);
                     output.WriteEndElement();
                 }
                 if (tree._f1108_ != null) {
                     _f3754_(_f351c_);
-                    _f3751_(_f351d_, tree._f1108_);
-                    if (tree._f1109_) _f372a_(_f35e9_, tree._f1109_);
+                    WriteStringAttribute(_f351d_, tree._f1108_);
+                    if (tree._f1109_) WriteBoolAttribute(_f35e9_, tree._f1109_);
                     output.WriteEndElement();
                 }
                 if (!String.IsNullOrEmpty(tree._f110c_)) {
                     _f3754_(_f3677_);
-                    _f3751_(_f35b6_, tree._f110c_);
+                    WriteStringAttribute(TagIdent, tree._f110c_);
                     output.WriteEndElement();
                 }
                 if (!String.IsNullOrEmpty(tree._f110d_)) {
                     _f3754_(_f3678_);
-                    _f3751_(_f35b6_, tree._f110d_);
+                    WriteStringAttribute(TagIdent, tree._f110d_);
                     output.WriteEndElement();
                 }
                 if (!String.IsNullOrEmpty(tree._f110e_)) {
                     _f3754_(_f3679_);
-                    _f3751_(_f3584_, _f385a_(tree._f110e_, pagerealpath));
+                    WriteStringAttribute(_f3584_, _f385a_(tree._f110e_, pagerealpath));
                     output.WriteEndElement();
                 }
                 if (tree._f2ad1_ != null) {
@@ -259,9 +259,9 @@ namespace GalriVia {
                                         // "_1".
                                         pagenameonly = Regex.Replace(pagenameonly, @"_\d", "");
                                     }
-                                    output.WriteAttributeString(_f35d5_, pagenameonly);
+                                    output.WriteAttributeString(TagName, pagenameonly);
                                 } else {
-                                    output.WriteAttributeString(_f35d5_, _f385a_(circuit.file_name, pagerealpath));
+                                    output.WriteAttributeString(TagName, _f385a_(circuit.file_name, pagerealpath));
                                 }
                             }
                             // Every embedded page is written with only_symbol_graphics set to
@@ -351,8 +351,8 @@ namespace GalriVia {
                         if (prj_mw_rel > filewriteID) filewriteID = prj_mw_rel;
 
                         _f3754_(_f357a_ + filewriteID.ToString());
-                        if (_f2532_ != null) _f3751_(_f357d_, _f2532_);
-                        if (_f13b6_ != null) _f3751_(_f357e_, _f13b6_);
+                        if (_f2532_ != null) WriteStringAttribute(_f357d_, _f2532_);
+                        if (_f13b6_ != null) WriteStringAttribute(_f357e_, _f13b6_);
                         _f374e_(filename);
                         if (prj._f3290_ != null) {
                             int n_max = prj._f3290_.AllCircuits == null ? 0 : prj._f3290_.AllCircuits.Count;
@@ -404,13 +404,13 @@ namespace GalriVia {
                 output.WriteStartDocument();
 
                 _f3754_(_f357a_);
-                if (_f2532_ != null) _f3751_(_f357d_, _f2532_);
-                if (_f13b6_ != null) _f3751_(_f357e_, _f13b6_);
+                if (_f2532_ != null) WriteStringAttribute(_f357d_, _f2532_);
+                if (_f13b6_ != null) WriteStringAttribute(_f357e_, _f13b6_);
                 _f374e_("Clipboard");
 
-                _f3754_(_f3581_);
-                _f3751_(_f355d_, _f36ff_);
-                _f372d_(_f3569_, SharedResources._f2562_);
+                _f3754_(TagSection);
+                WriteStringAttribute(TagType, _f36ff_);
+                WriteIntAttribute(_f3569_, SharedResources._f2562_);
 
                 if (selection != null && selection.Count > 0) {
                     Hashtable dict = null;
@@ -427,10 +427,10 @@ namespace GalriVia {
                     // point. The break ignores any further layers.
                     foreach (object sel_obj in selection) if (sel_obj is FTComponent.ComponentGraphics.GraphicsLayer) {
                         _f3754_(_f35d6_);
-                        _f3751_(_f35d5_, ((FTComponent.ComponentGraphics.GraphicsLayer)sel_obj).name);
-                        _f3751_(_f35f9_, ((FTComponent.ComponentGraphics.GraphicsLayer)sel_obj).description);
-                        _f3729_(_f356d_, ((FTComponent.ComponentGraphics.GraphicsLayer)sel_obj).reference_x);
-                        _f3729_(_f356e_, ((FTComponent.ComponentGraphics.GraphicsLayer)sel_obj).reference_y);
+                        WriteStringAttribute(TagName, ((FTComponent.ComponentGraphics.GraphicsLayer)sel_obj).name);
+                        WriteStringAttribute(_f35f9_, ((FTComponent.ComponentGraphics.GraphicsLayer)sel_obj).description);
+                        WriteDoubleAttribute(_f356d_, ((FTComponent.ComponentGraphics.GraphicsLayer)sel_obj).reference_x);
+                        WriteDoubleAttribute(_f356e_, ((FTComponent.ComponentGraphics.GraphicsLayer)sel_obj).reference_y);
                         output.WriteEndElement();
                         break;
                     }
@@ -521,11 +521,11 @@ namespace GalriVia {
 
                     _f3754_("body");
                     _f3754_("form");
-                    _f3751_("name", "Export");
-                    _f3751_("method", "post");
-                    _f3751_("action", "https://shop.example/addtobasket/wrap");
+                    WriteStringAttribute("name", "Export");
+                    WriteStringAttribute("method", "post");
+                    WriteStringAttribute("action", "https://shop.example/addtobasket/wrap");
                     _f3754_("table");
-                    _f3751_("border", "0");
+                    WriteStringAttribute("border", "0");
 
                     int cnt = 0;
                     int c = 0;
@@ -533,8 +533,8 @@ namespace GalriVia {
                     foreach (string[] words in lines) {
                         int j = 0;
                         _f3754_("tr");
-                        if (c == 0) _f3751_("bgcolor", "#CCCCCC");
-                        else if (c % 2 == 1) _f3751_("bgcolor", "#DCEBF6");
+                        if (c == 0) WriteStringAttribute("bgcolor", "#CCCCCC");
+                        else if (c % 2 == 1) WriteStringAttribute("bgcolor", "#DCEBF6");
                         foreach (string word in words) {
                             // Empty cells receive a non-breaking space written raw, so the table
                             // keeps its grid. That text starts with "&", which is why the
@@ -555,43 +555,43 @@ namespace GalriVia {
                             // written for it.
                             if (c > 0 && j == ident_code_1_index && ! text.StartsWith("&")) {
                                 _f3754_("input");
-                                _f3751_("type", "text");
-                                _f3751_("name", "ic1_" + cnt);
-                                _f3751_("value", text);
+                                WriteStringAttribute("type", "text");
+                                WriteStringAttribute("name", "ic1_" + cnt);
+                                WriteStringAttribute("value", text);
                                 output.WriteEndElement();
                             } else if (c > 0 && j == ident_code_2_index && ! text.StartsWith("&")) {
                                 _f3754_("input");
-                                _f3751_("type", "text");
-                                _f3751_("name", "ic2_" + cnt);
-                                _f3751_("value", text);
+                                WriteStringAttribute("type", "text");
+                                WriteStringAttribute("name", "ic2_" + cnt);
+                                WriteStringAttribute("value", text);
                                 output.WriteEndElement();
                             } else if (c > 0 && j == xm_column_index && ! text.StartsWith("&")) {
                                 _f3754_("input");
-                                _f3751_("type", "text");
-                                _f3751_("name", "xm_" + cnt);
-                                _f3751_("value", text);
+                                WriteStringAttribute("type", "text");
+                                WriteStringAttribute("name", "xm_" + cnt);
+                                WriteStringAttribute("value", text);
                                 output.WriteEndElement();
                             } else if (c > 0 && j == apparatuskey_columnindex && !text.StartsWith("&")) {
                                 _f3754_("input");
-                                _f3751_("type", "text");
-                                _f3751_("name", "m_" + cnt);
-                                _f3751_("value", text);
+                                WriteStringAttribute("type", "text");
+                                WriteStringAttribute("name", "m_" + cnt);
+                                WriteStringAttribute("value", text);
                                 output.WriteEndElement();
 
                                 // When there is no quantity column, every apparatus key gets a
                                 // hidden quantity of 1 with the same row suffix.
                                 if (quantity_columnindex < 0) {
                                     _f3754_("input");
-                                    _f3751_("type", "hidden");
-                                    _f3751_("name", "q_" + cnt);
-                                    _f3751_("value", "1");
+                                    WriteStringAttribute("type", "hidden");
+                                    WriteStringAttribute("name", "q_" + cnt);
+                                    WriteStringAttribute("value", "1");
                                     output.WriteEndElement();
                                 }
                             } else if (c > 0 && j == quantity_columnindex && ! text.StartsWith("&")) {
                                 _f3754_("input");
-                                _f3751_("type", "text");
-                                _f3751_("name", "q_" + cnt);
-                                _f3751_("value", text);
+                                WriteStringAttribute("type", "text");
+                                WriteStringAttribute("name", "q_" + cnt);
+                                WriteStringAttribute("value", text);
                                 output.WriteEndElement();
                             } else if (word != null && word.Length >= 1) output.WriteString(word);
                             else output.WriteRaw(text);
@@ -607,15 +607,15 @@ namespace GalriVia {
                     output.WriteEndElement();
 
                     _f3754_("input");
-                    _f3751_("type", "hidden");
-                    _f3751_("name", "callerid");
-                    _f3751_("value", "fluiddraw");
+                    WriteStringAttribute("type", "hidden");
+                    WriteStringAttribute("name", "callerid");
+                    WriteStringAttribute("value", "fluiddraw");
                     output.WriteEndElement();
 
                     _f3754_("input");
-                    _f3751_("type", "button");
-                    _f3751_("value", SharedResources.TransProg("~UploadButton"));
-                    _f3751_("onclick", "javascript: document.forms['Export'].submit();");
+                    WriteStringAttribute("type", "button");
+                    WriteStringAttribute("value", SharedResources.TransProg("~UploadButton"));
+                    WriteStringAttribute("onclick", "javascript: document.forms['Export'].submit();");
                     output.WriteEndElement();
                     output.WriteEndElement();
                     output.WriteEndElement();
@@ -643,20 +643,20 @@ namespace GalriVia {
                                 // A block is read only if its type attribute equals the
                                 // line-configuration tag. Other blocks in the same file are
                                 // skipped.
-                                if (input.NodeType == XmlNodeType.Element && input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f361b_) {
+                                if (input.NodeType == XmlNodeType.Element && input.Name == TagSection && ReadStringAttribute(TagType, "") == _f361b_) {
                                     while (input.Read()) {
                                         if (input.NodeType == XmlNodeType.Element && input.Name == _f361a_) {
-                                            string id = ReadStringAttribute(_f35b6_, "");
+                                            string id = ReadStringAttribute(TagIdent, "");
                                             // Entries without an id are dropped. Attributes that
                                             // are missing take the same defaults that the writer
                                             // leaves out.
                                             if (id.Length > 0) {
                                                 _c11d_ timp = new _c11d_(id);
-                                                timp.style = ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE);
+                                                timp.style = ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE);
                                                 timp.thickness = ReadDoubleAttribute(_f353b_, _f252d_);
                                                 timp._f10f8_ = _f3770_(_f3538_, _f2e83_.CAP_NONE);
                                                 timp._f10f9_ = _f3770_(_f3539_, _f2e83_.CAP_NONE);
-                                                timp._f24eb_ = ReadColorAttribute(_f352f_, Color.Black);
+                                                timp._f24eb_ = ReadColorAttribute(TagColor, Color.Black);
                                                 timp._f20b0_ = ReadColorAttribute(_f353d_, Color.Transparent);
                                                 result.Add(timp);
                                             }
@@ -684,19 +684,19 @@ namespace GalriVia {
                     output.WriteStartDocument();
 
                     _f3754_(_f357a_);
-                    _f3754_(_f3581_);
-                    _f3751_(_f355d_, _f361b_);
+                    _f3754_(TagSection);
+                    WriteStringAttribute(TagType, _f361b_);
 
                     foreach (_c11d_ current in line_configs) {
                         _f3754_(_f361a_);
-                        _f3751_(_f35b6_, current.description);
+                        WriteStringAttribute(TagIdent, current.description);
                         if (current.style != LineStyle.STY_STDLINE)
-                            _f3730_(_f3537_, current.style);
+                            _f3730_(TagStyle, current.style);
                         // Each value is written only when it differs from its default. This must
                         // stay in step with the defaults used in ReadLineConfigs. A thickness of 0
                         // is not stored, so on reading it becomes the default thickness.
                         if (current.thickness != 0)
-                            _f3729_(_f353b_, current.thickness);
+                            WriteDoubleAttribute(_f353b_, current.thickness);
                         if (current._f10f8_ != _f2e83_.CAP_NONE)
                             _f374d_(_f3538_, current._f10f8_);
                         if (current._f10f9_ != _f2e83_.CAP_NONE)
@@ -704,9 +704,9 @@ namespace GalriVia {
                         // Colors are compared by ARGB value, so a named color and an equal unnamed
                         // color count as the same.
                         if (current._f24eb_.ToArgb() != Color.Black.ToArgb())
-                            _f372f_(_f352f_, current._f24eb_);
+                            WriteColorAttribute(TagColor, current._f24eb_);
                         if (current._f20b0_.ToArgb() != Color.Transparent.ToArgb())
-                            _f372f_(_f353d_, current._f20b0_);
+                            WriteColorAttribute(_f353d_, current._f20b0_);
                         output.WriteEndElement();
                     } //for all
                     output.WriteEndElement();
@@ -729,10 +729,10 @@ namespace GalriVia {
                     while (input.Read()) {
                         if (input.NodeType == XmlNodeType.Element && input.Name == _f357a_) {
                             while (input.Read()) {
-                                if (input.NodeType == XmlNodeType.Element && input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f361d_) {
+                                if (input.NodeType == XmlNodeType.Element && input.Name == TagSection && ReadStringAttribute(TagType, "") == _f361d_) {
                                     while (input.Read()) {
                                         if (input.NodeType == XmlNodeType.Element && input.Name == _f361c_) {
-                                            string id = ReadStringAttribute(_f35b6_, "");
+                                            string id = ReadStringAttribute(TagIdent, "");
                                             if (id.Length > 0) {
                                                 ExportConfiguration config = new ExportConfiguration(id);
                                                 // Each setting defaults to the value the
@@ -762,7 +762,7 @@ namespace GalriVia {
                                                 config._fd8d_ = ReadIntAttribute(_f36a6_, config._fd8d_);
                                                 config.res = ReadIntAttribute(_f36a7_, config.res);
                                                 config._fd96_ = ReadIntAttribute(_f353e_, config._fd96_);
-                                                config.color = ReadColorAttribute(_f352f_, config.color);
+                                                config.color = ReadColorAttribute(TagColor, config.color);
                                                 config.export_con_d = ReadBoolAttribute(_f36a9_, config.export_con_d);
                                                 config.export_con_e = ReadBoolAttribute(_f36aa_, config.export_con_e);
                                                 config.export_con_p = ReadBoolAttribute(_f36ab_, config.export_con_p);
@@ -775,8 +775,8 @@ namespace GalriVia {
                                                 // Otherwise the configuration keeps its own font.
                                                 // The size defaults to 10 and the style to Regular.
                                                 if (font != null) {
-                                                    FontStyle font_style = _f377e_(_f3537_, FontStyle.Regular);
-                                                    double font_size = ReadDoubleAttribute(_f353c_, 10.0);
+                                                    FontStyle font_style = _f377e_(TagStyle, FontStyle.Regular);
+                                                    double font_size = ReadDoubleAttribute(TagHeight, 10.0);
                                                     Font new_font = new Font(font, (float)font_size, font_style);
                                                     if (new_font != null) config.font = (Font)new_font.Clone();
                                                 }

@@ -507,12 +507,12 @@ namespace GalriVia
             if (s1._f1b13_ != s2._f1b13_) return false;
             if (s1._f1b12_ != s2._f1b12_) return false;
             if (s1._f20d8_ != s2._f20d8_) return false;
-            if (s1._f209c_ != s2._f209c_) return false;
+            if (s1.CircuitSelection != s2.CircuitSelection) return false;
             if (s1.font_name != s2.font_name) return false;
             if (s1._fadd_ != s2._fadd_) return false;
             if (s1._fade_ != s2._fade_) return false;
-            if (s1._f20d9_ != s2._f20d9_) return false;
-            if (s1._f209d_ != s2._f209d_) return false;
+            if (s1.SelectedAttributes != s2.SelectedAttributes) return false;
+            if (s1.SelectedCircuitIds != s2.SelectedCircuitIds) return false;
             if (s1._f1b17_ != s2._f1b17_) return false;
             if (s1.parts_list_column_width != s2.parts_list_column_width) return false;
             if (s1._f1b16_ != s2._f1b16_) return false;

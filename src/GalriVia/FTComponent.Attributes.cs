@@ -570,7 +570,7 @@ namespace GalriVia
 			return result;
 		}
 
-		public void	_f266f_(ComponentGraphics.State new_state, FTCircuit._f2021_ sel_types, bool selection_active_layer_only, int selection_layer = 0) 	
+		public void	_f266f_(ComponentGraphics.State new_state, FTCircuit.ObjectTypeFilter sel_types, bool selection_active_layer_only, int selection_layer = 0) 	
 		{ 
 			GraphProps.state = new_state;
 

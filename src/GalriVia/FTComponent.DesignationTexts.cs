@@ -202,9 +202,9 @@ namespace GalriVia
 
                     gen_component.GraphProps.extent.Width = 10.0f;
                     gen_component.GraphProps.extent.Height = 10.0f;
-                    // If circ._f2081_ is set, the text uses the component's layer; otherwise it
+                    // If circ.KeepOwnLayer is set, the text uses the component's layer; otherwise it
                     // uses the circuit-wide layer.
-                    gen_component.GraphProps.layer = circ._f2081_ ? con.component.GraphProps.layer : circ._f2080_;
+                    gen_component.GraphProps.layer = circ.KeepOwnLayer ? con.component.GraphProps.layer : circ.ActiveLayer;
                     if (is_up2t)
                     {
                         gen_component.GraphProps.origin = pl_calculate_tb_position(
@@ -365,7 +365,7 @@ namespace GalriVia
 
                 gen_component.GraphProps.extent.Width = 10.0f;
                 gen_component.GraphProps.extent.Height = 10.0f;
-                gen_component.GraphProps.layer = circ._f2081_ ? insert_comp.GraphProps.layer : circ._f2080_;
+                gen_component.GraphProps.layer = circ.KeepOwnLayer ? insert_comp.GraphProps.layer : circ.ActiveLayer;
                 string[] texts = new string[1];
                 texts[0] = designation + "." + FTConst._f2f83_;
                 gen_component.GraphProps.text_box = new ComponentGraphics.FTTextBox(texts, "Arial", font_size, FontStyle.Regular, 0.0f, Color.Black

@@ -374,7 +374,7 @@ public partial class FTComponent : FTObject, IEnumerable
 	/// leaf child lies on layer 0 to 255 whose entry is missing or editable, or when a nested group
 	/// counts. A layer outside that range never makes the group count.
 	/// </summary>
-	public bool _f2a3c_(FTCircuit._cf0_[] layers)
+	public bool _f2a3c_(FTCircuit.DrawingLayer[] layers)
 	{
 		if (GroupChildren != null && GroupChildren.Count > 0 && !_f2a33_)
 		{

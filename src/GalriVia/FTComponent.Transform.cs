@@ -25,7 +25,7 @@ namespace GalriVia
         /// Updates the states of graphic representation of the component.
         /// </summary>
         /// <returns>Nothing</returns>
-        public void _f2a4b_(ComponentGraphics.State state, FTCircuit._f2021_ sel_types, bool selection_active_layer_only, int active_layer)
+        public void _f2a4b_(ComponentGraphics.State state, FTCircuit.ObjectTypeFilter sel_types, bool selection_active_layer_only, int active_layer)
         {
             // Only components without the Static flag change state. A static component keeps its
             // current state, and so do its group members and attached components.
@@ -74,7 +74,7 @@ namespace GalriVia
 							if ((int) state != 0)
 							{
 								foreach (FTComponent compo in _f2a1f_)
-									compo._f2a4b_(state, FTCircuit._f2021_.All, false, 0);
+									compo._f2a4b_(state, FTCircuit.ObjectTypeFilter.All, false, 0);
 							}
 						}
         }

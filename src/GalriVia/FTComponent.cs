@@ -458,7 +458,7 @@ namespace GalriVia
                         if (prj._f3e2_(comp.ID, out circMain) != null && circMain != null && circMain != circ && !circuits.ContainsKey(circMain))
                         {
                             circuits[circMain] = true;
-                            circMain._f2158_();
+                            circMain.Lock();
                             circMain.SetChangedFlag();
                             circMain._f215d_ = true;
                         }

@@ -490,7 +490,7 @@ namespace GalriVia
       if (attr != null) {
         if (attr == _f350a_) return FTComponent.ComponentGraphics.HorizontalAlign.Left;
         else if (attr == _f350b_) return FTComponent.ComponentGraphics.HorizontalAlign.Center;
-        else if (attr == _f350c_) return FTComponent.ComponentGraphics.HorizontalAlign.Right;
+        else if (attr == TagRight) return FTComponent.ComponentGraphics.HorizontalAlign.Right;
       }
       return default_value;
     }
@@ -506,7 +506,7 @@ namespace GalriVia
         if (attr == _f350d_) return FTComponent.ComponentGraphics.VerticalAlign.Top;
         else if (attr == _f350b_) return FTComponent.ComponentGraphics.VerticalAlign.Center;
         else if (attr == _f350e_) return FTComponent.ComponentGraphics.VerticalAlign.Baseline;
-        else if (attr == _f350f_) return FTComponent.ComponentGraphics.VerticalAlign.Bottom;
+        else if (attr == TagBottom) return FTComponent.ComponentGraphics.VerticalAlign.Bottom;
       }
       return default_value;
     }
@@ -561,7 +561,7 @@ namespace GalriVia
 
           // All attributes are read here, before the content read below, which moves the reader
           // past them.
-          var encode = ReadStringAttribute(_f355d_, _f3669_);
+          var encode = ReadStringAttribute(TagType, _f3669_);
 
           data = new byte[size];
           if (encode == _f3669_) {
@@ -608,7 +608,7 @@ namespace GalriVia
 
           if (name == _f3573_) {
             if (input.HasAttributes) {
-              new_layer.name = ReadStringAttribute(_f35b6_, "");
+              new_layer.name = ReadStringAttribute(TagIdent, "");
               new_layer.description = ReadStringAttribute(_f35f9_, "");
               new_layer.reference_x = ReadDoubleAttribute(_f356d_, 0);
               new_layer.reference_y = ReadDoubleAttribute(_f356e_, 0);
@@ -624,8 +624,8 @@ namespace GalriVia
             bool direction_bar = false;
             if (input.HasAttributes) {
               linewidth = ReadDoubleAttribute(_f352e_, _f252d_);
-              color = ReadColorAttribute(_f352f_, Color.Black);
-              style = ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE);
+              color = ReadColorAttribute(TagColor, Color.Black);
+              style = ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE);
               caption1 = _f3770_(_f3538_, _f2e83_.CAP_NONE);
               caption2 = _f3770_(_f3539_, _f2e83_.CAP_NONE);
               direction_bar = ReadBoolAttribute(_f36c3_, false);
@@ -666,21 +666,21 @@ namespace GalriVia
           else if (name == _f353a_) {
             if (input.HasAttributes) {
               var pos = ReadPointAttributes(_f352a_, 0, _f352b_, 0);
-              var size = ReadSizeAttributes(_f353b_, 0, _f353c_, 0);
+              var size = ReadSizeAttributes(_f353b_, 0, TagHeight, 0);
               // A box with zero width or height is not added. The second fill colour defaults to
               // the first, which gives a plain fill unless a gradient is set.
               if (!FTCompare._f2fc8_(size.Width) && !FTCompare._f2fc8_(size.Height)) {
-                var color = ReadColorAttribute(_f352f_, Color.Black);
+                var color = ReadColorAttribute(TagColor, Color.Black);
                 var color_fill = ReadColorAttribute(_f353d_, Color.Transparent);
                 var color_fill2 = ReadColorAttribute(_f36e3_, color_fill);
-                prim._f27b0_(pos, size, ReadDoubleAttribute(_f352e_, _f252d_), color, color_fill, color_fill2, ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE), _f3761_(_f36e1_, FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.None));
+                prim._f27b0_(pos, size, ReadDoubleAttribute(_f352e_, _f252d_), color, color_fill, color_fill2, ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE), _f3761_(_f36e1_, FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.None));
               }
             }
           }
           else if (name == _f3583_) {
             if (input.HasAttributes) {
               var pos = ReadPointAttributes(_f352a_, 0, _f352b_, 0);
-              var size = ReadSizeAttributes(_f353b_, 0, _f353c_, 0);
+              var size = ReadSizeAttributes(_f353b_, 0, TagHeight, 0);
               if (!FTCompare._f2fc8_(size.Width) && !FTCompare._f2fc8_(size.Height)) {
                 // A non-empty file path means the image is linked rather than embedded. Otherwise
                 // the old path is looked up in labels, and the image is marked embedded.
@@ -702,7 +702,7 @@ namespace GalriVia
               var pos = ReadPointAttributes(_f3542_, 0, _f3543_, 0);
               var diameter = ReadDoubleAttribute(_f3544_, 0);
               if (!FTCompare._f2fc8_(diameter))
-                prim._f27b2_(pos, diameter, ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(_f352f_, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE), ReadBoolAttribute(_f36ca_, true));
+                prim._f27b2_(pos, diameter, ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(TagColor, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE), ReadBoolAttribute(_f36ca_, true));
             }
           }
           else if (name == _f3545_) {
@@ -717,7 +717,7 @@ namespace GalriVia
               while (angle1 > 360) angle1 -= 360;
               while (angle2 > 360) angle2 -= 360;
               if (!FTCompare._f2fc8_(diameter) && !FTCompare._f2c3b_(angle1, angle2))
-                prim._f27b4_(pos, diameter, angle1, angle2, ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(_f352f_, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE), _f3770_(_f3538_, _f2e83_.CAP_NONE), _f3770_(_f3539_, _f2e83_.CAP_NONE), ReadBoolAttribute(_f36ca_, true));
+                prim._f27b4_(pos, diameter, angle1, angle2, ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(TagColor, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE), _f3770_(_f3538_, _f2e83_.CAP_NONE), _f3770_(_f3539_, _f2e83_.CAP_NONE), ReadBoolAttribute(_f36ca_, true));
             }
           }
           else if (name == _f3548_) {
@@ -726,7 +726,7 @@ namespace GalriVia
               var width = ReadDoubleAttribute(_f3549_, 0);
               var height = ReadDoubleAttribute(_f354a_, 0);
               if (!FTCompare._f2fc8_(width) && !FTCompare._f2fc8_(height))
-                prim._f27b3_(pos, width, height, ReadDoubleAttribute(_f354b_, 0), ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(_f352f_, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE), ReadBoolAttribute(_f36ca_, true));
+                prim._f27b3_(pos, width, height, ReadDoubleAttribute(_f354b_, 0), ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(TagColor, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE), ReadBoolAttribute(_f36ca_, true));
             }
           }
           else if (name == _f354c_) {
@@ -739,15 +739,15 @@ namespace GalriVia
               while (angle_begin > 360) angle_begin -= 360;
               while (angle_end > 360) angle_end -= 360;
               if (!FTCompare._f2fc8_(width) && !FTCompare._f2fc8_(height) && !FTCompare._f2c3b_(angle_begin, angle_end))
-                prim._f27b5_(pos, width, height, angle_begin, angle_end, ReadDoubleAttribute(_f354b_, 0), ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(_f352f_, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE), _f3770_(_f3538_, _f2e83_.CAP_NONE), _f3770_(_f3539_, _f2e83_.CAP_NONE), ReadBoolAttribute(_f36ca_, true));
+                prim._f27b5_(pos, width, height, angle_begin, angle_end, ReadDoubleAttribute(_f354b_, 0), ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(TagColor, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE), _f3770_(_f3538_, _f2e83_.CAP_NONE), _f3770_(_f3539_, _f2e83_.CAP_NONE), ReadBoolAttribute(_f36ca_, true));
             }
           }
           else if (name == _f354d_) {
             if (input.HasAttributes) {
               var linewidth = ReadDoubleAttribute(_f352e_, _f252d_);
-              var color = ReadColorAttribute(_f352f_, Color.Black);
+              var color = ReadColorAttribute(TagColor, Color.Black);
               var color_fill = ReadColorAttribute(_f353d_, Color.Transparent);
-              var style = ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE);
+              var style = ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE);
               var caption1 = _f3770_(_f3538_, _f2e83_.CAP_NONE);
               var caption2 = _f3770_(_f3539_, _f2e83_.CAP_NONE);
               // The binhex form stores all x values and then all y values, each 8 bytes, so 3
@@ -797,7 +797,7 @@ namespace GalriVia
           else if (name == _f3541_) {
             if (input.HasAttributes) {
               var pos = ReadPointAttributes(_f352a_, 0, _f352b_, 0);
-              var color = ReadColorAttribute(_f352f_, Color.Black);
+              var color = ReadColorAttribute(TagColor, Color.Black);
               var text = ReadStringAttribute(_f360b_, null);
               prim._f27b6_(pos, color, text);
             }
@@ -805,7 +805,7 @@ namespace GalriVia
           else if (name == _f354f_) {
             if (input.HasAttributes) {
               var pos = ReadPointAttributes(_f352a_, 0, _f352b_, 0);
-              var color = ReadColorAttribute(_f352f_, Color.Black);
+              var color = ReadColorAttribute(TagColor, Color.Black);
               try {
                 string id = ReadStringAttribute(_f35bb_, "");
                 {
@@ -823,12 +823,12 @@ namespace GalriVia
               // getStringArray is the last argument because it reads the element content.
               // Arguments are evaluated left to right, so every attribute getter before it runs
               // first.
-              prim.AddText(pos, ReadStringAttribute(_f3551_, _f3552_), _f377e_(_f3537_, FontStyle.Regular), ReadDoubleAttribute(_f353c_, 10), _f377c_(_f3553_, FTComponent.ComponentGraphics.HorizontalAlign.Left), _f377d_(_f3554_, FTComponent.ComponentGraphics.VerticalAlign.Center), ReadDoubleAttribute(_f354b_, 0), ReadDoubleAttribute(_f3555_, 1), ReadDoubleAttribute(_f36eb_, 1), color, ReadColorAttribute(_f353d_, Color.Transparent), ReadStringArrayAttribute(_f354f_, new string[] { "" }), 0);
+              prim.AddText(pos, ReadStringAttribute(_f3551_, _f3552_), _f377e_(TagStyle, FontStyle.Regular), ReadDoubleAttribute(TagHeight, 10), _f377c_(_f3553_, FTComponent.ComponentGraphics.HorizontalAlign.Left), _f377d_(_f3554_, FTComponent.ComponentGraphics.VerticalAlign.Center), ReadDoubleAttribute(_f354b_, 0), ReadDoubleAttribute(_f3555_, 1), ReadDoubleAttribute(_f36eb_, 1), color, ReadColorAttribute(_f353d_, Color.Transparent), ReadStringArrayAttribute(_f354f_, new string[] { "" }), 0);
             }
           }
           else if (name == _f3556_) {
             if (input.HasAttributes) {
-              FTObject.MediumType tech = _f375d_(_f355d_, FTObject.MediumType.NA);
+              FTObject.MediumType tech = _f375d_(TagType, FTObject.MediumType.NA);
               PointD pos = ReadPointAttributes(_f3542_, 0, _f3543_, 0);
               double ext = ReadDoubleAttribute(_f3544_, 0);
               FTConnector con = new FTConnector(tech);
@@ -837,7 +837,7 @@ namespace GalriVia
               // The diameter attribute is doubled for the extent, so a value of 1.5 gives a 3 by 3
               // box.
               con.GraphProps.extent = new SizeD(ext * 2, ext * 2);
-              var attr_name = ReadStringAttribute(_f35b6_, null);
+              var attr_name = ReadStringAttribute(TagIdent, null);
               if (attr_name != null)
                 con._f2b08_ = attr_name;
               var attr_label = ReadStringAttribute(_f356b_, null);

@@ -70,11 +70,11 @@ namespace GalriVia
 				{
 					if(input.Name == _f35e3_) // dki
 					{
-						line.DKI.part_nr = ReadStringAttribute(_f35c7_, "");
+						line.DKI.part_nr = ReadStringAttribute(TagValue, "");
 					}
 					else if(input.Name == _f35e5_) // designation
 					{
-						line.designation = ReadStringAttribute(_f35c7_, "");						
+						line.designation = ReadStringAttribute(TagValue, "");						
 						line._f21cd_ = ReadBoolAttribute(_f36d0_, false);
 						string template_oid = ReadStringAttribute(_f35ba_, "");
 						// The designation itself is queued with a null attribute, which marks the
@@ -86,9 +86,9 @@ namespace GalriVia
 						}
 					}
 					else if(input.Name == _f35f9_) // description
-						line.DKI.description = ReadStringAttribute(_f35c7_, "");
+						line.DKI.description = ReadStringAttribute(TagValue, "");
 					else if(input.Name == _f3592_) // part-nr
-						line.DKI._f133c_ = ReadStringAttribute(_f35c7_, null);
+						line.DKI._f133c_ = ReadStringAttribute(TagValue, null);
 					else if(input.Name == _f36b0_) // Wire cross-sectional area
 					{
 						// The wire values are read only when the line already has a Wire object;
@@ -105,15 +105,15 @@ namespace GalriVia
 					else if(input.Name == _f36b4_) // Wire conductors
 					{
 						if(line.Wire != null)
-							line.Wire._f1d71_ = ReadBoolAttribute(_f35c7_, false);
+							line.Wire._f1d71_ = ReadBoolAttribute(TagValue, false);
 					}
 					else if(input.Name == _f35c5_) // attribute
 					{
 						if(input.HasAttributes)
 						{
-							string oid = ReadStringAttribute(_f35b6_, "");				
-							string name = ReadStringAttribute(_f35d5_, "");
-							string value = ReadStringAttribute(_f35c7_, "");
+							string oid = ReadStringAttribute(TagIdent, "");				
+							string name = ReadStringAttribute(TagName, "");
+							string value = ReadStringAttribute(TagValue, "");
 							string unit = ReadStringAttribute(_f360b_, "");
 							// A missing name drops the attribute silently, while an empty value is
 							// still kept.
@@ -179,9 +179,9 @@ namespace GalriVia
 					{
 						if(input.HasAttributes)
 						{
-							string oid = ReadStringAttribute(_f35b6_, "");				
-							string name = ReadStringAttribute(_f35d5_, "");
-							string value = ReadStringAttribute(_f35c7_, "");
+							string oid = ReadStringAttribute(TagIdent, "");				
+							string name = ReadStringAttribute(TagName, "");
+							string value = ReadStringAttribute(TagValue, "");
 							string unit = ReadStringAttribute(_f360b_, "");
 							bool inherited = ReadBoolAttribute(_f360d_, false);
 							if(name != null && name.Length > 0 && value != null)
@@ -295,7 +295,7 @@ namespace GalriVia
 		{
 			FTTreeNode tree = new FTTreeNode(parent);
 			if(input.HasAttributes)
-				tree.text = ReadStringAttribute(_f35d5_, "");
+				tree.text = ReadStringAttribute(TagName, "");
 			if(!input.IsEmptyElement)
 			{
 				tree.Circuits = new List<FTCircuit>(total_count);
@@ -347,7 +347,7 @@ namespace GalriVia
 						}
 						else if(input.Name == _f3678_) // info
 						{
-							tree._f110d_ = ReadStringAttribute(_f35b6_, null);						
+							tree._f110d_ = ReadStringAttribute(TagIdent, null);						
 						}
 						else if(input.Name == _f3679_) // format
 						{
@@ -384,7 +384,7 @@ namespace GalriVia
 							if(!input.IsEmptyElement)
 							{
 								has_doc_refs = true;
-								string file_name = ReadStringAttribute(_f35d5_, "");
+								string file_name = ReadStringAttribute(TagName, "");
 								try
 								{
 									// Only the file name part is kept. If Path.GetFileName throws
@@ -397,7 +397,7 @@ namespace GalriVia
 									file_name = null;
 								}
 								if(string.IsNullOrEmpty(file_name))
-									file_name = ReadStringAttribute(_f35d5_, "");
+									file_name = ReadStringAttribute(TagName, "");
 								string template = ReadStringAttribute(_f35fc_, "");
 								FTCircuit ct = _f3830_(null, base_dir, sym_lib_graphics);
 								if(ct != null)
@@ -421,7 +421,7 @@ namespace GalriVia
 								}
 							}
 						}
-						else if(input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f35fa_) // FTNode
+						else if(input.Name == TagSection && ReadStringAttribute(TagType, "") == _f35fa_) // FTNode
 						{
 							bool abortNFTnode = false;
 							// In restricted mode, each top-level child node is either read or
@@ -431,7 +431,7 @@ namespace GalriVia
 							// for names shorter than two characters.
 							if(restricted && parent == null)
 							{
-								string tnName = ReadStringAttribute(_f35d5_, "");
+								string tnName = ReadStringAttribute(TagName, "");
 								int hash = 0;
 								if(tnName.Length < 2 || !int.TryParse(tnName.Substring(0,2), out hash))
 								{
@@ -558,7 +558,7 @@ namespace GalriVia
 							{
 								if(input.NodeType == XmlNodeType.Element)
 								{
-									if(input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f35fa_) // FTNode
+									if(input.Name == TagSection && ReadStringAttribute(TagType, "") == _f35fa_) // FTNode
 									{							
 										// The node count stored in the file replaces the default
 										// of 100 as the basis for the progress percentage.
@@ -588,15 +588,15 @@ namespace GalriVia
 							{
 								if(ct.PartsListSettings._f209e_ != null)
 								{
-									ct.PartsListSettings._f209d_ = new List<long>();
+									ct.PartsListSettings.SelectedCircuitIds = new List<long>();
 									foreach(FTCircuit ct_in_prj in project._f3290_)
 									{
 										try
 										{
 											if(ct.PartsListSettings._f209e_.Contains(project._f3290_._f3279_(ct_in_prj)))
-												ct.PartsListSettings._f209d_.Add(ct_in_prj.ID);
+												ct.PartsListSettings.SelectedCircuitIds.Add(ct_in_prj.ID);
 											else if(ct.PartsListSettings._f209e_.Contains(project._f3290_._f327a_(ct_in_prj)))
-												ct.PartsListSettings._f209d_.Add(ct_in_prj.ID);
+												ct.PartsListSettings.SelectedCircuitIds.Add(ct_in_prj.ID);
 										}
 										catch {}
 									}
@@ -743,7 +743,7 @@ namespace GalriVia
 							{
 								if(input.NodeType == XmlNodeType.Element)
 								{
-									if(input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f35b5_) // FTDiagram
+									if(input.Name == TagSection && ReadStringAttribute(TagType, "") == _f35b5_) // FTDiagram
 									{
 										_f3705_ = ReadIntAttribute(_f3569_, 0) == SharedResources._f2562_;
 										if(clipboard_data.Contains(_f3574_)) // Contains FTNodeDoc
@@ -812,7 +812,7 @@ namespace GalriVia
 							{
 								if(input.NodeType == XmlNodeType.Element)
 								{
-									if(input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f35b5_) // FTDiagram
+									if(input.Name == TagSection && ReadStringAttribute(TagType, "") == _f35b5_) // FTDiagram
 									{
 										if(clipboard_data.Contains(_f3574_)) // Contains FTNodeDoc
                                         {
@@ -936,17 +936,17 @@ namespace GalriVia
 						_f3754_(_f3557_);
 						_f3744_(_f35b7_, comp.ID);
 						if(graphic_template._f2a0d_)
-							_f3751_(_f355d_, "solenoid-coil");
+							WriteStringAttribute(TagType, "solenoid-coil");
 						else if(!string.IsNullOrEmpty(graphic_template._fe85_))
-							_f3751_(_f355d_, graphic_template._fe85_);
+							WriteStringAttribute(TagType, graphic_template._fe85_);
 						else
-							_f3751_(_f355d_, "_unknown");
+							WriteStringAttribute(TagType, "_unknown");
 						if(!String.IsNullOrEmpty(comp.designation))
-							_f3751_(_f35e5_, _f202b_(comp.designation));
+							WriteStringAttribute(_f35e5_, _f202b_(comp.designation));
 						else
-							_f3751_(_f35e5_, "");
+							WriteStringAttribute(_f35e5_, "");
 						if(comp._f2a0e_)
-							_f372a_(_f35f3_, comp._f2a0e_);
+							WriteBoolAttribute(_f35f3_, comp._f2a0e_);
 						foreach(FTConnector con in comp)
 						{
 							if(con._f2b00_ != null)
@@ -956,7 +956,7 @@ namespace GalriVia
 								if(!con._f2b00_._f2ae9_ || con._f2b00_._f8e1_ == "rotational-drive")
 								{
 									if(!string.IsNullOrEmpty(con._f2b00_._f8e1_))
-										_f3751_(_f355d_, con._f2b00_._f8e1_);
+										WriteStringAttribute(TagType, con._f2b00_._f8e1_);
 									if(!String.IsNullOrEmpty(con.designation))
 									{
 										string designation = _f202b_(con.designation);
@@ -966,10 +966,10 @@ namespace GalriVia
 										if(con.component != null && con.component.AutoDesignation._f2a67_
 											&& !String.IsNullOrEmpty(con.component.designation))
 											designation = _f202b_(con.component.designation) + designation;
-										_f3751_(_f35e5_, designation);
+										WriteStringAttribute(_f35e5_, designation);
 									}
 									else
-										_f3751_(_f35e5_, "");
+										WriteStringAttribute(_f35e5_, "");
 								}
 								output.WriteEndElement();
 							}
@@ -1001,30 +1001,30 @@ namespace GalriVia
 			}
 			double con_w_2 = con.GraphProps.extent.Width/2e0;            
 			_f3754_(_f3556_);
-			_f374c_(_f355d_, con._f1d51_);
+			_f374c_(TagType, con._f1d51_);
 			if(_f2532_ == "Symbol Editor" && con._f2b00_ != null && !String.IsNullOrEmpty(con._f2b00_._f8e1_))
-				_f3751_(_f35dc_, con._f2b00_._f8e1_);
+				WriteStringAttribute(_f35dc_, con._f2b00_._f8e1_);
 			if(id > 0)
 			{
-				_f372d_(_f35b6_, id);
+				WriteIntAttribute(TagIdent, id);
 				if(save_selection_flag)
 					_f3744_(_f35b7_, con.ID);
 			}
 			if(con.label != null)
-				_f3751_(_f356b_, con.label);
+				WriteStringAttribute(_f356b_, con.label);
 			if(con.designation != null)
-				_f3751_(_f35e5_, con.designation);
-			_f3729_(_f3542_,         con.GraphProps._f2af3_.X);
-			_f3729_(_f3543_,         con.GraphProps._f2af3_.Y);
-			_f3729_(_f3544_,           con_w_2);
+				WriteStringAttribute(_f35e5_, con.designation);
+			WriteDoubleAttribute(_f3542_,         con.GraphProps._f2af3_.X);
+			WriteDoubleAttribute(_f3543_,         con.GraphProps._f2af3_.Y);
+			WriteDoubleAttribute(_f3544_,           con_w_2);
 			
 			if(con._f1d51_ == FTObject.MediumType.Pneumatic && con._f2b05_)
-				_f372a_(_f36d9_, false);
+				WriteBoolAttribute(_f36d9_, false);
 
 			if(!con.GraphProps.visible)
-				_f372a_(_f3616_, false);
+				WriteBoolAttribute(_f3616_, false);
 			if(save_selection_flag && con.GraphProps.state == FTConnector._c145_.State.Selected)
-				_f372a_(_f3617_, true);
+				WriteBoolAttribute(_f3617_, true);
 			if(con._f2b02_ != null)
 				output.WriteAttributeString(_f35ba_, "O" + con._f2b02_.ID.ToString());
 			output.WriteEndElement();

@@ -50,7 +50,7 @@ namespace GalriVia
                     string active_value = null;
                     string switch_sound = null;
                     output.WriteStartElement(_f35c0_);
-                    output.WriteAttributeString(_f35b6_, name);
+                    output.WriteAttributeString(TagIdent, name);
                     if (_f13b1_ != null && _f13b1_.Length > 0)
                         output.WriteAttributeString(_f35d0_, _f13b1_);
                     if (_f1233_ != null && _f1233_.Length > 0)
@@ -104,7 +104,7 @@ namespace GalriVia
                                 for (int i = 0; i < g.Values.Count; i++)
                                 {
                                     output.WriteStartElement(_f3556_);
-                                    output.WriteAttributeString(_f35b6_, (string)g.Values[i]);
+                                    output.WriteAttributeString(TagIdent, (string)g.Values[i]);
                                     output.WriteAttributeString(_f35d0_, string.Format("{0:D}", i + 1));
                                     output.WriteAttributeString(_f35db_, "-1");
                                     output.WriteAttributeString("compat-outputs", "-1");
@@ -116,7 +116,7 @@ namespace GalriVia
                                 for (int i = 0; i < g.Values.Count; i++)
                                 {
                                     output.WriteStartElement(_f3556_);
-                                    output.WriteAttributeString(_f35b6_, (string)g.Values[i]);
+                                    output.WriteAttributeString(TagIdent, (string)g.Values[i]);
                                     output.WriteAttributeString(_f35d0_, string.Format("{0:D}", i + 1));
                                     output.WriteAttributeString(_f35db_, string.Format("{0:D}-label", _f1996_("label_type")));
                                     // The number of label_comp entries gives the length of the
@@ -156,27 +156,27 @@ namespace GalriVia
                                 // afterwards does not change the element already started.
                                 output.WriteStartElement(var_type);
                                 if (mo_name == null) var_type = "VAR";
-                                if (mo_name != null) output.WriteAttributeString(_f35b6_, mo_name);
-                                output.WriteAttributeString(_f35d5_, g.name);
+                                if (mo_name != null) output.WriteAttributeString(TagIdent, mo_name);
+                                output.WriteAttributeString(TagName, g.name);
                                 switch (g.type)
                                 {
                                     case KnowledgeBase.KbObject.KbSlot.SlotType.INT:
-                                        output.WriteAttributeString(_f355d_, "Integer");
-                                        output.WriteAttributeString(_f35c7_, g.IntValue.ToString());
+                                        output.WriteAttributeString(TagType, "Integer");
+                                        output.WriteAttributeString(TagValue, g.IntValue.ToString());
                                         break;
                                     case KnowledgeBase.KbObject.KbSlot.SlotType.FLOAT:
-                                        output.WriteAttributeString(_f355d_, "Real");
-                                        output.WriteAttributeString(_f35c7_, string.Format(nfi, "{0:G}", g.FloatValue));
+                                        output.WriteAttributeString(TagType, "Real");
+                                        output.WriteAttributeString(TagValue, string.Format(nfi, "{0:G}", g.FloatValue));
                                         foreach (KnowledgeBase.KbObject.KbSlot h in _f3907_)
                                             if (h.name == g.name + "_MIN") { output.WriteAttributeString(_f35ca_, string.Format(nfi, "{0:G}", h.FloatValue)); break; }
                                         foreach (KnowledgeBase.KbObject.KbSlot h in _f3907_)
                                             if (h.name == g.name + "_MAX") { output.WriteAttributeString(_f35cb_, string.Format(nfi, "{0:G}", h.FloatValue)); break; }
                                         break;
                                     case KnowledgeBase.KbObject.KbSlot.SlotType.BOOLEAN:
-                                        output.WriteAttributeString(_f355d_, "Boolean");
+                                        output.WriteAttributeString(TagType, "Boolean");
                                         // bool.ToString() writes "True" or "False", with a capital
                                         // letter.
-                                        output.WriteAttributeString(_f35c7_, g.BoolValue.ToString());
+                                        output.WriteAttributeString(TagValue, g.BoolValue.ToString());
                                         if (g.name == "touch_switch")
                                             has_switch_false = g.BoolValue;
                                         break;
@@ -275,8 +275,8 @@ namespace GalriVia
                                                 break;
                                             }
                                         }
-                                        output.WriteAttributeString(_f355d_, multistate ? "Mode" : "String");
-                                        output.WriteAttributeString(_f35c7_, sb.ToString());
+                                        output.WriteAttributeString(TagType, multistate ? "Mode" : "String");
+                                        output.WriteAttributeString(TagValue, sb.ToString());
                                         if (valueclass != null) output.WriteAttributeString(_f35da_, valueclass);
                                         if (multistate)
                                         {
@@ -289,7 +289,7 @@ namespace GalriVia
                                             output.WriteAttributeString("sim-var", false.ToString());
                                         break;
                                     case KnowledgeBase.KbObject.KbSlot.SlotType.SYMBOL:
-                                        output.WriteAttributeString(_f355d_, "Symbol");
+                                        output.WriteAttributeString(TagType, "Symbol");
                                         StringBuilder symbols = new StringBuilder(g.Values.Count * 20);
                                         for (int i = 0; i < g.Values.Count; i++)
                                         {
@@ -297,7 +297,7 @@ namespace GalriVia
                                             if (i < g.Values.Count - 1)
                                                 symbols.Append(",");
                                         }
-                                        output.WriteAttributeString(_f35c7_, symbols.ToString());
+                                        output.WriteAttributeString(TagValue, symbols.ToString());
                                         break;
                                 }
                                 output.WriteEndElement();
@@ -307,24 +307,24 @@ namespace GalriVia
                                     foreach (KnowledgeBase.KbObject.KbSlot.KbField h in g.Fields)
                                     {
                                         output.WriteStartElement("facet"); // facet
-                                        output.WriteAttributeString(_f35d5_, h.name);
+                                        output.WriteAttributeString(TagName, h.name);
                                         output.WriteAttributeString("slot", g.name);
                                         switch (h.type)
                                         {
                                             case KnowledgeBase.KbObject.KbSlot.SlotType.INT:
-                                                output.WriteAttributeString(_f355d_, "Integer");
-                                                output.WriteAttributeString(_f35c7_, h.IntValue.ToString());
+                                                output.WriteAttributeString(TagType, "Integer");
+                                                output.WriteAttributeString(TagValue, h.IntValue.ToString());
                                                 break;
                                             case KnowledgeBase.KbObject.KbSlot.SlotType.FLOAT:
-                                                output.WriteAttributeString(_f355d_, "Real");
-                                                output.WriteAttributeString(_f35c7_, string.Format(nfi, "{0:G}", h.FloatValue));
+                                                output.WriteAttributeString(TagType, "Real");
+                                                output.WriteAttributeString(TagValue, string.Format(nfi, "{0:G}", h.FloatValue));
                                                 break;
                                             case KnowledgeBase.KbObject.KbSlot.SlotType.BOOLEAN:
-                                                output.WriteAttributeString(_f355d_, "Boolean");
-                                                output.WriteAttributeString(_f35c7_, h.BoolValue.ToString());
+                                                output.WriteAttributeString(TagType, "Boolean");
+                                                output.WriteAttributeString(TagValue, h.BoolValue.ToString());
                                                 break;
                                             case KnowledgeBase.KbObject.KbSlot.SlotType.STRING:
-                                                output.WriteAttributeString(_f355d_, "String");
+                                                output.WriteAttributeString(TagType, "String");
                                                 StringBuilder sb = new StringBuilder(h.Values.Count * 20);
                                                 for (int i = 0; i < h.Values.Count; i++)
                                                 {
@@ -332,13 +332,13 @@ namespace GalriVia
                                                     if (i < h.Values.Count - 1)
                                                         sb.Append(",");
                                                 }
-                                                output.WriteAttributeString(_f35c7_, sb.ToString());
+                                                output.WriteAttributeString(TagValue, sb.ToString());
                                                 // valueclass belongs to the parent variable, so a
                                                 // STRING facet repeats the parent's value class.
                                                 if (valueclass != null) output.WriteAttributeString(_f35da_, valueclass);
                                                 break;
                                             case KnowledgeBase.KbObject.KbSlot.SlotType.SYMBOL:
-                                                output.WriteAttributeString(_f355d_, "Symbol");
+                                                output.WriteAttributeString(TagType, "Symbol");
                                                 StringBuilder facet_symbols = new StringBuilder(h.Values.Count * 20);
                                                 for (int i = 0; i < h.Values.Count; i++)
                                                 {
@@ -346,7 +346,7 @@ namespace GalriVia
                                                     if (i < h.Values.Count - 1)
                                                         facet_symbols.Append(",");
                                                 }
-                                                output.WriteAttributeString(_f35c7_, facet_symbols.ToString());
+                                                output.WriteAttributeString(TagValue, facet_symbols.ToString());
                                                 break;
                                         }
                                         output.WriteEndElement();
@@ -364,7 +364,7 @@ namespace GalriVia
                         if (user_switch)
                         {
                             output.WriteStartElement("eventhandler"); // eventhandler
-                            output.WriteAttributeString(_f355d_, "MouseDown");
+                            output.WriteAttributeString(TagType, "MouseDown");
                             output.WriteStartElement("if");
                             output.WriteStartElement("equal");
                             output.WriteAttributeString("var", user_switch_var_name);
@@ -438,7 +438,7 @@ namespace GalriVia
                             if (has_switch_false)
                             {
                                 output.WriteStartElement("eventhandler"); // eventhandler
-                                output.WriteAttributeString(_f355d_, "MouseUp");
+                                output.WriteAttributeString(TagType, "MouseUp");
                                 output.WriteStartElement("if");
                                 output.WriteStartElement("equal");
                                 output.WriteAttributeString("var", user_switch_var_name);
@@ -483,7 +483,7 @@ namespace GalriVia
                         if (user_switch_var_name == "mode")
                         {
                             output.WriteStartElement("eventhandler"); // eventhandler
-                            output.WriteAttributeString(_f355d_, "ValueChanged");
+                            output.WriteAttributeString(TagType, "ValueChanged");
 
                             output.WriteStartElement("if");
 

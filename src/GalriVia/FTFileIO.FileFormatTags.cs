@@ -19,68 +19,68 @@ namespace GalriVia
 	public partial class FTFileIO
 	{
 		private string _f36ff_ { get { return _f35b5_; } }
-		public static string _f36c1_ { get { return _f34f7_[458]; } }
-		public static string _f36c2_ { get { return _f34f7_[459]; } }
-		public static string _f36c3_ { get { return _f34f7_[460]; } }
-		public static string _f36c4_ { get { return _f34f7_[461]; } }
-		public static string _f36c5_ { get { return _f34f7_[462]; } }
-		public static string _f36c6_ { get { return _f34f7_[463]; } }
-		public static string _f36c7_ { get { return _f34f7_[464]; } }
-		public static string _f36c8_ { get { return _f34f7_[465]; } }
-		public static string _f36c9_ { get { return _f34f7_[466]; } }
-		public static string _f36ca_ { get { return _f34f7_[467]; } }
-		public static string _f36cb_ { get { return _f34f7_[468]; } }
-		public static string _f36cc_ { get { return _f34f7_[469]; } }
-		public static string _f36cd_ { get { return _f34f7_[470]; } }
-		public static string _f36ce_ { get { return _f34f7_[471]; } }
-		public static string _f36cf_ { get { return _f34f7_[472]; } }
-		public static string _f36d0_ { get { return _f34f7_[473]; } }
-		public static string _f36d1_ { get { return _f34f7_[474]; } }
-		public static string _f36d2_ { get { return _f34f7_[475]; } }
-		public static string _f36d3_ { get { return _f34f7_[476]; } }
-		public static string _f36d4_ { get { return _f34f7_[477]; } }
-		public static string _f36d5_ { get { return _f34f7_[478]; } }
-		public static string _f36d6_ { get { return _f34f7_[479]; } }
-		public static string _f36d7_ { get { return _f34f7_[480]; } }
-		public static string _f36d8_ { get { return _f34f7_[481]; } }
-		public static string _f36d9_ { get { return _f34f7_[482]; } }
-		public static string _f36da_ { get { return _f34f7_[483]; } }
-		public static string _f36db_ { get { return _f34f7_[484]; } }
-		public static string _f36dc_ { get { return _f34f7_[485]; } }
-		public static string _f36dd_ { get { return _f34f7_[486]; } }
-		public static string _f36de_ { get { return _f34f7_[487]; } }
-		public static string _f36df_ { get { return _f34f7_[488]; } }
-		public static string _f36e0_ { get { return _f34f7_[489]; } }
-		public static string _f36e1_ { get { return _f34f7_[490]; } }
-		public static string _f36e2_ { get { return _f34f7_[491]; } }
-		public static string _f36e3_ { get { return _f34f7_[492]; } }
-		public static string _f36e4_ { get { return _f34f7_[493]; } }
-		public static string _f36e5_ { get { return _f34f7_[494]; } }
-		public static string _f36e6_ { get { return _f34f7_[495]; } }
-		public static string _f36e7_ { get { return _f34f7_[496]; } }
-		public static string _f36e8_ { get { return _f34f7_[497]; } }
-		public static string _f36e9_ { get { return _f34f7_[498]; } }
-		public static string _f36ea_ { get { return _f34f7_[499]; } }
-		public static string _f36eb_ { get { return _f34f7_[500]; } }
-		public static string _f36ec_ { get { return _f34f7_[501]; } }
-		public static string _f36ed_ { get { return _f34f7_[502]; } }
-		public static string _f36ee_ { get { return _f34f7_[503]; } }
-		public static string _f36ef_ { get { return _f34f7_[504]; } }
-		public static string _f36f0_ { get { return _f34f7_[505]; } }
-		public static string _f36f1_ { get { return _f34f7_[506]; } }
-		public static string _f36f2_ { get { return _f34f7_[507]; } }
-		public static string _f36f3_ { get { return _f34f7_[508]; } }
-		public static string _f36f4_ { get { return _f34f7_[509]; } }
-		public static string _f36f5_ { get { return _f34f7_[510]; } }
-		public static string _f36f6_ { get { return _f34f7_[511]; } }
-		public static string _f36f7_ { get { return _f34f7_[512]; } }
-		public static string _f36f8_ { get { return _f34f7_[513]; } }
-		public static string _f36f9_ { get { return _f34f7_[514]; } }
-		public static string _f36fa_ { get { return _f34f7_[515]; } }
-		public static string _f36fb_ { get { return _f34f7_[516]; } }
-		public static string _f36fc_ { get { return _f34f7_[517]; } }
-		public static string _f36fd_ { get { return _f34f7_[518]; } }
-		public static string _f36fe_ { get { return _f34f7_[519]; } }
+		public static string _f36c1_ { get { return TagNames[458]; } }
+		public static string _f36c2_ { get { return TagNames[459]; } }
+		public static string _f36c3_ { get { return TagNames[460]; } }
+		public static string _f36c4_ { get { return TagNames[461]; } }
+		public static string _f36c5_ { get { return TagNames[462]; } }
+		public static string _f36c6_ { get { return TagNames[463]; } }
+		public static string _f36c7_ { get { return TagNames[464]; } }
+		public static string _f36c8_ { get { return TagNames[465]; } }
+		public static string _f36c9_ { get { return TagNames[466]; } }
+		public static string _f36ca_ { get { return TagNames[467]; } }
+		public static string _f36cb_ { get { return TagNames[468]; } }
+		public static string _f36cc_ { get { return TagNames[469]; } }
+		public static string _f36cd_ { get { return TagNames[470]; } }
+		public static string _f36ce_ { get { return TagNames[471]; } }
+		public static string _f36cf_ { get { return TagNames[472]; } }
+		public static string _f36d0_ { get { return TagNames[473]; } }
+		public static string _f36d1_ { get { return TagNames[474]; } }
+		public static string _f36d2_ { get { return TagNames[475]; } }
+		public static string _f36d3_ { get { return TagNames[476]; } }
+		public static string _f36d4_ { get { return TagNames[477]; } }
+		public static string _f36d5_ { get { return TagNames[478]; } }
+		public static string _f36d6_ { get { return TagNames[479]; } }
+		public static string _f36d7_ { get { return TagNames[480]; } }
+		public static string _f36d8_ { get { return TagNames[481]; } }
+		public static string _f36d9_ { get { return TagNames[482]; } }
+		public static string _f36da_ { get { return TagNames[483]; } }
+		public static string _f36db_ { get { return TagNames[484]; } }
+		public static string _f36dc_ { get { return TagNames[485]; } }
+		public static string _f36dd_ { get { return TagNames[486]; } }
+		public static string _f36de_ { get { return TagNames[487]; } }
+		public static string _f36df_ { get { return TagNames[488]; } }
+		public static string _f36e0_ { get { return TagNames[489]; } }
+		public static string _f36e1_ { get { return TagNames[490]; } }
+		public static string _f36e2_ { get { return TagNames[491]; } }
+		public static string _f36e3_ { get { return TagNames[492]; } }
+		public static string _f36e4_ { get { return TagNames[493]; } }
+		public static string _f36e5_ { get { return TagNames[494]; } }
+		public static string _f36e6_ { get { return TagNames[495]; } }
+		public static string _f36e7_ { get { return TagNames[496]; } }
+		public static string _f36e8_ { get { return TagNames[497]; } }
+		public static string _f36e9_ { get { return TagNames[498]; } }
+		public static string _f36ea_ { get { return TagNames[499]; } }
+		public static string _f36eb_ { get { return TagNames[500]; } }
+		public static string _f36ec_ { get { return TagNames[501]; } }
+		public static string _f36ed_ { get { return TagNames[502]; } }
+		public static string _f36ee_ { get { return TagNames[503]; } }
+		public static string _f36ef_ { get { return TagNames[504]; } }
+		public static string _f36f0_ { get { return TagNames[505]; } }
+		public static string _f36f1_ { get { return TagNames[506]; } }
+		public static string _f36f2_ { get { return TagNames[507]; } }
+		public static string _f36f3_ { get { return TagNames[508]; } }
+		public static string _f36f4_ { get { return TagNames[509]; } }
+		public static string _f36f5_ { get { return TagNames[510]; } }
+		public static string _f36f6_ { get { return TagNames[511]; } }
+		public static string _f36f7_ { get { return TagNames[512]; } }
+		public static string _f36f8_ { get { return TagNames[513]; } }
+		public static string _f36f9_ { get { return TagNames[514]; } }
+		public static string _f36fa_ { get { return TagNames[515]; } }
+		public static string _f36fb_ { get { return TagNames[516]; } }
+		public static string _f36fc_ { get { return TagNames[517]; } }
+		public static string _f36fd_ { get { return TagNames[518]; } }
+		public static string _f36fe_ { get { return TagNames[519]; } }
 		private static string _f202b_(string label) { if (SharedResources._f252e_) return label.ToUpper(); return label; }
 		private static string _f13d0_(GalriVia.FTFileIO xml, string file_name) { return null; }
 		public AskForPasswordDelegate _f370d_ = _f13d0_;
@@ -571,7 +571,7 @@ namespace GalriVia
 			return false;
 		}
 
-		private bool _f3729_(string internal_name, double value)
+		private bool WriteDoubleAttribute(string internal_name, double value)
 		{
 			try
 			{
@@ -587,7 +587,7 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f372a_(string internal_name, bool value)
+		private bool WriteBoolAttribute(string internal_name, bool value)
 		{
 			try
 			{
@@ -636,7 +636,7 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f372d_(string internal_name, int value)
+		private bool WriteIntAttribute(string internal_name, int value)
 		{
 			try
 			{
@@ -664,7 +664,7 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f372f_(string internal_name, Color col)
+		private bool WriteColorAttribute(string internal_name, Color col)
 		{
 			return _f372e_(internal_name, col.ToArgb(), 8);
 		}
@@ -1106,7 +1106,7 @@ namespace GalriVia
 				else if (value == FTComponent.ComponentGraphics.HorizontalAlign.Center)
 					output.WriteAttributeString(internal_name, _f350b_);
 				else if (value == FTComponent.ComponentGraphics.HorizontalAlign.Right)
-					output.WriteAttributeString(internal_name, _f350c_);
+					output.WriteAttributeString(internal_name, TagRight);
 			}
 			catch
 			{
@@ -1127,7 +1127,7 @@ namespace GalriVia
 				else if (value == FTComponent.ComponentGraphics.VerticalAlign.Baseline)
 					output.WriteAttributeString(internal_name, _f350e_);
 				else if (value == FTComponent.ComponentGraphics.VerticalAlign.Bottom)
-					output.WriteAttributeString(internal_name, _f350f_);
+					output.WriteAttributeString(internal_name, TagBottom);
 			}
 			catch
 			{
@@ -1233,7 +1233,7 @@ namespace GalriVia
 					int rnd = (SharedResources._f12b9_ != null && SharedResources._f12b9_.Length > 0) ? SharedResources._f12b9_.GetHashCode() : filename.GetHashCode();
 					rnd = rnd ^ int.MaxValue;
 
-					_f3751_(_f3580_, string.Format("{0:X8}{1:X16}", rnd, lo));
+					WriteStringAttribute(_f3580_, string.Format("{0:X8}{1:X16}", rnd, lo));
 				}
 			}
 			catch
@@ -1260,7 +1260,7 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f3751_(string internal_name, string value)
+		private bool WriteStringAttribute(string internal_name, string value)
 		{
 			try
 			{

@@ -42,11 +42,11 @@ namespace GalriVia
             {
               // The outer loop stops at the first end element after the root element, so only
               // direct children of the root are visited as sections.
-              while (input.Read()) if (input.NodeType == XmlNodeType.Element) if (input.Name == _f3581_)    // 'section': contains data
+              while (input.Read()) if (input.NodeType == XmlNodeType.Element) if (input.Name == TagSection)    // 'section': contains data
                   {
                     // A missing type attribute yields an empty string, which matches no branch and
                     // sends the section to the skip call.
-                    string att_val = ReadStringAttribute(_f355d_, "");   // type = "enumerations" or "grafcet-conditions"
+                    string att_val = ReadStringAttribute(TagType, "");   // type = "enumerations" or "grafcet-conditions"
 
                     if (att_val == "enumerations")
                     {
@@ -195,11 +195,11 @@ namespace GalriVia
             while (input.Read()) if (input.NodeType == XmlNodeType.Element && input.Name == _f357a_)   // 'xdki'
               {
                 while (input.Read()) if (input.NodeType == XmlNodeType.Element)
-                    if (input.Name == _f3581_)    // 'section': contains data
+                    if (input.Name == TagSection)    // 'section': contains data
                     {
                       // Only a circuits section is read here. Enumerations and object names are
                       // taken from the static tables filled by the last file import.
-                      string att_val = ReadStringAttribute(_f355d_, "");   // type = "circuits"
+                      string att_val = ReadStringAttribute(TagType, "");   // type = "circuits"
 
                       if (att_val == _f35bf_)    // "circuits"
                       {
@@ -347,7 +347,7 @@ namespace GalriVia
     /// Attribute names are looked up by their position in this array, so new names may only be
     /// appended. Inserting or reordering entries shifts every index after them.
     /// </summary>
-    public static string[] _f34f7_ = new string[]{
+    public static string[] TagNames = new string[]{
                 "prog-strings","dki-lang-strings","sym-strings","fs-sym-strings","lang-ids",
                 "true","false","solid","dot","dash","dashdot",
                 "regular","bold","italic","strikeout","underline",
@@ -639,12 +639,12 @@ namespace GalriVia
     /// <summary>
     /// Product Catalogue Data
     /// </summary>
-    public class _c1f0_
+    public class CatalogFile
     {
       public string file_name;
       public List<CatalogArticle> list;
 
-      public _c1f0_(string file, List<CatalogArticle> l) { file_name = file; list = l; }
+      public CatalogFile(string file, List<CatalogArticle> l) { file_name = file; list = l; }
 
       /// <summary>
       /// A catalogue without a file name is shown under the translated product-catalogue label.

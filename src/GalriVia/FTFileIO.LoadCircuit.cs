@@ -100,7 +100,7 @@ namespace GalriVia
             bool pseudo_input_output_available = false;
             // Layer slots are indexed straight from the file's layer names. An index outside
             // 0..255 is ignored when layers are read.
-            FTCircuit._cf0_[] layers = new FTCircuit._cf0_[256];
+            FTCircuit.DrawingLayer[] layers = new FTCircuit.DrawingLayer[256];
             _c122_ limit_symbol_data = new _c122_();
 
             // file_length holds the trailing 8-byte value of the file. It stays 0 when the file
@@ -179,7 +179,7 @@ namespace GalriVia
                                 if (application_name == _f2532_ && SharedResources._f2560_ == file_length) file_length = -file_length;
                             }
 
-                            if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f36d3_ && !input.IsEmptyElement)
+                            if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f36d3_ && !input.IsEmptyElement)
                             {
                                 // ReadOuterXml moves the reader past the element. If that lands on
                                 // another element, the same iteration tests it against the
@@ -190,13 +190,13 @@ namespace GalriVia
 
                             // The "list-definition" section is stored in the same field as the
                             // previous branch, so if both appear, the later one in the file wins.
-                            if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == "list-definition" && !input.IsEmptyElement)
+                            if (input.Name == TagSection && ReadStringAttribute(TagType, "") == "list-definition" && !input.IsEmptyElement)
                             {
                                 limit_symbol_data._f25d9_ = input.ReadOuterXml();
                                 if (input.NodeType != XmlNodeType.Element) { continue; }
                             }
 
-                            if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3606_)
+                            if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f3606_)
                             {
                                 // Seeing this section counts as content, even when no components
                                 // or graphics follow. This stops the early null return after
@@ -204,7 +204,7 @@ namespace GalriVia
                                 pseudo_input_output_available = true;
                                 if (input.HasAttributes)
                                 {
-                                    description = ReadStringAttribute(_f35d5_, description);
+                                    description = ReadStringAttribute(TagName, description);
                                     title = ReadStringAttribute(_f3660_, title);
                                     extra_text_1 = ReadStringAttribute(_f35b9_, extra_text_1);
                                     extra_text_2 = ReadStringAttribute(_f35c1_, extra_text_2);
@@ -240,7 +240,7 @@ namespace GalriVia
                                             else if (input.Name == _f366b_)
                                             {
                                                 source_size._f1407_ = ReadDoubleAttribute(_f353b_, source_size._f1407_);
-                                                source_size._f25ff_ = ReadDoubleAttribute(_f353c_, source_size._f25ff_);
+                                                source_size._f25ff_ = ReadDoubleAttribute(TagHeight, source_size._f25ff_);
                                                 source_size._f2600_ = ReadBoolAttribute(_f366f_, source_size._f2600_);
                                                 source_size.unit = _f3765_(_f366c_, source_size.unit);
                                                 source_size._f2601_ = ReadBoolAttribute(_f3670_, source_size._f2601_);
@@ -249,8 +249,8 @@ namespace GalriVia
                                             {
                                                 draw_limit_temp.left = ReadDoubleAttribute(_f350a_, draw_limit_temp.left);
                                                 draw_limit_temp.top = ReadDoubleAttribute(_f350d_, draw_limit_temp.top);
-                                                draw_limit_temp.right = ReadDoubleAttribute(_f350c_, draw_limit_temp.right);
-                                                draw_limit_temp.bottom = ReadDoubleAttribute(_f350f_, draw_limit_temp.bottom);
+                                                draw_limit_temp.right = ReadDoubleAttribute(TagRight, draw_limit_temp.right);
+                                                draw_limit_temp.bottom = ReadDoubleAttribute(TagBottom, draw_limit_temp.bottom);
                                                 draw_limit_temp.unit = _f3765_(_f366c_, draw_limit_temp.unit);
                                             }
                                             else if (input.Name == _f3693_)
@@ -266,11 +266,11 @@ namespace GalriVia
                                             }
                                             else if (input.Name == _f3677_)
                                             {
-                                                library_name_a = ReadStringAttribute(_f35b6_, null);
+                                                library_name_a = ReadStringAttribute(TagIdent, null);
                                             }
                                             else if (input.Name == _f3678_)
                                             {
-                                                library_name_b = ReadStringAttribute(_f35b6_, null);
+                                                library_name_b = ReadStringAttribute(TagIdent, null);
                                             }
                                             else if (input.Name == _f3679_)
                                             {
@@ -344,11 +344,11 @@ namespace GalriVia
                                                         {
                                                             if (input.Name == _f3605_)
                                                             {
-                                                                page_division._f25c7_ = ReadStringArrayAttribute(_f35c7_, page_division._f25c7_);
+                                                                page_division._f25c7_ = ReadStringArrayAttribute(TagValue, page_division._f25c7_);
                                                             }
                                                             else if (input.Name == _f3603_)
                                                             {
-                                                                page_division._f25c9_ = ReadStringArrayAttribute(_f35c7_, page_division._f25c9_);
+                                                                page_division._f25c9_ = ReadStringArrayAttribute(TagValue, page_division._f25c9_);
                                                             }
                                                             else
                                                             {
@@ -372,17 +372,17 @@ namespace GalriVia
                                         }
                                     }
                             }
-                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f362c_)
+                            else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f362c_)
                             {
                                 // Parts-list settings replace the default only when the section is
                                 // present; otherwise the circuit keeps its own defaults.
                                 temp_parts_list_config = _f380c_();
                             }
-                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3831_)
+                            else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f3831_)
                             {
                                 mapping_data = _f381d_();
                             }
-                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3663_)
+                            else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f3663_)
                             {
                                 if (!input.IsEmptyElement) while (input.Read())
                                     {
@@ -394,7 +394,7 @@ namespace GalriVia
                                                 // Resources without a name or without data are
                                                 // skipped, so later references to that key find no
                                                 // temp file.
-                                                string file_key = ReadStringAttribute(_f35b6_, "");
+                                                string file_key = ReadStringAttribute(TagIdent, "");
                                                 if (file_key.Length <= 0) { continue; }
                                                 byte[] resource_bytes = _f3781_();
                                                 if (resource_bytes == null || resource_bytes.Length <= 0) { continue; }
@@ -429,7 +429,7 @@ namespace GalriVia
                                         }
                                     }
                             }
-                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3574_)
+                            else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f3574_)
                             {
                                 if (!input.IsEmptyElement) while (input.Read())
                                     {
@@ -443,7 +443,7 @@ namespace GalriVia
                                                     // and also kept in file order. The first one in
                                                     // order becomes the fallback symbol when the file
                                                     // has no components.
-                                                    string name_g = ReadStringAttribute(_f35b6_, "");
+                                                    string name_g = ReadStringAttribute(TagIdent, "");
                                                     if (name_g != null && name_g.Length > 0)
                                                     {
                                                         FTComponent.ComponentGraphics g = _f379a_(connector_result_list, resource_files, table_of_connection);
@@ -472,7 +472,7 @@ namespace GalriVia
                                         }
                                     }
                             }
-                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f36e5_)
+                            else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f36e5_)
                             {
                                 if (!input.IsEmptyElement) while (input.Read())
                                     {
@@ -482,7 +482,7 @@ namespace GalriVia
                                             {
                                                 if (!input.IsEmptyElement)
                                                 {
-                                                    string template_key = ReadStringAttribute(_f35b6_, "");
+                                                    string template_key = ReadStringAttribute(TagIdent, "");
                                                     // The raw XML of a template is kept for parsing
                                                     // later, when components refer to it. An empty key
                                                     // is still stored under "".
@@ -504,7 +504,7 @@ namespace GalriVia
                                         }
                                     }
                             }
-                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f36ee_)
+                            else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f36ee_)
                             {
                                 if (!input.IsEmptyElement) while (input.Read())
                                     {
@@ -514,7 +514,7 @@ namespace GalriVia
                                             {
                                                 if (!input.IsEmptyElement)
                                                 {
-                                                    string text_key = ReadStringAttribute(_f35b6_, "");
+                                                    string text_key = ReadStringAttribute(TagIdent, "");
                                                     using (XmlReader text_reader = input.ReadSubtree())
                                                     {
                                                         text_reader.Read();
@@ -533,7 +533,7 @@ namespace GalriVia
                                         }
                                     }
                             }
-                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f36da_)
+                            else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f36da_)
                             {
                                 if (!input.IsEmptyElement) while (input.Read())
                                     {
@@ -543,7 +543,7 @@ namespace GalriVia
                                             {
                                                 if (!input.IsEmptyElement)
                                                 {
-                                                    string key_name = ReadStringAttribute(_f35b6_, "");
+                                                    string key_name = ReadStringAttribute(TagIdent, "");
                                                     // The image version defaults to 0 when the attribute
                                                     // is missing.
                                                     int image_version = ReadIntAttribute(_f357e_, 0);
@@ -576,7 +576,7 @@ namespace GalriVia
                                         }
                                     }
                             }
-                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f361e_)
+                            else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f361e_)
                             {
                                 if (!input.IsEmptyElement) while (input.Read())
                                     {
@@ -590,7 +590,7 @@ namespace GalriVia
                                                     // A condition without a name is dropped. The
                                                     // defaults below apply to each missing numeric
                                                     // attribute.
-                                                    string condition_expr = ReadStringAttribute(_f35b6_, null);
+                                                    string condition_expr = ReadStringAttribute(TagIdent, null);
                                                     if (condition_expr != null && condition_expr.Length > 0)
                                                     {
                                                         FTCircuit._cf2_ cond_obj = new FTCircuit._cf2_(condition_expr);
@@ -616,7 +616,7 @@ namespace GalriVia
                                                                         if (input.HasAttributes)
                                                                         {
                                                                             FTCircuit._cf2_._cf3_ expr_data = new FTCircuit._cf2_._cf3_();
-                                                                            expr_data._f207a_ = ReadStringAttribute(_f35d5_, null);
+                                                                            expr_data._f207a_ = ReadStringAttribute(TagName, null);
                                                                             expr_data._f0_ = ReadScaleAttribute(_f356f_, 1);
                                                                             expr_data._f1_ = ReadScaleAttribute(_f3570_, 1);
                                                                             expr_data.rotation = ReadDoubleAttribute(_f354b_, 0);
@@ -681,7 +681,7 @@ namespace GalriVia
                                         }
                                     }
                             }
-                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3612_)
+                            else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f3612_)
                             {
                                 if (input.HasAttributes)
                                 {
@@ -699,18 +699,18 @@ namespace GalriVia
                                                 if (!input.HasAttributes) { continue; }
                                                 try
                                                 {
-                                                    string vs = ReadStringAttribute(_f35b6_, "0");
+                                                    string vs = ReadStringAttribute(TagIdent, "0");
                                                     // A non-numeric layer name throws. The catch drops
                                                     // only that layer.
                                                     int layer_index = int.Parse(vs);
                                                     if (layer_index >= 0 && layer_index < layers.Length)
                                                     {
-                                                        FTCircuit._cf0_ layer_data = new FTCircuit._cf0_();
+                                                        FTCircuit.DrawingLayer layer_data = new FTCircuit.DrawingLayer();
                                                         layers[layer_index] = layer_data;
-                                                        layer_data.description = ReadStringAttribute(_f35d5_, null);
+                                                        layer_data.description = ReadStringAttribute(TagName, null);
                                                         layer_data._f393_ = ReadDoubleAttribute(_f352e_, -1);
-                                                        layer_data._f102e_ = ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE);
-                                                        layer_data.color = ReadColorAttribute(_f352f_, Color.Transparent);
+                                                        layer_data._f102e_ = ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE);
+                                                        layer_data.color = ReadColorAttribute(TagColor, Color.Transparent);
                                                         layer_data.visible = ReadBoolAttribute(_f3616_, true);
                                                         layer_data.editable = ReadBoolAttribute(_f3615_, true);
                                                         // Layer 0 is never editable, whatever the file says.
@@ -727,7 +727,7 @@ namespace GalriVia
                                         }
                                     }
                             }
-                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3578_)
+                            else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f3578_)
                             {
                                 if (!input.IsEmptyElement) while (input.Read())
                                     {
@@ -742,7 +742,7 @@ namespace GalriVia
                                             {
                                                 if (input.HasAttributes)
                                                 {
-                                                    string key_name = ReadStringAttribute(_f35b6_, "");
+                                                    string key_name = ReadStringAttribute(TagIdent, "");
                                                     if (key_name != null && key_name.Length > 0)
                                                     {
                                                         FTComponent component = _f37be_(graphics_table, template_table, text_table, images, components_by_ident, obj_comp_list, component_attribute_list, component_result_list, controlled_by, sym_lib_graphics, resource_files, table_of_connection);
@@ -770,7 +770,7 @@ namespace GalriVia
                                             {
                                                 if (input.HasAttributes)
                                                 {
-                                                    string ls_name = ReadStringAttribute(_f35b6_, "");
+                                                    string ls_name = ReadStringAttribute(TagIdent, "");
                                                     string connected_to = ReadStringAttribute(_f35b9_, "");
                                                     if (!input.IsEmptyElement) while (input.Read())
                                                         {
@@ -815,7 +815,7 @@ namespace GalriVia
                                                                     if (input.HasAttributes)
                                                                     {
                                                                         line_data._f266e_.level = ReadIntAttribute(_f3568_, 1);
-                                                                        string attr = ReadStringAttribute(_f355d_, "");
+                                                                        string attr = ReadStringAttribute(TagType, "");
                                                                         // Older files mark the top level by this type, not
                                                                         // by a number, so it is mapped to level 0.
                                                                         if (attr == _f3591_) line_data._f266e_.level = 0; //legacy
@@ -828,7 +828,7 @@ namespace GalriVia
                                                                     if (!string.IsNullOrEmpty(connected_to))
                                                                     {
                                                                         FTLine line_data = _f384d_(ht_line_data, ls_name, connected_to);
-                                                                        string parameter_name = ReadStringAttribute(_f35b6_, "");
+                                                                        string parameter_name = ReadStringAttribute(TagIdent, "");
                                                                         ComponentLibrary.ComponentClass.ParameterBase parameter = line_data._f261a_._f9b9_(parameter_name);
                                                                         if (parameter != null)
                                                                         {
@@ -848,17 +848,17 @@ namespace GalriVia
                                                                                 // The value is set before the slider bounds. The
                                                                                 // bounds default to the parameter's own min and max
                                                                                 // in the same unit.
-                                                                                parameter.SetValue(ReadDoubleAttribute(_f35c7_, 0), unit);
+                                                                                parameter.SetValue(ReadDoubleAttribute(TagValue, 0), unit);
                                                                                 parameter.SetSliderMinValue(ReadDoubleAttribute(_f35d3_, parameter.GetMinValue(unit)), unit);
                                                                                 parameter.SetSliderMaxValue(ReadDoubleAttribute(_f35d4_, parameter.GetMaxValue(unit)), unit);
                                                                             }
                                                                             if (parameter is ComponentLibrary.ComponentClass.FTParameterInt)
-                                                                                parameter.SetValue(ReadIntAttribute(_f35c7_, 0), unit);
+                                                                                parameter.SetValue(ReadIntAttribute(TagValue, 0), unit);
 
                                                                             if (parameter is ComponentLibrary.ComponentClass._c19a_)
-                                                                                parameter.SetValue(ReadBoolAttribute(_f35c7_, false));
+                                                                                parameter.SetValue(ReadBoolAttribute(TagValue, false));
                                                                             if (parameter is ComponentLibrary.ComponentClass._c199_)
-                                                                                parameter.SetValue(ReadStringAttribute(_f35c7_, ""));
+                                                                                parameter.SetValue(ReadStringAttribute(TagValue, ""));
                                                                         }
                                                                     }
                                                                 }
@@ -879,7 +879,7 @@ namespace GalriVia
                                                                     if (input.HasAttributes)
                                                                     {
                                                                         FTLine line_data = _f384d_(ht_line_data, ls_name, connected_to);
-                                                                        line_data._f261a_._f91d_ = ReadBoolAttribute(_f35d5_, false);
+                                                                        line_data._f261a_._f91d_ = ReadBoolAttribute(TagName, false);
                                                                         line_data._f261a_._f29dd_ = ReadBoolAttribute(_f366d_, true);
                                                                         line_data._f261a_._f91f_ = ReadBoolAttribute(_f366c_, true);
                                                                     }
@@ -1010,14 +1010,14 @@ namespace GalriVia
                                                                         line._f261b_ = addCon;
                                                                         line._f64d_ = ReadBoolAttribute(_f362c_, false);
                                                                         line.display_in_tube_or_wiring_lists = ReadBoolAttribute(_f3640_, line._f64d_);
-                                                                        line.GraphProps.color = ReadColorAttribute(_f352f_, Color.Black);
+                                                                        line.GraphProps.color = ReadColorAttribute(TagColor, Color.Black);
                                                                         line.GraphProps._f2654_ = ReadBoolAttribute(_f36b4_, false);
                                                                         line.GraphProps._f265a_ = ReadBoolAttribute(_f36b5_, false);
                                                                         // Only connection lines can be filled, so the fill
                                                                         // flag is cleared on other lines.
                                                                         if (line.GraphProps._f2654_ && !line._f263e_) line.GraphProps._f2654_ = false; // only connection line can be filled.
                                                                         line.GraphProps.thickness = ReadDoubleAttribute(_f353b_, _f252d_);
-                                                                        line.GraphProps.style = ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE);
+                                                                        line.GraphProps.style = ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE);
                                                                         line.GraphProps.layer = ReadIntAttribute(_f3614_, 1);
                                                                         line.GraphProps._f265c_ = _f3770_(_f3538_, _f2e83_.CAP_NONE);
                                                                         line.GraphProps._f265d_ = _f3770_(_f3539_, _f2e83_.CAP_NONE);
@@ -1088,7 +1088,7 @@ namespace GalriVia
                                         }
                                     }
                             } // components
-                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == "evaluation")
+                            else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == "evaluation")
                             {
                                 // Evaluation data is kept as raw inner XML and parsed only when
                                 // needed.
@@ -1776,7 +1776,7 @@ namespace GalriVia
             circuit._f200f_ = option_3;
             circuit._f2011_ = connector_visibility;
             circuit._f2014_ = second_visibility;
-            circuit._f1b8e_ = source_size;
+            circuit.PageFormat = source_size;
             circuit._f2015_ = draw_limit_temp;
             circuit._f210e_ = limit_symbol_data;
             circuit._f2025_ = df;
@@ -1785,12 +1785,12 @@ namespace GalriVia
             circuit._f668_ = info_3;
             circuit._f1108_ = print_text;
             circuit._f1109_ = print_flag;
-            circuit._f210f_ = page_division;
+            circuit.PageDivision = page_division;
             // When page division is still at its defaults, it is worked out from the source page
             // size.
             if (FTCompare._f2fbe_(page_division, new PageDivisionData()))
             {
-                circuit._f210f_._f25cd_(source_size._ff61_, source_size._ff62_, source_size._f2600_);
+                circuit.PageDivision._f25cd_(source_size._ff61_, source_size._ff62_, source_size._f2600_);
             }
             if (!string.IsNullOrEmpty(evaluation_xml)) circuit._f2016_ = evaluation_xml;
             if (circuit_attributes.Count > 0) circuit._f2ad1_ = circuit_attributes;
@@ -1800,8 +1800,8 @@ namespace GalriVia
             if (!string.IsNullOrEmpty(extra_text_2)) circuit._f2008_ = extra_text_2;
             circuit._f2006_ = extra_id;
             circuit.Layers = layers;
-            circuit._f2080_ = current_layer;
-            circuit._f2081_ = layer_option;
+            circuit.ActiveLayer = current_layer;
+            circuit.KeepOwnLayer = layer_option;
             circuit._f124e_ = clean_up;
             if (conditions.Count > 0) circuit._f207e_ = conditions;
             if (temp_parts_list_config != null) circuit.PartsListSettings = temp_parts_list_config;
@@ -1973,8 +1973,8 @@ namespace GalriVia
                 circuit._f201d_ = true;
                 for (int layer_index = 0; layer_index < circuit.Layers.Length; layer_index++)
                 {
-                    FTCircuit._cf0_ layer_data = circuit.Layers[layer_index];
-                    if (layer_data == null) layer_data = circuit.Layers[layer_index] = new FTCircuit._cf0_();
+                    FTCircuit.DrawingLayer layer_data = circuit.Layers[layer_index];
+                    if (layer_data == null) layer_data = circuit.Layers[layer_index] = new FTCircuit.DrawingLayer();
                     layer_data.editable = false;
                 }
             }

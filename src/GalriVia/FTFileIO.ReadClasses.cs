@@ -20,7 +20,7 @@ namespace GalriVia
     /// <param name="aliases">display texts of the library (text id to language texts)</param>
     private ComponentLibrary.ComponentClass _f38e9_(XmlReader reader, ComponentLibrary.ComponentClass father, Dictionary<string, Dictionary<string, int>> enumerations, Dictionary<string, Dictionary<string, int>> enumer, Dictionary<string, Dictionary<string, string>> aliases)
     {
-      string ident = ReadStringAttribute(_f35b6_, null);
+      string ident = ReadStringAttribute(TagIdent, null);
       if (string.IsNullOrEmpty(ident) || father == null)
       {
         _f3856_();
@@ -63,7 +63,7 @@ namespace GalriVia
           }
           else if (element == "facet")
           {
-            string facet = ReadStringAttribute(_f35d5_, null);
+            string facet = ReadStringAttribute(TagName, null);
             string slot = ReadStringAttribute("slot", null);
             if (facet != null && slot != null) _f38eb_(c, slot + ":" + facet);
             _f3856_();
@@ -71,7 +71,7 @@ namespace GalriVia
           else if (element == _f3556_)
           {
             // Gate mappings are numbered from 1 in the file and are added in file order.
-            string gate = ReadStringAttribute(_f35b6_, null);
+            string gate = ReadStringAttribute(TagIdent, null);
             string kind = ReadStringAttribute(_f35db_, "");
             if (!string.IsNullOrEmpty(gate)) c.AddSlotString(kind.EndsWith("-label") ? "MoLabelMapping" : "MoGateMapping", gate);
             _f3856_();
@@ -85,9 +85,9 @@ namespace GalriVia
               {
                 if (reader.NodeType == XmlNodeType.Element)
                 {
-                  if (reader.Name == _f355d_ && reader.HasAttributes) c._fe85_ = ReadStringAttribute(_f35c7_, "");
-                  else if (reader.Name == _f35f3_ && reader.HasAttributes) c._f2a0e_ = ReadBoolAttribute(_f35c7_, false);
-                  else if (reader.Name == _f35f4_ && reader.HasAttributes) c._f2ae9_ = ReadBoolAttribute(_f35c7_, false);
+                  if (reader.Name == TagType && reader.HasAttributes) c._fe85_ = ReadStringAttribute(TagValue, "");
+                  else if (reader.Name == _f35f3_ && reader.HasAttributes) c._f2a0e_ = ReadBoolAttribute(TagValue, false);
+                  else if (reader.Name == _f35f4_ && reader.HasAttributes) c._f2ae9_ = ReadBoolAttribute(TagValue, false);
                   _f3856_();
                 }
                 else if (reader.NodeType == XmlNodeType.EndElement) break;
@@ -107,27 +107,27 @@ namespace GalriVia
     /// </summary>
     private void _f38ea_(ComponentLibrary.ComponentClass c, string element, Dictionary<string, Dictionary<string, int>> enumerations, Dictionary<string, Dictionary<string, int>> enumer)
     {
-      string name = ReadStringAttribute(_f35b6_, null);
-      string old_name = ReadStringAttribute(_f35d5_, null);
+      string name = ReadStringAttribute(TagIdent, null);
+      string old_name = ReadStringAttribute(TagName, null);
       if (string.IsNullOrEmpty(name))
       {
         if (!string.IsNullOrEmpty(old_name)) _f38eb_(c, old_name);
         return;
       }
-      string type = ReadStringAttribute(_f355d_, "");
+      string type = ReadStringAttribute(TagType, "");
       string unit = ReadStringAttribute(_f366c_, null);
       ComponentLibrary.ComponentClass.ParameterBase param = null;
       if (type == "Real")
-        param = c.AddParam(name, old_name, unit, unit, ReadDoubleAttribute(_f35c7_, 0d), ReadDoubleAttribute(_f35ca_, 0d), ReadDoubleAttribute(_f35cb_, 0d));
+        param = c.AddParam(name, old_name, unit, unit, ReadDoubleAttribute(TagValue, 0d), ReadDoubleAttribute(_f35ca_, 0d), ReadDoubleAttribute(_f35cb_, 0d));
       else if (type == "Integer")
-        param = c.AddParam(name, old_name, ReadIntAttribute(_f35c7_, 0), ReadIntAttribute(_f35ca_, 0), ReadIntAttribute(_f35cb_, 0));
+        param = c.AddParam(name, old_name, ReadIntAttribute(TagValue, 0), ReadIntAttribute(_f35ca_, 0), ReadIntAttribute(_f35cb_, 0));
       else if (type == "Boolean")
-        param = c.AddParam(name, old_name, ReadBoolAttribute(_f35c7_, false));
+        param = c.AddParam(name, old_name, ReadBoolAttribute(TagValue, false));
       else if (enumerations != null && enumerations.ContainsKey(type))
       {
         // Enumerated values are integers; a symbol that is not in the enumeration maps to 0.
         Dictionary<string, int> symbols = enumerations[type];
-        string value = ReadStringAttribute(_f35c7_, "");
+        string value = ReadStringAttribute(TagValue, "");
         param = c.AddParam(name, old_name, symbols.ContainsKey(value) ? symbols[value] : 0, 0, 0);
         c.SetValueMapping(name, symbols);
         if (!enumer.ContainsKey(name)) enumer.Add(name, symbols);
@@ -136,13 +136,13 @@ namespace GalriVia
       {
         // A derived class gives the value of an enumerated parameter of its father as a symbol.
         Dictionary<string, int> symbols = enumer[name];
-        string value = ReadStringAttribute(_f35c7_, "");
+        string value = ReadStringAttribute(TagValue, "");
         param = c.AddParam(name, old_name, symbols.ContainsKey(value) ? symbols[value] : 0, 0, 0);
         c.SetValueMapping(name, symbols);
       }
       else
       {
-        param = c.AddParam(name, old_name, ReadStringAttribute(_f35c7_, ""));
+        param = c.AddParam(name, old_name, ReadStringAttribute(TagValue, ""));
         // A two-state switch ("Mode") lists its states as "state:number" pairs.
         string domain = ReadStringAttribute("fs4-domain", null);
         if (!string.IsNullOrEmpty(domain))
@@ -175,8 +175,8 @@ namespace GalriVia
     /// </summary>
     private void _f38eb_(ComponentLibrary.ComponentClass c, string slot_name)
     {
-      string type = ReadStringAttribute(_f355d_, "");
-      string value = ReadStringAttribute(_f35c7_, "");
+      string type = ReadStringAttribute(TagType, "");
+      string value = ReadStringAttribute(TagValue, "");
       if (type == "Integer")
       {
         int n;

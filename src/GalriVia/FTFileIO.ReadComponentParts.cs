@@ -13,7 +13,7 @@ namespace GalriVia
             // An empty element still counts as success but adds no path.
             if (!input.IsEmptyElement)
             {
-                FTComponent.ComponentGraphics.GraphicsLayer path = graphics.AddLayer(ReadStringAttribute(_f35b6_, _f356c_));
+                FTComponent.ComponentGraphics.GraphicsLayer path = graphics.AddLayer(ReadStringAttribute(TagIdent, _f356c_));
 
                 if (input.HasAttributes)
                 {
@@ -158,9 +158,9 @@ namespace GalriVia
                 FTComponent.ComponentGraphics._c129_ variant = new FTComponent.ComponentGraphics._c129_();
                 List<FTComponent.ComponentGraphics._c129_._c12a_> options = new List<FTComponent.ComponentGraphics._c129_._c12a_>();
 
-                variant.id = ReadStringAttribute(_f35b6_, "");
-                variant.descr = ReadStringAttribute(_f35d5_, "");
-                variant._f270d_ = ReadStringAttribute(_f35c7_, "");
+                variant.id = ReadStringAttribute(TagIdent, "");
+                variant.descr = ReadStringAttribute(TagName, "");
+                variant._f270d_ = ReadStringAttribute(TagValue, "");
 
                 while (input.Read())
                 {
@@ -174,8 +174,8 @@ namespace GalriVia
                             {
                                 FTComponent.ComponentGraphics._c129_._c12a_ option = new FTComponent.ComponentGraphics._c129_._c12a_();
 
-                                option.id = ReadStringAttribute(_f35b6_, "");
-                                option.descr = ReadStringAttribute(_f35d5_, "");
+                                option.id = ReadStringAttribute(TagIdent, "");
+                                option.descr = ReadStringAttribute(TagName, "");
                                 option._f270a_ = ReadStringAttribute("show-layers", "");
                                 option._f270b_ = ReadStringAttribute("hide-layers", "");
                                 option._f270c_ = ReadBoolAttribute("hide-others", false);
@@ -224,7 +224,7 @@ namespace GalriVia
                 List<FTComponent.ComponentGraphics._c129_> variants = new List<FTComponent.ComponentGraphics._c129_>();
                 
                 graphics.extent.Width = ReadDoubleAttribute(_f353b_, 0.0);
-                graphics.extent.Height = ReadDoubleAttribute(_f353c_, 0.0);
+                graphics.extent.Height = ReadDoubleAttribute(TagHeight, 0.0);
 
                 while (input.Read())
                 {
@@ -288,7 +288,7 @@ namespace GalriVia
 
                     if (input.Name == _f3633_)
                     {
-                        string xml_id = ReadStringAttribute(_f35c7_, "");
+                        string xml_id = ReadStringAttribute(TagValue, "");
                         string id_int_sim = ReadStringAttribute(_f3634_, "");
                         string designation = ReadStringAttribute(_f35f9_, "");
 
@@ -352,7 +352,7 @@ namespace GalriVia
 
                     if (input.Name == _f3591_)
                     {
-                        string xml_id = ReadStringAttribute(_f35c7_, "");
+                        string xml_id = ReadStringAttribute(TagValue, "");
                         string id_int_sim = ReadStringAttribute(_f363b_, "");
 
                         FTComponent._c140_._c141_ tco = new FTComponent._c140_._c141_();
@@ -412,7 +412,7 @@ namespace GalriVia
                     {
                         if (input.HasAttributes)
                         {
-                            string layer_id = ReadStringAttribute(_f35b6_, "");
+                            string layer_id = ReadStringAttribute(TagIdent, "");
                             FTCircuit._cfa_._cfb_._cfc_ graph = new FTCircuit._cfa_._cfb_._cfc_();
 
                             // The style is added before its fields are set; this is fine because
@@ -420,10 +420,10 @@ namespace GalriVia
                             graph_props.Add(graph);
 
                             graph._fe88_ = layer_id;
-                            graph.color = ReadColorAttribute(_f352f_, Color.Black);
+                            graph.color = ReadColorAttribute(TagColor, Color.Black);
                             graph.active = ReadBoolAttribute(_f3616_, true);
                             graph.thickness = ReadDoubleAttribute(_f352e_, 0.0);
-                            graph.style = ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE);
+                            graph.style = ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE);
                         }
                     }
                     #endregion
@@ -463,7 +463,7 @@ namespace GalriVia
 
                     if (input.Name == _f3557_)
                     {
-                        string id = ReadStringAttribute(_f35c7_, "");
+                        string id = ReadStringAttribute(TagValue, "");
                         string id_int_sim = ReadStringAttribute(_f35b9_, "");
 
                         FTCircuit._cfa_._cfb_ SC = new FTCircuit._cfa_._cfb_();
@@ -557,9 +557,9 @@ namespace GalriVia
                 {
                     #region type
 
-                    if (input.Name == _f355d_)
+                    if (input.Name == TagType)
                     {
-                        string type = ReadStringAttribute(_f35c7_, "");
+                        string type = ReadStringAttribute(TagValue, "");
                         // An unknown type keeps the previous measuring type, and the parameter and
                         // unit are still derived from it.
                         if (FTComponent._c143_.MeasuringTypeMapping.ContainsKey(type)) vp._f28e9_ = FTComponent._c143_.MeasuringTypeMapping[type];
@@ -579,7 +579,7 @@ namespace GalriVia
                         // The time value is converted from the unit read from the attribute into
                         // seconds.
                         unit.SetUnit(FTConvert._f2fee_(vp._f2ac5_));
-                        vp._f28ea_ = unit.GetUnitValue(ReadDoubleAttribute(_f35c7_, vp._f28ea_), "s");
+                        vp._f28ea_ = unit.GetUnitValue(ReadDoubleAttribute(TagValue, vp._f28ea_), "s");
                     }
                     #endregion
 
@@ -605,7 +605,7 @@ namespace GalriVia
                         // The unit is only replaced when a symbol is given, but the value is
                         // always set, using the symbol as given, even when it is empty.
                         if (!string.IsNullOrEmpty(unit_symbol)) vp.param.unit = ComponentLibrary.ComponentClass.ParameterUnit.GetParameterUnit(unit_symbol);
-                        vp.param.SetValue(ReadDoubleAttribute(_f35c7_, 0), unit_symbol);
+                        vp.param.SetValue(ReadDoubleAttribute(TagValue, 0), unit_symbol);
                     }
                     #endregion
 
@@ -666,7 +666,7 @@ namespace GalriVia
 
                     else if (input.Name == _f3639_)
                     {
-                        CD._f2a90_ = ReadStringAttribute(_f35c7_, "");
+                        CD._f2a90_ = ReadStringAttribute(TagValue, "");
                     }
                     #endregion
 
@@ -710,7 +710,7 @@ namespace GalriVia
                             // rest of the element keeps being read.
                             try
                             {
-                                string type_attr = ReadStringAttribute(_f355d_, "");
+                                string type_attr = ReadStringAttribute(TagType, "");
                                 if (type_attr == "text")
                                 {
                                     string text = ReadStringAttribute(_f35c5_, "");
@@ -718,7 +718,7 @@ namespace GalriVia
                                     double offset = ReadDoubleAttribute("offset", 0);
                                     bool visible = ReadBoolAttribute(_f360a_, false);
                                     bool frame_bottom = _f375e_("frame-type", _f353a_);
-                                    double height = ReadDoubleAttribute(_f353c_, default_obj_height);
+                                    double height = ReadDoubleAttribute(TagHeight, default_obj_height);
 
                                     FTComponent.ComponentGraphics.HorizontalAlign horz_align = _f377c_(_f3553_, FTComponent.ComponentGraphics.HorizontalAlign.None);
                                     FTComponent.ComponentGraphics.VerticalAlign vert_align = _f377d_(_f3554_, FTComponent.ComponentGraphics.VerticalAlign.None);
@@ -760,7 +760,7 @@ namespace GalriVia
                                     int order = ReadIntAttribute("order", 0);
                                     bool visible = ReadBoolAttribute(_f360a_, false);
                                     bool frame_bottom = _f375e_("frame-type", _f353a_);
-                                    double height = ReadDoubleAttribute(_f353c_, default_obj_height);
+                                    double height = ReadDoubleAttribute(TagHeight, default_obj_height);
 
                                     // The horizontal placement grows with actuation and with
                                     // order. For example, actuation 20 and order 1 give 5 + 2 + 15
@@ -770,8 +770,8 @@ namespace GalriVia
                                 else if ((type_attr == "connection-designation") && (obj is FTComponent))
                                 {
                                     string con_name = ReadStringAttribute(_f35bb_, "");
-                                    string text = ReadStringAttribute(_f35c7_, "");
-                                    double height = ReadDoubleAttribute(_f353c_, default_con_height);
+                                    string text = ReadStringAttribute(TagValue, "");
+                                    double height = ReadDoubleAttribute(TagHeight, default_con_height);
 
                                     // Connection designations only apply to components, and a
                                     // connector name that is not found is ignored without an
@@ -825,7 +825,7 @@ namespace GalriVia
                                 FTConnector con = component._f2ae4_(name);
                                 if (con != null)
                                 {
-                                    string type = ReadStringAttribute(_f355d_, "");
+                                    string type = ReadStringAttribute(TagType, "");
                                     // Both the display names and the XML-style names are accepted.
                                     // Unknown types leave the connector type unchanged.
                                     if ((type == "Blind plug") || (type == "blind-plug")) con._f2b04_ = FTConnector._f2b03_._e18f_;
@@ -872,7 +872,7 @@ namespace GalriVia
 
                     if (input.Name == _f35e3_)
                     {
-                        component.DKI.part_nr = ReadStringAttribute(_f35c7_, "");
+                        component.DKI.part_nr = ReadStringAttribute(TagValue, "");
                     }
                     #endregion
 
@@ -880,7 +880,7 @@ namespace GalriVia
 
                     else if (input.Name == _f35e4_)
                     {
-                        component.DKI.sym_name = ReadStringAttribute(_f35c7_, "");
+                        component.DKI.sym_name = ReadStringAttribute(TagValue, "");
                     }
                     #endregion
 
@@ -888,7 +888,7 @@ namespace GalriVia
 
                     else if (input.Name == _f35e5_)
                     {
-                        component.designation = ReadStringAttribute(_f35c7_, "");
+                        component.designation = ReadStringAttribute(TagValue, "");
 
                         #region attributes to be linked
 
@@ -955,8 +955,8 @@ namespace GalriVia
                     {
                         // For terminals this value is the terminal designation; for all other
                         // components it is the description.
-                        if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal.designation = ReadStringAttribute(_f35c7_, "");
-                        else component.DKI.description = ReadStringAttribute(_f35c7_, "");
+                        if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal.designation = ReadStringAttribute(TagValue, "");
+                        else component.DKI.description = ReadStringAttribute(TagValue, "");
                     }
                     #endregion
 
@@ -964,7 +964,7 @@ namespace GalriVia
 
                     else if (input.Name == _f3592_)
                     {
-                        component.DKI._f133c_ = ReadStringAttribute(_f35c7_, null);
+                        component.DKI._f133c_ = ReadStringAttribute(TagValue, null);
                     }
                     #endregion
 
@@ -972,7 +972,7 @@ namespace GalriVia
 
                     else if (input.Name == _f3637_)
                     {
-                        if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal._f2a81_ = ReadStringAttribute(_f35c7_, "");
+                        if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal._f2a81_ = ReadStringAttribute(TagValue, "");
                     }
                     #endregion
 
@@ -996,7 +996,7 @@ namespace GalriVia
 
                     else if (input.Name == _f36b4_)
                     {
-                        if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal._f1d71_ = ReadBoolAttribute(_f35c7_, false);
+                        if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal._f1d71_ = ReadBoolAttribute(TagValue, false);
                     }
                     #endregion
 
@@ -1004,7 +1004,7 @@ namespace GalriVia
 
                     else if (input.Name == _f36b6_)
                     {
-                        if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal._f657_ = ReadBoolAttribute(_f35c7_, true);
+                        if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal._f657_ = ReadBoolAttribute(TagValue, true);
                     }
                     #endregion
 
@@ -1012,7 +1012,7 @@ namespace GalriVia
 
                     else if (input.Name == _f3568_)
                     {
-                        if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal.level = ReadIntAttribute(_f35c7_, 1);
+                        if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal.level = ReadIntAttribute(TagValue, 1);
                     }
                     #endregion
 
@@ -1020,9 +1020,9 @@ namespace GalriVia
 
                     else if ((input.Name == _f35c5_) && (input.HasAttributes))
                     {
-                        string id = ReadStringAttribute(_f35b6_, "");
-                        string key_const = ReadStringAttribute(_f35d5_, "");
-                        string val_const = ReadStringAttribute(_f35c7_, "");
+                        string id = ReadStringAttribute(TagIdent, "");
+                        string key_const = ReadStringAttribute(TagName, "");
+                        string val_const = ReadStringAttribute(TagValue, "");
                         string unit_const = ReadStringAttribute(_f360b_, "");
 
                         FTComponent.ComponentAttribute attr = null;
@@ -1086,11 +1086,11 @@ namespace GalriVia
                 {
                     #region attribute
 
-                    if (input.Name == _f355d_)
+                    if (input.Name == TagType)
                     {
                         // These values are only taken from elements that have attributes. Empty
                         // tags without attributes keep the current settings.
-                        if (input.HasAttributes) component._f2ac6_._fe85_ = ReadStringAttribute(_f35c7_, "");
+                        if (input.HasAttributes) component._f2ac6_._fe85_ = ReadStringAttribute(TagValue, "");
                     }
                     #endregion
 
@@ -1098,7 +1098,7 @@ namespace GalriVia
 
                     else if (input.Name == _f35f3_)
                     {
-                        if (input.HasAttributes) component._f2ac6_._f2a0e_ = ReadBoolAttribute(_f35c7_, false);
+                        if (input.HasAttributes) component._f2ac6_._f2a0e_ = ReadBoolAttribute(TagValue, false);
                     }
                     #endregion 
 
@@ -1106,7 +1106,7 @@ namespace GalriVia
 
                     else if (input.Name == _f35f4_)
                     {
-                        if (input.HasAttributes) component._f2ac6_._f2a0d_ = ReadBoolAttribute(_f35c7_, false);
+                        if (input.HasAttributes) component._f2ac6_._f2a0d_ = ReadBoolAttribute(TagValue, false);
                     }
                     #endregion
 
@@ -1137,11 +1137,11 @@ namespace GalriVia
                 {
                     #region attribute
 
-                    if (input.Name == _f355d_)
+                    if (input.Name == TagType)
                     {
                         // Each setting is only taken when the element has attributes, so the
                         // defaults on con._f2b00_ stay otherwise.
-                        if (input.HasAttributes) con._f2b00_._f8e1_ = ReadStringAttribute(_f35c7_, "");
+                        if (input.HasAttributes) con._f2b00_._f8e1_ = ReadStringAttribute(TagValue, "");
                     }
                     #endregion
 
@@ -1149,9 +1149,9 @@ namespace GalriVia
 
                     else if (input.Name == _f3509_)
                     {
-                        // The connector counts as shown unless the value equals _f350c_. A missing
+                        // The connector counts as shown unless the value equals TagRight. A missing
                         // value defaults to _f350a_.
-                        if (input.HasAttributes) con._f2b00_._f2aec_ = ReadStringAttribute(_f35c7_, _f350a_) != _f350c_;
+                        if (input.HasAttributes) con._f2b00_._f2aec_ = ReadStringAttribute(TagValue, _f350a_) != TagRight;
                     }
                     #endregion
 
@@ -1159,7 +1159,7 @@ namespace GalriVia
 
                     else if (input.Name == _f3615_)
                     {
-                        if (input.HasAttributes) con._f2b00_.editable = ReadBoolAttribute(_f35c7_, false);
+                        if (input.HasAttributes) con._f2b00_.editable = ReadBoolAttribute(TagValue, false);
                     }
                     #endregion
 
@@ -1167,7 +1167,7 @@ namespace GalriVia
 
                     else if (input.Name == _f35e9_)
                     {
-                        if (input.HasAttributes) con._f2b00_._f2419_ = ReadBoolAttribute(_f35c7_, true);
+                        if (input.HasAttributes) con._f2b00_._f2419_ = ReadBoolAttribute(TagValue, true);
                     }
                     #endregion
 
@@ -1175,7 +1175,7 @@ namespace GalriVia
 
                     else if (input.Name == _f35f9_)
                     {
-                        if (input.HasAttributes) con._f2b00_.description = ReadStringAttribute(_f35c7_, "");
+                        if (input.HasAttributes) con._f2b00_.description = ReadStringAttribute(TagValue, "");
                     }
                     #endregion
 
@@ -1185,7 +1185,7 @@ namespace GalriVia
                     {
                         if (input.HasAttributes)
                         {
-                            con._f2b00_._f2ae9_ = ReadBoolAttribute(_f35c7_, false);
+                            con._f2b00_._f2ae9_ = ReadBoolAttribute(TagValue, false);
                             // When the connector takes its designation from the component, it
                             // copies the component designation as read so far. If the component is
                             // not set, the exception is swallowed and the connector keeps its own
@@ -1208,7 +1208,7 @@ namespace GalriVia
 
                     else if (input.Name == _f36b2_)
                     {
-                        string xml_val = ReadStringAttribute(_f35c7_, "");
+                        string xml_val = ReadStringAttribute(TagValue, "");
                         con._f2b00_._f85_ = xml_val;
 
                         if ((_f3704_) || (_f3705_)) con._f2b00_._f82_ = ReadLongAttribute(_f36b0_, 0);
@@ -1261,7 +1261,7 @@ namespace GalriVia
                     {
                         if (input.HasAttributes)
                         {
-                            string x_att = ReadStringAttribute(_f355d_, null);
+                            string x_att = ReadStringAttribute(TagType, null);
                             string y_att = ReadStringAttribute(_f3661_, null);
                             string sheet_id = ReadStringAttribute(_f35b9_, null);
                             // The sheet id falls back to a second attribute name when the first

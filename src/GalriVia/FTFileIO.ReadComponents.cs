@@ -27,7 +27,7 @@ namespace GalriVia {
                 string ref_id = null;
                 // The raw id attribute, kept as read. It becomes the component_map key at the end,
                 // and its text after the first character is compared with linked ids.
-                string id_string = ReadStringAttribute(_f35b6_, "");
+                string id_string = ReadStringAttribute(TagIdent, "");
                 bool is_plain_group = false;
                 // Group-like element names set the group object type. A plain group then skips the
                 // connector, terminal, cable and display sections further down.
@@ -43,7 +43,7 @@ namespace GalriVia {
                 // Placeholder text used for variable text boxes, list boxes and tables when the
                 // element gives no value of its own.
                 string variable_text = "<...>";
-                if (is_variable) variable_text = ReadStringAttribute(_f35c7_, variable_text);
+                if (is_variable) variable_text = ReadStringAttribute(TagValue, variable_text);
                 bool text_flag_a = ReadBoolAttribute(_f360a_, false);
                 bool has_frame = _f375e_("frame-type", _f353a_);
                 bool text_flag_b = ReadBoolAttribute(_f3670_, true);
@@ -159,7 +159,7 @@ namespace GalriVia {
                 // Only in the first mode is the saved id reused. The first character is skipped,
                 // and a value that cannot be parsed keeps the generated ID.
                 if (_f3704_) {
-                    id_text = ReadStringAttribute(_f35b6_, "");
+                    id_text = ReadStringAttribute(TagIdent, "");
                     if (id_text.Length > 0) {
                         try {
                             component.ID = long.Parse(id_text.Substring(1));
@@ -175,7 +175,7 @@ namespace GalriVia {
                 component.GraphProps.origin.X = ReadDoubleAttribute(_f352a_, component.GraphProps.origin.X);
                 component.GraphProps.origin.Y = ReadDoubleAttribute(_f352b_, component.GraphProps.origin.Y);
                 component.GraphProps.extent.Width = ReadDoubleAttribute(_f353b_, component.GraphProps.extent.Width);
-                component.GraphProps.extent.Height = ReadDoubleAttribute(_f353c_, component.GraphProps.extent.Height);
+                component.GraphProps.extent.Height = ReadDoubleAttribute(TagHeight, component.GraphProps.extent.Height);
                 component.GraphProps._f0_ = ReadScaleAttribute(_f356f_, 1d);
                 component.GraphProps._f1_ = ReadScaleAttribute(_f3570_, 1d);
                 component.GraphProps.rotation = ReadDoubleAttribute(_f354b_, 0d);
@@ -190,7 +190,7 @@ namespace GalriVia {
                 // visibility attribute says.
                 if (component.objectType == FTObject.ObjectType.TerminalStrip || component.objectType == FTObject.ObjectType._e139_) component.GraphProps.visible = false;
                 if (ReadBoolAttribute(_f3617_, false)) component.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                component.GraphProps.color = ReadColorAttribute(_f352f_, System.Drawing.Color.Transparent);
+                component.GraphProps.color = ReadColorAttribute(TagColor, System.Drawing.Color.Transparent);
                 component.GraphProps._f272d_ = _f3771_(_f3680_, FTComponent.ComponentGraphics.ZLocation.Symbols);
                 component.GraphProps._f272e_ = (FTComponent.ComponentGraphics._f2723_)ReadIntAttribute(_f36ba_, 0);
                 long logo_box_ref = ReadLongAttribute(_f3599_, 0L);
@@ -218,7 +218,7 @@ namespace GalriVia {
                     component._f261a_.MoName = mo_name;
                     _f37ce_(component);
                     component.objectType = FTObject._f26b0_(mo_name);
-                    if (component.objectType == FTObject.ObjectType._e133_) component.GraphProps._f10fa_ = _f3764_(_f3537_, FTComponent.ComponentGraphics.ConnectorStyle.Normal);
+                    if (component.objectType == FTObject.ObjectType._e133_) component.GraphProps._f10fa_ = _f3764_(TagStyle, FTComponent.ComponentGraphics.ConnectorStyle.Normal);
                 }
                 long[] group_ids = _f3775_(_f36cf_, null);
                 if (group_ids != null) {
@@ -238,7 +238,7 @@ namespace GalriVia {
                             FTConnector connector = null;
                             if (input.HasAttributes) {
                                 string connector_name = ReadStringAttribute(_f35bb_, "");
-                                string connector_id = ReadStringAttribute(_f35b6_, "");
+                                string connector_id = ReadStringAttribute(TagIdent, "");
                                 int show_flags = ReadIntAttribute(_f3595_, 0);
                                 // Missing or already-used ids are replaced with the next free
                                 // "tmpN", so the id map never gets a duplicate key.
@@ -307,27 +307,27 @@ namespace GalriVia {
                                     }
                                 }
                             }
-                        } else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3628_) {
+                        } else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f3628_) {
                             if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType._ea6_) parts_list_settings = _f380c_();
-                        } else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3629_) {
+                        } else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f3629_) {
                             if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType.Table) terminal_diagram = _f381f_(_f3704_ || _f3705_);
-                        } else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f362a_) {
+                        } else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f362a_) {
                             if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType.Table) switching_table = _f3829_(_f3704_ || _f3705_);
-                        } else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f363e_) {
+                        } else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f363e_) {
                             if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType.Table) cable_map = _f3820_(_f3704_ || _f3705_);
-                        } else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f363f_) {
+                        } else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f363f_) {
                             if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType.Table) cable_list = _f3821_(_f3704_ || _f3705_);
-                        } else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3640_) {
+                        } else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f3640_) {
                             if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType.Table) connection_list = _f3827_(_f3704_ || _f3705_);
-                        } else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3641_) {
+                        } else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f3641_) {
                             if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType.Table) connection_list_alt = _f3827_(_f3704_ || _f3705_);
-                        } else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f36e8_) {
+                        } else if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f36e8_) {
                             if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType.Table) flex_list = _f3823_(flex_list_map, _f3704_ || _f3705_);
-                        } else if (SharedResources._f24ff_(SharedResources._f24f9_.FluidDrawV6) && input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f36ef_) {
+                        } else if (SharedResources._f24ff_(SharedResources._f24f9_.FluidDrawV6) && input.Name == TagSection && ReadStringAttribute(TagType, "") == _f36ef_) {
                             if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType.Table) static_table = _f3826_(static_table_map, _f3704_ || _f3705_);
                         } else if (input.Name == _f364e_) {
                             if (input.HasAttributes) {
-                                component._f261a_._f91d_ = ReadBoolAttribute(_f35d5_, false);
+                                component._f261a_._f91d_ = ReadBoolAttribute(TagName, false);
                                 component._f261a_._f29dd_ = ReadBoolAttribute(_f366d_, true);
                                 component._f261a_._f91f_ = ReadBoolAttribute(_f366c_, true);
                             }
@@ -335,7 +335,7 @@ namespace GalriVia {
                             // Parameter elements make sure default parameters exist first, so that
                             // the named parameter can be found and overwritten.
                             _f37ce_(component);
-                            string param_name = ReadStringAttribute(_f35b6_, "");
+                            string param_name = ReadStringAttribute(TagIdent, "");
                             ComponentLibrary.ComponentClass.ParameterBase parameter = component._f261a_._f9b9_(param_name);
                             if (parameter != null) {
                                 string unit = ReadStringAttribute(_f366c_, "");
@@ -350,15 +350,15 @@ namespace GalriVia {
                                     // For real parameters the value is set before the slider
                                     // limits. Absent slider limits default to the parameter's own
                                     // min and max in the given unit.
-                                    parameter.SetValue(ReadDoubleAttribute(_f35c7_, 0d), unit);
+                                    parameter.SetValue(ReadDoubleAttribute(TagValue, 0d), unit);
                                     parameter.SetSliderMinValue(ReadDoubleAttribute(_f35d3_, parameter.GetMinValue(unit)), unit);
                                     parameter.SetSliderMaxValue(ReadDoubleAttribute(_f35d4_, parameter.GetMaxValue(unit)), unit);
                                     ((ComponentLibrary.ComponentClass.FTParameterReal)parameter)._f2dd3_(ReadDoubleAttribute("recommended", 0d), unit);
                                 }
-                                if ((object)parameter is ComponentLibrary.ComponentClass.FTParameterInt) parameter.SetValue(ReadIntAttribute(_f35c7_, 0), unit);
-                                if ((object)parameter is ComponentLibrary.ComponentClass._c19a_) parameter.SetValue(ReadBoolAttribute(_f35c7_, false));
+                                if ((object)parameter is ComponentLibrary.ComponentClass.FTParameterInt) parameter.SetValue(ReadIntAttribute(TagValue, 0), unit);
+                                if ((object)parameter is ComponentLibrary.ComponentClass._c19a_) parameter.SetValue(ReadBoolAttribute(TagValue, false));
                                 if ((object)parameter is ComponentLibrary.ComponentClass._c199_) {
-                                    string text_value = ReadStringAttribute(_f35c7_, "");
+                                    string text_value = ReadStringAttribute(TagValue, "");
                                     parameter.SetValue(text_value);
                                 }
                             }
@@ -369,7 +369,7 @@ namespace GalriVia {
                             if (!input.IsEmptyElement) _f37b1_(component, connector_refs, old_designation_mapping);
                         } else if (input.Name == _f3550_) {
                             if (!input.IsEmptyElement) text_values = ReadStringArrayAttribute(_f354f_, null);
-                        } else if (input.Name == _f3678_) ref_id = ReadStringAttribute(_f35b6_, null); else if (input.Name == _f35e2_ && !is_plain_group) {
+                        } else if (input.Name == _f3678_) ref_id = ReadStringAttribute(TagIdent, null); else if (input.Name == _f35e2_ && !is_plain_group) {
                             if (!input.IsEmptyElement) _f37b1_(component, connector_refs, old_designation_mapping);
                         } else if (_f3293_ && input.Name == "text-display" && !is_plain_group) {
                             if (!input.IsEmptyElement) _f37af_(component, 10d, 8d);
@@ -398,7 +398,7 @@ namespace GalriVia {
                         } else if (input.Name == _f363d_ && !is_plain_group) {
                             component.GraphProps._e13b_ = new FTCircuit._cfa_();
                             if (input.HasAttributes) {
-                                component.GraphProps._e13b_.color = ReadColorAttribute(_f352f_, System.Drawing.Color.Blue);
+                                component.GraphProps._e13b_.color = ReadColorAttribute(TagColor, System.Drawing.Color.Blue);
                                 component.GraphProps._e13b_._f20b0_ = ReadColorAttribute(_f353d_, System.Drawing.Color.Transparent);
                                 component.GraphProps._e13b_.start = ReadDoubleAttribute(_f3546_, 0d);
                                 component.GraphProps._e13b_.end = ReadDoubleAttribute(_f3547_, 100d);
@@ -445,7 +445,7 @@ namespace GalriVia {
                             if (!input.IsEmptyElement) _f37bc_(component);
                         } else if (input.Name == _f3557_ || input.Name == _f355a_ || input.Name == _f355b_ || input.Name == _f355c_ || input.Name == _f362c_ || input.Name == _f362d_ || input.Name == _f3632_ || input.Name == _f3630_ || input.Name == _f3633_ || input.Name == _f3637_ || input.Name == _f3591_ || input.Name == _f3639_) {
                             if (input.HasAttributes) {
-                                string child_id = ReadStringAttribute(_f35b6_, "");
+                                string child_id = ReadStringAttribute(TagIdent, "");
                                 if ((object)child_id != null && child_id.Length > 0) {
                                     // The recursive call registers the child in the shared maps
                                     // itself. It may return null, which is still added to this

@@ -9,7 +9,7 @@ namespace GalriVia
         // controller slots) written by SaveXMLSets and read by LoadXMLSets. No other file reads
         // this format; the root and the type/symbol names are the document's own.
         private static string fluiddraw5 { get { return _f357a_; } }
-        private static string type { get { return _f355d_; } }
+        private static string type { get { return TagType; } }
         private static string symbol { get { return _f3582_; } }
         private const string sets = "sets";
         private const string varname = "var-name";
@@ -55,7 +55,7 @@ namespace GalriVia
         /// </summary>
         private Dictionary<string, int> LoadEnumeration(XmlReader reader, out string enum_name)
         {
-            enum_name = reader.GetAttribute(_f35b6_);
+            enum_name = reader.GetAttribute(TagIdent);
             Dictionary<string, int> symbols = new Dictionary<string, int>();
             if (reader.IsEmptyElement) return symbols;
             while (reader.Read())
@@ -64,9 +64,9 @@ namespace GalriVia
                 {
                     if (reader.Name == _f3582_)
                     {
-                        string symbol_name = reader.GetAttribute(_f35b6_);
+                        string symbol_name = reader.GetAttribute(TagIdent);
                         int symbol_value;
-                        if (symbol_name != null && int.TryParse(reader.GetAttribute(_f35c7_), out symbol_value))
+                        if (symbol_name != null && int.TryParse(reader.GetAttribute(TagValue), out symbol_value))
                             symbols[symbol_name] = symbol_value;
                     }
                     _f3856_();

@@ -28,19 +28,19 @@ namespace GalriVia
                             {
                                 string mode = ReadStringAttribute(_f3646_, "");
                                 if (mode == _f3647_) 
-                                    format._f20d5_._f209c_ = FTCircuit._cf9_._f209b_._ea1_;
+                                    format._f20d5_.CircuitSelection = FTCircuit.TableSettings.CircuitSelectionType.AllCircuits;
                             }
 
                             // A mode match on the opening element skips its children, so they
                             // are never read into the name list.
-                            if (input.IsEmptyElement == false && format._f20d5_._f209c_ == FTCircuit._cf9_._f209b_._ea1_)
+                            if (input.IsEmptyElement == false && format._f20d5_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.AllCircuits)
                                 _f3856_();
                             else
-                            if(!input.IsEmptyElement && format._f20d5_._f209c_ != FTCircuit._cf9_._f209b_._ea1_)
+                            if(!input.IsEmptyElement && format._f20d5_.CircuitSelection != FTCircuit.TableSettings.CircuitSelectionType.AllCircuits)
                             {
                                 // Set before reading the children, so this value holds even when
                                 // no child supplies a usable name.
-                                format._f20d5_._f209c_ = FTCircuit._cf9_._f209b_._ea2_;
+                                format._f20d5_.CircuitSelection = FTCircuit.TableSettings.CircuitSelectionType.SelectedCircuits;
                                 while (input.Read())
                                     if (input.NodeType == XmlNodeType.Element)
                                         if (input.Name == _f35fd_)
@@ -82,9 +82,9 @@ namespace GalriVia
                                         // default, so a missing attribute leaves that field
                                         // unchanged.
                                         format.font_name = ReadStringAttribute(_f3551_, format.font_name);
-                                        format._fadd_ = ReadDoubleAttribute(_f353c_,format._fadd_);
-                                        format._fade_ = _f377e_(_f3537_, format._fade_);
-                                        format._fadf_ = ReadColorAttribute(_f352f_, format._fadf_);
+                                        format._fadd_ = ReadDoubleAttribute(TagHeight,format._fadd_);
+                                        format._fade_ = _f377e_(TagStyle, format._fade_);
+                                        format._fadf_ = ReadColorAttribute(TagColor, format._fadf_);
                                         format._f1b14_ = ReadColorAttribute(_f3536_, format._f1b14_);
                                         format.header_bg_color = ReadColorAttribute(_f353f_, format.header_bg_color);
                                         format._f1b12_ = ReadDoubleAttribute(_f368f_, format._f1b12_);
@@ -95,10 +95,10 @@ namespace GalriVia
                                         // An empty default keeps Contains from running on null;
                                         // both flags can be set by one value, and neither is ever
                                         // cleared here.
-                                        string function_symbol = ReadStringAttribute(_f3508_, "");
-                                        if (function_symbol.Contains(_f350c_))
+                                        string function_symbol = ReadStringAttribute(TagAnchor, "");
+                                        if (function_symbol.Contains(TagRight))
                                             format._f517_ = true;
-                                        if (function_symbol.Contains(_f350f_))
+                                        if (function_symbol.Contains(TagBottom))
                                             format._f518_ = true;
                                     }
                                 }
@@ -144,15 +144,15 @@ namespace GalriVia
                                 if (input.HasAttributes)
                                 {
                                     format.font_name = ReadStringAttribute(_f3551_, format.font_name);
-                                    format._fadd_ = ReadDoubleAttribute(_f353c_,format._fadd_);
-                                    format._fade_ = _f377e_(_f3537_, format._fade_);
-                                    format._fadf_ = ReadColorAttribute(_f352f_, format._fadf_);
+                                    format._fadd_ = ReadDoubleAttribute(TagHeight,format._fadd_);
+                                    format._fade_ = _f377e_(TagStyle, format._fade_);
+                                    format._fadf_ = ReadColorAttribute(TagColor, format._fadf_);
                                     format._fae0_ = ReadColorAttribute(_f3536_, format._fae0_);
 
-                                    string function_symbol = ReadStringAttribute(_f3508_, "");
-                                    if (function_symbol.Contains(_f350c_))
+                                    string function_symbol = ReadStringAttribute(TagAnchor, "");
+                                    if (function_symbol.Contains(TagRight))
                                         format._f517_ = true;
-                                    if (function_symbol.Contains(_f350f_))
+                                    if (function_symbol.Contains(TagBottom))
                                         format._f518_ = true;
                                 }
                             }
@@ -186,13 +186,13 @@ namespace GalriVia
                 while (input.Read())
                     if (input.NodeType == XmlNodeType.Element)
                     {
-                        if (input.Name == _f3581_)
+                        if (input.Name == TagSection)
                         {
 
 
                             // A section whose type differs from the expected one ends the search
                             // with null and no image.
-                            if (ReadStringAttribute(_f355d_, "") != _f356a_)
+                            if (ReadStringAttribute(TagType, "") != _f356a_)
                                 break;
 
                             if (!input.IsEmptyElement)
@@ -204,7 +204,7 @@ namespace GalriVia
                                             if (input.HasAttributes)
                                             {
                                                 int width = ReadIntAttribute(_f353b_, 0);
-                                                int height = ReadIntAttribute(_f353c_, 0);
+                                                int height = ReadIntAttribute(TagHeight, 0);
                                                 int bitDepth = ReadIntAttribute(_f353e_, 16);
                                                 // Width and height default to 0, so an element
                                                 // without both sizes is passed over and the search

@@ -36,9 +36,9 @@ namespace GalriVia
 					{	
 						if (input.NodeType == XmlNodeType.Element)
 						{	
-							if (input.Name == _f3581_ && !input.IsEmptyElement && input.HasAttributes)
+							if (input.Name == TagSection && !input.IsEmptyElement && input.HasAttributes)
 							{
-								string groupType = ReadStringAttribute(_f355d_, "");
+								string groupType = ReadStringAttribute(TagType, "");
 								if(groupType == _f355f_)
 								{
 									while (input.Read())
@@ -49,7 +49,7 @@ namespace GalriVia
 												if (input.HasAttributes)
 												{
 													_c1a0_ newSpec = new _c1a0_();
-													newSpec.name = ReadStringAttribute(_f35d5_, "").ToUpper();
+													newSpec.name = ReadStringAttribute(TagName, "").ToUpper();
 
 													string designatingSystem = ReadStringAttribute(_f35da_, "");
 													// Any designating-system value other than "E" or
@@ -90,7 +90,7 @@ namespace GalriVia
 											{
 												if (input.HasAttributes)
 												{
-													string name = ReadStringAttribute(_f35d5_, "").ToUpper();
+													string name = ReadStringAttribute(TagName, "").ToUpper();
 													// Requirements only attach to specs already read in
 													// the specification group. That group must come
 													// first in the file, and unknown names are skipped
@@ -109,7 +109,7 @@ namespace GalriVia
 																			if (spec.requirements == null)
 																				spec.requirements = new List<_c19d_>();
 																			_c19d_ requirement = new _c19d_();
-																			requirement.symbol = ReadStringAttribute(_f35d5_, "").ToUpper();
+																			requirement.symbol = ReadStringAttribute(TagName, "").ToUpper();
 																			requirement.connector = ReadStringAttribute(_f3556_, "").ToUpper();
 																			// A missing count defaults to 1. The writer omits
 																			// the attribute when the count is 1, so the two stay
@@ -158,7 +158,7 @@ namespace GalriVia
 													// The name is upper-cased here, while the writer
 													// saves it lower-cased. Keys still match because
 													// specification names are upper-cased too.
-													string name = ReadStringAttribute(_f355d_, "").ToUpper();
+													string name = ReadStringAttribute(TagType, "").ToUpper();
 													if (!input.IsEmptyElement)
 													{
 														_c1a0_ entry;
@@ -183,7 +183,7 @@ namespace GalriVia
 																		if (entry._f2dfb_ == null)
 																			entry._f2dfb_ = new List<_c19e_>();
 																		_c19e_ pinMapping = new _c19e_();
-																		pinMapping.type = ReadStringAttribute(_f355d_, "");
+																		pinMapping.type = ReadStringAttribute(TagType, "");
 																		pinMapping.pin1 = ReadStringAttribute(_f3565_, "");
 																		pinMapping.pin2 = ReadStringAttribute(_f3566_, "");
 																		pinMapping.pin3 = ReadStringAttribute(_f3567_, "");
@@ -224,7 +224,7 @@ namespace GalriVia
 													depth++;
 												if (input.HasAttributes)
 												{
-													string symbolName = ReadStringAttribute(_f35d5_, "").ToUpper();
+													string symbolName = ReadStringAttribute(TagName, "").ToUpper();
 													string library = ReadStringAttribute(_f3661_, "").ToUpper();
 													string path = ReadStringAttribute("path", "").ToUpper();
 													// Entries without both a symbol name and a library
@@ -296,7 +296,7 @@ namespace GalriVia
 													depth++;
 												if (input.HasAttributes)
 												{
-													string name = ReadStringAttribute(_f35b6_, "");
+													string name = ReadStringAttribute(TagIdent, "");
 													Dictionary<string, string> prop_table = new Dictionary<string, string>();
 													// A later definition with the same name replaces the
 													// earlier one entirely rather than merging its
@@ -310,7 +310,7 @@ namespace GalriVia
 													input.MoveToFirstAttribute();
 													do
 													{
-														if (input.Name == _f35b6_)
+														if (input.Name == TagIdent)
 															continue;
 														if (!prop_table.ContainsKey(input.Name))
 															prop_table.Add(input.Name, input.Value);
@@ -380,13 +380,13 @@ namespace GalriVia
 				
 				output.WriteStartElement(_f357a_);
 
-				output.WriteStartElement(_f3581_);
-				_f3751_(_f355d_, _f355f_);
+				output.WriteStartElement(TagSection);
+				WriteStringAttribute(TagType, _f355f_);
 				foreach (string name in SharedResources.SymbolSpecification.Keys)
 				{
 					output.WriteStartElement(_f3582_);
 					_c1a0_ sym_spec = SharedResources.SymbolSpecification[name];
-					_f3751_(_f35d5_, name);
+					WriteStringAttribute(TagName, name);
 					if (sym_spec.designating_system == FTComponent.DesignatingSystem.Electric)
 						WriteNonEmptyStringAttribute(_f35da_, "E");
 					else
@@ -400,13 +400,13 @@ namespace GalriVia
 						_f3728_(_f35f5_, sym_spec._f2ace_);
 					WriteNonEmptyStringAttribute("connectors", sym_spec.connectors);
 					if (sym_spec._f2dfa_)
-						_f372a_(_f35f3_, sym_spec._f2dfa_);
+						WriteBoolAttribute(_f35f3_, sym_spec._f2dfa_);
 					output.WriteEndElement();
 				}
 				output.WriteEndElement();
 
-				output.WriteStartElement(_f3581_);
-				_f3751_(_f355d_, _f3560_);
+				output.WriteStartElement(TagSection);
+				WriteStringAttribute(TagType, _f3560_);
 				foreach (string name in SharedResources.SymbolSpecification.Keys)
 				{
 					_c1a0_ sym_spec = SharedResources.SymbolSpecification[name];
@@ -414,15 +414,15 @@ namespace GalriVia
 					if(sym_spec.requirements != null && sym_spec.requirements.Count > 0)
 					{
 						output.WriteStartElement(_f3582_);
-						_f3751_(_f35d5_, name);
+						WriteStringAttribute(TagName, name);
 						foreach (_c19d_ req in sym_spec.requirements)
 						{
 							output.WriteStartElement(_f3561_);
-							_f3751_(_f35d5_, req.symbol);
-							_f3751_(_f3556_, req.connector);
+							WriteStringAttribute(TagName, req.symbol);
+							WriteStringAttribute(_f3556_, req.connector);
 							if (req.count != 1)
-								_f372d_(_f3558_, req.count);
-							_f3751_(_f3559_, req._f2df7_ ? "L" : "R");
+								WriteIntAttribute(_f3558_, req.count);
+							WriteStringAttribute(_f3559_, req._f2df7_ ? "L" : "R");
 							output.WriteEndElement();
 						}
 						output.WriteEndElement();
@@ -430,19 +430,19 @@ namespace GalriVia
 				}
 				output.WriteEndElement();
 
-				output.WriteStartElement(_f3581_);
-				_f3751_(_f355d_, _f3562_);
+				output.WriteStartElement(TagSection);
+				WriteStringAttribute(TagType, _f3562_);
 				foreach (string key in SharedResources.SymbolSpecification.Keys)
 				{
 					_c1a0_ spec = SharedResources.SymbolSpecification[key];
 					if (spec._f2dfb_ != null && spec._f2dfb_.Count > 0)
 					{
 						output.WriteStartElement(_f3563_);
-						_f3751_(_f355d_, key.ToLower());
+						WriteStringAttribute(TagType, key.ToLower());
 						foreach (_c19e_ pin in spec._f2dfb_)
 						{
 							output.WriteStartElement(_f3564_);
-							_f3751_(_f355d_, pin.type);
+							WriteStringAttribute(TagType, pin.type);
 							WriteNonEmptyStringAttribute(_f3565_, pin.pin1);
 							WriteNonEmptyStringAttribute(_f3566_, pin.pin2);
 							WriteNonEmptyStringAttribute(_f3567_, pin.pin3);
@@ -453,12 +453,12 @@ namespace GalriVia
 				}
 				output.WriteEndElement();
 
-				output.WriteStartElement(_f3581_);
-				_f3751_(_f355d_, "part-number-mapping");
+				output.WriteStartElement(TagSection);
+				WriteStringAttribute(TagType, "part-number-mapping");
 				foreach (string key in SharedResources.PartNoRemapping.Keys)
 				{
 					output.WriteStartElement("mapping");
-					_f3751_(_f35e3_, key);
+					WriteStringAttribute(_f35e3_, key);
 					WriteNonEmptyStringAttribute(_f35e4_, SharedResources.PartNoRemapping[key]);
 					output.WriteEndElement();
 				}
@@ -511,11 +511,11 @@ namespace GalriVia
 								// read. Otherwise, a non-empty element switches to the
 								// explicit-list mode.
 								if(selected == _f3647_)
-									listSettings._f209c_ = FTCircuit._c100_._f209b_._ea1_;
+									listSettings.CircuitSelection = FTCircuit._c100_.CircuitSelectionType.AllCircuits;
 							}
-							if (!input.IsEmptyElement && listSettings._f209c_ != FTCircuit._c100_._f209b_._ea1_)
+							if (!input.IsEmptyElement && listSettings.CircuitSelection != FTCircuit._c100_.CircuitSelectionType.AllCircuits)
 							{
-								listSettings._f209c_ = FTCircuit._c100_._f209b_._ea2_;
+								listSettings.CircuitSelection = FTCircuit._c100_.CircuitSelectionType.SelectedCircuits;
 								while (input.Read())
 								{
 									if (input.NodeType == XmlNodeType.Element)
@@ -561,7 +561,7 @@ namespace GalriVia
 										{
 											if (input.HasAttributes)
 											{
-												string name = ReadStringAttribute(_f35d5_, null);
+												string name = ReadStringAttribute(TagName, null);
 												// A column with width 0 or less keeps no stored
 												// width. A column without a name is ignored
 												// entirely.
@@ -592,9 +592,9 @@ namespace GalriVia
 							if (input.HasAttributes)
 							{
 								listSettings.font_name = ReadStringAttribute(_f3551_, listSettings.font_name);
-								listSettings._fadd_ = ReadDoubleAttribute(_f353c_, listSettings._fadd_);
-								listSettings._fade_ = _f377e_(_f3537_, listSettings._fade_);
-								listSettings._fadf_ = ReadColorAttribute(_f352f_, listSettings._fadf_);
+								listSettings._fadd_ = ReadDoubleAttribute(TagHeight, listSettings._fadd_);
+								listSettings._fade_ = _f377e_(TagStyle, listSettings._fade_);
+								listSettings._fadf_ = ReadColorAttribute(TagColor, listSettings._fadf_);
 								listSettings._f1b14_ = ReadColorAttribute(_f3536_, listSettings._f1b14_);
 								listSettings.header_bg_color = ReadColorAttribute(_f353f_, listSettings.header_bg_color);
 								listSettings._f1b12_ = ReadDoubleAttribute(_f368f_, listSettings._f1b12_);
@@ -602,12 +602,12 @@ namespace GalriVia
 								listSettings._f1b16_ = ReadBoolAttribute(_f3691_, listSettings._f1b16_);
 								listSettings._f20dd_ = ReadBoolAttribute(_f3692_, listSettings._f20dd_);
 								listSettings._f1b18_ = ReadIntAttribute(_f35cc_, listSettings._f1b18_);
-								string style = ReadStringAttribute(_f3508_, "");
+								string style = ReadStringAttribute(TagAnchor, "");
 								// Style is matched by substring, so one attribute can carry both
 								// styles. Flags are only ever set here, never cleared.
-								if (style.Contains(_f350c_))
+								if (style.Contains(TagRight))
 									listSettings._f517_ = true;
-								if (style.Contains(_f350f_))
+								if (style.Contains(TagBottom))
 									listSettings._f518_ = true;
 							}
 						}
@@ -621,7 +621,7 @@ namespace GalriVia
 				if (noBubbleList.Count > 0)
 					listSettings._f209e_ = noBubbleList;
 				if (visibleColumns.Count > 0)
-					listSettings._f20d9_ = visibleColumns;
+					listSettings.SelectedAttributes = visibleColumns;
 				if (columnWidths.Count > 0)
 					listSettings.parts_list_column_width = columnWidths;
 				if (flags != null)
@@ -702,7 +702,7 @@ namespace GalriVia
 									while (input.Read())
 									{
 										if (input.NodeType == XmlNodeType.Element)
-											if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3831_)
+											if (input.Name == TagSection && ReadStringAttribute(TagType, "") == _f3831_)
 												protection = _f381d_();
 											else
 												_f3856_();
@@ -751,7 +751,7 @@ namespace GalriVia
 												_c15a_._c15b_._c15c_._c15d_ item = new _c15a_._c15b_._c15c_._c15d_();
 												if (input.HasAttributes)
 												{
-													string id_string = ReadStringAttribute(_f35b6_, "");
+													string id_string = ReadStringAttribute(TagIdent, "");
 													try
 													{
 														// An ID has a one-character prefix before the
@@ -776,9 +776,9 @@ namespace GalriVia
 															if (input.NodeType == XmlNodeType.Element)
 																if (input.Name == _f35c3_)
 																{
-																	string propId = ReadStringAttribute(_f35b6_, "");
+																	string propId = ReadStringAttribute(TagIdent, "");
 																	string propType = ReadStringAttribute(_f366c_, "");
-																	string propValue = ReadStringAttribute(_f35c7_, "");
+																	string propValue = ReadStringAttribute(TagValue, "");
 																	// A property needs all three of id, type and value.
 																	// An empty value drops the whole property rather
 																	// than storing an empty string.
@@ -838,7 +838,7 @@ namespace GalriVia
 						{
 							if (input.HasAttributes)
 							{
-								result._f65a_ = ReadStringAttribute(_f35c7_, result._f65a_);
+								result._f65a_ = ReadStringAttribute(TagValue, result._f65a_);
 								if (readExtended)
 									result._f2098_ = ReadLongAttribute(_f3577_, result._f2098_);
 							}
@@ -850,19 +850,19 @@ namespace GalriVia
 							if (input.HasAttributes)
 							{
 								result.font_name = ReadStringAttribute(_f3551_, result.font_name);
-								result._fadd_ = ReadDoubleAttribute(_f353c_, result._fadd_);
-								result._fade_ = _f377e_(_f3537_, result._fade_);
-								result._fadf_ = ReadColorAttribute(_f352f_, result._fadf_);
+								result._fadd_ = ReadDoubleAttribute(TagHeight, result._fadd_);
+								result._fade_ = _f377e_(TagStyle, result._fade_);
+								result._fadf_ = ReadColorAttribute(TagColor, result._fadf_);
 								result._f1b14_ = ReadColorAttribute(_f3536_, result._f1b14_);
 								result.header_bg_color = ReadColorAttribute(_f353f_, result.header_bg_color);
 								result._f1b12_ = ReadDoubleAttribute(_f368f_, result._f1b12_);
 								result._f1b13_ = ReadDoubleAttribute(_f3690_, result._f1b13_);
 								result._f1b16_ = ReadBoolAttribute(_f3691_, result._f1b16_);
 								result._f1b18_ = ReadIntAttribute(_f35cc_, result._f1b18_);
-								string style = ReadStringAttribute(_f3508_, "");
-								if (style.Contains(_f350c_))
+								string style = ReadStringAttribute(TagAnchor, "");
+								if (style.Contains(TagRight))
 									result._f517_ = true;
-								if (style.Contains(_f350f_))
+								if (style.Contains(TagBottom))
 									result._f518_ = true;
 							}
 						}
@@ -887,7 +887,7 @@ namespace GalriVia
 						{
 							if (input.HasAttributes)
 							{
-								result._f2099_ = ReadStringAttribute(_f35c7_, result._f2099_);
+								result._f2099_ = ReadStringAttribute(TagValue, result._f2099_);
 								if (readExtended)
 									result._f209a_ = ReadLongAttribute(_f3577_, result._f209a_);
 							}
@@ -897,19 +897,19 @@ namespace GalriVia
 							if (input.HasAttributes)
 							{
 								result.font_name = ReadStringAttribute(_f3551_, result.font_name);
-								result._fadd_ = ReadDoubleAttribute(_f353c_, result._fadd_);
-								result._fade_ = _f377e_(_f3537_, result._fade_);
-								result._fadf_ = ReadColorAttribute(_f352f_, result._fadf_);
+								result._fadd_ = ReadDoubleAttribute(TagHeight, result._fadd_);
+								result._fade_ = _f377e_(TagStyle, result._fade_);
+								result._fadf_ = ReadColorAttribute(TagColor, result._fadf_);
 								result._f1b14_ = ReadColorAttribute(_f3536_, result._f1b14_);
 								result.header_bg_color = ReadColorAttribute(_f353f_, result.header_bg_color);
 								result._f1b12_ = ReadDoubleAttribute(_f368f_, result._f1b12_);
 								result._f1b13_ = ReadDoubleAttribute(_f3690_, result._f1b13_);
 								result._f1b16_ = ReadBoolAttribute(_f3691_, result._f1b16_);
 								result._f1b18_ = ReadIntAttribute(_f35cc_, result._f1b18_);
-								string style = ReadStringAttribute(_f3508_, "");
-								if (style.Contains(_f350c_))
+								string style = ReadStringAttribute(TagAnchor, "");
+								if (style.Contains(TagRight))
 									result._f517_ = true;
-								if (style.Contains(_f350f_))
+								if (style.Contains(TagBottom))
 									result._f518_ = true;
 							}
 						}
@@ -941,12 +941,12 @@ namespace GalriVia
 							{
 								string selected = ReadStringAttribute(_f3646_, "");
 								if(selected == _f3647_)
-									result._f20d4_._f209c_ = FTCircuit._cf9_._f209b_._ea1_;
+									result._f20d4_.CircuitSelection = FTCircuit.TableSettings.CircuitSelectionType.AllCircuits;
 							}
 
-							if (!input.IsEmptyElement && result._f20d4_._f209c_ != FTCircuit._cf9_._f209b_._ea1_)
+							if (!input.IsEmptyElement && result._f20d4_.CircuitSelection != FTCircuit.TableSettings.CircuitSelectionType.AllCircuits)
 							{
-								result._f20d4_._f209c_ = FTCircuit._cf9_._f209b_._ea2_;
+								result._f20d4_.CircuitSelection = FTCircuit.TableSettings.CircuitSelectionType.SelectedCircuits;
 								while (input.Read())
 								{
 									if (input.NodeType == XmlNodeType.Element)
@@ -975,19 +975,19 @@ namespace GalriVia
 							if (input.HasAttributes)
 							{
 								result.font_name = ReadStringAttribute(_f3551_, result.font_name);
-								result._fadd_ = ReadDoubleAttribute(_f353c_, result._fadd_);
-								result._fade_ = _f377e_(_f3537_, result._fade_);
-								result._fadf_ = ReadColorAttribute(_f352f_, result._fadf_);
+								result._fadd_ = ReadDoubleAttribute(TagHeight, result._fadd_);
+								result._fade_ = _f377e_(TagStyle, result._fade_);
+								result._fadf_ = ReadColorAttribute(TagColor, result._fadf_);
 								result._f1b14_ = ReadColorAttribute(_f3536_, result._f1b14_);
 								result.header_bg_color = ReadColorAttribute(_f353f_, result.header_bg_color);
 								result._f1b12_ = ReadDoubleAttribute(_f368f_, result._f1b12_);
 								result._f1b13_ = ReadDoubleAttribute(_f3690_, result._f1b13_);
 								result._f1b16_ = ReadBoolAttribute(_f3691_, result._f1b16_);
 								result._f1b18_ = ReadIntAttribute(_f35cc_, result._f1b18_);
-								string style = ReadStringAttribute(_f3508_, "");
-								if (style.Contains(_f350c_))
+								string style = ReadStringAttribute(TagAnchor, "");
+								if (style.Contains(TagRight))
 									result._f517_ = true;
-								if (style.Contains(_f350f_))
+								if (style.Contains(TagBottom))
 									result._f518_ = true;
 							}
 						}
@@ -1032,12 +1032,12 @@ namespace GalriVia
 							{
 								string selected = ReadStringAttribute(_f3646_, "");
 								if(selected == _f3647_)
-									result._f2096_._f209c_ = FTCircuit._cf9_._f209b_._ea1_;
+									result._f2096_.CircuitSelection = FTCircuit.TableSettings.CircuitSelectionType.AllCircuits;
 							}
 
-							if (!input.IsEmptyElement && result._f2096_._f209c_ != FTCircuit._cf9_._f209b_._ea1_)
+							if (!input.IsEmptyElement && result._f2096_.CircuitSelection != FTCircuit.TableSettings.CircuitSelectionType.AllCircuits)
 							{
-								result._f2096_._f209c_ = FTCircuit._cf9_._f209b_._ea2_;
+								result._f2096_.CircuitSelection = FTCircuit.TableSettings.CircuitSelectionType.SelectedCircuits;
 								while (input.Read())
 								{
 									if (input.NodeType == XmlNodeType.Element)
@@ -1066,9 +1066,9 @@ namespace GalriVia
 							if (input.HasAttributes)
 							{
 								result.font_name = ReadStringAttribute(_f3551_, result.font_name);
-								result._fadd_ = ReadDoubleAttribute(_f353c_, result._fadd_);
-								result._fade_ = _f377e_(_f3537_, result._fade_);
-								result._fadf_ = ReadColorAttribute(_f352f_, result._fadf_);
+								result._fadd_ = ReadDoubleAttribute(TagHeight, result._fadd_);
+								result._fade_ = _f377e_(TagStyle, result._fade_);
+								result._fadf_ = ReadColorAttribute(TagColor, result._fadf_);
 								result._f1b14_ = ReadColorAttribute(_f3536_, result._f1b14_);
 								result.header_bg_color = ReadColorAttribute(_f353f_, result.header_bg_color);
 								result._f2094_ = ReadDoubleAttribute(_f36e9_, result._f2094_);
@@ -1076,10 +1076,10 @@ namespace GalriVia
 								result._f1b13_ = ReadDoubleAttribute(_f3690_, result._f1b13_);
 								result._f1b16_ = ReadBoolAttribute(_f3691_, result._f1b16_);
 								result._f1b18_ = ReadIntAttribute(_f35cc_, result._f1b18_);
-								string style = ReadStringAttribute(_f3508_, "");
-								if (style.Contains(_f350c_))
+								string style = ReadStringAttribute(TagAnchor, "");
+								if (style.Contains(TagRight))
 									result._f517_ = true;
-								if (style.Contains(_f350f_))
+								if (style.Contains(TagBottom))
 									result._f518_ = true;
 							}
 						}
@@ -1122,9 +1122,9 @@ namespace GalriVia
 							if (input.HasAttributes)
 							{
 								result.font_name = ReadStringAttribute(_f3551_, result.font_name);
-								result._fadd_ = ReadDoubleAttribute(_f353c_, result._fadd_);
-								result._fade_ = _f377e_(_f3537_, result._fade_);
-								result._fadf_ = ReadColorAttribute(_f352f_, result._fadf_);
+								result._fadd_ = ReadDoubleAttribute(TagHeight, result._fadd_);
+								result._fade_ = _f377e_(TagStyle, result._fade_);
+								result._fadf_ = ReadColorAttribute(TagColor, result._fadf_);
 								result._f1b14_ = ReadColorAttribute(_f3536_, result._f1b14_);
 								result.header_bg_color = ReadColorAttribute(_f353f_, result.header_bg_color);
 								result._f2094_ = ReadDoubleAttribute(_f36e9_, result._f2094_);
@@ -1132,10 +1132,10 @@ namespace GalriVia
 								result._f1b13_ = ReadDoubleAttribute(_f3690_, result._f1b13_);
 								result._f1b16_ = ReadBoolAttribute(_f3691_, result._f1b16_);
 								result._f1b18_ = ReadIntAttribute(_f35cc_, result._f1b18_);
-								string style = ReadStringAttribute(_f3508_, "");
-								if (style.Contains(_f350c_))
+								string style = ReadStringAttribute(TagAnchor, "");
+								if (style.Contains(TagRight))
 									result._f517_ = true;
-								if (style.Contains(_f350f_))
+								if (style.Contains(TagBottom))
 									result._f518_ = true;
 							}
 						}

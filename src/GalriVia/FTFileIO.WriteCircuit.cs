@@ -128,11 +128,11 @@ namespace GalriVia
 					this._f3754_(FTFileIO._f357a_ + fileVersion.ToString());
 					if (this._f2532_ != null)
 					{
-						this._f3751_(FTFileIO._f357d_, this._f2532_);
+						this.WriteStringAttribute(FTFileIO._f357d_, this._f2532_);
 					}
 					if (this._f13b6_ != null)
 					{
-						this._f3751_(FTFileIO._f357e_, this._f13b6_);
+						this.WriteStringAttribute(FTFileIO._f357e_, this._f13b6_);
 					}
 					this._f374e_(filename);
 				}
@@ -140,8 +140,8 @@ namespace GalriVia
 				{
 					if (writePreview)
 					{
-						this._f3754_(FTFileIO._f3581_);
-						this._f3751_(FTFileIO._f355d_, FTFileIO._f356a_);
+						this._f3754_(FTFileIO.TagSection);
+						this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f356a_);
 						// Any failure while rendering or encoding the preview is swallowed so that
 						// the rest of the file is still written.
 						try
@@ -156,20 +156,20 @@ namespace GalriVia
 								if (metafileBytes != null && metafileBytes.Length > 0)
 								{
 									this._f3754_(FTFileIO._f3665_);
-									this._f372d_(FTFileIO._f353b_, bitmap.Width);
-									this._f372d_(FTFileIO._f353c_, bitmap.Height);
+									this.WriteIntAttribute(FTFileIO._f353b_, bitmap.Width);
+									this.WriteIntAttribute(FTFileIO.TagHeight, bitmap.Height);
 									if (GalriVia.SharedResources._f259b_(bitmap.PixelFormat) != 16)
 									{
-										this._f372d_(FTFileIO._f353e_, GalriVia.SharedResources._f259b_(bitmap.PixelFormat));
+										this.WriteIntAttribute(FTFileIO._f353e_, GalriVia.SharedResources._f259b_(bitmap.PixelFormat));
 									}
-									this._f372d_(FTFileIO._f3668_, metafileBytes.Length);
+									this.WriteIntAttribute(FTFileIO._f3668_, metafileBytes.Length);
 									if (!this._f3700_)
 									{
 										this.output.WriteBase64(metafileBytes, 0, metafileBytes.Length);
 									}
 									else
 									{
-										this._f3751_(FTFileIO._f355d_, FTFileIO._f366a_);
+										this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f366a_);
 										this.output.WriteBinHex(metafileBytes, 0, metafileBytes.Length);
 									}
 									this.output.WriteEndElement();
@@ -181,9 +181,9 @@ namespace GalriVia
 										bitmap.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
 										byte[] buffer = memoryStream.ToArray();
 										this._f3754_(FTFileIO._f3666_);
-										this._f372d_(FTFileIO._f353b_, bitmap.Width);
-										this._f372d_(FTFileIO._f353c_, bitmap.Height);
-										this._f372d_(FTFileIO._f3668_, buffer.Length);
+										this.WriteIntAttribute(FTFileIO._f353b_, bitmap.Width);
+										this.WriteIntAttribute(FTFileIO.TagHeight, bitmap.Height);
+										this.WriteIntAttribute(FTFileIO._f3668_, buffer.Length);
 										this.output.WriteBase64(buffer, 0, buffer.Length);
 										this.output.WriteEndElement();
 									}
@@ -285,15 +285,15 @@ namespace GalriVia
 				}
 				if (!this._f370f_)
 				{
-					this._f3754_(FTFileIO._f3581_);
-					this._f3751_(FTFileIO._f355d_, FTFileIO._f3606_);
+					this._f3754_(FTFileIO.TagSection);
+					this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f3606_);
 					if (!string.IsNullOrEmpty(circuit._f2007_))
 					{
-						this._f3751_(FTFileIO._f35b9_, circuit._f2007_);
+						this.WriteStringAttribute(FTFileIO._f35b9_, circuit._f2007_);
 					}
 					if (!string.IsNullOrEmpty(circuit._f2008_))
 					{
-						this._f3751_(FTFileIO._f35c1_, circuit._f2008_);
+						this.WriteStringAttribute(FTFileIO._f35c1_, circuit._f2008_);
 					}
 					if (circuit._f2006_ > 0L)
 					{
@@ -304,22 +304,22 @@ namespace GalriVia
 					// Pump.xml.
 					if (circuit.description != null && (filename == null || circuit.description.ToLowerInvariant() != System.IO.Path.GetFileNameWithoutExtension(filename).ToLowerInvariant()))
 					{
-						this._f3751_(FTFileIO._f35d5_, circuit.description);
+						this.WriteStringAttribute(FTFileIO.TagName, circuit.description);
 					}
 					if (!string.IsNullOrEmpty(circuit._f2106_))
 					{
-						this._f3751_(FTFileIO._f3660_, circuit._f2106_);
+						this.WriteStringAttribute(FTFileIO._f3660_, circuit._f2106_);
 					}
 					if (circuit._f110c_ != null && circuit._f110c_.Length > 0)
 					{
 						this._f3754_(FTFileIO._f3677_);
-						this._f3751_(FTFileIO._f35b6_, circuit._f110c_);
+						this.WriteStringAttribute(FTFileIO.TagIdent, circuit._f110c_);
 						this.output.WriteEndElement();
 					}
 					if (circuit._f110d_ != null && circuit._f110d_.Length > 0)
 					{
 						this._f3754_(FTFileIO._f3678_);
-						this._f3751_(FTFileIO._f35b6_, circuit._f110d_);
+						this.WriteStringAttribute(FTFileIO.TagIdent, circuit._f110d_);
 						this.output.WriteEndElement();
 					}
 					if (!string.IsNullOrEmpty(circuit._f110e_))
@@ -327,22 +327,22 @@ namespace GalriVia
 						this._f3754_(FTFileIO._f3679_);
 						// Relative paths are resolved against the explicit base directory when one
 						// is given, otherwise against the circuit's current file folder.
-						this._f3751_(FTFileIO._f3584_, _f385a_(circuit._f110e_, (_f138f_ != null) ? _f138f_ : System.IO.Path.GetDirectoryName(circuit.file_name)));
+						this.WriteStringAttribute(FTFileIO._f3584_, _f385a_(circuit._f110e_, (_f138f_ != null) ? _f138f_ : System.IO.Path.GetDirectoryName(circuit.file_name)));
 						this.output.WriteEndElement();
 					}
-					if (circuit._f1b8e_._f1407_ > 0.0 && circuit._f1b8e_._f25ff_ > 0.0)
+					if (circuit.PageFormat._f1407_ > 0.0 && circuit.PageFormat._f25ff_ > 0.0)
 					{
 						this._f3754_(FTFileIO._f366b_);
-						this._f3729_(FTFileIO._f353b_, circuit._f1b8e_._f1407_);
-						this._f3729_(FTFileIO._f353c_, circuit._f1b8e_._f25ff_);
-						this._f3736_(FTFileIO._f366c_, circuit._f1b8e_.unit);
-						if (circuit._f1b8e_._f2600_)
+						this.WriteDoubleAttribute(FTFileIO._f353b_, circuit.PageFormat._f1407_);
+						this.WriteDoubleAttribute(FTFileIO.TagHeight, circuit.PageFormat._f25ff_);
+						this._f3736_(FTFileIO._f366c_, circuit.PageFormat.unit);
+						if (circuit.PageFormat._f2600_)
 						{
-							this._f372a_(FTFileIO._f366f_, circuit._f1b8e_._f2600_);
+							this.WriteBoolAttribute(FTFileIO._f366f_, circuit.PageFormat._f2600_);
 						}
-						if (!circuit._f1b8e_._f2601_)
+						if (!circuit.PageFormat._f2601_)
 						{
-							this._f372a_(FTFileIO._f3670_, circuit._f1b8e_._f2601_);
+							this.WriteBoolAttribute(FTFileIO._f3670_, circuit.PageFormat._f2601_);
 						}
 						this.output.WriteEndElement();
 					}
@@ -351,10 +351,10 @@ namespace GalriVia
 					if (!GalriVia.FTCompare._f2fc8_(circuit._f2015_.left) || !GalriVia.FTCompare._f2fc8_(circuit._f2015_.top) || !GalriVia.FTCompare._f2fc8_(circuit._f2015_.right) || !GalriVia.FTCompare._f2fc8_(circuit._f2015_.bottom))
 					{
 						this._f3754_(FTFileIO._f36d2_);
-						this._f3729_(FTFileIO._f350a_, circuit._f2015_.left);
-						this._f3729_(FTFileIO._f350d_, circuit._f2015_.top);
-						this._f3729_(FTFileIO._f350c_, circuit._f2015_.right);
-						this._f3729_(FTFileIO._f350f_, circuit._f2015_.bottom);
+						this.WriteDoubleAttribute(FTFileIO._f350a_, circuit._f2015_.left);
+						this.WriteDoubleAttribute(FTFileIO._f350d_, circuit._f2015_.top);
+						this.WriteDoubleAttribute(FTFileIO.TagRight, circuit._f2015_.right);
+						this.WriteDoubleAttribute(FTFileIO.TagBottom, circuit._f2015_.bottom);
 						this._f3736_(FTFileIO._f366c_, circuit._f2015_.unit);
 						this.output.WriteEndElement();
 					}
@@ -362,11 +362,11 @@ namespace GalriVia
 					// The stored scale is 1.5 times _f1dc5_, converted to the circuit's unit. The
 					// comment written below records the same factor, for example 0.25 / 1.5 per mm
 					// when _f1dc5_ is 1.
-					this._f3729_(FTFileIO._f3695_, GalriVia.FTConvert._f2fe8_(1.5 * circuit._f1dc5_, circuit._f211a_));
+					this.WriteDoubleAttribute(FTFileIO._f3695_, GalriVia.FTConvert._f2fe8_(1.5 * circuit._f1dc5_, circuit._f211a_));
 					this._f3736_(FTFileIO._f366c_, circuit._f211a_);
 					if (circuit._f211b_)
 					{
-						this._f372a_(FTFileIO._f360d_, true);
+						this.WriteBoolAttribute(FTFileIO._f360d_, true);
 					}
 					this.output.WriteEndElement();
 					this.output.WriteComment(string.Format(FTFileIO._f3a_, "Unit conversion: 1 = {0} M = {1} mm = {2} in", new object[]
@@ -382,19 +382,19 @@ namespace GalriVia
 						this._f3754_(FTFileIO._f364e_);
 						if (circuit._f210d_ == GalriVia.FTCircuit._f210c_._ea6_)
 						{
-							this._f3751_(FTFileIO._f364f_, FTFileIO._f362c_);
+							this.WriteStringAttribute(FTFileIO._f364f_, FTFileIO._f362c_);
 						}
 						if (circuit._f200b_)
 						{
-							this._f372a_(FTFileIO._f365c_, circuit._f200b_);
+							this.WriteBoolAttribute(FTFileIO._f365c_, circuit._f200b_);
 						}
 						if (circuit._f200d_)
 						{
-							this._f372a_(FTFileIO._f36bc_, circuit._f200d_);
+							this.WriteBoolAttribute(FTFileIO._f36bc_, circuit._f200d_);
 						}
 						if (!circuit._f200f_)
 						{
-							this._f372a_(FTFileIO._f36f1_, circuit._f200f_);
+							this.WriteBoolAttribute(FTFileIO._f36f1_, circuit._f200f_);
 						}
 						if (circuit._f2011_ != GalriVia.FTCircuit._f2010_.Individual)
 						{
@@ -407,11 +407,11 @@ namespace GalriVia
 						this._f3754_(FTFileIO._f3600_);
 						if (!string.IsNullOrEmpty(circuit._f210e_.file_name))
 						{
-							this._f3751_(FTFileIO._f3584_, _f385a_(circuit._f210e_.file_name, (_f138f_ != null) ? _f138f_ : System.IO.Path.GetDirectoryName(circuit.file_name)));
+							this.WriteStringAttribute(FTFileIO._f3584_, _f385a_(circuit._f210e_.file_name, (_f138f_ != null) ? _f138f_ : System.IO.Path.GetDirectoryName(circuit.file_name)));
 						}
 						if (circuit._f210e_._f25da_)
 						{
-							this._f372a_(FTFileIO._f360d_, true);
+							this.WriteBoolAttribute(FTFileIO._f360d_, true);
 						}
 						this.output.WriteEndElement();
 					}
@@ -419,39 +419,39 @@ namespace GalriVia
 					{
 						// Page division is skipped for selection saves and when it equals a
 						// freshly constructed default. Errors in this section are swallowed.
-						if (!save_selection_flag && !this._f3708_ && circuit._f210f_ != null && !GalriVia.FTCompare._f2fbe_(circuit._f210f_, new GalriVia.PageDivisionData()))
+						if (!save_selection_flag && !this._f3708_ && circuit.PageDivision != null && !GalriVia.FTCompare._f2fbe_(circuit.PageDivision, new GalriVia.PageDivisionData()))
 						{
 							this._f3754_(FTFileIO._f3601_);
-							if (circuit._f210f_._f25c6_ != null)
+							if (circuit.PageDivision._f25c6_ != null)
 							{
-								this._f372c_(FTFileIO._f3604_, circuit._f210f_._f25c6_);
+								this._f372c_(FTFileIO._f3604_, circuit.PageDivision._f25c6_);
 							}
-							if (circuit._f210f_._f25c8_ != null)
+							if (circuit.PageDivision._f25c8_ != null)
 							{
-								this._f372c_(FTFileIO._f3602_, circuit._f210f_._f25c8_);
+								this._f372c_(FTFileIO._f3602_, circuit.PageDivision._f25c8_);
 							}
-							if (circuit._f210f_._f25cb_ == GalriVia.PageDivisionData._f25ca_._ea9_)
+							if (circuit.PageDivision._f25cb_ == GalriVia.PageDivisionData._f25ca_._ea9_)
 							{
-								this._f372a_(FTFileIO._f360d_, true);
+								this.WriteBoolAttribute(FTFileIO._f360d_, true);
 							}
-							else if (circuit._f210f_._f25cb_ == GalriVia.PageDivisionData._f25ca_._eaa_)
+							else if (circuit.PageDivision._f25cb_ == GalriVia.PageDivisionData._f25ca_._eaa_)
 							{
-								this._f372a_("inherit-from-current-paths", true);
+								this.WriteBoolAttribute("inherit-from-current-paths", true);
 							}
-							if (circuit._f210f_._f1eac_ != new GalriVia.PageDivisionData()._f1eac_)
+							if (circuit.PageDivision._f1eac_ != new GalriVia.PageDivisionData()._f1eac_)
 							{
-								this._f372a_(FTFileIO._f36ed_, circuit._f210f_._f1eac_);
+								this.WriteBoolAttribute(FTFileIO._f36ed_, circuit.PageDivision._f1eac_);
 							}
-							if (circuit._f210f_._f25c7_ != null)
+							if (circuit.PageDivision._f25c7_ != null)
 							{
 								this._f3754_(FTFileIO._f3605_);
-								this.WriteStringArray(FTFileIO._f35c7_, circuit._f210f_._f25c7_);
+								this.WriteStringArray(FTFileIO.TagValue, circuit.PageDivision._f25c7_);
 								this.output.WriteEndElement();
 							}
-							if (circuit._f210f_._f25c9_ != null)
+							if (circuit.PageDivision._f25c9_ != null)
 							{
 								this._f3754_(FTFileIO._f3603_);
-								this.WriteStringArray(FTFileIO._f35c7_, circuit._f210f_._f25c9_);
+								this.WriteStringArray(FTFileIO.TagValue, circuit.PageDivision._f25c9_);
 								this.output.WriteEndElement();
 							}
 							this.output.WriteEndElement();
@@ -466,25 +466,25 @@ namespace GalriVia
 						this._f3754_(FTFileIO._f35ea_);
 						if (circuit._f667_ != null)
 						{
-							this._f3751_(FTFileIO._f35eb_, circuit._f667_);
+							this.WriteStringAttribute(FTFileIO._f35eb_, circuit._f667_);
 						}
 						if (circuit._f669_ != null)
 						{
-							this._f3751_(FTFileIO._f35ec_, circuit._f669_);
+							this.WriteStringAttribute(FTFileIO._f35ec_, circuit._f669_);
 						}
 						if (circuit._f668_ != null)
 						{
-							this._f3751_(FTFileIO._f35ee_, circuit._f668_);
+							this.WriteStringAttribute(FTFileIO._f35ee_, circuit._f668_);
 						}
 						this.output.WriteEndElement();
 					}
 					if (circuit._f1108_ != null)
 					{
 						this._f3754_(FTFileIO._f351c_);
-						this._f3751_(FTFileIO._f351d_, circuit._f1108_);
+						this.WriteStringAttribute(FTFileIO._f351d_, circuit._f1108_);
 						if (circuit._f1109_)
 						{
-							this._f372a_(FTFileIO._f35e9_, circuit._f1109_);
+							this.WriteBoolAttribute(FTFileIO._f35e9_, circuit._f1109_);
 						}
 						this.output.WriteEndElement();
 					}
@@ -511,8 +511,8 @@ namespace GalriVia
 				// empty file is skipped.
 				if (imageCount > 0)
 				{
-					this._f3754_(FTFileIO._f3581_);
-					this._f3751_(FTFileIO._f355d_, FTFileIO._f3663_);
+					this._f3754_(FTFileIO.TagSection);
+					this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f3663_);
 					foreach (string resourcePath in imageRefs.bin_ref.Keys)
 					{
 						try
@@ -523,15 +523,15 @@ namespace GalriVia
 								if (resourceBytes.Length > 0)
 								{
 									this._f3754_(FTFileIO._f3665_);
-									this._f3751_(FTFileIO._f35b6_, FTFileIO._f3667_ + imageRefs.bin_ref[resourcePath].ToString());
-									this._f372d_(FTFileIO._f3668_, resourceBytes.Length);
+									this.WriteStringAttribute(FTFileIO.TagIdent, FTFileIO._f3667_ + imageRefs.bin_ref[resourcePath].ToString());
+									this.WriteIntAttribute(FTFileIO._f3668_, resourceBytes.Length);
 									if (!this._f3700_)
 									{
 										this.output.WriteBase64(resourceBytes, 0, resourceBytes.Length);
 									}
 									else
 									{
-										this._f3751_(FTFileIO._f355d_, FTFileIO._f366a_);
+										this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f366a_);
 										this.output.WriteBinHex(resourceBytes, 0, resourceBytes.Length);
 									}
 									this.output.WriteEndElement();
@@ -546,8 +546,8 @@ namespace GalriVia
 				}
 				if (!this._f370f_)
 				{
-					this._f3754_(FTFileIO._f3581_);
-					this._f3751_(FTFileIO._f355d_, FTFileIO._f3574_);
+					this._f3754_(FTFileIO.TagSection);
+					this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f3574_);
 					int symbolCount = 0;
 					System.Collections.Generic.Dictionary<GalriVia.FTComponent, string> symbolNames = new System.Collections.Generic.Dictionary<GalriVia.FTComponent, string>();
 					System.Collections.Generic.Dictionary<long, int> idMap = new System.Collections.Generic.Dictionary<long, int>();
@@ -562,9 +562,9 @@ namespace GalriVia
 							this._f3754_(FTFileIO._f3582_);
 							string symbolName = "sym" + symbolCount.ToString();
 							symbolNames[symbolComponent] = symbolName;
-							this._f3751_(FTFileIO._f35b6_, symbolName);
-							this._f3729_(FTFileIO._f353b_, symbolComponent.GraphProps.extent.Width);
-							this._f3729_(FTFileIO._f353c_, symbolComponent.GraphProps.extent.Height);
+							this.WriteStringAttribute(FTFileIO.TagIdent, symbolName);
+							this.WriteDoubleAttribute(FTFileIO._f353b_, symbolComponent.GraphProps.extent.Width);
+							this.WriteDoubleAttribute(FTFileIO.TagHeight, symbolComponent.GraphProps.extent.Height);
 							if (symbolComponent.GraphProps.text_box != null)
 							{
 								GalriVia.FTComponent.ComponentGraphics.FTTextBox textBox = symbolComponent.GraphProps.text_box;
@@ -624,15 +624,15 @@ namespace GalriVia
 											this._f3754_("variant");
 											if (!string.IsNullOrEmpty(variant.id))
 											{
-												this._f3751_(FTFileIO._f35b6_, variant.id);
+												this.WriteStringAttribute(FTFileIO.TagIdent, variant.id);
 											}
 											if (!string.IsNullOrEmpty(variant.descr))
 											{
-												this._f3751_(FTFileIO._f35d5_, variant.descr);
+												this.WriteStringAttribute(FTFileIO.TagName, variant.descr);
 											}
 											if (!string.IsNullOrEmpty(variant._f270d_))
 											{
-												this._f3751_(FTFileIO._f35c7_, variant._f270d_);
+												this.WriteStringAttribute(FTFileIO.TagValue, variant._f270d_);
 											}
 											if (variant.options != null)
 											{
@@ -643,23 +643,23 @@ namespace GalriVia
 													this._f3754_("option");
 													if (!string.IsNullOrEmpty(option.id))
 													{
-														this._f3751_(FTFileIO._f35b6_, option.id);
+														this.WriteStringAttribute(FTFileIO.TagIdent, option.id);
 													}
 													if (!string.IsNullOrEmpty(option.descr))
 													{
-														this._f3751_(FTFileIO._f35d5_, option.descr);
+														this.WriteStringAttribute(FTFileIO.TagName, option.descr);
 													}
 													if (!string.IsNullOrEmpty(option._f270a_))
 													{
-														this._f3751_("show-layers", option._f270a_);
+														this.WriteStringAttribute("show-layers", option._f270a_);
 													}
 													if (!string.IsNullOrEmpty(option._f270b_))
 													{
-														this._f3751_("hide-layers", option._f270b_);
+														this.WriteStringAttribute("hide-layers", option._f270b_);
 													}
 													if (option._f270c_)
 													{
-														this._f372a_("hide-others", option._f270c_);
+														this.WriteBoolAttribute("hide-others", option._f270c_);
 													}
 													this.output.WriteEndElement();
 												}
@@ -683,8 +683,8 @@ namespace GalriVia
 					System.Collections.Generic.Dictionary<GalriVia.FTComponent, string> bomListNames = new System.Collections.Generic.Dictionary<GalriVia.FTComponent, string>();
 					if (circuit._f214e_)
 					{
-						this._f3754_(FTFileIO._f3581_);
-						this._f3751_(FTFileIO._f355d_, FTFileIO._f36e5_);
+						this._f3754_(FTFileIO.TagSection);
+						this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f36e5_);
 						int bomListCount = 0;
 						foreach (GalriVia.FTComponent bomComponent in circuit.Components)
 						{
@@ -703,8 +703,8 @@ namespace GalriVia
 					System.Collections.Generic.Dictionary<GalriVia.FTComponent, string> staticTableNames = new System.Collections.Generic.Dictionary<GalriVia.FTComponent, string>();
 					if (circuit._f214f_)
 					{
-						this._f3754_(FTFileIO._f3581_);
-						this._f3751_(FTFileIO._f355d_, FTFileIO._f36ee_);
+						this._f3754_(FTFileIO.TagSection);
+						this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f36ee_);
 						int staticTableCount = 0;
 						foreach (GalriVia.FTComponent tableComponent in circuit.Components)
 						{
@@ -721,8 +721,8 @@ namespace GalriVia
 					System.Collections.Generic.Dictionary<GalriVia.FTComponent, string> modelNames = new System.Collections.Generic.Dictionary<GalriVia.FTComponent, string>();
 					if (circuit._f214d_)
 					{
-						this._f3754_(FTFileIO._f3581_);
-						this._f3751_(FTFileIO._f355d_, FTFileIO._f36da_);
+						this._f3754_(FTFileIO.TagSection);
+						this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f36da_);
 						int modelCount = 0;
 						System.Collections.Generic.List<byte[]> modelBinaries = new System.Collections.Generic.List<byte[]>();
 						foreach (GalriVia.FTComponent modelComponent in circuit.Components)
@@ -749,16 +749,16 @@ namespace GalriVia
 									this._f3754_(FTFileIO._f36db_);
 									string modelName = "mod" + modelCount.ToString();
 									modelNames[modelComponent] = modelName;
-									this._f3751_(FTFileIO._f35b6_, modelName);
-									this._f372d_(FTFileIO._f357e_, modelComponent._f261a_._f29e2_.version);
-									this._f372d_(FTFileIO._f3668_, modelComponent._f261a_._f29e2_.binary.Length);
+									this.WriteStringAttribute(FTFileIO.TagIdent, modelName);
+									this.WriteIntAttribute(FTFileIO._f357e_, modelComponent._f261a_._f29e2_.version);
+									this.WriteIntAttribute(FTFileIO._f3668_, modelComponent._f261a_._f29e2_.binary.Length);
 									if (!this._f3700_)
 									{
 										this.output.WriteBase64(modelComponent._f261a_._f29e2_.binary, 0, modelComponent._f261a_._f29e2_.binary.Length);
 									}
 									else
 									{
-										this._f3751_(FTFileIO._f355d_, FTFileIO._f366a_);
+										this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f366a_);
 										this.output.WriteBinHex(modelComponent._f261a_._f29e2_.binary, 0, modelComponent._f261a_._f29e2_.binary.Length);
 									}
 									this.output.WriteEndElement();
@@ -769,64 +769,64 @@ namespace GalriVia
 					}
 					if (circuit._f207e_ != null)
 					{
-						this._f3754_(FTFileIO._f3581_);
-						this._f3751_(FTFileIO._f355d_, FTFileIO._f361e_);
+						this._f3754_(FTFileIO.TagSection);
+						this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f361e_);
 						foreach (GalriVia.FTCircuit._cf2_ partsList in circuit._f207e_)
 						{
 							if (partsList._f207d_ != null)
 							{
 								this._f3754_(FTFileIO._f3627_);
-								this._f3751_(FTFileIO._f35b6_, partsList.description);
+								this.WriteStringAttribute(FTFileIO.TagIdent, partsList.description);
 								if (!string.IsNullOrEmpty(partsList.comment))
 								{
-									this._f3751_(FTFileIO._f360b_, partsList.comment);
+									this.WriteStringAttribute(FTFileIO._f360b_, partsList.comment);
 								}
 								if (!string.IsNullOrEmpty(partsList._f2071_))
 								{
-									this._f3751_(FTFileIO._f361c_, partsList._f2071_);
+									this.WriteStringAttribute(FTFileIO._f361c_, partsList._f2071_);
 								}
 								if (!partsList._f2072_)
 								{
-									this._f372a_(FTFileIO._f361f_, partsList._f2072_);
-									this._f3729_(FTFileIO._f3620_, partsList._f2073_);
-									this._f3729_(FTFileIO._f3621_, partsList._f2074_);
-									this._f3729_(FTFileIO._f3622_, partsList._f2075_);
-									this._f3729_(FTFileIO._f3623_, partsList._f2076_);
-									this._f3729_(FTFileIO._f3624_, partsList._f2077_);
-									this._f3729_(FTFileIO._f3625_, partsList._f2078_);
-									this._f3729_(FTFileIO._f3626_, partsList._f2079_);
+									this.WriteBoolAttribute(FTFileIO._f361f_, partsList._f2072_);
+									this.WriteDoubleAttribute(FTFileIO._f3620_, partsList._f2073_);
+									this.WriteDoubleAttribute(FTFileIO._f3621_, partsList._f2074_);
+									this.WriteDoubleAttribute(FTFileIO._f3622_, partsList._f2075_);
+									this.WriteDoubleAttribute(FTFileIO._f3623_, partsList._f2076_);
+									this.WriteDoubleAttribute(FTFileIO._f3624_, partsList._f2077_);
+									this.WriteDoubleAttribute(FTFileIO._f3625_, partsList._f2078_);
+									this.WriteDoubleAttribute(FTFileIO._f3626_, partsList._f2079_);
 								}
 								foreach (GalriVia.FTCircuit._cf2_._cf3_ symbolEntry in partsList._f207d_)
 								{
 									this._f3754_(FTFileIO._f3628_);
-									this._f3751_(FTFileIO._f35d5_, symbolEntry._f207a_);
+									this.WriteStringAttribute(FTFileIO.TagName, symbolEntry._f207a_);
 									if (!GalriVia.FTCompare._f2c3b_(symbolEntry._f0_, 1f))
 									{
-										this._f3729_(FTFileIO._f356f_, symbolEntry._f0_);
+										this.WriteDoubleAttribute(FTFileIO._f356f_, symbolEntry._f0_);
 									}
 									if (!GalriVia.FTCompare._f2c3b_(symbolEntry._f1_, 1f))
 									{
-										this._f3729_(FTFileIO._f3570_, symbolEntry._f1_);
+										this.WriteDoubleAttribute(FTFileIO._f3570_, symbolEntry._f1_);
 									}
 									if (!GalriVia.FTCompare._f2c3b_(symbolEntry.rotation, 0f))
 									{
-										this._f3729_(FTFileIO._f354b_, symbolEntry.rotation);
+										this.WriteDoubleAttribute(FTFileIO._f354b_, symbolEntry.rotation);
 									}
 									if (!GalriVia.FTCompare._f2c3b_(symbolEntry._f3dc_, 0f))
 									{
-										this._f3729_(FTFileIO._f3571_, symbolEntry._f3dc_);
+										this.WriteDoubleAttribute(FTFileIO._f3571_, symbolEntry._f3dc_);
 									}
 									if (!GalriVia.FTCompare._f2c3b_(symbolEntry._f3dd_, 0f))
 									{
-										this._f3729_(FTFileIO._f3572_, symbolEntry._f3dd_);
+										this.WriteDoubleAttribute(FTFileIO._f3572_, symbolEntry._f3dd_);
 									}
 									if (symbolEntry._f207b_ != null && symbolEntry._f207b_.Count > 0)
 									{
 										foreach (string key in symbolEntry._f207b_.Keys)
 										{
 											this._f3754_(FTFileIO._f362b_);
-											this._f3751_(FTFileIO._f3584_, key);
-											this._f3751_(FTFileIO._f3585_, (string)symbolEntry._f207b_[key]);
+											this.WriteStringAttribute(FTFileIO._f3584_, key);
+											this.WriteStringAttribute(FTFileIO._f3585_, (string)symbolEntry._f207b_[key]);
 											this.output.WriteEndElement();
 										}
 									}
@@ -841,66 +841,66 @@ namespace GalriVia
 					// symbol-only saves.
 					if (circuit._f2016_ != null && only_symbol_graphics)
 					{
-						this._f3754_(FTFileIO._f3581_);
-						this._f3751_(FTFileIO._f355d_, "evaluation");
+						this._f3754_(FTFileIO.TagSection);
+						this.WriteStringAttribute(FTFileIO.TagType, "evaluation");
 						this.output.WriteRaw(circuit._f2016_);
 						this.output.WriteEndElement();
 					}
 					if (!only_symbol_graphics)
 					{
-						this._f3754_(FTFileIO._f3581_);
-						this._f3751_(FTFileIO._f355d_, FTFileIO._f3612_);
-						if (circuit._f2080_ != 1)
+						this._f3754_(FTFileIO.TagSection);
+						this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f3612_);
+						if (circuit.ActiveLayer != 1)
 						{
-							this._f372d_(FTFileIO._f356c_, circuit._f2080_);
+							this.WriteIntAttribute(FTFileIO._f356c_, circuit.ActiveLayer);
 						}
-						if (!circuit._f2081_)
+						if (!circuit.KeepOwnLayer)
 						{
-							this._f372a_(FTFileIO._f3619_, false);
+							this.WriteBoolAttribute(FTFileIO._f3619_, false);
 						}
 						if (circuit._f124e_)
 						{
-							this._f372a_(FTFileIO._f362f_, true);
+							this.WriteBoolAttribute(FTFileIO._f362f_, true);
 						}
 						// All 256 layer slots are scanned. A layer is written only when at least
 						// one property differs from its default, and its index is used as the id.
 						for (int k2 = 0; k2 < 256; k2++)
 						{
-							GalriVia.FTCircuit._cf0_ layerInfo = (circuit.Layers == null) ? null : circuit.Layers[k2];
+							GalriVia.FTCircuit.DrawingLayer layerInfo = (circuit.Layers == null) ? null : circuit.Layers[k2];
 							if (layerInfo != null && (layerInfo.description != null || !layerInfo.editable || !layerInfo.visible || layerInfo._f393_ > -1.0 || layerInfo._f102e_ != GalriVia.LineStyle.STY_STDLINE || !GalriVia.FTCompare._f2fca_(layerInfo.color, System.Drawing.Color.Transparent)))
 							{
 								this._f3754_(FTFileIO._f3613_);
-								this._f3751_(FTFileIO._f35b6_, k2.ToString());
+								this.WriteStringAttribute(FTFileIO.TagIdent, k2.ToString());
 								if (layerInfo.description != null && layerInfo.description.Length > 0)
 								{
-									this._f3751_(FTFileIO._f35d5_, layerInfo.description);
+									this.WriteStringAttribute(FTFileIO.TagName, layerInfo.description);
 								}
 								if (!layerInfo.editable)
 								{
-									this._f372a_(FTFileIO._f3615_, layerInfo.editable);
+									this.WriteBoolAttribute(FTFileIO._f3615_, layerInfo.editable);
 								}
 								if (!layerInfo.visible)
 								{
-									this._f372a_(FTFileIO._f3616_, layerInfo.visible);
+									this.WriteBoolAttribute(FTFileIO._f3616_, layerInfo.visible);
 								}
 								if (!GalriVia.FTCompare._f2c3b_(layerInfo._f393_, -1f))
 								{
-									this._f3729_(FTFileIO._f352e_, layerInfo._f393_);
+									this.WriteDoubleAttribute(FTFileIO._f352e_, layerInfo._f393_);
 								}
 								if (layerInfo._f102e_ != GalriVia.LineStyle.STY_STDLINE)
 								{
-									this._f3730_(FTFileIO._f3537_, layerInfo._f102e_);
+									this._f3730_(FTFileIO.TagStyle, layerInfo._f102e_);
 								}
 								if (!GalriVia.FTCompare._f2fca_(layerInfo.color, System.Drawing.Color.Transparent))
 								{
-									this._f372f_(FTFileIO._f352f_, layerInfo.color);
+									this.WriteColorAttribute(FTFileIO.TagColor, layerInfo.color);
 								}
 								this.output.WriteEndElement();
 							}
 						}
 						this.output.WriteEndElement();
-						this._f3754_(FTFileIO._f3581_);
-						this._f3751_(FTFileIO._f355d_, FTFileIO._f3578_);
+						this._f3754_(FTFileIO.TagSection);
+						this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f3578_);
 						foreach (GalriVia.FTComponent circuitComponent in circuit.Components)
 						{
 							// Only top-level components are written here. Grouped children are

@@ -53,7 +53,7 @@ namespace GalriVia
                 this._f3754_(component._f2a33_ ? _f355c_ : _f355b_);
                 if (component._f2a36_)
                 {
-                    this._f372a_(_f362e_, true);
+                    this.WriteBoolAttribute(_f362e_, true);
                 }
             }
             else if (component.objectType == FTObject.ObjectType._e13a_)
@@ -78,11 +78,11 @@ namespace GalriVia
             }
             // IDs are written with an "O" prefix, e.g. ID 42 becomes "O42"; the same prefix is
             // used for every object reference below, so readers must strip it consistently.
-            this._f3751_(_f35b6_, "O" + component.ID);
-            this._f3729_(_f352a_, component.GraphProps.origin.X);
-            this._f3729_(_f352b_, component.GraphProps.origin.Y);
-            this._f3729_(_f353b_, component.GraphProps.extent.Width);
-            this._f3729_(_f353c_, component.GraphProps.extent.Height);
+            this.WriteStringAttribute(TagIdent, "O" + component.ID);
+            this.WriteDoubleAttribute(_f352a_, component.GraphProps.origin.X);
+            this.WriteDoubleAttribute(_f352b_, component.GraphProps.origin.Y);
+            this.WriteDoubleAttribute(_f353b_, component.GraphProps.extent.Width);
+            this.WriteDoubleAttribute(TagHeight, component.GraphProps.extent.Height);
             // When the parent is a connector, visibility comes from _f2719_ instead of the general
             // visible flag. In both cases the attribute is written only when false, so a missing
             // attribute means visible.
@@ -90,22 +90,22 @@ namespace GalriVia
             {
                 if (!component.GraphProps._f2719_)
                 {
-                    this._f372a_(_f3616_, false);
+                    this.WriteBoolAttribute(_f3616_, false);
                 }
             }
             else if (!component.GraphProps.visible)
             {
-                this._f372a_(_f3616_, false);
+                this.WriteBoolAttribute(_f3616_, false);
             }
             if (component.GraphProps._f111a_)
             {
-                this._f372a_(_f36d7_, true);
+                this.WriteBoolAttribute(_f36d7_, true);
             }
             // The selected state is written only when the caller asks for it, so an ordinary save
             // never stores a selection.
             if (save_selection_flag && (component.GraphProps.state == FTComponent.ComponentGraphics.State.Selected))
             {
-                this._f372a_(_f3617_, true);
+                this.WriteBoolAttribute(_f3617_, true);
             }
             // Values equal to their defaults are skipped throughout: Symbols for the z-location, 0
             // for this value, 1 for both scale factors, 0 for rotation, Transparent for color. A
@@ -116,7 +116,7 @@ namespace GalriVia
             }
             if (component.GraphProps._f272e_ != 0)
             {
-                this._f372d_(_f36ba_, (int) component.GraphProps._f272e_);
+                this.WriteIntAttribute(_f36ba_, (int) component.GraphProps._f272e_);
             }
             if (component._f2700_ > 0L)
             {
@@ -124,7 +124,7 @@ namespace GalriVia
             }
             if ((component._f2701_ != null) && (component._f2701_.Length > 0))
             {
-                this._f3751_(_f3596_, component._f2701_);
+                this.WriteStringAttribute(_f3596_, component._f2701_);
             }
             if (component._f2ad3_ != null)
             {
@@ -143,44 +143,44 @@ namespace GalriVia
                 // there is no value, so its presence alone marks the object as a cross-reference.
                 if ((component._f26c8_ != null) && (component._f26c8_.Length > 0))
                 {
-                    this._f3751_(_f3687_, component._f26c8_);
+                    this.WriteStringAttribute(_f3687_, component._f26c8_);
                 }
                 else
                 {
-                    this._f3751_(_f3687_, "");
+                    this.WriteStringAttribute(_f3687_, "");
                 }
                 if (component._f26c9_)
                 {
-                    this._f372a_(_f3688_, true);
+                    this.WriteBoolAttribute(_f3688_, true);
                 }
                 if (component._f2a35_)
                 {
-                    this._f372a_(_f3689_, true);
+                    this.WriteBoolAttribute(_f3689_, true);
                 }
             }
             if (!string.IsNullOrEmpty(component._f26ac_))
             {
                 // This name is written again below under _f368d_ when _f3707_ is set, so in that
                 // mode the same value appears under two attribute names.
-                this._f3751_("fs4-name", component._f26ac_);
+                this.WriteStringAttribute("fs4-name", component._f26ac_);
             }
             if ((component._f261a_.MoName != null) && (component._f261a_.MoName.Length > 0))
             {
-                this._f3751_(_f35b9_, component._f261a_.MoName);
+                this.WriteStringAttribute(_f35b9_, component._f261a_.MoName);
             }
             // Floats are compared through FTCompare rather than with ==, so a value that differs
             // from 1 or 0 only by tolerance counts as default and is not written.
             if (!FTCompare._f2c3b_(component.GraphProps._f0_, 1f))
             {
-                this._f3729_(_f356f_, component.GraphProps._f0_);
+                this.WriteDoubleAttribute(_f356f_, component.GraphProps._f0_);
             }
             if (!FTCompare._f2c3b_(component.GraphProps._f1_, 1f))
             {
-                this._f3729_(_f3570_, component.GraphProps._f1_);
+                this.WriteDoubleAttribute(_f3570_, component.GraphProps._f1_);
             }
             if (!FTCompare._f2c3b_(component.GraphProps.rotation, 0f))
             {
-                this._f3729_(_f354b_, component.GraphProps.rotation);
+                this.WriteDoubleAttribute(_f354b_, component.GraphProps.rotation);
             }
             if (component._f2a23_ != null)
             {
@@ -188,7 +188,7 @@ namespace GalriVia
             }
             if (!FTCompare._f2fca_(component.GraphProps.color, Color.Transparent))
             {
-                this._f372f_(_f352f_, component.GraphProps.color);
+                this.WriteColorAttribute(TagColor, component.GraphProps.color);
             }
             // Chapter, mod and text-box data apply to every type except _e134_, and to _e134_ only
             // when _f2a33_ is set.
@@ -201,7 +201,7 @@ namespace GalriVia
                     string chapter = chapter_map[component];
                     if ((chapter != null) && (chapter.Length > 0))
                     {
-                        this._f3751_(_f3575_, chapter);
+                        this.WriteStringAttribute(_f3575_, chapter);
                     }
                 }
                 if (mod_map.ContainsKey(component))
@@ -209,14 +209,14 @@ namespace GalriVia
                     string mod = mod_map[component];
                     if ((mod != null) && (mod.Length > 0))
                     {
-                        this._f3751_(_f36d6_, mod);
+                        this.WriteStringAttribute(_f36d6_, mod);
                     }
                 }
                 if (component.GraphProps.text_box != null)
                 {
                     if (component.GraphProps.text_box._f2775_)
                     {
-                        this._f372a_(_f3607_, component.GraphProps.text_box._f2775_);
+                        this.WriteBoolAttribute(_f3607_, component.GraphProps.text_box._f2775_);
                         if ((component.GraphProps.text_box._f276c_ != null) && (component.GraphProps.text_box._f276c_.Length > 0))
                         {
                             this._f3745_(_f3577_, component.GraphProps.text_box._f276c_);
@@ -224,24 +224,24 @@ namespace GalriVia
                         if ((component.GraphProps.text_box.Lines != null) && (component.GraphProps.text_box.Lines.Length > 0))
                         {
                             // Only the first entry of Lines is written as the value here.
-                            this._f3751_(_f35c7_, component.GraphProps.text_box.Lines[0]);
+                            this.WriteStringAttribute(TagValue, component.GraphProps.text_box.Lines[0]);
                         }
                     }
                     if (component.GraphProps.text_box._f651_)
                     {
-                        this._f372a_(_f360a_, component.GraphProps.text_box._f651_);
+                        this.WriteBoolAttribute(_f360a_, component.GraphProps.text_box._f651_);
                     }
                     if (component.GraphProps.text_box._f277e_)
                     {
-                        this._f3751_("frame-type", _f3548_);
+                        this.WriteStringAttribute("frame-type", _f3548_);
                     }
                     if (!component.GraphProps.text_box._f2763_)
                     {
-                        this._f372a_(_f3670_, component.GraphProps.text_box._f2763_);
+                        this.WriteBoolAttribute(_f3670_, component.GraphProps.text_box._f2763_);
                     }
                     if (component.GraphProps.text_box._f2764_)
                     {
-                        this._f372a_(_f3671_, component.GraphProps.text_box._f2764_);
+                        this.WriteBoolAttribute(_f3671_, component.GraphProps.text_box._f2764_);
                     }
                     if (component._f2a20_ > 0L)
                     {
@@ -250,11 +250,11 @@ namespace GalriVia
                 }
                 if ((this._f3707_ && (component._f26ac_ != null)) && (component._f26ac_.Length > 0))
                 {
-                    this._f3751_(_f368d_, component._f26ac_);
+                    this.WriteStringAttribute(_f368d_, component._f26ac_);
                 }
             }
             // The layer is always written, even when 0, unlike most other attributes.
-            this._f372d_(_f3614_, component.GraphProps.layer);
+            this.WriteIntAttribute(_f3614_, component.GraphProps.layer);
             // Everything from here on, including nested child elements, is skipped when _f3707_ is
             // set. In that mode only this element's own attributes are written.
             if (!this._f3707_)
@@ -263,11 +263,11 @@ namespace GalriVia
                 {
                     // This attribute name is also used as the element name of the first type
                     // branch above; here it carries a boolean that is written only when false.
-                    this._f372a_(_f362c_, component._f64d_);
+                    this.WriteBoolAttribute(_f362c_, component._f64d_);
                 }
                 if ((component.objectType == FTObject.ObjectType._e133_) && ((int) component.GraphProps._f10fa_ != 0))
                 {
-                    this._f3732_(_f3537_, component.GraphProps._f10fa_);
+                    this._f3732_(TagStyle, component.GraphProps._f10fa_);
                 }
                 if (((component.objectType == FTObject.ObjectType._ea6_) && (component.GraphProps.text_box != null)) && (component.GraphProps.text_box.PartsListSettings != null))
                 {
@@ -322,15 +322,15 @@ namespace GalriVia
                         this._f3754_(_f364e_);
                         if (component._f261a_._f91d_)
                         {
-                            this._f372a_(_f35d5_, component._f261a_._f91d_);
+                            this.WriteBoolAttribute(TagName, component._f261a_._f91d_);
                         }
                         if (!component._f261a_._f29dd_)
                         {
-                            this._f372a_(_f366d_, component._f261a_._f29dd_);
+                            this.WriteBoolAttribute(_f366d_, component._f261a_._f29dd_);
                         }
                         if (!component._f261a_._f91f_)
                         {
-                            this._f372a_(_f366c_, component._f261a_._f91f_);
+                            this.WriteBoolAttribute(_f366c_, component._f261a_._f91f_);
                         }
                         this.output.WriteEndElement();
                     }
@@ -352,7 +352,7 @@ namespace GalriVia
                 if ((component.GraphProps.text_box != null) && (component.GraphProps.text_box._f110d_ != null))
                 {
                     this._f3754_(_f3678_);
-                    this._f3751_(_f35b6_, component.GraphProps.text_box._f110d_);
+                    this.WriteStringAttribute(TagIdent, component.GraphProps.text_box._f110d_);
                     this.output.WriteEndElement();
                 }
                 // The designation block is also forced for terminal, strip, cable and the other
@@ -365,13 +365,13 @@ namespace GalriVia
                     if ((component.DKI.sym_name != null) && (component.DKI.sym_name.Length > 0))
                     {
                         this.output.WriteStartElement(_f35e4_);
-                        this.output.WriteAttributeString(_f35c7_, component.DKI.sym_name);
+                        this.output.WriteAttributeString(TagValue, component.DKI.sym_name);
                         this.output.WriteEndElement();
                     }
                     if ((component.DKI.part_nr != null) && (component.DKI.part_nr.Length > 0))
                     {
                         this.output.WriteStartElement(_f35e3_);
-                        this.output.WriteAttributeString(_f35c7_, component.DKI.part_nr);
+                        this.output.WriteAttributeString(TagValue, component.DKI.part_nr);
                         this.output.WriteEndElement();
                     }
                     // Unlike the neighbouring fields, an empty string here is still written; only
@@ -379,13 +379,13 @@ namespace GalriVia
                     if (component.DKI._f133c_ != null)
                     {
                         this.output.WriteStartElement(_f3592_);
-                        this.output.WriteAttributeString(_f35c7_, component.DKI._f133c_);
+                        this.output.WriteAttributeString(TagValue, component.DKI._f133c_);
                         this.output.WriteEndElement();
                     }
                     if (component.designation != null)
                     {
                         this.output.WriteStartElement(_f35e5_);
-                        this.output.WriteAttributeString(_f35c7_, component.designation);
+                        this.output.WriteAttributeString(TagValue, component.designation);
                         if (component._f262c_ != null)
                         {
                             this.output.WriteAttributeString(_f35ba_, "O" + component._f262c_.ID);
@@ -396,11 +396,11 @@ namespace GalriVia
                         {
                             if (component.AutoDesignation._f2a67_)
                             {
-                                this._f372a_(_f35ea_, true);
+                                this.WriteBoolAttribute(_f35ea_, true);
                             }
                             if (!component.AutoDesignation._f2419_)
                             {
-                                this._f372a_(_f35e9_, false);
+                                this.WriteBoolAttribute(_f35e9_, false);
                             }
                             if (!component.AutoDesignation._f2a64_)
                             {
@@ -462,7 +462,7 @@ namespace GalriVia
                             }
                             if (!string.IsNullOrEmpty(component.AutoDesignation._f2a5f_))
                             {
-                                this._f3751_(_f3593_, component.AutoDesignation._f2a5f_);
+                                this.WriteStringAttribute(_f3593_, component.AutoDesignation._f2a5f_);
                             }
                         }
                         this.output.WriteEndElement();
@@ -470,7 +470,7 @@ namespace GalriVia
                     if ((component.DKI.description != null) && (component.DKI.description.Length > 0))
                     {
                         this.output.WriteStartElement(_f35f9_);
-                        this.output.WriteAttributeString(_f35c7_, component.DKI.description);
+                        this.output.WriteAttributeString(TagValue, component.DKI.description);
                         this.output.WriteEndElement();
                     }
                     foreach (FTComponent.ComponentAttribute attribute in component.DKI)
@@ -484,20 +484,20 @@ namespace GalriVia
                     this._f3754_(_f35f2_);
                     if (component._f2ac6_._fe85_ != null)
                     {
-                        this.output.WriteStartElement(_f355d_);
-                        this._f3751_(_f35c7_, component._f2ac6_._fe85_);
+                        this.output.WriteStartElement(TagType);
+                        this.WriteStringAttribute(TagValue, component._f2ac6_._fe85_);
                         this.output.WriteEndElement();
                     }
                     if (component._f2ac6_._f2a0e_)
                     {
                         this.output.WriteStartElement(_f35f3_);
-                        this._f372a_(_f35c7_, component._f2ac6_._f2a0e_);
+                        this.WriteBoolAttribute(TagValue, component._f2ac6_._f2a0e_);
                         this.output.WriteEndElement();
                     }
                     if (component._f2ac6_._f2a0d_)
                     {
                         this.output.WriteStartElement(_f35f4_);
-                        this._f372a_(_f35c7_, component._f2ac6_._f2a0d_);
+                        this.WriteBoolAttribute(TagValue, component._f2ac6_._f2a0d_);
                         this.output.WriteEndElement();
                     }
                     this.output.WriteEndElement();
@@ -508,26 +508,26 @@ namespace GalriVia
                 if (((component._e13c_ != null) && (component._e13c_.param != null)) && FTComponent._c143_.MeasuringStringMapping.ContainsKey(component._e13c_._f28e9_))
                 {
                     this._f3754_(_f36dd_);
-                    this._f372a_(_f3533_, component._e13c_._f2abe_);
-                    this._f372a_(_f36de_, component._e13c_.ShowUnit);
-                    this._f372a_(_f36df_, component._e13c_._f2abf_);
+                    this.WriteBoolAttribute(_f3533_, component._e13c_._f2abe_);
+                    this.WriteBoolAttribute(_f36de_, component._e13c_.ShowUnit);
+                    this.WriteBoolAttribute(_f36df_, component._e13c_._f2abf_);
                     if (!component._e13c_._f2ac3_)
                     {
-                        this._f372a_(_f36f9_, component._e13c_._f2ac3_);
+                        this.WriteBoolAttribute(_f36f9_, component._e13c_._f2ac3_);
                         if (component._e13c_._f2ac2_)
                         {
-                            this._f372a_(_f36fa_, component._e13c_._f2ac2_);
+                            this.WriteBoolAttribute(_f36fa_, component._e13c_._f2ac2_);
                         }
                     }
-                    this.output.WriteStartElement(_f355d_);
-                    this._f3751_(_f35c7_, FTComponent._c143_.MeasuringStringMapping[component._e13c_._f28e9_]);
+                    this.output.WriteStartElement(TagType);
+                    this.WriteStringAttribute(TagValue, FTComponent._c143_.MeasuringStringMapping[component._e13c_._f28e9_]);
                     this.output.WriteEndElement();
                     this.output.WriteStartElement(_f36e0_);
                     // Converts the stored value into the unit given by _f2ac5_ before writing it;
                     // the unit itself is written next, so the file keeps the number and its unit
                     // together.
                     ComponentLibrary.ComponentClass.ParameterUnit.UnitKindB unitConverter = new ComponentLibrary.ComponentClass.ParameterUnit.UnitKindB("s");
-                    this._f3729_(_f35c7_, unitConverter.GetUnitValue(component._e13c_._f28ea_, FTConvert._f2fee_(component._e13c_._f2ac5_)));
+                    this.WriteDoubleAttribute(TagValue, unitConverter.GetUnitValue(component._e13c_._f28ea_, FTConvert._f2fee_(component._e13c_._f2ac5_)));
                     this._f3741_(_f366c_, component._e13c_._f2ac5_);
                     this.output.WriteEndElement();
                     if (component._e13c_._f2abc_ > 0)
@@ -574,7 +574,7 @@ namespace GalriVia
                                                 // "O<component ID>.<connector field>".
                                                 break;
                                             }
-                                            this._f3751_("con" + (i + 1), "O" + connector.component.ID + "." + connector._f2b08_);
+                                            this.WriteStringAttribute("con" + (i + 1), "O" + connector.component.ID + "." + connector._f2b08_);
                                             break;
                                         }
                                     }
@@ -595,19 +595,19 @@ namespace GalriVia
                     if (component.Terminal._f1d71_)
                     {
                         this.output.WriteStartElement(_f36b4_);
-                        this._f372a_(_f35c7_, component.Terminal._f1d71_);
+                        this.WriteBoolAttribute(TagValue, component.Terminal._f1d71_);
                         this.output.WriteEndElement();
                     }
                     if (!component.Terminal._f657_)
                     {
                         this.output.WriteStartElement(_f36b6_);
-                        this._f372a_(_f35c7_, component.Terminal._f657_);
+                        this.WriteBoolAttribute(TagValue, component.Terminal._f657_);
                         this.output.WriteEndElement();
                     }
                     if (!string.IsNullOrEmpty(component.Terminal.designation))
                     {
                         this.output.WriteStartElement(_f35f9_);
-                        this.output.WriteAttributeString(_f35c7_, component.Terminal.designation);
+                        this.output.WriteAttributeString(TagValue, component.Terminal.designation);
                         this.output.WriteEndElement();
                     }
                     if (component.Terminal._f2630_ > 0L)
@@ -625,14 +625,14 @@ namespace GalriVia
                     if (!string.IsNullOrEmpty(component.Terminal._f2a81_))
                     {
                         this.output.WriteStartElement(_f3637_);
-                        this.output.WriteAttributeString(_f35c7_, component.Terminal._f2a81_);
+                        this.output.WriteAttributeString(TagValue, component.Terminal._f2a81_);
                         this.output.WriteEndElement();
                     }
                     // Level 1 is the default and is not written.
                     if (component.Terminal.level != 1)
                     {
                         this.output.WriteStartElement(_f3568_);
-                        this._f372d_(_f35c7_, component.Terminal.level);
+                        this.WriteIntAttribute(TagValue, component.Terminal.level);
                         this.output.WriteEndElement();
                     }
                     this.output.WriteEndElement();
@@ -650,15 +650,15 @@ namespace GalriVia
                             this.output.WriteStartElement(_f3633_);
                             if (!string.IsNullOrEmpty(terminalEntry._f95_))
                             {
-                                this._f3751_(_f35c7_, terminalEntry._f95_);
+                                this.WriteStringAttribute(TagValue, terminalEntry._f95_);
                             }
                             if (terminalEntry._f7c_ > 0L)
                             {
-                                this._f3751_(_f3634_, "O" + terminalEntry._f7c_);
+                                this.WriteStringAttribute(_f3634_, "O" + terminalEntry._f7c_);
                             }
                             if (!string.IsNullOrEmpty(terminalEntry._f2a86_))
                             {
-                                this._f3751_(_f35f9_, terminalEntry._f2a86_);
+                                this.WriteStringAttribute(_f35f9_, terminalEntry._f2a86_);
                             }
                             this.output.WriteEndElement();
                         }
@@ -671,7 +671,7 @@ namespace GalriVia
                     // Counts of 1 or less are not written; readers should assume 1.
                     if (component._e139_._f18f7_ > 1)
                     {
-                        this._f372d_(_f3643_, component._e139_._f18f7_);
+                        this.WriteIntAttribute(_f3643_, component._e139_._f18f7_);
                     }
                     if (component._e139_.cables != null)
                     {
@@ -680,11 +680,11 @@ namespace GalriVia
                             this.output.WriteStartElement(_f3591_);
                             if (!string.IsNullOrEmpty(cableEntry._f95_))
                             {
-                                this._f3751_(_f35c7_, cableEntry._f95_);
+                                this.WriteStringAttribute(TagValue, cableEntry._f95_);
                             }
                             if (cableEntry._f7c_ > 0L)
                             {
-                                this._f3751_(_f363b_, "O" + cableEntry._f7c_);
+                                this.WriteStringAttribute(_f363b_, "O" + cableEntry._f7c_);
                             }
                             this.output.WriteEndElement();
                         }
@@ -696,12 +696,12 @@ namespace GalriVia
                     this._f3754_(_f363c_);
                     if (!component.Cable._f2a8f_)
                     {
-                        this._f372a_(_f36b9_, component.Cable._f2a8f_);
+                        this.WriteBoolAttribute(_f36b9_, component.Cable._f2a8f_);
                     }
                     if (!string.IsNullOrEmpty(component.Cable._f2a90_))
                     {
                         this.output.WriteStartElement(_f3639_);
-                        this.output.WriteAttributeString(_f35c7_, component.Cable._f2a90_);
+                        this.output.WriteAttributeString(TagValue, component.Cable._f2a90_);
                         this.output.WriteEndElement();
                     }
                     if (component.Cable.wires != null)
@@ -713,7 +713,7 @@ namespace GalriVia
                             this.output.WriteStartElement(_f3642_);
                             if (wire._f1045_ > 0L)
                             {
-                                this._f3751_(_f3644_, "O" + wire._f1045_);
+                                this.WriteStringAttribute(_f3644_, "O" + wire._f1045_);
                             }
                             this.output.WriteEndElement();
                         }
@@ -726,50 +726,50 @@ namespace GalriVia
                     // Color, start, end and the two following values are always written for
                     // circuit lines; only the flags and _f20b0_ are skipped when they hold their
                     // defaults.
-                    this._f372f_(_f352f_, component.GraphProps._e13b_.color);
+                    this.WriteColorAttribute(TagColor, component.GraphProps._e13b_.color);
                     if (!FTCompare.IsTransparent(component.GraphProps._e13b_._f20b0_))
                     {
-                        this._f372f_(_f353d_, component.GraphProps._e13b_._f20b0_);
+                        this.WriteColorAttribute(_f353d_, component.GraphProps._e13b_._f20b0_);
                     }
-                    this._f3729_(_f3546_, component.GraphProps._e13b_.start);
-                    this._f3729_(_f3547_, component.GraphProps._e13b_.end);
-                    this._f3729_(_f3531_, component.GraphProps._e13b_._f20b1_);
-                    this._f3729_(_f3530_, component.GraphProps._e13b_._f20b6_);
+                    this.WriteDoubleAttribute(_f3546_, component.GraphProps._e13b_.start);
+                    this.WriteDoubleAttribute(_f3547_, component.GraphProps._e13b_.end);
+                    this.WriteDoubleAttribute(_f3531_, component.GraphProps._e13b_._f20b1_);
+                    this.WriteDoubleAttribute(_f3530_, component.GraphProps._e13b_._f20b6_);
                     if (component.GraphProps._e13b_._f20b8_)
                     {
-                        this._f372a_(_f36e4_, component.GraphProps._e13b_._f20b8_);
+                        this.WriteBoolAttribute(_f36e4_, component.GraphProps._e13b_._f20b8_);
                     }
                     if (component.GraphProps._e13b_._f20b3_)
                     {
-                        this._f372a_(_f3672_, component.GraphProps._e13b_._f20b3_);
+                        this.WriteBoolAttribute(_f3672_, component.GraphProps._e13b_._f20b3_);
                     }
                     if (component.GraphProps._e13b_._f175_)
                     {
-                        this._f372a_(_f3532_, component.GraphProps._e13b_._f175_);
+                        this.WriteBoolAttribute(_f3532_, component.GraphProps._e13b_._f175_);
                     }
                     if (component.GraphProps._e13b_._f20b9_)
                     {
-                        this._f372a_(_f3533_, component.GraphProps._e13b_._f20b9_);
+                        this.WriteBoolAttribute(_f3533_, component.GraphProps._e13b_._f20b9_);
                     }
                     if (!component.GraphProps._e13b_._f20ba_)
                     {
-                        this._f372a_(_f3534_, component.GraphProps._e13b_._f20ba_);
+                        this.WriteBoolAttribute(_f3534_, component.GraphProps._e13b_._f20ba_);
                     }
                     if (!component.GraphProps._e13b_._f20bb_)
                     {
-                        this._f372a_(_f3535_, component.GraphProps._e13b_._f20bb_);
+                        this.WriteBoolAttribute(_f3535_, component.GraphProps._e13b_._f20bb_);
                     }
                     if ((component.GraphProps._e13b_._f20b4_ != null) && (component.GraphProps._e13b_._f20b4_.Length > 0))
                     {
-                        this._f3751_(_f35fb_, component.GraphProps._e13b_._f20b4_);
+                        this.WriteStringAttribute(_f35fb_, component.GraphProps._e13b_._f20b4_);
                     }
                     if ((component.GraphProps._e13b_.components != null) && (component.GraphProps._e13b_.components.Count > 0))
                     {
                         foreach (FTCircuit._cfa_._cfb_ circuitComponent in component.GraphProps._e13b_.components)
                         {
                             this._f3754_(_f3557_);
-                            this._f3751_(_f35c7_, circuitComponent._fca7_);
-                            this._f3751_(_f35b9_, "O" + circuitComponent._f5a_);
+                            this.WriteStringAttribute(TagValue, circuitComponent._fca7_);
+                            this.WriteStringAttribute(_f35b9_, "O" + circuitComponent._f5a_);
                             if (circuitComponent._f20af_ != null)
                             {
                                 foreach (FTCircuit._cfa_._cfb_._cfc_ circuitLine in circuitComponent._f20af_)
@@ -779,24 +779,24 @@ namespace GalriVia
                                     if ((circuitLine != null) && ((circuitLine._fe88_ != null) && (circuitLine._fe88_.Length > 0)))
                                     {
                                         this._f3754_(_f35c2_);
-                                        this._f3751_(_f35b6_, circuitLine._fe88_);
+                                        this.WriteStringAttribute(TagIdent, circuitLine._fe88_);
                                         // Defaults for a single line are black, active, default
                                         // thickness and the standard line style.
                                         if (!FTCompare._f2fca_(circuitLine.color, Color.Black))
                                         {
-                                            this._f372f_(_f352f_, circuitLine.color);
+                                            this.WriteColorAttribute(TagColor, circuitLine.color);
                                         }
                                         if (!circuitLine.active)
                                         {
-                                            this._f372a_(_f3616_, circuitLine.active);
+                                            this.WriteBoolAttribute(_f3616_, circuitLine.active);
                                         }
                                         if (!FTCompare._f2fc8_(circuitLine.thickness))
                                         {
-                                            this._f3729_(_f352e_, circuitLine.thickness);
+                                            this.WriteDoubleAttribute(_f352e_, circuitLine.thickness);
                                         }
                                         if (circuitLine.style != LineStyle.STY_STDLINE)
                                         {
-                                            this._f3730_(_f3537_, circuitLine.style);
+                                            this._f3730_(TagStyle, circuitLine.style);
                                         }
                                         this.output.WriteEndElement();
                                     }

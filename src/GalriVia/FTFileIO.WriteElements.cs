@@ -45,10 +45,10 @@ namespace GalriVia
 					// under it is kept. The assigned name is still written.
 					if ( !mo_mappings.ContainsKey ( con._f2b08_ ) )
 						mo_mappings.Add ( con._f2b08_, con );
-					_f3751_ ( _f35b6_, con._f2b08_ );
+					WriteStringAttribute ( TagIdent, con._f2b08_ );
 					// This always writes the plain layer.id form, even when the name written above
 					// got a higher suffix.
-					_f3751_ ( _f35bb_, layer.name + "." + id.ToString ( ) );
+					WriteStringAttribute ( _f35bb_, layer.name + "." + id.ToString ( ) );
 
 					// Bit 1 stands for show_p and bit 2 for show_q. The value is written only when
 					// at least one bit is set, so 0 means neither is shown.
@@ -58,7 +58,7 @@ namespace GalriVia
 					if ( con.show_q )
 						flow_flags |= 2;
 					if ( flow_flags != 0 )
-						_f372d_ ( _f3595_, flow_flags );
+						WriteIntAttribute ( _f3595_, flow_flags );
 
 					// The child element is opened only if one of these three conditions holds. The
 					// flags tested inside that are not part of this condition (_f2aec_, _f2419_,
@@ -68,8 +68,8 @@ namespace GalriVia
 						_f3754_ ( _f35f7_ );
 						if ( con._f2b00_._f8e1_ != null )
 						{
-							output.WriteStartElement ( _f355d_ );
-							_f3751_ ( _f35c7_, con._f2b00_._f8e1_ );
+							output.WriteStartElement ( TagType );
+							WriteStringAttribute ( TagValue, con._f2b00_._f8e1_ );
 							output.WriteEndElement ( );
 						}
 						// This is written only when the flag is false, so a missing element means
@@ -77,25 +77,25 @@ namespace GalriVia
 						if ( !con._f2b00_._f2aec_ )
 						{
 							output.WriteStartElement ( _f3509_ );
-							_f3751_ ( _f35c7_, _f350c_ );
+							WriteStringAttribute ( TagValue, TagRight );
 							output.WriteEndElement ( );
 						}
 						if ( con._f2b00_.description != null )
 						{
 							output.WriteStartElement ( _f35f9_ );
-							_f3751_ ( _f35c7_, con._f2b00_.description );
+							WriteStringAttribute ( TagValue, con._f2b00_.description );
 							output.WriteEndElement ( );
 						}
 						if ( con._f2b00_.editable )
 						{
 							output.WriteStartElement ( _f3615_ );
-							_f372a_ ( _f35c7_, con._f2b00_.editable );
+							WriteBoolAttribute ( TagValue, con._f2b00_.editable );
 							output.WriteEndElement ( );
 						}
 						if ( con._f2b00_._f2ae9_ )
 						{
 							output.WriteStartElement ( _f35f8_ );
-							_f372a_ ( _f35c7_, con._f2b00_._f2ae9_ );
+							WriteBoolAttribute ( TagValue, con._f2b00_._f2ae9_ );
 							output.WriteEndElement ( );
 						}
 						// Like _f2aec_, this is written only when false, so a reader should take a
@@ -103,20 +103,20 @@ namespace GalriVia
 						if ( !con._f2b00_._f2419_ )
 						{
 							output.WriteStartElement ( _f35e9_ );
-							_f372a_ ( _f35c7_, con._f2b00_._f2419_ );
+							WriteBoolAttribute ( TagValue, con._f2b00_._f2419_ );
 							output.WriteEndElement ( );
 						}
 						if ( con._f2b00_._f85_ != null )
 						{
 							output.WriteStartElement ( _f36b2_ );
 							if ( con._f2b00_._f85_ != null )
-								output.WriteAttributeString ( _f35c7_, con._f2b00_._f85_ );
+								output.WriteAttributeString ( TagValue, con._f2b00_._f85_ );
 							if ( con._f2b00_._f82_ > 0L )
 								_f3744_ ( _f36b0_, con._f2b00_._f82_ );
 							// Identifiers written as references carry an "O" prefix, the same form
 							// used for line and component IDs elsewhere in this file.
 							if ( con._f2b00_._f2aea_ > 0L )
-								_f3751_ ( _f36b3_, "O" + con._f2b00_._f2aea_.ToString ( ) );
+								WriteStringAttribute ( _f36b3_, "O" + con._f2b00_._f2aea_.ToString ( ) );
 							output.WriteEndElement ( );
 						}
 						// This closes the element opened by _f3754_(_f35f7_). The next line closes
@@ -147,9 +147,9 @@ namespace GalriVia
 					{
 						FTLine line = con.line;
 						_f3754_ ( _f3528_ );
-						_f3751_ ( _f35b6_, "O" + line.ID.ToString ( ) );
+						WriteStringAttribute ( TagIdent, "O" + line.ID.ToString ( ) );
 						if ( line._f261a_ != null && !string.IsNullOrEmpty ( line._f261a_.MoName ) )
-							_f3751_ ( _f35b9_, line._f261a_.MoName );
+							WriteStringAttribute ( _f35b9_, line._f261a_.MoName );
 						// The block is written only if some flag differs from its default: _f91d_
 						// defaults to false, and the other two default to true. Only the values
 						// that differ are written.
@@ -157,11 +157,11 @@ namespace GalriVia
 						{
 							_f3754_ ( _f364e_ );
 							if ( line._f261a_._f91d_ )
-								_f372a_ ( _f35d5_, line._f261a_._f91d_ );
+								WriteBoolAttribute ( TagName, line._f261a_._f91d_ );
 							if ( !line._f261a_._f29dd_ )
-								_f372a_ ( _f366d_, line._f261a_._f29dd_ );
+								WriteBoolAttribute ( _f366d_, line._f261a_._f29dd_ );
 							if ( !line._f261a_._f91f_ )
-								_f372a_ ( _f366c_, line._f261a_._f91f_ );
+								WriteBoolAttribute ( _f366c_, line._f261a_._f91f_ );
 							output.WriteEndElement ( );
 						}
 						if ( line.DKI != null )
@@ -170,30 +170,30 @@ namespace GalriVia
 							if ( !string.IsNullOrEmpty ( line.DKI.part_nr ) )
 							{
 								output.WriteStartElement ( _f35e3_ );
-								output.WriteAttributeString ( _f35c7_, line.DKI.part_nr );
+								output.WriteAttributeString ( TagValue, line.DKI.part_nr );
 								output.WriteEndElement ( );
 							}
 							if ( line.DKI._f133c_ != null )
 							{
 								output.WriteStartElement ( _f3592_ );
-								output.WriteAttributeString ( _f35c7_, line.DKI._f133c_ );
+								output.WriteAttributeString ( TagValue, line.DKI._f133c_ );
 								output.WriteEndElement ( );
 							}
 							if ( line.designation != null || line._f21cd_ )
 							{
 								output.WriteStartElement ( _f35e5_ );
 								if ( line.designation != null )
-									output.WriteAttributeString ( _f35c7_, line.designation );
+									output.WriteAttributeString ( TagValue, line.designation );
 								if ( line._f262c_ != null )
 									output.WriteAttributeString ( _f35ba_, "O" + line._f262c_.ID.ToString ( ) );
 								if ( line._f21cd_ )
-									_f372a_ ( _f36d0_, line._f21cd_ );
+									WriteBoolAttribute ( _f36d0_, line._f21cd_ );
 								output.WriteEndElement ( );
 							}
 							if ( !string.IsNullOrEmpty ( line.DKI.description ) )
 							{
 								output.WriteStartElement ( _f35f9_ );
-								output.WriteAttributeString ( _f35c7_, line.DKI.description );
+								output.WriteAttributeString ( TagValue, line.DKI.description );
 								output.WriteEndElement ( );
 							}
 							foreach ( FTComponent.ComponentAttribute attribute in line.DKI )
@@ -215,9 +215,9 @@ namespace GalriVia
 							// Wire type writes a fixed value. Any other type writes its level only
 							// when that level is not 1.
 							if ( line._f266e_.type == FTLine._c125_._f266c_.Wire )
-								_f3751_ ( _f355d_, _f3591_ );
+								WriteStringAttribute ( TagType, _f3591_ );
 							else if ( line._f266e_.level != 1 )
-								_f372d_ ( _f3568_, line._f266e_.level );
+								WriteIntAttribute ( _f3568_, line._f266e_.level );
 							output.WriteEndElement ( );
 						}
 						// The element is written only when at least one of the two IDs is
@@ -228,7 +228,7 @@ namespace GalriVia
 							if ( line.Wire._f1d71_ )
 							{
 								output.WriteStartElement ( _f36b4_ );
-								_f372a_ ( _f35c7_, line.Wire._f1d71_ );
+								WriteBoolAttribute ( TagValue, line.Wire._f1d71_ );
 								output.WriteEndElement ( );
 							}
 							if ( line.Wire._f2630_ > 0L )
@@ -258,16 +258,16 @@ namespace GalriVia
 					// connection id is from_name_to_name, for example "O5.A.1_O7.B.2". This
 					// depends on both connectors already having names.
 					string from_name = "O" + component.ID + "." + con._f2b08_;
-					_f3751_ ( _f35bd_, from_name );
+					WriteStringAttribute ( _f35bd_, from_name );
 					string to_name = "O" + partner_component.ID + "." + partner._f2b08_;
-					_f3751_ ( _f35be_, to_name );
-					_f3751_ ( _f35b6_, from_name + "_" + to_name );
+					WriteStringAttribute ( _f35be_, to_name );
+					WriteStringAttribute ( TagIdent, from_name + "_" + to_name );
 
 					// Geometry is written only for a line that has at least one point.
 					if ( con.line != null && con.line.GraphProps.point.Count > 0 )
 					{
 						FTLine line = con.line;
-						_f3751_ ( _f3576_, "O" + line.ID.ToString ( ) );
+						WriteStringAttribute ( _f3576_, "O" + line.ID.ToString ( ) );
 						if ( save_selection_flag )
 							_f3744_ ( _f35b7_, line.ID );
 						// The capacity of about 20 characters per point is only a starting size.
@@ -282,34 +282,34 @@ namespace GalriVia
 							// general format and the culture held in _f3a_.
 							points.AppendFormat ( _f3a_, "{0:G},{1:G}", point.X, point.Y );
 						}
-						_f3751_ ( _f354e_, points.ToString ( ) );
+						WriteStringAttribute ( _f354e_, points.ToString ( ) );
 						if ( line.GraphProps._f265a_ )
-							_f372a_ ( _f36b5_, line.GraphProps._f265a_ );
+							WriteBoolAttribute ( _f36b5_, line.GraphProps._f265a_ );
 						if ( line._f64d_ )
-							_f372a_ ( _f362c_, line._f64d_ );
+							WriteBoolAttribute ( _f362c_, line._f64d_ );
 						// Unlike the other flags, this one is always written, even when false.
-						_f372a_ ( _f3640_, line.display_in_tube_or_wiring_lists );
+						WriteBoolAttribute ( _f3640_, line.display_in_tube_or_wiring_lists );
 						if ( line.GraphProps.color.ToArgb ( ) != Color.Black.ToArgb ( ) )
-							_f372f_ ( _f352f_, line.GraphProps.color );
+							WriteColorAttribute ( TagColor, line.GraphProps.color );
 						if ( line.GraphProps.style != LineStyle.STY_STDLINE )
-							_f3730_ ( _f3537_, line.GraphProps.style );
+							_f3730_ ( TagStyle, line.GraphProps.style );
 						if ( !FTCompare._f2c3b_ ( line.GraphProps.thickness, _f252d_ ) )
-							_f3729_ ( _f353b_, line.GraphProps.thickness );
+							WriteDoubleAttribute ( _f353b_, line.GraphProps.thickness );
 						if ( line.GraphProps.layer != 1 )
-							_f372d_ ( _f3614_, line.GraphProps.layer );
+							WriteIntAttribute ( _f3614_, line.GraphProps.layer );
 						if ( line.GraphProps._f2654_ )
-							_f372a_ ( _f36b4_, line.GraphProps._f2654_ );
+							WriteBoolAttribute ( _f36b4_, line.GraphProps._f2654_ );
 						if ( line.GraphProps._f265c_ != _f2e83_.CAP_NONE )
 							_f374d_ ( _f3538_, line.GraphProps._f265c_ );
 						if ( line.GraphProps._f265d_ != _f2e83_.CAP_NONE )
 							_f374d_ ( _f3539_, line.GraphProps._f265d_ );
 						if ( save_selection_flag && line.GraphProps.state == FTLine._c124_.State.Selected )
 						{
-							_f372a_ ( _f3617_, true );
+							WriteBoolAttribute ( _f3617_, true );
 							// The selected point index is written only when it lies within the
 							// point list. Any other value, such as -1, is left out.
 							if ( line.GraphProps._f1046_ >= 0 && line.GraphProps._f1046_ < line.GraphProps.point.Count )
-								_f372d_ ( _f3618_, line.GraphProps._f1046_ );
+								WriteIntAttribute ( _f3618_, line.GraphProps._f1046_ );
 						}
 					}
 					output.WriteEndElement ( );
@@ -336,25 +336,25 @@ namespace GalriVia
 					// content as BinHex further below.
 					if ( !_f3700_ || !_f3702_ )
 					{
-						_f3729_ ( _f352a_, prim.x1 );
-						_f3729_ ( _f352b_, prim.y1 );
+						WriteDoubleAttribute ( _f352a_, prim.x1 );
+						WriteDoubleAttribute ( _f352b_, prim.y1 );
 						if ( !FTCompare._f2c3b_ ( prim.x1, prim.x2 ) )
-							_f3729_ ( _f352c_, prim.x2 );
+							WriteDoubleAttribute ( _f352c_, prim.x2 );
 						if ( !FTCompare._f2c3b_ ( prim.y1, prim.y2 ) )
-							_f3729_ ( _f352d_, prim.y2 );
+							WriteDoubleAttribute ( _f352d_, prim.y2 );
 					}
 					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
-						_f3729_ ( _f352e_, prim.thickness );
+						WriteDoubleAttribute ( _f352e_, prim.thickness );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
-						_f372f_ ( _f352f_, prim._f24eb_ );
+						WriteColorAttribute ( TagColor, prim._f24eb_ );
 					if ( prim.style != LineStyle.STY_STDLINE )
-						_f3730_ ( _f3537_, prim.style );
+						_f3730_ ( TagStyle, prim.style );
 					if ( prim._f265c_ != _f2e83_.CAP_NONE )
 						_f374d_ ( _f3538_, prim._f265c_ );
 					if ( prim._f265d_ != _f2e83_.CAP_NONE )
 						_f374d_ ( _f3539_, prim._f265d_ );
 					if ( prim._f27a2_ )
-						_f372a_ ( _f36c3_, true );
+						WriteBoolAttribute ( _f36c3_, true );
 					// The binary order is x1, x2, y1, y2: four doubles, or 32 bytes. A reader must
 					// follow this order, which is not the same as the attribute order.
 					if ( _f3700_ && _f3702_ )
@@ -372,34 +372,34 @@ namespace GalriVia
 
 				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Marker:
 					_f3754_ ( _f3541_ );
-					_f3729_ ( _f352a_, prim.x1 );
-					_f3729_ ( _f352b_, prim.y1 );
+					WriteDoubleAttribute ( _f352a_, prim.x1 );
+					WriteDoubleAttribute ( _f352b_, prim.y1 );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
-						_f372f_ ( _f352f_, prim._f24eb_ );
+						WriteColorAttribute ( TagColor, prim._f24eb_ );
 					if ( prim.comment != null && prim.comment.Length > 0 )
-						_f3751_ ( _f360b_, prim.comment );
+						WriteStringAttribute ( _f360b_, prim.comment );
 					output.WriteEndElement ( );
 					return;
 
 				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle:
 					_f3754_ ( _f353a_ );
-					_f3729_ ( _f352a_, prim.x1 );
-					_f3729_ ( _f352b_, prim.y1 );
-					_f3729_ ( _f353b_, prim.w );
-					_f3729_ ( _f353c_, prim.h );
+					WriteDoubleAttribute ( _f352a_, prim.x1 );
+					WriteDoubleAttribute ( _f352b_, prim.y1 );
+					WriteDoubleAttribute ( _f353b_, prim.w );
+					WriteDoubleAttribute ( TagHeight, prim.h );
 					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
-						_f3729_ ( _f352e_, prim.thickness );
+						WriteDoubleAttribute ( _f352e_, prim.thickness );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
-						_f372f_ ( _f352f_, prim._f24eb_ );
+						WriteColorAttribute ( TagColor, prim._f24eb_ );
 					if ( prim._f20b0_.ToArgb ( ) != Color.Transparent.ToArgb ( ) )
-						_f372f_ ( _f353d_, prim._f20b0_ );
+						WriteColorAttribute ( _f353d_, prim._f20b0_ );
 					// A second fill colour is written only when it is not transparent and differs
 					// from the first, which would make a gradient. The same rule applies to
 					// _f27a3_ below.
 					if ( prim.bg_color2.ToArgb ( ) != Color.Transparent.ToArgb ( ) && prim._f20b0_.ToArgb ( ) != prim.bg_color2.ToArgb ( ) )
-						_f372f_ ( _f36e3_, prim.bg_color2 );
+						WriteColorAttribute ( _f36e3_, prim.bg_color2 );
 					if ( prim.style != LineStyle.STY_STDLINE )
-						_f3730_ ( _f3537_, prim.style );
+						_f3730_ ( TagStyle, prim.style );
 					if ( prim._f27a3_ != 0 && prim._f20b0_.ToArgb ( ) != prim.bg_color2.ToArgb ( ) )
 						_f3731_ ( _f36e1_, prim._f27a3_ );
 					output.WriteEndElement ( );
@@ -407,14 +407,14 @@ namespace GalriVia
 
 				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e15f_:
 					_f3754_ ( _f3583_ );
-					_f3729_ ( _f352a_, prim.x1 );
-					_f3729_ ( _f352b_, prim.y1 );
-					_f3729_ ( _f353b_, prim.w );
-					_f3729_ ( _f353c_, prim.h );
+					WriteDoubleAttribute ( _f352a_, prim.x1 );
+					WriteDoubleAttribute ( _f352b_, prim.y1 );
+					WriteDoubleAttribute ( _f353b_, prim.w );
+					WriteDoubleAttribute ( TagHeight, prim.h );
 					if ( prim._f90e_ )
-						_f3751_ ( _f3584_, prim.image_link );
+						WriteStringAttribute ( _f3584_, prim.image_link );
 					else if ( bin_ref != null && bin_ref.ContainsKey ( prim.image_link ) )
-						_f3751_ ( _f3664_, _f3667_ + bin_ref[prim.image_link].ToString ( ) );
+						WriteStringAttribute ( _f3664_, _f3667_ + bin_ref[prim.image_link].ToString ( ) );
 					output.WriteEndElement ( );
 					return;
 
@@ -434,16 +434,16 @@ namespace GalriVia
 									points.Append ( " " );
 								points.AppendFormat ( _f3a_, "{0:G},{1:G}", prim.PointsX[i], prim.PointsY[i] );
 							}
-							_f3751_ ( _f354e_, points.ToString ( ) );
+							WriteStringAttribute ( _f354e_, points.ToString ( ) );
 						}
 						if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
-							_f3729_ ( _f352e_, prim.thickness );
+							WriteDoubleAttribute ( _f352e_, prim.thickness );
 						if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
-							_f372f_ ( _f352f_, prim._f24eb_ );
+							WriteColorAttribute ( TagColor, prim._f24eb_ );
 						if ( prim._f20b0_.ToArgb ( ) != Color.Transparent.ToArgb ( ) )
-							_f372f_ ( _f353d_, prim._f20b0_ );
+							WriteColorAttribute ( _f353d_, prim._f20b0_ );
 						if ( prim.style != LineStyle.STY_STDLINE )
-							_f3730_ ( _f3537_, prim.style );
+							_f3730_ ( TagStyle, prim.style );
 						if ( prim._f265c_ != _f2e83_.CAP_NONE )
 							_f374d_ ( _f3538_, prim._f265c_ );
 						if ( prim._f265d_ != _f2e83_.CAP_NONE )
@@ -454,7 +454,7 @@ namespace GalriVia
 						if ( _f3700_ && _f3702_ )
 						{
 							int byte_count = prim.PointsX.Length * 8;
-							_f372d_ ( _f35fe_, prim.PointsX.Length );
+							WriteIntAttribute ( _f35fe_, prim.PointsX.Length );
 							output.WriteBinHex ( _f3864_ ( prim.PointsX, byte_count ), 0, byte_count );
 							output.WriteBinHex ( _f3864_ ( prim.PointsY, byte_count ), 0, byte_count );
 						}
@@ -465,123 +465,123 @@ namespace GalriVia
 
 				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Circle:
 					_f3754_ ( _f3540_ );
-					_f3729_ ( _f3542_, prim.x1 );
-					_f3729_ ( _f3543_, prim.y1 );
-					_f3729_ ( _f3544_, prim.r1 );
+					WriteDoubleAttribute ( _f3542_, prim.x1 );
+					WriteDoubleAttribute ( _f3543_, prim.y1 );
+					WriteDoubleAttribute ( _f3544_, prim.r1 );
 					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
-						_f3729_ ( _f352e_, prim.thickness );
+						WriteDoubleAttribute ( _f352e_, prim.thickness );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
-						_f372f_ ( _f352f_, prim._f24eb_ );
+						WriteColorAttribute ( TagColor, prim._f24eb_ );
 					if ( prim._f20b0_.ToArgb ( ) != Color.Transparent.ToArgb ( ) )
-						_f372f_ ( _f353d_, prim._f20b0_ );
+						WriteColorAttribute ( _f353d_, prim._f20b0_ );
 					if ( prim.style != LineStyle.STY_STDLINE )
-						_f3730_ ( _f3537_, prim.style );
+						_f3730_ ( TagStyle, prim.style );
 					// When this flag is set, false is written.
 					if ( prim._f27a6_ )
-						_f372a_ ( _f36ca_, false );
+						WriteBoolAttribute ( _f36ca_, false );
 					output.WriteEndElement ( );
 					return;
 
 				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc:
 					_f3754_ ( _f3545_ );
-					_f3729_ ( _f3542_, prim.x1 );
-					_f3729_ ( _f3543_, prim.y1 );
-					_f3729_ ( _f3544_, prim.r1 );
-					_f3729_ ( _f3546_, prim.StartAngle );
-					_f3729_ ( _f3547_, prim.end );
+					WriteDoubleAttribute ( _f3542_, prim.x1 );
+					WriteDoubleAttribute ( _f3543_, prim.y1 );
+					WriteDoubleAttribute ( _f3544_, prim.r1 );
+					WriteDoubleAttribute ( _f3546_, prim.StartAngle );
+					WriteDoubleAttribute ( _f3547_, prim.end );
 					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
-						_f3729_ ( _f352e_, prim.thickness );
+						WriteDoubleAttribute ( _f352e_, prim.thickness );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
-						_f372f_ ( _f352f_, prim._f24eb_ );
+						WriteColorAttribute ( TagColor, prim._f24eb_ );
 					if ( prim._f20b0_.ToArgb ( ) != Color.Transparent.ToArgb ( ) )
-						_f372f_ ( _f353d_, prim._f20b0_ );
+						WriteColorAttribute ( _f353d_, prim._f20b0_ );
 					if ( prim.style != LineStyle.STY_STDLINE )
-						_f3730_ ( _f3537_, prim.style );
+						_f3730_ ( TagStyle, prim.style );
 					if ( prim._f265c_ != _f2e83_.CAP_NONE )
 						_f374d_ ( _f3538_, prim._f265c_ );
 					if ( prim._f265d_ != _f2e83_.CAP_NONE )
 						_f374d_ ( _f3539_, prim._f265d_ );
 					if ( prim._f27a6_ )
-						_f372a_ ( _f36ca_, false );
+						WriteBoolAttribute ( _f36ca_, false );
 					output.WriteEndElement ( );
 					return;
 
 				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Ellipse:
 					_f3754_ ( _f3548_ );
-					_f3729_ ( _f3542_, prim.x1 );
-					_f3729_ ( _f3543_, prim.y1 );
-					_f3729_ ( _f3549_, prim.r1 );
-					_f3729_ ( _f354a_, prim._f2797_ );
+					WriteDoubleAttribute ( _f3542_, prim.x1 );
+					WriteDoubleAttribute ( _f3543_, prim.y1 );
+					WriteDoubleAttribute ( _f3549_, prim.r1 );
+					WriteDoubleAttribute ( _f354a_, prim._f2797_ );
 					if ( !FTCompare._f2c3b_ ( prim.Rotation, 0f ) )
-						_f3729_ ( _f354b_, prim.Rotation );
+						WriteDoubleAttribute ( _f354b_, prim.Rotation );
 					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
-						_f3729_ ( _f352e_, prim.thickness );
+						WriteDoubleAttribute ( _f352e_, prim.thickness );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
-						_f372f_ ( _f352f_, prim._f24eb_ );
+						WriteColorAttribute ( TagColor, prim._f24eb_ );
 					if ( prim._f20b0_.ToArgb ( ) != Color.Transparent.ToArgb ( ) )
-						_f372f_ ( _f353d_, prim._f20b0_ );
+						WriteColorAttribute ( _f353d_, prim._f20b0_ );
 					if ( prim.style != LineStyle.STY_STDLINE )
-						_f3730_ ( _f3537_, prim.style );
+						_f3730_ ( TagStyle, prim.style );
 					if ( prim._f27a6_ )
-						_f372a_ ( _f36ca_, false );
+						WriteBoolAttribute ( _f36ca_, false );
 					output.WriteEndElement ( );
 					return;
 
 				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e160_:
 					_f3754_ ( _f354c_ );
-					_f3729_ ( _f3542_, prim.x1 );
-					_f3729_ ( _f3543_, prim.y1 );
-					_f3729_ ( _f3549_, prim.r1 );
-					_f3729_ ( _f354a_, prim._f2797_ );
-					_f3729_ ( _f3546_, prim.StartAngle );
-					_f3729_ ( _f3547_, prim.end );
+					WriteDoubleAttribute ( _f3542_, prim.x1 );
+					WriteDoubleAttribute ( _f3543_, prim.y1 );
+					WriteDoubleAttribute ( _f3549_, prim.r1 );
+					WriteDoubleAttribute ( _f354a_, prim._f2797_ );
+					WriteDoubleAttribute ( _f3546_, prim.StartAngle );
+					WriteDoubleAttribute ( _f3547_, prim.end );
 					if ( !FTCompare._f2c3b_ ( prim.Rotation, 0f ) )
-						_f3729_ ( _f354b_, prim.Rotation );
+						WriteDoubleAttribute ( _f354b_, prim.Rotation );
 					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
-						_f3729_ ( _f352e_, prim.thickness );
+						WriteDoubleAttribute ( _f352e_, prim.thickness );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
-						_f372f_ ( _f352f_, prim._f24eb_ );
+						WriteColorAttribute ( TagColor, prim._f24eb_ );
 					if ( prim._f20b0_.ToArgb ( ) != Color.Transparent.ToArgb ( ) )
-						_f372f_ ( _f353d_, prim._f20b0_ );
+						WriteColorAttribute ( _f353d_, prim._f20b0_ );
 					if ( prim.style != LineStyle.STY_STDLINE )
-						_f3730_ ( _f3537_, prim.style );
+						_f3730_ ( TagStyle, prim.style );
 					if ( prim._f265c_ != _f2e83_.CAP_NONE )
 						_f374d_ ( _f3538_, prim._f265c_ );
 					if ( prim._f265d_ != _f2e83_.CAP_NONE )
 						_f374d_ ( _f3539_, prim._f265d_ );
 					if ( prim._f27a6_ )
-						_f372a_ ( _f36ca_, false );
+						WriteBoolAttribute ( _f36ca_, false );
 					output.WriteEndElement ( );
 					return;
 
 				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text:
 					_f3754_ ( _f354f_ );
-					_f3729_ ( _f352a_, prim._f5db_ );
-					_f3729_ ( _f352b_, prim._f5ea_ );
-					_f3729_ ( _f353c_, prim._f97_ );
-					_f3751_ ( _f3551_, prim.font_name );
+					WriteDoubleAttribute ( _f352a_, prim._f5db_ );
+					WriteDoubleAttribute ( _f352b_, prim._f5ea_ );
+					WriteDoubleAttribute ( TagHeight, prim._f97_ );
+					WriteStringAttribute ( _f3551_, prim.font_name );
 					if ( prim._fade_ != 0 )
-						_f3747_ ( _f3537_, prim._fade_ );
+						_f3747_ ( TagStyle, prim._fade_ );
 					if ( prim._f2773_ != FTComponent.ComponentGraphics.HorizontalAlign.Left )
 						_f3749_ ( _f3553_, prim._f2773_ );
 					if ( prim._f2774_ != FTComponent.ComponentGraphics.VerticalAlign.Center )
 						_f374a_ ( _f3554_, prim._f2774_ );
 					if ( !FTCompare._f2c3b_ ( prim.Rotation, 0f ) )
-						_f3729_ ( _f354b_, prim.Rotation );
+						WriteDoubleAttribute ( _f354b_, prim.Rotation );
 					if ( !FTCompare._f2c3b_ ( prim._f2785_, 1f ) )
-						_f3729_ ( _f3555_, prim._f2785_ );
+						WriteDoubleAttribute ( _f3555_, prim._f2785_ );
 					if ( !FTCompare._f2c3b_ ( prim._f27a9_, 1f ) )
-						_f3729_ ( _f36eb_, prim._f27a9_ );
+						WriteDoubleAttribute ( _f36eb_, prim._f27a9_ );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
-						_f372f_ ( _f352f_, prim._f24eb_ );
+						WriteColorAttribute ( TagColor, prim._f24eb_ );
 					if ( prim._f20b0_.ToArgb ( ) != Color.Transparent.ToArgb ( ) )
-						_f372f_ ( _f353d_, prim._f20b0_ );
+						WriteColorAttribute ( _f353d_, prim._f20b0_ );
 					// The reference name is written only when the key is positive and ref_names
 					// contains it.
 					if ( ref_names != null && prim._fac4_ > 0L && ref_names.ContainsKey ( prim._fac4_ ) )
-						_f3751_ ( _f35bb_, (string) ref_names[prim._fac4_] );
+						WriteStringAttribute ( _f35bb_, (string) ref_names[prim._fac4_] );
 					if ( prim._f27a8_ )
-						_f372a_ ( _f36d5_, prim._f27a8_ );
+						WriteBoolAttribute ( _f36d5_, prim._f27a8_ );
 					if ( prim.Lines != null )
 						WriteStringArray ( _f354f_, prim.Lines );
 					output.WriteEndElement ( );
@@ -605,10 +605,10 @@ namespace GalriVia
 				return;
 
 			output.WriteStartElement ( param._f2dc1_ ( ) );
-			output.WriteAttributeString ( _f35b6_, param.name );
+			output.WriteAttributeString ( TagIdent, param.name );
 			// Output parameters get no value attribute.
 			if ( param._f2d64_ != ComponentLibrary.ComponentClass.ParameterBase._f2d63_.Output )
-				output.WriteAttributeString ( _f35c7_, param.GetValueString ( -1 ) );
+				output.WriteAttributeString ( TagValue, param.GetValueString ( -1 ) );
 			string unit_string = param.unit.GetUnitString ( );
 			if ( !string.IsNullOrEmpty ( unit_string ) )
 				output.WriteAttributeString ( _f366c_, unit_string );
@@ -617,15 +617,15 @@ namespace GalriVia
 			if ( !string.IsNullOrEmpty ( param._f9d2_ ) )
 				output.WriteAttributeString ( _f35d0_, param._f9d2_ );
 			if ( !double.IsNaN ( param._f2d73_ ) )
-				_f3729_ ( _f35d1_, param._f2d73_ );
+				WriteDoubleAttribute ( _f35d1_, param._f2d73_ );
 			if ( !double.IsNaN ( param._f2d74_ ) )
-				_f3729_ ( _f35d2_, param._f2d74_ );
+				WriteDoubleAttribute ( _f35d2_, param._f2d74_ );
 			if ( param._f2d72_ > 0 )
-				_f372a_ ( _f36d8_, true );
+				WriteBoolAttribute ( _f36d8_, true );
 			if ( param._f2d6b_ )
 			{
 				// This writes the inverse of the flag, so it is always false here.
-				_f372a_ ( _f36cd_, !param._f2d6b_ );
+				WriteBoolAttribute ( _f36cd_, !param._f2d6b_ );
 				if ( param is ComponentLibrary.ComponentClass.FTParameterReal )
 					output.WriteAttributeString ( "recommended", ( (ComponentLibrary.ComponentClass.FTParameterReal) param )._f2dd5_ ( -1 ) );
 			}
@@ -651,19 +651,19 @@ namespace GalriVia
 			switch ( ev._f2a13_ )
 			{
 				case FTComponent.Hyperlink._f2a11_._e161_:
-					output.WriteAttributeString ( _f355d_, _f3652_ );
+					output.WriteAttributeString ( TagType, _f3652_ );
 					break;
 				case FTComponent.Hyperlink._f2a11_._e162_:
-					output.WriteAttributeString ( _f355d_, _f3653_ );
+					output.WriteAttributeString ( TagType, _f3653_ );
 					break;
 				case FTComponent.Hyperlink._f2a11_._e163_:
-					output.WriteAttributeString ( _f355d_, _f3654_ );
+					output.WriteAttributeString ( TagType, _f3654_ );
 					break;
 				case FTComponent.Hyperlink._f2a11_._e164_:
-					output.WriteAttributeString ( _f355d_, _f3655_ );
+					output.WriteAttributeString ( TagType, _f3655_ );
 					break;
 				case FTComponent.Hyperlink._f2a11_._e165_:
-					output.WriteAttributeString ( _f355d_, _f3656_ );
+					output.WriteAttributeString ( TagType, _f3656_ );
 					break;
 			}
 			switch ( ev._fe7c_ )
@@ -705,27 +705,27 @@ namespace GalriVia
 			{
 				output.WriteStartElement ( _f35c5_ );
 				if ( has_id )
-					output.WriteAttributeString ( _f35b6_, attrib.id );
+					output.WriteAttributeString ( TagIdent, attrib.id );
 				if ( has_name )
 				{
 					// When there is a display name, the name goes under _f35b8_ and the display
-					// name under _f35d5_. When there is none, the name itself goes under _f35d5_.
+					// name under TagName. When there is none, the name itself goes under TagName.
 					if ( has_display_name )
 					{
 						output.WriteAttributeString ( _f35b8_, attrib.name );
-						output.WriteAttributeString ( _f35d5_, attrib._f2a15_ );
+						output.WriteAttributeString ( TagName, attrib._f2a15_ );
 					}
 					else
 					{
-						output.WriteAttributeString ( _f35d5_, attrib.name );
+						output.WriteAttributeString ( TagName, attrib.name );
 					}
 				}
 				if ( !string.IsNullOrEmpty ( attrib.value ) )
-					output.WriteAttributeString ( _f35c7_, attrib.value );
+					output.WriteAttributeString ( TagValue, attrib.value );
 				if ( attrib._f2a19_ )
-					_f372a_ ( _f360c_, attrib._f2a19_ );
+					WriteBoolAttribute ( _f360c_, attrib._f2a19_ );
 				if ( attrib.inherited )
-					_f372a_ ( _f360d_, attrib.inherited );
+					WriteBoolAttribute ( _f360d_, attrib.inherited );
 				if ( !string.IsNullOrEmpty ( attrib.comment ) )
 					output.WriteAttributeString ( _f360b_, attrib.comment );
 				if ( attrib._f2a18_ != null )

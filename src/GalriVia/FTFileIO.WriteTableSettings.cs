@@ -18,31 +18,31 @@ namespace GalriVia
 			// element.
 			if (!FTCompare._f2fcd_(_defaults, attrib_set_data))
 			{
-				_f3754_(_f3581_);
-				_f3751_(_f355d_, element_name);
+				_f3754_(TagSection);
+				WriteStringAttribute(TagType, element_name);
 				if (attrib_set_data._f20de_)
-					_f372a_(_f3684_, attrib_set_data._f20de_);
+					WriteBoolAttribute(_f3684_, attrib_set_data._f20de_);
 				if (attrib_set_data._f20df_)
-					_f3751_(_f3685_, _f3686_);
+					WriteStringAttribute(_f3685_, _f3686_);
 				if (attrib_set_data._f20db_ != null)
 				{
-					_f3751_(_f368a_, attrib_set_data._f20db_);
+					WriteStringAttribute(_f368a_, attrib_set_data._f20db_);
 					if (attrib_set_data._f20dc_)
-						_f3751_(_f368b_, _f368c_);
+						WriteStringAttribute(_f368b_, _f368c_);
 				}
 				// Only the false case is written, which implies that true is the default for this
 				// flag.
 				if (!attrib_set_data.user_attribs_override_catalog_data)
-					_f372a_(_f36d4_, attrib_set_data.user_attribs_override_catalog_data);
+					WriteBoolAttribute(_f36d4_, attrib_set_data.user_attribs_override_catalog_data);
 				// The project filter is written only when it is not "All". The other mode writes a
 				// marker child with no project names. A list with no entries, or a null list,
 				// writes nothing, so it reads back as "All".
-				if (attrib_set_data._f209c_ != FTCircuit._c100_._f209b_._ea0_)
+				if (attrib_set_data.CircuitSelection != FTCircuit._c100_.CircuitSelectionType.CurrentCircuit)
 				{
-					if (attrib_set_data._f209c_ == FTCircuit._c100_._f209b_._ea1_)
+					if (attrib_set_data.CircuitSelection == FTCircuit._c100_.CircuitSelectionType.AllCircuits)
 					{
 						_f3754_(_f35fa_);
-						_f3751_(_f3646_, _f3647_);
+						WriteStringAttribute(_f3646_, _f3647_);
 						output.WriteEndElement();
 					}
 					else if ((attrib_set_data._f20a0_() > 0) && (attrib_set_data._f209e_ != null))
@@ -51,7 +51,7 @@ namespace GalriVia
 						foreach (string project_name in attrib_set_data._f209e_)
 						{
 							_f3754_(_f35fd_);
-							_f3751_(_f3584_, project_name);
+							WriteStringAttribute(_f3584_, project_name);
 							output.WriteEndElement();
 						}
 						output.WriteEndElement();
@@ -64,36 +64,36 @@ namespace GalriVia
 				// defaults instance. This differs from the other report kinds below, so changing
 				// the class defaults does not change what counts as default here.
 				if (attrib_set_data.font_name != "Arial")
-					_f3751_(_f3551_, attrib_set_data.font_name);
+					WriteStringAttribute(_f3551_, attrib_set_data.font_name);
 				if (!FTCompare._f2c3b_(attrib_set_data._fadd_, 10f))
-					_f3729_(_f353c_, attrib_set_data._fadd_);
+					WriteDoubleAttribute(TagHeight, attrib_set_data._fadd_);
 				if (attrib_set_data._fade_ != FontStyle.Regular)
-					_f3747_(_f3537_, attrib_set_data._fade_);
+					_f3747_(TagStyle, attrib_set_data._fade_);
 				if (!FTCompare._f2fca_(attrib_set_data._fadf_, Color.Black))
-					_f372f_(_f352f_, attrib_set_data._fadf_);
+					WriteColorAttribute(TagColor, attrib_set_data._fadf_);
 				if (!FTCompare._f2fc8_(attrib_set_data._f1b12_))
-					_f3729_(_f368f_, attrib_set_data._f1b12_);
+					WriteDoubleAttribute(_f368f_, attrib_set_data._f1b12_);
 				if (!FTCompare._f2fc8_(attrib_set_data._f1b13_))
-					_f3729_(_f3690_, attrib_set_data._f1b13_);
+					WriteDoubleAttribute(_f3690_, attrib_set_data._f1b13_);
 				if (!FTCompare._f2fca_(attrib_set_data._f1b14_, Color.Black))
-					_f372f_(_f3536_, attrib_set_data._f1b14_);
+					WriteColorAttribute(_f3536_, attrib_set_data._f1b14_);
 				if (!FTCompare._f2fca_(attrib_set_data.header_bg_color, Color.LightGray))
-					_f372f_(_f353f_, attrib_set_data.header_bg_color);
+					WriteColorAttribute(_f353f_, attrib_set_data.header_bg_color);
 				if (!attrib_set_data._f1b16_)
-					_f372a_(_f3691_, attrib_set_data._f1b16_);
+					WriteBoolAttribute(_f3691_, attrib_set_data._f1b16_);
 				if (attrib_set_data._f20dd_)
-					_f372a_(_f3692_, attrib_set_data._f20dd_);
+					WriteBoolAttribute(_f3692_, attrib_set_data._f20dd_);
 				// Unlike the literals above, this value is compared against the defaults instance.
 				if (attrib_set_data._f1b18_ != _defaults._f1b18_)
-					_f372d_(_f35cc_, attrib_set_data._f1b18_);
+					WriteIntAttribute(_f35cc_, attrib_set_data._f1b18_);
 				// The two flags share one attribute. When both are set, the two names are joined
 				// with ", ", so a reader must split on the comma.
 				if ((attrib_set_data._f517_) && (attrib_set_data._f518_))
-					_f3751_(_f3508_, _f350c_ + ", " + _f350f_);
+					WriteStringAttribute(TagAnchor, TagRight + ", " + TagBottom);
 				else if (attrib_set_data._f517_)
-					_f3751_(_f3508_, _f350c_);
+					WriteStringAttribute(TagAnchor, TagRight);
 				else if (attrib_set_data._f518_)
-					_f3751_(_f3508_, _f350f_);
+					WriteStringAttribute(TagAnchor, TagBottom);
 				output.WriteEndElement();
 				// The column block is written when the display mode is not the default or when
 				// selected columns exist. Widths alone, with the default mode, do not trigger it.
@@ -103,11 +103,11 @@ namespace GalriVia
 					// This branch runs only when the mode is the default but columns are selected.
 					// In that case the default mode is still written explicitly.
 					if (attrib_set_data._f20d8_ == FTCircuit._c100_._f20d7_._ea3_)
-						_f3751_(_f3646_, _f3647_);
+						WriteStringAttribute(_f3646_, _f3647_);
 					else if (attrib_set_data._f20d8_ == FTCircuit._c100_._f20d7_.ListSelectedAttribs)
-						_f3751_(_f3646_, _f3648_);
+						WriteStringAttribute(_f3646_, _f3648_);
 					else
-						_f3751_(_f3646_, _f3649_);
+						WriteStringAttribute(_f3646_, _f3649_);
 
 					// The second condition is never the only true one here, because the block is
 					// entered only when the mode is non-default or the first count is above zero.
@@ -117,10 +117,10 @@ namespace GalriVia
 					{
 						if (attrib_set_data._f20e1_() > 0)
 						{
-							foreach (string column_name in attrib_set_data._f20d9_)
+							foreach (string column_name in attrib_set_data.SelectedAttributes)
 							{
 								_f3754_(_f35c5_);
-								_f3751_(_f35d5_, column_name);
+								WriteStringAttribute(TagName, column_name);
 								// Widths are optional per column. A missing key, a null map, or a
 								// width of zero or less leaves the width attribute off.
 								if (attrib_set_data.parts_list_column_width != null)
@@ -129,7 +129,7 @@ namespace GalriVia
 									{
 										int column_width = attrib_set_data.parts_list_column_width[column_name];
 										if (column_width > 0)
-											_f372d_(_f353b_, column_width);
+											WriteIntAttribute(_f353b_, column_width);
 									}
 								}
 								output.WriteEndElement();
@@ -143,15 +143,15 @@ namespace GalriVia
 						{
 							foreach (string column_name in attrib_set_data.parts_list_column_width.Keys)
 							{
-								if ((attrib_set_data._f20d9_ == null) || (!attrib_set_data._f20d9_.Contains(column_name)))
+								if ((attrib_set_data.SelectedAttributes == null) || (!attrib_set_data.SelectedAttributes.Contains(column_name)))
 								{
 									int column_width = attrib_set_data.parts_list_column_width[column_name];
 									if (column_width > 0)
 									{
 										_f3754_(_f35c5_);
-										_f3751_(_f35d5_, column_name);
-										_f372d_(_f353b_, column_width);
-										_f372a_(_f3616_, false);
+										WriteStringAttribute(TagName, column_name);
+										WriteIntAttribute(_f353b_, column_width);
+										WriteBoolAttribute(_f3616_, false);
 										output.WriteEndElement();
 									}
 								}
@@ -176,49 +176,49 @@ namespace GalriVia
 		/// </summary>
 		private void _f3873_(_c15a_._c15b_ fm)
 		{
-			_f3754_(_f3581_);
-			_f3751_(_f355d_, _f3831_);
+			_f3754_(TagSection);
+			WriteStringAttribute(TagType, _f3831_);
 			if (fm.ReadOnly)
-				_f372a_(_f360c_, fm.ReadOnly);
+				WriteBoolAttribute(_f360c_, fm.ReadOnly);
 			if (!fm._f2c0d_)
-				_f372a_(_f3812_, fm._f2c0d_);
+				WriteBoolAttribute(_f3812_, fm._f2c0d_);
 			// The password is written as given, without transformation. An empty or null password
 			// leaves the attribute off.
 			if (!string.IsNullOrEmpty(fm.Password))
-				_f3751_(_f3811_, fm.Password);
+				WriteStringAttribute(_f3811_, fm.Password);
 			// The name is written only if the lookup on the form finds it, so a stale reference is
 			// dropped rather than saved.
 			if (!string.IsNullOrEmpty(fm._f17d9_) && (fm._f2c0f_(fm._f17d9_) != null))
-				_f3751_(_f356c_, fm._f17d9_);
+				WriteStringAttribute(_f356c_, fm._f17d9_);
 			foreach (_c15a_._c15b_._c15c_ page in fm._f2c0e_)
 			{
 				_f3754_(_f3813_);
-				_f3751_(_f3815_, page.Title);
+				WriteStringAttribute(_f3815_, page.Title);
 				if (!string.IsNullOrEmpty(page._f2bfe_))
-					_f3751_(_f35f9_, page._f2bfe_);
+					WriteStringAttribute(_f35f9_, page._f2bfe_);
 				if (!string.IsNullOrEmpty(page.Comment))
-					_f3751_(_f360b_, page.Comment);
+					WriteStringAttribute(_f360b_, page.Comment);
 				if (!page.Visible)
-					_f372a_(_f3616_, page.Visible);
+					WriteBoolAttribute(_f3616_, page.Visible);
 				if (!page._f2bff_)
-					_f372a_(_f3814_, page._f2bff_);
+					WriteBoolAttribute(_f3814_, page._f2bff_);
 				// These three values are always written, even when they equal any default, unlike
 				// the optional values around them.
-				_f372f_(_f3818_, page._f2c02_);
-				_f372f_(_f3819_, page._f2c01_);
+				WriteColorAttribute(_f3818_, page._f2c02_);
+				WriteColorAttribute(_f3819_, page._f2c01_);
 				_f3748_(_f381a_, page._f2c00_);
 				// A negative value means unset. Zero is valid and is written.
 				if (page._f2c05_ >= 0)
-					_f372d_(_f381b_, page._f2c05_);
+					WriteIntAttribute(_f381b_, page._f2c05_);
 				if (page._f2c06_ >= 0)
-					_f372d_(_f381c_, page._f2c06_);
+					WriteIntAttribute(_f381c_, page._f2c06_);
 				foreach (_c15a_._c15b_._c15c_._c15d_ item in page._f2c0c_)
 				{
 					_f3754_(_f3816_);
 					// Item IDs are prefixed with "O" so the stored identifier is not purely
 					// numeric. A reader must strip that prefix.
-					_f3751_(_f35b6_, "O" + item.ID.ToString());
-					_f372d_(_f3817_, item._f2c0a_);
+					WriteStringAttribute(TagIdent, "O" + item.ID.ToString());
+					WriteIntAttribute(_f3817_, item._f2c0a_);
 					// A null collection and an empty collection both give an item element with no
 					// children.
 					if (item._f3907_ != null)
@@ -244,52 +244,52 @@ namespace GalriVia
 		private void _f3875_(FTCircuit._cf7_ term_assign_data, string element_name)
 		{
 			FTCircuit._cf7_ _defaults = new FTCircuit._cf7_();
-			_f3754_(_f3581_);
-			_f3751_(_f355d_, element_name);
+			_f3754_(TagSection);
+			WriteStringAttribute(TagType, element_name);
 			// The child is written only when the name is set. The accompanying numeric value is
 			// then always written, with no range check.
 			if (!string.IsNullOrEmpty(term_assign_data._f65a_))
 			{
 				_f3754_(_f3637_);
-				_f3751_(_f35c7_, term_assign_data._f65a_);
+				WriteStringAttribute(TagValue, term_assign_data._f65a_);
 				_f3744_(_f3577_, term_assign_data._f2098_);
 				output.WriteEndElement();
 			}
 			if (!string.IsNullOrEmpty(term_assign_data.template))
 			{
 				_f3754_(_f35fc_);
-				_f3751_(_f35fb_, term_assign_data.template);
+				WriteStringAttribute(_f35fb_, term_assign_data.template);
 				output.WriteEndElement();
 			}
 			_f3754_(_f3606_);
 			if (term_assign_data.font_name != _defaults.font_name)
-				_f3751_(_f3551_, term_assign_data.font_name);
+				WriteStringAttribute(_f3551_, term_assign_data.font_name);
 			if (!FTCompare._f2c3b_(term_assign_data._fadd_, _defaults._fadd_))
-				_f3729_(_f353c_, term_assign_data._fadd_);
+				WriteDoubleAttribute(TagHeight, term_assign_data._fadd_);
 			if (term_assign_data._fade_ != _defaults._fade_)
-				_f3747_(_f3537_, term_assign_data._fade_);
+				_f3747_(TagStyle, term_assign_data._fade_);
 			if (!FTCompare._f2fca_(term_assign_data._fadf_, _defaults._fadf_))
-				_f372f_(_f352f_, term_assign_data._fadf_);
+				WriteColorAttribute(TagColor, term_assign_data._fadf_);
 			// These two sizes are compared by a single-argument check with no defaults instance,
 			// so their default is fixed inside that check rather than in the data class.
 			if (!FTCompare._f2fc8_(term_assign_data._f1b12_))
-				_f3729_(_f368f_, term_assign_data._f1b12_);
+				WriteDoubleAttribute(_f368f_, term_assign_data._f1b12_);
 			if (!FTCompare._f2fc8_(term_assign_data._f1b13_))
-				_f3729_(_f3690_, term_assign_data._f1b13_);
+				WriteDoubleAttribute(_f3690_, term_assign_data._f1b13_);
 			if (!FTCompare._f2fca_(term_assign_data._f1b14_, _defaults._f1b14_))
-				_f372f_(_f3536_, term_assign_data._f1b14_);
+				WriteColorAttribute(_f3536_, term_assign_data._f1b14_);
 			if (!FTCompare._f2fca_(term_assign_data.header_bg_color, _defaults.header_bg_color))
-				_f372f_(_f353f_, term_assign_data.header_bg_color);
+				WriteColorAttribute(_f353f_, term_assign_data.header_bg_color);
 			if (!term_assign_data._f1b16_)
-				_f372a_(_f3691_, term_assign_data._f1b16_);
+				WriteBoolAttribute(_f3691_, term_assign_data._f1b16_);
 			if (term_assign_data._f1b18_ != _defaults._f1b18_)
-				_f372d_(_f35cc_, term_assign_data._f1b18_);
+				WriteIntAttribute(_f35cc_, term_assign_data._f1b18_);
 			if ((term_assign_data._f517_) && (term_assign_data._f518_))
-				_f3751_(_f3508_, _f350c_ + ", " + _f350f_);
+				WriteStringAttribute(TagAnchor, TagRight + ", " + TagBottom);
 			else if (term_assign_data._f517_)
-				_f3751_(_f3508_, _f350c_);
+				WriteStringAttribute(TagAnchor, TagRight);
 			else if (term_assign_data._f518_)
-				_f3751_(_f3508_, _f350f_);
+				WriteStringAttribute(TagAnchor, TagBottom);
 			output.WriteEndElement();
 			output.WriteEndElement();
 		}
@@ -300,12 +300,12 @@ namespace GalriVia
 		private void _f3876_(FTCircuit._cf8_ cable_map_data, string element_name)
 		{
 			FTCircuit._cf8_ _defaults = new FTCircuit._cf8_();
-			_f3754_(_f3581_);
-			_f3751_(_f355d_, element_name);
+			_f3754_(TagSection);
+			WriteStringAttribute(TagType, element_name);
 			if (!string.IsNullOrEmpty(cable_map_data._f2099_))
 			{
 				_f3754_(_f3591_);
-				_f3751_(_f35c7_, cable_map_data._f2099_);
+				WriteStringAttribute(TagValue, cable_map_data._f2099_);
 				// Here, unlike the terminal table, the number is written only when positive. Zero
 				// or negative is omitted even when the name is set.
 				if (cable_map_data._f209a_ > 0)
@@ -314,31 +314,31 @@ namespace GalriVia
 			}
 			_f3754_(_f3606_);
 			if (cable_map_data.font_name != _defaults.font_name)
-				_f3751_(_f3551_, cable_map_data.font_name);
+				WriteStringAttribute(_f3551_, cable_map_data.font_name);
 			if (!FTCompare._f2c3b_(cable_map_data._fadd_, _defaults._fadd_))
-				_f3729_(_f353c_, cable_map_data._fadd_);
+				WriteDoubleAttribute(TagHeight, cable_map_data._fadd_);
 			if (cable_map_data._fade_ != _defaults._fade_)
-				_f3747_(_f3537_, cable_map_data._fade_);
+				_f3747_(TagStyle, cable_map_data._fade_);
 			if (!FTCompare._f2fca_(cable_map_data._fadf_, _defaults._fadf_))
-				_f372f_(_f352f_, cable_map_data._fadf_);
+				WriteColorAttribute(TagColor, cable_map_data._fadf_);
 			if (!FTCompare._f2fc8_(cable_map_data._f1b12_))
-				_f3729_(_f368f_, cable_map_data._f1b12_);
+				WriteDoubleAttribute(_f368f_, cable_map_data._f1b12_);
 			if (!FTCompare._f2fc8_(cable_map_data._f1b13_))
-				_f3729_(_f3690_, cable_map_data._f1b13_);
+				WriteDoubleAttribute(_f3690_, cable_map_data._f1b13_);
 			if (!FTCompare._f2fca_(cable_map_data._f1b14_, _defaults._f1b14_))
-				_f372f_(_f3536_, cable_map_data._f1b14_);
+				WriteColorAttribute(_f3536_, cable_map_data._f1b14_);
 			if (!FTCompare._f2fca_(cable_map_data.header_bg_color, _defaults.header_bg_color))
-				_f372f_(_f353f_, cable_map_data.header_bg_color);
+				WriteColorAttribute(_f353f_, cable_map_data.header_bg_color);
 			if (!cable_map_data._f1b16_)
-				_f372a_(_f3691_, cable_map_data._f1b16_);
+				WriteBoolAttribute(_f3691_, cable_map_data._f1b16_);
 			if (cable_map_data._f1b18_ != _defaults._f1b18_)
-				_f372d_(_f35cc_, cable_map_data._f1b18_);
+				WriteIntAttribute(_f35cc_, cable_map_data._f1b18_);
 			if ((cable_map_data._f517_) && (cable_map_data._f518_))
-				_f3751_(_f3508_, _f350c_ + ", " + _f350f_);
+				WriteStringAttribute(TagAnchor, TagRight + ", " + TagBottom);
 			else if (cable_map_data._f517_)
-				_f3751_(_f3508_, _f350c_);
+				WriteStringAttribute(TagAnchor, TagRight);
 			else if (cable_map_data._f518_)
-				_f3751_(_f3508_, _f350f_);
+				WriteStringAttribute(TagAnchor, TagBottom);
 			output.WriteEndElement();
 			output.WriteEndElement();
 		}
@@ -350,14 +350,14 @@ namespace GalriVia
 		private void _f3877_(FTCircuit._cfd_ cable_list_data, string element_name)
 		{
 			FTCircuit._cfd_ _defaults = new FTCircuit._cfd_();
-			_f3754_(_f3581_);
-			_f3751_(_f355d_, element_name);
-			if (cable_list_data._f20d4_._f209c_ != FTCircuit._cf9_._f209b_._ea0_)
+			_f3754_(TagSection);
+			WriteStringAttribute(TagType, element_name);
+			if (cable_list_data._f20d4_.CircuitSelection != FTCircuit.TableSettings.CircuitSelectionType.CurrentCircuit)
 			{
-				if (cable_list_data._f20d4_._f209c_ == FTCircuit._cf9_._f209b_._ea1_)
+				if (cable_list_data._f20d4_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.AllCircuits)
 				{
 					_f3754_(_f35fa_);
-					_f3751_(_f3646_, _f3647_);
+					WriteStringAttribute(_f3646_, _f3647_);
 					output.WriteEndElement();
 				}
 				else if (cable_list_data._f20d4_._f20a0_() > 0)
@@ -366,7 +366,7 @@ namespace GalriVia
 					foreach (string project_name in cable_list_data._f20d4_._f209e_)
 					{
 						_f3754_(_f35fd_);
-						_f3751_(_f3584_, project_name);
+						WriteStringAttribute(_f3584_, project_name);
 						output.WriteEndElement();
 					}
 					output.WriteEndElement();
@@ -374,31 +374,31 @@ namespace GalriVia
 			}
 			_f3754_(_f3606_);
 			if (cable_list_data.font_name != _defaults.font_name)
-				_f3751_(_f3551_, cable_list_data.font_name);
+				WriteStringAttribute(_f3551_, cable_list_data.font_name);
 			if (!FTCompare._f2c3b_(cable_list_data._fadd_, _defaults._fadd_))
-				_f3729_(_f353c_, cable_list_data._fadd_);
+				WriteDoubleAttribute(TagHeight, cable_list_data._fadd_);
 			if (cable_list_data._fade_ != _defaults._fade_)
-				_f3747_(_f3537_, cable_list_data._fade_);
+				_f3747_(TagStyle, cable_list_data._fade_);
 			if (!FTCompare._f2fca_(cable_list_data._fadf_, _defaults._fadf_))
-				_f372f_(_f352f_, cable_list_data._fadf_);
+				WriteColorAttribute(TagColor, cable_list_data._fadf_);
 			if (!FTCompare._f2fc8_(cable_list_data._f1b12_))
-				_f3729_(_f368f_, cable_list_data._f1b12_);
+				WriteDoubleAttribute(_f368f_, cable_list_data._f1b12_);
 			if (!FTCompare._f2fc8_(cable_list_data._f1b13_))
-				_f3729_(_f3690_, cable_list_data._f1b13_);
+				WriteDoubleAttribute(_f3690_, cable_list_data._f1b13_);
 			if (!FTCompare._f2fca_(cable_list_data._f1b14_, _defaults._f1b14_))
-				_f372f_(_f3536_, cable_list_data._f1b14_);
+				WriteColorAttribute(_f3536_, cable_list_data._f1b14_);
 			if (!FTCompare._f2fca_(cable_list_data.header_bg_color, _defaults.header_bg_color))
-				_f372f_(_f353f_, cable_list_data.header_bg_color);
+				WriteColorAttribute(_f353f_, cable_list_data.header_bg_color);
 			if (!cable_list_data._f1b16_)
-				_f372a_(_f3691_, cable_list_data._f1b16_);
+				WriteBoolAttribute(_f3691_, cable_list_data._f1b16_);
 			if (cable_list_data._f1b18_ != _defaults._f1b18_)
-				_f372d_(_f35cc_, cable_list_data._f1b18_);
+				WriteIntAttribute(_f35cc_, cable_list_data._f1b18_);
 			if ((cable_list_data._f517_) && (cable_list_data._f518_))
-				_f3751_(_f3508_, _f350c_ + ", " + _f350f_);
+				WriteStringAttribute(TagAnchor, TagRight + ", " + TagBottom);
 			else if (cable_list_data._f517_)
-				_f3751_(_f3508_, _f350c_);
+				WriteStringAttribute(TagAnchor, TagRight);
 			else if (cable_list_data._f518_)
-				_f3751_(_f3508_, _f350f_);
+				WriteStringAttribute(TagAnchor, TagBottom);
 			output.WriteEndElement();
 			output.WriteEndElement();
 		}
@@ -410,20 +410,20 @@ namespace GalriVia
 		private void _f3878_(FTCircuit._cfe_ connection_list_data, string element_name)
 		{
 			FTCircuit._cfe_ _defaults = new FTCircuit._cfe_();
-			_f3754_(_f3581_);
-			_f3751_(_f355d_, element_name);
+			_f3754_(TagSection);
+			WriteStringAttribute(TagType, element_name);
 			if (!string.IsNullOrEmpty(connection_list_data.template))
 			{
 				_f3754_(_f35fc_);
-				_f3751_(_f35fb_, connection_list_data.template);
+				WriteStringAttribute(_f35fb_, connection_list_data.template);
 				output.WriteEndElement();
 			}
-			if (connection_list_data._f20d5_._f209c_ != FTCircuit._cf9_._f209b_._ea0_)
+			if (connection_list_data._f20d5_.CircuitSelection != FTCircuit.TableSettings.CircuitSelectionType.CurrentCircuit)
 			{
-				if (connection_list_data._f20d5_._f209c_ == FTCircuit._cf9_._f209b_._ea1_)
+				if (connection_list_data._f20d5_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.AllCircuits)
 				{
 					_f3754_(_f35fa_);
-					_f3751_(_f3646_, _f3647_);
+					WriteStringAttribute(_f3646_, _f3647_);
 					output.WriteEndElement();
 				}
 				else if (connection_list_data._f20d5_._f20a0_() > 0)
@@ -432,7 +432,7 @@ namespace GalriVia
 					foreach (string project_name in connection_list_data._f20d5_._f209e_)
 					{
 						_f3754_(_f35fd_);
-						_f3751_(_f3584_, project_name);
+						WriteStringAttribute(_f3584_, project_name);
 						output.WriteEndElement();
 					}
 					output.WriteEndElement();
@@ -440,31 +440,31 @@ namespace GalriVia
 			}
 			_f3754_(_f3606_);
 			if (connection_list_data.font_name != _defaults.font_name)
-				_f3751_(_f3551_, connection_list_data.font_name);
+				WriteStringAttribute(_f3551_, connection_list_data.font_name);
 			if (!FTCompare._f2c3b_(connection_list_data._fadd_, _defaults._fadd_))
-				_f3729_(_f353c_, connection_list_data._fadd_);
+				WriteDoubleAttribute(TagHeight, connection_list_data._fadd_);
 			if (connection_list_data._fade_ != _defaults._fade_)
-				_f3747_(_f3537_, connection_list_data._fade_);
+				_f3747_(TagStyle, connection_list_data._fade_);
 			if (!FTCompare._f2fca_(connection_list_data._fadf_, _defaults._fadf_))
-				_f372f_(_f352f_, connection_list_data._fadf_);
+				WriteColorAttribute(TagColor, connection_list_data._fadf_);
 			if (!FTCompare._f2fc8_(connection_list_data._f1b12_))
-				_f3729_(_f368f_, connection_list_data._f1b12_);
+				WriteDoubleAttribute(_f368f_, connection_list_data._f1b12_);
 			if (!FTCompare._f2fc8_(connection_list_data._f1b13_))
-				_f3729_(_f3690_, connection_list_data._f1b13_);
+				WriteDoubleAttribute(_f3690_, connection_list_data._f1b13_);
 			if (!FTCompare._f2fca_(connection_list_data._f1b14_, _defaults._f1b14_))
-				_f372f_(_f3536_, connection_list_data._f1b14_);
+				WriteColorAttribute(_f3536_, connection_list_data._f1b14_);
 			if (!FTCompare._f2fca_(connection_list_data.header_bg_color, _defaults.header_bg_color))
-				_f372f_(_f353f_, connection_list_data.header_bg_color);
+				WriteColorAttribute(_f353f_, connection_list_data.header_bg_color);
 			if (!connection_list_data._f1b16_)
-				_f372a_(_f3691_, connection_list_data._f1b16_);
+				WriteBoolAttribute(_f3691_, connection_list_data._f1b16_);
 			if (connection_list_data._f1b18_ != _defaults._f1b18_)
-				_f372d_(_f35cc_, connection_list_data._f1b18_);
+				WriteIntAttribute(_f35cc_, connection_list_data._f1b18_);
 			if ((connection_list_data._f517_) && (connection_list_data._f518_))
-				_f3751_(_f3508_, _f350c_ + ", " + _f350f_);
+				WriteStringAttribute(TagAnchor, TagRight + ", " + TagBottom);
 			else if (connection_list_data._f517_)
-				_f3751_(_f3508_, _f350c_);
+				WriteStringAttribute(TagAnchor, TagRight);
 			else if (connection_list_data._f518_)
-				_f3751_(_f3508_, _f350f_);
+				WriteStringAttribute(TagAnchor, TagBottom);
 			output.WriteEndElement();
 			output.WriteEndElement();
 		}
@@ -476,27 +476,27 @@ namespace GalriVia
 		private void _f3879_(FTCircuit._cff_ switching_table_data, string element_name)
 		{
 			FTCircuit._cff_ _defaults = new FTCircuit._cff_();
-			_f3754_(_f3581_);
-			_f3751_(_f355d_, element_name);
+			_f3754_(TagSection);
+			WriteStringAttribute(TagType, element_name);
 			_f3754_(_f3606_);
 			if (switching_table_data.font_name != _defaults.font_name)
-				_f3751_(_f3551_, switching_table_data.font_name);
+				WriteStringAttribute(_f3551_, switching_table_data.font_name);
 			if (!FTCompare._f2c3b_(switching_table_data._fadd_, _defaults._fadd_))
-				_f3729_(_f353c_, switching_table_data._fadd_);
+				WriteDoubleAttribute(TagHeight, switching_table_data._fadd_);
 			if (switching_table_data._fade_ != _defaults._fade_)
-				_f3747_(_f3537_, switching_table_data._fade_);
+				_f3747_(TagStyle, switching_table_data._fade_);
 			if (!FTCompare._f2fca_(switching_table_data._fadf_, _defaults._fadf_))
-				_f372f_(_f352f_, switching_table_data._fadf_);
+				WriteColorAttribute(TagColor, switching_table_data._fadf_);
 			// This colour uses a literal black default rather than the defaults instance, and it
 			// is stored under the same attribute name other reports use for their header colour.
 			if (!FTCompare._f2fca_(switching_table_data._fae0_, Color.Black))
-				_f372f_(_f3536_, switching_table_data._fae0_);
+				WriteColorAttribute(_f3536_, switching_table_data._fae0_);
 			if ((switching_table_data._f517_) && (switching_table_data._f518_))
-				_f3751_(_f3508_, _f350c_ + ", " + _f350f_);
+				WriteStringAttribute(TagAnchor, TagRight + ", " + TagBottom);
 			else if (switching_table_data._f517_)
-				_f3751_(_f3508_, _f350c_);
+				WriteStringAttribute(TagAnchor, TagRight);
 			else if (switching_table_data._f518_)
-				_f3751_(_f3508_, _f350f_);
+				WriteStringAttribute(TagAnchor, TagBottom);
 			output.WriteEndElement();
 			output.WriteEndElement();
 		}
@@ -508,15 +508,15 @@ namespace GalriVia
 		private void _f387a_(FTCircuit._cf6_ flex_list_data, string type_name, string element_name)
 		{
 			FTCircuit._cf6_ _defaults = new FTCircuit._cf6_();
-			_f3754_(_f3581_);
-			_f3751_(_f355d_, element_name);
-			_f3751_(_f36e7_, type_name);
-			if (flex_list_data._f2096_._f209c_ != FTCircuit._cf9_._f209b_._ea0_)
+			_f3754_(TagSection);
+			WriteStringAttribute(TagType, element_name);
+			WriteStringAttribute(_f36e7_, type_name);
+			if (flex_list_data._f2096_.CircuitSelection != FTCircuit.TableSettings.CircuitSelectionType.CurrentCircuit)
 			{
-				if (flex_list_data._f2096_._f209c_ == FTCircuit._cf9_._f209b_._ea1_)
+				if (flex_list_data._f2096_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.AllCircuits)
 				{
 					_f3754_(_f35fa_);
-					_f3751_(_f3646_, _f3647_);
+					WriteStringAttribute(_f3646_, _f3647_);
 					output.WriteEndElement();
 				}
 				else if (flex_list_data._f2096_._f20a0_() > 0)
@@ -525,7 +525,7 @@ namespace GalriVia
 					foreach (string project_name in flex_list_data._f2096_._f209e_)
 					{
 						_f3754_(_f35fd_);
-						_f3751_(_f3584_, project_name);
+						WriteStringAttribute(_f3584_, project_name);
 						output.WriteEndElement();
 					}
 					output.WriteEndElement();
@@ -533,33 +533,33 @@ namespace GalriVia
 			}
 			_f3754_(_f3606_);
 			if (flex_list_data.font_name != _defaults.font_name)
-				_f3751_(_f3551_, flex_list_data.font_name);
+				WriteStringAttribute(_f3551_, flex_list_data.font_name);
 			if (!FTCompare._f2c3b_(flex_list_data._fadd_, _defaults._fadd_))
-				_f3729_(_f353c_, flex_list_data._fadd_);
+				WriteDoubleAttribute(TagHeight, flex_list_data._fadd_);
 			if (flex_list_data._fade_ != _defaults._fade_)
-				_f3747_(_f3537_, flex_list_data._fade_);
+				_f3747_(TagStyle, flex_list_data._fade_);
 			if (!FTCompare._f2fca_(flex_list_data._fadf_, _defaults._fadf_))
-				_f372f_(_f352f_, flex_list_data._fadf_);
+				WriteColorAttribute(TagColor, flex_list_data._fadf_);
 			if (!FTCompare._f2c3b_(flex_list_data._f2094_, _defaults._f2094_))
-				_f3729_(_f36e9_, flex_list_data._f2094_);
+				WriteDoubleAttribute(_f36e9_, flex_list_data._f2094_);
 			if (!FTCompare._f2fc8_(flex_list_data._f1b12_))
-				_f3729_(_f368f_, flex_list_data._f1b12_);
+				WriteDoubleAttribute(_f368f_, flex_list_data._f1b12_);
 			if (!FTCompare._f2fc8_(flex_list_data._f1b13_))
-				_f3729_(_f3690_, flex_list_data._f1b13_);
+				WriteDoubleAttribute(_f3690_, flex_list_data._f1b13_);
 			if (!FTCompare._f2fca_(flex_list_data._f1b14_, _defaults._f1b14_))
-				_f372f_(_f3536_, flex_list_data._f1b14_);
+				WriteColorAttribute(_f3536_, flex_list_data._f1b14_);
 			if (!FTCompare._f2fca_(flex_list_data.header_bg_color, _defaults.header_bg_color))
-				_f372f_(_f353f_, flex_list_data.header_bg_color);
+				WriteColorAttribute(_f353f_, flex_list_data.header_bg_color);
 			if (!flex_list_data._f1b16_)
-				_f372a_(_f3691_, flex_list_data._f1b16_);
+				WriteBoolAttribute(_f3691_, flex_list_data._f1b16_);
 			if (flex_list_data._f1b18_ != _defaults._f1b18_)
-				_f372d_(_f35cc_, flex_list_data._f1b18_);
+				WriteIntAttribute(_f35cc_, flex_list_data._f1b18_);
 			if ((flex_list_data._f517_) && (flex_list_data._f518_))
-				_f3751_(_f3508_, _f350c_ + ", " + _f350f_);
+				WriteStringAttribute(TagAnchor, TagRight + ", " + TagBottom);
 			else if (flex_list_data._f517_)
-				_f3751_(_f3508_, _f350c_);
+				WriteStringAttribute(TagAnchor, TagRight);
 			else if (flex_list_data._f518_)
-				_f3751_(_f3508_, _f350f_);
+				WriteStringAttribute(TagAnchor, TagBottom);
 			output.WriteEndElement();
 			output.WriteEndElement();
 		}
@@ -571,38 +571,38 @@ namespace GalriVia
 		private void _f387b_(FTCircuit._cf5_ atatic_table_data, string type_name, string element_name)
 		{
 			FTCircuit._cf5_ _defaults = new FTCircuit._cf5_();
-			_f3754_(_f3581_);
-			_f3751_(_f355d_, element_name);
-			_f3751_(_f36e7_, type_name);
+			_f3754_(TagSection);
+			WriteStringAttribute(TagType, element_name);
+			WriteStringAttribute(_f36e7_, type_name);
 			_f3754_(_f3606_);
 			if (atatic_table_data.font_name != _defaults.font_name)
-				_f3751_(_f3551_, atatic_table_data.font_name);
+				WriteStringAttribute(_f3551_, atatic_table_data.font_name);
 			if (!FTCompare._f2c3b_(atatic_table_data._fadd_, _defaults._fadd_))
-				_f3729_(_f353c_, atatic_table_data._fadd_);
+				WriteDoubleAttribute(TagHeight, atatic_table_data._fadd_);
 			if (atatic_table_data._fade_ != _defaults._fade_)
-				_f3747_(_f3537_, atatic_table_data._fade_);
+				_f3747_(TagStyle, atatic_table_data._fade_);
 			if (!FTCompare._f2fca_(atatic_table_data._fadf_, _defaults._fadf_))
-				_f372f_(_f352f_, atatic_table_data._fadf_);
+				WriteColorAttribute(TagColor, atatic_table_data._fadf_);
 			if (!FTCompare._f2c3b_(atatic_table_data._f2094_, _defaults._f2094_))
-				_f3729_(_f36e9_, atatic_table_data._f2094_);
+				WriteDoubleAttribute(_f36e9_, atatic_table_data._f2094_);
 			if (!FTCompare._f2fc8_(atatic_table_data._f1b12_))
-				_f3729_(_f368f_, atatic_table_data._f1b12_);
+				WriteDoubleAttribute(_f368f_, atatic_table_data._f1b12_);
 			if (!FTCompare._f2fc8_(atatic_table_data._f1b13_))
-				_f3729_(_f3690_, atatic_table_data._f1b13_);
+				WriteDoubleAttribute(_f3690_, atatic_table_data._f1b13_);
 			if (!FTCompare._f2fca_(atatic_table_data._f1b14_, _defaults._f1b14_))
-				_f372f_(_f3536_, atatic_table_data._f1b14_);
+				WriteColorAttribute(_f3536_, atatic_table_data._f1b14_);
 			if (!FTCompare._f2fca_(atatic_table_data.header_bg_color, _defaults.header_bg_color))
-				_f372f_(_f353f_, atatic_table_data.header_bg_color);
+				WriteColorAttribute(_f353f_, atatic_table_data.header_bg_color);
 			if (!atatic_table_data._f1b16_)
-				_f372a_(_f3691_, atatic_table_data._f1b16_);
+				WriteBoolAttribute(_f3691_, atatic_table_data._f1b16_);
 			if (atatic_table_data._f1b18_ != _defaults._f1b18_)
-				_f372d_(_f35cc_, atatic_table_data._f1b18_);
+				WriteIntAttribute(_f35cc_, atatic_table_data._f1b18_);
 			if ((atatic_table_data._f517_) && (atatic_table_data._f518_))
-				_f3751_(_f3508_, _f350c_ + ", " + _f350f_);
+				WriteStringAttribute(TagAnchor, TagRight + ", " + TagBottom);
 			else if (atatic_table_data._f517_)
-				_f3751_(_f3508_, _f350c_);
+				WriteStringAttribute(TagAnchor, TagRight);
 			else if (atatic_table_data._f518_)
-				_f3751_(_f3508_, _f350f_);
+				WriteStringAttribute(TagAnchor, TagBottom);
 			output.WriteEndElement();
 			output.WriteEndElement();
 		}

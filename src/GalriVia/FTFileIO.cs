@@ -65,7 +65,7 @@ namespace GalriVia
     private ComponentLibrary _f808_;
 
     /// <summary>
-    /// Each static property from here on returns one entry of the shared table _f34f7_ at a fixed
+    /// Each static property from here on returns one entry of the shared table TagNames at a fixed
     /// position. The position is part of the contract: inserting, removing or reordering entries in
     /// the table shifts what every later property returns. Nothing is cached, so every get reads
     /// the table again and sees any change made to it.
@@ -74,9 +74,9 @@ namespace GalriVia
     {
       get
       {
-        // Position 0 is the first entry. If _f34f7_ is null this throws NullReferenceException. If
+        // Position 0 is the first entry. If TagNames is null this throws NullReferenceException. If
         // the table is empty it throws IndexOutOfRangeException.
-        return FTFileIO._f34f7_[0];
+        return FTFileIO.TagNames[0];
       }
     }
 
@@ -84,7 +84,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[1];
+        return FTFileIO.TagNames[1];
       }
     }
 
@@ -92,7 +92,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[2];
+        return FTFileIO.TagNames[2];
       }
     }
 
@@ -100,7 +100,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[3];
+        return FTFileIO.TagNames[3];
       }
     }
 
@@ -108,7 +108,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[4];
+        return FTFileIO.TagNames[4];
       }
     }
 
@@ -116,7 +116,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[5];
+        return FTFileIO.TagNames[5];
       }
     }
 
@@ -124,7 +124,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[6];
+        return FTFileIO.TagNames[6];
       }
     }
 
@@ -132,7 +132,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[7];
+        return FTFileIO.TagNames[7];
       }
     }
 
@@ -140,7 +140,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[8];
+        return FTFileIO.TagNames[8];
       }
     }
 
@@ -148,7 +148,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[9];
+        return FTFileIO.TagNames[9];
       }
     }
 
@@ -156,7 +156,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[10];
+        return FTFileIO.TagNames[10];
       }
     }
 
@@ -164,7 +164,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[11];
+        return FTFileIO.TagNames[11];
       }
     }
 
@@ -172,7 +172,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[12];
+        return FTFileIO.TagNames[12];
       }
     }
 
@@ -180,7 +180,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[13];
+        return FTFileIO.TagNames[13];
       }
     }
 
@@ -188,7 +188,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[14];
+        return FTFileIO.TagNames[14];
       }
     }
 
@@ -196,15 +196,15 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[15];
+        return FTFileIO.TagNames[15];
       }
     }
 
-    public static string _f3508_
+    public static string TagAnchor
     {
       get
       {
-        return FTFileIO._f34f7_[16];
+        return FTFileIO.TagNames[16];
       }
     }
 
@@ -212,7 +212,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[17];
+        return FTFileIO.TagNames[17];
       }
     }
 
@@ -220,7 +220,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[18];
+        return FTFileIO.TagNames[18];
       }
     }
 
@@ -228,15 +228,15 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[19];
+        return FTFileIO.TagNames[19];
       }
     }
 
-    public static string _f350c_
+    public static string TagRight
     {
       get
       {
-        return FTFileIO._f34f7_[20];
+        return FTFileIO.TagNames[20];
       }
     }
 
@@ -244,7 +244,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[21];
+        return FTFileIO.TagNames[21];
       }
     }
 
@@ -252,15 +252,15 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[22];
+        return FTFileIO.TagNames[22];
       }
     }
 
-    public static string _f350f_
+    public static string TagBottom
     {
       get
       {
-        return FTFileIO._f34f7_[23];
+        return FTFileIO.TagNames[23];
       }
     }
 
@@ -268,7 +268,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[24];
+        return FTFileIO.TagNames[24];
       }
     }
 
@@ -276,7 +276,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[25];
+        return FTFileIO.TagNames[25];
       }
     }
 
@@ -284,7 +284,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[26];
+        return FTFileIO.TagNames[26];
       }
     }
 
@@ -292,7 +292,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[27];
+        return FTFileIO.TagNames[27];
       }
     }
 
@@ -300,7 +300,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[28];
+        return FTFileIO.TagNames[28];
       }
     }
 
@@ -308,7 +308,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[29];
+        return FTFileIO.TagNames[29];
       }
     }
 
@@ -316,7 +316,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[30];
+        return FTFileIO.TagNames[30];
       }
     }
 
@@ -324,7 +324,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[31];
+        return FTFileIO.TagNames[31];
       }
     }
 
@@ -332,7 +332,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[32];
+        return FTFileIO.TagNames[32];
       }
     }
 
@@ -340,7 +340,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[33];
+        return FTFileIO.TagNames[33];
       }
     }
 
@@ -348,7 +348,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[34];
+        return FTFileIO.TagNames[34];
       }
     }
 
@@ -356,7 +356,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[35];
+        return FTFileIO.TagNames[35];
       }
     }
 
@@ -364,7 +364,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[36];
+        return FTFileIO.TagNames[36];
       }
     }
 
@@ -372,7 +372,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[37];
+        return FTFileIO.TagNames[37];
       }
     }
 
@@ -380,7 +380,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[38];
+        return FTFileIO.TagNames[38];
       }
     }
 
@@ -388,7 +388,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[39];
+        return FTFileIO.TagNames[39];
       }
     }
 
@@ -396,7 +396,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[40];
+        return FTFileIO.TagNames[40];
       }
     }
 
@@ -404,7 +404,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[41];
+        return FTFileIO.TagNames[41];
       }
     }
 
@@ -412,7 +412,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[42];
+        return FTFileIO.TagNames[42];
       }
     }
 
@@ -420,7 +420,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[43];
+        return FTFileIO.TagNames[43];
       }
     }
 
@@ -428,7 +428,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[44];
+        return FTFileIO.TagNames[44];
       }
     }
 
@@ -436,7 +436,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[45];
+        return FTFileIO.TagNames[45];
       }
     }
 
@@ -444,7 +444,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[46];
+        return FTFileIO.TagNames[46];
       }
     }
 
@@ -452,7 +452,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[47];
+        return FTFileIO.TagNames[47];
       }
     }
 
@@ -460,7 +460,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[48];
+        return FTFileIO.TagNames[48];
       }
     }
 
@@ -468,7 +468,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[49];
+        return FTFileIO.TagNames[49];
       }
     }
 
@@ -476,7 +476,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[50];
+        return FTFileIO.TagNames[50];
       }
     }
 
@@ -484,7 +484,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[51];
+        return FTFileIO.TagNames[51];
       }
     }
 
@@ -492,7 +492,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[52];
+        return FTFileIO.TagNames[52];
       }
     }
 
@@ -500,7 +500,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[53];
+        return FTFileIO.TagNames[53];
       }
     }
 
@@ -508,15 +508,15 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[54];
+        return FTFileIO.TagNames[54];
       }
     }
 
-    public static string _f352f_
+    public static string TagColor
     {
       get
       {
-        return FTFileIO._f34f7_[55];
+        return FTFileIO.TagNames[55];
       }
     }
 
@@ -524,7 +524,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[56];
+        return FTFileIO.TagNames[56];
       }
     }
 
@@ -532,7 +532,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[57];
+        return FTFileIO.TagNames[57];
       }
     }
 
@@ -540,7 +540,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[58];
+        return FTFileIO.TagNames[58];
       }
     }
 
@@ -548,7 +548,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[59];
+        return FTFileIO.TagNames[59];
       }
     }
 
@@ -556,7 +556,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[60];
+        return FTFileIO.TagNames[60];
       }
     }
 
@@ -564,7 +564,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[61];
+        return FTFileIO.TagNames[61];
       }
     }
 
@@ -572,15 +572,15 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[62];
+        return FTFileIO.TagNames[62];
       }
     }
 
-    public static string _f3537_
+    public static string TagStyle
     {
       get
       {
-        return FTFileIO._f34f7_[63];
+        return FTFileIO.TagNames[63];
       }
     }
 
@@ -588,7 +588,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[64];
+        return FTFileIO.TagNames[64];
       }
     }
 
@@ -596,7 +596,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[65];
+        return FTFileIO.TagNames[65];
       }
     }
 
@@ -604,7 +604,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[66];
+        return FTFileIO.TagNames[66];
       }
     }
 
@@ -612,15 +612,15 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[67];
+        return FTFileIO.TagNames[67];
       }
     }
 
-    public static string _f353c_
+    public static string TagHeight
     {
       get
       {
-        return FTFileIO._f34f7_[68];
+        return FTFileIO.TagNames[68];
       }
     }
 
@@ -628,7 +628,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[69];
+        return FTFileIO.TagNames[69];
       }
     }
 
@@ -636,7 +636,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[70];
+        return FTFileIO.TagNames[70];
       }
     }
 
@@ -644,7 +644,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[71];
+        return FTFileIO.TagNames[71];
       }
     }
 
@@ -652,7 +652,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[72];
+        return FTFileIO.TagNames[72];
       }
     }
 
@@ -660,7 +660,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[73];
+        return FTFileIO.TagNames[73];
       }
     }
 
@@ -668,7 +668,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[74];
+        return FTFileIO.TagNames[74];
       }
     }
 
@@ -676,7 +676,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[75];
+        return FTFileIO.TagNames[75];
       }
     }
 
@@ -684,7 +684,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[76];
+        return FTFileIO.TagNames[76];
       }
     }
 
@@ -692,7 +692,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[77];
+        return FTFileIO.TagNames[77];
       }
     }
 
@@ -700,7 +700,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[78];
+        return FTFileIO.TagNames[78];
       }
     }
 
@@ -708,7 +708,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[79];
+        return FTFileIO.TagNames[79];
       }
     }
 
@@ -716,7 +716,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[80];
+        return FTFileIO.TagNames[80];
       }
     }
 
@@ -724,7 +724,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[81];
+        return FTFileIO.TagNames[81];
       }
     }
 
@@ -732,7 +732,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[82];
+        return FTFileIO.TagNames[82];
       }
     }
 
@@ -740,7 +740,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[83];
+        return FTFileIO.TagNames[83];
       }
     }
 
@@ -748,7 +748,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[84];
+        return FTFileIO.TagNames[84];
       }
     }
 
@@ -756,7 +756,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[85];
+        return FTFileIO.TagNames[85];
       }
     }
 
@@ -764,7 +764,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[86];
+        return FTFileIO.TagNames[86];
       }
     }
 
@@ -772,7 +772,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[87];
+        return FTFileIO.TagNames[87];
       }
     }
 
@@ -780,7 +780,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[88];
+        return FTFileIO.TagNames[88];
       }
     }
 
@@ -788,7 +788,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[89];
+        return FTFileIO.TagNames[89];
       }
     }
 
@@ -796,7 +796,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[90];
+        return FTFileIO.TagNames[90];
       }
     }
 
@@ -804,7 +804,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[91];
+        return FTFileIO.TagNames[91];
       }
     }
 
@@ -812,7 +812,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[92];
+        return FTFileIO.TagNames[92];
       }
     }
 
@@ -820,7 +820,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[93];
+        return FTFileIO.TagNames[93];
       }
     }
 
@@ -828,7 +828,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[94];
+        return FTFileIO.TagNames[94];
       }
     }
 
@@ -836,7 +836,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[95];
+        return FTFileIO.TagNames[95];
       }
     }
 
@@ -844,7 +844,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[96];
+        return FTFileIO.TagNames[96];
       }
     }
 
@@ -852,7 +852,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[97];
+        return FTFileIO.TagNames[97];
       }
     }
 
@@ -860,7 +860,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[98];
+        return FTFileIO.TagNames[98];
       }
     }
 
@@ -868,7 +868,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[99];
+        return FTFileIO.TagNames[99];
       }
     }
 
@@ -876,15 +876,15 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[100];
+        return FTFileIO.TagNames[100];
       }
     }
 
-    public static string _f355d_
+    public static string TagType
     {
       get
       {
-        return FTFileIO._f34f7_[101];
+        return FTFileIO.TagNames[101];
       }
     }
 
@@ -892,7 +892,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[102];
+        return FTFileIO.TagNames[102];
       }
     }
 
@@ -900,7 +900,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[103];
+        return FTFileIO.TagNames[103];
       }
     }
 
@@ -908,7 +908,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[104];
+        return FTFileIO.TagNames[104];
       }
     }
 
@@ -916,7 +916,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[105];
+        return FTFileIO.TagNames[105];
       }
     }
 
@@ -924,7 +924,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[106];
+        return FTFileIO.TagNames[106];
       }
     }
 
@@ -932,7 +932,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[107];
+        return FTFileIO.TagNames[107];
       }
     }
 
@@ -940,7 +940,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[108];
+        return FTFileIO.TagNames[108];
       }
     }
 
@@ -948,7 +948,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[109];
+        return FTFileIO.TagNames[109];
       }
     }
 
@@ -956,7 +956,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[110];
+        return FTFileIO.TagNames[110];
       }
     }
 
@@ -964,7 +964,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[111];
+        return FTFileIO.TagNames[111];
       }
     }
 
@@ -972,7 +972,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[112];
+        return FTFileIO.TagNames[112];
       }
     }
 
@@ -980,7 +980,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[113];
+        return FTFileIO.TagNames[113];
       }
     }
 
@@ -988,7 +988,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[114];
+        return FTFileIO.TagNames[114];
       }
     }
 
@@ -996,7 +996,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[115];
+        return FTFileIO.TagNames[115];
       }
     }
 
@@ -1004,7 +1004,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[116];
+        return FTFileIO.TagNames[116];
       }
     }
 
@@ -1012,7 +1012,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[117];
+        return FTFileIO.TagNames[117];
       }
     }
 
@@ -1020,7 +1020,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[118];
+        return FTFileIO.TagNames[118];
       }
     }
 
@@ -1028,7 +1028,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[119];
+        return FTFileIO.TagNames[119];
       }
     }
 
@@ -1036,7 +1036,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[120];
+        return FTFileIO.TagNames[120];
       }
     }
 
@@ -1044,7 +1044,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[121];
+        return FTFileIO.TagNames[121];
       }
     }
 
@@ -1052,7 +1052,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[122];
+        return FTFileIO.TagNames[122];
       }
     }
 
@@ -1060,7 +1060,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[123];
+        return FTFileIO.TagNames[123];
       }
     }
 
@@ -1068,7 +1068,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[124];
+        return FTFileIO.TagNames[124];
       }
     }
 
@@ -1076,7 +1076,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[125];
+        return FTFileIO.TagNames[125];
       }
     }
 
@@ -1084,7 +1084,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[126];
+        return FTFileIO.TagNames[126];
       }
     }
 
@@ -1092,7 +1092,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[127];
+        return FTFileIO.TagNames[127];
       }
     }
 
@@ -1100,7 +1100,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[128];
+        return FTFileIO.TagNames[128];
       }
     }
 
@@ -1108,7 +1108,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[129];
+        return FTFileIO.TagNames[129];
       }
     }
 
@@ -1116,7 +1116,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[130];
+        return FTFileIO.TagNames[130];
       }
     }
 
@@ -1124,7 +1124,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[131];
+        return FTFileIO.TagNames[131];
       }
     }
 
@@ -1132,7 +1132,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[132];
+        return FTFileIO.TagNames[132];
       }
     }
 
@@ -1140,7 +1140,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[133];
+        return FTFileIO.TagNames[133];
       }
     }
 
@@ -1148,7 +1148,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[134];
+        return FTFileIO.TagNames[134];
       }
     }
 
@@ -1156,7 +1156,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[135];
+        return FTFileIO.TagNames[135];
       }
     }
 
@@ -1164,15 +1164,15 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[136];
+        return FTFileIO.TagNames[136];
       }
     }
 
-    public static string _f3581_
+    public static string TagSection
     {
       get
       {
-        return FTFileIO._f34f7_[137];
+        return FTFileIO.TagNames[137];
       }
     }
 
@@ -1180,7 +1180,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[138];
+        return FTFileIO.TagNames[138];
       }
     }
 
@@ -1188,7 +1188,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[139];
+        return FTFileIO.TagNames[139];
       }
     }
 
@@ -1196,7 +1196,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[140];
+        return FTFileIO.TagNames[140];
       }
     }
 
@@ -1204,7 +1204,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[141];
+        return FTFileIO.TagNames[141];
       }
     }
 
@@ -1212,7 +1212,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[142];
+        return FTFileIO.TagNames[142];
       }
     }
 
@@ -1220,7 +1220,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[143];
+        return FTFileIO.TagNames[143];
       }
     }
 
@@ -1228,7 +1228,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[144];
+        return FTFileIO.TagNames[144];
       }
     }
 
@@ -1236,7 +1236,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[145];
+        return FTFileIO.TagNames[145];
       }
     }
 
@@ -1244,7 +1244,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[146];
+        return FTFileIO.TagNames[146];
       }
     }
 
@@ -1252,7 +1252,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[147];
+        return FTFileIO.TagNames[147];
       }
     }
 
@@ -1260,7 +1260,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[148];
+        return FTFileIO.TagNames[148];
       }
     }
 
@@ -1268,7 +1268,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[149];
+        return FTFileIO.TagNames[149];
       }
     }
 
@@ -1276,7 +1276,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[150];
+        return FTFileIO.TagNames[150];
       }
     }
 
@@ -1284,7 +1284,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[151];
+        return FTFileIO.TagNames[151];
       }
     }
 
@@ -1292,7 +1292,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[152];
+        return FTFileIO.TagNames[152];
       }
     }
 
@@ -1300,7 +1300,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[153];
+        return FTFileIO.TagNames[153];
       }
     }
 
@@ -1308,7 +1308,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[154];
+        return FTFileIO.TagNames[154];
       }
     }
 
@@ -1316,7 +1316,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[155];
+        return FTFileIO.TagNames[155];
       }
     }
 
@@ -1324,7 +1324,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[156];
+        return FTFileIO.TagNames[156];
       }
     }
 
@@ -1332,7 +1332,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[157];
+        return FTFileIO.TagNames[157];
       }
     }
 
@@ -1340,7 +1340,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[158];
+        return FTFileIO.TagNames[158];
       }
     }
 
@@ -1348,7 +1348,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[159];
+        return FTFileIO.TagNames[159];
       }
     }
 
@@ -1356,7 +1356,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[160];
+        return FTFileIO.TagNames[160];
       }
     }
 
@@ -1364,7 +1364,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[161];
+        return FTFileIO.TagNames[161];
       }
     }
 
@@ -1372,7 +1372,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[162];
+        return FTFileIO.TagNames[162];
       }
     }
 
@@ -1380,7 +1380,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[163];
+        return FTFileIO.TagNames[163];
       }
     }
 
@@ -1388,7 +1388,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[164];
+        return FTFileIO.TagNames[164];
       }
     }
 
@@ -1396,7 +1396,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[165];
+        return FTFileIO.TagNames[165];
       }
     }
 
@@ -1404,7 +1404,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[166];
+        return FTFileIO.TagNames[166];
       }
     }
 
@@ -1412,7 +1412,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[167];
+        return FTFileIO.TagNames[167];
       }
     }
 
@@ -1420,7 +1420,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[168];
+        return FTFileIO.TagNames[168];
       }
     }
 
@@ -1428,7 +1428,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[169];
+        return FTFileIO.TagNames[169];
       }
     }
 
@@ -1436,7 +1436,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[170];
+        return FTFileIO.TagNames[170];
       }
     }
 
@@ -1444,7 +1444,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[171];
+        return FTFileIO.TagNames[171];
       }
     }
 
@@ -1452,7 +1452,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[172];
+        return FTFileIO.TagNames[172];
       }
     }
 
@@ -1460,7 +1460,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[173];
+        return FTFileIO.TagNames[173];
       }
     }
 
@@ -1468,7 +1468,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[174];
+        return FTFileIO.TagNames[174];
       }
     }
 
@@ -1476,7 +1476,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[175];
+        return FTFileIO.TagNames[175];
       }
     }
 
@@ -1484,7 +1484,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[176];
+        return FTFileIO.TagNames[176];
       }
     }
 
@@ -1492,7 +1492,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[177];
+        return FTFileIO.TagNames[177];
       }
     }
 
@@ -1500,7 +1500,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[178];
+        return FTFileIO.TagNames[178];
       }
     }
 
@@ -1508,7 +1508,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[179];
+        return FTFileIO.TagNames[179];
       }
     }
 
@@ -1516,7 +1516,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[180];
+        return FTFileIO.TagNames[180];
       }
     }
 
@@ -1524,7 +1524,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[181];
+        return FTFileIO.TagNames[181];
       }
     }
 
@@ -1532,7 +1532,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[182];
+        return FTFileIO.TagNames[182];
       }
     }
 
@@ -1540,7 +1540,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[183];
+        return FTFileIO.TagNames[183];
       }
     }
 
@@ -1548,7 +1548,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[184];
+        return FTFileIO.TagNames[184];
       }
     }
 
@@ -1556,7 +1556,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[185];
+        return FTFileIO.TagNames[185];
       }
     }
 
@@ -1564,7 +1564,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[186];
+        return FTFileIO.TagNames[186];
       }
     }
 
@@ -1572,7 +1572,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[187];
+        return FTFileIO.TagNames[187];
       }
     }
 
@@ -1580,7 +1580,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[188];
+        return FTFileIO.TagNames[188];
       }
     }
 
@@ -1588,15 +1588,15 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[189];
+        return FTFileIO.TagNames[189];
       }
     }
 
-    public static string _f35b6_
+    public static string TagIdent
     {
       get
       {
-        return FTFileIO._f34f7_[190];
+        return FTFileIO.TagNames[190];
       }
     }
 
@@ -1604,7 +1604,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[191];
+        return FTFileIO.TagNames[191];
       }
     }
 
@@ -1612,7 +1612,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[192];
+        return FTFileIO.TagNames[192];
       }
     }
 
@@ -1620,7 +1620,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[193];
+        return FTFileIO.TagNames[193];
       }
     }
 
@@ -1628,7 +1628,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[194];
+        return FTFileIO.TagNames[194];
       }
     }
 
@@ -1636,7 +1636,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[195];
+        return FTFileIO.TagNames[195];
       }
     }
 
@@ -1644,7 +1644,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[196];
+        return FTFileIO.TagNames[196];
       }
     }
 
@@ -1652,7 +1652,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[197];
+        return FTFileIO.TagNames[197];
       }
     }
 
@@ -1660,7 +1660,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[198];
+        return FTFileIO.TagNames[198];
       }
     }
 
@@ -1668,7 +1668,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[199];
+        return FTFileIO.TagNames[199];
       }
     }
 
@@ -1676,7 +1676,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[200];
+        return FTFileIO.TagNames[200];
       }
     }
 
@@ -1684,7 +1684,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[201];
+        return FTFileIO.TagNames[201];
       }
     }
 
@@ -1692,7 +1692,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[202];
+        return FTFileIO.TagNames[202];
       }
     }
 
@@ -1700,7 +1700,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[203];
+        return FTFileIO.TagNames[203];
       }
     }
 
@@ -1708,7 +1708,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[204];
+        return FTFileIO.TagNames[204];
       }
     }
 
@@ -1716,7 +1716,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[205];
+        return FTFileIO.TagNames[205];
       }
     }
 
@@ -1724,15 +1724,15 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[206];
+        return FTFileIO.TagNames[206];
       }
     }
 
-    public static string _f35c7_
+    public static string TagValue
     {
       get
       {
-        return FTFileIO._f34f7_[207];
+        return FTFileIO.TagNames[207];
       }
     }
 
@@ -1740,7 +1740,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[208];
+        return FTFileIO.TagNames[208];
       }
     }
 
@@ -1748,7 +1748,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[209];
+        return FTFileIO.TagNames[209];
       }
     }
 
@@ -1756,7 +1756,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[210];
+        return FTFileIO.TagNames[210];
       }
     }
 
@@ -1764,7 +1764,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[211];
+        return FTFileIO.TagNames[211];
       }
     }
 
@@ -1772,7 +1772,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[212];
+        return FTFileIO.TagNames[212];
       }
     }
 
@@ -1780,7 +1780,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[213];
+        return FTFileIO.TagNames[213];
       }
     }
 
@@ -1788,7 +1788,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[214];
+        return FTFileIO.TagNames[214];
       }
     }
 
@@ -1796,7 +1796,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[215];
+        return FTFileIO.TagNames[215];
       }
     }
 
@@ -1804,7 +1804,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[216];
+        return FTFileIO.TagNames[216];
       }
     }
 
@@ -1812,7 +1812,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[217];
+        return FTFileIO.TagNames[217];
       }
     }
 
@@ -1820,7 +1820,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[218];
+        return FTFileIO.TagNames[218];
       }
     }
 
@@ -1828,7 +1828,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[219];
+        return FTFileIO.TagNames[219];
       }
     }
 
@@ -1836,15 +1836,15 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[220];
+        return FTFileIO.TagNames[220];
       }
     }
 
-    public static string _f35d5_
+    public static string TagName
     {
       get
       {
-        return FTFileIO._f34f7_[221];
+        return FTFileIO.TagNames[221];
       }
     }
 
@@ -1852,7 +1852,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[222];
+        return FTFileIO.TagNames[222];
       }
     }
 
@@ -1860,7 +1860,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[223];
+        return FTFileIO.TagNames[223];
       }
     }
 
@@ -1868,7 +1868,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[224];
+        return FTFileIO.TagNames[224];
       }
     }
 
@@ -1876,7 +1876,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[225];
+        return FTFileIO.TagNames[225];
       }
     }
 
@@ -1884,7 +1884,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[226];
+        return FTFileIO.TagNames[226];
       }
     }
 
@@ -1892,7 +1892,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[227];
+        return FTFileIO.TagNames[227];
       }
     }
 
@@ -1900,7 +1900,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[228];
+        return FTFileIO.TagNames[228];
       }
     }
 
@@ -1908,7 +1908,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[229];
+        return FTFileIO.TagNames[229];
       }
     }
 
@@ -1916,7 +1916,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[230];
+        return FTFileIO.TagNames[230];
       }
     }
 
@@ -1924,7 +1924,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[231];
+        return FTFileIO.TagNames[231];
       }
     }
 
@@ -1932,7 +1932,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[232];
+        return FTFileIO.TagNames[232];
       }
     }
 
@@ -1940,7 +1940,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[233];
+        return FTFileIO.TagNames[233];
       }
     }
 
@@ -1948,7 +1948,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[234];
+        return FTFileIO.TagNames[234];
       }
     }
 
@@ -1956,7 +1956,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[235];
+        return FTFileIO.TagNames[235];
       }
     }
 
@@ -1964,7 +1964,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[236];
+        return FTFileIO.TagNames[236];
       }
     }
 
@@ -1972,7 +1972,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[237];
+        return FTFileIO.TagNames[237];
       }
     }
 
@@ -1980,7 +1980,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[238];
+        return FTFileIO.TagNames[238];
       }
     }
 
@@ -1988,7 +1988,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[239];
+        return FTFileIO.TagNames[239];
       }
     }
 
@@ -1996,7 +1996,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[240];
+        return FTFileIO.TagNames[240];
       }
     }
 
@@ -2004,7 +2004,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[241];
+        return FTFileIO.TagNames[241];
       }
     }
 
@@ -2012,7 +2012,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[242];
+        return FTFileIO.TagNames[242];
       }
     }
 
@@ -2020,7 +2020,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[243];
+        return FTFileIO.TagNames[243];
       }
     }
 
@@ -2028,7 +2028,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[244];
+        return FTFileIO.TagNames[244];
       }
     }
 
@@ -2036,7 +2036,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[245];
+        return FTFileIO.TagNames[245];
       }
     }
 
@@ -2044,7 +2044,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[246];
+        return FTFileIO.TagNames[246];
       }
     }
 
@@ -2052,7 +2052,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[247];
+        return FTFileIO.TagNames[247];
       }
     }
 
@@ -2060,7 +2060,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[248];
+        return FTFileIO.TagNames[248];
       }
     }
 
@@ -2068,7 +2068,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[249];
+        return FTFileIO.TagNames[249];
       }
     }
 
@@ -2076,7 +2076,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[250];
+        return FTFileIO.TagNames[250];
       }
     }
 
@@ -2084,7 +2084,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[251];
+        return FTFileIO.TagNames[251];
       }
     }
 
@@ -2092,7 +2092,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[252];
+        return FTFileIO.TagNames[252];
       }
     }
 
@@ -2100,7 +2100,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[253];
+        return FTFileIO.TagNames[253];
       }
     }
 
@@ -2108,7 +2108,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[254];
+        return FTFileIO.TagNames[254];
       }
     }
 
@@ -2120,7 +2120,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[255];
+        return FTFileIO.TagNames[255];
       }
     }
 
@@ -2128,7 +2128,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[256];
+        return FTFileIO.TagNames[256];
       }
     }
 
@@ -2136,7 +2136,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[257];
+        return FTFileIO.TagNames[257];
       }
     }
 
@@ -2144,7 +2144,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[258];
+        return FTFileIO.TagNames[258];
       }
     }
 
@@ -2152,7 +2152,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[259];
+        return FTFileIO.TagNames[259];
       }
     }
 
@@ -2160,7 +2160,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[260];
+        return FTFileIO.TagNames[260];
       }
     }
 
@@ -2168,7 +2168,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[261];
+        return FTFileIO.TagNames[261];
       }
     }
 
@@ -2176,7 +2176,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[262];
+        return FTFileIO.TagNames[262];
       }
     }
 
@@ -2184,7 +2184,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[263];
+        return FTFileIO.TagNames[263];
       }
     }
 
@@ -2192,7 +2192,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[264];
+        return FTFileIO.TagNames[264];
       }
     }
 
@@ -2200,7 +2200,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[265];
+        return FTFileIO.TagNames[265];
       }
     }
 
@@ -2208,7 +2208,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[266];
+        return FTFileIO.TagNames[266];
       }
     }
 
@@ -2216,7 +2216,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[267];
+        return FTFileIO.TagNames[267];
       }
     }
 
@@ -2224,7 +2224,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[268];
+        return FTFileIO.TagNames[268];
       }
     }
 
@@ -2232,7 +2232,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[269];
+        return FTFileIO.TagNames[269];
       }
     }
 
@@ -2240,7 +2240,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[270];
+        return FTFileIO.TagNames[270];
       }
     }
 
@@ -2248,7 +2248,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[271];
+        return FTFileIO.TagNames[271];
       }
     }
 
@@ -2256,7 +2256,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[272];
+        return FTFileIO.TagNames[272];
       }
     }
 
@@ -2264,7 +2264,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[273];
+        return FTFileIO.TagNames[273];
       }
     }
 
@@ -2272,7 +2272,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[274];
+        return FTFileIO.TagNames[274];
       }
     }
 
@@ -2280,7 +2280,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[275];
+        return FTFileIO.TagNames[275];
       }
     }
 
@@ -2288,7 +2288,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[276];
+        return FTFileIO.TagNames[276];
       }
     }
 
@@ -2296,7 +2296,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[277];
+        return FTFileIO.TagNames[277];
       }
     }
 
@@ -2304,7 +2304,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[278];
+        return FTFileIO.TagNames[278];
       }
     }
 
@@ -2312,7 +2312,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[279];
+        return FTFileIO.TagNames[279];
       }
     }
 
@@ -2320,7 +2320,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[280];
+        return FTFileIO.TagNames[280];
       }
     }
 
@@ -2328,7 +2328,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[281];
+        return FTFileIO.TagNames[281];
       }
     }
 
@@ -2336,7 +2336,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[282];
+        return FTFileIO.TagNames[282];
       }
     }
 
@@ -2344,7 +2344,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[283];
+        return FTFileIO.TagNames[283];
       }
     }
 
@@ -2352,7 +2352,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[284];
+        return FTFileIO.TagNames[284];
       }
     }
 
@@ -2360,7 +2360,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[285];
+        return FTFileIO.TagNames[285];
       }
     }
 
@@ -2368,7 +2368,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[286];
+        return FTFileIO.TagNames[286];
       }
     }
 
@@ -2376,7 +2376,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[287];
+        return FTFileIO.TagNames[287];
       }
     }
 
@@ -2384,7 +2384,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[288];
+        return FTFileIO.TagNames[288];
       }
     }
 
@@ -2392,7 +2392,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[289];
+        return FTFileIO.TagNames[289];
       }
     }
 
@@ -2400,7 +2400,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[290];
+        return FTFileIO.TagNames[290];
       }
     }
 
@@ -2408,7 +2408,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[291];
+        return FTFileIO.TagNames[291];
       }
     }
 
@@ -2416,7 +2416,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[292];
+        return FTFileIO.TagNames[292];
       }
     }
 
@@ -2424,7 +2424,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[293];
+        return FTFileIO.TagNames[293];
       }
     }
 
@@ -2432,7 +2432,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[294];
+        return FTFileIO.TagNames[294];
       }
     }
 
@@ -2440,7 +2440,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[295];
+        return FTFileIO.TagNames[295];
       }
     }
 
@@ -2448,7 +2448,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[296];
+        return FTFileIO.TagNames[296];
       }
     }
 
@@ -2456,7 +2456,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[297];
+        return FTFileIO.TagNames[297];
       }
     }
 
@@ -2464,7 +2464,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[298];
+        return FTFileIO.TagNames[298];
       }
     }
 
@@ -2472,7 +2472,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[299];
+        return FTFileIO.TagNames[299];
       }
     }
 
@@ -2480,7 +2480,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[300];
+        return FTFileIO.TagNames[300];
       }
     }
 
@@ -2488,7 +2488,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[301];
+        return FTFileIO.TagNames[301];
       }
     }
 
@@ -2496,7 +2496,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[302];
+        return FTFileIO.TagNames[302];
       }
     }
 
@@ -2504,7 +2504,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[303];
+        return FTFileIO.TagNames[303];
       }
     }
 
@@ -2512,7 +2512,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[304];
+        return FTFileIO.TagNames[304];
       }
     }
 
@@ -2520,7 +2520,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[305];
+        return FTFileIO.TagNames[305];
       }
     }
 
@@ -2528,7 +2528,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[306];
+        return FTFileIO.TagNames[306];
       }
     }
 
@@ -2536,7 +2536,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[307];
+        return FTFileIO.TagNames[307];
       }
     }
 
@@ -2544,7 +2544,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[308];
+        return FTFileIO.TagNames[308];
       }
     }
 
@@ -2552,7 +2552,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[309];
+        return FTFileIO.TagNames[309];
       }
     }
 
@@ -2560,7 +2560,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[310];
+        return FTFileIO.TagNames[310];
       }
     }
 
@@ -2568,7 +2568,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[311];
+        return FTFileIO.TagNames[311];
       }
     }
 
@@ -2576,7 +2576,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[312];
+        return FTFileIO.TagNames[312];
       }
     }
 
@@ -2584,7 +2584,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[313];
+        return FTFileIO.TagNames[313];
       }
     }
 
@@ -2592,7 +2592,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[314];
+        return FTFileIO.TagNames[314];
       }
     }
 
@@ -2600,7 +2600,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[315];
+        return FTFileIO.TagNames[315];
       }
     }
 
@@ -2608,7 +2608,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[316];
+        return FTFileIO.TagNames[316];
       }
     }
 
@@ -2616,7 +2616,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[317];
+        return FTFileIO.TagNames[317];
       }
     }
 
@@ -2624,7 +2624,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[318];
+        return FTFileIO.TagNames[318];
       }
     }
 
@@ -2632,7 +2632,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[319];
+        return FTFileIO.TagNames[319];
       }
     }
 
@@ -2640,7 +2640,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[320];
+        return FTFileIO.TagNames[320];
       }
     }
 
@@ -2648,7 +2648,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[321];
+        return FTFileIO.TagNames[321];
       }
     }
 
@@ -2656,7 +2656,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[322];
+        return FTFileIO.TagNames[322];
       }
     }
 
@@ -2664,7 +2664,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[323];
+        return FTFileIO.TagNames[323];
       }
     }
 
@@ -2672,7 +2672,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[324];
+        return FTFileIO.TagNames[324];
       }
     }
 
@@ -2680,7 +2680,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[325];
+        return FTFileIO.TagNames[325];
       }
     }
 
@@ -2688,7 +2688,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[326];
+        return FTFileIO.TagNames[326];
       }
     }
 
@@ -2696,7 +2696,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[327];
+        return FTFileIO.TagNames[327];
       }
     }
 
@@ -2704,7 +2704,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[328];
+        return FTFileIO.TagNames[328];
       }
     }
 
@@ -2712,7 +2712,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[329];
+        return FTFileIO.TagNames[329];
       }
     }
 
@@ -2720,7 +2720,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[330];
+        return FTFileIO.TagNames[330];
       }
     }
 
@@ -2728,7 +2728,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[331];
+        return FTFileIO.TagNames[331];
       }
     }
 
@@ -2736,7 +2736,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[332];
+        return FTFileIO.TagNames[332];
       }
     }
 
@@ -2744,7 +2744,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[333];
+        return FTFileIO.TagNames[333];
       }
     }
 
@@ -2752,7 +2752,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[334];
+        return FTFileIO.TagNames[334];
       }
     }
 
@@ -2760,7 +2760,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[335];
+        return FTFileIO.TagNames[335];
       }
     }
 
@@ -2768,7 +2768,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[336];
+        return FTFileIO.TagNames[336];
       }
     }
 
@@ -2776,7 +2776,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[337];
+        return FTFileIO.TagNames[337];
       }
     }
 
@@ -2784,7 +2784,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[338];
+        return FTFileIO.TagNames[338];
       }
     }
 
@@ -2792,7 +2792,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[339];
+        return FTFileIO.TagNames[339];
       }
     }
 
@@ -2800,7 +2800,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[340];
+        return FTFileIO.TagNames[340];
       }
     }
 
@@ -2808,7 +2808,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[341];
+        return FTFileIO.TagNames[341];
       }
     }
 
@@ -2816,7 +2816,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[342];
+        return FTFileIO.TagNames[342];
       }
     }
 
@@ -2824,7 +2824,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[343];
+        return FTFileIO.TagNames[343];
       }
     }
 
@@ -2832,7 +2832,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[344];
+        return FTFileIO.TagNames[344];
       }
     }
 
@@ -2840,7 +2840,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[345];
+        return FTFileIO.TagNames[345];
       }
     }
 
@@ -2848,7 +2848,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[346];
+        return FTFileIO.TagNames[346];
       }
     }
 
@@ -2856,7 +2856,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[347];
+        return FTFileIO.TagNames[347];
       }
     }
 
@@ -2864,7 +2864,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[348];
+        return FTFileIO.TagNames[348];
       }
     }
 
@@ -2872,7 +2872,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[349];
+        return FTFileIO.TagNames[349];
       }
     }
 
@@ -2880,7 +2880,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[350];
+        return FTFileIO.TagNames[350];
       }
     }
 
@@ -2888,7 +2888,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[351];
+        return FTFileIO.TagNames[351];
       }
     }
 
@@ -2896,7 +2896,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[352];
+        return FTFileIO.TagNames[352];
       }
     }
 
@@ -2904,7 +2904,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[353];
+        return FTFileIO.TagNames[353];
       }
     }
 
@@ -2912,7 +2912,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[354];
+        return FTFileIO.TagNames[354];
       }
     }
 
@@ -2920,7 +2920,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[355];
+        return FTFileIO.TagNames[355];
       }
     }
 
@@ -2928,7 +2928,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[356];
+        return FTFileIO.TagNames[356];
       }
     }
 
@@ -2936,7 +2936,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[357];
+        return FTFileIO.TagNames[357];
       }
     }
 
@@ -2944,7 +2944,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[358];
+        return FTFileIO.TagNames[358];
       }
     }
 
@@ -2952,7 +2952,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[359];
+        return FTFileIO.TagNames[359];
       }
     }
 
@@ -2960,7 +2960,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[360];
+        return FTFileIO.TagNames[360];
       }
     }
 
@@ -2968,7 +2968,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[361];
+        return FTFileIO.TagNames[361];
       }
     }
 
@@ -2976,7 +2976,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[362];
+        return FTFileIO.TagNames[362];
       }
     }
 
@@ -2984,7 +2984,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[363];
+        return FTFileIO.TagNames[363];
       }
     }
 
@@ -2992,7 +2992,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[364];
+        return FTFileIO.TagNames[364];
       }
     }
 
@@ -3000,7 +3000,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[365];
+        return FTFileIO.TagNames[365];
       }
     }
 
@@ -3008,7 +3008,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[366];
+        return FTFileIO.TagNames[366];
       }
     }
 
@@ -3016,7 +3016,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[367];
+        return FTFileIO.TagNames[367];
       }
     }
 
@@ -3024,7 +3024,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[368];
+        return FTFileIO.TagNames[368];
       }
     }
 
@@ -3032,7 +3032,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[369];
+        return FTFileIO.TagNames[369];
       }
     }
 
@@ -3040,7 +3040,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[370];
+        return FTFileIO.TagNames[370];
       }
     }
 
@@ -3048,7 +3048,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[371];
+        return FTFileIO.TagNames[371];
       }
     }
 
@@ -3056,7 +3056,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[372];
+        return FTFileIO.TagNames[372];
       }
     }
 
@@ -3064,7 +3064,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[373];
+        return FTFileIO.TagNames[373];
       }
     }
 
@@ -3072,7 +3072,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[374];
+        return FTFileIO.TagNames[374];
       }
     }
 
@@ -3080,7 +3080,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[375];
+        return FTFileIO.TagNames[375];
       }
     }
 
@@ -3088,7 +3088,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[376];
+        return FTFileIO.TagNames[376];
       }
     }
 
@@ -3096,7 +3096,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[377];
+        return FTFileIO.TagNames[377];
       }
     }
 
@@ -3104,7 +3104,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[378];
+        return FTFileIO.TagNames[378];
       }
     }
 
@@ -3112,7 +3112,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[379];
+        return FTFileIO.TagNames[379];
       }
     }
 
@@ -3120,7 +3120,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[380];
+        return FTFileIO.TagNames[380];
       }
     }
 
@@ -3128,7 +3128,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[381];
+        return FTFileIO.TagNames[381];
       }
     }
 
@@ -3136,7 +3136,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[382];
+        return FTFileIO.TagNames[382];
       }
     }
 
@@ -3144,7 +3144,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[383];
+        return FTFileIO.TagNames[383];
       }
     }
 
@@ -3152,7 +3152,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[384];
+        return FTFileIO.TagNames[384];
       }
     }
 
@@ -3160,7 +3160,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[385];
+        return FTFileIO.TagNames[385];
       }
     }
 
@@ -3168,7 +3168,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[386];
+        return FTFileIO.TagNames[386];
       }
     }
 
@@ -3176,7 +3176,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[387];
+        return FTFileIO.TagNames[387];
       }
     }
 
@@ -3184,7 +3184,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[388];
+        return FTFileIO.TagNames[388];
       }
     }
 
@@ -3192,7 +3192,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[389];
+        return FTFileIO.TagNames[389];
       }
     }
 
@@ -3200,7 +3200,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[390];
+        return FTFileIO.TagNames[390];
       }
     }
 
@@ -3208,7 +3208,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[391];
+        return FTFileIO.TagNames[391];
       }
     }
 
@@ -3216,7 +3216,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[392];
+        return FTFileIO.TagNames[392];
       }
     }
 
@@ -3224,7 +3224,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[393];
+        return FTFileIO.TagNames[393];
       }
     }
 
@@ -3232,7 +3232,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[394];
+        return FTFileIO.TagNames[394];
       }
     }
 
@@ -3240,7 +3240,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[395];
+        return FTFileIO.TagNames[395];
       }
     }
 
@@ -3248,7 +3248,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[396];
+        return FTFileIO.TagNames[396];
       }
     }
 
@@ -3256,7 +3256,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[397];
+        return FTFileIO.TagNames[397];
       }
     }
 
@@ -3264,7 +3264,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[398];
+        return FTFileIO.TagNames[398];
       }
     }
 
@@ -3272,7 +3272,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[399];
+        return FTFileIO.TagNames[399];
       }
     }
 
@@ -3280,7 +3280,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[400];
+        return FTFileIO.TagNames[400];
       }
     }
 
@@ -3288,7 +3288,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[401];
+        return FTFileIO.TagNames[401];
       }
     }
 
@@ -3296,7 +3296,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[402];
+        return FTFileIO.TagNames[402];
       }
     }
 
@@ -3304,7 +3304,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[403];
+        return FTFileIO.TagNames[403];
       }
     }
 
@@ -3312,7 +3312,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[404];
+        return FTFileIO.TagNames[404];
       }
     }
 
@@ -3320,7 +3320,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[405];
+        return FTFileIO.TagNames[405];
       }
     }
 
@@ -3328,7 +3328,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[406];
+        return FTFileIO.TagNames[406];
       }
     }
 
@@ -3336,7 +3336,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[407];
+        return FTFileIO.TagNames[407];
       }
     }
 
@@ -3344,7 +3344,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[408];
+        return FTFileIO.TagNames[408];
       }
     }
 
@@ -3352,7 +3352,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[409];
+        return FTFileIO.TagNames[409];
       }
     }
 
@@ -3360,7 +3360,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[410];
+        return FTFileIO.TagNames[410];
       }
     }
 
@@ -3368,7 +3368,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[411];
+        return FTFileIO.TagNames[411];
       }
     }
 
@@ -3376,7 +3376,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[412];
+        return FTFileIO.TagNames[412];
       }
     }
 
@@ -3384,7 +3384,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[413];
+        return FTFileIO.TagNames[413];
       }
     }
 
@@ -3392,7 +3392,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[414];
+        return FTFileIO.TagNames[414];
       }
     }
 
@@ -3400,7 +3400,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[415];
+        return FTFileIO.TagNames[415];
       }
     }
 
@@ -3408,7 +3408,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[416];
+        return FTFileIO.TagNames[416];
       }
     }
 
@@ -3416,7 +3416,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[417];
+        return FTFileIO.TagNames[417];
       }
     }
 
@@ -3424,7 +3424,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[418];
+        return FTFileIO.TagNames[418];
       }
     }
 
@@ -3432,7 +3432,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[419];
+        return FTFileIO.TagNames[419];
       }
     }
 
@@ -3440,7 +3440,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[420];
+        return FTFileIO.TagNames[420];
       }
     }
 
@@ -3448,7 +3448,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[421];
+        return FTFileIO.TagNames[421];
       }
     }
 
@@ -3456,7 +3456,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[422];
+        return FTFileIO.TagNames[422];
       }
     }
 
@@ -3464,7 +3464,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[423];
+        return FTFileIO.TagNames[423];
       }
     }
 
@@ -3472,7 +3472,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[424];
+        return FTFileIO.TagNames[424];
       }
     }
 
@@ -3480,7 +3480,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[425];
+        return FTFileIO.TagNames[425];
       }
     }
 
@@ -3488,7 +3488,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[426];
+        return FTFileIO.TagNames[426];
       }
     }
 
@@ -3496,7 +3496,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[427];
+        return FTFileIO.TagNames[427];
       }
     }
 
@@ -3504,7 +3504,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[428];
+        return FTFileIO.TagNames[428];
       }
     }
 
@@ -3512,7 +3512,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[429];
+        return FTFileIO.TagNames[429];
       }
     }
 
@@ -3520,7 +3520,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[430];
+        return FTFileIO.TagNames[430];
       }
     }
 
@@ -3528,7 +3528,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[431];
+        return FTFileIO.TagNames[431];
       }
     }
 
@@ -3536,7 +3536,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[432];
+        return FTFileIO.TagNames[432];
       }
     }
 
@@ -3544,7 +3544,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[433];
+        return FTFileIO.TagNames[433];
       }
     }
 
@@ -3552,7 +3552,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[434];
+        return FTFileIO.TagNames[434];
       }
     }
 
@@ -3560,7 +3560,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[435];
+        return FTFileIO.TagNames[435];
       }
     }
 
@@ -3568,7 +3568,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[436];
+        return FTFileIO.TagNames[436];
       }
     }
 
@@ -3576,7 +3576,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[437];
+        return FTFileIO.TagNames[437];
       }
     }
 
@@ -3584,7 +3584,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[438];
+        return FTFileIO.TagNames[438];
       }
     }
 
@@ -3592,7 +3592,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[439];
+        return FTFileIO.TagNames[439];
       }
     }
 
@@ -3600,7 +3600,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[440];
+        return FTFileIO.TagNames[440];
       }
     }
 
@@ -3608,7 +3608,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[441];
+        return FTFileIO.TagNames[441];
       }
     }
 
@@ -3616,7 +3616,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[442];
+        return FTFileIO.TagNames[442];
       }
     }
 
@@ -3624,7 +3624,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[443];
+        return FTFileIO.TagNames[443];
       }
     }
 
@@ -3632,7 +3632,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[444];
+        return FTFileIO.TagNames[444];
       }
     }
 
@@ -3640,7 +3640,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[445];
+        return FTFileIO.TagNames[445];
       }
     }
 
@@ -3648,7 +3648,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[446];
+        return FTFileIO.TagNames[446];
       }
     }
 
@@ -3656,7 +3656,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[447];
+        return FTFileIO.TagNames[447];
       }
     }
 
@@ -3664,7 +3664,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[448];
+        return FTFileIO.TagNames[448];
       }
     }
 
@@ -3672,7 +3672,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[449];
+        return FTFileIO.TagNames[449];
       }
     }
 
@@ -3680,7 +3680,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[450];
+        return FTFileIO.TagNames[450];
       }
     }
 
@@ -3688,7 +3688,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[451];
+        return FTFileIO.TagNames[451];
       }
     }
 
@@ -3700,7 +3700,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[452];
+        return FTFileIO.TagNames[452];
       }
     }
 
@@ -3715,7 +3715,7 @@ namespace GalriVia
       {
         // A table with 453 or fewer entries makes this throw IndexOutOfRangeException, even though
         // every earlier property still works.
-        return FTFileIO._f34f7_[453];
+        return FTFileIO.TagNames[453];
       }
     }
 
@@ -3723,7 +3723,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[454];
+        return FTFileIO.TagNames[454];
       }
     }
 
@@ -3731,7 +3731,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[455];
+        return FTFileIO.TagNames[455];
       }
     }
 
@@ -3739,12 +3739,12 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[456];
+        return FTFileIO.TagNames[456];
       }
     }
 
     /// <summary>
-    /// Position 457 is the highest index read here, so _f34f7_ needs at least 458 entries. With 458
+    /// Position 457 is the highest index read here, so TagNames needs at least 458 entries. With 458
     /// entries the last valid index is 457. A shorter table makes only the properties at or past
     /// its length throw.
     /// </summary>
@@ -3752,7 +3752,7 @@ namespace GalriVia
     {
       get
       {
-        return FTFileIO._f34f7_[457];
+        return FTFileIO.TagNames[457];
       }
     }
   }

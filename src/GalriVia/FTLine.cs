@@ -837,7 +837,7 @@ namespace GalriVia
                 text_comp.GraphProps.origin = _f2670_(out adj, out rotation, GraphProps._f1046_, 10);
                 adj = FTComponent.ComponentGraphics.HorizontalAlign.Center;
                 text_comp.GraphProps.extent.Width = text_comp.GraphProps.extent.Height = 10;
-                text_comp.GraphProps.layer = circ._f2081_ ? GraphProps.layer : circ._f2080_;
+                text_comp.GraphProps.layer = circ.KeepOwnLayer ? GraphProps.layer : circ.ActiveLayer;
                 text_comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new string[] { designation + "." + FTConst._f2f83_ }, "Arial", _f1186_, System.Drawing.FontStyle.Regular, 0, System.Drawing.Color.Black, adj, FTComponent.ComponentGraphics.VerticalAlign.Top, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
                 text_comp.GraphProps.text_box._f651_ = _f5b4_;
                 text_comp.GraphProps.text_box._f276c_ = new long[] { ID };

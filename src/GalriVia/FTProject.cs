@@ -894,12 +894,12 @@ namespace GalriVia
 										}
 										else if (comp.GraphProps.text_box.ConnectionList != null)
 										{
-											if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209c_ == FTCircuit._cf9_._f209b_._ea0_ && circ.ID == changed_circ.ID)
+											if (comp.GraphProps.text_box.ConnectionList._f20d5_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.CurrentCircuit && circ.ID == changed_circ.ID)
 											{
 												dependent_circs[circ.ID] = true;
 												break;
 											}
-											else if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209c_ == FTCircuit._cf9_._f209b_._ea2_ &&
+											else if (comp.GraphProps.text_box.ConnectionList._f20d5_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.SelectedCircuits &&
 												comp.GraphProps.text_box.ConnectionList._f20d5_._f20a1_(changed_circ, this))
 											{
 												dependent_circs[circ.ID] = true;
@@ -913,12 +913,12 @@ namespace GalriVia
 										}
 										else if (comp.GraphProps.text_box.CableList != null)
 										{
-											if (comp.GraphProps.text_box.CableList._f20d4_._f209c_ == FTCircuit._cf9_._f209b_._ea0_ && circ.ID == changed_circ.ID)
+											if (comp.GraphProps.text_box.CableList._f20d4_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.CurrentCircuit && circ.ID == changed_circ.ID)
 											{
 												dependent_circs[circ.ID] = true;
 												break;
 											}
-											else if (comp.GraphProps.text_box.CableList._f20d4_._f209c_ == FTCircuit._cf9_._f209b_._ea2_ &&
+											else if (comp.GraphProps.text_box.CableList._f20d4_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.SelectedCircuits &&
 												comp.GraphProps.text_box.CableList._f20d4_._f20a1_(changed_circ, this))
 											{
 												dependent_circs[circ.ID] = true;
@@ -932,12 +932,12 @@ namespace GalriVia
 										}
 										else if (comp.GraphProps.text_box._f2770_ != null)
 										{
-											if (comp.GraphProps.text_box._f2770_._f2096_._f209c_ == FTCircuit._cf9_._f209b_._ea0_ && circ.ID == changed_circ.ID)
+											if (comp.GraphProps.text_box._f2770_._f2096_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.CurrentCircuit && circ.ID == changed_circ.ID)
 											{
 												dependent_circs[circ.ID] = true;
 												break;
 											}
-											else if (comp.GraphProps.text_box._f2770_._f2096_._f209c_ == FTCircuit._cf9_._f209b_._ea2_ &&
+											else if (comp.GraphProps.text_box._f2770_._f2096_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.SelectedCircuits &&
 												comp.GraphProps.text_box._f2770_._f2096_._f20a1_(changed_circ, this))
 											{
 												dependent_circs[circ.ID] = true;
@@ -1530,7 +1530,7 @@ namespace GalriVia
 					if (circ._f210e_._f25da_)
 					{
 						RectangleD dest = circ.SetDrawingFrameComponents(components, frame_key);
-						if (pd != null && !FTCompare._f2fbe_(pd, new PageDivisionData()) && circ._f210f_._f25cb_ == PageDivisionData._f25ca_._ea9_)
+						if (pd != null && !FTCompare._f2fbe_(pd, new PageDivisionData()) && circ.PageDivision._f25cb_ == PageDivisionData._f25ca_._ea9_)
 							circ._f2174_(pd, -dest.Left, -dest.Top);
 					}
 			}
@@ -1581,8 +1581,8 @@ namespace GalriVia
 				if (comps_circ != null && comps_circ.Components != null && comps_circ.Components.Count > 0)
 				{
 					PageDivisionData pd = null;
-					if (comps_circ._f210f_ != null)
-						pd = comps_circ._f210f_;
+					if (comps_circ.PageDivision != null)
+						pd = comps_circ.PageDivision;
 
 					SetFrameComponents(node, comps_circ.Components, pd, comps_circ._f210e_._f25d9_);
 				}

@@ -1011,10 +1011,10 @@ namespace GalriVia
         if (Circuits != null) {
           foreach (FTCircuit circ in Circuits) {
             if (circ._f211b_) {
-              circ._f2158_(); // UpdateReferences
+              circ.Lock(); // UpdateReferences
               if (circ._f212f_(this._f1dc5_))
                 circ.SetChangedFlag();
-              circ._f215a_(); // RefreshReferences
+              circ.Unlock(); // RefreshReferences
             }
           }
         }

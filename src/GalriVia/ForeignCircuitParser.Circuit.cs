@@ -13,9 +13,9 @@ namespace GalriVia
   public partial class ForeignCircuitParser  // FluidSIM file parser
   {
     public static FTCircuit.ComponentList<FTComponent> _f2ea4_(Stream fs, ComponentLibrary Kb,
-      FTCircuit._cf0_[] layers,                 // [out]
+      FTCircuit.DrawingLayer[] layers,                 // [out]
       out _s37_ circ_props,                     // [out]
-      out _s1f_ _f1b8e_,                        // [out]
+      out _s1f_ PageFormat,                        // [out]
       out FTCircuit._c100_ parts_list_options,  // [out]
       Dictionary<string, FTComponent> _f17b4_,  // [out]
       _c1bb_ pb = null)                         // [out] may be 'null'
@@ -27,12 +27,12 @@ namespace GalriVia
         if (Kb == null)
           Kb = new ComponentLibrary();
         circ_props = new _s37_();
-        _f1b8e_ = new _s1f_();
+        PageFormat = new _s1f_();
         parts_list_options = new FTCircuit._c100_();
-        _f1b8e_._f2608_();
-        _f1b8e_._f1407_ = 841.0;     // DIN A0 size in mm (84.10 x 118.90 cm)
-        _f1b8e_._f25ff_ = 1189.0;    // DIN A0 size in mm (84.10 x 118.90 cm)
-        _f1b8e_.unit = FTUnitLength.Unit_mm;
+        PageFormat._f2608_();
+        PageFormat._f1407_ = 841.0;     // DIN A0 size in mm (84.10 x 118.90 cm)
+        PageFormat._f25ff_ = 1189.0;    // DIN A0 size in mm (84.10 x 118.90 cm)
+        PageFormat.unit = FTUnitLength.Unit_mm;
         var noItemNumbers = false;
         var compressed = false; // compressed schematic binary file
         var encoding = FTConvert._f2fe4_(SharedResources._f110a_, _f2e8e_);
@@ -155,25 +155,25 @@ namespace GalriVia
                 if (tokens.Length > 1)
                   try
                   {
-                    _f1b8e_._f2602_ = (_f25fd_)int.Parse(tokens[1]);
+                    PageFormat._f2602_ = (_f25fd_)int.Parse(tokens[1]);
                   }
                   catch
                   {
-                    _f1b8e_._f2602_ = _f25fd_.WBT_NONE;
+                    PageFormat._f2602_ = _f25fd_.WBT_NONE;
                   }
               }
               else if (tokens[0] == "PAPER_SIZE")
               {
                 if (tokens.Length > 5)
                 {
-                  _f1b8e_._f2600_ = int.Parse(tokens[2]) != 0;
-                  _f1b8e_._f1407_ = double.Parse(tokens[3]);
-                  _f1b8e_._f25ff_ = double.Parse(tokens[4]);
+                  PageFormat._f2600_ = int.Parse(tokens[2]) != 0;
+                  PageFormat._f1407_ = double.Parse(tokens[3]);
+                  PageFormat._f25ff_ = double.Parse(tokens[4]);
                   if (int.Parse(tokens[5]) == 0)
                   {
-                    _f1b8e_.unit = FTUnitLength.Unit_in;
-                    _f1b8e_._f1407_ /= 10;
-                    _f1b8e_._f25ff_ /= 10;
+                    PageFormat.unit = FTUnitLength.Unit_in;
+                    PageFormat._f1407_ /= 10;
+                    PageFormat._f25ff_ /= 10;
                   }
                 }
               }
@@ -193,7 +193,7 @@ namespace GalriVia
                   {
                     var description = tokens[2];
                     for (var ix = 3; ix < tokens.Length; ++ix) description += " " + tokens[ix];
-                    layers[layerNumber] = new FTCircuit._cf0_();
+                    layers[layerNumber] = new FTCircuit.DrawingLayer();
                     layers[layerNumber].description = description;
                   }
                 }
@@ -208,7 +208,7 @@ namespace GalriVia
                 for (var layerNumber = 1; layerNumber <= 8; ++layerNumber)
                 {
                   if (layers[layerNumber] == null)
-                    layers[layerNumber] = new FTCircuit._cf0_();
+                    layers[layerNumber] = new FTCircuit.DrawingLayer();
                   layers[layerNumber].visible = (flag1 & (1 << (layerNumber - 1))) != 0;
                   layers[layerNumber].editable = (flag2 & (1 << (layerNumber - 1))) != 0;
                 }
@@ -221,7 +221,7 @@ namespace GalriVia
                   for (var layerNumber = 1; layerNumber <= 8; ++layerNumber)
                   {
                     if (layers[layerNumber] == null)
-                      layers[layerNumber] = new FTCircuit._cf0_();
+                      layers[layerNumber] = new FTCircuit.DrawingLayer();
                     layers[layerNumber]._f393_ = (int.Parse(pens[layerNumber - 1]) / 2.0f);
                     if (layers[layerNumber]._f393_ < penWidth)
                       layers[layerNumber]._f393_ = penWidth;
@@ -751,7 +751,7 @@ namespace GalriVia
                               {
                                 current.GraphProps.text_box.Lines = new string[] { "?" };
                               }
-                              if (_f1b8e_._f2602_ != 0)
+                              if (PageFormat._f2602_ != 0)
                                 current.GraphProps._f272d_ = ZLocation.Foreground;
                             }
                           else if (tokens[2].StartsWith("height") && tokens[3].Equals("I"))
@@ -843,7 +843,7 @@ namespace GalriVia
                         }
                         else if (slotName.StartsWith("BACKGROUND") && tokens[3].Equals("B"))
                         {
-                          if (tokens[4].Equals("T") && (_f1b8e_._f2602_ == 0 || current.GraphProps.extent.Width > 30 || current.GraphProps.extent.Height > 30))
+                          if (tokens[4].Equals("T") && (PageFormat._f2602_ == 0 || current.GraphProps.extent.Width > 30 || current.GraphProps.extent.Height > 30))
                             current.GraphProps._f272d_ = ZLocation.Background;
                         }
                         else if (slotName.StartsWith("EXT_LINK") && tokens[3].Equals("B"))
@@ -980,9 +980,9 @@ namespace GalriVia
                           if (!tokens[4].Equals("T"))
                             continue;
                           noItemNumbers = true;
-                          if (parts_list_options._f20d9_ == null || !parts_list_options._f20d9_.Contains(FTConst._f2f7c_))
+                          if (parts_list_options.SelectedAttributes == null || !parts_list_options.SelectedAttributes.Contains(FTConst._f2f7c_))
                             continue;
-                          parts_list_options._f20d9_.Remove(FTConst._f2f7c_);
+                          parts_list_options.SelectedAttributes.Remove(FTConst._f2f7c_);
                         }
                         else if (tokens[2].StartsWith("sum_list") && tokens[3].Equals("B"))
                         {
@@ -1000,7 +1000,7 @@ namespace GalriVia
                         {
                           try
                           {
-                            parts_list_options._f20db_ = parts_list_options._f20d9_[int.Parse(tokens[4]) + 1];
+                            parts_list_options._f20db_ = parts_list_options.SelectedAttributes[int.Parse(tokens[4]) + 1];
                           }
                           catch
                           {
@@ -1037,7 +1037,7 @@ namespace GalriVia
                         {
                           if (!tokens[4].Equals("T"))
                             continue;
-                          parts_list_options._f209c_ = FTCircuit._c100_._f209b_._ea1_;
+                          parts_list_options.CircuitSelection = FTCircuit._c100_.CircuitSelectionType.AllCircuits;
                         }
                       }
                       else if (current.objectType == FTObject.ObjectType._e13b_)
@@ -1299,21 +1299,21 @@ namespace GalriVia
                           var column = int.Parse(text.Substring(3));
                           if (column >= 0)
                           {
-                            if (parts_list_options._f20d9_ == null)
+                            if (parts_list_options.SelectedAttributes == null)
                             {
-                              parts_list_options._f20d9_ = new List<string>(8);
+                              parts_list_options.SelectedAttributes = new List<string>(8);
                               if (!noItemNumbers)
-                                parts_list_options._f20d9_.Add(FTConst._f2f7c_);
-                              parts_list_options._f20d9_.Add(FTConst._f2f83_);
-                              parts_list_options._f20d9_.Add(FTConst._f2f75_);
-                              parts_list_options._f20d9_.Add(FTConst._f2f60_);
+                                parts_list_options.SelectedAttributes.Add(FTConst._f2f7c_);
+                              parts_list_options.SelectedAttributes.Add(FTConst._f2f83_);
+                              parts_list_options.SelectedAttributes.Add(FTConst._f2f75_);
+                              parts_list_options.SelectedAttributes.Add(FTConst._f2f60_);
                               parts_list_options._f20d8_ = FTCircuit._c100_._f20d7_.ListSelectedAttribs;
                             }
                             var attribKey = _f2edb_(attribName);
                             if (attribKey != null)
                               attribName = attribKey;
-                            if (!parts_list_options._f20d9_.Contains(attribName))
-                              parts_list_options._f20d9_.Add(attribName);
+                            if (!parts_list_options.SelectedAttributes.Contains(attribName))
+                              parts_list_options.SelectedAttributes.Add(attribName);
                           }
                         }
                         catch
@@ -3650,12 +3650,12 @@ namespace GalriVia
                   }
                 }
               }
-            if ((int)_f1b8e_._f2602_ != 0)
+            if ((int)PageFormat._f2602_ != 0)
             {
               RectangleD realExtent = FTCircuit.GetRealExtent(circuit);
-              _f1b8e_._f1407_ = FTConvert._f2fea_(realExtent.Width + realExtent.Left, FTUnitLength.Unit_mm) * 2;
-              _f1b8e_._f25ff_ = FTConvert._f2fea_(realExtent.Height + realExtent.Top, FTUnitLength.Unit_mm) * 2;
-              _f1b8e_.unit = FTUnitLength.Unit_mm;
+              PageFormat._f1407_ = FTConvert._f2fea_(realExtent.Width + realExtent.Left, FTUnitLength.Unit_mm) * 2;
+              PageFormat._f25ff_ = FTConvert._f2fea_(realExtent.Height + realExtent.Top, FTUnitLength.Unit_mm) * 2;
+              PageFormat.unit = FTUnitLength.Unit_mm;
             }
             return circuit;
           }

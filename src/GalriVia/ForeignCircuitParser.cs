@@ -668,7 +668,7 @@ namespace GalriVia
             return null;
     }
 
-    public static FTCircuit.ComponentList<FTComponent> _f2ea4_(string filename, ComponentLibrary Kb, FTCircuit._cf0_[] layers, out _s37_ circ_props, out _s1f_ drawing_props, out FTCircuit._c100_ parts_list_options, Dictionary<string, FTComponent> components)
+    public static FTCircuit.ComponentList<FTComponent> _f2ea4_(string filename, ComponentLibrary Kb, FTCircuit.DrawingLayer[] layers, out _s37_ circ_props, out _s1f_ drawing_props, out FTCircuit._c100_ parts_list_options, Dictionary<string, FTComponent> components)
     {
       // A missing file gives empty properties and a null result instead of an exception.
       if (!System.IO.File.Exists(filename))

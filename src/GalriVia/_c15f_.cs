@@ -214,10 +214,10 @@ namespace GalriVia
           double w = max_x - min_x, h = max_y - min_y;
           if (w > 0 && h > 0)
           {
-            circ._f1b8e_.unit = FTUnitLength.Unit_mm;
-            circ._f1b8e_._f2600_ = w > h;
-            circ._f1b8e_._f1407_ = Math.Min(w, h);
-            circ._f1b8e_._f25ff_ = Math.Max(w, h);
+            circ.PageFormat.unit = FTUnitLength.Unit_mm;
+            circ.PageFormat._f2600_ = w > h;
+            circ.PageFormat._f1407_ = Math.Min(w, h);
+            circ.PageFormat._f25ff_ = Math.Max(w, h);
           }
         }
         return circ;

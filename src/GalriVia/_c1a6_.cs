@@ -1114,7 +1114,7 @@ namespace GalriVia
                             label.GraphProps.rotation = text2.rotation;
                             label.GraphProps.extent.Width = 10;
                             label.GraphProps.extent.Height = 10;
-                            label.GraphProps.layer = (circuit._f2081_ ? owner.GraphProps.layer : circuit._f2080_);
+                            label.GraphProps.layer = (circuit.KeepOwnLayer ? owner.GraphProps.layer : circuit.ActiveLayer);
                             string[] texts = new string[1];
                             texts[0] = owner.designation + "." + text2.attrib;
                             FTComponent.ComponentGraphics.HorizontalAlign horizAlign = FTComponent.ComponentGraphics.HorizontalAlign.Center;
@@ -1405,7 +1405,7 @@ namespace GalriVia
                                             label.GraphProps.origin = owner._f2670_();
                                         label.GraphProps.extent.Width = 10;
                                         label.GraphProps.extent.Height = 10;
-                                        label.GraphProps.layer = (circuit._f2081_ ? layer : circuit._f2080_);
+                                        label.GraphProps.layer = (circuit.KeepOwnLayer ? layer : circuit.ActiveLayer);
                                         string[] texts = new string[1];
                                         texts[0] = line.designation + "." + text.attrib;
                                         FTComponent.ComponentGraphics.HorizontalAlign horizAlign = FTComponent.ComponentGraphics.HorizontalAlign.Center;
