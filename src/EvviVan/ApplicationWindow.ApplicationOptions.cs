@@ -22,8 +22,8 @@ namespace EvviVan
             #region Drawing defaults
             public bool _f10f1_;
             public bool _f10f2_;
-            public double _f10f3_ = 0.6;
-            public GalriVia.LineStyle _f10f4_ = GalriVia.LineStyle.STY_STDLINE;
+            public double DefaultLineThickness = 0.6;
+            public GalriVia.LineStyle DefaultLineStyle = GalriVia.LineStyle.STY_STDLINE;
             public Color _f10f5_ = Color.Black;
             public string _f10f6_ = "Arial";
             public FontStyle _f10f7_ = FontStyle.Regular;
@@ -93,7 +93,7 @@ namespace EvviVan
             public FTCircuit._c11a_ _fc3f_ = new FTCircuit._c11a_();
 
             /// <summary>Grid width in pixels, for the given module size.</summary>
-            public double _f1128_(double modul)
+            public double GridWidthPixels(double modul)
             {
                 return FTConvert.Value2PX(_f38c_, _f1113_, modul);
             }

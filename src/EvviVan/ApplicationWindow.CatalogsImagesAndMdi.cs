@@ -40,11 +40,11 @@ namespace EvviVan
 					List<GalriVia.FTFileIO.CatalogArticle> plist = null;
 					if(!_f142c_(lang))
 						return(null);
-					var item0 = (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang];
+					var item0 = (List<GalriVia.FTFileIO.CatalogArticle>)CatalogArticleCache[lang];
 					List<GalriVia.FTFileIO.CatalogFile> all_tables = new List<GalriVia.FTFileIO.CatalogFile>(
-						_f11e5_.DataBaseFiles.Count + 1);
+						UserDataBaseOptions.DataBaseFiles.Count + 1);
 					all_tables.Add(new GalriVia.FTFileIO.CatalogFile(null, item0));
-					foreach(string pdf_file in _f11e5_.DataBaseFiles)
+					foreach(string pdf_file in UserDataBaseOptions.DataBaseFiles)
 					{
 						try
 						{
@@ -81,12 +81,12 @@ namespace EvviVan
 					List<GalriVia.FTFileIO.CatalogArticle> plist = null;
 					if(!_f142c_(lang))
 						return(null);
-					var item0 = (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang];
+					var item0 = (List<GalriVia.FTFileIO.CatalogArticle>)CatalogArticleCache[lang];
 					List<GalriVia.FTFileIO.CatalogFile> all_tables = new List<GalriVia.FTFileIO.CatalogFile>(
-						_f11e5_.DataBaseFiles.Count + 1);
+						UserDataBaseOptions.DataBaseFiles.Count + 1);
 					all_tables.Add(new GalriVia.FTFileIO.CatalogFile(null, item0));
 					int ii = 1;
-					foreach(string pdf_file in _f11e5_.DataBaseFiles)
+					foreach(string pdf_file in UserDataBaseOptions.DataBaseFiles)
 					{
 						try
 						{
@@ -135,7 +135,7 @@ namespace EvviVan
 				try
 				{
 					string file_name = (string)((ToolStripMenuItem)(sender)).Tag;
-					string lang = ActiveSheet._f288_._f212a_(_f7d5_(ActiveSheet._f288_));
+					string lang = ActiveSheet._f288_._f212a_(FindOwningProject(ActiveSheet._f288_));
 					int init_index;
 					GalriVia.FTFileIO.CatalogFile[] all_tables = _f1336_(file_name, lang, out init_index);
 					if(all_tables != null)

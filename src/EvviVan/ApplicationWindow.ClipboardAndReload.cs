@@ -38,7 +38,7 @@ namespace EvviVan
 							string text = Clipboard.GetText();
 							if(text != null)
 							{
-								string cur_date = ActiveSheet._f288_._f212a_(_f7d5_(ActiveSheet._f288_));
+								string cur_date = ActiveSheet._f288_._f212a_(FindOwningProject(ActiveSheet._f288_));
 								List<GalriVia.FTFileIO.CatalogArticle> added_params = new List<GalriVia.FTFileIO.CatalogArticle>(1);
 								GalriVia.FTFileIO.CatalogArticle param = new GalriVia.FTFileIO.CatalogArticle();
 								added_params.Add(param);
@@ -218,7 +218,7 @@ namespace EvviVan
 								{
 									FTCircuit._f5a3_(co, ActiveSheet._f2ef_());
 								}
-								FTProject prj_save = _f7d5_(ActiveSheet._f288_);
+								FTProject prj_save = FindOwningProject(ActiveSheet._f288_);
 								ActiveSheet._f288_._f21c8_(comps, false, SharedSettings._f1103_, SharedSettings._f1104_, true, true, prj_save); 
 								ActiveSheet._f288_.Components.AddRange(comps);
 								// With the default placement, if the pasted extent lies fully
@@ -322,7 +322,7 @@ namespace EvviVan
 					return true; // ok to close
 
 				// check if we have a current project and if this circuit belongs to the current project
-				if (_f7d5_(child_wnd._f288_) != null)
+				if (FindOwningProject(child_wnd._f288_) != null)
 					return true;
 
 				DialogResult res;
@@ -544,7 +544,7 @@ namespace EvviVan
 				foreach (CircuitWindow wnd in Sheets)
 					if (wnd._f288_ != null)
 					{
-						if (_f7d5_(wnd._f288_) == null)
+						if (FindOwningProject(wnd._f288_) == null)
 						{
 							if (lone_prj == null) { lone_prj = new FTProject(new FTTreeNode(null)); prj.Add(lone_prj); }
 							lone_prj._f3289_(wnd._f288_);
@@ -644,7 +644,7 @@ namespace EvviVan
 			{
 				try
 				{
-					FTProject prj = _f7d5_(ActiveSheet._f288_);
+					FTProject prj = FindOwningProject(ActiveSheet._f288_);
 					if (prj != null && prj._f3290_ != null && prj._f14e7_ && prj._f3290_._f20a1_(ActiveSheet._f288_))
 						_f14e5_(sender, e);
 					else _f13b4_(ActiveSheet._f288_);
@@ -698,7 +698,7 @@ namespace EvviVan
 						if (check_all || child._f288_ == ActiveSheet._f288_)
 							if (child._f2fe_() && child._f288_ != null)
 							{
-								FTProject cf_prj = _f7d5_(child._f288_);
+								FTProject cf_prj = FindOwningProject(child._f288_);
 								// Windows whose circuit belongs to a project with _f14e7_ set are
 								// left out.
 								if(cf_prj == null || (!cf_prj._f14e7_)) 
@@ -747,7 +747,7 @@ namespace EvviVan
 											MessageBoxIcon.Question);
 									if (res == DialogResult.Yes)
 									{
-										List<_s8_> labels;
+										List<PartsListItem> labels;
 										FTCircuit en = _f13d3_(ref circ.file_name, out labels);
 										if (en != null)
 										{
@@ -761,7 +761,7 @@ namespace EvviVan
 											foreach (CircuitWindow child in circs[circ])
 												if (child != null)
 													child._f288_ = en; 
-											FTProject prj = _f7d5_(circ);
+											FTProject prj = FindOwningProject(circ);
 											if (prj != null)
 											{
 												prj._ff6e_(circ, en, this._f808_);
@@ -847,13 +847,13 @@ namespace EvviVan
         {
             if (o_circ._f2103_)
             {
-                FTProject prj = _f7d5_(o_circ);
+                FTProject prj = FindOwningProject(o_circ);
                 if (prj == null) return null;
-                List<_s8_> labels = null;
+                List<PartsListItem> labels = null;
                 FTCircuit ncirc = _f13d3_(ref o_circ.file_name, out labels);
                 if (ncirc == null || !prj._ff6e_(o_circ, ncirc, _f808_)) return null;
                 o_circ = ncirc;
-                prj_wnd._f13e4_(prj);
+                prj_wnd.UpdateProjectTree(prj);
                 return o_circ;
             }
             return o_circ;

@@ -33,7 +33,7 @@ namespace EvviVan
                 // prompt instead of being asked about one by one.
                 if (item._f288_._f215d_ && !item._f288_._f201d_ && !circs.Contains(item._f288_))
                 {
-                    var prj = _f7d5_(item._f288_);
+                    var prj = FindOwningProject(item._f288_);
                     if (prj == null || prj._f3290_ == null || !prj._f14e7_)
                     {
                         circs.Add(item._f288_);
@@ -170,7 +170,7 @@ namespace EvviVan
             {
                 try
                 {
-                    GalriVia.FTCircuit circ = prj_wnd._f187d_;
+                    GalriVia.FTCircuit circ = prj_wnd.SelectedCircuit;
                     if (circ != null)
                     {
                         OpenCircuitProps(circ, CircuitSettingsDialog.StartTab._e75_);

@@ -428,7 +428,7 @@ namespace EvviVan
                                     if (ActiveSheet != null && !ActiveSheet._f288_._f201d_)
                                     {
                                         string tempFile = fi;
-                                        List<_s8_> items;
+                                        List<PartsListItem> items;
                                         if (_f13d3_(ref tempFile, out items) != null && items != null && items.Count > 0)
                                         {
                                             if (_f14da_(items, ActiveSheet, true, true)) _f1534_();
@@ -657,7 +657,7 @@ namespace EvviVan
             foreach (CircuitWindow circForm in Sheets)
                 if (circForm._f288_._f215d_ && !project_windows.Contains(circForm._f288_))
                 {
-                    GalriVia.FTProject c_proj = _f7d5_(circForm._f288_);
+                    GalriVia.FTProject c_proj = FindOwningProject(circForm._f288_);
                     if (c_proj == null || c_proj._f3290_ == null || !c_proj._f14e7_)
                         project_windows.Add(circForm._f288_);
                 }
@@ -737,7 +737,7 @@ namespace EvviVan
             try
             {
                 GalriVia.FTCircuit circ = ActiveSheet != null ? ActiveSheet._f288_ : null;
-                ManageDataBase.ManageDataBaseDialog dlg = new ManageDataBase.ManageDataBaseDialog(_f808_, _f11e5_, new ManageDataBase.ManageDataBaseDialog.GetLastPathDelegate(GetInitialDirectory), new ManageDataBase.ManageDataBaseDialog.SetLastPathDelegate(RememberLastFile),
+                ManageDataBase.ManageDataBaseDialog dlg = new ManageDataBase.ManageDataBaseDialog(_f808_, UserDataBaseOptions, new ManageDataBase.ManageDataBaseDialog.GetLastPathDelegate(GetInitialDirectory), new ManageDataBase.ManageDataBaseDialog.SetLastPathDelegate(RememberLastFile),
                     new ManageDataBase.ManageDataBaseDialog.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase.ManageDataBaseDialog.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase.ManageDataBaseDialog.GetLibsDelegate(ComponentLibraryWindow._f719_), null, false, null, null,
                     _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                 dlg.ShowDialog(this);
@@ -764,7 +764,7 @@ namespace EvviVan
             try
             {
                 GalriVia.FTCircuit circ = ActiveSheet != null ? ActiveSheet._f288_ : null;
-                ManageDataBase.ManageDataBaseDialog dlg = new ManageDataBase.ManageDataBaseDialog(_f808_, _f11e5_, new ManageDataBase.ManageDataBaseDialog.GetLastPathDelegate(GetInitialDirectory), new ManageDataBase.ManageDataBaseDialog.SetLastPathDelegate(RememberLastFile),
+                ManageDataBase.ManageDataBaseDialog dlg = new ManageDataBase.ManageDataBaseDialog(_f808_, UserDataBaseOptions, new ManageDataBase.ManageDataBaseDialog.GetLastPathDelegate(GetInitialDirectory), new ManageDataBase.ManageDataBaseDialog.SetLastPathDelegate(RememberLastFile),
                     new ManageDataBase.ManageDataBaseDialog.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase.ManageDataBaseDialog.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase.ManageDataBaseDialog.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, initialSelection,
                     _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                 dlg.ShowDialog();
@@ -860,22 +860,22 @@ namespace EvviVan
             try
             {
                 List<GalriVia.FTFileIO.CatalogArticle> dki_list = null;
-                GalriVia.FTProject proj = _f7d5_(circ);
+                GalriVia.FTProject proj = FindOwningProject(circ);
                 string dki_path = circ._f212a_(proj);
-                if (!_f10df_.ContainsKey(dki_path))
+                if (!CatalogArticleCache.ContainsKey(dki_path))
                 {
                     List<GalriVia.FTFileIO.CatalogArticle> in_dki_list = ReadDkiDb(dki_path);
                     if (in_dki_list != null)
                     {
-                        lock (_f10df_)
+                        lock (CatalogArticleCache)
                         {
-                            if (!_f10df_.ContainsKey(dki_path))
-                                _f10df_.Add(dki_path, in_dki_list);
+                            if (!CatalogArticleCache.ContainsKey(dki_path))
+                                CatalogArticleCache.Add(dki_path, in_dki_list);
                         }
                     }
                 }
-                if (_f10df_.ContainsKey(dki_path))
-                    dki_list = (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[dki_path];
+                if (CatalogArticleCache.ContainsKey(dki_path))
+                    dki_list = (List<GalriVia.FTFileIO.CatalogArticle>)CatalogArticleCache[dki_path];
                 GalriVia.FTCircuit._f2216_(circ.Components, circ, proj, dki_list, GalriVia.SharedResources._f2595_(circ, proj), dki_path, null);
                 bool changed;
                 GalriVia.FTCircuit._f222f_(circ.Components, circ, proj, out changed, GalriVia.SharedResources._f2595_(circ, proj), null, SharedSettings._f1193_, null);

@@ -365,10 +365,10 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
             // If this check fails, nothing is saved and no dialog is shown.
             if (!CheckLockFile(Project.file_name)) return;
 
-            _f6d9_ = new GalriVia._c1ca_(SharedResources.TransProg("~TitleWaitWhileSaving"));
+            LoadProgressForm = new GalriVia._c1ca_(SharedResources.TransProg("~TitleWaitWhileSaving"));
 
-            _f6d9_.Show(this);
-            _f6d9_.SetValue(0);
+            LoadProgressForm.Show(this);
+            LoadProgressForm.SetValue(0);
 
             try {
                 if (SharedSettings._f1150_)
@@ -379,13 +379,13 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                 saver._f13b6_ = _f10a8_;
                 bool saved_successfully = false;
                 // A false return is turned into an exception so the error box below reports it.
-                if (!saver._f3893_(Project.file_name, Project, _f11ef_, _f6d9_.SetValue))
+                if (!saver._f3893_(Project.file_name, Project, _f11ef_, LoadProgressForm.SetValue))
                     throw new Exception(Project.file_name);
                 saved_successfully = true;
 
                 WriteLockFile(Project.file_name, true);
                 if (Project._f3290_ != null)
-                    prj_wnd._f13e4_(Project);
+                    prj_wnd.UpdateProjectTree(Project);
 
                 if (saved_successfully)
                     Project._f215d_ = false;
@@ -397,8 +397,8 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            _f6d9_.SetValue(100);
-            _f6d9_.Close();
+            LoadProgressForm.SetValue(100);
+            LoadProgressForm.Close();
 
             _f13b5_(null, Project);
 
@@ -435,12 +435,12 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                 LeftPanelWidth = Math.Max (1, LeftPanelWidth);
                 ComponentLibraryWindow.Show();
                 ComponentLibraryWindow.Width = LeftPanelWidth;
-                _f1396_ (LeftPanelWidth, _f7f0_);
+                AnimatePanelWidth (LeftPanelWidth, _f7f0_);
             } else {
                 // The hover handler is detached when the tab closes, so hovering no longer reopens
                 // the panel.
                 try { CompLibTab1.MouseHover -= new EventHandler(_f14e9_); } catch { }
-                _f1396_(0, _f7f0_);
+                AnimatePanelWidth(0, _f7f0_);
             }
             CheckCurrentMenuCommands();
         }
@@ -454,7 +454,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                     if (f != ComponentLibraryWindow)
                         f.Hide();
                 ComponentLibraryWindow.Show();
-                _f1396_(LeftPanelWidth, _f7f0_);
+                AnimatePanelWidth(LeftPanelWidth, _f7f0_);
             }
         }
 
@@ -479,10 +479,10 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                 LeftPanelWidth = Math.Max (1, LeftPanelWidth);
                 prj_wnd.Show();
                 prj_wnd.Width = LeftPanelWidth;
-                _f1396_ (LeftPanelWidth, _f7f0_);
+                AnimatePanelWidth (LeftPanelWidth, _f7f0_);
             } else {
                 try { ProjectFilesTab1.MouseHover -= new EventHandler(_f14ec_); } catch { }
-                _f1396_(0, _f7f0_);
+                AnimatePanelWidth(0, _f7f0_);
             }
             CheckCurrentMenuCommands();
         }
@@ -493,7 +493,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                     if (f != prj_wnd)
                         f.Hide();
                 prj_wnd.Show();
-                _f1396_(LeftPanelWidth, _f7f0_);
+                AnimatePanelWidth(LeftPanelWidth, _f7f0_);
             }
         }
 
@@ -515,10 +515,10 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                     LeftPanelWidth = Math.Max (1, LeftPanelWidth);
                     obj_wnd.Show();
                     obj_wnd.Width = LeftPanelWidth;
-                    _f1396_(LeftPanelWidth, _f7f0_);
+                    AnimatePanelWidth(LeftPanelWidth, _f7f0_);
                 } else {
                     try { ObjectBrowserTab1.MouseHover -= new EventHandler(_f14ef_); } catch { }
-                    _f1396_(0, _f7f0_);
+                    AnimatePanelWidth(0, _f7f0_);
                 }
                 CheckCurrentMenuCommands();
             }
@@ -530,7 +530,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                     if (f != obj_wnd)
                         f.Hide();
                 obj_wnd.Show();
-                _f1396_(LeftPanelWidth, _f7f0_);
+                AnimatePanelWidth(LeftPanelWidth, _f7f0_);
             }
         }
 
@@ -553,10 +553,10 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                 RightPanelWidth = Math.Max (1, RightPanelWidth);
                 ComponentLibraryWindow.Show();
                 ComponentLibraryWindow.Width = RightPanelWidth;
-                _f1396_(RightPanelWidth, RightDockPanel);
+                AnimatePanelWidth(RightPanelWidth, RightDockPanel);
             } else {
                 try { CompLibTab2.MouseHover -= new EventHandler(_f14f2_); } catch { }
-                _f1396_(0, RightDockPanel);
+                AnimatePanelWidth(0, RightDockPanel);
             }
             CheckCurrentMenuCommands();
         }
@@ -567,7 +567,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                     if (f != ComponentLibraryWindow)
                         f.Hide();
                 ComponentLibraryWindow.Show();
-                _f1396_(RightPanelWidth, RightDockPanel);
+                AnimatePanelWidth(RightPanelWidth, RightDockPanel);
             }
         }
 
@@ -588,10 +588,10 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                 RightPanelWidth = Math.Max (1, RightPanelWidth);
                 prj_wnd.Show();
                 prj_wnd.Width = RightPanelWidth;
-                _f1396_(RightPanelWidth, RightDockPanel);
+                AnimatePanelWidth(RightPanelWidth, RightDockPanel);
             } else {
                 try { ProjectFilesTab2.MouseHover -= new EventHandler(_f14f5_); } catch { }
-                _f1396_(0, RightDockPanel);
+                AnimatePanelWidth(0, RightDockPanel);
             }
             CheckCurrentMenuCommands();
         }
@@ -602,7 +602,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                     if (f != prj_wnd)
                         f.Hide();
                 prj_wnd.Show();
-                _f1396_(RightPanelWidth, RightDockPanel);
+                AnimatePanelWidth(RightPanelWidth, RightDockPanel);
             }
         }
 
@@ -626,10 +626,10 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                     RightPanelWidth = Math.Max (2, RightPanelWidth);
                     obj_wnd.Show();
                     obj_wnd.Width = RightPanelWidth;
-                    _f1396_(RightPanelWidth, RightDockPanel);
+                    AnimatePanelWidth(RightPanelWidth, RightDockPanel);
                 } else {
                     try { ObjectBrowserTab2.MouseHover -= new EventHandler(_f14f8_); } catch { }
-                    _f1396_(0, RightDockPanel);
+                    AnimatePanelWidth(0, RightDockPanel);
                 }
                 CheckCurrentMenuCommands();
             }
@@ -641,7 +641,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                     if (f != obj_wnd)
                         f.Hide();
                 obj_wnd.Show();
-                _f1396_(RightPanelWidth, RightDockPanel);
+                AnimatePanelWidth(RightPanelWidth, RightDockPanel);
             }
         }
 
@@ -718,7 +718,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                 } catch { }
             } else if (this.ActiveMdiChild == prj_wnd) {
                 try {
-                    FTCircuit circ = prj_wnd._f187d_;
+                    FTCircuit circ = prj_wnd.SelectedCircuit;
                     if (circ != null) OpenCircuitProps(circ, CircuitSettingsDialog.StartTab._e78_);
                 } catch { }
             }
@@ -737,7 +737,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                 } catch { }
             } else if (this.ActiveMdiChild == prj_wnd) {
                 try {
-                    FTCircuit circ = prj_wnd._f187d_;
+                    FTCircuit circ = prj_wnd.SelectedCircuit;
                     if (circ != null) OpenCircuitProps(circ, CircuitSettingsDialog.StartTab._e79_);
                 } catch { }
             }
@@ -783,7 +783,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
             try {
                 if (args[0] is LoadFileDelegate) {
                     string file_name = args[1] as string;
-                    List<_s8_> sheets_info = args[2] as List<_s8_>;
+                    List<PartsListItem> sheets_info = args[2] as List<PartsListItem>;
 
                     FTCircuit circ = ((LoadFileDelegate)args[0]).Invoke(ref file_name, out sheets_info);
 

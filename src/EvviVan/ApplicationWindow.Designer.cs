@@ -28,12 +28,12 @@ namespace EvviVan
         public LibraryWindow ComponentLibraryWindow;
         public GalriVia.FTProject CurrentProject;
         public GalriVia.FTProject _f6d6_;
-        public ManageDataBase.DataBaseOptions _f11e5_;
+        public ManageDataBase.DataBaseOptions UserDataBaseOptions;
         public LibraryTabOptions LibraryTabs;
         public WindowLayout _f11ee_;
         public ArrayList Sheets = new ArrayList();
         public List<Form> OpenDialogs = new List<Form>();
-        public Hashtable _f10df_ = new Hashtable();
+        public Hashtable CatalogArticleCache = new Hashtable();
         public Hashtable _f10e0_ = new Hashtable();
         public Dictionary<string, GalriVia.FTComponent> _f17b4_ = new Dictionary<string, GalriVia.FTComponent>();
         public ToolStrip[] _f10f0_;
@@ -70,7 +70,7 @@ namespace EvviVan
         public GalriVia._f2e83_ _f157d_ = GalriVia._f2e83_.CAP_NONE;
         public FTUpdateDLL.FTUpdater _f10c8_;
         public GalriVia._c1ca_ _f10c9_;
-        public GalriVia._c1ca_ _f6d9_;
+        public GalriVia._c1ca_ LoadProgressForm;
         public GalriVia._c1e5_ _f10d2_, _f10d3_, _f10d4_, _f10d5_, _f10d6_;
         public NavigationPane _f10d7_;
         public TelriBex.ConnectionKnowledgeBase _f10ad_;

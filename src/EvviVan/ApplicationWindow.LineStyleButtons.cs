@@ -82,7 +82,7 @@ namespace EvviVan
             x0 = ((ToolStripDropDownButton)sender).ContentRectangle.X + 2;
             x1 = ((ToolStripDropDownButton)sender).ContentRectangle.Width + ((ToolStripDropDownButton)sender).ContentRectangle.X - 4;
             Color color = Color.FromKnownColor(KnownColor.MenuText);
-            Pen pen = SharedResources.GetPen(1, color, SharedResources.dpi_scale, SharedSettings._f10f4_);
+            Pen pen = SharedResources.GetPen(1, color, SharedResources.dpi_scale, SharedSettings.DefaultLineStyle);
             e.Graphics.DrawLine(pen, x0, y0, x1, y1);
         }
         /// <summary>
@@ -124,7 +124,7 @@ namespace EvviVan
                 if (e.ClickedItem == _f1736_) newValue = LineStyle.STY_DASH;
                 if (e.ClickedItem == _f1737_) newValue = LineStyle.STY_DOT;
                 if (e.ClickedItem == _f1738_) newValue = LineStyle.STY_DASHDOT;
-                SharedSettings._f10f4_ = newValue;
+                SharedSettings.DefaultLineStyle = newValue;
                 _f15aa_ = true;
             }
             catch { }
@@ -140,7 +140,7 @@ namespace EvviVan
             if (!_f15aa_) return;
             _f15aa_ = false;
             if (ActiveSheet == null || ActiveSheet._f288_ == null) return;
-            GalriVia.LineStyle newValue = SharedSettings._f10f4_;
+            GalriVia.LineStyle newValue = SharedSettings.DefaultLineStyle;
             // This call and the one after the catch always run as a pair around the work. An
             // exception inside the try is swallowed, so the closing call is still reached.
             ActiveSheet._f288_.Lock();

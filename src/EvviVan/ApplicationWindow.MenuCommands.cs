@@ -12,7 +12,7 @@ namespace EvviVan
     public partial class ApplicationWindow
     {
         /// <summary>The open project whose tree holds the circuit, or null.</summary>
-        public FTProject _f7d5_(FTCircuit circ)
+        public FTProject FindOwningProject(FTCircuit circ)
         {
             if (circ == null) return null;
             foreach (FTProject prj in Projects)
@@ -196,7 +196,7 @@ namespace EvviVan
         public FTComponent[] _f11f2_(FTCircuit circ)
         {
             if (circ == null) return new FTComponent[0];
-            FTProject prj = _f7d5_(circ);
+            FTProject prj = FindOwningProject(circ);
             if (prj != null && prj._f3290_ != null)
                 return prj._f3290_._f11f2_();
             return circ._f11f2_();
@@ -331,7 +331,7 @@ namespace EvviVan
         {
             if (Project == null) return;
             Project._f215d_ = true;
-            _f13e4_(Project);
+            UpdateProjectTree(Project);
             _f1416_();
         }
 
@@ -530,7 +530,7 @@ namespace EvviVan
         private void _f1384_(FTProject project, bool refresh_views)
         {
             if (project == null) return;
-            _f13e4_(project);
+            UpdateProjectTree(project);
             if (refresh_views)
                 foreach (CircuitWindow sheet in Sheets)
                     if (sheet._f288_ != null && project._f3290_ != null && project._f3290_._f20a1_(sheet._f288_))
@@ -542,10 +542,10 @@ namespace EvviVan
         {
             if (prj_wnd != null)
                 foreach (FTProject prj in Projects)
-                    prj_wnd._f13e4_(prj);
+                    prj_wnd.UpdateProjectTree(prj);
             if (refresh_all && obj_wnd != null)
                 foreach (FTProject prj in Projects)
-                    obj_wnd._f13e4_(prj);
+                    obj_wnd.UpdateProjectTree(prj);
             _f1416_();
         }
 
@@ -572,7 +572,7 @@ namespace EvviVan
         public void _f10bd_(CircuitWindow sheet)
         {
             if (sheet == null || sheet._f288_ == null) return;
-            FTProject prj = _f7d5_(sheet._f288_);
+            FTProject prj = FindOwningProject(sheet._f288_);
             if (prj != null && CurrentProject != prj)
             {
                 CurrentProject = prj;
@@ -617,7 +617,7 @@ namespace EvviVan
         private void MenuItemPrintFile_Click(object sender, EventArgs e)
         {
             if (ActiveSheet == null || ActiveSheet._f288_ == null) return;
-            using (CircuitPrintDialog dlg = new CircuitPrintDialog(this, _f7d5_(ActiveSheet._f288_), ActiveSheet._f288_))
+            using (CircuitPrintDialog dlg = new CircuitPrintDialog(this, FindOwningProject(ActiveSheet._f288_), ActiveSheet._f288_))
             {
                 dlg.Document = printDocument;
                 if (dlg.ShowDialog(this) != DialogResult.OK) return;
@@ -645,7 +645,7 @@ namespace EvviVan
         private void MenuItemExportCircuit_Click(object sender, EventArgs e)
         {
             if (ActiveSheet == null || ActiveSheet._f288_ == null) return;
-            ExportWithDialog(ActiveSheet._f288_, ActiveSheet._f288_, _f7d5_(ActiveSheet._f288_));
+            ExportWithDialog(ActiveSheet._f288_, ActiveSheet._f288_, FindOwningProject(ActiveSheet._f288_));
         }
 
         /// <summary>
@@ -694,7 +694,7 @@ namespace EvviVan
             PrintPageIndex = 0;
             PrintPages.Clear();
             FTCircuit circ = (ActiveSheet != null) ? ActiveSheet._f288_ : null;
-            FTProject prj = (circ != null) ? _f7d5_(circ) : null;
+            FTProject prj = (circ != null) ? FindOwningProject(circ) : null;
             List<FTCircuit> circuits = new List<FTCircuit>();
             if (prj != null && prj.print_collection != null && (sender is CircuitPrintDialog ? ((CircuitPrintDialog)sender)._fda3_ : prj.locked))
             {
@@ -729,7 +729,7 @@ namespace EvviVan
                     _f1479_._f1568_ = page;
                     var state = e.Graphics.Save();
                     e.Graphics.TranslateTransform((float)(e.MarginBounds.Left * unit), (float)(e.MarginBounds.Top * unit));
-                    _f1479_._f21dd_(e.Graphics, -1, new GalriVia.SizeD(bounds.X, bounds.Y), zoom * unit, false, false, _f7d5_(_f1479_), null, null);
+                    _f1479_._f21dd_(e.Graphics, -1, new GalriVia.SizeD(bounds.X, bounds.Y), zoom * unit, false, false, FindOwningProject(_f1479_), null, null);
                     e.Graphics.Restore(state);
                     _f1479_._f1568_ = current_page;
                 }
@@ -822,7 +822,7 @@ namespace EvviVan
         private void MenuItemProjectSave_Click(object sender, EventArgs e) { SaveProject(CurrentProject); }
 
         /// <summary>Add a folder to the current project under the folder selected in the project window (else its root), as the project window's new-folder command.</summary>
-        private void MenuItemAddFolder_Click(object sender, EventArgs e) { if (CurrentProject != null) _f1422_(CurrentProject, prj_wnd._f187c_ != null && !prj_wnd._f187c_._f324b_ ? prj_wnd._f187c_ : CurrentProject._f3290_); }
+        private void MenuItemAddFolder_Click(object sender, EventArgs e) { if (CurrentProject != null) _f1422_(CurrentProject, prj_wnd.SelectedTreeNode != null && !prj_wnd.SelectedTreeNode._f324b_ ? prj_wnd.SelectedTreeNode : CurrentProject._f3290_); }
 
         /// <summary>Archive the current project (the routine the project properties use).</summary>
         private void MenuItemArchiveProject_Click(object sender, EventArgs e) { _f14e1_(CurrentProject); }
@@ -848,7 +848,7 @@ namespace EvviVan
         private void MenuItemViewDock_Click(object sender, EventArgs e)
         {
             Panel panel = sender == MenuItemViewLeftDock ? _f7f0_ : RightDockPanel;
-            _f1396_(panel.Visible ? 0 : Math.Max(1, panel == _f7f0_ ? LeftPanelWidth : RightPanelWidth), panel);
+            AnimatePanelWidth(panel.Visible ? 0 : Math.Max(1, panel == _f7f0_ ? LeftPanelWidth : RightPanelWidth), panel);
             CheckCurrentMenuCommands();
         }
 

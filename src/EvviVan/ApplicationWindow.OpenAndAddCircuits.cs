@@ -188,11 +188,11 @@ namespace EvviVan
         {
             // This overload is for the delegate call. Any file name change and the graphics-file
             // list from the loader are dropped.
-            List<_s8_> list_ft_graph_files = new List<_s8_>();
+            List<PartsListItem> list_ft_graph_files = new List<PartsListItem>();
             return _f13d3_(ref file_name, out list_ft_graph_files);
         }
 
-        private FTCircuit _f13d3_(ref string file_name, out List<_s8_> _f25_)
+        private FTCircuit _f13d3_(ref string file_name, out List<PartsListItem> _f25_)
         {
             // Only the XML and TXT loaders set this, so it stays null for other formats.
             _f25_ = null;
@@ -420,7 +420,7 @@ namespace EvviVan
 
             // created before
             CircuitWindow chld = null; // CircuitWindow (child window)
-            List<_s8_> list_ft_graph_files = null;
+            List<PartsListItem> list_ft_graph_files = null;
             try
             {
                 // Names are compared without regard to case.
@@ -441,7 +441,7 @@ namespace EvviVan
                         if (_f13c4_(false, projects_changed))
                         { // new XML
                             foreach (FTProject Project in projects_changed)
-                                prj_wnd._f13e4_(Project);
+                                prj_wnd.UpdateProjectTree(Project);
                             CheckCurrentMenuCommands();
                         }
                     }
@@ -494,7 +494,7 @@ namespace EvviVan
                                     if (check_changed_file && _f13c4_(false, projs))
                                     { // new XML + Independent Sym Library
                                         foreach (FTProject changed_prj in projs)
-                                            prj_wnd._f13e4_(changed_prj);
+                                            prj_wnd.UpdateProjectTree(changed_prj);
                                         CheckCurrentMenuCommands();
                                     }
                                     if (work_state == FTCircuit._f210c_.GC) wb._f31d_(CircuitWindow.ViewMode._f21c_, false); // set the main graphics focus
@@ -524,7 +524,7 @@ namespace EvviVan
                     object[] load_param = new object[] { new LoadFileDelegate(_f13d3_), file_name, list_ft_graph_files };
                     circ = RunWithWaitDialog(load_param, false, "~TitleWaitWhileLoading") as FTCircuit;
                     file_name = load_param[1] as string;
-                    list_ft_graph_files = load_param[2] as List<_s8_>;
+                    list_ft_graph_files = load_param[2] as List<PartsListItem>;
                 }
                 if (circ != null)
                 {
@@ -623,7 +623,7 @@ namespace EvviVan
                     if (prj != null && prj.file_name != null && prj.file_name.ToUpperInvariant() == file_name.ToUpperInvariant())
                     {
                         _f555_ = true;
-                        prj_wnd._f187b_ = prj;
+                        prj_wnd.SelectedProject = prj;
                         return null;
                     }
                 // still: if FTProject file and in FTMiscList: do not ask read-only, since the project will NOT be saved
@@ -648,7 +648,7 @@ namespace EvviVan
         /// <summary>
         /// This returns true for every input. Callers use it as a gate before changing a project.
         /// </summary>
-        public bool _f13df_(FTProject Project, FTCircuit circuit)
+        public bool CanModifyProject(FTProject Project, FTCircuit circuit)
         {
             return true;
         }
@@ -662,9 +662,9 @@ namespace EvviVan
             // current circuit?
             try
             {
-                if (_f2a6_ < 0) prj_wnd._f187d_ = circ;
+                if (_f2a6_ < 0) prj_wnd.SelectedCircuit = circ;
                 else prj_wnd._f187e_ = _f2a6_;
-                return prj_wnd._f187d_ == circ;
+                return prj_wnd.SelectedCircuit == circ;
             }
             catch { }
             return false; // is not current circuit
@@ -677,8 +677,8 @@ namespace EvviVan
                 FTProject prj = CurrentProject;
                 if (prj != null && prj._f3290_ != null)
                 {
-                    if (!_f13df_(prj, null)) return;
-                    FTTreeNode Node = prj_wnd._f187c_;
+                    if (!CanModifyProject(prj, null)) return;
+                    FTTreeNode Node = prj_wnd.SelectedTreeNode;
                     // With no selection, or a selected node with _f324b_ set, the project's root
                     // node is used.
                     if (Node == null || Node._f324b_) Node = prj._f3290_;
@@ -696,7 +696,7 @@ namespace EvviVan
         {
             try
             {
-                if (!_f13df_(Project, null)) return false;
+                if (!CanModifyProject(Project, null)) return false;
                 // A file that does not exist skips the attribute test.
                 if (File.Exists(file_name) && (File.GetAttributes(file_name) & (FileAttributes.Hidden | FileAttributes.System | FileAttributes.Temporary)) != 0) return false;
                 if (!Project._f3290_._f20a1_(file_name))
@@ -735,16 +735,16 @@ namespace EvviVan
             return false;
         }
 
-        public void _f13e4_(FTProject Project)
+        public void UpdateProjectTree(FTProject Project)
         {
-            if (prj_wnd != null) prj_wnd._f13e4_(Project);
+            if (prj_wnd != null) prj_wnd.UpdateProjectTree(Project);
         }
 
         public void _f13e6_(string[] files, FTProject Project, FTTreeNode node, int insert_before)
         {
             try
             {
-                if (!_f13df_(Project, null)) return;
+                if (!CanModifyProject(Project, null)) return;
                 // All paths are checked before any is added, so one refusal cancels the whole
                 // drop.
                 foreach (string file in files) if (!CheckLockFile(file)) return; // 3.3.27
@@ -755,7 +755,7 @@ namespace EvviVan
                 if ((bool)RunWithWaitDialog(add_param, false, "~TitleWaitWhileLoading"))
                 {
                     CurrentProject._f215d_ = true; // circuit tree changed?
-                    prj_wnd._f13e4_(CurrentProject);
+                    prj_wnd.UpdateProjectTree(CurrentProject);
                     _f1416_();
                     CheckCurrentMenuCommands();
                 }
@@ -766,7 +766,7 @@ namespace EvviVan
         // InvokeMember
         private bool _f13e6_(string[] files, FTProject Project, FTTreeNode node, int insert_before, bool update)
         {
-            if (!_f13df_(Project, null)) return false;
+            if (!CanModifyProject(Project, null)) return false;
 
             // because of use in RunWithWaitDialog
             lock (_f13e5_)
@@ -809,9 +809,9 @@ namespace EvviVan
             try
             {
                 // FTProject
-                FTProject Project = _f7d5_(circ);
+                FTProject Project = FindOwningProject(circ);
                 if (Project == null) return;
-                if (!_f13df_(Project, null)) return;
+                if (!CanModifyProject(Project, null)) return;
                 if (_f18e7_.Circuits == null || !_f18e7_.Circuits.Contains(circ))
                 {
                     Project._f3285_(circ);
@@ -822,7 +822,7 @@ namespace EvviVan
                 if (insert_before < 0) insert_before = 0; // if insert_before==-1, the item cannot be dragged and dropped
                 if (insert_before >= 0) _f18e7_._f3287_(circ, insert_before);
                 Project._f215d_ = true; // xml file needs saving
-                prj_wnd._f13e4_(Project);
+                prj_wnd.UpdateProjectTree(Project);
                 _f1416_();
                 CheckCurrentMenuCommands();
             }
@@ -836,7 +836,7 @@ namespace EvviVan
                 if (Project == null) return;
                 // Dropping a node on itself changes nothing.
                 if (object.ReferenceEquals(node, _f18e7_)) return;
-                if (!_f13df_(Project, null)) return;
+                if (!CanModifyProject(Project, null)) return;
 
                 // reorder of children?
                 if (_f18e7_.Children != null && _f18e7_.Children.Contains(node))
@@ -856,7 +856,7 @@ namespace EvviVan
                         node.Parent = _f18e7_;
                     }
                 Project._f215d_ = true; // changed tree needs saving
-                prj_wnd._f13e4_(Project);
+                prj_wnd.UpdateProjectTree(Project);
                 _f1416_();
                 CheckCurrentMenuCommands();
             }
@@ -869,7 +869,7 @@ namespace EvviVan
             try
             {
                 if (Project == null) return;
-                if (!_f13df_(Project, null)) return;
+                if (!CanModifyProject(Project, null)) return;
 
                 // 3.4.40: file preview browser replaces OpenFileDialog on projects tree.
                 GalriVia.FTFileIO xml_util = new GalriVia.FTFileIO(_f808_);
@@ -901,9 +901,9 @@ namespace EvviVan
                             added = true;
                     if (added) // circ files added
                     {
-                        // quicker than _f13e4_
+                        // quicker than UpdateProjectTree
                         Project._f215d_ = true;
-                        prj_wnd._f13e4_(Project);
+                        prj_wnd.UpdateProjectTree(Project);
                         _f1416_();
                         CheckCurrentMenuCommands();
                     }
@@ -917,12 +917,12 @@ namespace EvviVan
             try
             {
                 if (Project == null) return false;
-                if (!_f13df_(Project, null)) return false;
+                if (!CanModifyProject(Project, null)) return false;
 
                 if (_f13e3_(Project, Node, file_name))
-                { // quicker than _f13e4_
+                { // quicker than UpdateProjectTree
                     Project._f215d_ = true;
-                    prj_wnd._f13e4_(Project);
+                    prj_wnd.UpdateProjectTree(Project);
                     _f1416_();
                     CheckCurrentMenuCommands();
                     return true;
@@ -942,7 +942,7 @@ namespace EvviVan
             try
             {
                 if (Project == null || Project._f3290_ == null) return false;
-                if (!_f13df_(Project, null)) return false;
+                if (!CanModifyProject(Project, null)) return false;
 
                 // 2.5.4: If a Grafcet project includes unsaved actual circuit, this will be saved in a temporary file
                 if (circ.file_name == null) _f13b0_(circ);
@@ -966,7 +966,7 @@ namespace EvviVan
                             else
                                 WriteLockFile(circ.file_name, false);
                             Project._f215d_ = true; // save xml
-                            prj_wnd._f13e4_(Project);
+                            prj_wnd.UpdateProjectTree(Project);
                             Project._f32ac_(node, _f808_);
                             _f1416_();
                             _f13e1_(circ, _f2a6_);
@@ -982,7 +982,7 @@ namespace EvviVan
 
         public void _f13eb_(FTProject Project, FTTreeNode node)
         {
-            if (!_f13df_(Project, null)) return;
+            if (!CanModifyProject(Project, null)) return;
             try
             {
                 // xml saved before in _f13f0_
@@ -990,7 +990,7 @@ namespace EvviVan
                 CircuitWindow wnd = ActiveSheet;
                 // This runs only when the active window's circuit belongs to no project.
                 if (wnd != null && wnd._f288_ != null)
-                    if (_f7d5_(wnd._f288_) == null)
+                    if (FindOwningProject(wnd._f288_) == null)
                         if (_f13ea_(wnd._f288_, wnd.ViewId, Project, node))
                             _f10bb_(); // Saves the project too
             }
@@ -999,10 +999,10 @@ namespace EvviVan
 
         private void _f13ec_(object sender, EventArgs e)
         {
-            if (!_f13df_(CurrentProject, null)) return;
+            if (!CanModifyProject(CurrentProject, null)) return;
             try
             {
-                FTTreeNode Node = prj_wnd._f187c_;
+                FTTreeNode Node = prj_wnd.SelectedTreeNode;
                 if (Node == null || Node._f324b_) Node = CurrentProject._f3290_;
                 _f13eb_(CurrentProject, Node);
             }
@@ -1014,10 +1014,10 @@ namespace EvviVan
             try
             {
                 if (Project == null || Project._f3290_ == null) return;
-                // A null circ skips the _f13df_ gate and the archive copy, and only the _f329e_
+                // A null circ skips the CanModifyProject gate and the archive copy, and only the _f329e_
                 // step runs.
                 FTCircuit circ = Project._f3290_._f3280_(ct_file_name);
-                if (circ != null && !_f13df_(Project, null)) return;
+                if (circ != null && !CanModifyProject(Project, null)) return;
 
                 // 2.5.5: If the project is an archive, the circuit is saved independently as a .circ file
                 // beside the project file, with a modified name unless the name is still free.
@@ -1058,7 +1058,7 @@ namespace EvviVan
                     if (wins == null || wins.Length < 1) RemoveOwnLockFile(ct_file_name);
 
                     Project._f215d_ = true; // xml must be resaved also
-                    prj_wnd._f13e4_(Project);
+                    prj_wnd.UpdateProjectTree(Project);
                     _f1416_();
                     CheckCurrentMenuCommands();
                 }
@@ -1068,7 +1068,7 @@ namespace EvviVan
 
         public void _f13f0_()
         { // 2.3: save same file, or when no original exists
-            if (!_f13df_(CurrentProject, null)) return;
+            if (!CanModifyProject(CurrentProject, null)) return;
             try
             {
                 CircuitWindow wnd = ActiveSheet;

@@ -36,7 +36,7 @@ namespace EvviVan
                     if (prj_wnd.Visible)
                     {
                         // Hiding collapses the panel to zero size.
-                        _f1396_(0, parent);
+                        AnimatePanelWidth(0, parent);
                         tag.Checked = false;
                     }
                     else
@@ -51,14 +51,14 @@ namespace EvviVan
                         prj_wnd.Show();
                         if (parent == this._f7f0_)
                         {
-                            _f1396_(LeftPanelWidth, parent);
+                            AnimatePanelWidth(LeftPanelWidth, parent);
                             this.ObjectBrowserTab1.Checked = tag == this.ObjectBrowserTab1;
                             this.CompLibTab1.Checked = tag == this.CompLibTab1;
                             this.ProjectFilesTab1.Checked = tag == this.ProjectFilesTab1;
                         }
                         if (parent == this.RightDockPanel)
                         {
-                            _f1396_(RightPanelWidth, parent);
+                            AnimatePanelWidth(RightPanelWidth, parent);
                             this.ObjectBrowserTab2.Checked = tag == this.ObjectBrowserTab2;
                             this.CompLibTab2.Checked = tag == this.CompLibTab2;
                             this.ProjectFilesTab2.Checked = tag == this.ProjectFilesTab2;
@@ -81,7 +81,7 @@ namespace EvviVan
         {
             try
             {
-                if (!_f13df_(Project, null))
+                if (!CanModifyProject(Project, null))
                 {
                     return;
                 }
@@ -111,7 +111,7 @@ namespace EvviVan
                             }
                         }
                         Project._f215d_ = true;
-                        prj_wnd._f13e4_(Project);
+                        prj_wnd.UpdateProjectTree(Project);
                         CheckCurrentMenuCommands();
                     }
                 }
@@ -123,7 +123,7 @@ namespace EvviVan
 
         public FTTreeNode _f1423_(FTProject Project, FTTreeNode node, string folderName)
         {
-            if (!_f13df_(Project, null))
+            if (!CanModifyProject(Project, null))
             {
                 return null;
             }
@@ -164,7 +164,7 @@ namespace EvviVan
                 {
                     return null;
                 }
-                if (!_f13df_(Project, null))
+                if (!CanModifyProject(Project, null))
                 {
                     return null;
                 }
@@ -229,7 +229,7 @@ namespace EvviVan
                 {
                     return;
                 }
-                if (!_f13df_(Project, null))
+                if (!CanModifyProject(Project, null))
                 {
                     return;
                 }
@@ -246,7 +246,7 @@ namespace EvviVan
                     {
                         node.Parent.Children.Remove(node);
                         Project._f215d_ = true;
-                        prj_wnd._f13e4_(Project);
+                        prj_wnd.UpdateProjectTree(Project);
                     }
                 }
             }
@@ -263,7 +263,7 @@ namespace EvviVan
                 {
                     return;
                 }
-                if (!_f13df_(Project, null))
+                if (!CanModifyProject(Project, null))
                 {
                     return;
                 }
@@ -273,11 +273,11 @@ namespace EvviVan
                     SharedResources.LanguageColumn t = SharedResources._f2595_(node, Project);
                     string reportsLabel = (t != null) ? t.source_file : null;
                     FTCircuit ref_circ = (ActiveSheet != null) ? ActiveSheet._f288_ : null;
-                    database = new ManageDataBase.ManageDataBaseDialog(_f808_, _f11e5_, new ManageDataBase.ManageDataBaseDialog.GetLastPathDelegate(GetInitialDirectory), new ManageDataBase.ManageDataBaseDialog.SetLastPathDelegate(RememberLastFile), new ManageDataBase.ManageDataBaseDialog.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase.ManageDataBaseDialog.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase.ManageDataBaseDialog.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, ref_circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
-                    CircuitSettingsDialog dialog = new CircuitSettingsDialog(null, node, Project, _f808_, this, selected_tab, selected_row, _f80c_, this._f11e5_._f11e2_.ToArray(), database);
+                    database = new ManageDataBase.ManageDataBaseDialog(_f808_, UserDataBaseOptions, new ManageDataBase.ManageDataBaseDialog.GetLastPathDelegate(GetInitialDirectory), new ManageDataBase.ManageDataBaseDialog.SetLastPathDelegate(RememberLastFile), new ManageDataBase.ManageDataBaseDialog.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase.ManageDataBaseDialog.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase.ManageDataBaseDialog.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, ref_circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+                    CircuitSettingsDialog dialog = new CircuitSettingsDialog(null, node, Project, _f808_, this, selected_tab, selected_row, _f80c_, this.UserDataBaseOptions._f11e2_.ToArray(), database);
                     if (dialog.ShowDialog(ParentDlg) == DialogResult.OK)
                     {
-                        prj_wnd._f13e4_(Project);
+                        prj_wnd.UpdateProjectTree(Project);
                         new FTFileIO(_f808_);
                         Project._f215d_ = true;
                         Project._f32ac_(node, _f808_);
@@ -293,7 +293,7 @@ namespace EvviVan
                             }
                             if (_f142c_(reportLanguage))
                             {
-                                Project._f32af_(node, (List<FTFileIO.CatalogArticle>)_f10df_[reportLanguage], reportLanguage);
+                                Project._f32af_(node, (List<FTFileIO.CatalogArticle>)CatalogArticleCache[reportLanguage], reportLanguage);
                             }
                         }
                         // Legend group and name fall back to the global defaults separately when
@@ -357,13 +357,13 @@ namespace EvviVan
                 return (bool)Invoke(new Func<string, bool>(_f142c_), lang);
             // Fails when the language is not cached and the worker is already busy with another
             // load that the wait does not finish.
-            if (!_f10df_.ContainsKey(lang) && (_f123e_.IsBusy && !this._f1494_(ref _f10d2_)))
+            if (!CatalogArticleCache.ContainsKey(lang) && (_f123e_.IsBusy && !this._f1494_(ref _f10d2_)))
             {
                 return false;
             }
             // Starts the background load for this language and waits for it; the cache is checked
             // again afterwards because the load may not have produced this language.
-            if (!_f10df_.ContainsKey(lang) && !_f123e_.IsBusy)
+            if (!CatalogArticleCache.ContainsKey(lang) && !_f123e_.IsBusy)
             {
                 _f123e_.RunWorkerAsync(lang);
                 if (!this._f1494_(ref _f10d2_))
@@ -371,7 +371,7 @@ namespace EvviVan
                     return false;
                 }
             }
-            if (!_f10df_.ContainsKey(lang))
+            if (!CatalogArticleCache.ContainsKey(lang))
             {
                 return false;
             }
@@ -390,7 +390,7 @@ namespace EvviVan
                     {
                         return;
                     }
-                    FTProject prj = _f7d5_(circ);
+                    FTProject prj = FindOwningProject(circ);
                     // The snapshot is taken before the dialog so edits can be undone as one step
                     // or discarded on cancel.
                     circ.TakeUndoSnapshot(true);
@@ -407,12 +407,12 @@ namespace EvviVan
                     ManageDataBase.ManageDataBaseDialog database = null;
                     SharedResources.LanguageColumn t = SharedResources._f2595_(circ, prj);
                     string reportsLabel = (t != null) ? t.source_file : null;
-                    database = new ManageDataBase.ManageDataBaseDialog(_f808_, _f11e5_, new ManageDataBase.ManageDataBaseDialog.GetLastPathDelegate(this.GetInitialDirectory), new ManageDataBase.ManageDataBaseDialog.SetLastPathDelegate(this.RememberLastFile), new ManageDataBase.ManageDataBaseDialog.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase.ManageDataBaseDialog.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase.ManageDataBaseDialog.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+                    database = new ManageDataBase.ManageDataBaseDialog(_f808_, UserDataBaseOptions, new ManageDataBase.ManageDataBaseDialog.GetLastPathDelegate(this.GetInitialDirectory), new ManageDataBase.ManageDataBaseDialog.SetLastPathDelegate(this.RememberLastFile), new ManageDataBase.ManageDataBaseDialog.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase.ManageDataBaseDialog.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase.ManageDataBaseDialog.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                     double dcOperatingPointResults = circ._f1dc5_;
                     PageDivisionData._f25ca_ oldDivisionMode = circ.PageDivision._f25cb_;
                     string str6 = circ.PageDivision.ToString();
                     FTTreeNode treeNode = (prj != null) && (prj._f3290_ != null) ? prj._f3290_._f18f1_(circ) : null;
-                    CircuitSettingsDialog dialog = new CircuitSettingsDialog(circ, treeNode, prj, _f808_, this, activated_tab, selected_attrib, _f80c_, this._f11e5_._f11e2_.ToArray(), database);
+                    CircuitSettingsDialog dialog = new CircuitSettingsDialog(circ, treeNode, prj, _f808_, this, activated_tab, selected_attrib, _f80c_, this.UserDataBaseOptions._f11e2_.ToArray(), database);
                     if (dialog.ShowDialog(ParentDlg) == DialogResult.OK)
                     {
                         // Any change of the three settings strings or the designation format
@@ -597,7 +597,7 @@ namespace EvviVan
                             {
                                 return;
                             }
-                            circ._f6e3_((List<FTFileIO.CatalogArticle>)_f10df_[lang], lang);
+                            circ._f6e3_((List<FTFileIO.CatalogArticle>)CatalogArticleCache[lang], lang);
                         }
                         if ((dialog._f1e65_ != circ._f110d_) || (dialog._f1e66_ != circ._f110e_))
                         {
@@ -613,7 +613,7 @@ namespace EvviVan
                             circ.file_name = file_name;
                             _f1491_(circ, str4);
                         }
-                        prj_wnd._f13e4_(prj);
+                        prj_wnd.UpdateProjectTree(prj);
                         InvalidateAllViews(circ, false);
                         CheckCurrentMenuCommands();
                         _f1416_();
@@ -668,7 +668,7 @@ namespace EvviVan
         public List<FTFileIO.CatalogArticle> ProfessionalGetCircuitDKIDBList(FTCircuit ref_circ)
         {
             List<FTFileIO.CatalogArticle> list = null;
-            string reportLanguage = ref_circ._f212a_(_f7d5_(ref_circ));
+            string reportLanguage = ref_circ._f212a_(FindOwningProject(ref_circ));
             list = GetDKIDBList(reportLanguage);
             return list;
         }
@@ -727,7 +727,7 @@ namespace EvviVan
             {
                 columns.Add(FTConst._f2f67_);
             }
-            FTProject prj = _f7d5_(ref_circ);
+            FTProject prj = FindOwningProject(ref_circ);
             ref_circ._f212a_(prj);
             SharedResources.LanguageColumn legend_data_source = null;
             legend_data_source = SharedResources._f2595_(ref_circ, prj);
@@ -753,7 +753,7 @@ namespace EvviVan
             {
                 if ((settings != null) && (ref_circ != null))
                 {
-                    FTProject prj = _f7d5_(ref_circ);
+                    FTProject prj = FindOwningProject(ref_circ);
                     PartsListProperties dialog = new PartsListProperties(settings, ref_circ, partsListObject, prj, partsList, _f80c_, selected_tab);
                     dialog.font_name = settings.font_name;
                     dialog._fadd_ = settings._fadd_;
@@ -793,7 +793,7 @@ namespace EvviVan
                             {
                                 return false;
                             }
-                            ref_circ._f6e3_((List<FTFileIO.CatalogArticle>)_f10df_[lang], lang);
+                            ref_circ._f6e3_((List<FTFileIO.CatalogArticle>)CatalogArticleCache[lang], lang);
                         }
 
                         settings._f209f_();
@@ -921,7 +921,7 @@ namespace EvviVan
                 {
                     return;
                 }
-                FTTreeNode node = prj_wnd._f187c_;
+                FTTreeNode node = prj_wnd.SelectedTreeNode;
                 // With no selection or with this kind of selected node, the new page goes into the
                 // project root.
                 if ((node == null) || node._f324b_)
@@ -952,7 +952,7 @@ namespace EvviVan
                 {
                     return;
                 }
-                FTTreeNode node = prj_wnd._f187c_;
+                FTTreeNode node = prj_wnd.SelectedTreeNode;
                 if ((node == null) || node._f324b_)
                 {
                     node = prj._f3290_;

@@ -291,7 +291,7 @@ namespace EvviVan
          // Circuits open in windows that belong to no project go to the loader, along with the
          // file name.
          foreach( CircuitWindow cw in Sheets )
-            if( circ_list.Contains( cw._f288_ ) == false && _f7d5_( cw._f288_ ) == null )
+            if( circ_list.Contains( cw._f288_ ) == false && FindOwningProject( cw._f288_ ) == null )
                circ_list.Add( cw._f288_ );
          FTCircuit[] circuits = circ_list.ToArray();
 

@@ -72,7 +72,7 @@ namespace EvviVan
                 {
                     if (ComponentLibraryWindow.Visible)
                     {
-                        _f1396_(0, parent); // hide comp lib
+                        AnimatePanelWidth(0, parent); // hide comp lib
                         tbbtn.Checked = false;
                     }
                     else
@@ -83,14 +83,14 @@ namespace EvviVan
                         ComponentLibraryWindow.Show();
                         if (parent == _f7f0_)
                         {
-                            _f1396_(LeftPanelWidth, parent);
+                            AnimatePanelWidth(LeftPanelWidth, parent);
                             ObjectBrowserTab1.Checked = (tbbtn == ObjectBrowserTab1);
                             CompLibTab1.Checked = (tbbtn == CompLibTab1);
                             ProjectFilesTab1.Checked = (tbbtn == ProjectFilesTab1);
                         }
                         if (parent == RightDockPanel)
                         {
-                            _f1396_(RightPanelWidth, parent);
+                            AnimatePanelWidth(RightPanelWidth, parent);
                             ObjectBrowserTab2.Checked = (tbbtn == ObjectBrowserTab2);
                             CompLibTab2.Checked = (tbbtn == CompLibTab2);
                             ProjectFilesTab2.Checked = (tbbtn == ProjectFilesTab2);
@@ -133,7 +133,7 @@ namespace EvviVan
                     }
 
                     DescriptionDialog chowner = new DescriptionDialog(_f808_);
-                    GalriVia.FTProject Project = _f7d5_(circ);
+                    GalriVia.FTProject Project = FindOwningProject(circ);
                     // Pages inside a project whose setting is on keep their name and the dialog
                     // hides the file-name field; the name may later be derived from the page
                     // number and the description.
@@ -182,7 +182,7 @@ namespace EvviVan
                             }
                         }
 
-                        prj_wnd._f13e4_(Project);
+                        prj_wnd.UpdateProjectTree(Project);
                         CheckCurrentMenuCommands();
                         _f1416_();
                         return true;
@@ -226,7 +226,7 @@ namespace EvviVan
                         }
                     }
                 }
-                prj_wnd._f13e4_(prj);
+                prj_wnd.UpdateProjectTree(prj);
                 CheckCurrentMenuCommands();
                 _f1416_();
                 return true;
@@ -268,7 +268,7 @@ namespace EvviVan
                 if (!_f142c_(lang))
                     return null;
                 foreach (GalriVia.FTFileIO.CatalogArticle elem in
-                (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang])
+                (List<GalriVia.FTFileIO.CatalogArticle>)CatalogArticleCache[lang])
                 {
                     if (elem.partno == partno)
                         return elem;
@@ -289,7 +289,7 @@ namespace EvviVan
                 if (!_f142c_(lang))
                     return null;
                 foreach (GalriVia.FTFileIO.CatalogArticle elem in
-                (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang])
+                (List<GalriVia.FTFileIO.CatalogArticle>)CatalogArticleCache[lang])
                 {
                     if (elem.type == type)
                         return elem;
@@ -324,16 +324,16 @@ namespace EvviVan
             {
                 if (ActiveSheet != null)
                 {
-                    string lang = ActiveSheet._f288_._f212a_(_f7d5_(ActiveSheet._f288_));
+                    string lang = ActiveSheet._f288_._f212a_(FindOwningProject(ActiveSheet._f288_));
                     if (!_f142c_(lang))
                         return;
                     this.Update();
                     // The in-memory list for the language comes first, followed by one file-backed
                     // entry for each extra database path.
                     List<GalriVia.FTFileIO.CatalogFile> db_lists
-                        = new List<GalriVia.FTFileIO.CatalogFile>(_f11e5_.DataBaseFiles.Count + 1);
-                    db_lists.Add(new GalriVia.FTFileIO.CatalogFile(null, (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang]));
-                    foreach (string path in _f11e5_.DataBaseFiles)
+                        = new List<GalriVia.FTFileIO.CatalogFile>(UserDataBaseOptions.DataBaseFiles.Count + 1);
+                    db_lists.Add(new GalriVia.FTFileIO.CatalogFile(null, (List<GalriVia.FTFileIO.CatalogArticle>)CatalogArticleCache[lang]));
+                    foreach (string path in UserDataBaseOptions.DataBaseFiles)
                         db_lists.Add(new GalriVia.FTFileIO.CatalogFile(path, null));
                     FormInsertFromDKI box = new FormInsertFromDKI(db_lists.ToArray(), 0, sym_name, -1, null, null, ComponentLibraryWindow,
                         lang, this, null, ActiveSheet._f288_);
@@ -359,7 +359,7 @@ namespace EvviVan
             double next_x = current_point.X / ActiveSheet._f28d_();
             double next_y = current_point.Y / ActiveSheet._f28d_();
 
-            FTProject prj = _f7d5_(ActiveSheet._f288_);
+            FTProject prj = FindOwningProject(ActiveSheet._f288_);
 
             double offset_x = 20;
             double offset_y = 20;
@@ -609,7 +609,7 @@ namespace EvviVan
                                         {
                                             if (SharedResources._f24ff_(SharedResources._f24f9_.ObjectBrowser))
                                             {
-                                                FTProject current_prj = _f7d5_(ActiveSheet._f288_);
+                                                FTProject current_prj = FindOwningProject(ActiveSheet._f288_);
                                                 if (current_prj != null)
                                                 {
                                                     global_page = current_prj._f32a8_(true);
@@ -797,12 +797,12 @@ namespace EvviVan
         {
             if (!_f142c_(lang))
                 return null;
-            List<GalriVia.FTFileIO.CatalogArticle> db_list = (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang];
+            List<GalriVia.FTFileIO.CatalogArticle> db_list = (List<GalriVia.FTFileIO.CatalogArticle>)CatalogArticleCache[lang];
 
             List<FTFileIO.CatalogFile> list
-                = new List<FTFileIO.CatalogFile>(_f11e5_.DataBaseFiles.Count + 1);
+                = new List<FTFileIO.CatalogFile>(UserDataBaseOptions.DataBaseFiles.Count + 1);
             list.Add(new FTFileIO.CatalogFile(null, db_list));
-            foreach (string path in _f11e5_.DataBaseFiles)
+            foreach (string path in UserDataBaseOptions.DataBaseFiles)
                 list.Add(new FTFileIO.CatalogFile(path, null));
 
             return list;
@@ -813,7 +813,7 @@ namespace EvviVan
             if (!_f142c_(lang))
                 return null;
 
-            return (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang]; ;
+            return (List<GalriVia.FTFileIO.CatalogArticle>)CatalogArticleCache[lang]; ;
         }
 
         public void _f14a6_(FTCircuit.ComponentList<FTComponent> comps)
@@ -826,8 +826,8 @@ namespace EvviVan
                 foreach (FTComponent comp in comps)
                     if (comp.OwnerObject == null && !comp._f2a3f_ && !comp._f2a34_)
                     {
-                        if (_f10df_ != null)
-                            foreach (string key in _f10df_.Keys)
+                        if (CatalogArticleCache != null)
+                            foreach (string key in CatalogArticleCache.Keys)
                                 if (!String.IsNullOrEmpty(comp.GetAttributeValue(
                                     SharedResources._f259f_(FTConst._f2f58_, key))))
                                     return;
@@ -851,7 +851,7 @@ namespace EvviVan
                 && ComponentLibraryWindow != null
                 && ComponentLibraryWindow._f6ca_ != null)
                 {
-                    FTProject Project = _f7d5_(ActiveSheet._f288_);
+                    FTProject Project = FindOwningProject(ActiveSheet._f288_);
                     FTProject[] prjs = ComponentLibraryWindow._f719_();
                     if (prjs == null || prjs.Length < 1)
                         return;
@@ -877,7 +877,7 @@ namespace EvviVan
                               SharedSettings._f116f_,
                               SharedSettings._f1170_,
                               null, null, selected_filename,
-                              SharedResources._f2595_(ActiveSheet._f288_, _f7d5_(ActiveSheet._f288_)),
+                              SharedResources._f2595_(ActiveSheet._f288_, FindOwningProject(ActiveSheet._f288_)),
                               selection_for_placement);
 
                     if (box.ShowDialog() == DialogResult.OK && box.result != null)
@@ -946,7 +946,7 @@ namespace EvviVan
                                 if (Project != null)
                                 {
                                     Project._f215d_ = true;
-                                    _f13e4_(Project);
+                                    UpdateProjectTree(Project);
                                 }
                             }
 
@@ -1111,7 +1111,7 @@ namespace EvviVan
                     if (Project != null)
                     {
                         Project._f215d_ = true;
-                        _f13e4_(Project);
+                        UpdateProjectTree(Project);
                     }
                 }
             }

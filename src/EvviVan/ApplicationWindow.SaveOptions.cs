@@ -404,7 +404,7 @@ public partial class ApplicationWindow : System.Windows.Forms.Form {
   public class _c8c_ {
     public CircuitWindow _f1244_ = null;
     public GalriVia.FTCircuit ref_circ = null;
-    public GalriVia.FTProject _f1245_ = null;
+    public GalriVia.FTProject owningProject = null;
     public GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> components = null;
     public bool _f1246_ = false;
     public bool _f1247_ = false;
@@ -447,7 +447,7 @@ public partial class ApplicationWindow : System.Windows.Forms.Form {
     public void Clear () {
       _f1244_ = null;
       ref_circ = null;
-      _f1245_ = null;
+      owningProject = null;
       components = null;
       _f1246_ = false;
       _f1247_ = false;
@@ -788,7 +788,7 @@ public partial class ApplicationWindow : System.Windows.Forms.Form {
     Line
   }
 
-  public struct _s8_ {
+  public struct PartsListItem {
     public string part_nr;
     public string sym_name;
     public string _f940_;
@@ -800,7 +800,7 @@ public partial class ApplicationWindow : System.Windows.Forms.Form {
     public System.Collections.Generic.List<GalriVia.FTComponent.ComponentAttribute> attribs;
     public System.Collections.Generic.List<GalriVia.FTComponent.ComponentAttribute> _f14c5_;
     public string _f133c_;
-    public System.Collections.Generic.List<_s8_> _f14bd_;
+    public System.Collections.Generic.List<PartsListItem> _f14bd_;
   }
 
   private enum UndoRedoAction {
@@ -837,7 +837,7 @@ public partial class ApplicationWindow : System.Windows.Forms.Form {
     CT
   }
 
-  private delegate GalriVia.FTCircuit LoadFileDelegate (ref string file_name, out System.Collections.Generic.List<_s8_> parts);
+  private delegate GalriVia.FTCircuit LoadFileDelegate (ref string file_name, out System.Collections.Generic.List<PartsListItem> parts);
 
   private delegate bool AddProjectDelegate (string[] files, GalriVia.FTProject Project, GalriVia.FTTreeNode node, int insert_before, bool flag);
 

@@ -51,17 +51,17 @@ namespace EvviVan
 			// The 3D preference is captured before the dialog so a change to it can be detected
 			// afterwards.
 			bool pref_3d = SharedSettings._f114f_;
-			OptionsDialog custom_settings = new OptionsDialog(SharedSettings, new ApplicationWindow.CheckForUpdateDelegate(this._f10ce_), this._f127e_, this._f80c_, _f11e5_._f11e2_.ToArray(), initialPage);
+			OptionsDialog custom_settings = new OptionsDialog(SharedSettings, new ApplicationWindow.CheckForUpdateDelegate(this._f10ce_), this._f127e_, this._f80c_, UserDataBaseOptions._f11e2_.ToArray(), initialPage);
 			custom_settings._f1903_ = _f14b0_;
 			custom_settings._f10ea_ = _f10ea_;
 			if (custom_settings.ShowDialog(ParentDlg) == DialogResult.OK)
 			{
 				_f14b0_ = custom_settings._f1903_;
-				// A new data version clears the _f10df_ hashtable. This happens before
+				// A new data version clears the CatalogArticleCache hashtable. This happens before
 				// SharedResources._f2584_ is updated further down, so the version check below
 				// still sees the change.
 				if (SharedSettings._f110c_ != SharedResources._f2584_) 
-					_f10df_ = new System.Collections.Hashtable();
+					CatalogArticleCache = new System.Collections.Hashtable();
 				// These five shared values affect components on inheriting circuits. They are
 				// copied over and the circuits are rebuilt only when at least one of them has
 				// changed.
@@ -79,7 +79,7 @@ namespace EvviVan
 							circuits.Add(child._f288_);
 					if (circuits.Count > 0)
 						foreach (FTCircuit circuit in circuits)	// update components on them
-							circuit._f2070_(_f7d5_(circuit));
+							circuit._f2070_(FindOwningProject(circuit));
                     foreach (FTProject project in Projects)
 						if (project != null && project._f3290_ != null)
 							project._f2070_(project._f3290_);
@@ -109,13 +109,13 @@ namespace EvviVan
                     List<FTCircuit> circuits = new List<FTCircuit>();
 					foreach (CircuitWindow child in this.Sheets)	// collect circuits for which needed
 						if (!circuits.Contains(child._f288_) && child._f288_._f110c_ == null && 
-							child._f288_._f212a_(_f7d5_(child._f288_)) == SharedSettings._f110c_ && child._f288_.Components.Count > 0)
+							child._f288_._f212a_(FindOwningProject(child._f288_)) == SharedSettings._f110c_ && child._f288_.Components.Count > 0)
 							circuits.Add(child._f288_);
 						{
 							// The background load runs only when this version is not yet cached
 							// and the worker is idle. A second change made while it runs is not
 							// queued.
-							if (!_f10df_.ContainsKey(SharedSettings._f110c_) && !_f123e_.IsBusy)
+							if (!CatalogArticleCache.ContainsKey(SharedSettings._f110c_) && !_f123e_.IsBusy)
 								_f123e_.RunWorkerAsync(SharedSettings._f110c_);
 						}
 				}
@@ -127,11 +127,11 @@ namespace EvviVan
                     List<FTCircuit> circuits = new List<FTCircuit>();
 					foreach (CircuitWindow child in this.Sheets)	// collect circuits for which needed
 						if (!circuits.Contains(child._f288_) && child._f288_._f110d_ == null && 
-							child._f288_._f2129_(_f7d5_(child._f288_)) == SharedSettings._f110d_ && child._f288_.Components.Count > 0)
+							child._f288_._f2129_(FindOwningProject(child._f288_)) == SharedSettings._f110d_ && child._f288_.Components.Count > 0)
 							circuits.Add(child._f288_);
 					if (circuits.Count > 0)
 						foreach (FTCircuit circuit in circuits)	// update components on them
-							circuit._f2070_(_f7d5_(circuit));
+							circuit._f2070_(FindOwningProject(circuit));
 				}
 				if (!SharedSettings._f1123_)
 					foreach (FTProject project in Projects)
@@ -215,8 +215,8 @@ namespace EvviVan
                 if (this.ObjectBrowserTab2.Checked) SharedSettings._f1184_ = 2;
                 SharedSettings.SaveOptions(RegKeyOptions, RegKeyOptionsProf);
 			}
-			if (_f11e5_ != null)
-				_f11e5_.SaveOptions(RegKeyDataBase);
+			if (UserDataBaseOptions != null)
+				UserDataBaseOptions.SaveOptions(RegKeyDataBase);
 
 			if (this.ComponentLibraryWindow != null && LibraryTabs != null)
 			{
@@ -291,7 +291,7 @@ namespace EvviVan
 					if (res == DialogResult.OK)
 					{
 						RememberLastFile(fileName);
-						List<ApplicationWindow._s8_> allItems = _f14ca_(fileName);
+						List<ApplicationWindow.PartsListItem> allItems = _f14ca_(fileName);
 						// A null or empty result is reported as a failed load. The sheet is
 						// refreshed only when the insert reports success.
 						if (allItems != null && allItems.Count > 0)
@@ -319,7 +319,7 @@ namespace EvviVan
 		}
 
 		// fill in component attributes from component list and csv item - return main category
-		private string _f14c6_(ApplicationWindow._c92_ csv_item, FTFileIO.CatalogArticle dbs2, ref ApplicationWindow._s8_ current_item, List<ApplicationWindow._s8_> all_items, string lang)
+		private string _f14c6_(ApplicationWindow._c92_ csv_item, FTFileIO.CatalogArticle dbs2, ref ApplicationWindow.PartsListItem current_item, List<ApplicationWindow.PartsListItem> all_items, string lang)
 		{
 			string cat = "";
 			string cat2 = "";

@@ -16,7 +16,7 @@ namespace EvviVan
 		{
 			if( CurrentProject != null && CurrentProject._f3290_ != null )
 			{
-				if( !_f13df_( CurrentProject, null ))
+				if( !CanModifyProject( CurrentProject, null ))
 					return;
 
 				// An already open manager for the same ID is brought to front instead of opening a
@@ -50,7 +50,7 @@ namespace EvviVan
 				circ = ActiveSheet._f288_;
 			if( circ != null )
 			{
-				if( !_f13df_( CurrentProject, circ ))
+				if( !CanModifyProject( CurrentProject, circ ))
 					return;
 
 				foreach( Form form in OpenDialogs )
@@ -99,7 +99,7 @@ namespace EvviVan
 				if( circ == null )
 					return null;
 
-				FTProject main_prj = _f7d5_( circ );
+				FTProject main_prj = FindOwningProject( circ );
 				FTComponent tsew = null;
 				bool created = false;
 				// Both calls come before any change. Every path that reaches the dialog ends with
@@ -248,7 +248,7 @@ namespace EvviVan
 				if( circ == null )
 					return null;
 
-				FTProject main_prj = _f7d5_( circ );
+				FTProject main_prj = FindOwningProject( circ );
 				FTComponent cbew = null;
 				bool created = false;
 				circ.Lock();
@@ -364,7 +364,7 @@ namespace EvviVan
 
 			if( prj != null && prj._f3290_ != null )
 			{
-				if( !_f13df_( prj, null ))
+				if( !CanModifyProject( prj, null ))
 					return;
 
 				foreach( Form form in OpenDialogs )
@@ -401,7 +401,7 @@ namespace EvviVan
 			{
 				// The check runs against the project found for the circuit, not the currently
 				// active project.
-				if( !_f13df_( _f7d5_( circ ), circ ))
+				if( !CanModifyProject( FindOwningProject( circ ), circ ))
 					return;
 
 				foreach( Form form in OpenDialogs )
@@ -429,7 +429,7 @@ namespace EvviVan
 		{
 			if( CurrentProject != null && CurrentProject._f3290_ != null )
 			{
-				if( !_f13df_( CurrentProject, null ))
+				if( !CanModifyProject( CurrentProject, null ))
 					return;
 
 				foreach( Form form in OpenDialogs )
@@ -758,7 +758,7 @@ namespace EvviVan
 				if( ActiveSheet != null && ActiveSheet._f288_ != null )
 				{
 					ConnectorDialog dlg;
-					dlg = new ConnectorDialog( ActiveSheet._f299_, false, false, true, 0, SharedSettings._f1113_, SharedSettings._f1128_( ActiveSheet._f288_._f1dc5_ ),
+					dlg = new ConnectorDialog( ActiveSheet._f299_, false, false, true, 0, SharedSettings._f1113_, SharedSettings.GridWidthPixels( ActiveSheet._f288_._f1dc5_ ),
 								  FTComponent.ComponentGraphics.ConnectorStyle.Undefined, FTComponent.ComponentGraphics.ConnectorStyle.Undefined, false, false, false, false );
 
 					if( dlg.ShowDialog( this ) == DialogResult.OK )
@@ -786,10 +786,10 @@ namespace EvviVan
 
 			try
 			{
-				if( !_f13df_( src_prj, circ ))
+				if( !CanModifyProject( src_prj, circ ))
 					return( null );
 
-				if( !_f13df_( dest_prj, null ))
+				if( !CanModifyProject( dest_prj, null ))
 					return( null );
 
 				FTFileIO	dfile_mgr = new FTFileIO( _f808_ );
@@ -925,7 +925,7 @@ namespace EvviVan
 						if( obj_wnd.Visible )
 						{
 							// A width of 0 collapses the panel while its window is hidden.
-							_f1396_( 0, panel );
+							AnimatePanelWidth( 0, panel );
 							tb.Checked = false;
 						}
 						else
@@ -938,14 +938,14 @@ namespace EvviVan
 							obj_wnd.Show();
 							if( panel == _f7f0_ )
 							{
-								_f1396_( LeftPanelWidth, panel );
+								AnimatePanelWidth( LeftPanelWidth, panel );
 								ObjectBrowserTab1.Checked = tb == ObjectBrowserTab1;
 								CompLibTab1.Checked = tb == CompLibTab1;
 								ProjectFilesTab1.Checked = tb == ProjectFilesTab1;
 							}
 							if( panel == RightDockPanel )
 							{
-								_f1396_( RightPanelWidth, panel );
+								AnimatePanelWidth( RightPanelWidth, panel );
 								ObjectBrowserTab2.Checked = tb == ObjectBrowserTab2;
 								CompLibTab2.Checked = tb == CompLibTab2;
 								ProjectFilesTab2.Checked = tb == ProjectFilesTab2;

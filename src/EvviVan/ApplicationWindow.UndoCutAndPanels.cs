@@ -28,7 +28,7 @@ namespace EvviVan
 					_c8c_ wp = (_c8c_)e.Result;
 					CircuitWindow/*EvviVan.CircuitEdit*/ ced = wp._f1244_;
 					FTCircuit circ = wp.ref_circ;
-					FTProject prj = wp._f1245_;
+					FTProject prj = wp.owningProject;
 
 					if (e.Error == null)
 					{
@@ -158,7 +158,7 @@ namespace EvviVan
 														circ._f1246_ = true;
 													if (prj_wnd != null)
 														if (prj != null)
-															prj_wnd._f13e4_(prj);
+															prj_wnd.UpdateProjectTree(prj);
 												}
 											}
 										}
@@ -170,7 +170,7 @@ namespace EvviVan
 
 											_f1236_(circ);
 											if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.ObjectBrowser))
-												_f1237_(wp._f1245_);
+												_f1237_(wp.owningProject);
 
 											InvalidateAllViews(circ, false);
 
@@ -223,7 +223,7 @@ namespace EvviVan
 					// circuit, project and editor alive.
 					wp._f1244_ = null;
 					wp.ref_circ = null;
-					wp._f1245_ = null;
+					wp.owningProject = null;
 					wp.components = null;
 				}
 			}
@@ -266,7 +266,7 @@ namespace EvviVan
 					
 					FTProject prjc = null;
 					FTTreeNode trprj = null;
-					FTProject prj = _f7d5_(circ);
+					FTProject prj = FindOwningProject(circ);
 					if (prj != null && prj._f3290_ != null)
 						trprj = prj._f3290_._f328c_();
 					if (trprj != null)
@@ -285,7 +285,7 @@ namespace EvviVan
 								if (trprj != null)
 								{
 									prj._f3290_._f328d_(prjc._f3290_.Circuits);
-									prj_wnd._f13e4_(prj);
+									prj_wnd.UpdateProjectTree(prj);
 								}
 
 								FTProject[] prjs = ComponentLibraryWindow._f728_();
@@ -304,7 +304,7 @@ namespace EvviVan
 
 			// Runs even if no undo or redo took place; with ActiveSheet null this throws, and the
 			// callers' try/catch absorbs it.
-			FTProject prj1 = _f7d5_(ActiveSheet._f288_);
+			FTProject prj1 = FindOwningProject(ActiveSheet._f288_);
 			if (prj1 != null)
 				if (prj1._f3290_ != null)
 					prj1.SetChangedFlag(ActiveSheet._f288_);
@@ -420,7 +420,7 @@ namespace EvviVan
 		/// after 100 ms the width is 150. The loop pumps painting with Update, not messages, so the
 		/// UI is blocked during the animation.
 		/// </summary>
-		private void _f1396_(int width, System.Windows.Forms.Panel panel)
+		private void AnimatePanelWidth(int width, System.Windows.Forms.Panel panel)
 		{
 			int dx = 0;
 			if (panel == _f7f0_)
@@ -644,7 +644,7 @@ namespace EvviVan
 					Point pt = _f16ff_.PointToScreen(e.Location);
 					pt = _f7f0_.PointToClient(pt);
 					// Widths are clamped to at least 1 while dragging, so a drag never reaches the
-					// width 0 that _f1396_ treats as hidden.
+					// width 0 that AnimatePanelWidth treats as hidden.
 					_f7f0_.Width = Math.Max(1, pt.X);
 				}
 				else
@@ -865,7 +865,7 @@ namespace EvviVan
 
 							circ.AddUndoStep("~ActionCutObjects", true);
 							circ.SetChangedFlag();
-							FTProject prj = _f7d5_(circ);
+							FTProject prj = FindOwningProject(circ);
 							if (prj != null)
 								if (prj._f3290_ != null)
 									prj.SetChangedFlag(circ);
@@ -955,7 +955,7 @@ namespace EvviVan
 					{
 						circ.AddUndoStep("~ActionDeleteObjects", true);
 						circ.SetChangedFlag();
-						FTProject prj = _f7d5_(circ);
+						FTProject prj = FindOwningProject(circ);
 						if (prj != null)
 							if (prj._f3290_ != null)
 								prj.SetChangedFlag(circ);

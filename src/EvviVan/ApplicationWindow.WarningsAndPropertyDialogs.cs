@@ -25,7 +25,7 @@ namespace EvviVan {
 				cancelled = false;
 				if (circ != null) {
 					
-					GalriVia.FTProject ft_p = _f7d5_(circ);
+					GalriVia.FTProject ft_p = FindOwningProject(circ);
 					bool has_project = (ft_p != null && ft_p._f3290_ != null);
 					this.Update();					
 					// Circuits with fewer than 500 components, in a project with fewer than 500
@@ -291,22 +291,22 @@ namespace EvviVan {
 						} catch { }
 						// The language of the active circuit is used for the dialog, for the
 						// attribute captions and for the database lookup below.
-						string lang = ActiveSheet._f288_._f212a_(_f7d5_(ActiveSheet._f288_));
+						string lang = ActiveSheet._f288_._f212a_(FindOwningProject(ActiveSheet._f288_));
 						DialogInsertDKICart basket_dialog = new DialogInsertDKICart(associated, ComponentLibraryWindow, lang, SharedSettings);
 						if (basket_dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
 							// Nothing is inserted unless _f142c_ succeeds for this language and
-							// _f10df_ then has an entry for it.
+							// CatalogArticleCache then has an entry for it.
 							if (!_f142c_(lang))
 								return;
 							try {
-								if (!_f10df_.ContainsKey(lang))
+								if (!CatalogArticleCache.ContainsKey(lang))
 									return;
 								ArrayList comps_to_insert = basket_dialog._ff80_;
 								if (comps_to_insert != null && comps_to_insert.Count > 0) {
-									List<_s8_> insert = new List<_s8_>();
+									List<PartsListItem> insert = new List<PartsListItem>();
 									foreach (GalriVia.FTFileIO.CatalogArticle fpli in comps_to_insert) {
 										try {
-											_s8_ p = new _s8_();
+											PartsListItem p = new PartsListItem();
 											p._f14bc_ = true;
 											p.part_nr = fpli.partno;
 											p.count = fpli.count;
@@ -744,9 +744,9 @@ namespace EvviVan {
 							GalriVia.ComponentLibrary.ComponentClass origComponentLib = mo_name != null ? circ._f808_._f2dee_(mo_name) : null;
 							ManageDataBase.ManageDataBaseDialog man_db = null;
 							{
-								SharedResources.LanguageColumn db_info = SharedResources._f2595_(c, circ, _f7d5_(circ));
+								SharedResources.LanguageColumn db_info = SharedResources._f2595_(c, circ, FindOwningProject(circ));
 								string db_name = db_info != null ? db_info.source_file : null;
-								man_db = new ManageDataBase.ManageDataBaseDialog(_f808_, _f11e5_, this.GetInitialDirectory, this.RememberLastFile, this.ComponentLibraryWindow._f71b_, this.ComponentLibraryWindow._f72d_, this.ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+								man_db = new ManageDataBase.ManageDataBaseDialog(_f808_, UserDataBaseOptions, this.GetInitialDirectory, this.RememberLastFile, this.ComponentLibraryWindow._f71b_, this.ComponentLibraryWindow._f72d_, this.ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
 							}
 							ComponentPropertiesDialog dialog = new ComponentPropertiesDialog(circ, c.ID, origComponentLib, _f808_, this, ComponentLibraryWindow, _f80c_, activated_tab, man_db, insert_circ, insert_comp == null ? 0 : insert_comp.ID);
 							// The general dialog is shown only when _f72_ returns true. The other
@@ -811,9 +811,9 @@ namespace EvviVan {
 					}
 					ManageDataBase.ManageDataBaseDialog man_db = null;
 					{
-						SharedResources.LanguageColumn db_info = SharedResources._f2595_(circ, _f7d5_(circ));
+						SharedResources.LanguageColumn db_info = SharedResources._f2595_(circ, FindOwningProject(circ));
 						string db_name = db_info != null ? db_info.source_file : null;
-						man_db = new ManageDataBase.ManageDataBaseDialog(_f808_, _f11e5_, this.GetInitialDirectory, this.RememberLastFile, this.ComponentLibraryWindow._f71b_, this.ComponentLibraryWindow._f72d_, this.ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+						man_db = new ManageDataBase.ManageDataBaseDialog(_f808_, UserDataBaseOptions, this.GetInitialDirectory, this.RememberLastFile, this.ComponentLibraryWindow._f71b_, this.ComponentLibraryWindow._f72d_, this.ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
 					}
 					string mo_name = l._f261a_ != null ? l._f261a_.MoName : null;
 					GalriVia.ComponentLibrary.ComponentClass origComponentLib = mo_name != null ? circ._f808_._f2dee_(mo_name) : null;

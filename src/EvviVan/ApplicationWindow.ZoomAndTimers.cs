@@ -137,7 +137,7 @@ namespace EvviVan {
             if( !_f16f4_.IsBusy && !_f16f3_.IsBusy ) {
                List<FTProject> changed_projects = new List<FTProject>();
                if( _f13c4_( true, changed_projects ) ) {
-                  foreach( FTProject prj in changed_projects ) prj_wnd._f13e4_( prj );
+                  foreach( FTProject prj in changed_projects ) prj_wnd.UpdateProjectTree( prj );
                   CheckCurrentMenuCommands();
                }
                try {
@@ -177,7 +177,7 @@ namespace EvviVan {
                   // The warning appears only when some mark actually changed, so an unchanged
                   // duplicate is not reported again on every tick.
                   if( refresh ) {
-                     foreach( FTProject prj in Projects ) prj_wnd._f13e4_( prj );
+                     foreach( FTProject prj in Projects ) prj_wnd.UpdateProjectTree( prj );
                      if( duplicates ) MessageBox.Show( SharedResources.TransProg( "~MessageWarningCircuitPartOfDifferentProjects" ) + Environment.NewLine + string.Join( Environment.NewLine, duplicate_files.ToArray() ), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
                   }
                } catch {
@@ -286,8 +286,8 @@ namespace EvviVan {
                                  bw1.components = null;
                               }
                               bw1.ref_circ = circ;
-                              bw1._f1245_ = GetOwningProject( circ );
-                              DesignationFormat df = circ.GetDesignationFormat( bw1._f1245_ );
+                              bw1.owningProject = GetOwningProject( circ );
+                              DesignationFormat df = circ.GetDesignationFormat( bw1.owningProject );
                               bw1._f11ab_ = df._f11ab_;
                               bw1._f11ac_ = df._f11ac_;
                               bw1._f124f_ = df._f124f_;
@@ -334,8 +334,8 @@ namespace EvviVan {
                                        bw2.components = null;
                                     }
                                     bw2.ref_circ = circ;
-                                    bw2._f1245_ = GetOwningProject( circ );
-                                    DesignationFormat df = circ.GetDesignationFormat( bw2._f1245_ );
+                                    bw2.owningProject = GetOwningProject( circ );
+                                    DesignationFormat df = circ.GetDesignationFormat( bw2.owningProject );
                                     bw2._f11ab_ = df._f11ab_;
                                     bw2._f11ac_ = df._f11ac_;
                                     bw2._f124f_ = df._f124f_;
@@ -381,7 +381,7 @@ namespace EvviVan {
                                     bw2.Layers = (FTCircuit.DrawingLayer[])circ.Layers.Clone();
                                     bw2._f124e_ = circ._f124e_;
                                     bw2.ref_circ = circ;
-                                    bw2._f1245_ = prj;
+                                    bw2.owningProject = prj;
                                     DesignationFormat df = circ.GetDesignationFormat( prj );
                                     bw2._f11ab_ = df._f11ab_;
                                     bw2._f11ac_ = df._f11ac_;
@@ -412,7 +412,7 @@ namespace EvviVan {
                      // A key not yet in the cache starts a load for that accessory file; a key
                      // already cached goes to the reassignment call, and a true result from it
                      // ends the loop.
-                     if( !_f10df_.ContainsKey( key ) ) {
+                     if( !CatalogArticleCache.ContainsKey( key ) ) {
                         _f123e_.RunWorkerAsync( key );
                         break;
                      } else {
@@ -506,8 +506,8 @@ namespace EvviVan {
                SharedResources.LanguageColumn an = null;
                FTProject prj = GetOwningProject( circ );
                string acc_file_name = circ._f212a_( prj );
-               if( _f10df_.ContainsKey( acc_file_name ) )
-                  acc_dh = (List<FTFileIO.CatalogArticle>)_f10df_[acc_file_name];
+               if( CatalogArticleCache.ContainsKey( acc_file_name ) )
+                  acc_dh = (List<FTFileIO.CatalogArticle>)CatalogArticleCache[acc_file_name];
                an = SharedResources._f2595_( circ, prj );
                circ.Components = FTCircuit._f2216_( circ.Components, circ, prj, acc_dh, an, acc_file_name, null );
                circ.SetChangedFlag();
@@ -526,7 +526,7 @@ namespace EvviVan {
             worker_args._f1248_ = worker_args.components.Count; // acc_data_to_be_reasigned
             List<FTFileIO.CatalogArticle> acc_dh = null;
             SharedResources.LanguageColumn an = null;
-            string acc_file_name = worker_args.ref_circ._f212a_( worker_args._f1245_ );
+            string acc_file_name = worker_args.ref_circ._f212a_( worker_args.owningProject );
             // DKI database
             lock( ReadDBLock ) {
                if( !ReadDBLock.ContainsKey( acc_file_name ) ) ReadDBLock.Add( acc_file_name, new object() );
@@ -539,26 +539,26 @@ namespace EvviVan {
             lock( ReadDBLock[ acc_file_name ] ) {
                // The cache is checked again inside the lock and once more under the cache's own
                // lock, because the other worker may have added the same file in the meantime.
-               if( !_f10df_.ContainsKey( acc_file_name ) ) {
+               if( !CatalogArticleCache.ContainsKey( acc_file_name ) ) {
                   List<FTFileIO.CatalogArticle> n = ReadDkiDb( acc_file_name );
                   // A null read leaves the cache empty for this file, so the next run tries the
                   // read again.
                   if( n != null ) {
-                     lock( _f10df_ ) {
-                        if( !_f10df_.ContainsKey( acc_file_name ) ) _f10df_.Add( acc_file_name, n );
+                     lock( CatalogArticleCache ) {
+                        if( !CatalogArticleCache.ContainsKey( acc_file_name ) ) CatalogArticleCache.Add( acc_file_name, n );
                      }
                   }
                }
             }
-            if( _f10df_.ContainsKey( acc_file_name ) ) acc_dh = (List<FTFileIO.CatalogArticle>)_f10df_[acc_file_name];
-            an = SharedResources._f2595_( worker_args.ref_circ, worker_args._f1245_ );
+            if( CatalogArticleCache.ContainsKey( acc_file_name ) ) acc_dh = (List<FTFileIO.CatalogArticle>)CatalogArticleCache[acc_file_name];
+            an = SharedResources._f2595_( worker_args.ref_circ, worker_args.owningProject );
             if( worker_args._f1251_ ) {
                // acc.att.
-               worker_args.components = FTCircuit._f2216_( worker_args.components, worker_args.ref_circ, worker_args._f1245_, acc_dh, an, acc_file_name, worker );
+               worker_args.components = FTCircuit._f2216_( worker_args.components, worker_args.ref_circ, worker_args.owningProject, acc_dh, an, acc_file_name, worker );
                if( worker.CancellationPending ) { cancelled = true; } else {
                   Hashtable dic_projektkennzeichen = null;
                   bool found_xref;
-                  worker_args.components = FTCircuit._f222f_( worker_args.components, worker_args.ref_circ, worker_args._f1245_, out found_xref, an, dic_projektkennzeichen, SharedSettings._f1193_, worker );
+                  worker_args.components = FTCircuit._f222f_( worker_args.components, worker_args.ref_circ, worker_args.owningProject, out found_xref, an, dic_projektkennzeichen, SharedSettings._f1193_, worker );
                   if( found_xref ) worker_args._f1254_ = true;
                   if( worker.CancellationPending ) { cancelled = true; } else {
                      worker_args.components = FTCircuit._f2420_( worker_args.components, worker );
@@ -567,7 +567,7 @@ namespace EvviVan {
                }
             } else {
             FTProject._c1cd_ prj_index; FTObject._c127_ wires; Hashtable comp_to_files; Dictionary<long, FTCircuit> circuits_by_id;
-            FTCircuit._f240c_( worker_args.ref_circ, worker_args._f1245_, out prj_index, out wires, out comp_to_files, out circuits_by_id );
+            FTCircuit._f240c_( worker_args.ref_circ, worker_args.owningProject, out prj_index, out wires, out comp_to_files, out circuits_by_id );
             // This loop runs only once; it exists so that break can leave the chain of passes at
             // the first cancellation.
             for( int pass = 0; pass < 1; pass++ ) {
@@ -587,21 +587,21 @@ namespace EvviVan {
                // acc.occur
                bool worker_flag = worker_args._f1246_; bool worker_changed_position = false; bool power_out_mismatch_position = false;
                bool wire_rects_modified;
-               worker_args.components = FTCircuit._f2207_( worker_args.components, worker_args.ref_circ, worker_args._f1245_, acc_file_name, acc_dh, an, out wire_rects_modified, worker );
+               worker_args.components = FTCircuit._f2207_( worker_args.components, worker_args.ref_circ, worker_args.owningProject, acc_file_name, acc_dh, an, out wire_rects_modified, worker );
                if( worker.CancellationPending ) { cancelled = true; break; }
                if( wire_rects_modified ) worker_args._f1254_ = true;
-               worker_args.components = FTCircuit._f22ba_( worker_args.components, worker_args.ref_circ, worker_args._f11ac_, worker_args._f1245_, comp_to_files, ref worker_changed_position, an, worker );
+               worker_args.components = FTCircuit._f22ba_( worker_args.components, worker_args.ref_circ, worker_args._f11ac_, worker_args.owningProject, comp_to_files, ref worker_changed_position, an, worker );
                if( worker_changed_position ) worker_args._f69_ = true;
                if( worker_changed_position ) worker_args._f1254_ = true;
                if( worker.CancellationPending ) { cancelled = true; break; }
                // The flag is reset here because the calls below take it by ref and might otherwise
                // keep a true value from the previous pass.
                worker_changed_position = false;
-               worker_args.components = FTCircuit._f23e3_( worker_args.components, worker_args.ref_circ, worker_args._f11ac_, worker_args._f1245_, comp_to_files, ref worker_changed_position, an, worker );
+               worker_args.components = FTCircuit._f23e3_( worker_args.components, worker_args.ref_circ, worker_args._f11ac_, worker_args.owningProject, comp_to_files, ref worker_changed_position, an, worker );
                if( worker_changed_position ) worker_args._f69_ = true;
                if( worker_changed_position ) worker_args._f1254_ = true;
                if( worker.CancellationPending ) { cancelled = true; break; }
-               worker_args.components = FTCircuit._f23e7_( worker_args.components, worker_args.ref_circ, worker_args._f1245_, ref worker_changed_position, worker );
+               worker_args.components = FTCircuit._f23e7_( worker_args.components, worker_args.ref_circ, worker_args.owningProject, ref worker_changed_position, worker );
                if( worker_changed_position ) worker_args._f69_ = true;
                if( worker_changed_position ) worker_args._f1254_ = true;
                if( worker.CancellationPending ) { cancelled = true; break; }
@@ -612,34 +612,34 @@ namespace EvviVan {
                if( worker_changed_position ) worker_args._f69_ = worker_args._f1255_ = true;
                if( worker_changed_position ) worker_args._f1254_ = true;
                if( worker.CancellationPending ) { cancelled = true; break; }
-               worker_args.components = FTCircuit._f23f7_( worker_args.components, worker_args.ref_circ, worker_args._f1245_, comp_to_files, wires, prj_index,
+               worker_args.components = FTCircuit._f23f7_( worker_args.components, worker_args.ref_circ, worker_args.owningProject, comp_to_files, wires, prj_index,
                    ref worker_changed_position, SharedSettings._f1186_, worker );
                if( worker_changed_position ) worker_args._f69_ = worker_args._f1255_ = true;
                if( worker_changed_position ) worker_args._f1254_ = true;
                if( worker.CancellationPending ) { cancelled = true; break; }
-               worker_args.components = FTCircuit._f205d_( worker_args.components, worker_args.ref_circ, worker_args._f1245_, out worker_changed_position, worker );
+               worker_args.components = FTCircuit._f205d_( worker_args.components, worker_args.ref_circ, worker_args.owningProject, out worker_changed_position, worker );
                if( worker_changed_position ) worker_args._f69_ = true;
                if( worker_changed_position ) worker_args._f1254_ = true;
                if( worker.CancellationPending ) { cancelled = true; break; }
                worker_flag = worker_args._f1246_;
                bool long_wire;
-               worker_args.components = FTCircuit._f743_( worker_args.components, worker_args.ref_circ, worker_args._f1245_, wires, prj_index, comp_to_files, circuits_by_id, _f808_,
+               worker_args.components = FTCircuit._f743_( worker_args.components, worker_args.ref_circ, worker_args.owningProject, wires, prj_index, comp_to_files, circuits_by_id, _f808_,
                   out worker_changed_position, out power_out_mismatch_position, out long_wire, ref worker_flag, worker );
                if( worker_changed_position ) worker_args._f69_ = true;
                if( power_out_mismatch_position ) worker_args._f1253_ = true;
                if( worker_changed_position ) worker_args._f1254_ = true;
                if( long_wire ) worker_args._f1255_ = true;
                if( worker.CancellationPending ) { cancelled = true; break; }
-               worker_args.components = FTCircuit._f228a_( worker_args.components, worker_args.ref_circ, worker_args._f1245_, worker, out worker_changed_position );
+               worker_args.components = FTCircuit._f228a_( worker_args.components, worker_args.ref_circ, worker_args.owningProject, worker, out worker_changed_position );
                if( worker_changed_position ) worker_args._f69_ = true;
                // This repeats the check from the step above with the same value; the step above
                // this one does not change it.
                if( power_out_mismatch_position ) worker_args._f1253_ = true;
                if( worker_changed_position ) worker_args._f1254_ = worker_args._f1255_ = true;
                if( worker.CancellationPending ) { cancelled = true; break; }
-               worker_args.components = FTCircuit._f2216_( worker_args.components, worker_args.ref_circ, worker_args._f1245_, acc_dh, an, acc_file_name, worker );
+               worker_args.components = FTCircuit._f2216_( worker_args.components, worker_args.ref_circ, worker_args.owningProject, acc_dh, an, acc_file_name, worker );
                if( worker.CancellationPending ) { cancelled = true; break; }
-               worker_args.components = FTCircuit._f222f_( worker_args.components, worker_args.ref_circ, worker_args._f1245_, out worker_changed_position, an, comp_to_files, SharedSettings._f1193_, worker );
+               worker_args.components = FTCircuit._f222f_( worker_args.components, worker_args.ref_circ, worker_args.owningProject, out worker_changed_position, an, comp_to_files, SharedSettings._f1193_, worker );
                if( worker_changed_position ) worker_args._f1254_ = true;
                if( worker.CancellationPending ) { cancelled = true; break; }
                worker_args.components = FTCircuit._f2420_( worker_args.components, worker );
@@ -654,9 +654,9 @@ namespace EvviVan {
                if( worker.CancellationPending ) { cancelled = true; break; }
                // This check runs only when the setting is on and the circuit belongs to a project
                // with a tree; it records ids in a new list on every run.
-               if( SharedSettings._f1123_ && worker_args._f1245_ != null && worker_args._f1245_._f3290_ != null ) {
+               if( SharedSettings._f1123_ && worker_args.owningProject != null && worker_args.owningProject._f3290_ != null ) {
                   worker_args._f1258_ = new List<long>();
-                  if( FTCircuit._f2405_( FTSymbolSpecs, worker_args.components, worker_args.ref_circ, worker_args._f1258_, worker_args._f1245_, wires, prj_index, comp_to_files, worker ) ) {
+                  if( FTCircuit._f2405_( FTSymbolSpecs, worker_args.components, worker_args.ref_circ, worker_args._f1258_, worker_args.owningProject, wires, prj_index, comp_to_files, worker ) ) {
                      worker_args._f1257_ = true;
                      worker_args._f1254_ = true;
                      worker_args._f1255_ = true;
@@ -664,13 +664,13 @@ namespace EvviVan {
                }
                if( SharedSettings._f1112_ ) {
                   // --> selective_ampacity
-                  worker_args.components = FTCircuit._f2427_( worker_args.components, worker_args.ref_circ, _f10ad_, worker_args.ref_circ.PageFormat._f2607_(), worker_args._f1245_, SharedSettings._fc3f_, worker );
+                  worker_args.components = FTCircuit._f2427_( worker_args.components, worker_args.ref_circ, _f10ad_, worker_args.ref_circ.PageFormat._f2607_(), worker_args.owningProject, SharedSettings._fc3f_, worker );
                   if( worker.CancellationPending ) { cancelled = true; break; }
                } else {
                   FTCircuit._f21bf_( worker_args.components ); // clear selective_ampacity flag
                   if( worker.CancellationPending ) { cancelled = true; break; }
                }
-               worker_args._f124d_ = FTCircuit._f2472_( worker_args.components, worker_args.ref_circ, worker_args._f1245_, wires, prj_index, circuits_by_id, worker_args.Layers, worker_args._f124e_, worker );
+               worker_args._f124d_ = FTCircuit._f2472_( worker_args.components, worker_args.ref_circ, worker_args.owningProject, wires, prj_index, circuits_by_id, worker_args.Layers, worker_args._f124e_, worker );
                if( worker.CancellationPending ) { cancelled = true; break; }
             }}
          }

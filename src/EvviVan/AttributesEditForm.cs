@@ -682,7 +682,7 @@ namespace EvviVan
 				if(component._f2ac6_==null)
 					component._f2ac6_=new FTComponent._c134_();
 				component._f2ac6_._fe85_="directional-valve";
-				FTComponent[] new_comps=component._f29b2_(_f3c_.SharedSettings._f1187_,true,circ._f1dc5_,circ._f808_);
+				FTComponent[] new_comps=component._f29b2_(mainWindow.SharedSettings._f1187_,true,circ._f1dc5_,circ._f808_);
 				if(new_comps!=null)
 					circ.Components.AddRange(new_comps);
 				if(component.GroupParent!=null)
@@ -838,9 +838,9 @@ namespace EvviVan
 				component.GraphProps.text_box._fade_=n_font.Style;
 				component.GraphProps.text_box.font_name=n_font.Name;
 				component.GraphProps.text_box.height=n_font.Size;
-				_f3c_.SharedSettings._f1194_=component.GraphProps.text_box.height;
-				_f3c_.SharedSettings._f10f6_=component.GraphProps.text_box.font_name;
-				_f3c_.SharedSettings._f10f7_=component.GraphProps.text_box._fade_;
+				mainWindow.SharedSettings._f1194_=component.GraphProps.text_box.height;
+				mainWindow.SharedSettings._f10f6_=component.GraphProps.text_box.font_name;
+				mainWindow.SharedSettings._f10f7_=component.GraphProps.text_box._fade_;
 				component.GraphProps.text_box.is_dynamic=this.components_lbl_is_dynamic.Checked;
 				if(component.GraphProps.text_box.is_dynamic)
 				{
@@ -932,7 +932,7 @@ namespace EvviVan
 				}
 			}
 			if(in_update)
-				circ._f211d_(null,new SetStatusTextDelegate(_f3c_._f134c_),component);
+				circ._f211d_(null,new SetStatusTextDelegate(mainWindow._f134c_),component);
 			// The display mode comes from the project designation format when that option is on,
 			// otherwise from the two SharedSettings settings.
 			bool display_num_mode=false;
@@ -943,7 +943,7 @@ namespace EvviVan
 				display_num_mode=component._f29c3_(df);
 			}
 			else
-				display_num_mode=component._f29c3_(_f3c_.SharedSettings._f11ab_,_f3c_.SharedSettings._f11ac_);
+				display_num_mode=component._f29c3_(mainWindow.SharedSettings._f11ab_,mainWindow.SharedSettings._f11ac_);
 			try
 			{
 				FTComponent label_comp=component._f262c_;
@@ -966,13 +966,13 @@ namespace EvviVan
 								prj_route_form.Lock();
 								FTComponent labe=prj_route_form.find_component(included_in_circs_id);
 								if(labe!=null)
-									component._f262e_(labe,prj_route_form,display_num_mode,_f3c_.SharedSettings._f1185_);
+									component._f262e_(labe,prj_route_form,display_num_mode,mainWindow.SharedSettings._f1185_);
 								prj_route_form.Unlock();
 								prj_route_form.SetChangedFlag();
 							}
 						}
 						else
-							component._f262e_(null,circ,display_num_mode,_f3c_.SharedSettings._f1185_);
+							component._f262e_(null,circ,display_num_mode,mainWindow.SharedSettings._f1185_);
 					}
 				}
 			}
@@ -1020,8 +1020,8 @@ namespace EvviVan
 				}
 			}
 			// The grids are applied only after the rows above have been moved.
-			circ._f24c0_(component,attributes_data_grid_view,-1,_f3c_.SharedSettings._f1189_);
-			circ._f24c2_(component,user_data_grid_view,-1,_f3c_.SharedSettings._f1189_);
+			circ._f24c0_(component,attributes_data_grid_view,-1,mainWindow.SharedSettings._f1189_);
+			circ._f24c2_(component,user_data_grid_view,-1,mainWindow.SharedSettings._f1189_);
 			// The else binds to the inner if. So with an empty part number nothing is written, and
 			// otherwise it goes through DKI when it already holds that attribute.
 			if(!string.IsNullOrEmpty(component.DKI.part_nr))
@@ -1058,7 +1058,7 @@ namespace EvviVan
 					{
 						SensorGroupCtrl sgc=(SensorGroupCtrl)constrol;
 						if(sgc.Visible)
-							sgc._f3a40_(component,_f3c_.SharedSettings._f1185_,_f3c_.SharedSettings._f1187_,cd_ctrl.cd_chk_editable.Checked,_f3c_.SharedSettings._f11ab_,_f3c_.SharedSettings._f11ac_);
+							sgc._f3a40_(component,mainWindow.SharedSettings._f1185_,mainWindow.SharedSettings._f1187_,cd_ctrl.cd_chk_editable.Checked,mainWindow.SharedSettings._f11ab_,mainWindow.SharedSettings._f11ac_);
 					}
 			}
 			catch

@@ -178,7 +178,7 @@ namespace EvviVan
         private void PopulateCableList()
         {
             FTComponent comp = circ._f3e2_(objectId);
-            FTProject project = parentWindow._f7d5_(circ);
+            FTProject project = parentWindow.FindOwningProject(circ);
             if (comp == null) { Close(); return; }
             comboBoxCable.SuspendLayout();
             comboBoxCable.Items.Clear();
@@ -226,7 +226,7 @@ namespace EvviVan
             _fa0_.Rows.Clear();
             if (CD == null || CD.wires == null) return;
             bool changed = false;
-            FTProject project = parentWindow._f7d5_(circ); // find library if any
+            FTProject project = parentWindow.FindOwningProject(circ); // find library if any
             FTCircuit._f23f7_(circ.Components, circ, project, ref changed, parentWindow.SharedSettings._f1186_, null);
             DataGridViewCellStyle grayStyle = new DataGridViewCellStyle();
             grayStyle.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
@@ -406,7 +406,7 @@ namespace EvviVan
         /// </summary>
         private void PopulateDisplayAttributes(List<FTComponent.ComponentAttribute> attribs)
         {
-            FTProject project = parentWindow._f7d5_(circ); // find library if any
+            FTProject project = parentWindow.FindOwningProject(circ); // find library if any
 
             DataGridViewCellStyle grayStyle = new DataGridViewCellStyle();
             grayStyle.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
@@ -448,7 +448,7 @@ namespace EvviVan
             circ.Lock();
 
             // find library if any
-            FTProject project = parentWindow._f7d5_(circ);
+            FTProject project = parentWindow.FindOwningProject(circ);
             FTCircuit._f743_(circ, project, parentWindow._f808_);
 
             SuspendLayout();
@@ -896,7 +896,7 @@ namespace EvviVan
                 // set start number to the highest number of used wires in the cable + 1
                 try
                 {
-                    FTProject project = parentWindow._f7d5_(circ); // find library if any
+                    FTProject project = parentWindow.FindOwningProject(circ); // find library if any
                     FTCircuit other_circuit = circ;
                     FTComponent cable = parentWindow._f1597_(comboBoxCable.Text, ref other_circuit);
                     if (cable == null && project != null)
@@ -1001,7 +1001,7 @@ namespace EvviVan
             if (comp.Cable == null) comp.Cable = new FTComponent.CableData();
 
             // find library if any
-            FTProject project = parentWindow._f7d5_(circ);
+            FTProject project = parentWindow.FindOwningProject(circ);
 
             // wires may have been changed in another circuit, so we need to correctly handle undo/redo
             List<FTCircuit> saved_circuits = new List<FTCircuit>();
@@ -1733,7 +1733,7 @@ namespace EvviVan
             // textBoxConnection
             // 
             this.textBoxConnection.Location = new System.Drawing.Point(178, 74);
-            this.textBoxConnection.Name = "_fa7_";
+            this.textBoxConnection.Name = "DescriptionTextBox";
             this.textBoxConnection.Size = new System.Drawing.Size(120, 20);
             this.textBoxConnection.TabIndex = 7;
             // 

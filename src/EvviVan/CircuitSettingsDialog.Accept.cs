@@ -21,8 +21,8 @@ namespace EvviVan
             {
                 // A string Tag holds the text to apply instead of the edited text, so it is
                 // restored before the description is read below.
-                if (_fa7_.Tag is String)
-                    _fa7_.Text = (string)_fa7_.Tag;
+                if (DescriptionTextBox.Tag is String)
+                    DescriptionTextBox.Text = (string)DescriptionTextBox.Tag;
 
                 #region Check User-Defined Attributes
 
@@ -31,7 +31,7 @@ namespace EvviVan
                 try
                 {
                     Dictionary<string, string> table_1 = new Dictionary<string, string>();
-                    foreach (DataGridViewRow _row_ in _f1ecf_.Rows)
+                    foreach (DataGridViewRow _row_ in dataGridViewFrames.Rows)
                     {
                         string key = _f1e6c_(_row_);
                         if (key == null)
@@ -92,8 +92,8 @@ namespace EvviVan
                                 if (circ.password == null || _fcef_.Text != circ.password)
                                 {
                                     bool correct_pwd = false;
-                                    PasswordDialog f = new PasswordDialog("~TitleRetypePassword", _f1c9d_.Text, _fa7_.Text);
-                                    _f1ed4_.SelectedTab = _f1ed6_;
+                                    PasswordDialog f = new PasswordDialog("~TitleRetypePassword", textBoxFileName.Text, DescriptionTextBox.Text);
+                                    tabControlSettings.SelectedTab = tabEncryption;
                                     // Repeats the retype prompt until the entries match or the
                                     // user closes it without OK. Only a match stores the password.
                                     while (f.ShowDialog() == DialogResult.OK)
@@ -116,7 +116,7 @@ namespace EvviVan
                             }
                             else
                             {
-                                _f1ed4_.SelectedTab = _f1ed6_;
+                                tabControlSettings.SelectedTab = tabEncryption;
                                 // OK means "go back and type one", so the apply stops. Cancel goes
                                 // on and only warns; the stored password is then left as it was.
                                 if (MessageBox.Show(SharedResources.TransProg("~MessageEnterPassword"), "FluidDraw Demo", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)
@@ -127,7 +127,7 @@ namespace EvviVan
                                 MessageBox.Show(SharedResources.TransProg("~MessageFileNotEncrypted"), "FluidDraw Demo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             }
                         }
-                        else if (_f1ed4_.TabPages.Contains(_f1ed6_))
+                        else if (tabControlSettings.TabPages.Contains(tabEncryption))
                             circ.password = null;
                     }
 
@@ -135,17 +135,17 @@ namespace EvviVan
 
                     try
                     {
-                        if (_f1c9d_.Text != null && _f1c9d_.Text.Length > 0)
+                        if (textBoxFileName.Text != null && textBoxFileName.Text.Length > 0)
                         {
                             // The comparison ignores case, so changing only the letter case skips
                             // the existence and writability checks.
-                            if (circ.file_name.ToLowerInvariant() != _f1c9d_.Text.ToLowerInvariant())
+                            if (circ.file_name.ToLowerInvariant() != textBoxFileName.Text.ToLowerInvariant())
                             {
                                 try
                                 {
                                     // An existing target needs explicit consent because it will be
                                     // replaced.
-                                    if (System.IO.File.Exists(_f1c9d_.Text))
+                                    if (System.IO.File.Exists(textBoxFileName.Text))
                                     {
                                         DialogResult ds = MessageBox.Show(SharedResources.TransProg("~QuestionConfirmReplace"), "FluidDraw Demo", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                                         if (ds != DialogResult.Yes)
@@ -161,7 +161,7 @@ namespace EvviVan
                                             // Probes a new path by creating an empty file and
                                             // deleting it again. Any exception marks the name
                                             // field red and keeps the dialog open.
-                                            System.IO.FileStream fs = System.IO.File.Create(_f1c9d_.Text);
+                                            System.IO.FileStream fs = System.IO.File.Create(textBoxFileName.Text);
                                             if (!fs.CanWrite)
                                             {
                                                 MessageBox.Show(SharedResources.TransProg("~MessageFailedToSaveFile"), "FluidDraw Demo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -169,11 +169,11 @@ namespace EvviVan
                                                 return;
                                             }
                                             fs.Close();
-                                            System.IO.File.Delete(_f1c9d_.Text);
+                                            System.IO.File.Delete(textBoxFileName.Text);
                                         }
                                         catch
                                         {
-                                            _f1c9d_.ForeColor = System.Drawing.Color.Red;
+                                            textBoxFileName.ForeColor = System.Drawing.Color.Red;
                                             MessageBox.Show(SharedResources.TransProg("~MessageInvalidFilePath"), "FluidDraw Demo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                             DialogResult = DialogResult.None;
                                             return;
@@ -184,19 +184,19 @@ namespace EvviVan
                                 {
                                 }
                             }
-                            circ.file_name = _f1c9d_.Text;
+                            circ.file_name = textBoxFileName.Text;
                             // add id
                             if (!System.IO.File.Exists(circ.file_name) && System.IO.Path.GetFileNameWithoutExtension(circ.file_name).ToLower().Contains("noname"))
                             {
-                                string filename = FTCircuit._f2030_(_f1ef6_.Text + "_" + _fa7_.Text);
+                                string filename = FTCircuit._f2030_(_f1ef6_.Text + "_" + DescriptionTextBox.Text);
                                 circ.file_name = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(circ.file_name), filename);
                                 if (System.IO.File.Exists(circ.file_name) || string.IsNullOrEmpty(filename))
-                                    circ.file_name = _f1c9d_.Text;
+                                    circ.file_name = textBoxFileName.Text;
                             }
                         }
                         else if (prj._f14e7_)
                         {
-                            string filename = FTCircuit._f2030_(_f1ef6_.Text + "_" + _fa7_.Text);
+                            string filename = FTCircuit._f2030_(_f1ef6_.Text + "_" + DescriptionTextBox.Text);
                             if (!string.IsNullOrEmpty(filename))
                                 circ.file_name = FTCircuit._f2030_(filename);
                         }
@@ -209,7 +209,7 @@ namespace EvviVan
 
                     string desc_old = circ.description != null && circ.description.Length > 0 ? circ.description : circ.file_name;
 
-                    circ.description = _fa7_.Text;
+                    circ.description = DescriptionTextBox.Text;
                     // An empty description is stored as null, not "".
                     if (circ.description.Length < 1)
                         circ.description = null;
@@ -226,7 +226,7 @@ namespace EvviVan
 
                     List<FTComponent.ComponentAttribute> attrOld = null;
                     if (circ._f2ad1_ == null)
-                        circ._f2ad1_ = new List<FTComponent.ComponentAttribute>(_f1ecf_.Rows.Count);
+                        circ._f2ad1_ = new List<FTComponent.ComponentAttribute>(dataGridViewFrames.Rows.Count);
                     else
                     {
                         // Copies the list before clearing it so the old entries can still be
@@ -238,7 +238,7 @@ namespace EvviVan
 
                     Dictionary<string, bool> usedNames = new Dictionary<string, bool>();
 
-                    foreach (DataGridViewRow _row_ in _f1ecf_.Rows)
+                    foreach (DataGridViewRow _row_ in dataGridViewFrames.Rows)
                     {
                         string key = _f1e6c_(_row_);
                         if (string.IsNullOrEmpty(key))
@@ -422,7 +422,7 @@ namespace EvviVan
                     // Page node branch. An empty title falls back to the project file name without
                     // its extension.
                     string text_old = node.text != null && node.text.Length > 0 ? node.text : "";
-                    node.text = _fa7_.Text;
+                    node.text = DescriptionTextBox.Text;
                     if (node.text.Length < 1)
                         node.text = System.IO.Path.GetFileNameWithoutExtension(prj.file_name);
 
@@ -434,7 +434,7 @@ namespace EvviVan
 
                     List<FTComponent.ComponentAttribute> attrOld = null;
                     if (node._f2ad1_ == null)
-                        node._f2ad1_ = new List<FTComponent.ComponentAttribute>(_f1ecf_.Rows.Count);
+                        node._f2ad1_ = new List<FTComponent.ComponentAttribute>(dataGridViewFrames.Rows.Count);
                     else
                     {
                         // Same copy-then-clear as for the circuit, so the old entries can be
@@ -446,7 +446,7 @@ namespace EvviVan
 
                     Dictionary<string, bool> usedNames = new Dictionary<string, bool>();
 
-                    foreach (DataGridViewRow _row_ in _f1ecf_.Rows)
+                    foreach (DataGridViewRow _row_ in dataGridViewFrames.Rows)
                     {
                         string key = _f1e6c_(_row_);
                         if (string.IsNullOrEmpty(key))
@@ -580,22 +580,22 @@ namespace EvviVan
                             // When the project check returns true, cross references cannot be
                             // enabled. The box is cleared and the user is warned, so the branch
                             // below disables them.
-                            if (_f193e_.Checked && prj._f3299_())
+                            if (checkBoxSaveProjectAsSingleFile.Checked && prj._f3299_())
                             {
-                                _f193e_.Checked = false;
+                                checkBoxSaveProjectAsSingleFile.Checked = false;
                                 MessageBox.Show(SharedResources.TransProg("~MessageWarningUnableToArchiveProject"), "FluidDraw Demo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             }
-                            if (_f193e_.Checked)
+                            if (checkBoxSaveProjectAsSingleFile.Checked)
                             {
                                 // Switches only when the state actually differs, so repeated
-                                // applies do not call _f3c_ again.
+                                // applies do not call mainWindow again.
                                 if (!prj._f14e7_)
-                                    _f3c_._f14e1_(prj);
+                                    mainWindow._f14e1_(prj);
                             }
                             else
                             {
                                 if (prj._f14e7_)
-                                    _f3c_._f14e4_(prj, false, false);
+                                    mainWindow._f14e4_(prj, false, false);
                             }
                         }
 
@@ -612,8 +612,8 @@ namespace EvviVan
                                 if (node.password == null || _fcef_.Text != node.password)
                                 {
                                     bool correct_pwd = false;
-                                    PasswordDialog f = new PasswordDialog("~TitleRetypePassword", _f1c9d_.Text, _fa7_.Text);
-                                    _f1ed4_.SelectedTab = _f1ed6_;
+                                    PasswordDialog f = new PasswordDialog("~TitleRetypePassword", textBoxFileName.Text, DescriptionTextBox.Text);
+                                    tabControlSettings.SelectedTab = tabEncryption;
                                     while (f.ShowDialog() == DialogResult.OK)
                                     {
                                         if (f.password == _fcef_.Text)
@@ -632,7 +632,7 @@ namespace EvviVan
                             }
                             else
                             {
-                                _f1ed4_.SelectedTab = _f1ed6_;
+                                tabControlSettings.SelectedTab = tabEncryption;
                                 // OK returns to the dialog to enter a password. Cancel continues
                                 // and leaves the node's password unchanged.
                                 if (MessageBox.Show(SharedResources.TransProg("~MessageEnterPassword"), "FluidDraw Demo", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)
@@ -643,7 +643,7 @@ namespace EvviVan
                                 MessageBox.Show(SharedResources.TransProg("~MessageFileNotEncrypted"), "FluidDraw Demo", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             }
                         }
-                        else if (_f1ed4_.TabPages.Contains(_f1ed6_))
+                        else if (tabControlSettings.TabPages.Contains(tabEncryption))
                             node.password = null;
                     }
                 }
@@ -654,7 +654,7 @@ namespace EvviVan
 
                 // MCF File Name
 
-                circuit_page.file_name = _f1d11_.Text;
+                circuit_page.file_name = textBoxFramePath.Text;
 
                 // External Component
 
@@ -688,73 +688,73 @@ namespace EvviVan
                     {
                         // The paper presets set width, height and unit together. An index outside
                         // 0 to 11 leaves the current values.
-                        if (_ff76_.SelectedIndex == 0) // ISO A5
+                        if (comboBoxPaperSize.SelectedIndex == 0) // ISO A5
                         {
                             circ.PageFormat._f1407_ = 148.0;
                             circ.PageFormat._f25ff_ = 210.0;
                             circ.PageFormat.unit = FTUnitLength.Unit_mm;
                         }
-                        else if (_ff76_.SelectedIndex == 1) // ISO A4
+                        else if (comboBoxPaperSize.SelectedIndex == 1) // ISO A4
                         {
                             circ.PageFormat._f1407_ = 210.0;
                             circ.PageFormat._f25ff_ = 297.0;
                             circ.PageFormat.unit = FTUnitLength.Unit_mm;
                         }
-                        else if (_ff76_.SelectedIndex == 2) // ISO A3
+                        else if (comboBoxPaperSize.SelectedIndex == 2) // ISO A3
                         {
                             circ.PageFormat._f1407_ = 297.0;
                             circ.PageFormat._f25ff_ = 420.0;
                             circ.PageFormat.unit = FTUnitLength.Unit_mm;
                         }
-                        else if (_ff76_.SelectedIndex == 3) // ISO A2
+                        else if (comboBoxPaperSize.SelectedIndex == 3) // ISO A2
                         {
                             circ.PageFormat._f1407_ = 420.0;
                             circ.PageFormat._f25ff_ = 594.0;
                             circ.PageFormat.unit = FTUnitLength.Unit_mm;
                         }
-                        else if (_ff76_.SelectedIndex == 4) // ISO A1
+                        else if (comboBoxPaperSize.SelectedIndex == 4) // ISO A1
                         {
                             circ.PageFormat._f1407_ = 594.0;
                             circ.PageFormat._f25ff_ = 841.0;
                             circ.PageFormat.unit = FTUnitLength.Unit_mm;
                         }
-                        else if (_ff76_.SelectedIndex == 5) // ISO A0
+                        else if (comboBoxPaperSize.SelectedIndex == 5) // ISO A0
                         {
                             circ.PageFormat._f1407_ = 841.0;
                             circ.PageFormat._f25ff_ = 1189.0;
                             circ.PageFormat.unit = FTUnitLength.Unit_mm;
                         }
-                        else if (_ff76_.SelectedIndex == 6) // Letter
+                        else if (comboBoxPaperSize.SelectedIndex == 6) // Letter
                         {
                             circ.PageFormat._f1407_ = 8.5;
                             circ.PageFormat._f25ff_ = 11.0;
                             circ.PageFormat.unit = FTUnitLength.Unit_in;
                         }
-                        else if (_ff76_.SelectedIndex == 7) // Legal
+                        else if (comboBoxPaperSize.SelectedIndex == 7) // Legal
                         {
                             circ.PageFormat._f1407_ = 8.5;
                             circ.PageFormat._f25ff_ = 14.0;
                             circ.PageFormat.unit = FTUnitLength.Unit_in;
                         }
-                        else if (_ff76_.SelectedIndex == 8) // Tabloid
+                        else if (comboBoxPaperSize.SelectedIndex == 8) // Tabloid
                         {
                             circ.PageFormat._f1407_ = 11.0;
                             circ.PageFormat._f25ff_ = 17.0;
                             circ.PageFormat.unit = FTUnitLength.Unit_in;
                         }
-                        else if (_ff76_.SelectedIndex == 9) // ANSI C
+                        else if (comboBoxPaperSize.SelectedIndex == 9) // ANSI C
                         {
                             circ.PageFormat._f1407_ = 17.0;
                             circ.PageFormat._f25ff_ = 22.0;
                             circ.PageFormat.unit = FTUnitLength.Unit_in;
                         }
-                        else if (_ff76_.SelectedIndex == 10) // ANSI D
+                        else if (comboBoxPaperSize.SelectedIndex == 10) // ANSI D
                         {
                             circ.PageFormat._f1407_ = 22.0;
                             circ.PageFormat._f25ff_ = 34.0;
                             circ.PageFormat.unit = FTUnitLength.Unit_in;
                         }
-                        else if (_ff76_.SelectedIndex == 11) // ANSI E
+                        else if (comboBoxPaperSize.SelectedIndex == 11) // ANSI E
                         {
                             circ.PageFormat._f1407_ = 34.0;
                             circ.PageFormat._f25ff_ = 44.0;
@@ -871,15 +871,15 @@ namespace EvviVan
 
                     if (SharedResources._f24ff_(SharedResources._f24f9_._c137_))
                     {
-                        circ._f2025_.fluidic = _f1951_.GetFluidicFormat();
-                        circ._f2025_.electric = _f1951_.GetElectricFormat();
-                        circ._f2025_._f2616_ = _f1951_.GetUserDefinedFormat();
+                        circ._f2025_.fluidic = designationFormatControl.GetFluidicFormat();
+                        circ._f2025_.electric = designationFormatControl.GetElectricFormat();
+                        circ._f2025_._f2616_ = designationFormatControl.GetUserDefinedFormat();
                         circ._f2025_.inherit = _f1ee9_.Checked;
 
-                        circ._f2025_._f11ab_ = _f1951_.FluidicFrameDesignation;
-                        circ._f2025_._f11ac_ = _f1951_.ElectricFrameDesignation;
-                        circ._f2025_._f124f_ = _f1951_.UserDefinedFrameDesignation;
-                        circ._f2025_._f1250_ = _f1951_.FreeInputFrameDesignation;
+                        circ._f2025_._f11ab_ = designationFormatControl.FluidicFrameDesignation;
+                        circ._f2025_._f11ac_ = designationFormatControl.ElectricFrameDesignation;
+                        circ._f2025_._f124f_ = designationFormatControl.UserDefinedFrameDesignation;
+                        circ._f2025_._f1250_ = designationFormatControl.FreeInputFrameDesignation;
 
                         // A checked box stores null instead of the typed text.
                         circ._f667_ = _f1eee_.Checked ? null : _f1eef_.Text;
@@ -911,15 +911,15 @@ namespace EvviVan
 
                     if (SharedResources._f24ff_(SharedResources._f24f9_._c137_))
                     {
-                        node._f2025_.fluidic = _f1951_.GetFluidicFormat();
-                        node._f2025_.electric = _f1951_.GetElectricFormat();
-                        node._f2025_._f2616_ = _f1951_.GetUserDefinedFormat();
+                        node._f2025_.fluidic = designationFormatControl.GetFluidicFormat();
+                        node._f2025_.electric = designationFormatControl.GetElectricFormat();
+                        node._f2025_._f2616_ = designationFormatControl.GetUserDefinedFormat();
                         node._f2025_.inherit = _f1ee9_.Checked;
 
-                        node._f2025_._f11ab_ = _f1951_.FluidicFrameDesignation;
-                        node._f2025_._f11ac_ = _f1951_.ElectricFrameDesignation;
-                        node._f2025_._f124f_ = _f1951_.UserDefinedFrameDesignation;
-                        node._f2025_._f1250_ = _f1951_.FreeInputFrameDesignation;
+                        node._f2025_._f11ab_ = designationFormatControl.FluidicFrameDesignation;
+                        node._f2025_._f11ac_ = designationFormatControl.ElectricFrameDesignation;
+                        node._f2025_._f124f_ = designationFormatControl.UserDefinedFrameDesignation;
+                        node._f2025_._f1250_ = designationFormatControl.FreeInputFrameDesignation;
 
                         // A checked box stores null for each of the three texts.
                         node._f667_ = _f1eee_.Checked ? null : _f1eef_.Text;

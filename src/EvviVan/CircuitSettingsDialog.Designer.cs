@@ -11,7 +11,7 @@ System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.W
 System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CircuitSettingsDialog));
 this.ButtonCancel = new System.Windows.Forms.Button();
 this.ButtonOK = new System.Windows.Forms.Button();
-this._f1ecf_ = new System.Windows.Forms.DataGridView();
+this.dataGridViewFrames = new System.Windows.Forms.DataGridView();
 this._fab6_ = new System.Windows.Forms.DataGridViewTextBoxColumn();
 this._fab7_ = new System.Windows.Forms.DataGridViewTextBoxColumn();
 this._f1edb_ = new System.Windows.Forms.DataGridViewButtonColumn();
@@ -19,8 +19,8 @@ this.Inherit = new GalriVia._c156_._c157_();
 this.Comment = new System.Windows.Forms.DataGridViewTextBoxColumn();
 this._f1d10_ = new System.Windows.Forms.Button();
 this._f1d0e_ = new System.Windows.Forms.PictureBox();
-this._f1d11_ = new System.Windows.Forms.TextBox();
-this._fa7_ = new System.Windows.Forms.TextBox();
+this.textBoxFramePath = new System.Windows.Forms.TextBox();
+this.DescriptionTextBox = new System.Windows.Forms.TextBox();
 this.label1 = new System.Windows.Forms.Label();
 this._f1d18_ = new System.Windows.Forms.Button();
 this._f1ed3_ = new System.Windows.Forms.Button();
@@ -31,9 +31,9 @@ this._f1ed0_ = new System.Windows.Forms.GroupBox();
 this._f1ef6_ = new System.Windows.Forms.TextBox();
 this._f1ef7_ = new System.Windows.Forms.Label();
 this._f9fb_ = new System.Windows.Forms.Button();
-this._f1c9d_ = new System.Windows.Forms.TextBox();
+this.textBoxFileName = new System.Windows.Forms.TextBox();
 this.label3 = new System.Windows.Forms.Label();
-this._f1ed4_ = new System.Windows.Forms.TabControl();
+this.tabControlSettings = new System.Windows.Forms.TabControl();
 this._f1eff_ = new System.Windows.Forms.TabPage();
 this.groupBox1 = new System.Windows.Forms.GroupBox();
 this._f1f04_ = new System.Windows.Forms.Button();
@@ -54,7 +54,7 @@ this._f69d_ = new System.Windows.Forms.Label();
 this._f69f_ = new System.Windows.Forms.Label();
 this._f1ed8_ = new System.Windows.Forms.RadioButton();
 this._f1ed9_ = new System.Windows.Forms.RadioButton();
-this._ff76_ = new System.Windows.Forms.ComboBox();
+this.comboBoxPaperSize = new System.Windows.Forms.ComboBox();
 this._f1ef8_ = new System.Windows.Forms.TabPage();
 this._f1f15_ = new System.Windows.Forms.CheckBox();
 this._f1f00_ = new System.Windows.Forms.RadioButton();
@@ -100,7 +100,7 @@ this._faee_ = new System.Windows.Forms.GroupBox();
 this._f1eee_ = new System.Windows.Forms.CheckBox();
 this._f1eef_ = new System.Windows.Forms.TextBox();
 this._f1ee9_ = new System.Windows.Forms.CheckBox();
-this._f1951_ = new DsgnCtrl.DesignationFormatControl();
+this.designationFormatControl = new DsgnCtrl.DesignationFormatControl();
 this._f195f_ = new System.Windows.Forms.TabPage();
 this._f1f0e_ = new System.Windows.Forms.Button();
 this._f1f07_ = new System.Windows.Forms.Button();
@@ -111,7 +111,7 @@ this._f1f12_ = new System.Windows.Forms.Button();
 this._f1f08_ = new System.Windows.Forms.Button();
 this._f6ae_ = new System.Windows.Forms.GroupBox();
 this._f1b52_ = new System.Windows.Forms.Label();
-this._f193e_ = new System.Windows.Forms.CheckBox();
+this.checkBoxSaveProjectAsSingleFile = new System.Windows.Forms.CheckBox();
 this._f197a_ = new System.Windows.Forms.TabPage();
 this._f1f10_ = new System.Windows.Forms.Button();
 this._f1f09_ = new System.Windows.Forms.Button();
@@ -142,7 +142,7 @@ this._f1ee4_ = new System.Windows.Forms.RadioButton();
 this._f1ee5_ = new System.Windows.Forms.RadioButton();
 this._f1ee6_ = new System.Windows.Forms.RadioButton();
 this._f1ee7_ = new System.Windows.Forms.RadioButton();
-this._f1ed6_ = new System.Windows.Forms.TabPage();
+this.tabEncryption = new System.Windows.Forms.TabPage();
 this._f1ef3_ = new System.Windows.Forms.GroupBox();
 this._f1ce9_ = new System.Windows.Forms.Label();
 this._fcef_ = new System.Windows.Forms.TextBox();
@@ -156,10 +156,10 @@ this._fdc8_ = new System.Windows.Forms.SaveFileDialog();
 this._f1edd_ = new GalriVia._c156_._c157_();
 this._f1ede_ = new GalriVia._c156_._c157_();
 this._f1edf_ = new GalriVia._c156_._c157_();
-((System.ComponentModel.ISupportInitialize)(this._f1ecf_)).BeginInit();
+((System.ComponentModel.ISupportInitialize)(this.dataGridViewFrames)).BeginInit();
 ((System.ComponentModel.ISupportInitialize)(this._f1d0e_)).BeginInit();
 this._f1ed0_.SuspendLayout();
-this._f1ed4_.SuspendLayout();
+this.tabControlSettings.SuspendLayout();
 this._f1eff_.SuspendLayout();
 this.groupBox1.SuspendLayout();
 this._f1ed5_.SuspendLayout();
@@ -186,7 +186,7 @@ this._f1984_.SuspendLayout();
 this._f1efc_.SuspendLayout();
 this._f1989_.SuspendLayout();
 this._f1ee1_.SuspendLayout();
-this._f1ed6_.SuspendLayout();
+this.tabEncryption.SuspendLayout();
 this._f1ef3_.SuspendLayout();
 this._f9f4_.SuspendLayout();
 this.SuspendLayout();
@@ -215,32 +215,32 @@ this.ButtonOK.Text = "~ButtonOK";
 this.ButtonOK.UseVisualStyleBackColor = true;
 this.ButtonOK.Click += new System.EventHandler(this._f27_);
 // 
-// _f1ecf_
+// dataGridViewFrames
 // 
-this._f1ecf_.AllowUserToDeleteRows = false;
-this._f1ecf_.AllowUserToResizeRows = false;
-this._f1ecf_.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+this.dataGridViewFrames.AllowUserToDeleteRows = false;
+this.dataGridViewFrames.AllowUserToResizeRows = false;
+this.dataGridViewFrames.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-this._f1ecf_.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-this._f1ecf_.BackgroundColor = System.Drawing.SystemColors.Control;
-this._f1ecf_.BorderStyle = System.Windows.Forms.BorderStyle.None;
-this._f1ecf_.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-this._f1ecf_.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+this.dataGridViewFrames.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+this.dataGridViewFrames.BackgroundColor = System.Drawing.SystemColors.Control;
+this.dataGridViewFrames.BorderStyle = System.Windows.Forms.BorderStyle.None;
+this.dataGridViewFrames.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+this.dataGridViewFrames.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
 this._fab6_,
 this._fab7_,
 this._f1edb_,
 this.Inherit,
 this.Comment});
-this._f1ecf_.Location = new System.Drawing.Point(3, 28);
-this._f1ecf_.MultiSelect = false;
-this._f1ecf_.Name = "_f1ecf_";
-this._f1ecf_.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-this._f1ecf_.Size = new System.Drawing.Size(554, 276);
-this._f1ecf_.TabIndex = 22;
-this._f1ecf_.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this._f1ea8_);
-this._f1ecf_.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this._f1ea9_);
-this._f1ecf_.SelectionChanged += new System.EventHandler(this._f1e95_);
+this.dataGridViewFrames.Location = new System.Drawing.Point(3, 28);
+this.dataGridViewFrames.MultiSelect = false;
+this.dataGridViewFrames.Name = "dataGridViewFrames";
+this.dataGridViewFrames.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+this.dataGridViewFrames.Size = new System.Drawing.Size(554, 276);
+this.dataGridViewFrames.TabIndex = 22;
+this.dataGridViewFrames.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this._f1ea8_);
+this.dataGridViewFrames.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this._f1ea9_);
+this.dataGridViewFrames.SelectionChanged += new System.EventHandler(this._f1e95_);
 // 
 // _fab6_
 // 
@@ -291,27 +291,27 @@ this._f1d0e_.Size = new System.Drawing.Size(192, 192);
 this._f1d0e_.TabIndex = 25;
 this._f1d0e_.TabStop = false;
 // 
-// _f1d11_
+// textBoxFramePath
 // 
-this._f1d11_.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+this.textBoxFramePath.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-this._f1d11_.Location = new System.Drawing.Point(6, 19);
-this._f1d11_.Name = "_f1d11_";
-this._f1d11_.Size = new System.Drawing.Size(344, 20);
-this._f1d11_.TabIndex = 0;
-this._f1d11_.TextChanged += new System.EventHandler(this._f1e85_);
+this.textBoxFramePath.Location = new System.Drawing.Point(6, 19);
+this.textBoxFramePath.Name = "textBoxFramePath";
+this.textBoxFramePath.Size = new System.Drawing.Size(344, 20);
+this.textBoxFramePath.TabIndex = 0;
+this.textBoxFramePath.TextChanged += new System.EventHandler(this._f1e85_);
 // 
-// _fa7_
+// DescriptionTextBox
 // 
-this._fa7_.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+this.DescriptionTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-this._fa7_.Location = new System.Drawing.Point(112, 44);
-this._fa7_.Name = "_fa7_";
-this._fa7_.Size = new System.Drawing.Size(223, 20);
-this._fa7_.TabIndex = 1;
-this._fa7_.TextChanged += new System.EventHandler(this._f1e4c_);
-this._fa7_.Enter += new System.EventHandler(this._f1ecd_);
-this._fa7_.Leave += new System.EventHandler(this._f1ece_);
+this.DescriptionTextBox.Location = new System.Drawing.Point(112, 44);
+this.DescriptionTextBox.Name = "DescriptionTextBox";
+this.DescriptionTextBox.Size = new System.Drawing.Size(223, 20);
+this.DescriptionTextBox.TabIndex = 1;
+this.DescriptionTextBox.TextChanged += new System.EventHandler(this._f1e4c_);
+this.DescriptionTextBox.Enter += new System.EventHandler(this._f1ecd_);
+this.DescriptionTextBox.Leave += new System.EventHandler(this._f1ece_);
 // 
 // label1
 // 
@@ -380,9 +380,9 @@ this._f1ed0_.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Form
 this._f1ed0_.Controls.Add(this._f1ef6_);
 this._f1ed0_.Controls.Add(this._f1ef7_);
 this._f1ed0_.Controls.Add(this._f9fb_);
-this._f1ed0_.Controls.Add(this._f1c9d_);
+this._f1ed0_.Controls.Add(this.textBoxFileName);
 this._f1ed0_.Controls.Add(this.label3);
-this._f1ed0_.Controls.Add(this._fa7_);
+this._f1ed0_.Controls.Add(this.DescriptionTextBox);
 this._f1ed0_.Controls.Add(this.label1);
 this._f1ed0_.Location = new System.Drawing.Point(15, 12);
 this._f1ed0_.Name = "_f1ed0_";
@@ -420,15 +420,15 @@ this._f9fb_.Text = "~ButtonBrowse";
 this._f9fb_.UseVisualStyleBackColor = true;
 this._f9fb_.Click += new System.EventHandler(this.buttonRename_Click);
 // 
-// _f1c9d_
+// textBoxFileName
 // 
-this._f1c9d_.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+this.textBoxFileName.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-this._f1c9d_.Location = new System.Drawing.Point(112, 18);
-this._f1c9d_.Name = "_f1c9d_";
-this._f1c9d_.Size = new System.Drawing.Size(324, 20);
-this._f1c9d_.TabIndex = 5;
-this._f1c9d_.TextChanged += new System.EventHandler(this._f1e97_);
+this.textBoxFileName.Location = new System.Drawing.Point(112, 18);
+this.textBoxFileName.Name = "textBoxFileName";
+this.textBoxFileName.Size = new System.Drawing.Size(324, 20);
+this.textBoxFileName.TabIndex = 5;
+this.textBoxFileName.TextChanged += new System.EventHandler(this._f1e97_);
 // 
 // label3
 // 
@@ -439,32 +439,32 @@ this.label3.Size = new System.Drawing.Size(84, 13);
 this.label3.TabIndex = 4;
 this.label3.Text = "~LabelFileName";
 // 
-// _f1ed4_
+// tabControlSettings
 // 
-this._f1ed4_.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+this.tabControlSettings.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-this._f1ed4_.Controls.Add(this._f1eff_);
-this._f1ed4_.Controls.Add(this._f1ed5_);
-this._f1ed4_.Controls.Add(this._f1ed7_);
-this._f1ed4_.Controls.Add(this._f1ef8_);
-this._f1ed4_.Controls.Add(this._f1938_);
-this._f1ed4_.Controls.Add(this._f1950_);
-this._f1ed4_.Controls.Add(this._f195f_);
-this._f1ed4_.Controls.Add(this._f1edc_);
-this._f1ed4_.Controls.Add(this._f197a_);
-this._f1ed4_.Controls.Add(this._f1984_);
-this._f1ed4_.Controls.Add(this._f1efc_);
-this._f1ed4_.Controls.Add(this._f1989_);
-this._f1ed4_.Controls.Add(this._f1ee1_);
-this._f1ed4_.Controls.Add(this._f1ed6_);
-this._f1ed4_.Location = new System.Drawing.Point(12, 88);
-this._f1ed4_.Multiline = true;
-this._f1ed4_.Name = "_f1ed4_";
-this._f1ed4_.SelectedIndex = 0;
-this._f1ed4_.Size = new System.Drawing.Size(568, 387);
-this._f1ed4_.SizeMode = System.Windows.Forms.TabSizeMode.FillToRight;
-this._f1ed4_.TabIndex = 31;
+this.tabControlSettings.Controls.Add(this._f1eff_);
+this.tabControlSettings.Controls.Add(this._f1ed5_);
+this.tabControlSettings.Controls.Add(this._f1ed7_);
+this.tabControlSettings.Controls.Add(this._f1ef8_);
+this.tabControlSettings.Controls.Add(this._f1938_);
+this.tabControlSettings.Controls.Add(this._f1950_);
+this.tabControlSettings.Controls.Add(this._f195f_);
+this.tabControlSettings.Controls.Add(this._f1edc_);
+this.tabControlSettings.Controls.Add(this._f197a_);
+this.tabControlSettings.Controls.Add(this._f1984_);
+this.tabControlSettings.Controls.Add(this._f1efc_);
+this.tabControlSettings.Controls.Add(this._f1989_);
+this.tabControlSettings.Controls.Add(this._f1ee1_);
+this.tabControlSettings.Controls.Add(this.tabEncryption);
+this.tabControlSettings.Location = new System.Drawing.Point(12, 88);
+this.tabControlSettings.Multiline = true;
+this.tabControlSettings.Name = "tabControlSettings";
+this.tabControlSettings.SelectedIndex = 0;
+this.tabControlSettings.Size = new System.Drawing.Size(568, 387);
+this.tabControlSettings.SizeMode = System.Windows.Forms.TabSizeMode.FillToRight;
+this.tabControlSettings.TabIndex = 31;
 // 
 // _f1eff_
 // 
@@ -486,7 +486,7 @@ this._f1eff_.UseVisualStyleBackColor = true;
 this.groupBox1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
 this.groupBox1.Controls.Add(this._f1f04_);
-this.groupBox1.Controls.Add(this._f1d11_);
+this.groupBox1.Controls.Add(this.textBoxFramePath);
 this.groupBox1.Controls.Add(this._f1d18_);
 this.groupBox1.Controls.Add(this._f1ed3_);
 this.groupBox1.Location = new System.Drawing.Point(201, 29);
@@ -510,7 +510,7 @@ this._f1f04_.Click += new System.EventHandler(this._f1eba_);
 // 
 this._f1ed5_.BackColor = System.Drawing.SystemColors.Control;
 this._f1ed5_.Controls.Add(this.toolStrip1);
-this._f1ed5_.Controls.Add(this._f1ecf_);
+this._f1ed5_.Controls.Add(this.dataGridViewFrames);
 this._f1ed5_.Location = new System.Drawing.Point(4, 76);
 this._f1ed5_.Name = "_f1ed5_";
 this._f1ed5_.Size = new System.Drawing.Size(560, 307);
@@ -618,7 +618,7 @@ this._f9f0_.Controls.Add(this._f69d_);
 this._f9f0_.Controls.Add(this._f69f_);
 this._f9f0_.Controls.Add(this._f1ed8_);
 this._f9f0_.Controls.Add(this._f1ed9_);
-this._f9f0_.Controls.Add(this._ff76_);
+this._f9f0_.Controls.Add(this.comboBoxPaperSize);
 this._f9f0_.Location = new System.Drawing.Point(6, 33);
 this._f9f0_.Name = "_f9f0_";
 this._f9f0_.Size = new System.Drawing.Size(398, 110);
@@ -699,11 +699,11 @@ this._f1ed9_.Text = "~OptionStandardSize";
 this._f1ed9_.UseVisualStyleBackColor = true;
 this._f1ed9_.CheckedChanged += new System.EventHandler(this._f1e8d_);
 // 
-// _ff76_
+// comboBoxPaperSize
 // 
-this._ff76_.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-this._ff76_.FormattingEnabled = true;
-this._ff76_.Items.AddRange(new object[] {
+this.comboBoxPaperSize.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+this.comboBoxPaperSize.FormattingEnabled = true;
+this.comboBoxPaperSize.Items.AddRange(new object[] {
 "DIN A5: 148 x  210 mm",
 "DIN A4: 210 x  297 mm",
 "DIN A3: 297 x  420 mm",
@@ -716,10 +716,10 @@ this._ff76_.Items.AddRange(new object[] {
 "US C: 17 x 22 in",
 "US D: 22 x 34 in",
 "US E: 34 x 44 in"});
-this._ff76_.Location = new System.Drawing.Point(153, 20);
-this._ff76_.Name = "_ff76_";
-this._ff76_.Size = new System.Drawing.Size(230, 21);
-this._ff76_.TabIndex = 1;
+this.comboBoxPaperSize.Location = new System.Drawing.Point(153, 20);
+this.comboBoxPaperSize.Name = "comboBoxPaperSize";
+this.comboBoxPaperSize.Size = new System.Drawing.Size(230, 21);
+this.comboBoxPaperSize.TabIndex = 1;
 // 
 // _f1ef8_
 // 
@@ -1078,7 +1078,7 @@ this._f1950_.Controls.Add(this._fa22_);
 this._f1950_.Controls.Add(this._fa23_);
 this._f1950_.Controls.Add(this._faee_);
 this._f1950_.Controls.Add(this._f1ee9_);
-this._f1950_.Controls.Add(this._f1951_);
+this._f1950_.Controls.Add(this.designationFormatControl);
 this._f1950_.Location = new System.Drawing.Point(4, 76);
 this._f1950_.Name = "_f1950_";
 this._f1950_.Padding = new System.Windows.Forms.Padding(3);
@@ -1208,17 +1208,17 @@ this._f1ee9_.Text = "~OptionInheritFromParentNode";
 this._f1ee9_.UseVisualStyleBackColor = true;
 this._f1ee9_.CheckedChanged += new System.EventHandler(this._f1e8a_);
 // 
-// _f1951_
+// designationFormatControl
 // 
-this._f1951_.ElectricFrameDesignation = false;
-this._f1951_.FluidicFrameDesignation = false;
-this._f1951_.FreeInputFrameDesignation = false;
-this._f1951_.UserDefinedFrameDesignation = false;
-this._f1951_.Location = new System.Drawing.Point(242, 63);
-this._f1951_.Margin = new System.Windows.Forms.Padding(0);
-this._f1951_.Name = "_f1951_";
-this._f1951_.Size = new System.Drawing.Size(312, 223);
-this._f1951_.TabIndex = 6;
+this.designationFormatControl.ElectricFrameDesignation = false;
+this.designationFormatControl.FluidicFrameDesignation = false;
+this.designationFormatControl.FreeInputFrameDesignation = false;
+this.designationFormatControl.UserDefinedFrameDesignation = false;
+this.designationFormatControl.Location = new System.Drawing.Point(242, 63);
+this.designationFormatControl.Margin = new System.Windows.Forms.Padding(0);
+this.designationFormatControl.Name = "designationFormatControl";
+this.designationFormatControl.Size = new System.Drawing.Size(312, 223);
+this.designationFormatControl.TabIndex = 6;
 // 
 // _f195f_
 // 
@@ -1276,7 +1276,7 @@ this._f1ef4_.CheckedChanged += new System.EventHandler(this._f1e70_);
 this._f1edc_.Controls.Add(this._f1f12_);
 this._f1edc_.Controls.Add(this._f1f08_);
 this._f1edc_.Controls.Add(this._f6ae_);
-this._f1edc_.Controls.Add(this._f193e_);
+this._f1edc_.Controls.Add(this.checkBoxSaveProjectAsSingleFile);
 this._f1edc_.Location = new System.Drawing.Point(4, 76);
 this._f1edc_.Name = "_f1edc_";
 this._f1edc_.Padding = new System.Windows.Forms.Padding(3);
@@ -1326,16 +1326,16 @@ this._f1b52_.Size = new System.Drawing.Size(373, 122);
 this._f1b52_.TabIndex = 0;
 this._f1b52_.Text = "~NoteArchiveFiles";
 // 
-// _f193e_
+// checkBoxSaveProjectAsSingleFile
 // 
-this._f193e_.AutoSize = true;
-this._f193e_.Location = new System.Drawing.Point(18, 40);
-this._f193e_.Name = "_f193e_";
-this._f193e_.Size = new System.Drawing.Size(193, 17);
-this._f193e_.TabIndex = 2;
-this._f193e_.Text = "~OptionDoSaveProjectAsSingleFile";
-this._f193e_.UseVisualStyleBackColor = true;
-this._f193e_.CheckedChanged += new System.EventHandler(this._f1ea5_);
+this.checkBoxSaveProjectAsSingleFile.AutoSize = true;
+this.checkBoxSaveProjectAsSingleFile.Location = new System.Drawing.Point(18, 40);
+this.checkBoxSaveProjectAsSingleFile.Name = "checkBoxSaveProjectAsSingleFile";
+this.checkBoxSaveProjectAsSingleFile.Size = new System.Drawing.Size(193, 17);
+this.checkBoxSaveProjectAsSingleFile.TabIndex = 2;
+this.checkBoxSaveProjectAsSingleFile.Text = "~OptionDoSaveProjectAsSingleFile";
+this.checkBoxSaveProjectAsSingleFile.UseVisualStyleBackColor = true;
+this.checkBoxSaveProjectAsSingleFile.CheckedChanged += new System.EventHandler(this._f1ea5_);
 // 
 // _f197a_
 // 
@@ -1673,20 +1673,20 @@ this._f1ee7_.Text = "M = 2.5 mm";
 this._f1ee7_.UseVisualStyleBackColor = true;
 this._f1ee7_.CheckedChanged += new System.EventHandler(this._f1e9f_);
 // 
-// _f1ed6_
+// tabEncryption
 // 
-this._f1ed6_.Controls.Add(this._f1ef3_);
-this._f1ed6_.Controls.Add(this._fcef_);
-this._f1ed6_.Controls.Add(this._fabb_);
-this._f1ed6_.Controls.Add(this._f1ef2_);
-this._f1ed6_.Controls.Add(this._f9f4_);
-this._f1ed6_.Location = new System.Drawing.Point(4, 76);
-this._f1ed6_.Name = "_f1ed6_";
-this._f1ed6_.Padding = new System.Windows.Forms.Padding(3);
-this._f1ed6_.Size = new System.Drawing.Size(560, 307);
-this._f1ed6_.TabIndex = 1;
-this._f1ed6_.Text = "~TabEncryption";
-this._f1ed6_.UseVisualStyleBackColor = true;
+this.tabEncryption.Controls.Add(this._f1ef3_);
+this.tabEncryption.Controls.Add(this._fcef_);
+this.tabEncryption.Controls.Add(this._fabb_);
+this.tabEncryption.Controls.Add(this._f1ef2_);
+this.tabEncryption.Controls.Add(this._f9f4_);
+this.tabEncryption.Location = new System.Drawing.Point(4, 76);
+this.tabEncryption.Name = "tabEncryption";
+this.tabEncryption.Padding = new System.Windows.Forms.Padding(3);
+this.tabEncryption.Size = new System.Drawing.Size(560, 307);
+this.tabEncryption.TabIndex = 1;
+this.tabEncryption.Text = "~TabEncryption";
+this.tabEncryption.UseVisualStyleBackColor = true;
 // 
 // _f1ef3_
 // 
@@ -1811,7 +1811,7 @@ this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 this.CancelButton = this.ButtonCancel;
 this.ClientSize = new System.Drawing.Size(592, 516);
 this.Controls.Add(this._f29_);
-this.Controls.Add(this._f1ed4_);
+this.Controls.Add(this.tabControlSettings);
 this.Controls.Add(this._f1ed0_);
 this.Controls.Add(this.ButtonCancel);
 this.Controls.Add(this.ButtonOK);
@@ -1824,11 +1824,11 @@ this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 this.Text = "~TitleProjectNode";
 this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this._f1e96_);
 this.Load += new System.EventHandler(this._f1e84_);
-((System.ComponentModel.ISupportInitialize)(this._f1ecf_)).EndInit();
+((System.ComponentModel.ISupportInitialize)(this.dataGridViewFrames)).EndInit();
 ((System.ComponentModel.ISupportInitialize)(this._f1d0e_)).EndInit();
 this._f1ed0_.ResumeLayout(false);
 this._f1ed0_.PerformLayout();
-this._f1ed4_.ResumeLayout(false);
+this.tabControlSettings.ResumeLayout(false);
 this._f1eff_.ResumeLayout(false);
 this._f1eff_.PerformLayout();
 this.groupBox1.ResumeLayout(false);
@@ -1878,8 +1878,8 @@ this._f1989_.ResumeLayout(false);
 this._f1989_.PerformLayout();
 this._f1ee1_.ResumeLayout(false);
 this._f1ee1_.PerformLayout();
-this._f1ed6_.ResumeLayout(false);
-this._f1ed6_.PerformLayout();
+this.tabEncryption.ResumeLayout(false);
+this.tabEncryption.PerformLayout();
 this._f1ef3_.ResumeLayout(false);
 this._f9f4_.ResumeLayout(false);
 this._f9f4_.PerformLayout();

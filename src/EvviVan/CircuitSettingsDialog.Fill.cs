@@ -16,7 +16,7 @@ namespace EvviVan
         public void _f72_()
         {
             SuspendLayout();
-            _f1ecf_.Rows.Clear();
+            dataGridViewFrames.Rows.Clear();
 
             System.Collections.ArrayList manualMergedFromParent = null;
             GalriVia._c122_ advancedPhysicalProp = null;
@@ -51,18 +51,18 @@ namespace EvviVan
                 // keeps its file name fixed, so the name box is read-only and its button disabled.
                 if(prj != null && prj._f3290_ != null &&  prj._f14e7_ && prj._f3290_._f20a1_(circ))
                 {
-                    _f1c9d_.ReadOnly = true;
+                    textBoxFileName.ReadOnly = true;
                     _f9fb_.Enabled = false;
                 }
                 _f60_(_f1edc_);  // URL
 
-                _fa7_.Text = circ.description;
+                DescriptionTextBox.Text = circ.description;
                 _f1ecc_();
                 _f1ef6_.Text = circ._f2106_;
                 // Same condition as above, inverted; a circuit held by such a project leaves the
                 // file name box empty.
                 if (prj == null || prj._f3290_ == null ||  !prj._f14e7_ || !prj._f3290_._f20a1_(circ))
-                    _f1c9d_.Text = circ.file_name;
+                    textBoxFileName.Text = circ.file_name;
 
                 if (node != null)
                 {
@@ -110,27 +110,27 @@ namespace EvviVan
                 // Paper sizes are matched with a tolerant compare in order; the first six use the
                 // metric fields in millimetres (148x210 up to 841x1189), the rest use the inch
                 // fields (8.5x11 up to 34x44). Order matters because 8.5 appears twice.
-                if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 148) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 210)) _ff76_.SelectedIndex = 0;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 210) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 297)) _ff76_.SelectedIndex = 1;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 297) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 420)) _ff76_.SelectedIndex = 2;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 420) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 594)) _ff76_.SelectedIndex = 3;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 594) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 841)) _ff76_.SelectedIndex = 4;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 841) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 1189)) _ff76_.SelectedIndex = 5;
+                if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 148) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 210)) comboBoxPaperSize.SelectedIndex = 0;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 210) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 297)) comboBoxPaperSize.SelectedIndex = 1;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 297) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 420)) comboBoxPaperSize.SelectedIndex = 2;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 420) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 594)) comboBoxPaperSize.SelectedIndex = 3;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 594) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 841)) comboBoxPaperSize.SelectedIndex = 4;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 841) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 1189)) comboBoxPaperSize.SelectedIndex = 5;
 
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 8.5) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 11)) _ff76_.SelectedIndex = 6;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 8.5) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 14)) _ff76_.SelectedIndex = 7;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 11) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 17)) _ff76_.SelectedIndex = 8;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 17) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 22)) _ff76_.SelectedIndex = 9;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 22) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 34)) _ff76_.SelectedIndex = 10;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 34) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 44)) _ff76_.SelectedIndex = 11;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 8.5) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 11)) comboBoxPaperSize.SelectedIndex = 6;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 8.5) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 14)) comboBoxPaperSize.SelectedIndex = 7;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 11) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 17)) comboBoxPaperSize.SelectedIndex = 8;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 17) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 22)) comboBoxPaperSize.SelectedIndex = 9;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 22) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 34)) comboBoxPaperSize.SelectedIndex = 10;
+                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 34) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 44)) comboBoxPaperSize.SelectedIndex = 11;
 
                 // A matched standard size selects the standard-size option; a size of index 6 or
                 // above is an inch format, so the unit list is forced to index 2.
-                if (_ff76_.SelectedIndex >= 0)
+                if (comboBoxPaperSize.SelectedIndex >= 0)
                 {
                     _f1ed9_.Checked = true;
                     _f1ed8_.Checked = false;
-                    if (_ff76_.SelectedIndex >= 6) _fbd9_.SelectedIndex = 2;
+                    if (comboBoxPaperSize.SelectedIndex >= 6) _fbd9_.SelectedIndex = 2;
                 }
                 else
                 {
@@ -170,9 +170,9 @@ namespace EvviVan
                 if (!circ._f211b_ && !settingsAreReadOnly) _f1f03_.Enabled = false;
                 else if (circ._f211b_) _f1f03_.Checked = true;
 
-                _f1951_.SetDesignationFormat(circ._f2025_);
+                designationFormatControl.SetDesignationFormat(circ._f2025_);
                 _f1ee9_.Checked = circ._f2025_.inherit;
-                _f1951_.Enabled = !circ._f2025_.inherit;
+                designationFormatControl.Enabled = !circ._f2025_.inherit;
 
                 // A null text means inherited; the inherit box is checked only for an existing
                 // item, and is enabled only then.
@@ -244,7 +244,7 @@ namespace EvviVan
                 // Without a project, inherit boxes are all shown under the global option;
                 // otherwise only checked ones stay visible so they can still be cleared.
                 if (prj == null)
-                    if (_f3c_.SharedSettings._f1110_)
+                    if (mainWindow.SharedSettings._f1110_)
                     {
                         _f1ee9_.Visible = true;
                         _f1ef4_.Visible = true;
@@ -269,18 +269,18 @@ namespace EvviVan
             {
                 _f60_(_f1ef8_); // Page Division
 
-                _f1c9d_.ReadOnly = true;
+                textBoxFileName.ReadOnly = true;
                 _f9fb_.Enabled = false;
 
                 // An empty node text defaults to the project file name without extension; prj must
                 // be non-null here.
                 if (node.text == null || node.text.Length < 1) node.text = System.IO.Path.GetFileNameWithoutExtension(prj.file_name);
-                _fa7_.Text = node.text;
+                DescriptionTextBox.Text = node.text;
                 _f1ecc_();
                 _f1ef6_.Visible = _f1ef7_.Visible = false;
                 // Hiding the side controls lets the description box extend to their right edge.
-                _fa7_.Width = _f1ef6_.Right - _fa7_.Left;
-                _f1c9d_.Text = prj.file_name;
+                DescriptionTextBox.Width = _f1ef6_.Right - DescriptionTextBox.Left;
+                textBoxFileName.Text = prj.file_name;
 
                 if (node.Parent != null)
                 {
@@ -289,7 +289,7 @@ namespace EvviVan
                 advancedPhysicalProp = node._f210e_;
 
                 // Only a root node keeps the password tab.
-                if (node.Parent != null) _f60_(_f1ed6_);
+                if (node.Parent != null) _f60_(tabEncryption);
                 _f60_(_f1ed7_);
                 if (_f80c_ != null)
                 {
@@ -312,13 +312,13 @@ namespace EvviVan
 
                 // A root node that already has its own language hides the inherit box, since it
                 // has nothing to inherit from.
-                if (!_f3c_.SharedSettings._f1110_ && node._f110c_ != null && node.Parent == null) _faae_.Visible = false;
+                if (!mainWindow.SharedSettings._f1110_ && node._f110c_ != null && node.Parent == null) _faae_.Visible = false;
                 // Only the project's root node shows the project flag and its dependent control;
                 // other nodes lose the URL tab.
                 if (prj != null && node == prj._f3290_)
                 {
-                    _f193e_.Checked = prj._f14e7_;
-                    _f1b52_.Enabled = _f193e_.Checked;
+                    checkBoxSaveProjectAsSingleFile.Checked = prj._f14e7_;
+                    _f1b52_.Enabled = checkBoxSaveProjectAsSingleFile.Checked;
                 }
                 else _f60_(_f1edc_); // URL
 
@@ -346,10 +346,10 @@ namespace EvviVan
                     else if (node._f211b_) _f1f03_.Checked = true;
                 }
 
-                _f1951_.SetDesignationFormat(node._f2025_);
-                if (!_f3c_.SharedSettings._f1110_ && !node._f2025_.inherit && node.Parent == null) _f1ee9_.Visible = false;
+                designationFormatControl.SetDesignationFormat(node._f2025_);
+                if (!mainWindow.SharedSettings._f1110_ && !node._f2025_.inherit && node.Parent == null) _f1ee9_.Visible = false;
                 _f1ee9_.Checked = node._f2025_.inherit;
-                _f1951_.Enabled = !node._f2025_.inherit;
+                designationFormatControl.Enabled = !node._f2025_.inherit;
 
                 if (node._f667_ != null) _f1eef_.Text = node._f667_;
                 else if (settingsAreReadOnly) _f1eee_.Checked = true;
@@ -363,7 +363,7 @@ namespace EvviVan
                 else if (settingsAreReadOnly) _f1eea_.Checked = true;
                 _f1eea_.Enabled = settingsAreReadOnly;
 
-                if (!_f3c_.SharedSettings._f1110_ && !node._f2026_ && node.Parent == null) _f1ef4_.Visible = false;
+                if (!mainWindow.SharedSettings._f1110_ && !node._f2026_ && node.Parent == null) _f1ef4_.Visible = false;
                 _f1ef4_.Checked = node._f2026_;
                 _f1ef5_.Enabled = !node._f2026_;
 
@@ -400,20 +400,20 @@ namespace EvviVan
             {
                 if (!settingsAreReadOnly) _f1ed2_.Enabled = false;
                 if (advancedPhysicalProp.file_name != null && advancedPhysicalProp.file_name.Length > 0)
-                    _f1d11_.Text = advancedPhysicalProp.file_name;
+                    textBoxFramePath.Text = advancedPhysicalProp.file_name;
                 else _f83b_();
             }
             // File.Exists does not throw on bad paths, but the catch keeps the button disabled on
             // any failure. A circuit with loaded data enables it even without a file.
             try
             {
-                _f1d18_.Enabled = System.IO.File.Exists(_f1d11_.Text) || (circ != null) && (circ._f210e_._f25d9_ != null);
+                _f1d18_.Enabled = System.IO.File.Exists(textBoxFramePath.Text) || (circ != null) && (circ._f210e_._f25d9_ != null);
             }
             catch { _f1d18_.Enabled = false; }
 
             try
             {
-                _f1f04_.Enabled = System.IO.File.Exists(_f1d11_.Text);
+                _f1f04_.Enabled = System.IO.File.Exists(textBoxFramePath.Text);
             }
             catch { _f1f04_.Enabled = false; }
 
@@ -427,7 +427,7 @@ namespace EvviVan
             int d = h - ButtonOK.Location.Y;
             ButtonOK.Location = new Point(ButtonOK.Location.X, Height - d);
             ButtonCancel.Location = new Point(ButtonCancel.Location.X, Height - d);
-            _f1ecf_.Height = _f1ed5_.Height - _f1ecf_.Margin.Bottom - toolStrip1.Height - toolStrip1.Margin.Bottom - _f1ecf_.Margin.Bottom;
+            dataGridViewFrames.Height = _f1ed5_.Height - dataGridViewFrames.Margin.Bottom - toolStrip1.Height - toolStrip1.Margin.Bottom - dataGridViewFrames.Margin.Bottom;
 
             _f1e6a_ = true;
 
@@ -436,15 +436,15 @@ namespace EvviVan
             // default tab stays.
             try
             {
-                if (tab == CircuitSettingsDialog.StartTab._e78_) _f1ed4_.SelectedTab = _f1ed7_; // filename
-                else if (tab == CircuitSettingsDialog.StartTab._e79_) _f1ed4_.SelectedTab = _f1938_;
-                else if (tab == CircuitSettingsDialog.StartTab._e7a_) _f1ed4_.SelectedTab = _f1950_; // designer
-                else if (tab == CircuitSettingsDialog.StartTab._e7b_) _f1ed4_.SelectedTab = _f1ef8_; // page division
-                else if (tab == CircuitSettingsDialog.StartTab._e75_) _f1ed4_.SelectedTab = _f1ed5_; // physical properties
-                else if (tab == CircuitSettingsDialog.StartTab._e7c_) _f1ed4_.SelectedTab = _f1edc_; // URL
-                else if (tab == CircuitSettingsDialog.StartTab.TabBasicUnitLength) _f1ed4_.SelectedTab = _f1ee1_; // Default units
-                else if (tab == CircuitSettingsDialog.StartTab.TabEncryption) _f1ed4_.SelectedTab = _f1ed6_; // password
-                else if (tab == CircuitSettingsDialog.StartTab._e7d_) _f1ed4_.SelectedTab = _f195f_; // cross refs
+                if (tab == CircuitSettingsDialog.StartTab._e78_) tabControlSettings.SelectedTab = _f1ed7_; // filename
+                else if (tab == CircuitSettingsDialog.StartTab._e79_) tabControlSettings.SelectedTab = _f1938_;
+                else if (tab == CircuitSettingsDialog.StartTab._e7a_) tabControlSettings.SelectedTab = _f1950_; // designer
+                else if (tab == CircuitSettingsDialog.StartTab._e7b_) tabControlSettings.SelectedTab = _f1ef8_; // page division
+                else if (tab == CircuitSettingsDialog.StartTab._e75_) tabControlSettings.SelectedTab = _f1ed5_; // physical properties
+                else if (tab == CircuitSettingsDialog.StartTab._e7c_) tabControlSettings.SelectedTab = _f1edc_; // URL
+                else if (tab == CircuitSettingsDialog.StartTab.TabBasicUnitLength) tabControlSettings.SelectedTab = _f1ee1_; // Default units
+                else if (tab == CircuitSettingsDialog.StartTab.TabEncryption) tabControlSettings.SelectedTab = tabEncryption; // password
+                else if (tab == CircuitSettingsDialog.StartTab._e7d_) tabControlSettings.SelectedTab = _f195f_; // cross refs
             }
             catch { }
             PerformLayout();

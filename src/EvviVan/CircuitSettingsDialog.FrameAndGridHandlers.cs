@@ -5,15 +5,15 @@ namespace EvviVan
         private void _f1e84_(object sender, System.EventArgs e)
         {
             _f1edb_.DefaultCellStyle.NullValue = " " + GalriVia.SharedResources.TransProg("~ButtonDelete") + " ";
-            _f1ecf_.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(_f1e23_);
-            _f1ecf_.CurrentCellDirtyStateChanged += new System.EventHandler(_f1025_);
-            _f1ecf_.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(_fae8_);
+            dataGridViewFrames.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(_f1e23_);
+            dataGridViewFrames.CurrentCellDirtyStateChanged += new System.EventHandler(_f1025_);
+            dataGridViewFrames.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(_fae8_);
 
             if (!GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.BasicUnitLength))
                 _f60_(_f1ee1_);
 
             if (!GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.Encryption))
-                _f60_(_f1ed6_);
+                _f60_(tabEncryption);
             
             _f195e_.Anchor |= System.Windows.Forms.AnchorStyles.Right;
             _f1957_.Anchor |= System.Windows.Forms.AnchorStyles.Right;
@@ -34,14 +34,14 @@ namespace EvviVan
         {
             try
             {
-                string s = _f1d11_.Text;
+                string s = textBoxFramePath.Text;
 
                 // A non-empty path that does not exist is shown in red; an empty box is not an
                 // error and keeps the normal text color.
                 if ((s != null) && (s.Length > 0) && (!System.IO.File.Exists(s)))
-                    _f1d11_.ForeColor = System.Drawing.Color.Red;
+                    textBoxFramePath.ForeColor = System.Drawing.Color.Red;
                 else
-                    _f1d11_.ForeColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.WindowText);
+                    textBoxFramePath.ForeColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.WindowText);
                 
                 try
                 {
@@ -57,7 +57,7 @@ namespace EvviVan
 
                 try
                 {
-                    _f1f04_.Enabled = System.IO.File.Exists(_f1d11_.Text);
+                    _f1f04_.Enabled = System.IO.File.Exists(textBoxFramePath.Text);
                 }
                 catch
                 {
@@ -176,7 +176,7 @@ namespace EvviVan
 
             if (dr == System.Windows.Forms.DialogResult.OK)
             {
-                _f1d11_.Text = filename;
+                textBoxFramePath.Text = filename;
                 _f1e6f_(filename);
             }
         }
@@ -189,7 +189,7 @@ namespace EvviVan
                 // Removes the attribute rows that have neither a value in column 1 nor in column 4
                 // and whose column 3 flag is unset or false. Rows are collected first, because
                 // removing them while enumerating Rows would change the collection being walked.
-                foreach (System.Windows.Forms.DataGridViewRow row in _f1ecf_.Rows)
+                foreach (System.Windows.Forms.DataGridViewRow row in dataGridViewFrames.Rows)
                 {
                     if (!row.IsNewRow)
                     {
@@ -205,17 +205,17 @@ namespace EvviVan
                 }
 
                 foreach (System.Windows.Forms.DataGridViewRow row in rows)
-                    _f1ecf_.Rows.Remove(row);
+                    dataGridViewFrames.Rows.Remove(row);
             }
             catch
             {
             }
 
-            _f1e6f_(_f1d11_.Text);
+            _f1e6f_(textBoxFramePath.Text);
         }
         private void _f1d04_(object sender, System.EventArgs e)
         {
-            _f1d11_.Text = "";
+            textBoxFramePath.Text = "";
             // Both flags are set together: the embedded frame counts as removed for the preview,
             // and the frame counts as changed.
             _f1e63_ = _f1e62_ = true;
@@ -223,7 +223,7 @@ namespace EvviVan
         }
         private void _f1e89_(object sender, System.EventArgs e)
         {
-            _f1d11_.Enabled = !_f1ed2_.Checked;
+            textBoxFramePath.Enabled = !_f1ed2_.Checked;
             _f1ed3_.Enabled = _f1d10_.Enabled = _f1ed1_.Enabled = _f1d13_.Enabled = !_f1ed2_.Checked;
 
             if (_f1ed2_.Checked)
@@ -233,7 +233,7 @@ namespace EvviVan
                 GalriVia.FTTreeNode tn = _f13be_((circ != null) ? node : node.Parent);
 
                 if ((tn != null) && (tn._f210e_.file_name != null))
-                    _f1d11_.Text = tn._f210e_.file_name;
+                    textBoxFramePath.Text = tn._f210e_.file_name;
             }
         }
         private void _f1e8a_(object sender, System.EventArgs e)
@@ -258,8 +258,8 @@ namespace EvviVan
                 node._f2025_.inherit = b;
             }
 
-            _f1951_.SetDesignationFormat(df);
-            _f1951_.Enabled = !_f1ee9_.Checked;
+            designationFormatControl.SetDesignationFormat(df);
+            designationFormatControl.Enabled = !_f1ee9_.Checked;
         }
         private void _f1e8b_(object sender, System.EventArgs e)
         {
@@ -274,15 +274,15 @@ namespace EvviVan
                     ftProject = xml._f385c_(System.IO.Path.Combine(s, "frames.prj"), null);
 
                 if (ftProject == null)
-                    ftProject = xml._f385c_(System.IO.Path.Combine(s, _f3c_.SharedSettings._f110a_ + "\\frames.prj"), null);
+                    ftProject = xml._f385c_(System.IO.Path.Combine(s, mainWindow.SharedSettings._f110a_ + "\\frames.prj"), null);
 
                 if ((ftProject != null) && (ftProject._f3290_ != null))
                 {
                     ftProject._f3290_.text = GalriVia.SharedResources.TransProg("~LabelDrawingFrames");
 
-                    GalriVia.FTProject pf = _f3c_._f16cd_("frm");
+                    GalriVia.FTProject pf = mainWindow._f16cd_("frm");
                     string s2 = ((pf != null) && (pf._f3290_ != null)) ? pf._f3290_.file_name : null;
-                    _cc4_ ftdv = new _cc4_(ftProject, pf, _f1d11_.Text, _f808_, _f3c_, circ, node);
+                    _cc4_ ftdv = new _cc4_(ftProject, pf, textBoxFramePath.Text, _f808_, mainWindow, circ, node);
                     
                     if ((ftdv.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) && (ftdv.filename != null))
                     {
@@ -291,10 +291,10 @@ namespace EvviVan
                         // If the same file name is picked again, the Text property does not change
                         // and no TextChanged refresh happens, so the preview is redrawn by hand
                         // for an editable frame project.
-                        if ((pf != null) && (pf._f215d_ == true) && (_f1d11_.Text == ftdv.filename))
+                        if ((pf != null) && (pf._f215d_ == true) && (textBoxFramePath.Text == ftdv.filename))
                             _f83b_();
 
-                        _f1d11_.Text = ftdv.filename;
+                        textBoxFramePath.Text = ftdv.filename;
 
                         // The frame project may have been changed in the browser, so it is saved
                         // again; a failed save only gives a message and does not stop the frame
@@ -333,19 +333,19 @@ namespace EvviVan
         {
             if (_f1ed9_.Checked)
             {
-                _ff76_.Enabled = true;
+                comboBoxPaperSize.Enabled = true;
                 _ff72_.Enabled = false;
                 _ff73_.Enabled = false;
                 _fbd9_.Enabled = false;
 
                 // When this mode is first chosen and nothing is selected, the second list entry is
                 // preset.
-                if (_ff76_.SelectedIndex < 0)
-                    _ff76_.SelectedIndex = 1;
+                if (comboBoxPaperSize.SelectedIndex < 0)
+                    comboBoxPaperSize.SelectedIndex = 1;
             }
             else if (_f1ed8_.Checked)
             {
-                _ff76_.Enabled = false;
+                comboBoxPaperSize.Enabled = false;
                 _ff72_.Enabled = true;
                 _ff73_.Enabled = true;
                 _fbd9_.Enabled = true;
@@ -358,7 +358,7 @@ namespace EvviVan
                 _ff72_.Enabled = false;
                 _ff73_.Enabled = false;
                 _fbd9_.Enabled = false;
-                _ff76_.Enabled = false;
+                comboBoxPaperSize.Enabled = false;
 
                 _f1ed9_.Enabled = false;
                 _f1ed8_.Enabled = false;
@@ -535,25 +535,25 @@ namespace EvviVan
         }
         private void buttonHelp_Click(object sender, System.EventArgs e)
         {
-            if (_f1ed4_.SelectedTab == _f1ed7_)
+            if (tabControlSettings.SelectedTab == _f1ed7_)
                 GalriVia.SharedResources.OpenHelp(this, "dlg-drawing-size");
-            else if (_f1ed4_.SelectedTab == _f1ed5_)
+            else if (tabControlSettings.SelectedTab == _f1ed5_)
                 GalriVia.SharedResources.OpenHelp(this, "dlg-node-attributes");
-            else if (_f1ed4_.SelectedTab == _f1ee1_)
+            else if (tabControlSettings.SelectedTab == _f1ee1_)
                 GalriVia.SharedResources.OpenHelp(this, "dlg-node-basic-unit-length");
-            else if (_f1ed4_.SelectedTab == _f1938_)
+            else if (tabControlSettings.SelectedTab == _f1938_)
                 GalriVia.SharedResources.OpenHelp(this, "dlg-node-options-language");
-            else if (_f1ed4_.SelectedTab == _f1ed6_)
+            else if (tabControlSettings.SelectedTab == tabEncryption)
                 GalriVia.SharedResources.OpenHelp(this, "dlg-node-encryption");
-            else if (_f1ed4_.SelectedTab == _f1950_)
+            else if (tabControlSettings.SelectedTab == _f1950_)
                 GalriVia.SharedResources.OpenHelp(this, "dlg-node-page-designation");
-            else if (_f1ed4_.SelectedTab == _f195f_)
+            else if (tabControlSettings.SelectedTab == _f195f_)
                 GalriVia.SharedResources.OpenHelp(this, "dialog-options-tab-page-references");
-            else if (_f1ed4_.SelectedTab == _f1edc_)
+            else if (tabControlSettings.SelectedTab == _f1edc_)
                 GalriVia.SharedResources.OpenHelp(this, "dialog-node-props-project-archiving");
-            else if (_f1ed4_.SelectedTab == _f1ef8_)
+            else if (tabControlSettings.SelectedTab == _f1ef8_)
                 GalriVia.SharedResources.OpenHelp(this, "dialog-page-dividers");
-            else if (_f1ed4_.SelectedTab == _f1eff_)
+            else if (tabControlSettings.SelectedTab == _f1eff_)
                 GalriVia.SharedResources.OpenHelp(this, "dialog-frame");
         }
         /// <summary>
@@ -582,17 +582,17 @@ namespace EvviVan
             sfd.Dispose();
 
             if (dr == System.Windows.Forms.DialogResult.OK)
-                _f1c9d_.Text = filename;
+                textBoxFileName.Text = filename;
         }
         private void _f1e95_(object sender, System.EventArgs e)
         {
             try
             {
-                if (_f1ed4_.SelectedTab == _f1ed5_)
+                if (tabControlSettings.SelectedTab == _f1ed5_)
                 {
-                    if ((_f1ecf_.SelectedRows != null) && (_f1ecf_.SelectedRows.Count == 1))
+                    if ((dataGridViewFrames.SelectedRows != null) && (dataGridViewFrames.SelectedRows.Count == 1))
                     {
-                        System.Windows.Forms.DataGridViewRow row = _f1ecf_.SelectedRows[0];
+                        System.Windows.Forms.DataGridViewRow row = dataGridViewFrames.SelectedRows[0];
                         string searchText = _f1e6c_(row);
 
                         if (circ != null)
@@ -626,7 +626,7 @@ namespace EvviVan
             if (circ != null)
                 circ.SetChangedFlag();
 
-            foreach (System.Windows.Forms.TabPage tp in _f1ed4_.TabPages)
+            foreach (System.Windows.Forms.TabPage tp in tabControlSettings.TabPages)
                 if (_f5f_.Contains(tp))
                     _f5f_.Remove(tp);
 
@@ -637,7 +637,7 @@ namespace EvviVan
         {
             try
             {
-                string fullName = _f1c9d_.Text;
+                string fullName = textBoxFileName.Text;
 
                 // The new name is red when its folder does not exist or the file name holds a
                 // character Windows does not allow. An empty box counts as valid.
@@ -645,17 +645,17 @@ namespace EvviVan
                     ((System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(fullName)) == false) ||
                     (System.IO.Path.GetFileName(fullName).IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) >= 0)))
                 {
-                    _f1c9d_.ForeColor = System.Drawing.Color.Red;
+                    textBoxFileName.ForeColor = System.Drawing.Color.Red;
                 }
                 else
                 {
-                    _f1c9d_.ForeColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.WindowText);
+                    textBoxFileName.ForeColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.WindowText);
                 }
 
                 // The description follows the file name only while it still equals the current
                 // file name, so a description the user typed is kept.
                 if ((circ != null) && (circ.description == System.IO.Path.GetFileNameWithoutExtension(circ.file_name)))
-                    _fa7_.Text = System.IO.Path.GetFileNameWithoutExtension(fullName);
+                    DescriptionTextBox.Text = System.IO.Path.GetFileNameWithoutExtension(fullName);
             }
             catch
             {
@@ -675,7 +675,7 @@ namespace EvviVan
                             c.GraphProps._f2666_();
                     }
 
-                    _f3c_.InvalidateAllViews(circ, false);
+                    mainWindow.InvalidateAllViews(circ, false);
                 }
             }
             catch
@@ -708,7 +708,7 @@ namespace EvviVan
         {
             try
             {
-                string fn = _f1d11_.Text;
+                string fn = textBoxFramePath.Text;
 
                 string old_file_name = fn;
                 bool file_exists = System.IO.File.Exists(fn);
@@ -742,7 +742,7 @@ namespace EvviVan
                                 // so the path is cleared and the temporary-copy branch below is
                                 // taken.
                                 if (extFile._fc96_)
-                                    fn = _f1d11_.Text = "";
+                                    fn = textBoxFramePath.Text = "";
                             }
                             else
                                 return;
@@ -756,7 +756,7 @@ namespace EvviVan
                         if (embedded_frame_set)
                         {
                             if (System.Windows.Forms.MessageBox.Show(GalriVia.SharedResources.TransProg("~QuestionDrawingFrameNotFoundEditEmbeddedInstead"), "FluidDraw Demo", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
-                                fn = _f1d11_.Text = "";
+                                fn = textBoxFramePath.Text = "";
                             else
                                 return;
                         }
@@ -802,15 +802,15 @@ namespace EvviVan
                                 ftProject = xml._f385c_(System.IO.Path.Combine(s, "frames.prj"), null);
 
                             if (ftProject == null)
-                                ftProject = xml._f385c_(System.IO.Path.Combine(s, _f3c_.SharedSettings._f110a_ + "\\frames.prj"), null);
+                                ftProject = xml._f385c_(System.IO.Path.Combine(s, mainWindow.SharedSettings._f110a_ + "\\frames.prj"), null);
 
-                            ValdeVan.EvviVan.DrawingFrame.Controls.DrawingFrameEditor dfe = _cc4_._f1d01_(_f3c_.SharedSettings, ftProject, null, false);
+                            ValdeVan.EvviVan.DrawingFrame.Controls.DrawingFrameEditor dfe = _cc4_._f1d01_(mainWindow.SharedSettings, ftProject, null, false);
                             // The second argument is false for a new file name, so an installed
                             // template is loaded as a copy to be saved elsewhere.
                             dfe.LoadDrawingFrame(fn, (new_file_name == false));
                         
                             System.Windows.Forms.DialogResult dr = dfe.ShowDialog(this);
-                            string old_file_name_lower = _f1d11_.Text.ToLower();
+                            string old_file_name_lower = textBoxFramePath.Text.ToLower();
 
                             if (dr == System.Windows.Forms.DialogResult.OK)
                             {
@@ -818,7 +818,7 @@ namespace EvviVan
                                 {
                                     // The path is unchanged here, so TextChanged will not refresh;
                                     // the preview is redrawn by hand.
-                                    if (_f1d11_.Text.ToLower() == old_file_name_lower)
+                                    if (textBoxFramePath.Text.ToLower() == old_file_name_lower)
                                         _f83b_();
                                 }
                                 catch
@@ -830,7 +830,7 @@ namespace EvviVan
                                 // While a temporary copy is in use, the path box stays empty so
                                 // the frame is still stored as embedded.
                                 if (_f1e64_ == null)
-                                    _f1d11_.Text = fn;
+                                    textBoxFramePath.Text = fn;
 
                                 _f1e6f_(fn);
 
@@ -842,7 +842,7 @@ namespace EvviVan
                             {
                                 // Cancelling the editor on a temporary copy restores the old path
                                 // and deletes the copy.
-                                _f1d11_.Text = old_file_name;
+                                textBoxFramePath.Text = old_file_name;
                                 _f1e99_();
                             }
 
@@ -957,15 +957,15 @@ namespace EvviVan
         {
             // Updates the designation preview with the current project id, name and code; the
             // other parts are passed as null.
-            _f1951_.SetExampleIds(_f1eef_.Text, _f1eed_.Text, null, _f1eeb_.Text, null);
+            designationFormatControl.SetExampleIds(_f1eef_.Text, _f1eed_.Text, null, _f1eeb_.Text, null);
         }
         private void _f1ea5_(object sender, System.EventArgs e)
         {
             // A top-level project that cannot be archived has the archive option turned off again
             // with a warning.
-            if ((circ == null) && (node.Parent == null) && (_f193e_.Checked == true) && prj._f3299_())
+            if ((circ == null) && (node.Parent == null) && (checkBoxSaveProjectAsSingleFile.Checked == true) && prj._f3299_())
             {
-                _f193e_.Checked = false;
+                checkBoxSaveProjectAsSingleFile.Checked = false;
                 System.Windows.Forms.MessageBox.Show(GalriVia.SharedResources.TransProg("~MessageWarningUnableToArchiveProject"), "FluidDraw Demo", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
                 return;
             }
@@ -974,15 +974,15 @@ namespace EvviVan
             {
                 // Turning archiving off while encryption is on: Yes drops encryption, No turns
                 // archiving back on, because encryption is only kept together with archiving.
-                if ((_f193e_.Checked == false) && (_f1ef2_.Checked == true))
+                if ((checkBoxSaveProjectAsSingleFile.Checked == false) && (_f1ef2_.Checked == true))
                 {
                     if (System.Windows.Forms.MessageBox.Show(GalriVia.SharedResources.TransProg("~QuestionSaveProjectUnencrypted"), "FluidDraw Demo", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                         _f1ef2_.Checked = false;
                     else
-                        _f193e_.Checked = true;
+                        checkBoxSaveProjectAsSingleFile.Checked = true;
                 }
 
-                if ((_f193e_.Checked == true) && (_f1ef2_.Checked == false))
+                if ((checkBoxSaveProjectAsSingleFile.Checked == true) && (_f1ef2_.Checked == false))
                 {
                     bool f = false;
 
@@ -1002,23 +1002,23 @@ namespace EvviVan
                         if (_f1e6a_)
                         {
                             System.Windows.Forms.MessageBox.Show(GalriVia.SharedResources.TransProg("~MessageAdviceSaveProjectEncrypted"), "FluidDraw Demo", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
-                            _f1ed4_.SelectedTab = _f1ed6_;
+                            tabControlSettings.SelectedTab = tabEncryption;
                         }
                     }
                 }
             }
 
-            _f1b52_.Enabled = _f193e_.Checked;
-            _f1ce9_.Enabled = !_f193e_.Checked;
+            _f1b52_.Enabled = checkBoxSaveProjectAsSingleFile.Checked;
+            _f1ce9_.Enabled = !checkBoxSaveProjectAsSingleFile.Checked;
         }
         private void _f1ea7_(object sender, System.EventArgs e)
         {
             // Encryption needs a single archive file: Yes turns archiving on, No clears encryption
             // again.
-            if ((circ == null) && (node.Parent == null) && (_f1ef2_.Checked == true) && (_f193e_.Checked == false) && (_f1e6a_))
+            if ((circ == null) && (node.Parent == null) && (_f1ef2_.Checked == true) && (checkBoxSaveProjectAsSingleFile.Checked == false) && (_f1e6a_))
             {
                 if (System.Windows.Forms.MessageBox.Show(GalriVia.SharedResources.TransProg("~QuestionSaveProjectAsSingleFile"), "FluidDraw Demo", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
-                    _f193e_.Checked = true;
+                    checkBoxSaveProjectAsSingleFile.Checked = true;
                 else
                     _f1ef2_.Checked = false;
             }
@@ -1064,13 +1064,13 @@ namespace EvviVan
             {
                 // A string in the cell's Tag holds the text before translation, and is put back
                 // before editing so the user edits the original.
-                if ((_f1ecf_.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag != null) && (_f1ecf_.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag is string))
+                if ((dataGridViewFrames.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag != null) && (dataGridViewFrames.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag is string))
                 {
                     // restore value before edit
-                    _f1ecf_.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = (string)_f1ecf_.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag;
+                    dataGridViewFrames.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = (string)dataGridViewFrames.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag;
                 }
 
-                toolStripButtonShowTranslationTable.Enabled = (_f1ecf_.Tag == null) ? false : true;
+                toolStripButtonShowTranslationTable.Enabled = (dataGridViewFrames.Tag == null) ? false : true;
             }
             catch
             {
@@ -1093,9 +1093,9 @@ namespace EvviVan
                 {
                     cell.Tag = cell.Value;
 
-                    if ((_f1ecf_.Tag != null) && (_f1ecf_.Tag is GalriVia.SharedResources.LanguageColumn))
+                    if ((dataGridViewFrames.Tag != null) && (dataGridViewFrames.Tag is GalriVia.SharedResources.LanguageColumn))
                     {
-                        GalriVia.SharedResources.LanguageColumn searchTable = (GalriVia.SharedResources.LanguageColumn)_f1ecf_.Tag;
+                        GalriVia.SharedResources.LanguageColumn searchTable = (GalriVia.SharedResources.LanguageColumn)dataGridViewFrames.Tag;
 
                         if (searchTable != null)
                         {
@@ -1117,7 +1117,7 @@ namespace EvviVan
                 if (hl)
                     cell.Style.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Info);
                 else
-                    cell.Style.BackColor = _f1ecf_.DefaultCellStyle.BackColor;
+                    cell.Style.BackColor = dataGridViewFrames.DefaultCellStyle.BackColor;
             }
             catch
             {
@@ -1128,7 +1128,7 @@ namespace EvviVan
             try
             {
                 if ((e.RowIndex >= 0) && (e.ColumnIndex >= 0))
-                    _f9a8_(_f1ecf_.Rows[e.RowIndex].Cells[e.ColumnIndex]);
+                    _f9a8_(dataGridViewFrames.Rows[e.RowIndex].Cells[e.ColumnIndex]);
 
                 toolStripButtonShowTranslationTable.Enabled = false;
             }

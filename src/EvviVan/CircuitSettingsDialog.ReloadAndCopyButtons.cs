@@ -13,7 +13,7 @@ namespace EvviVan
 		private void _f1eba_(object sender, EventArgs e)
 		{
 			OnOkClick(sender, e);
-			_f1e6f_(_f1d11_.Text);
+			_f1e6f_(textBoxFramePath.Text);
 			_f83b_();
 		}
 

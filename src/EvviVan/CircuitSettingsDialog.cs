@@ -13,7 +13,7 @@ namespace EvviVan
 		public string _f1e64_ = "";				// Dateiname der Bibliothek
 		private GalriVia.FTTreeNode	node;
 		private GalriVia.FTCircuit		circ;
-		private ApplicationWindow				_f3c_;
+		private ApplicationWindow				mainWindow;
 		private GalriVia.ComponentLibrary		_f808_;
 		private GalriVia.FTFileIO		xml;
 		private GalriVia.FTProject		prj;
@@ -50,27 +50,27 @@ namespace EvviVan
 		private System.ComponentModel.IContainer components;
 		public System.Windows.Forms.Button ButtonCancel;
 		public System.Windows.Forms.Button ButtonOK;
-		public System.Windows.Forms.DataGridView _f1ecf_;
+		public System.Windows.Forms.DataGridView dataGridViewFrames;
 		private System.Windows.Forms.Button _f1d10_;
 		private System.Windows.Forms.PictureBox _f1d0e_;
-		private System.Windows.Forms.TextBox _f1d11_;
-		private System.Windows.Forms.TextBox _fa7_;
+		private System.Windows.Forms.TextBox textBoxFramePath;
+		private System.Windows.Forms.TextBox DescriptionTextBox;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.GroupBox _f1ed0_;
-		private System.Windows.Forms.TextBox _f1c9d_;
+		private System.Windows.Forms.TextBox textBoxFileName;
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.Button _f1ed1_;
 		private System.Windows.Forms.Button _f1d13_;
 		private System.Windows.Forms.CheckBox _f1ed2_;
 		private System.Windows.Forms.Button _f1ed3_;
-		private System.Windows.Forms.TabControl _f1ed4_;
+		private System.Windows.Forms.TabControl tabControlSettings;
 		private System.Windows.Forms.TabPage _f1ed5_;
-		private System.Windows.Forms.TabPage _f1ed6_;
+		private System.Windows.Forms.TabPage tabEncryption;
 		private System.Windows.Forms.TabPage _f1ed7_;
 		private System.Windows.Forms.GroupBox _f9f0_;
 		private System.Windows.Forms.RadioButton _f1ed8_;
 		private System.Windows.Forms.RadioButton _f1ed9_;
-		private System.Windows.Forms.ComboBox _ff76_;
+		private System.Windows.Forms.ComboBox comboBoxPaperSize;
 		private System.Windows.Forms.GroupBox _fa1d_;
 		private System.Windows.Forms.RadioButton _ff79_;
 		private System.Windows.Forms.RadioButton _ff78_;
@@ -89,7 +89,7 @@ namespace EvviVan
 		private System.Windows.Forms.ComboBox _f1b51_;
 		private System.Windows.Forms.CheckBox _faae_;
 		private System.Windows.Forms.TabPage _f1edc_;
-		private System.Windows.Forms.CheckBox _f193e_;
+		private System.Windows.Forms.CheckBox checkBoxSaveProjectAsSingleFile;
 		private System.Windows.Forms.GroupBox _f6ae_;
 		private System.Windows.Forms.Label _f1b52_;
 		public System.Windows.Forms.Button _f29_;
@@ -110,7 +110,7 @@ namespace EvviVan
 		private System.Windows.Forms.RadioButton _f1ee7_;
 		private System.Windows.Forms.CheckBox _f1ee8_;
 		private System.Windows.Forms.TabPage _f1950_;
-		private DsgnCtrl.DesignationFormatControl _f1951_;
+		private DsgnCtrl.DesignationFormatControl designationFormatControl;
 		private System.Windows.Forms.CheckBox _f1ee9_;
 		private System.Windows.Forms.GroupBox _fa22_;
 		private System.Windows.Forms.CheckBox _f1eea_;
@@ -203,38 +203,38 @@ namespace EvviVan
 				// Ticking Inherit fills value and comment from the parent (or from the node itself
 				// when a circuit is shown) and locks the row; clearing it unlocks the row but
 				// keeps the shown values.
-				GalriVia._c156_ cb = (GalriVia._c156_)_f1ecf_.Rows[e.RowIndex].Cells[3];
+				GalriVia._c156_ cb = (GalriVia._c156_)dataGridViewFrames.Rows[e.RowIndex].Cells[3];
 				if (cb.Value!=null && (bool)cb.Value==true)
 				{
 					if (circ!=null || node.Parent!=null)
 					{
 						GalriVia.FTTreeNode par_node = circ!=null?node:node.Parent;
-						DataGridViewTextBoxCell cell1 = (DataGridViewTextBoxCell)_f1ecf_.Rows[e.RowIndex].Cells[0];
-						DataGridViewTextBoxCell cell2 = (DataGridViewTextBoxCell)_f1ecf_.Rows[e.RowIndex].Cells[1];
-						DataGridViewTextBoxCell cell3 = (DataGridViewTextBoxCell)_f1ecf_.Rows[e.RowIndex].Cells[4];
-						cell2.Value = par_node._f3275_(_f1e6c_(_f1ecf_.Rows[e.RowIndex]));
-						cell3.Value = par_node._f3276_(_f1e6c_(_f1ecf_.Rows[e.RowIndex]));
+						DataGridViewTextBoxCell cell1 = (DataGridViewTextBoxCell)dataGridViewFrames.Rows[e.RowIndex].Cells[0];
+						DataGridViewTextBoxCell cell2 = (DataGridViewTextBoxCell)dataGridViewFrames.Rows[e.RowIndex].Cells[1];
+						DataGridViewTextBoxCell cell3 = (DataGridViewTextBoxCell)dataGridViewFrames.Rows[e.RowIndex].Cells[4];
+						cell2.Value = par_node._f3275_(_f1e6c_(dataGridViewFrames.Rows[e.RowIndex]));
+						cell3.Value = par_node._f3276_(_f1e6c_(dataGridViewFrames.Rows[e.RowIndex]));
 						cell1.ReadOnly = cell2.ReadOnly = cell3.ReadOnly = true;
 						cell1.Style = cell2.Style = cell3.Style = GalriVia._c156_._f2bfa_;
 					}
 				}
 				else
 				{
-					DataGridViewTextBoxCell cell1 = (DataGridViewTextBoxCell)_f1ecf_.Rows[e.RowIndex].Cells[0];
-					DataGridViewTextBoxCell cell2 = (DataGridViewTextBoxCell)_f1ecf_.Rows[e.RowIndex].Cells[1];
-					DataGridViewTextBoxCell cell3 = (DataGridViewTextBoxCell)_f1ecf_.Rows[e.RowIndex].Cells[4];
+					DataGridViewTextBoxCell cell1 = (DataGridViewTextBoxCell)dataGridViewFrames.Rows[e.RowIndex].Cells[0];
+					DataGridViewTextBoxCell cell2 = (DataGridViewTextBoxCell)dataGridViewFrames.Rows[e.RowIndex].Cells[1];
+					DataGridViewTextBoxCell cell3 = (DataGridViewTextBoxCell)dataGridViewFrames.Rows[e.RowIndex].Cells[4];
 					cell1.ReadOnly = cell2.ReadOnly = cell3.ReadOnly = false;
 					cell1.Style = cell2.Style = cell3.Style = GalriVia._c156_._f2bfb_;
 				}
 			}
-			_f1ecf_.Invalidate();
+			dataGridViewFrames.Invalidate();
 		}
 		private void _f1025_(object sender, System.EventArgs e)
 		{
 			// Check box cells change only when committed, so the edit is committed at once to make
 			// the Inherit handler run on each click.
-			if (_f1ecf_.IsCurrentCellDirty)
-				_f1ecf_.CommitEdit(DataGridViewDataErrorContexts.Commit);
+			if (dataGridViewFrames.IsCurrentCellDirty)
+				dataGridViewFrames.CommitEdit(DataGridViewDataErrorContexts.Commit);
 		}
 		private void _fae8_(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
 		{
@@ -242,20 +242,20 @@ namespace EvviVan
 			{
 				if (e.ColumnIndex==3)	// Inherit
 				{
-					GalriVia._c156_ cb = (GalriVia._c156_)_f1ecf_.Rows[e.RowIndex].Cells[3];
+					GalriVia._c156_ cb = (GalriVia._c156_)dataGridViewFrames.Rows[e.RowIndex].Cells[3];
 					cb.ReadOnly = !cb.Enabled;
 				}
 
 				if (e.ColumnIndex==2)	// Find parent
 				{
-					GalriVia._c156_ cb = (GalriVia._c156_)_f1ecf_.Rows[e.RowIndex].Cells[3];
-					DataGridViewButtonCell cell = (DataGridViewButtonCell)_f1ecf_.Rows[e.RowIndex].Cells[2];
-					if (cb!=null && !_f1ecf_.Rows[e.RowIndex].IsNewRow)
+					GalriVia._c156_ cb = (GalriVia._c156_)dataGridViewFrames.Rows[e.RowIndex].Cells[3];
+					DataGridViewButtonCell cell = (DataGridViewButtonCell)dataGridViewFrames.Rows[e.RowIndex].Cells[2];
+					if (cb!=null && !dataGridViewFrames.Rows[e.RowIndex].IsNewRow)
 					{
 						// On a row whose inherit box is disabled, the button cell removes the row
 						// instead of jumping.
 						if (!cb.Enabled)
-							_f1ecf_.Rows.Remove(_f1ecf_.Rows[e.RowIndex]);
+							dataGridViewFrames.Rows.Remove(dataGridViewFrames.Rows[e.RowIndex]);
 						else
 						{
 							GalriVia.FTTreeNode parent = (GalriVia.FTTreeNode)cell.Tag;
@@ -264,26 +264,26 @@ namespace EvviVan
 								// The dialog is disabled while the jump runs, so the table cannot
 								// change until it returns.
 								this.Enabled = false;
-								_f1ecf_.Enabled = false;
-								object tag = ((DataGridViewTextBoxCell)_f1ecf_.Rows[e.RowIndex].Cells[0]).Tag;
+								dataGridViewFrames.Enabled = false;
+								object tag = ((DataGridViewTextBoxCell)dataGridViewFrames.Rows[e.RowIndex].Cells[0]).Tag;
 								// The untranslated name in the Tag is preferred over the
 								// displayed, possibly translated text.
 								if (tag!=null && tag is string && !string.IsNullOrEmpty(tag.ToString()))
-									_f3c_._f142b_(prj, parent, tag.ToString());
+									mainWindow._f142b_(prj, parent, tag.ToString());
 								else
-									_f3c_._f142b_(prj, parent,  ((DataGridViewTextBoxCell)_f1ecf_.Rows[e.RowIndex].Cells[0]).Value.ToString());
-								_f1ecf_.Enabled = true;
+									mainWindow._f142b_(prj, parent,  ((DataGridViewTextBoxCell)dataGridViewFrames.Rows[e.RowIndex].Cells[0]).Value.ToString());
+								dataGridViewFrames.Enabled = true;
 								this.Enabled = true;
 								// update the value of the displayed value
 								if (circ!=null || parent.Parent!=null)
 									if (cb.Value!=null && (bool)cb.Value==true)
 								{
 									GalriVia.FTTreeNode par_node = circ!=null?parent:parent.Parent;
-									DataGridViewTextBoxCell cell1 = (DataGridViewTextBoxCell)_f1ecf_.Rows[e.RowIndex].Cells[0];
-									DataGridViewTextBoxCell cell2 = (DataGridViewTextBoxCell)_f1ecf_.Rows[e.RowIndex].Cells[1];
-									DataGridViewTextBoxCell cell3 = (DataGridViewTextBoxCell)_f1ecf_.Rows[e.RowIndex].Cells[4];
-									cell2.Value = par_node._f3275_(_f1e6c_(_f1ecf_.Rows[e.RowIndex]));
-									cell3.Value = par_node._f3276_(_f1e6c_(_f1ecf_.Rows[e.RowIndex]));
+									DataGridViewTextBoxCell cell1 = (DataGridViewTextBoxCell)dataGridViewFrames.Rows[e.RowIndex].Cells[0];
+									DataGridViewTextBoxCell cell2 = (DataGridViewTextBoxCell)dataGridViewFrames.Rows[e.RowIndex].Cells[1];
+									DataGridViewTextBoxCell cell3 = (DataGridViewTextBoxCell)dataGridViewFrames.Rows[e.RowIndex].Cells[4];
+									cell2.Value = par_node._f3275_(_f1e6c_(dataGridViewFrames.Rows[e.RowIndex]));
+									cell3.Value = par_node._f3276_(_f1e6c_(dataGridViewFrames.Rows[e.RowIndex]));
 								}
 							}
 						}
@@ -292,7 +292,7 @@ namespace EvviVan
 			}
 			catch
 			{
-				_f1ecf_.Enabled = true;
+				dataGridViewFrames.Enabled = true;
 				this.Enabled = true;
 			}
 		}
@@ -301,9 +301,9 @@ namespace EvviVan
 		/// </summary>
 		private void _f60_(TabPage page)
 		{
-			if (_f1ed4_.TabPages.Contains(page))
+			if (tabControlSettings.TabPages.Contains(page))
 			{
-				_f1ed4_.TabPages.Remove(page);
+				tabControlSettings.TabPages.Remove(page);
 				if (!_f5f_.Contains(page))
 					_f5f_.Add(page);
 			}
@@ -329,7 +329,7 @@ namespace EvviVan
 			_f1ed2_.Text = "~OptionInheritFromProject";
 			try
 			{
-				_f1ecf_.Columns["Inherit"].HeaderText = "~ColumnHeaderInheritFromProject";
+				dataGridViewFrames.Columns["Inherit"].HeaderText = "~ColumnHeaderInheritFromProject";
 			}
 			catch
 			{
@@ -337,11 +337,11 @@ namespace EvviVan
 
 			GalriVia.SharedResources.TranslateControls(this);
 			GalriVia.SharedResources.ReplaceHelpButton(this, _f29_, new CancelEventHandler(_f28_));
-			GalriVia.SharedResources.TransProg(_f1ecf_.Columns);
+			GalriVia.SharedResources.TransProg(dataGridViewFrames.Columns);
 			GalriVia.SharedResources.TranslateControls(toolStrip1.Items);
 			// These assignments follow the translation calls above, so the controls are already
 			// translated when the fields are set.
-			_f3c_ = _f11fe_;							// storw o reference to the main dialog for later use
+			mainWindow = _f11fe_;							// storw o reference to the main dialog for later use
 			tab = activated_tab;
 			circ = circuit;
 			node = tree_node;
@@ -407,7 +407,7 @@ namespace EvviVan
 
 		private bool _f1e6d_(string name)
 		{
-			foreach (DataGridViewRow row in _f1ecf_.Rows)
+			foreach (DataGridViewRow row in dataGridViewFrames.Rows)
 			{
 				string attrib_name = _f1e6c_(row);
 				if (attrib_name!=null && attrib_name==name)
@@ -418,7 +418,7 @@ namespace EvviVan
 
 		private DataGridViewRow _f1e6e_(string name)
 		{
-			foreach (DataGridViewRow row in _f1ecf_.Rows)
+			foreach (DataGridViewRow row in dataGridViewFrames.Rows)
 			{
 				string attrib_name = _f1e6c_(row);
 				if (attrib_name!=null && attrib_name==name)
@@ -443,8 +443,8 @@ namespace EvviVan
 				return;
 			string circ_name = circ!=null?circ._f212a_(prj):node._f326d_();	// the circuit/project name of this parts list
 			GalriVia.SharedResources.LanguageColumn lang = null;
-			if (_f1ecf_.Tag!=null && _f1ecf_.Tag is GalriVia.SharedResources.LanguageColumn)
-				lang = (GalriVia.SharedResources.LanguageColumn)_f1ecf_.Tag;
+			if (dataGridViewFrames.Tag!=null && dataGridViewFrames.Tag is GalriVia.SharedResources.LanguageColumn)
+				lang = (GalriVia.SharedResources.LanguageColumn)dataGridViewFrames.Tag;
 			// Attribute values of the loaded circuit, keyed by id or, without id, by name; empty
 			// values are left out and a later duplicate key overwrites an earlier one.
 			System.Collections.Generic.Dictionary<string,string> attrbs = new System.Collections.Generic.Dictionary<string,string>();	// to save current attribs
@@ -503,7 +503,7 @@ namespace EvviVan
 						// Create the row for the table
 						DataGridViewRow row = new DataGridViewRow();
 						row.Cells.AddRange(new DataGridViewCell[] {id,com,par_button,inh_cb,description});
-						_f1ecf_.Rows.Add(row);
+						dataGridViewFrames.Rows.Add(row);
 						// ReadOnly is set after the row is added to the grid, so it applies to the
 						// cell the grid holds.
 						if (is_light_grey)
@@ -576,8 +576,8 @@ namespace EvviVan
 			{
 				GalriVia.SharedResources.LanguageColumn lang = null;
 				string circ_name = circuit!=null?circuit._f212a_(prj):tree_node._f326d_();	// the circuit/project name of this parts list
-				if (_f1ecf_.Tag!=null && _f1ecf_.Tag is GalriVia.SharedResources.LanguageColumn)
-					lang = (GalriVia.SharedResources.LanguageColumn)_f1ecf_.Tag;
+				if (dataGridViewFrames.Tag!=null && dataGridViewFrames.Tag is GalriVia.SharedResources.LanguageColumn)
+					lang = (GalriVia.SharedResources.LanguageColumn)dataGridViewFrames.Tag;
 												
 				DataGridViewCellStyle light_grey = new DataGridViewCellStyle();
 				light_grey.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
@@ -657,13 +657,13 @@ namespace EvviVan
 									by.Tag = tree_node;
 							}
 						}
-						_f1ecf_.Rows.Add(row);
+						dataGridViewFrames.Rows.Add(row);
 						if (is_light_grey)
 							id.ReadOnly = true;
 						// Runs after every added row; once the preselected attribute is found, the
 						// current cell stays on its value cell even as more rows are appended.
 						if (found_row!=null)
-							_f1ecf_.CurrentCell = found_row.Cells[1];
+							dataGridViewFrames.CurrentCell = found_row.Cells[1];
 					}
 				}
 			}

@@ -145,10 +145,10 @@ namespace EvviVan
 			{
 				SharedResources.LanguageColumn table = null;
 				SharedResources.TranslationIds list = null;
-				if (_f1ecf_.Tag is SharedResources.LanguageColumn)
-					table = (SharedResources.LanguageColumn)_f1ecf_.Tag;
-				else if (_f1ecf_.Tag is SharedResources.TranslationIds)
-					list = (SharedResources.TranslationIds)_f1ecf_.Tag;
+				if (dataGridViewFrames.Tag is SharedResources.LanguageColumn)
+					table = (SharedResources.LanguageColumn)dataGridViewFrames.Tag;
+				else if (dataGridViewFrames.Tag is SharedResources.TranslationIds)
+					list = (SharedResources.TranslationIds)dataGridViewFrames.Tag;
 				// Whatever the grid's Tag held, a table for the circuit (or, without one, the
 				// node) replaces it, and the Tag is overwritten below even when that lookup yields
 				// null. Only a list read here is kept for the fallback branch.
@@ -156,7 +156,7 @@ namespace EvviVan
 					table = SharedResources._f2595_(circ, prj);
 				else
 					table = SharedResources._f2595_(node, prj);
-				_f1ecf_.Tag = table;
+				dataGridViewFrames.Tag = table;
 				if (table != null)
 				{
 					// An entry chosen from the key combo supplies its own key; otherwise the
@@ -173,17 +173,17 @@ namespace EvviVan
 					FTSearchListCtrl.TranslationIdDialog searchForm = new FTSearchListCtrl.TranslationIdDialog(table, key, _f829_);
 					// The chosen value is written only when the dialog returns OK with a non-empty
 					// string and a grid cell is being edited; otherwise the cell keeps its text.
-					if (searchForm.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(searchForm.str) && _f1ecf_.EditingControl != null)
-						_f1ecf_.EditingControl.Text = searchForm.str;
+					if (searchForm.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(searchForm.str) && dataGridViewFrames.EditingControl != null)
+						dataGridViewFrames.EditingControl.Text = searchForm.str;
 				}
 				else if (list != null)
 				{
 					FTSearchListCtrl.TranslationIdDialog listForm = new FTSearchListCtrl.TranslationIdDialog(list, _f829_);
-					if (listForm.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(listForm.str) && _f1ecf_.EditingControl != null)
+					if (listForm.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(listForm.str) && dataGridViewFrames.EditingControl != null)
 					{
 						try
 						{
-							_f1ecf_.EditingControl.Text = listForm.str;
+							dataGridViewFrames.EditingControl.Text = listForm.str;
 						}
 						catch
 						{
@@ -192,7 +192,7 @@ namespace EvviVan
 					// The project is marked changed whenever the list dialog reports a change,
 					// even if it was cancelled or no value was written back.
 					if (listForm.TableChanged)
-						_f3c_.SetChangedFlag();
+						mainWindow.SetChangedFlag();
 				}
 			}
 			catch
@@ -240,21 +240,21 @@ namespace EvviVan
 				SharedResources.LanguageColumn table = SharedResources._f2595_(symbol, key, fileName);
 				if (table != null)
 				{
-					_f1ecf_.Tag = table;
+					dataGridViewFrames.Tag = table;
 				}
 				else
 				{
 					SharedResources.TranslationIds list = SharedResources._f2596_(symbol, fileName);
 					if (list != null)
-						_f1ecf_.Tag = list;
+						dataGridViewFrames.Tag = list;
 				}
 				// Editable cells are reset to their tagged strings whenever the source changes, so
 				// edits made under the previous table are discarded.
-				ResetCells(_f1ecf_);
+				ResetCells(dataGridViewFrames);
 			}
 			catch
 			{
-				_f1ecf_.Tag = null;
+				dataGridViewFrames.Tag = null;
 			}
 		}
 		private void OnKeyComboStateChanged(object sender, EventArgs e)
@@ -265,13 +265,13 @@ namespace EvviVan
 				// leaving no key to look values up with.
 				if (!_faaf_.Enabled && string.IsNullOrEmpty(_faaf_.Text))
 				{
-					_f1ecf_.Tag = null;
-					ResetCells(_f1ecf_);
+					dataGridViewFrames.Tag = null;
+					ResetCells(dataGridViewFrames);
 				}
 			}
 			catch
 			{
-				_f1ecf_.Tag = null;
+				dataGridViewFrames.Tag = null;
 			}
 		}
 		private void OnUseCommonSettingChanged(object sender, EventArgs e)
@@ -314,8 +314,8 @@ namespace EvviVan
 			try
 			{
 				_f1ee9_.Checked = false;
-				DesignationFormat format = new DesignationFormat(_f3c_.SharedSettings._f1100_, _f3c_.SharedSettings._f1101_, _f3c_.SharedSettings._f1102_, _f3c_.SharedSettings._f11ab_, _f3c_.SharedSettings._f11ac_, _f3c_.SharedSettings._f11ad_, _f3c_.SharedSettings._f11ae_);
-				_f1951_.SetDesignationFormat(format);
+				DesignationFormat format = new DesignationFormat(mainWindow.SharedSettings._f1100_, mainWindow.SharedSettings._f1101_, mainWindow.SharedSettings._f1102_, mainWindow.SharedSettings._f11ab_, mainWindow.SharedSettings._f11ac_, mainWindow.SharedSettings._f11ad_, mainWindow.SharedSettings._f11ae_);
+				designationFormatControl.SetDesignationFormat(format);
 			}
 			catch
 			{
@@ -323,8 +323,8 @@ namespace EvviVan
 		}
 		private void OnDesignationCheckDefaultClick(object sender, EventArgs e)
 		{
-			if (_f193e_.Enabled)
-				_f193e_.Checked = _f3c_.SharedSettings._f1152_;
+			if (checkBoxSaveProjectAsSingleFile.Enabled)
+				checkBoxSaveProjectAsSingleFile.Checked = mainWindow.SharedSettings._f1152_;
 		}
 		private void OnDesignationOptionChanged1(object sender, EventArgs e)
 		{
@@ -341,7 +341,7 @@ namespace EvviVan
 				// search throws, so one failure does not stop the others.
 				foreach (DkiDatabase.LanguageEntry item in _f1b51_.Items)
 				{
-					if (item.ident == _f3c_.SharedSettings._f110c_)
+					if (item.ident == mainWindow.SharedSettings._f110c_)
 					{
 						_faae_.Checked = false;
 						_f1b51_.SelectedItem = item;
@@ -361,11 +361,11 @@ namespace EvviVan
 				bool found = false;
 				// When the default symbol is empty, no item is searched and the selection is
 				// cleared. Matching ignores case.
-				if (!string.IsNullOrEmpty(_f3c_.SharedSettings._f110e_))
+				if (!string.IsNullOrEmpty(mainWindow.SharedSettings._f110e_))
 				{
 					foreach (string item in _f1957_.Items)
 					{
-						if (item.ToUpper() == _f3c_.SharedSettings._f110e_.ToUpper())
+						if (item.ToUpper() == mainWindow.SharedSettings._f110e_.ToUpper())
 						{
 							_faae_.Checked = false;
 							_f1957_.SelectedItem = item;
@@ -386,7 +386,7 @@ namespace EvviVan
 				bool found = false;
 				foreach (DkiDatabase.LanguageEntry item in _faaf_.Items)
 				{
-					if (item._f1fc4_ == _f3c_.SharedSettings._f110d_)
+					if (item._f1fc4_ == mainWindow.SharedSettings._f110d_)
 					{
 						_faae_.Checked = false;
 						_faaf_.SelectedItem = item;
@@ -407,7 +407,7 @@ namespace EvviVan
 			try
 			{
 				_f1ef4_.Checked = false;
-				_f1ef5_.SetFormat(_f3c_.SharedSettings._f1108_, _f3c_.SharedSettings._f1109_);
+				_f1ef5_.SetFormat(mainWindow.SharedSettings._f1108_, mainWindow.SharedSettings._f1109_);
 			}
 			catch
 			{
@@ -423,7 +423,7 @@ namespace EvviVan
 		{
 			try
 			{
-				_f3c_.ShowSettingsDialog(_f3c_, OptionsDialog.StartPage._e66_);
+				mainWindow.ShowSettingsDialog(mainWindow, OptionsDialog.StartPage._e66_);
 			}
 			catch
 			{
@@ -433,7 +433,7 @@ namespace EvviVan
 		{
 			try
 			{
-				_f3c_.ShowSettingsDialog(_f3c_, OptionsDialog.StartPage._e71_);
+				mainWindow.ShowSettingsDialog(mainWindow, OptionsDialog.StartPage._e71_);
 			}
 			catch
 			{
@@ -441,27 +441,27 @@ namespace EvviVan
 		}
 		private void OnSettingsButton3Click(object sender, EventArgs e)
 		{
-			_f3c_.ShowSettingsDialog(_f3c_, OptionsDialog.StartPage._e64_);
+			mainWindow.ShowSettingsDialog(mainWindow, OptionsDialog.StartPage._e64_);
 		}
 		private void OnSettingsButton4Click(object sender, EventArgs e)
 		{
-			_f3c_.ShowSettingsDialog(_f3c_, OptionsDialog.StartPage._e6a_);
+			mainWindow.ShowSettingsDialog(mainWindow, OptionsDialog.StartPage._e6a_);
 		}
 		private void OnSettingsButton5Click(object sender, EventArgs e)
 		{
-			_f3c_.ShowSettingsDialog(_f3c_, OptionsDialog.StartPage._e6b_);
+			mainWindow.ShowSettingsDialog(mainWindow, OptionsDialog.StartPage._e6b_);
 		}
 		private void OnSettingsButton6Click(object sender, EventArgs e)
 		{
-			_f3c_.ShowSettingsDialog(_f3c_, OptionsDialog.StartPage._e62_);
+			mainWindow.ShowSettingsDialog(mainWindow, OptionsDialog.StartPage._e62_);
 		}
 		private void OnSettingsButton7Click(object sender, EventArgs e)
 		{
-			_f3c_.ShowSettingsDialog(_f3c_, OptionsDialog.StartPage._e6d_);
+			mainWindow.ShowSettingsDialog(mainWindow, OptionsDialog.StartPage._e6d_);
 		}
 		private void OnSettingsButton8Click(object sender, EventArgs e)
 		{
-			_f3c_.ShowSettingsDialog(_f3c_, OptionsDialog.StartPage._e6e_);
+			mainWindow.ShowSettingsDialog(mainWindow, OptionsDialog.StartPage._e6e_);
 		}
 		private void OnSettingChanged(object sender, EventArgs e)
 		{
@@ -477,12 +477,12 @@ namespace EvviVan
 					table = SharedResources._f2595_(node, prj);
 				// The shown text is kept in Tag and replaced by the table value, and the back
 				// colour is saved first so that OnRestoreText can undo both.
-				if (table != null && table._f190f_.ContainsKey(_fa7_.Text))
+				if (table != null && table._f190f_.ContainsKey(DescriptionTextBox.Text))
 				{
-					_fa7_.Tag = _fa7_.Text;
-					_fa7_.Text = table._f190f_[_fa7_.Text];
-					_f1e68_ = _fa7_.BackColor;
-					_fa7_.BackColor = Color.FromKnownColor(KnownColor.Info);
+					DescriptionTextBox.Tag = DescriptionTextBox.Text;
+					DescriptionTextBox.Text = table._f190f_[DescriptionTextBox.Text];
+					_f1e68_ = DescriptionTextBox.BackColor;
+					DescriptionTextBox.BackColor = Color.FromKnownColor(KnownColor.Info);
 				}
 			}
 			catch
@@ -493,10 +493,10 @@ namespace EvviVan
 		{
 			try
 			{
-				if (_fa7_.Tag is string)
+				if (DescriptionTextBox.Tag is string)
 				{
-					_fa7_.Text = (string)_fa7_.Tag;
-					_fa7_.BackColor = _f1e68_;
+					DescriptionTextBox.Text = (string)DescriptionTextBox.Tag;
+					DescriptionTextBox.BackColor = _f1e68_;
 				}
 			}
 			catch
@@ -511,8 +511,8 @@ namespace EvviVan
 		{
 			// Only typing by the user updates the stored original text; changes made in code while
 			// the box lacks focus are not recorded.
-			if (_fa7_.Focused)
-				_fa7_.Tag = _fa7_.Text;
+			if (DescriptionTextBox.Focused)
+				DescriptionTextBox.Tag = DescriptionTextBox.Text;
 		}
 
 		#region Windows フォーム デザイナで生成されたコード

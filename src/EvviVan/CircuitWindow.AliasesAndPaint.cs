@@ -77,7 +77,7 @@ namespace EvviVan
 			// filled gray when its points come closer than 2 pixels; _f2dc_ shows the page frame.
 			SizeD page = _f288_.PageFormat._f2607_();
 			float width = (float)(page.Width * zoom), height = (float)(page.Height * zoom);
-			double grid = ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_);
+			double grid = ParentWnd.SharedSettings.GridWidthPixels(_f288_._f1dc5_);
 			if (_f2dd_ && grid * zoom >= 2.0)
 			{
 				for (int ix = 0; ix <= page.Width / grid; ix++)
@@ -102,7 +102,7 @@ namespace EvviVan
 			if (_f2dc_)
 				g.DrawRectangle(Pens.Red, scroll.X, scroll.Y, width, height);
 			_f288_._f21dd_(g, ViewId, new SizeD(-scroll.X / zoom, -scroll.Y / zoom), zoom, true, true,
-				ParentWnd._f7d5_(_f288_), null, null);
+				ParentWnd.FindOwningProject(_f288_), null, null);
 			// Over the circuit, as the first commit's paint handler draws them (FTCircuitForm.
 			// PaintEventHandler.cs:1365-1437, 1657-1705, 1716-1727): the shape of the drawing tool
 			// in hand, ending at the point that follows the pointer (or at the pointer while that
@@ -193,7 +193,7 @@ namespace EvviVan
 		public void _f48f_(Point p) { StartEdit_1(p); }
 		public void _f491_() { spotlight_ref(); }
 		public bool RotateSelection(double deg) { return RotateObjects(deg); }
-		int arc_point_index { get { return _f2bf_; } }
+		int arc_point_index { get { return selected_table_column; } }
 		public void _f313_(MouseEventArgs e) { ForwardMouseWheel(e); }
 		void _f4f3_(object sender, MouseEventArgs e) { DrawPanel_MouseUp(sender, e); }
 

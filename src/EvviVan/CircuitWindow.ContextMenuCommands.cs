@@ -319,7 +319,7 @@ namespace EvviVan
           long cmp_id = (long)item.Tag;
           FTComponent cmp = _f288_._f3e2_(cmp_id);
 
-          FTProject prj = ParentWnd._f7d5_(_f288_);
+          FTProject prj = ParentWnd.FindOwningProject(_f288_);
           if (cmp == null && prj != null && prj._f3290_ != null)
           {
             FTCircuit other_crt;
@@ -356,7 +356,7 @@ namespace EvviVan
           // target is found locally.
           FTCircuit other_crt = _f288_;
           FTComponent cmp = _f288_._f3e2_(cmp_id);
-          FTProject prj = ParentWnd._f7d5_(_f288_);
+          FTProject prj = ParentWnd.FindOwningProject(_f288_);
           if (cmp == null && prj != null && prj._f3290_ != null)
             cmp = prj._f3e2_(cmp_id, out other_crt);
 
@@ -539,7 +539,7 @@ namespace EvviVan
             else if (symb_comp.GraphProps.text_box != null)
               finish_comp = symb_comp;
 
-            FTProject prj = ParentWnd._f7d5_(_f288_);
+            FTProject prj = ParentWnd.FindOwningProject(_f288_);
             if (finish_comp != null)
             {
               string ref_val = "";
@@ -742,7 +742,7 @@ namespace EvviVan
               if (conn._f2b00_ != null)
               {
                 FTConnector conn2 = null;
-                FTProject prj = ParentWnd._f7d5_(_f288_);
+                FTProject prj = ParentWnd.FindOwningProject(_f288_);
                 // The project-wide lookup is used only when _f3290_ contains this circuit.
                 // Otherwise the connection is found in this circuit alone.
                 if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(_f288_))

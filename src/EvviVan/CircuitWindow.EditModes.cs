@@ -15,7 +15,7 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 	/// </summary>
 	public void _f49b_(FTObject.MediumType type, bool permanent_mode)
 	{
-		_f297_ = permanent_mode;
+		hot_link_found = permanent_mode;
 		_f296_ = EditMode._ee_;
 		_f29e_ = EditSubmode._e2f_;
 		_f299_ = type;
@@ -23,21 +23,21 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 
 	public void _f49c_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode._e10_;
 		_f29e_ = EditSubmode._e2f_;
 	}
 
 	public void _f49d_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode._e23_;
 		_f29e_ = EditSubmode._e2f_;
 	}
 
 	public void _f49e_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode.DrawPolyLine;
 		_f29e_ = EditSubmode._e2f_;
 		// Points left from an earlier polyline are cleared so the new one starts empty.
@@ -46,77 +46,77 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 
 	public void _f49f_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode.DrawRectangle;
 		_f29e_ = EditSubmode._e2f_;
 	}
 
 	public void _f4a0_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode.DrawCircle;
 		_f29e_ = EditSubmode._e2f_;
 	}
 
 	public void _f4a1_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode.DrawEllipse;
 		_f29e_ = EditSubmode._e2f_;
 	}
 
 	public void _f4a2_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode.DrawText;
 		_f29e_ = EditSubmode._e2f_;
 	}
 
 	public void _f4a3_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode._e11_;
 		_f29e_ = EditSubmode._e2f_;
 	}
 
 	public void _f4a4_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode._e12_;
 		_f29e_ = EditSubmode._e2f_;
 	}
 
 	public void _f4a5_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode._e13_;
 		_f29e_ = EditSubmode._e2f_;
 	}
 
 	public void _f4a6_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode._e14_;
 		_f29e_ = EditSubmode._e2f_;
 	}
 
 	public void _f4a7_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode._e15_;
 		_f29e_ = EditSubmode._e2f_;
 	}
 
 	public void _f4a8_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode._e17_;
 		_f29e_ = EditSubmode._e2f_;
 	}
 
 	public void _f4a9_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode._e16_;
 		_f29e_ = EditSubmode._e2f_;
 	}
@@ -129,7 +129,7 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 	{
 		if (SharedResources._f24ff_(SharedResources._f24f9_.FlexList))
 		{
-			_f297_ = false;
+			hot_link_found = false;
 			_f296_ = EditMode._e29_;
 			_f29e_ = EditSubmode._e2f_;
 		}
@@ -137,42 +137,42 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 
 	public void _f4ab_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode.DrawImage;
 		_f29e_ = EditSubmode._e2f_;
 	}
 
 	public void _f4ac_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode._e1e_;
 		_f29e_ = EditSubmode._e2f_;
 	}
 
 	public void _f4ad_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode._e1f_;
 		_f29e_ = EditSubmode._e2f_;
 	}
 
 	public void _f4ae_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode._e20_;
 		_f29e_ = EditSubmode._e2f_;
 	}
 
 	public void _f4af_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode._e21_;
 		_f29e_ = EditSubmode._e2f_;
 	}
 
 	public void _f4b0_()
 	{
-		_f297_ = false;
+		hot_link_found = false;
 		_f296_ = EditMode._e22_;
 		_f29e_ = EditSubmode._e2f_;
 	}
@@ -453,7 +453,7 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 	{
 		_f296_ = EditMode._eb_;
 		_f299_ = type;
-		_f297_ = permanent_mode;
+		hot_link_found = permanent_mode;
 	}
 
 	public bool _f4d1_()
@@ -465,7 +465,7 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 	{
 		_f296_ = EditMode._ef_;
 		_f299_ = type;
-		_f297_ = permanent_mode;
+		hot_link_found = permanent_mode;
 	}
 
 	public bool _f4d3_()
@@ -550,7 +550,7 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 				// Closes the undo action under this name only after every connector has been
 				// handled.
 				_f288_.AddUndoStep("~ActionDeleteConnector", true);
-				FTProject project = this.ParentWnd._f7d5_(_f288_);
+				FTProject project = this.ParentWnd.FindOwningProject(_f288_);
 				// The project is marked changed only when it and its _f3290_ are present.
 				if (project != null && project._f3290_ != null)
 					project.SetChangedFlag(_f288_);

@@ -71,15 +71,15 @@ namespace EvviVan
 			if (_f296_ == EditMode.NormalMode ||
 				_f296_ == EditMode._e2b_)
 			{
-				if (_f2b6_ != null)
+				if (temp_object != null)
 				{
-					if (_f2b6_._f3911_ != null)
+					if (temp_object._f3911_ != null)
 					{
-						foreach (GalriVia.FTComponent.Hyperlink jump in _f2b6_._f3911_)
+						foreach (GalriVia.FTComponent.Hyperlink jump in temp_object._f3911_)
 						{
 							if (jump._f2a13_ == GalriVia.FTComponent.Hyperlink._f2a11_._e161_)
 							{
-								if (!ParentWnd._f13df_(null, _f288_))
+								if (!ParentWnd.CanModifyProject(null, _f288_))
 									return;
 								_f4e9_(jump);
 							}
@@ -88,11 +88,11 @@ namespace EvviVan
 				}
 			}
 
-			if (_f2b6_ != null)
+			if (temp_object != null)
 			{
-				if (_f2b6_._f2a38_)
+				if (temp_object._f2a38_)
 				{
-					var ta = _f2b6_.GraphProps.text_box._f2771_._f32b9_;
+					var ta = temp_object.GraphProps.text_box._f2771_._f32b9_;
 
 					if (ta != null)
 					{
@@ -101,7 +101,7 @@ namespace EvviVan
 							// Text-box hit areas are relative to the component origin in screen
 							// pixels, so the click is shifted by origin times zoom. Example:
 							// origin (10, 5), zoom 2, click (50, 30) tests point (30, 20).
-							if (x1._f32f4_(new System.Drawing.Point((int)(x - _f2b6_.GraphProps.origin.X * zoom), (int)(y - _f2b6_.GraphProps.origin.Y * zoom))))
+							if (x1._f32f4_(new System.Drawing.Point((int)(x - temp_object.GraphProps.origin.X * zoom), (int)(y - temp_object.GraphProps.origin.Y * zoom))))
 							{
 								string target = x1.target;
 
@@ -110,7 +110,7 @@ namespace EvviVan
 									// Each jump first asks the parent window for permission; a
 									// refusal aborts the whole handler, including any remaining
 									// links.
-									if (!ParentWnd._f13df_(null, _f288_))
+									if (!ParentWnd.CanModifyProject(null, _f288_))
 										return;
 
 									// A followed text link becomes a jump of the same kind as the
@@ -467,7 +467,7 @@ namespace EvviVan
 				ParentWnd.CheckCurrentMenuCommands();
 				ParentWnd._f143f_(true);
 
-				GalriVia.FTProject prj = ParentWnd._f7d5_(_f288_);
+				GalriVia.FTProject prj = ParentWnd.FindOwningProject(_f288_);
 
 				// Only the _e36_ view with a parts-list control rebuilds the list and sets the
 				// circuit's _f210d_ to _ea6_; every other view resets it to Circuit.
@@ -503,7 +503,7 @@ namespace EvviVan
 		{
 			try
 			{
-				_f297_ = false;
+				hot_link_found = false;
 				_f2eb_ = false;
 
 				// In _e7_ mode the pending connector is detached from its line and partner before
@@ -531,7 +531,7 @@ namespace EvviVan
 				_f292_ = new System.Drawing.Rectangle(0, 0, 0, 0);
 				_f2ac_ = _f2ad_ = null;
 				_f291_.Width = _f291_.Height = 0;
-				_f2b6_ = null;
+				temp_object = null;
 				_f2ac_ = _f2ad_ = _f2ae_ = null;
 				_f2af_ = null;
 				Cursor = null;
@@ -593,7 +593,7 @@ namespace EvviVan
 			if ((System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Control) != 0)
 			{
 				// Screen coordinates are unscrolled, then divided by zoom to reach circuit units.
-				GalriVia.FTComponent rot_comp = _f3e2_(px / zoom, py / zoom, zoom, out _f2be_, out _f2bf_, out _f2c0_, false, false, true, false, (System.Windows.Forms.Panel)sender);
+				GalriVia.FTComponent rot_comp = _f3e2_(px / zoom, py / zoom, zoom, out selected_table_object, out selected_table_column, out selected_table_item, false, false, true, false, (System.Windows.Forms.Panel)sender);
 				if (rot_comp != null)
 				{
 					_f3fb_();
@@ -650,7 +650,7 @@ namespace EvviVan
 				return;
 			}
 
-			GalriVia.FTComponent comp = _f3e2_(px / zoom, py / zoom, zoom, out _f2be_, out _f2bf_, out _f2c0_, true,
+			GalriVia.FTComponent comp = _f3e2_(px / zoom, py / zoom, zoom, out selected_table_object, out selected_table_column, out selected_table_item, true,
 				(System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Shift) == System.Windows.Forms.Keys.Shift,
 				true, false, (System.Windows.Forms.Panel)sender);
 			if (comp != null)
@@ -663,7 +663,7 @@ namespace EvviVan
 						// with a selection other than one item, or with _f1105_ set, redirects to
 						// the owner of a text that belongs to a connector, copying the selection
 						// state.
-						if (_f2b6_ != null && comp.ID == _f2b6_.ID && comp.objectType == GalriVia.FTObject.ObjectType.Text)
+						if (temp_object != null && comp.ID == temp_object.ID && comp.objectType == GalriVia.FTObject.ObjectType.Text)
 						{
 							if (DateTime.Now.Subtract(_f46b_).TotalMilliseconds < 400 || _f288_._f24b2_(2).Count != 1 || ParentWnd.SharedSettings._f1105_)
 							{

@@ -28,10 +28,10 @@ namespace EvviVan
 			// This is set before any early return, so every press sets it. Only the drawing-frame
 			// path further down clears it again.
 			ParentWnd._f10e8_ = true;
-			// In mode 0, a press is ignored while _f2b6_ and _f2b7_ are set and _f4da_ accepts the
-			// layer of _f2b6_.
+			// In mode 0, a press is ignored while temp_object and _f2b7_ are set and _f4da_ accepts the
+			// layer of temp_object.
 			if ((int) _f296_ == 0 && 
-				_f2b6_ != null && _f2b7_ != null && _f4da_(_f2b6_.GraphProps.layer))
+				temp_object != null && _f2b7_ != null && _f4da_(temp_object.GraphProps.layer))
 				return;
 			// A right click only picks which context menu to show. It never selects or moves
 			// anything.
@@ -161,7 +161,7 @@ namespace EvviVan
 								{
 									GalriVia.Segment[] x_snaps, y_snaps;
 									_f288_._f21a9_(x, y, zoom, ref x_off, ref y_off, out x_snaps, out y_snaps,
-										ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_),
+										ParentWnd.SharedSettings.GridWidthPixels(_f288_._f1dc5_),
 										ParentWnd.SharedSettings._f112a_(), out _f2db_, ParentWnd.SharedSettings._f112b_,
 										ViewId);
 								}
@@ -170,8 +170,8 @@ namespace EvviVan
 								x_off += x/zoom;
 								y_off += y/zoom;
 								draw_line._f269e_(_f288_, line_seg, x_off, y_off, ParentWnd.SharedSettings._f10f5_,
-									ParentWnd.SharedSettings._f10f3_,
-									ParentWnd.SharedSettings._f10f4_,
+									ParentWnd.SharedSettings.DefaultLineThickness,
+									ParentWnd.SharedSettings.DefaultLineStyle,
 									ParentWnd.SharedSettings._f10fa_);
 								// After _f269e_ has split the line, the connector is looked up
 								// again at the split point.
@@ -208,7 +208,7 @@ namespace EvviVan
 				}
 				// Clears the earlier press targets before any later mode can choose new ones.
 				_f2ae_ = _f2ad_ = _f2ac_ = null;
-				_f2b6_ = null;
+				temp_object = null;
 				_f2af_ = null;
 				if (_f296_ == CircuitWindow.EditMode._e10_)
 				{
@@ -548,7 +548,7 @@ namespace EvviVan
 					{
 						//Select a component.
 						GalriVia.FTComponent track_comp = _f3e2_(x/zoom, y/zoom, zoom,
-							out _f2be_, out _f2bf_, out _f2c0_, false, false, true, false,
+							out selected_table_object, out selected_table_column, out selected_table_item, false, false, true, false,
 							(System.Windows.Forms.Panel) sender);
 						if (track_comp == null ||
 							track_comp.GraphProps.state != GalriVia.FTComponent.ComponentGraphics.State.Selected)
@@ -574,13 +574,13 @@ namespace EvviVan
 								{
 								}
 							}
-							// Any handle hit (_f2be_ is nonzero, or a vertex/edge index is 0 or
+							// Any handle hit (selected_table_object is nonzero, or a vertex/edge index is 0 or
 							// more) starts a resize, rotate or vertex drag instead of a plain
 							// selection.
-							if (_f2be_ != 0 || _f2bf_ >= 0 || _f2c0_ >= 0)
+							if (selected_table_object != 0 || selected_table_column >= 0 || selected_table_item >= 0)
 							{
 								_f3fb_();
-								_f2b6_ = track_comp;
+								temp_object = track_comp;
 								if ((track_comp.GraphProps._f272e_ & GalriVia.FTComponent.ComponentGraphics._f2723_.Static) == 0)
 									track_comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
 								var bbox = track_comp.GraphProps._f274e_();
@@ -614,11 +614,11 @@ namespace EvviVan
 								if (track_comp.GraphProps._f0_ < 0) _f2d8_ = -_f2d8_;
 								if (track_comp.GraphProps._f1_ < 0) _f2d9_ = -_f2d9_;
 								if (ParentWnd._f10e4_ && track_comp.objectType ==
-									GalriVia.FTObject.ObjectType._e136_ && (_f2bf_ >= 0 || _f2c0_ >= 0))
+									GalriVia.FTObject.ObjectType._e136_ && (selected_table_column >= 0 || selected_table_item >= 0))
 								{
 									// With Ctrl held, a vertex hit enters mode _e1b_. Without Ctrl
 									// it enters mode _e19_.
-									if (_f2bf_ >= 0)
+									if (selected_table_column >= 0)
 									{
 										if (System.Windows.Forms.Control.ModifierKeys ==
 											System.Windows.Forms.Keys.Control)
@@ -637,8 +637,8 @@ namespace EvviVan
 										// relative to the centre. The index then moves to that new
 										// vertex so it can be dragged.
 										track_comp.GraphProps.Layers[0]._f2895_
-											(_f2c0_, new GalriVia.PointD(track_x - xc, track_y - yc));
-										_f2bf_ = _f2c0_ + 1;
+											(selected_table_item, new GalriVia.PointD(track_x - xc, track_y - yc));
+										selected_table_column = selected_table_item + 1;
 									}
 								}
 								else if (ParentWnd._f10e2_)
@@ -654,7 +654,7 @@ namespace EvviVan
 							else if ((track_comp.GraphProps._f272e_ & GalriVia.FTComponent.ComponentGraphics._f2723_.Static) != 0)
 							{
 								_f296_ = CircuitWindow.EditMode.NormalMode;
-								_f2b6_ = track_comp;
+								temp_object = track_comp;
 							}
 							else
 							{
@@ -695,7 +695,7 @@ namespace EvviVan
 								if (track_comp.GraphProps.state == GalriVia.FTComponent.ComponentGraphics.State.Selected)
 								{
 									_f296_ = CircuitWindow.EditMode._e3_;
-									_f2b6_ = track_comp;
+									temp_object = track_comp;
 									// When a line-in-circle component is the only selected
 									// component, the press starts a connection from it in mode
 									// _e5_.
@@ -718,7 +718,7 @@ namespace EvviVan
 									// follows.
 									_f28f_ = false;
 									_f296_ = CircuitWindow.EditMode.NormalMode;
-									_f2b6_ = track_comp;
+									temp_object = track_comp;
 								}
 							}
 						}
@@ -741,7 +741,7 @@ namespace EvviVan
 										if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_) && !string.IsNullOrEmpty(key))
 											if (key == GalriVia.FTConst._f2fa3_ || key == GalriVia.FTConst._f2fa5_ || key == GalriVia.FTConst._f2fa4_)
 												edit_props_tab = CircuitSettingsDialog.StartTab._e7a_;
-										var prj = ParentWnd._f7d5_(_f288_);
+										var prj = ParentWnd.FindOwningProject(_f288_);
 										if (prj != null && !string.IsNullOrEmpty(key) &&
 											(key == GalriVia.FTConst._f2fae_ || key == GalriVia.FTConst._f2fa9_))
 											ParentWnd._f142b_(prj, prj._f3290_, null, CircuitSettingsDialog.StartTab._e75_, this);
@@ -867,7 +867,7 @@ namespace EvviVan
 		/// </summary>
 		private bool _f4e9_(GalriVia.FTComponent.Hyperlink ev)
 		{
-			var prj = ParentWnd._f7d5_(_f288_);
+			var prj = ParentWnd.FindOwningProject(_f288_);
 			if (prj == null)
 				return false;
 			switch (ev._fe7c_)
@@ -915,7 +915,7 @@ namespace EvviVan
 			try
 			{
 				if (_f288_.Changed)
-					GalriVia.FTCircuit._f743_(_f288_, ParentWnd._f7d5_(_f288_), ParentWnd._f808_);
+					GalriVia.FTCircuit._f743_(_f288_, ParentWnd.FindOwningProject(_f288_), ParentWnd._f808_);
 			}
 			catch
 			{

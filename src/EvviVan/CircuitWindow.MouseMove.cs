@@ -82,7 +82,7 @@ namespace EvviVan
                     if ((ModifierKeys & Keys.Control) != Keys.Control)
                     {
                         this._f2da_ = this._f288_._f21a9_((double)x, (double)y, this.zoom, ref distance_x,
-                            ref distance_y, out ls, out ls2, ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
+                            ref distance_y, out ls, out ls2, ParentWnd.SharedSettings.GridWidthPixels(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
                             ParentWnd.SharedSettings._f112b_, ViewId);
 
                         if (this._f2da_)
@@ -439,10 +439,10 @@ namespace EvviVan
 
                                             if (tmp_connector.Connect(new SetStatusTextDelegate(ParentWnd._f134c_),
                                                 this._f288_, dst_connector, true, null, 0, this._f2af_, this._f2b0_,
-                                                ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_,
+                                                ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle,
                                                 ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
                                                 this._f288_.KeepOwnLayer ? 1 : this._f288_.ActiveLayer,
-                                                ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_)))
+                                                ParentWnd.SharedSettings.GridWidthPixels(this._f288_._f1dc5_)))
                                             {
                                                 tmp_connector.line._f26aa_();
                                                 this._f2fd_ = this._f2c6_;
@@ -476,7 +476,7 @@ namespace EvviVan
 
                                 if ((ModifierKeys & Keys.Control) != Keys.Control)
                                     if (this._f288_._f21a9_((double)x, (double)y, this.zoom, ref distance_x,
-                                        ref distance_y, out ls, out ls2, ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
+                                        ref distance_y, out ls, out ls2, ParentWnd.SharedSettings.GridWidthPixels(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
                                         ParentWnd.SharedSettings._f112b_, ViewId))
                                     {
                                         if (ls != null)
@@ -536,10 +536,10 @@ namespace EvviVan
 
                                         connector_to.Connect(new SetStatusTextDelegate(ParentWnd._f134c_),
                                             this._f288_, connector_from, true, line, index, this._f2af_, this._f2b0_,
-                                            ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_,
+                                            ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle,
                                             ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
                                             this._f288_.KeepOwnLayer ? 1 : this._f288_.ActiveLayer,
-                                            ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_));
+                                            ParentWnd.SharedSettings.GridWidthPixels(this._f288_._f1dc5_));
 
                                         FTLine line1 = connector_to.line;
                                         line1._f26aa_();
@@ -572,7 +572,7 @@ namespace EvviVan
                                 PointD pt2 = this._f2af_._f267a_(this._f2b0_);
 
                                 if (this._f288_._f21a9_(new Segment(pt1, pt2), ref distance_xx,
-                                    ref distance_yy, out ls, out ls2, ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
+                                    ref distance_yy, out ls, out ls2, ParentWnd.SharedSettings.GridWidthPixels(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
                                     ParentWnd.SharedSettings._f112b_))
                                 {
                                     if (ls != null)
@@ -855,7 +855,7 @@ namespace EvviVan
                                     if (temp_comps.Count > 0) cui_comp_array = temp_comps;
 
                                     bool snapped = this._f288_._f21a9_(cui_comp_array, ref distance_x1, ref distance_y1, out ls, out ls2,
-                                        ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(),
+                                        ParentWnd.SharedSettings.GridWidthPixels(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(),
                                         out this._f2db_, ParentWnd.SharedSettings._f112b_, ViewId);
 
                                     // Drops the sub-pixel fraction of the pointer's drawing
@@ -903,7 +903,7 @@ namespace EvviVan
                                 }
 
                                 List<FTConnector> movedConnectors = new List<FTConnector>();
-                                double gridSize = ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_);
+                                double gridSize = ParentWnd.SharedSettings.GridWidthPixels(this._f288_._f1dc5_);
 
                                 foreach (FTComponent component in cuiCompArray)
                                 {
@@ -1115,7 +1115,7 @@ namespace EvviVan
                                 if (temp_comps1.Count > 0) temp_comps = temp_comps1;
 
                                 bool snapped = this._f288_._f21a9_(temp_comps, ref distance_x1, ref distance_y1,
-                                    out ls, out ls2, ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(),
+                                    out ls, out ls2, ParentWnd.SharedSettings.GridWidthPixels(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(),
                                     out this._f2db_, ParentWnd.SharedSettings._f112b_, ViewId);
 
                                 // Same ten-thousandths trim as in the move-within-the-view branch:
@@ -1240,7 +1240,7 @@ namespace EvviVan
                                             x = (int)(this._f29a_.X * zoom);
 
                                     if (this._f288_._f21a9_((double)x, (double)y, this.zoom, ref distance_x,
-                                        ref distance_y, out ls, out ls2, ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(),
+                                        ref distance_y, out ls, out ls2, ParentWnd.SharedSettings.GridWidthPixels(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(),
                                         out this._f2db_, ParentWnd.SharedSettings._f112b_, ViewId))
                                     {
                                         if (ls != null)
@@ -1262,10 +1262,10 @@ namespace EvviVan
                                 if (this._f2ae_ != null && this._f2ae_ != connector1 && this._f2ae_._f2b0b_)
                                     connector1.Connect(new SetStatusTextDelegate(ParentWnd._f134c_), this._f288_, this._f2ae_, true, null, 0,
                                         null, 0,
-                                        ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_,
+                                        ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle,
                                         ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
                                         this._f288_.KeepOwnLayer ? 1 : this._f288_.ActiveLayer,
-                                        ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_));
+                                        ParentWnd.SharedSettings.GridWidthPixels(this._f288_._f1dc5_));
                                 else if (this._f2af_ != null
                                     && this._f2ac_ != this._f2af_.connector)
                                 {
@@ -1279,30 +1279,30 @@ namespace EvviVan
                                         || !FTCompare._f2c3b_(distance_x, component.GraphProps.origin.X))
                                         connector1.Connect(new SetStatusTextDelegate(ParentWnd._f134c_), this._f288_,
                                             connector2, (this._f2af_ != null), null, 0, this._f2af_, this._f2b0_,
-                                            ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_,
+                                            ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle,
                                             ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
                                             this._f288_.KeepOwnLayer ? 1 : this._f288_.ActiveLayer,
-                                            ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_));
+                                            ParentWnd.SharedSettings.GridWidthPixels(this._f288_._f1dc5_));
                                 }
-                                else if (this._f2b6_ != null && this._f2b6_._f26d5_)
+                                else if (this.temp_object != null && this.temp_object._f26d5_)
                                 {
-                                    this._f2ae_ = this._f2b6_._f2ae8_();
+                                    this._f2ae_ = this.temp_object._f2ae8_();
                                     this._f2ae_.GraphProps.visible = true;
 
                                     connector1.Connect(new SetStatusTextDelegate(ParentWnd._f134c_), this._f288_, this._f2ae_, true, null, 0,
                                         null, 0,
-                                        ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_,
+                                        ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle,
                                         ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
                                         this._f288_.KeepOwnLayer ? 1 : this._f288_.ActiveLayer,
-                                        ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_));
+                                        ParentWnd.SharedSettings.GridWidthPixels(this._f288_._f1dc5_));
                                 }
                                 else
                                     connector1.Connect(new SetStatusTextDelegate(ParentWnd._f134c_), this._f288_, connector2,
                                         (this._f2af_ != null), null, 0, null, 0,
-                                        ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_,
+                                        ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle,
                                         ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
                                         this._f288_.KeepOwnLayer ? 1 : this._f288_.ActiveLayer,
-                                        ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_));
+                                        ParentWnd.SharedSettings.GridWidthPixels(this._f288_._f1dc5_));
 
                                 if (connector1.line != null)
                                 {
@@ -1349,7 +1349,7 @@ namespace EvviVan
                                     this._f358_(false);
 
                                     this._f2da_ = this._f288_._f21a9_((double)x, (double)y, this.zoom, ref distance_x3, ref distance_y3, out ls, out ls2,
-                                        ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
+                                        ParentWnd.SharedSettings.GridWidthPixels(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
                                         ParentWnd.SharedSettings._f112b_, ViewId);
                                 }
 
@@ -1473,7 +1473,7 @@ namespace EvviVan
                                     this._f358_(false);
 
                                     this._f2da_ = this._f288_._f21a9_((double)x, (double)y, this.zoom, ref distance_x3, ref distance_y3, out ls, out ls2,
-                                        ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
+                                        ParentWnd.SharedSettings.GridWidthPixels(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
                                         ParentWnd.SharedSettings._f112b_, ViewId);
                                 }
 
@@ -1560,7 +1560,7 @@ namespace EvviVan
 
                                         this._f358_(false);
 
-                                        this._f2da_ = this._f288_._f21a9_(components, ref distance_x, ref distance_y, out ls, out ls2, ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_, ParentWnd.SharedSettings._f112b_,
+                                        this._f2da_ = this._f288_._f21a9_(components, ref distance_x, ref distance_y, out ls, out ls2, ParentWnd.SharedSettings.GridWidthPixels(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_, ParentWnd.SharedSettings._f112b_,
                                             ViewId);
 
                                         // Same ten-thousandths trim used for moves. It sits inside
@@ -1632,9 +1632,9 @@ namespace EvviVan
                                 if (aux_rotation >= 0 && aux_rotation < 22.5 || aux_rotation >= 337.5
                                     || aux_rotation >= 67.5 && aux_rotation < 112.5 || aux_rotation >= 247.5 && aux_rotation < 292.5
                                     || aux_rotation >= 157.5 && aux_rotation < 202.5)
-                                    keepProportion = _f2be_ == _f3e0_._e3a_ || _f2be_ == _f3e0_._e3b_;
+                                    keepProportion = selected_table_object == _f3e0_._e3a_ || selected_table_object == _f3e0_._e3b_;
                                 else
-                                    keepProportion = _f2be_ == _f3e0_._e38_ || _f2be_ == _f3e0_._e39_;
+                                    keepProportion = selected_table_object == _f3e0_._e38_ || selected_table_object == _f3e0_._e39_;
 
                                 if (component._f26d6_)
                                 {
@@ -1712,9 +1712,9 @@ namespace EvviVan
 
                                 if (aux_rotation >= 0 && aux_rotation < 22.5 || aux_rotation >= 337.5)
                                 {
-                                    if (keepProportion || _f2be_ == _f3e0_._e39_ || _f2be_ == _f3e0_._e3a_ || _f2be_ == _f3e0_._e3b_)
+                                    if (keepProportion || selected_table_object == _f3e0_._e39_ || selected_table_object == _f3e0_._e3a_ || selected_table_object == _f3e0_._e3b_)
                                         component.GraphProps._f0_ = (_f2d8_ * distance_x * factorX + component.GraphProps.extent.Width * auxScaleX / 2) * 2 / component.GraphProps.extent.Width;
-                                    if (keepProportion || _f2be_ == _f3e0_._e38_ || _f2be_ == _f3e0_._e3a_ || _f2be_ == _f3e0_._e3b_)
+                                    if (keepProportion || selected_table_object == _f3e0_._e38_ || selected_table_object == _f3e0_._e3a_ || selected_table_object == _f3e0_._e3b_)
                                         component.GraphProps._f1_ = (_f2d9_ * distance_y * factorY + component.GraphProps.extent.Height * auxScaleY / 2) * 2 / component.GraphProps.extent.Height;
                                 }
                                 else if (aux_rotation >= 22.5 && aux_rotation < 67.5 ||
@@ -1726,11 +1726,11 @@ namespace EvviVan
                                     double rotatedX = FTObject._f26b1_(1, -aux_rotation, distance_x, distance_y) * factorX;
                                     double rotatedY = FTObject._f26b1_(0, -aux_rotation, distance_x, distance_y) * factorY;
 
-                                    if (keepProportion || _f2be_ == _f3e0_._e3b_ || _f2be_ == _f3e0_._e39_
-                                       || _f2be_ == _f3e0_._e38_)
+                                    if (keepProportion || selected_table_object == _f3e0_._e3b_ || selected_table_object == _f3e0_._e39_
+                                       || selected_table_object == _f3e0_._e38_)
                                         component.GraphProps._f0_ = (_f2d8_ * rotatedX + component.GraphProps.extent.Width * auxScaleX / 2) * 2 / component.GraphProps.extent.Width;
-                                    if (keepProportion || _f2be_ == _f3e0_._e3a_ || _f2be_ == _f3e0_._e39_
-                                        || _f2be_ == _f3e0_._e38_)
+                                    if (keepProportion || selected_table_object == _f3e0_._e3a_ || selected_table_object == _f3e0_._e39_
+                                        || selected_table_object == _f3e0_._e38_)
                                         component.GraphProps._f1_ = (_f2d9_ * rotatedY + component.GraphProps.extent.Height * auxScaleY / 2) * 2 / component.GraphProps.extent.Height;
                                 }
                                 else if (aux_rotation >= 67.5 && aux_rotation < 112.5
@@ -1739,11 +1739,11 @@ namespace EvviVan
                                     double rotatedX = FTObject._f26b1_(1, -aux_rotation, distance_x, distance_y) * factorX;
                                     double rotatedY = FTObject._f26b1_(0, -aux_rotation, distance_x, distance_y) * factorY;
 
-                                    if (keepProportion || _f2be_ == _f3e0_._e38_
-                                        || _f2be_ == _f3e0_._e3b_ || _f2be_ == _f3e0_._e3a_)
+                                    if (keepProportion || selected_table_object == _f3e0_._e38_
+                                        || selected_table_object == _f3e0_._e3b_ || selected_table_object == _f3e0_._e3a_)
                                         component.GraphProps._f0_ = (_f2d8_ * rotatedX + component.GraphProps.extent.Width * auxScaleX / 2) * 2 / component.GraphProps.extent.Width;
-                                    if (keepProportion || _f2be_ == _f3e0_._e39_
-                                        || _f2be_ == _f3e0_._e3b_ || _f2be_ == _f3e0_._e3a_)
+                                    if (keepProportion || selected_table_object == _f3e0_._e39_
+                                        || selected_table_object == _f3e0_._e3b_ || selected_table_object == _f3e0_._e3a_)
                                         component.GraphProps._f1_ = (_f2d9_ * rotatedY + component.GraphProps.extent.Height * auxScaleY / 2) * 2 / component.GraphProps.extent.Height;
                                 }
                                 else if (aux_rotation >= 112.5 && aux_rotation < 157.5 ||
@@ -1752,11 +1752,11 @@ namespace EvviVan
                                     double rotatedX = FTObject._f26b1_(1, -aux_rotation, distance_x, distance_y) * factorX;
                                     double rotatedY = FTObject._f26b1_(0, -aux_rotation, distance_x, distance_y) * factorY;
 
-                                    if (keepProportion || _f2be_ == _f3e0_._e3a_
-                                        || _f2be_ == _f3e0_._e38_ || _f2be_ == _f3e0_._e39_)
+                                    if (keepProportion || selected_table_object == _f3e0_._e3a_
+                                        || selected_table_object == _f3e0_._e38_ || selected_table_object == _f3e0_._e39_)
                                         component.GraphProps._f0_ = (_f2d8_ * rotatedX + component.GraphProps.extent.Width * auxScaleX / 2) * 2 / component.GraphProps.extent.Width;
-                                    if (keepProportion || _f2be_ == _f3e0_._e3b_
-                                        || _f2be_ == _f3e0_._e38_ || _f2be_ == _f3e0_._e39_)
+                                    if (keepProportion || selected_table_object == _f3e0_._e3b_
+                                        || selected_table_object == _f3e0_._e38_ || selected_table_object == _f3e0_._e39_)
                                         component.GraphProps._f1_ = (_f2d9_ * rotatedY + component.GraphProps.extent.Height * auxScaleY / 2) * 2 / component.GraphProps.extent.Height;
                                 }
                                 else if (aux_rotation >= 157.5 && aux_rotation < 202.5)
@@ -1764,11 +1764,11 @@ namespace EvviVan
                                     double rotatedX = FTObject._f26b1_(1, -aux_rotation, distance_x, distance_y) * factorX;
                                     double rotatedY = FTObject._f26b1_(0, -aux_rotation, distance_x, distance_y) * factorY;
 
-                                    if (keepProportion || _f2be_ == _f3e0_._e39_
-                                        || _f2be_ == _f3e0_._e3a_ || _f2be_ == _f3e0_._e3b_)
+                                    if (keepProportion || selected_table_object == _f3e0_._e39_
+                                        || selected_table_object == _f3e0_._e3a_ || selected_table_object == _f3e0_._e3b_)
                                         component.GraphProps._f0_ = (_f2d8_ * rotatedX + component.GraphProps.extent.Width * auxScaleX / 2) * 2 / component.GraphProps.extent.Width;
-                                    if (keepProportion || _f2be_ == _f3e0_._e38_
-                                        || _f2be_ == _f3e0_._e3a_ || _f2be_ == _f3e0_._e3b_)
+                                    if (keepProportion || selected_table_object == _f3e0_._e38_
+                                        || selected_table_object == _f3e0_._e3a_ || selected_table_object == _f3e0_._e3b_)
                                         component.GraphProps._f1_ = (_f2d9_ * rotatedY + component.GraphProps.extent.Height * auxScaleY / 2) * 2 / component.GraphProps.extent.Height;
                                 }
 
@@ -2089,7 +2089,7 @@ namespace EvviVan
                     if ((ModifierKeys & Keys.Control) != Keys.Control)
                     {
                         if (this._f288_._f21a9_((double)x, (double)y, this.zoom, ref distance_x,
-                            ref distance_y, out ls, out ls2, ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
+                            ref distance_y, out ls, out ls2, ParentWnd.SharedSettings.GridWidthPixels(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
                             ParentWnd.SharedSettings._f112b_, ViewId))
                         {
                             if (ls != null)

@@ -91,7 +91,7 @@ namespace EvviVan
 						// A release outside this sheet inserts nothing (as a release over another view).
 						if (_f28e_ != null && _f28e_.Count > 0 && ParentWnd._f11fd_(DrawPanel.PointToScreen(e.Location)) == this)
 						{
-							FTProject prj = ParentWnd._f7d5_(_f288_);
+							FTProject prj = ParentWnd.FindOwningProject(_f288_);
 							_f288_.TakeUndoSnapshot();
 							_f288_._f21c8_(_f28e_, false, ParentWnd.SharedSettings._f1103_, ParentWnd.SharedSettings._f1104_, true, true, prj);
 							_f288_.Components.AddRange(_f28e_);
@@ -146,7 +146,7 @@ namespace EvviVan
 		/// also made by a drag from its first point; a click leaves the tool waiting for the next
 		/// point. The object goes into the circuit as the paste does: one undo step, selected,
 		/// redrawn. Text and terminals open their properties afterwards. Then the tool starts
-		/// again (permanent mode _f297_) or the normal mode returns.
+		/// again (permanent mode hot_link_found) or the normal mode returns.
 		/// </summary>
 		void FinishDrawingTool(int x, int y)
 		{
@@ -171,14 +171,14 @@ namespace EvviVan
 					if (_f296_ == EditMode.DrawRectangle && !FTCompare._f2fc7_(p1.X, p2.X) && !FTCompare._f2fc7_(p1.Y, p2.Y))
 					{
 						double w = Math.Abs(p1.X - p2.X), h = Math.Abs(p1.Y - p2.Y);
-						prims[0]._f27b0_(new PointD(-w / 2.0, -h / 2.0), new SizeD(w, h), o._f10f3_, o._f10f5_, Color.Transparent, Color.Transparent, o._f10f4_);
+						prims[0]._f27b0_(new PointD(-w / 2.0, -h / 2.0), new SizeD(w, h), o.DefaultLineThickness, o._f10f5_, Color.Transparent, Color.Transparent, o.DefaultLineStyle);
 						comp = NewDrawnShape(FTObject.ObjectType._e135_, prims, 1, (p1.X + p2.X - w) / 2.0, (p1.Y + p2.Y - h) / 2.0, w, h, logo);
 						action = "~ActionDrawRectangle";
 					}
 					else if (_f296_ == EditMode.DrawCircle && !FTCompare._f2fc8_(FTCompare._f2fd3_(p1, p2)))
 					{
 						double r = FTCompare._f2fd3_(p1, p2);
-						prims[0]._f27b2_(new PointD(0, 0), r, o._f10f3_, o._f10f5_, Color.Transparent, o._f10f4_, true);
+						prims[0]._f27b2_(new PointD(0, 0), r, o.DefaultLineThickness, o._f10f5_, Color.Transparent, o.DefaultLineStyle, true);
 						comp = NewDrawnShape(FTObject.ObjectType._e137_, prims, 1, p1.X - r, p1.Y - r, 2.0 * r, 2.0 * r, logo);
 						action = "~ActionDrawCircle";
 					}
@@ -190,7 +190,7 @@ namespace EvviVan
 						double ang = Math.Atan2(p1.Y - p2.Y, p2.X - p1.X) * 180.0 / Math.PI;
 						while (ang < 0)
 							ang += 360;
-						prims[0].AddLine(new PointD(-len / 2.0, 0), new PointD(len / 2.0, 0), o._f10f3_, o._f10f5_, o._f10f4_, o._f10f8_, o._f10f9_);
+						prims[0].AddLine(new PointD(-len / 2.0, 0), new PointD(len / 2.0, 0), o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, o._f10f8_, o._f10f9_);
 						comp = NewDrawnShape(FTObject.ObjectType._e138_, prims, 1, (p1.X + p2.X - len) / 2.0 - 1, (p1.Y + p2.Y) / 2.0 - 2, len + 2, 4, logo);
 						comp.GraphProps.rotation = ang;
 						action = "~ActionDrawLine";
@@ -203,7 +203,7 @@ namespace EvviVan
 					if (!FTCompare._f2fc7_(p1.X, p2.X) && !FTCompare._f2fc7_(p1.Y, p3.Y))
 					{
 						double rx = Math.Abs(p1.X - p2.X), ry = Math.Abs(p1.Y - p3.Y);
-						prims[0]._f27b3_(new PointD(0, 0), rx, ry, 0, o._f10f3_, o._f10f5_, Color.Transparent, o._f10f4_, true);
+						prims[0]._f27b3_(new PointD(0, 0), rx, ry, 0, o.DefaultLineThickness, o._f10f5_, Color.Transparent, o.DefaultLineStyle, true);
 						comp = NewDrawnShape(FTObject.ObjectType._e137_, prims, 1, p1.X - rx, p1.Y - ry, 2.0 * rx, 2.0 * ry, logo);
 						action = "~ActionDrawEllipse";
 					}
@@ -224,7 +224,7 @@ namespace EvviVan
 						PointD[] pts = new PointD[_f29d_.Count];
 						for (int i = 0; i < pts.Length; i++)
 							pts[i] = new PointD(_f29d_[i].X - c.X, _f29d_[i].Y - c.Y);
-						prims[0]._f27af_(pts, o._f10f3_, o._f10f5_, Color.Transparent, o._f10f4_, o._f10f8_, o._f10f9_);
+						prims[0]._f27af_(pts, o.DefaultLineThickness, o._f10f5_, Color.Transparent, o.DefaultLineStyle, o._f10f8_, o._f10f9_);
 						double w = Math.Max(4, r - l), h = Math.Max(4, b - t);
 						comp = NewDrawnShape(FTObject.ObjectType._e136_, prims, 1, c.X - w / 2.0, c.Y - h / 2.0, w, h, logo);
 						action = "~ActionDrawPolyLine";
@@ -337,7 +337,7 @@ namespace EvviVan
 						FTLine line = target == null ? _f3f4_(end.X, end.Y, out seg, true, null, FTObject.MediumType.NA) : null;
 						if (line != null && line.GraphProps.point != null && seg >= 1 && seg < line.GraphProps.point.Count)
 						{
-							FTComponent line_pot = line._f269e_(_f288_, seg, end.X, end.Y, o._f10f5_, o._f10f3_, o._f10f4_, o._f10fa_);
+							FTComponent line_pot = line._f269e_(_f288_, seg, end.X, end.Y, o._f10f5_, o.DefaultLineThickness, o.DefaultLineStyle, o._f10fa_);
 							if (line_pot != null)
 								target = line_pot._f2adb_();
 						}
@@ -356,7 +356,7 @@ namespace EvviVan
 						}
 						if (target != null && target != start && (start.component != target.component || start.component.objectType != FTObject.ObjectType._e133_))
 							start.Connect(new SetStatusTextDelegate(ParentWnd._f134c_), _f288_, target, false, null, 0, null, 0,
-								o._f10f5_, o._f10f3_, o._f10f4_, o._f10f8_, o._f10f9_, _f288_.KeepOwnLayer ? 1 : _f288_.ActiveLayer, o._f1128_(_f288_._f1dc5_));
+								o._f10f5_, o.DefaultLineThickness, o.DefaultLineStyle, o._f10f8_, o._f10f9_, _f288_.KeepOwnLayer ? 1 : _f288_.ActiveLayer, o.GridWidthPixels(_f288_._f1dc5_));
 						if (start.component.objectType == FTObject.ObjectType._e133_)
 						{
 							start.GraphProps.state = FTConnector._c145_.State.Normal;
@@ -378,7 +378,7 @@ namespace EvviVan
 						{
 							_f288_.TakeUndoSnapshot();
 							if (line != null)
-								comp = line._f26a0_(_f288_, seg, p1.X, p1.Y, o._f10f5_, o._f10f3_, o._f10f4_, logo);
+								comp = line._f26a0_(_f288_, seg, p1.X, p1.Y, o._f10f5_, o.DefaultLineThickness, o.DefaultLineStyle, logo);
 							else
 								comp = _f288_._f2055_(FTObject.MediumType.Electric, p1.X, p1.Y, 0, logo);
 							added = true;
@@ -428,14 +428,14 @@ namespace EvviVan
 						text.GraphProps._f2740_();
 				}
 				if (table != FTComponent.ComponentGraphics.FTTextBox.TextType.Normal || comp.objectType == FTObject.ObjectType._e13a_)
-					FTCircuit._f743_(_f288_, ParentWnd._f7d5_(_f288_), ParentWnd._f808_);
+					FTCircuit._f743_(_f288_, ParentWnd.FindOwningProject(_f288_), ParentWnd._f808_);
 				_f288_.SetChangedFlag();
 				_f288_.AddUndoStep(action, true);
 			}
 			_f29a_ = draw_point2 = draw_point3 = draw_point4 = new PointD(0, 0);
 			_f29d_.Clear();
 			_f28f_ = false;
-			if (finished && !_f297_)
+			if (finished && !hot_link_found)
 			{
 				_f296_ = EditMode.NormalMode;
 				_f29e_ = EditSubmode.NormalMode;
@@ -518,8 +518,8 @@ namespace EvviVan
 						a = new PointD(FTObject._f26b1_(1, -angle, a.X, a.Y), FTObject._f26b1_(0, -angle, a.X, a.Y));
 						continue;
 					}
-					prims[0].AddLine(b.X, b.Y, eb.X, eb.Y, o._f10f3_, o._f10f5_, o._f10f4_, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
-					prims[1].AddLine(a.X, a.Y, ea.X, ea.Y, o._f10f3_, o._f10f5_, o._f10f4_, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+					prims[0].AddLine(b.X, b.Y, eb.X, eb.Y, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+					prims[1].AddLine(a.X, a.Y, ea.X, ea.Y, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
 				}
 				double s = 360.0 - start, e = s - sweep;
 				if (sweep > 0) { double t = e; e = s; s = t; }
@@ -528,7 +528,7 @@ namespace EvviVan
 				while (s > 360) s -= 360.0;
 				while (e < 0) e += 360.0;
 				while (e > 360) e -= 360.0;
-				prims[2]._f27b4_(new PointD(0, 0), r, s, e, o._f10f3_, o._f10f5_, Color.Transparent, o._f10f4_, _f2e83_.CAP_ARROW2, _f2e83_.CAP_ARROW2, true);
+				prims[2]._f27b4_(new PointD(0, 0), r, s, e, o.DefaultLineThickness, o._f10f5_, Color.Transparent, o.DefaultLineStyle, _f2e83_.CAP_ARROW2, _f2e83_.CAP_ARROW2, true);
 				unit = FTConvert._f3000_(FTUnitAngle.Unit_deg);
 			}
 			else
@@ -553,15 +553,15 @@ namespace EvviVan
 				o1 -= c.Y; o2 -= c.Y; e1 -= c.Y; e2 -= c.Y;
 				if (_f296_ == EditMode._e22_)
 				{
-					prims[0].AddLine(q1.X, q1.Y, q2.X, q2.Y, o._f10f3_, o._f10f5_, o._f10f4_, _f2e83_.CAP_ARROW2, _f2e83_.CAP_NONE);
-					prims[1].AddLine(q2.X, q2.Y, q3.X, q2.Y, o._f10f3_, o._f10f5_, o._f10f4_, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
-					prims[2]._f27b0_(q1, q2, o._f10f3_, Color.Transparent, Color.Transparent, o._f10f4_);
+					prims[0].AddLine(q1.X, q1.Y, q2.X, q2.Y, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, _f2e83_.CAP_ARROW2, _f2e83_.CAP_NONE);
+					prims[1].AddLine(q2.X, q2.Y, q3.X, q2.Y, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+					prims[2]._f27b0_(q1, q2, o.DefaultLineThickness, Color.Transparent, Color.Transparent, o.DefaultLineStyle);
 				}
 				else
 				{
-					prims[0].AddLine(q1.X, o1 - 3 * s13, q1.X, e1, o._f10f3_, o._f10f5_, o._f10f4_, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
-					prims[1].AddLine(q2.X, o2 - 3 * s23, q2.X, e2, o._f10f3_, o._f10f5_, o._f10f4_, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
-					prims[2].AddLine(q1.X, q3.Y, q2.X, q3.Y, o._f10f3_, o._f10f5_, o._f10f4_, _f2e83_.CAP_ARROW2, _f2e83_.CAP_ARROW2);
+					prims[0].AddLine(q1.X, o1 - 3 * s13, q1.X, e1, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+					prims[1].AddLine(q2.X, o2 - 3 * s23, q2.X, e2, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+					prims[2].AddLine(q1.X, q3.Y, q2.X, q3.Y, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, _f2e83_.CAP_ARROW2, _f2e83_.CAP_ARROW2);
 				}
 			}
 			// The shapes are drawn about c; the box is then moved onto what they really cover.
@@ -671,7 +671,7 @@ namespace EvviVan
 		{
 			if (!SharedResources._f24ff_(SharedResources._f24f9_.ObjectBrowser) || _f288_ == null)
 				return;
-			FTProject prj = ParentWnd._f7d5_(_f288_);
+			FTProject prj = ParentWnd.FindOwningProject(_f288_);
 			FTCircuit virtual_circ = prj != null ? prj._f32a8_(true) : null;
 			if (virtual_circ == null || virtual_circ == _f288_)
 				return;
@@ -703,7 +703,7 @@ namespace EvviVan
 		/// <summary>Shows the designation of the object under the pointer as a tool tip.</summary>
 		void DrawPanel_MouseHover(object sender, EventArgs e)
 		{
-			toolTip.SetToolTip(DrawPanel, _f2b6_ != null ? _f2b6_.designation : null);
+			toolTip.SetToolTip(DrawPanel, temp_object != null ? temp_object.designation : null);
 		}
 
 		/// <summary>

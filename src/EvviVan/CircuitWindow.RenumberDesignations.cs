@@ -46,7 +46,7 @@ namespace EvviVan
                         _f358_(false);
                         Segment[] guides_y, guides_x;
                         bool snapped = _f288_._f21a9_(snap_objects,
-                            ref sx, ref sy, out guides_y, out guides_x, ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_),
+                            ref sx, ref sy, out guides_y, out guides_x, ParentWnd.SharedSettings.GridWidthPixels(_f288_._f1dc5_),
                             ParentWnd.SharedSettings._f112a_(), out _f2db_, ParentWnd.SharedSettings._f112b_ & ~FTCircuit.SnapPointType.Grid, ViewId);
                         // If snapping to guides fails and grid snapping is enabled, snapping is
                         // retried against the grid alone, starting again from the unmodified key
@@ -56,7 +56,7 @@ namespace EvviVan
                             sx = delta_x;
                             sy = delta_y;
                             snapped = _f288_._f21a9_(snap_objects, ref sx, ref sy,
-                                out guides_y, out guides_x, ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_),
+                                out guides_y, out guides_x, ParentWnd.SharedSettings.GridWidthPixels(_f288_._f1dc5_),
                                 ParentWnd.SharedSettings._f112a_(), out _f2db_, FTCircuit.SnapPointType.Grid, ViewId);
                         }
                         if (snapped)
@@ -134,14 +134,14 @@ namespace EvviVan
                             _f358_(false);
                             Segment[] guides_y, guides_x;
                             bool snapped = _f288_._f21a9_(new Segment(sp, ep), ref dx, ref dy,
-                                out guides_y, out guides_x, ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_),
+                                out guides_y, out guides_x, ParentWnd.SharedSettings.GridWidthPixels(_f288_._f1dc5_),
                                 ParentWnd.SharedSettings._f112a_(), out _f2db_, ParentWnd.SharedSettings._f112b_ & ~FTCircuit.SnapPointType.Grid);
                             if (!snapped && (ParentWnd.SharedSettings._f112b_ & FTCircuit.SnapPointType.Grid) == FTCircuit.SnapPointType.Grid)
                             {
                                 dx = delta_x;
                                 dy = delta_y;
                                 snapped = _f288_._f21a9_(new Segment(sp, ep), ref dx, ref dy,
-                                    out guides_y, out guides_x, ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_),
+                                    out guides_y, out guides_x, ParentWnd.SharedSettings.GridWidthPixels(_f288_._f1dc5_),
                                     ParentWnd.SharedSettings._f112a_(), out _f2db_, FTCircuit.SnapPointType.Grid);
                             }
                             if (snapped)

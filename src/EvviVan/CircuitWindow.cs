@@ -153,18 +153,18 @@ namespace EvviVan
 				// library.
 				if (PartsListControl == null)
 				{
-					SharedResources.LanguageColumn partsLib = SharedResources._f2595_(_f288_, ParentWnd._f7d5_(_f288_));
+					SharedResources.LanguageColumn partsLib = SharedResources._f2595_(_f288_, ParentWnd.FindOwningProject(_f288_));
 					string partsLibName = partsLib != null ? partsLib._f258d_ : null;
 
 					var manageDatabase = new ManageDataBase.ManageDataBaseDialog(
 												this.ParentWnd._f808_,
-												this.ParentWnd._f11e5_,
+												this.ParentWnd.UserDataBaseOptions,
 												this.ParentWnd.GetInitialDirectory, //GetLastPath
 												this.ParentWnd.RememberLastFile, //SetLastPath
 												this.ParentWnd.ComponentLibraryWindow._f71b_, //AddCompLib
 												this.ParentWnd.ComponentLibraryWindow._f72d_, //GetCompLibByFileName
 												this.ParentWnd.ComponentLibraryWindow._f719_, //GetLibs
-												this.ParentWnd._f7d5_(_f288_),
+												this.ParentWnd.FindOwningProject(_f288_),
 												true,
 												this.ParentWnd._f80c_,
 												partsLibName,
@@ -199,11 +199,11 @@ namespace EvviVan
 					PartsListControl.Parent = this;
 					PartsListControl.Dock = System.Windows.Forms.DockStyle.Fill;
 
-					SharedResources.LanguageColumn currentLib = SharedResources._f2595_(_f288_, ParentWnd._f7d5_(_f288_));
+					SharedResources.LanguageColumn currentLib = SharedResources._f2595_(_f288_, ParentWnd.FindOwningProject(_f288_));
 					PartsListControl.Setup(
 						_f288_.PartsListSettings,
 						_f288_,
-						ParentWnd._f7d5_ (_f288_),
+						ParentWnd.FindOwningProject (_f288_),
 						ParentWnd.ProfessionalGetCircuitDKIDBList(_f288_),
 						currentLib
 						);
@@ -249,13 +249,13 @@ namespace EvviVan
 		{
 			if (_f2a0_ == ViewMode._e36_ && PartsListControl != null)
 			{
-				_f288_._f212a_(ParentWnd ._f7d5_(_f288_));
+				_f288_._f212a_(ParentWnd .FindOwningProject(_f288_));
 
-				SharedResources.LanguageColumn currentLib = SharedResources._f2595_(_f288_, ParentWnd._f7d5_(_f288_));
+				SharedResources.LanguageColumn currentLib = SharedResources._f2595_(_f288_, ParentWnd.FindOwningProject(_f288_));
 				PartsListControl.Setup(
 					_f288_.PartsListSettings,
 					_f288_,
-					ParentWnd._f7d5_ (_f288_),
+					ParentWnd.FindOwningProject (_f288_),
 					ParentWnd.ProfessionalGetCircuitDKIDBList(_f288_),
 					currentLib
 					);
@@ -561,21 +561,21 @@ namespace EvviVan
 		{ return comp.GraphProps.visible; }
 
 		/// <summary>
-		/// Checks whether a screen point hits a text box of _f2b6_. Box coordinates are relative to
+		/// Checks whether a screen point hits a text box of temp_object. Box coordinates are relative to
 		/// the component origin scaled by zoom. Any exception counts as a miss.
 		/// </summary>
 		bool _f368_(double x, double y)
 		{
 			try
 			{
-				if (_f2b6_ != null && _f2b6_._f2a38_)
+				if (temp_object != null && temp_object._f2a38_)
 				{
-					System.Collections.Generic.List<_c1d3_> text_boxes = _f2b6_.GraphProps.text_box._f2771_._f32b9_;
+					System.Collections.Generic.List<_c1d3_> text_boxes = temp_object.GraphProps.text_box._f2771_._f32b9_;
 					if (text_boxes != null)
 					{
 						foreach (_c1d3_ text in text_boxes)
-							if (text._f32f4_(new Point((int)(x - _f2b6_.GraphProps.origin.X * zoom),
-								(int)(y - _f2b6_.GraphProps.origin.Y * zoom))))
+							if (text._f32f4_(new Point((int)(x - temp_object.GraphProps.origin.X * zoom),
+								(int)(y - temp_object.GraphProps.origin.Y * zoom))))
 								return true;
 					}
 				}

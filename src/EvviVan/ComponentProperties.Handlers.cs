@@ -243,7 +243,7 @@ namespace EvviVan
 					GalriVia.FTComponent c = circ._f3e2_(_f5a_);
 					if (c == null) { Close(); return; }
 
-					string formula = _f9f8_.Text;
+					string formula = richTextBoxEditText.Text;
 					GalriVia.SharedResources.TranslateControls(this);
 					GalriVia.SharedResources.TranslateControls(_f7eb_.Items);
 					GalriVia.SharedResources.TransProg(_f9e9_.Columns);
@@ -256,7 +256,7 @@ namespace EvviVan
 					if (_faa9_.Items.Count > 0) _faa9_.Items[0] = GalriVia.SharedResources.TransProg("~PrimarySymbol");
 					if (_faa9_.Items.Count > 1) _faa9_.Items[1] = GalriVia.SharedResources.TransProg("~SecondarySymbol");
 					if (_faa9_.Items.Count > 2) _faa9_.Items[2] = GalriVia.SharedResources.TransProg("~SubSymbol");
-					_f9f8_.Text = formula;
+					richTextBoxEditText.Text = formula;
 
 					// While the lock flag is set, the refresh is skipped because the caller is
 					// doing its own update.
@@ -267,7 +267,7 @@ namespace EvviVan
 					if (c.GraphProps.visible)
 						c.SelectObject();
 					_f980_();
-					_f3c_.InvalidateAllViews(circ, true);
+					mainWindow.InvalidateAllViews(circ, true);
 				}
 			}
 			catch { };
@@ -281,9 +281,9 @@ namespace EvviVan
 		/// </summary>
 		private void _f62_(object sender, System.Windows.Forms.FormClosedEventArgs e)
 		{
-			_f3c_.OpenDialogs.Remove(this);
+			mainWindow.OpenDialogs.Remove(this);
 			circ._f2149_();
-			foreach (TabPage tp in _f9e6_.TabPages)
+			foreach (TabPage tp in tabControlProperties.TabPages)
 				if (_f5f_.Contains(tp)) _f5f_.Remove(tp);
 			foreach (TabPage tp in _f5f_)
 				tp.Dispose();
@@ -322,7 +322,7 @@ namespace EvviVan
 			int series_no = 0;
 			string DKI_API_series = null;
 			DKI_API_series = c.DKI._f133c_;
-			GalriVia.FTFileIO.CatalogFile[] sl = _f3c_._f1336_(DKI_API_series, paper_size, out series_no);
+			GalriVia.FTFileIO.CatalogFile[] sl = mainWindow._f1336_(DKI_API_series, paper_size, out series_no);
 			if (sl != null)
 			{
 				circ.Lock();
@@ -363,7 +363,7 @@ namespace EvviVan
 
 				int vs = c._f2ad9_(GalriVia.FTObject.MediumType.Pneumatic);
 				FormInsertFromDKI dlg = new FormInsertFromDKI(sl, series_no, c.DKI.sym_name != null ? c.DKI.sym_name : "", vs, _f9ed_.Text, c._f261a_.MoName,
-								_f3c_.ComponentLibraryWindow, paper_size, _f3c_, acc_list, circ);
+								mainWindow.ComponentLibraryWindow, paper_size, mainWindow, acc_list, circ);
 
 				if (dlg.ShowDialog() == DialogResult.OK)
 					if (dlg.res_list.Count > 0)
@@ -415,7 +415,7 @@ namespace EvviVan
 								catch { }
 							}
 
-                            c._f264c_(entry, paper_size, _f3c_.SharedSettings._f110f_);
+                            c._f264c_(entry, paper_size, mainWindow.SharedSettings._f110f_);
 							circ.SetChangedFlag();
 						}
 
@@ -433,11 +433,11 @@ namespace EvviVan
 
                         _f9ed_.Text = c.DKI.part_nr;
 						if (!string.IsNullOrEmpty(c.DKI.description))
-							_fa7_.Text = c.DKI.description;		// description
+							DescriptionTextBox.Text = c.DKI.description;		// description
 						_f832_(c.DKI, true);
 						_f70_(c._f2ad1_, false);
 
-						_f9e6_.SelectedTab = _f9e8_;
+						tabControlProperties.SelectedTab = _f9e8_;
 					}
 					else
 					{
@@ -450,7 +450,7 @@ namespace EvviVan
 				circ.Unlock();
 			}
 			_f59_ = false;
-			_f83c_(c);
+			DrawPreview(c);
 			_f980_();
 		}
 
@@ -465,8 +465,8 @@ namespace EvviVan
 				DialogResult dr = _f6a6_.ShowDialog(this);
 				if (dr == DialogResult.OK)
 				{
-					_f9f8_.Font = GalriVia.SharedResources._f25ba_(null, _f6a6_.Font.Name, 12F, _f6a6_.Font.Style);
-					_f83c_(c);
+					richTextBoxEditText.Font = GalriVia.SharedResources._f25ba_(null, _f6a6_.Font.Name, 12F, _f6a6_.Font.Style);
+					DrawPreview(c);
 				}
 			}
 			catch { };
@@ -482,7 +482,7 @@ namespace EvviVan
 			try
 			{
 				DialogResult dr = _f9f9_.ShowDialog(this);
-				if (dr == DialogResult.OK) _f83c_(c);
+				if (dr == DialogResult.OK) DrawPreview(c);
 			}
 			catch { };
 			_f59_ = false;
@@ -496,10 +496,10 @@ namespace EvviVan
 			if (prj != null) project = prj;
 			else project = new GalriVia.FTProject("");
 			long cid = -1;
-			if (AttribLinkIDs.ContainsKey(_f9f8_.Text))
-				cid = AttribLinkIDs[_f9f8_.Text];
+			if (AttribLinkIDs.ContainsKey(richTextBoxEditText.Text))
+				cid = AttribLinkIDs[richTextBoxEditText.Text];
 
-			BrowseObjectsCtrl.BrowseAttribs dlg = new BrowseObjectsCtrl.BrowseAttribs(project, circ, _f3c_.SharedSettings._f110c_, true, true, true, true, false, _f9f8_.Text, cid, null, null);
+			BrowseObjectsCtrl.BrowseAttribs dlg = new BrowseObjectsCtrl.BrowseAttribs(project, circ, mainWindow.SharedSettings._f110c_, true, true, true, true, false, richTextBoxEditText.Text, cid, null, null);
 
 			if (dlg.ShowDialog(this) == DialogResult.OK && dlg._f6d_ != null)
 			{
@@ -519,21 +519,21 @@ namespace EvviVan
 		{
 			GalriVia.FTComponent c = circ._f3e2_(_f5a_);
 			if (c == null) { Close(); return; }
-			_f83c_(c);
+			DrawPreview(c);
 		}
 
 		private void _f946_(object sender, System.EventArgs e)
 		{
 			GalriVia.FTComponent c = circ._f3e2_(_f5a_);
 			if (c == null) { Close(); return; }
-			_f83c_(c);
+			DrawPreview(c);
 		}
 
 		private void _f947_(object sender, System.EventArgs e)
 		{
 			GalriVia.FTComponent c = circ._f3e2_(_f5a_);
 			if (c == null) { Close(); return; }
-			_f83c_(c);
+			DrawPreview(c);
 		}
 
 
@@ -547,7 +547,7 @@ namespace EvviVan
 
 			_f8ff_();
 
-			_f83c_(c);
+			DrawPreview(c);
 		}
 
 		/// <summary>
@@ -557,7 +557,7 @@ namespace EvviVan
 		/// </summary>
 		private void CheckGeometryBox(object sender, bool allowNegative)
 		{
-			if (_f9e6_.TabPages.Contains(_f9fd_))
+			if (tabControlProperties.TabPages.Contains(tabDrawingProperties))
 			{
 				TextBox tb = (TextBox)sender;
 				try
@@ -649,10 +649,10 @@ namespace EvviVan
 			{
 				try
 				{
-					double x1 = _f871_(_fa74_.Text, _fa7f_);
-					double y1 = _f871_(_fa75_.Text, _fa7e_);
-					double x2 = _f871_(_fa6a_.Text, _fa81_);
-					double y2 = _f871_(_fa6b_.Text, _fa80_);
+					double x1 = ConvertLength(_fa74_.Text, _fa7f_);
+					double y1 = ConvertLength(_fa75_.Text, _fa7e_);
+					double x2 = ConvertLength(_fa6a_.Text, _fa81_);
+					double y2 = ConvertLength(_fa6b_.Text, _fa80_);
 					double cx = (x1 + x2) / 2;
 					double cy = (y1 + y2) / 2;
 					double dx = x2 - x1;
@@ -670,10 +670,10 @@ namespace EvviVan
 						double newX2 = cx + GalriVia.FTObject._f26b1_(1, angle, +l / 2, 0);
 						double newY2 = cy + GalriVia.FTObject._f26b1_(0, angle, +l / 2, 0);
 
-						_fa74_.Text = _f871_(newX1, _fa7f_);
-						_fa75_.Text = _f871_(newY1, _fa7e_);
-						_fa6a_.Text = _f871_(newX2, _fa81_);
-						_fa6b_.Text = _f871_(newY2, _fa80_);
+						_fa74_.Text = ConvertLength(newX1, _fa7f_);
+						_fa75_.Text = ConvertLength(newY1, _fa7e_);
+						_fa6a_.Text = ConvertLength(newX2, _fa81_);
+						_fa6b_.Text = ConvertLength(newY2, _fa80_);
 
 					}
 					else if (!_f69c_.Focused)
@@ -691,14 +691,14 @@ namespace EvviVan
 
 			// OK and Apply stay disabled while any box is in error, and nothing is applied then.
 			ButtonApply.Enabled = ButtonOK.Enabled = !error;
-			if (!error) _f83c_(c);
+			if (!error) DrawPreview(c);
 		}
 
 		private void _f94a_(object sender, EventArgs e)
 		{
 			GalriVia.FTComponent c = circ._f3e2_(_f5a_);
 			if (c == null) { Close(); return; }
-			_f83c_(c);
+			DrawPreview(c);
 		}
 
 		private void _f94b_(object sender, System.EventArgs e)
@@ -766,10 +766,10 @@ namespace EvviVan
 					}
 				}
 				catch { };
-				_f83c_(c);
+				DrawPreview(c);
             }
             else
-                _f83c_(c);
+                DrawPreview(c);
 
 			_f980_();
 		}
@@ -797,31 +797,31 @@ namespace EvviVan
 					matched = c._f29c3_(format);
 				}
 				else
-					matched = c._f29c3_(_f3c_.SharedSettings._f11ab_, _f3c_.SharedSettings._f11ac_);
+					matched = c._f29c3_(mainWindow.SharedSettings._f11ab_, mainWindow.SharedSettings._f11ac_);
 
 				// The type and part-number placeholders are both replaced by the same code, and
 				// the checkbox mirrors whether the component matched the format.
-				if (_f9f8_.Text.Equals(c.designation + ".~DKIType"))
+				if (richTextBoxEditText.Text.Equals(c.designation + ".~DKIType"))
 				{
-					_f9f8_.Text = _f9f8_.Text.Replace(".~DKIType", GalriVia.FTConst._f2f84_);
+					richTextBoxEditText.Text = richTextBoxEditText.Text.Replace(".~DKIType", GalriVia.FTConst._f2f84_);
 					_f6a7_.Checked = matched;
 				}
-				if (_f9f8_.Text.Equals(c.designation + ".~DKIPartNumber"))
+				if (richTextBoxEditText.Text.Equals(c.designation + ".~DKIPartNumber"))
 				{
-					_f9f8_.Text = _f9f8_.Text.Replace(".~DKIPartNumber", GalriVia.FTConst._f2f84_);
+					richTextBoxEditText.Text = richTextBoxEditText.Text.Replace(".~DKIPartNumber", GalriVia.FTConst._f2f84_);
 					_f6a7_.Checked = matched;
 				}
 			}
 			else
 			{
-				if (_f9f8_.Text.Equals(c.designation + GalriVia.FTConst._f2f84_))
+				if (richTextBoxEditText.Text.Equals(c.designation + GalriVia.FTConst._f2f84_))
 				{
-					_f9f8_.Text = _f9f8_.Text.Replace(GalriVia.FTConst._f2f84_, ".~DKIType");
+					richTextBoxEditText.Text = richTextBoxEditText.Text.Replace(GalriVia.FTConst._f2f84_, ".~DKIType");
 					_f6a7_.Checked = false;
 				}
 			}
 
-			_f83c_(c);
+			DrawPreview(c);
         }
 
         private void _f94f_(object sender, DataGridViewCellEventArgs e)
@@ -865,35 +865,35 @@ namespace EvviVan
         {
             GalriVia.FTComponent c = circ._f3e2_(_f5a_);
             if (c == null) { Close(); return; }
-            _f83c_(c);
+            DrawPreview(c);
         }
 
         public void _f953_(GalriVia._f2e83_ cap)
         {
             GalriVia.FTComponent c = circ._f3e2_(_f5a_);
             if (c == null) { Close(); return; }
-            _f83c_(c);
+            DrawPreview(c);
         }
 
         public void _f954_(GalriVia.HatchingSettings hatchingSettings)
         {
             GalriVia.FTComponent c = circ._f3e2_(_f5a_);
             if (c == null) { Close(); return; }
-            _f83c_(c);
+            DrawPreview(c);
         }
 
         public void _f955_(double value)
         {
             GalriVia.FTComponent c = circ._f3e2_(_f5a_);
             if (c == null) { Close(); return; }
-            _f83c_(c);
+            DrawPreview(c);
         }
 
         public void _f956_(GalriVia.LineStyle style)
         {
             GalriVia.FTComponent c = circ._f3e2_(_f5a_);
             if (c == null) { Close(); return; }
-            _f83c_(c);
+            DrawPreview(c);
         }
 
         /// <summary>
@@ -902,7 +902,7 @@ namespace EvviVan
         /// </summary>
         private void _f957_(ComboBox list)
         {
-            if (!_f9e6_.TabPages.Contains(_fa03_)) return;
+            if (!tabControlProperties.TabPages.Contains(tabEventHandlers)) return;
             list.Items.Clear();
             list.Items.Add(new GalriVia.FTComponent.Hyperlink(GalriVia.FTComponent.Hyperlink._f2a11_.None, null, GalriVia.FTComponent.Hyperlink._f2a12_.None));
             list.Items.Add(new GalriVia.FTComponent.Hyperlink(GalriVia.FTComponent.Hyperlink._f2a11_.None, null, GalriVia.FTComponent.Hyperlink._f2a12_._e166_));

@@ -9,16 +9,16 @@ namespace EvviVan
 	// (the designer wires the handlers to those controls, see ComponentPropertiesDialog.DesignerHandlers.cs).
 	public partial class ComponentPropertiesDialog
 	{
-		System.Windows.Forms.RichTextBox textBoxDescription { get { return _f9f8_; } }
+		System.Windows.Forms.RichTextBox textBoxDescription { get { return richTextBoxEditText; } }
 		System.Windows.Forms.DataGridView dataGridViewUserLab { get { return _f9eb_; } }
 		System.Windows.Forms.DataGridView dataGridViewDKI { get { return _f9e9_; } }
-		System.Windows.Forms.TabControl tabControlLables { get { return _f9e6_; } }
+		System.Windows.Forms.TabControl tabControlLables { get { return tabControlProperties; } }
 		System.Windows.Forms.TabPage tabPageUserLabels { get { return _f9ea_; } }
 		System.Windows.Forms.TabPage tabPageDKI { get { return _f9e8_; } }
 		// Set while the dialog changes its own controls, so their change handlers leave them alone.
 		bool isInternalInvalidation;
 
-		ApplicationWindow main { get { return _f3c_; } }
+		ApplicationWindow main { get { return mainWindow; } }
 		long CompId { get { return _f5a_; } }
 		long symbolObjectId { get { return _f801_; } set { _f801_ = value; } }
 
@@ -107,7 +107,7 @@ namespace EvviVan
 		void style_fixed(GalriVia.LineStyle style) { _f956_(style); }
 		void mode_selected(GalriVia.HatchingSettings settings) { _f954_(settings); }
 		void cap_clicked(GalriVia._f2e83_ cap) { _f953_(cap); }
-		void label_preview_changed(GalriVia.FTComponent c) { _f83c_(c); }
+		void label_preview_changed(GalriVia.FTComponent c) { DrawPreview(c); }
 		void ApplyButton_Click(object sender, EventArgs e) { _f90_(sender, e); }
 		void PreviewSymbol() { _f86e_(); }
 		void SetIconValues(GalriVia.FTComponent c, bool remove_lost_connector_obects) { _f853_(c, remove_lost_connector_obects); }

@@ -12,7 +12,7 @@ namespace EvviVan
 		/// Apply (ButtonApply; OK, the find-target buttons and the label controls apply first):
 		/// writes the dialog's pages back into the component as one undo step
 		/// "~ActionEditComponentProperties" and redraws the views. The text and drawing settings
-		/// are read the way the preview (_f83c_) reads them; _f72_ fills the same controls.
+		/// are read the way the preview (DrawPreview) reads them; _f72_ fills the same controls.
 		/// </summary>
 		private void _f90_(object sender, EventArgs e)
 		{
@@ -32,8 +32,8 @@ namespace EvviVan
 			try
 			{
 				// Valve and cylinder pages rebuild the symbol of the component itself.
-				if (_f9e6_.TabPages.Contains(_fa1c_) && _f809_ > 0) _f859_(c, _f809_, true);
-				if (_f9e6_.TabPages.Contains(_fa43_)) _f853_(c, true);
+				if (tabControlProperties.TabPages.Contains(_fa1c_) && _f809_ > 0) _f859_(c, _f809_, true);
+				if (tabControlProperties.TabPages.Contains(_fa43_)) _f853_(c, true);
 				if (TabPageSymbolVariants != null && _f81d_ != null) _f92d_(c);
 				if (c.objectType == FTObject.ObjectType._e133_) c.GraphProps._f10fa_ = _f6aa_.style;
 			}
@@ -42,8 +42,8 @@ namespace EvviVan
 			circ.AddUndoStep("~ActionEditComponentProperties", true);
 			c._f208a_();
 			circ.Unlock();
-			_f3c_.InvalidateAllViews(circ, true);
-			_f83c_(c);
+			mainWindow.InvalidateAllViews(circ, true);
+			DrawPreview(c);
 		}
 
 		/// <summary>Designation, catalogue data, parts-list flag and the symbol reference.</summary>
@@ -53,14 +53,14 @@ namespace EvviVan
 			{
 				// A primary symbol shows its symbol text in the designation box (DsgnCtrl Setup);
 				// its designation is the full identifier built from it.
-				if (_f9e6_.TabPages.Contains(_fa65_) && c.AutoDesignation._f2a67_)
+				if (tabControlProperties.TabPages.Contains(_fa65_) && c.AutoDesignation._f2a67_)
 				{
 					c.AutoDesignation._f2a62_ = _fa92_.Text;
 					if (!string.IsNullOrEmpty(_f6c3_.FullComponentID)) c.designation = _f6c3_.FullComponentID;
 				}
 				else
 					c.designation = _fa92_.Text;
-				if (_f9e6_.TabPages.Contains(_fa65_))
+				if (tabControlProperties.TabPages.Contains(_fa65_))
 				{
 					// Index 1 refers to a primary symbol (_f2700_/_f2701_); index 2 keeps its parent
 					// in the designation settings, which the designation control edits in place.
@@ -77,7 +77,7 @@ namespace EvviVan
 				}
 				if (_f9ec_.Text.Length > 0 || c.DKI.sym_name != null) c.DKI.sym_name = _f9ec_.Text;
 				if (_f9ed_.Text.Length > 0 || c.DKI.part_nr != null) c.DKI.part_nr = _f9ed_.Text;
-				if (_fa7_.Text.Length > 0 || c.DKI.description != null) c.DKI.description = _fa7_.Text;
+				if (DescriptionTextBox.Text.Length > 0 || c.DKI.description != null) c.DKI.description = DescriptionTextBox.Text;
 				c._f64d_ = _f6a5_.Checked;
 				if (_f697_.Visible)
 					c.GraphProps._f272d_ = _f699_.Checked ? FTComponent.ComponentGraphics.ZLocation.Background : FTComponent.ComponentGraphics.ZLocation.Symbols;
@@ -88,7 +88,7 @@ namespace EvviVan
 		/// <summary>The text page: font, colour, alignment, frame and the text lines.</summary>
 		void ApplyText(FTComponent c)
 		{
-			if (c.GraphProps.text_box == null || !_f9e6_.TabPages.Contains(_f9ef_))
+			if (c.GraphProps.text_box == null || !tabControlProperties.TabPages.Contains(tabEditText))
 				return;
 			try
 			{
@@ -115,7 +115,7 @@ namespace EvviVan
 						tb._f110d_ = null;
 				}
 				catch { tb._f110d_ = null; }
-				string[] lines = string.Join("\n", _f9f8_.Lines).Replace("\t", " ").Split('\n');
+				string[] lines = string.Join("\n", richTextBoxEditText.Lines).Replace("\t", " ").Split('\n');
 				if (_f9fc_.Checked)
 				{
 					// Linked text: one link id per line, taken from the attributes picked for it.
@@ -125,7 +125,7 @@ namespace EvviVan
 					for (int i = 0; i < lines.Length; i++)
 						if (AttribLinkIDs.ContainsKey(lines[i]))
 							tb._f276c_[i] = AttribLinkIDs[lines[i]];
-					FTCircuit._f743_(c, circ, prj, _f3c_._f808_);
+					FTCircuit._f743_(c, circ, prj, mainWindow._f808_);
 				}
 				else
 				{
@@ -153,7 +153,7 @@ namespace EvviVan
 		/// <summary>The drawing page: scale, rotation, picture, line, fill and arc settings.</summary>
 		void ApplyDrawing(FTComponent c)
 		{
-			if (!_f9e6_.TabPages.Contains(_f9fd_))
+			if (!tabControlProperties.TabPages.Contains(tabDrawingProperties))
 				return;
 			try { if (_f6a0_.Text.Length > 0) c.GraphProps._f0_ = double.Parse(_f6a0_.Text.Replace(',', '.'), NumFormat); } catch { }
 			try { if (_f6a1_.Text.Length > 0) c.GraphProps._f1_ = double.Parse(_f6a1_.Text.Replace(',', '.'), NumFormat); } catch { }
@@ -180,8 +180,8 @@ namespace EvviVan
 			{
 				if (_fa71_.Visible && c.objectType != FTObject.ObjectType._e137_ && c.objectType != FTObject.ObjectType._e138_)
 				{
-					if (_fa74_.Text.Length > 0) c.GraphProps.origin.X = _f871_(_fa74_.Text, _fa7f_);
-					if (_fa75_.Text.Length > 0) c.GraphProps.origin.Y = _f871_(_fa75_.Text, _fa7e_);
+					if (_fa74_.Text.Length > 0) c.GraphProps.origin.X = ConvertLength(_fa74_.Text, _fa7f_);
+					if (_fa75_.Text.Length > 0) c.GraphProps.origin.Y = ConvertLength(_fa75_.Text, _fa7e_);
 				}
 			}
 			catch { }
@@ -192,16 +192,16 @@ namespace EvviVan
 			{
 				if (c.objectType == FTObject.ObjectType._e135_)
 				{
-					if (_fa6a_.Text.Length > 0) layer.Primitives[0].w = _f871_(_fa6a_.Text, _fa81_);
-					if (_fa6b_.Text.Length > 0) layer.Primitives[0].h = _f871_(_fa6b_.Text, _fa80_);
+					if (_fa6a_.Text.Length > 0) layer.Primitives[0].w = ConvertLength(_fa6a_.Text, _fa81_);
+					if (_fa6b_.Text.Length > 0) layer.Primitives[0].h = ConvertLength(_fa6b_.Text, _fa80_);
 				}
 				if (c.objectType == FTObject.ObjectType._e137_)
 				{
 					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] a1 = layer.Primitives;
 					if (_f68f_.Text.Length > 0) a1[0].StartAngle = double.Parse(_f68f_.Text.Replace(',', '.'), NumFormat);
 					if (_f68d_.Text.Length > 0) a1[0].end = double.Parse(_f68d_.Text.Replace(',', '.'), NumFormat);
-					if (_fa6a_.Text.Length > 0) a1[0].r1 = _f871_(_fa6a_.Text, _fa81_);
-					if (_fa6b_.Text.Length > 0) a1[0]._f2797_ = _f871_(_fa6b_.Text, _fa80_);
+					if (_fa6a_.Text.Length > 0) a1[0].r1 = ConvertLength(_fa6a_.Text, _fa81_);
+					if (_fa6b_.Text.Length > 0) a1[0]._f2797_ = ConvertLength(_fa6b_.Text, _fa80_);
 					if (!FTCompare._f2fc8_(a1[0].StartAngle) || !FTCompare._f2fc8_(a1[0].end))
 					{
 						FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] a2 = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[1];
@@ -275,7 +275,7 @@ namespace EvviVan
 		/// <summary>The event page: one action per mouse event, with its target object.</summary>
 		void ApplyEvents(FTComponent c)
 		{
-			if (!_f9e6_.TabPages.Contains(_fa03_))
+			if (!tabControlProperties.TabPages.Contains(tabEventHandlers))
 				return;
 			try
 			{

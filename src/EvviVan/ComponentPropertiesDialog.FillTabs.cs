@@ -33,9 +33,9 @@ namespace EvviVan
             if (component._f2a33_)
                 component._f2a49_();
 
-            // The tab in _fa03_ is removed first for every component. It is handled again near the
+            // The tab in tabEventHandlers is removed first for every component. It is handled again near the
             // end, where it is only filled if it is still in the tab control.
-            _f60_(_fa03_);
+            _f60_(tabEventHandlers);
 
             // Two spaces separate the designation from the translated title text.
             string text = component.designation + "  ";
@@ -56,7 +56,7 @@ namespace EvviVan
             {
                 _fa96_.Enabled = false;
             }
-            _f83c_(component);
+            DrawPreview(component);
             this.PopulateLayerList();
             if (component.TerminalStrip != null)
             {
@@ -174,13 +174,13 @@ namespace EvviVan
             {
                 _fa97_.Visible = false;
             }
-            // Removes the tab in _f9fd_ only when there are no drawable primitives, no text box
+            // Removes the tab in tabDrawingProperties only when there are no drawable primitives, no text box
             // and the _f2a33_ flag is false.
             if (component.GraphProps.Layers == null || 
                 component.GraphProps.Layers.Length < 1 || 
                 component.GraphProps.Layers[0].get_prim_count < 1)
                 if (component.GraphProps.text_box == null && !component._f2a33_)
-                    _f60_(_f9fd_);
+                    _f60_(tabDrawingProperties);
 
             // G29 prints the decimal with all significant digits and no trailing zeros, formatted
             // with the _f3a_ format provider.
@@ -189,13 +189,13 @@ namespace EvviVan
             _f69c_.Text = string.Format(_f3a_, "{0:G29}", component.GraphProps.rotation);
             // Each unit control is prepared before its value is formatted with it.
             _f872_(_fa7f_);
-            _fa74_.Text = _f871_(component.GraphProps.origin.X, _fa7f_);
+            _fa74_.Text = ConvertLength(component.GraphProps.origin.X, _fa7f_);
             _f872_(_fa7e_);
-            _fa75_.Text = _f871_(component.GraphProps.origin.Y, _fa7e_);
+            _fa75_.Text = ConvertLength(component.GraphProps.origin.Y, _fa7e_);
             _f872_(_fa81_);
-            _fa6a_.Text = _f871_(component.GraphProps.extent.Width, _fa81_);
+            _fa6a_.Text = ConvertLength(component.GraphProps.extent.Width, _fa81_);
             _f872_(_fa80_);
-            _fa6b_.Text = _f871_(component.GraphProps.extent.Height, _fa80_);
+            _fa6b_.Text = ConvertLength(component.GraphProps.extent.Height, _fa80_);
             _fa77_.color = component.GraphProps.color;
             // A transparent colour counts as "no colour". The picker shows black but is disabled,
             // and the checkbox is cleared.
@@ -322,9 +322,9 @@ namespace EvviVan
                             // _f807_ and old_height_ry keep the values shown in the width and
                             // height fields, in drawing units.
                             _f807_ = g[0].w;
-                            _fa6a_.Text = _f871_(g[0].w, _fa81_);
+                            _fa6a_.Text = ConvertLength(g[0].w, _fa81_);
                             old_height_ry = g[0].h;
-                            _fa6b_.Text = _f871_(g[0].h, _fa80_);
+                            _fa6b_.Text = ConvertLength(g[0].h, _fa80_);
                         }
                         else if (component.objectType == FTObject.ObjectType._e137_)
                         {
@@ -333,14 +333,14 @@ namespace EvviVan
                             // The centre is the middle of the bounding box plus the offset of the
                             // primitive. For example, origin X 10, width 20 and x1 2 gives cx = 10
                             // + 10 + 2 = 22.
-                            _fa74_.Text = _f871_(component.GraphProps.origin.X + component.GraphProps.extent.Width / 2.0 + g[0].x1, _fa7f_);
-                            _fa75_.Text = _f871_(component.GraphProps.origin.Y + component.GraphProps.extent.Height / 2.0 + g[0].y1, _fa7e_);
+                            _fa74_.Text = ConvertLength(component.GraphProps.origin.X + component.GraphProps.extent.Width / 2.0 + g[0].x1, _fa7f_);
+                            _fa75_.Text = ConvertLength(component.GraphProps.origin.Y + component.GraphProps.extent.Height / 2.0 + g[0].y1, _fa7e_);
                             _fa69_.Text = SharedResources.TransProg("~LabelRadius") + " rx";
                             _fa68_.Text = SharedResources.TransProg("~LabelRadius") + " ry";
                             _f807_ = g[0].r1;
-                            _fa6a_.Text = _f871_(g[0].r1, _fa81_);
+                            _fa6a_.Text = ConvertLength(g[0].r1, _fa81_);
                             old_height_ry = g[0]._f2797_;
-                            _fa6b_.Text = _f871_(g[0]._f2797_, _fa80_);
+                            _fa6b_.Text = ConvertLength(g[0]._f2797_, _fa80_);
                         }
                         else if (component.objectType == FTObject.ObjectType._e138_)
                         {
@@ -358,15 +358,15 @@ namespace EvviVan
                             // For lines, the four fields are reused: the position fields hold the
                             // start point and the size fields hold the end point.
                             _f806_ = sx;
-                            _fa74_.Text = _f871_(sx, _fa81_);
+                            _fa74_.Text = ConvertLength(sx, _fa81_);
                             old_top_cy = sy;
                             // All four coordinates here are formatted with the _fa81_ unit
                             // control.
-                            _fa75_.Text = _f871_(sy, _fa81_);
+                            _fa75_.Text = ConvertLength(sy, _fa81_);
                             _f807_ = ex;
-                            _fa6a_.Text = _f871_(ex, _fa81_);
+                            _fa6a_.Text = ConvertLength(ex, _fa81_);
                             old_height_ry = ey;
-                            _fa6b_.Text = _f871_(ey, _fa81_);
+                            _fa6b_.Text = ConvertLength(ey, _fa81_);
                             _fa71_.Text = SharedResources.TransProg("~LineStartPoint");
                             _fa67_.Text = SharedResources.TransProg("~LineEndPoint");
 
@@ -435,11 +435,11 @@ namespace EvviVan
             // Unlike the part number, a non-null but empty DKI description still wins over the
             // attributes.
             if (component.DKI.description != null)
-                _fa7_.Text = component.DKI.description;
+                DescriptionTextBox.Text = component.DKI.description;
             else if (!string.IsNullOrEmpty(component.GetAttributeValue(FTConst._f2f60_)))
-                _fa7_.Text = component.GetAttributeValue(FTConst._f2f60_);
+                DescriptionTextBox.Text = component.GetAttributeValue(FTConst._f2f60_);
             else if (!string.IsNullOrEmpty(component.DKI.GetAttributeValue(FTConst._f2f60_)))
-                _fa7_.Text = component.DKI.GetAttributeValue(FTConst._f2f60_);
+                DescriptionTextBox.Text = component.DKI.GetAttributeValue(FTConst._f2f60_);
             _f6a5_.Checked = component._f64d_;
             FTComponent designation_label = component._f262c_;
             // The designation counts as shown only if its label object is visible and still
@@ -466,7 +466,7 @@ namespace EvviVan
                         // TranslateControls.
                         TabPageSymbolVariants = new TabPage("Varianten");
                         SharedResources.TranslateControls(TabPageSymbolVariants);
-                        _f9e6_.TabPages.Add(TabPageSymbolVariants);
+                        tabControlProperties.TabPages.Add(TabPageSymbolVariants);
                         List<SymbolVariantsPage._cd7_> variants = new List<SymbolVariantsPage._cd7_>();
                         foreach (FTComponent.ComponentGraphics._c129_ variant in component.GraphProps._f270e_)
                         {
@@ -502,7 +502,7 @@ namespace EvviVan
                         {
                             TabPageSymbolVariants = new TabPage("Varianten");
                             SharedResources.TranslateControls(TabPageSymbolVariants);
-                            _f9e6_.TabPages.Add(TabPageSymbolVariants);
+                            tabControlProperties.TabPages.Add(TabPageSymbolVariants);
                             SymbolVariantsPage._cd7_ entry = new SymbolVariantsPage._cd7_();
                             entry.description = "Trennscheiben-Position";
                             List<string> values = new List<string>();
@@ -539,7 +539,7 @@ namespace EvviVan
             // Components without a text box lose the text tab. Text components lose the tab in
             // _fa66_ and the tab in _f9e7_ instead.
             if (component.GraphProps.text_box == null)
-                _f60_(_f9ef_);
+                _f60_(tabEditText);
             else
             {
                 _fa6c_.Visible = false;
@@ -549,8 +549,8 @@ namespace EvviVan
 
                 // The text lines are only loaded when the edit box is still empty, so text already
                 // shown in it is kept.
-                if (_f9f8_.Lines == null ||
-                    _f9f8_.Lines.Length < 1)
+                if (richTextBoxEditText.Lines == null ||
+                    richTextBoxEditText.Lines.Length < 1)
                     if (component.GraphProps.text_box._f2775_)
                     {
                         // Link ids are only used when there is exactly one id for each line.
@@ -686,14 +686,14 @@ namespace EvviVan
                         }
                         // The rewritten lines stay stored in the text box of the component, not
                         // only in the edit control.
-                        _f9f8_.Lines = component.GraphProps.text_box._f276a_;
+                        richTextBoxEditText.Lines = component.GraphProps.text_box._f276a_;
                     }
                     else if (component.GraphProps.text_box._f2767_ != null)
-                        _f9f8_.Lines = component.GraphProps.text_box._f2767_;
+                        richTextBoxEditText.Lines = component.GraphProps.text_box._f2767_;
                     else
-                        _f9f8_.Lines = component.GraphProps.text_box.Lines ?? new string[0]; // a new text has no lines; Mono's Lines takes no null
+                        richTextBoxEditText.Lines = component.GraphProps.text_box.Lines ?? new string[0]; // a new text has no lines; Mono's Lines takes no null
 
-                _f9f8_.Focus();
+                richTextBoxEditText.Focus();
                 _f9fc_.Checked = component.GraphProps.text_box._f2775_;
                 _f9fb_.Enabled = component.GraphProps.text_box._f2775_;
                 _fa91_.Enabled = component.GraphProps.text_box._f2775_;
@@ -702,7 +702,7 @@ namespace EvviVan
                 // The preview uses the real text height. The edit box always uses 12 so the text
                 // stays readable.
                 _f6a6_.Font = SharedResources._f25ba_(null, component.GraphProps.text_box.font_name, component.GraphProps.text_box.height, component.GraphProps.text_box._fade_);
-                _f9f8_.Font = SharedResources._f25ba_(null, component.GraphProps.text_box.font_name, 12.0, component.GraphProps.text_box._fade_);
+                richTextBoxEditText.Font = SharedResources._f25ba_(null, component.GraphProps.text_box.font_name, 12.0, component.GraphProps.text_box._fade_);
                 FTComponent.ComponentGraphics.HorizontalAlign ha = component.GraphProps.text_box._f2773_;
                 FTComponent.ComponentGraphics.VerticalAlign hb = component.GraphProps.text_box._f2774_;
                 // Exactly one radio button per axis is checked, matching the stored alignment.
@@ -771,9 +771,9 @@ namespace EvviVan
 
             // The fields are cleared and the combo boxes reset to item 0 first, so slots with no
             // matching attribute show empty.
-            if (_f9e6_.TabPages.Contains(_fa03_))
+            if (tabControlProperties.TabPages.Contains(tabEventHandlers))
             {
-                _fa03_.SuspendLayout();
+                tabEventHandlers.SuspendLayout();
                 _fa05_.Text = "";
                 _fa19_.SelectedIndex = 0;
                 _fa14_.Text = "";
@@ -838,7 +838,7 @@ namespace EvviVan
                                 break;
                         }
                 }
-                _fa03_.ResumeLayout();
+                tabEventHandlers.ResumeLayout();
             }
             // Without _f822_ the tab in _fabc_ is also dropped from the list _f827_.
             if (this._f822_ == null)
@@ -852,7 +852,7 @@ namespace EvviVan
             _f60_(_fabc_);
             // The label tab fills label controls from the component's visible connectors that have
             // a _f2b00_ with _f2ae9_ not set.
-            if (_f9e6_.TabPages.Contains(_fa85_))
+            if (tabControlProperties.TabPages.Contains(_fa85_))
             {
                 bool isrealvalve = false;
                 try
@@ -869,7 +869,7 @@ namespace EvviVan
                             label.circ = circ;
                             label.set_id_to_component = _f5a_;
                             label.Visible = false;
-                            label.tools = this._f3c_._f10ad_;
+                            label.tools = this.mainWindow._f10ad_;
                         }
 
                     List<FTConnector> connectors = new List<FTConnector>();
@@ -969,7 +969,7 @@ namespace EvviVan
                     if (fconn != null)
                         selected_id = fconn.ID;
                     _f6c3_.Setup(component.AutoDesignation, component.designation, selected_id, circ, prj,
-                                 new UpdateFullComponentIDPreviewDelegate(_f875_), _f9fe_, _fa92_, this._f3c_._f10ad_,
+                                 new UpdateFullComponentIDPreviewDelegate(_f875_), _f9fe_, _fa92_, this.mainWindow._f10ad_,
                                  new OpenDesgOptsCallBackDelegate(_f904_), new DesignationSystemChangedCallbackDelegate(_f905_));
                     _f826_ = _f6c3_.checkBoxSuppressInherited.Checked;
                 }
@@ -1105,7 +1105,7 @@ namespace EvviVan
                 // A refill of an open dialog keeps the tab the user is on.
                 if (!this.Visible)
                 {
-                    _f9e6_.SelectedTab = _fa94_;
+                    tabControlProperties.SelectedTab = _fa94_;
 
                     _f6aa_._f1f16_ = new ConnectionStylePicker.CallBackDelegate(_f9a5_);
                 }
@@ -1117,7 +1117,7 @@ namespace EvviVan
                      component.objectType == FTObject.ObjectType._e136_)
             {
                 if (!this.Visible)
-                    _f9e6_.SelectedTab = _f9fd_;
+                    tabControlProperties.SelectedTab = tabDrawingProperties;
             }
             else
             {
@@ -1126,52 +1126,52 @@ namespace EvviVan
                 if (!this.Visible)
                     if (component.objectType == FTObject.ObjectType.TerminalStrip)
                     {
-                        _f60_(_f9fd_);
-                        _f9e6_.SelectedTab = _fa82_;
+                        _f60_(tabDrawingProperties);
+                        tabControlProperties.SelectedTab = _fa82_;
                     }
                     else if (component.objectType == FTObject.ObjectType._e139_)
                     {
-                        _f60_(_f9fd_);
-                        _f9e6_.SelectedTab = _fa9b_;
+                        _f60_(tabDrawingProperties);
+                        tabControlProperties.SelectedTab = _fa9b_;
                     }
                     else
-                        if (_f9e6_.TabPages.Contains(_fa1c_))
-                            _f9e6_.SelectedTab = _fa1c_;
-                        else if (_f9e6_.TabPages.Contains(_fa43_))
-                            _f9e6_.SelectedTab = _fa43_;
+                        if (tabControlProperties.TabPages.Contains(_fa1c_))
+                            tabControlProperties.SelectedTab = _fa1c_;
+                        else if (tabControlProperties.TabPages.Contains(_fa43_))
+                            tabControlProperties.SelectedTab = _fa43_;
                         else if (component.DKI._f2a95_ < 1 && component.GraphProps.text_box == null)
-                            _f9e6_.SelectedTab = _f9ea_;
+                            tabControlProperties.SelectedTab = _f9ea_;
                         else if (component.DKI._f2a95_ > 0 && component.GraphProps.text_box != null)
-                            _f9e6_.SelectedTab = _f9e8_;
+                            tabControlProperties.SelectedTab = _f9e8_;
                         else if (component.GraphProps.text_box != null)
-                            _f9e6_.SelectedTab = _f9ef_;
+                            tabControlProperties.SelectedTab = tabEditText;
             }
             // A tab requested through this.tab overrides the default choice above, but only if
             // that tab is still in the tab control.
             try
             {
-                if (this.tab == StartTab._e4b_ && _f9e6_.TabPages.Contains(_fa1c_))
-                    _f9e6_.SelectedTab = _fa1c_;
-                if (this.tab == StartTab._e4c_ && _f9e6_.TabPages.Contains(_fa43_))
-                    _f9e6_.SelectedTab = _fa43_;
-                if (this.tab == StartTab._e4d_ && _f9e6_.TabPages.Contains(TabPageExternalLoad))
-                    _f9e6_.SelectedTab = TabPageExternalLoad;
-                if (this.tab == StartTab._e4e_ && _f9e6_.TabPages.Contains(TabPageForceProfile))
-                    _f9e6_.SelectedTab = TabPageForceProfile;
-                if (this.tab == StartTab._e4f_ && _f9e6_.TabPages.Contains(TabPageDistanceRule))
-                    _f9e6_.SelectedTab = TabPageDistanceRule;
-                if (this.tab == StartTab._e50_ && _f9e6_.TabPages.Contains(_f9ea_))
-                    _f9e6_.SelectedTab = _f9ea_;
-                if (this.tab == StartTab._e51_ && _f9e6_.TabPages.Contains(_fa85_))
-                    _f9e6_.SelectedTab = _fa85_;
-                if (this.tab == StartTab._e4a_ && _f9e6_.TabPages.Contains(_f9fd_))
-                    _f9e6_.SelectedTab = _f9fd_;
-                if (this.tab == StartTab._e53_ && _f9e6_.TabPages.Contains(_fa66_))
-                    _f9e6_.SelectedTab = _fa66_;
-                if (this.tab == StartTab._e54_ && _f9e6_.TabPages.Contains(_fabc_))
-                    _f9e6_.SelectedTab = _fabc_;
-                if (this.tab == StartTab._e55_ && _f9e6_.TabPages.Contains(_f820_))
-                    _f9e6_.SelectedTab = _f820_;
+                if (this.tab == StartTab._e4b_ && tabControlProperties.TabPages.Contains(_fa1c_))
+                    tabControlProperties.SelectedTab = _fa1c_;
+                if (this.tab == StartTab._e4c_ && tabControlProperties.TabPages.Contains(_fa43_))
+                    tabControlProperties.SelectedTab = _fa43_;
+                if (this.tab == StartTab._e4d_ && tabControlProperties.TabPages.Contains(TabPageExternalLoad))
+                    tabControlProperties.SelectedTab = TabPageExternalLoad;
+                if (this.tab == StartTab._e4e_ && tabControlProperties.TabPages.Contains(TabPageForceProfile))
+                    tabControlProperties.SelectedTab = TabPageForceProfile;
+                if (this.tab == StartTab._e4f_ && tabControlProperties.TabPages.Contains(TabPageDistanceRule))
+                    tabControlProperties.SelectedTab = TabPageDistanceRule;
+                if (this.tab == StartTab._e50_ && tabControlProperties.TabPages.Contains(_f9ea_))
+                    tabControlProperties.SelectedTab = _f9ea_;
+                if (this.tab == StartTab._e51_ && tabControlProperties.TabPages.Contains(_fa85_))
+                    tabControlProperties.SelectedTab = _fa85_;
+                if (this.tab == StartTab._e4a_ && tabControlProperties.TabPages.Contains(tabDrawingProperties))
+                    tabControlProperties.SelectedTab = tabDrawingProperties;
+                if (this.tab == StartTab._e53_ && tabControlProperties.TabPages.Contains(_fa66_))
+                    tabControlProperties.SelectedTab = _fa66_;
+                if (this.tab == StartTab._e54_ && tabControlProperties.TabPages.Contains(_fabc_))
+                    tabControlProperties.SelectedTab = _fabc_;
+                if (this.tab == StartTab._e55_ && tabControlProperties.TabPages.Contains(_f820_))
+                    tabControlProperties.SelectedTab = _f820_;
                 if (this.tab == StartTab.OPC && _f810_ != null)
                     _f810_._fd3e_(this.tab);
                 if (this.tab == StartTab.DDE && _f810_ != null)

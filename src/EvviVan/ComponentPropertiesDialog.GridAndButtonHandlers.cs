@@ -106,13 +106,13 @@ namespace EvviVan
                         // views are repainted before the new highlight is set.
                         circ.Lock();
                         foreach (GalriVia.FTComponent m in circ.Components) m.GraphProps._f2666_();
-                        _f3c_.InvalidateAllViews(circ, false);
+                        mainWindow.InvalidateAllViews(circ, false);
                         // A click on the button column also runs the shared _f90_ handler and then
                         // passes the owning circuit to _f554_.
                         if (_fa83_.Rows[i].Cells[j] is DataGridViewButtonCell)
                         {
                             _f90_(sender, e);
-                            _f3c_._f554_(circ);
+                            mainWindow._f554_(circ);
                         }
                         // The animated highlight is only started for visible parts. The timer
                         // state (circuit, ID, and count 10) is saved so the tick handler can find
@@ -202,11 +202,11 @@ namespace EvviVan
                     {
                         circ.Lock();
                         foreach (GalriVia.FTComponent m in circ.Components) m.GraphProps._f2666_();
-                        _f3c_.InvalidateAllViews(circ, false);
+                        mainWindow.InvalidateAllViews(circ, false);
                         if (_fa9c_.Rows[i].Cells[j] is DataGridViewButtonCell)
                         {
                             _f90_(sender, e);
-                            _f3c_._f554_(circ);
+                            mainWindow._f554_(circ);
                         }
                         if (t.GraphProps.visible)
                         {
@@ -234,7 +234,7 @@ namespace EvviVan
         {
             GalriVia.FTComponent comp = circ._f3e2_(_f5a_);
             if (comp == null) { Close(); return; }
-            _f83c_(comp);
+            DrawPreview(comp);
         }
 
         private void _f680_(object sender, EventArgs e)
@@ -248,7 +248,7 @@ namespace EvviVan
                 if (_f69a_.Checked) _f6b9_.color = _fa77_.color;
                 _f6b9_.Enabled = _f69a_.Checked;
             }
-            _f83c_(comp);
+            DrawPreview(comp);
         }
 
         private void _f9a6_(object sender, DataGridViewCellCancelEventArgs e)
@@ -322,7 +322,7 @@ namespace EvviVan
                     if (dgr.Cells[0].Tag is string)
                     {
                         string s = (string)(dgr.Cells[0].Tag);
-                        if (s == GalriVia.FTConst._f2f60_) _fa7_.Text = (string)(cell.Tag);
+                        if (s == GalriVia.FTConst._f2f60_) DescriptionTextBox.Text = (string)(cell.Tag);
                         if (s == GalriVia.FTConst._f2f5b_) _f9ed_.Text = (string)(cell.Tag);
                     }
                 }
@@ -372,35 +372,35 @@ namespace EvviVan
             {
                 // Outside FluidDrawV6 mode the text is cleared first, so the new string replaces
                 // the text and is not inserted.
-                if (!GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6)) _f9f8_.Text = "";
+                if (!GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6)) richTextBoxEditText.Text = "";
                 // Only positive IDs are recorded as links for the string. Callers pass -1 to skip
                 // the link.
                 if (ID > 0 && !string.IsNullOrEmpty(str)) AttribLinkIDs[str] = ID;
-                int idx = _f9f8_.SelectionStart;
+                int idx = richTextBoxEditText.SelectionStart;
                 if (idx >= 0)
                 {
-                    int line_idx = _f9f8_.GetLineFromCharIndex(idx);
+                    int line_idx = richTextBoxEditText.GetLineFromCharIndex(idx);
                     // Splitting on both CR and LF characters yields an empty entry between each
                     // CRLF pair, so the line index from GetLineFromCharIndex may not match the
                     // array index. Any exception falls back to plain replacement.
-                    string[] lines = _f9f8_.Text.Split(Environment.NewLine.ToCharArray());
+                    string[] lines = richTextBoxEditText.Text.Split(Environment.NewLine.ToCharArray());
                     if (lines[line_idx].Length < 1)
                     {
-                        lines[line_idx] = _f9f8_.Text = str;
-                        _f9f8_.Text = string.Join(Environment.NewLine, lines);
+                        lines[line_idx] = richTextBoxEditText.Text = str;
+                        richTextBoxEditText.Text = string.Join(Environment.NewLine, lines);
                     }
                     else
                     {
                         List<string> lines1 = new List<string>(lines);
-                        lines1.Insert(line_idx, _f9f8_.Text = str);
-                        _f9f8_.Text = string.Join(Environment.NewLine, lines1.ToArray());
+                        lines1.Insert(line_idx, richTextBoxEditText.Text = str);
+                        richTextBoxEditText.Text = string.Join(Environment.NewLine, lines1.ToArray());
                     }
                 }
-                else _f9f8_.Text = str;
+                else richTextBoxEditText.Text = str;
             }
             catch
             {
-                _f9f8_.Text = str;
+                richTextBoxEditText.Text = str;
             }
         }
 
@@ -449,7 +449,7 @@ namespace EvviVan
                     }
                     // The search dialog may have edited shared data. In that case the drawing is
                     // marked changed.
-                    if (goff.TableChanged) _f3c_.SetChangedFlag();
+                    if (goff.TableChanged) mainWindow.SetChangedFlag();
                 }
             }
             _f59_ = false;
@@ -499,7 +499,7 @@ namespace EvviVan
                         ce_exclude_ids.Add(m.ID);
             }
             ce_exclude_ids.Add(comp.ID);
-            BrowseObjectsCtrl.BrowseAttribs attribs = new BrowseObjectsCtrl.BrowseAttribs(prj_copy, circ, _f3c_.SharedSettings._f110c_, true, false, false, false, false, name, primarySymbolID, null, ce_exclude_ids.ToArray());
+            BrowseObjectsCtrl.BrowseAttribs attribs = new BrowseObjectsCtrl.BrowseAttribs(prj_copy, circ, mainWindow.SharedSettings._f110c_, true, false, false, false, false, name, primarySymbolID, null, ce_exclude_ids.ToArray());
             if (attribs.ShowDialog(this) == DialogResult.OK)
             {
                 if (attribs._f6d_ != null)
@@ -604,7 +604,7 @@ namespace EvviVan
                     c1.Tag = GalriVia.FTConst._f2f60_;
                     c1.Value = attrName;
                     DataGridViewTextBoxCell c2 = new DataGridViewTextBoxCell();
-                    string t = _fa7_.Text;
+                    string t = DescriptionTextBox.Text;
                     c2.Tag = t;
                     c2.Value = t;
                     // The row height grows by one line for each 80 characters. Example: 170
@@ -675,7 +675,7 @@ namespace EvviVan
                                 }
                             }
                         }
-                        if (goff.TableChanged) _f3c_.SetChangedFlag();
+                        if (goff.TableChanged) mainWindow.SetChangedFlag();
                     }
                 }
             }
@@ -755,7 +755,7 @@ namespace EvviVan
                     GalriVia.FTCircuit primaryCirc = this.circ;
                     GalriVia.FTComponent primarySymbol = this.circ._f3e2_(_f801_);
                     if (primarySymbol == null && prj != null && prj._f3290_ != null) primarySymbol = prj._f3e2_(_f801_, out primaryCirc);
-                    if (primarySymbol != null) _f3c_._f11f3_(primarySymbol, this.circ, comp);
+                    if (primarySymbol != null) mainWindow._f11f3_(primarySymbol, this.circ, comp);
                 }
             }
             catch
@@ -814,7 +814,7 @@ namespace EvviVan
             {
                 GalriVia.FTComponent comp = circ._f3e2_(_f5a_);
                 if (comp == null) { Close(); return; }
-                _f83c_(comp);
+                DrawPreview(comp);
             }
             catch
             {
@@ -890,19 +890,19 @@ namespace EvviVan
         {
             GalriVia.FTComponent comp = circ._f3e2_(_f5a_);
             if (comp == null) { Close(); return; }
-            if (_f9e6_.SelectedTab == _f9ef_)
+            if (tabControlProperties.SelectedTab == tabEditText)
             {
                 GalriVia.SharedResources.OpenHelp(this, "dialog-comp-props-tab-text");
             }
-            else if (_f9e6_.SelectedTab == _f9e8_)
+            else if (tabControlProperties.SelectedTab == _f9e8_)
             {
                 GalriVia.SharedResources.OpenHelp(this, "dialog-comp-props-tab-dki-attribs");
             }
-            else if (_f9e6_.SelectedTab == _f9ea_)
+            else if (tabControlProperties.SelectedTab == _f9ea_)
             {
                 GalriVia.SharedResources.OpenHelp(this, "dialog-comp-props-tab-user-attribs");
             }
-            else if (_f9e6_.SelectedTab == _f9fd_)
+            else if (tabControlProperties.SelectedTab == tabDrawingProperties)
             {
                 // The drawing tab opens help for the object type, and falls back to the general
                 // drawing page for other types.
@@ -913,31 +913,31 @@ namespace EvviVan
                 else if (comp.objectType == GalriVia.FTObject.ObjectType._e136_) GalriVia.SharedResources.OpenHelp(this, "dlg-polyline");
                 else GalriVia.SharedResources.OpenHelp(this, "dialog-comp-props-tab-drawing-props");
             }
-            else if (_f9e6_.SelectedTab == _fa03_)
+            else if (tabControlProperties.SelectedTab == tabEventHandlers)
             {
                 GalriVia.SharedResources.OpenHelp(this, "dialog-comp-props-tab-events");
             }
-            else if (_f9e6_.SelectedTab == _fa1c_)
+            else if (tabControlProperties.SelectedTab == _fa1c_)
             {
                 GalriVia.SharedResources.OpenHelp(this, "dialog-comp-props-tab-conf-valve");
             }
-            else if (_f9e6_.SelectedTab == _fa43_)
+            else if (tabControlProperties.SelectedTab == _fa43_)
             {
                 GalriVia.SharedResources.OpenHelp(this, "dialog-comp-props-tab-conf-cylinder");
             }
-            else if (_f9e6_.SelectedTab == _fa82_)
+            else if (tabControlProperties.SelectedTab == _fa82_)
             {
                 GalriVia.SharedResources.OpenHelp(this, "dialog-terminal-strip-props");
             }
-            else if (_f9e6_.SelectedTab == _fa9b_)
+            else if (tabControlProperties.SelectedTab == _fa9b_)
             {
                 GalriVia.SharedResources.OpenHelp(this, "dialog-cable-props");
             }
-            else if (_f9e6_.SelectedTab == _fa65_)
+            else if (tabControlProperties.SelectedTab == _fa65_)
             {
                 GalriVia.SharedResources.OpenHelp(this, "dialog-comp-props-tab-identification-details");
             }
-            else if (_f9e6_.SelectedTab == _fa94_)
+            else if (tabControlProperties.SelectedTab == _fa94_)
             {
                 GalriVia.SharedResources.OpenHelp(this, "dlg-tab-label-representation");
             }
@@ -954,7 +954,7 @@ namespace EvviVan
         {
             GalriVia.FTComponent comp = circ._f3e2_(_f5a_);
             if (comp == null) { Close(); return; }
-            _f83c_(comp);
+            DrawPreview(comp);
         }
 
         protected override void Dispose(bool disposing)

@@ -35,9 +35,9 @@ namespace EvviVan
 
     void HideTabPage(TabPage page)
     {
-      if (_f9e6_.TabPages.Contains(page))
+      if (tabControlProperties.TabPages.Contains(page))
       {
-        _f9e6_.TabPages.Remove(page);
+        tabControlProperties.TabPages.Remove(page);
         // Hidden pages are remembered once each, so they can be restored later.
         if (!_f5f_.Contains(page)) _f5f_.Add(page);
       }
@@ -48,15 +48,15 @@ namespace EvviVan
       // Layout failures are swallowed so a resize problem never blocks the dialog.
       try
       {
-        if (_f9e6_.SelectedTab != null)
+        if (tabControlProperties.SelectedTab != null)
         {
           // Grows the dialog only, never shrinks it: if the selected tab is 40 pixels shorter than
           // the stored height, form and tab control both grow by 40.
-          int i = _f824_ - _f9e6_.SelectedTab.Height;
+          int i = _f824_ - tabControlProperties.SelectedTab.Height;
           if (i > 0)
           {
             Height += i;
-            _f9e6_.Height += i;
+            tabControlProperties.Height += i;
             Rectangle r = ClientRectangle;
 
             // Buttons keep the same distance from the bottom of the client area as the stored
@@ -89,7 +89,7 @@ namespace EvviVan
       }
       _f90_(sender, e);
 
-      _f3c_._f153e_(c);
+      mainWindow._f153e_(c);
 
       Close();
     }
@@ -98,24 +98,24 @@ namespace EvviVan
     {
       try
       {
-        int y0 = _f9f8_.Top;
+        int y0 = richTextBoxEditText.Top;
 
         if (!_f9fc_.Checked)
         {
           _fa91_.Visible = false;
           _fa95_.Visible = false;
-          _f9f8_.Top = _fa91_.Top;
+          richTextBoxEditText.Top = _fa91_.Top;
         }
         else
         {
           _fa91_.Visible = true;
           _fa95_.Visible = true;
           // Places the block below the shown controls with the same gap as above them.
-          _f9f8_.Top = _fa91_.Bottom + _fa91_.Top - _f9fb_.Bottom;
+          richTextBoxEditText.Top = _fa91_.Bottom + _fa91_.Top - _f9fb_.Bottom;
         }
 
         // Adds back whatever the block moved up, so its bottom edge stays where it was.
-        _f9f8_.Height += (y0 - _f9f8_.Top);
+        richTextBoxEditText.Height += (y0 - richTextBoxEditText.Top);
       }
       catch
       {
@@ -255,7 +255,7 @@ namespace EvviVan
 
     void ButtonCancel_Click(object sender, EventArgs e)
     {
-      _f3c_.Activate();
+      mainWindow.Activate();
       Close();
     }
 
@@ -265,7 +265,7 @@ namespace EvviVan
       // The dialog stays open if applying did not succeed.
       if (_f4d_)
       {
-        _f3c_.Activate();
+        mainWindow.Activate();
         Close();
       }
     }
@@ -277,18 +277,18 @@ namespace EvviVan
 
       if (!circ._f2025_.inherit)
       {
-        _f3c_.OpenCircuitProps(circ, CircuitSettingsDialog.StartTab._e7a_, null, ParentDlg);
+        mainWindow.OpenCircuitProps(circ, CircuitSettingsDialog.StartTab._e7a_, null, ParentDlg);
       }
       else
       {
         GalriVia.FTTreeNode tn = circ._f2125_(prj);
         if (tn != null)
         {
-          _f3c_._f142b_(_f3c_._f7d5_(circ), tn, null, CircuitSettingsDialog.StartTab._e7a_, ParentDlg);
+          mainWindow._f142b_(mainWindow.FindOwningProject(circ), tn, null, CircuitSettingsDialog.StartTab._e7a_, ParentDlg);
         }
         else
         {
-          _f3c_.ShowSettingsDialog(ParentDlg, OptionsDialog.StartPage._e71_);
+          mainWindow.ShowSettingsDialog(ParentDlg, OptionsDialog.StartPage._e71_);
         }
       }
 

@@ -544,7 +544,7 @@ namespace EvviVan
 
 			// actualizando el estado general
             _fa3a_.Enabled = _f858_();
-			_f83c_(tmp_comp);
+			DrawPreview(tmp_comp);
 		}
 		
 		/// <summary>
@@ -597,7 +597,7 @@ namespace EvviVan
 		}
 
 		#region Utiles
-		private string _f871_(double v, ComboBox combo)
+		private string ConvertLength(double v, ComboBox combo)
 		{
 			try
 			{
@@ -614,7 +614,7 @@ namespace EvviVan
 			}
         }
 
-		private double _f871_(string str, ComboBox combo)
+		private double ConvertLength(string str, ComboBox combo)
 		{
 			try
 			{
@@ -635,10 +635,10 @@ namespace EvviVan
 				combo.Items.Clear();
 				combo.Items.AddRange(FTConvert.GetUnitLengthList());
 
-				if (_f3c_.SharedSettings._f1113_ == FTUnitLength.Unit_Modul)
+				if (mainWindow.SharedSettings._f1113_ == FTUnitLength.Unit_Modul)
 					combo.Text = FTConvert.GetUnitLengthStr(FTUnitLength.Unit_mm);
 				else
-					combo.Text = FTConvert.GetUnitLengthStr(_f3c_.SharedSettings._f1113_);
+					combo.Text = FTConvert.GetUnitLengthStr(mainWindow.SharedSettings._f1113_);
 			}
 			catch { }
 		}

@@ -21,7 +21,7 @@ namespace EvviVan
         private GalriVia.FTCircuit circ;
         private GalriVia.FTCircuit _f804_;
         private GalriVia.FTProject prj;
-        private ApplicationWindow _f3c_;
+        private ApplicationWindow mainWindow;
         private LibraryWindow ComponentLibraryWindow;
         private double _f806_;
         private double old_top_cy;
@@ -61,7 +61,7 @@ namespace EvviVan
         public Button ButtonOK;
         public DataGridView _f9e5_;
         public Button ButtonApply;
-        private TabControl _f9e6_;
+        private TabControl tabControlProperties;
         private TabPage _f9e7_;
         private TabPage _f9e8_;
         public DataGridView _f9e9_;
@@ -73,7 +73,7 @@ namespace EvviVan
         private TextBox _f9ed_;
         private PictureBox PreviewBox;
         private Button _f9ee_;
-        private TabPage _f9ef_;
+        private TabPage tabEditText;
         private Button _f6a4_;
         private GroupBox _f6ae_;
         private GroupBox _f9f0_;
@@ -84,7 +84,7 @@ namespace EvviVan
         private RadioButton _f9f5_;
         private RadioButton _f9f6_;
         private RadioButton _f9f7_;
-        private RichTextBox _f9f8_;
+        private RichTextBox richTextBoxEditText;
         public FontDialog _f6a6_;
         private ColorDialog _f9f9_;
         private Button _f9fa_;
@@ -93,13 +93,13 @@ namespace EvviVan
         private CheckBox _f9fc_;
         private Label label3;
         private ComboBox _fa6_;
-        private TabPage _f9fd_;
+        private TabPage tabDrawingProperties;
         private TextBox _f9fe_;
         private CheckBox _f9ff_;
         private DataGridViewComboBoxColumn _fa00_;
         private DataGridViewCheckBoxColumn _fa01_;
         private DataGridViewCheckBoxColumn _fa02_;
-        private TabPage _fa03_;
+        private TabPage tabEventHandlers;
         private Button _fa04_;
         private TextBox _fa05_;
         private Label _fa06_;
@@ -123,7 +123,7 @@ namespace EvviVan
         private ComboBox _fa18_;
         private ComboBox _fa19_;
         private Label _fa1a_;
-        private TextBox _fa7_;
+        private TextBox DescriptionTextBox;
         private Label _fa1b_;
         private CheckBox _f6a5_;
         private TabPage _fa1c_;
@@ -437,15 +437,15 @@ namespace EvviVan
                 GalriVia.SharedResources.ReplaceHelpButton(this, _f29_, new CancelEventHandler(_f9e0_));
                 _f68b_.Widths = GalriVia.SharedResources.thickness_list();
 
-                _f3c_       = parent_wnd;
+                mainWindow       = parent_wnd;
                 circ        = ref_circ;
                 _f804_      = ic;
                 // The project is looked up through the parent window, so parent_wnd must be
                 // non-null. If it is null, this line throws and everything after it in setup is
                 // skipped.
-                prj         = _f3c_._f7d5_(circ);
+                prj         = mainWindow.FindOwningProject(circ);
                 ComponentLibraryWindow      = parent_lib_wnd;
-                _f3c_.OpenDialogs.Add(this);
+                mainWindow.OpenDialogs.Add(this);
 
                 _f5a_       = id;
                 _f7ff_      = is_id;

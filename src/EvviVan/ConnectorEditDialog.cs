@@ -23,7 +23,7 @@ namespace EvviVan
             main_wnd = parent_wnd;
             circ = ref_circ;
             // The project is resolved once here, and Apply uses it to flag project changes.
-            prj = main_wnd._f7d5_(circ);
+            prj = main_wnd.FindOwningProject(circ);
             // The dialog registers itself with the main window, and Form_FormClosed removes it
             // again.
             main_wnd.OpenDialogs.Add(this);
@@ -208,7 +208,7 @@ namespace EvviVan
                 _fad4_.Visible = conn._f2b00_._f2ae9_;
                 textBoxDescription.Visible = labelDescription.Visible = conn._f2b00_._f2ae9_;
                 labelControl.curr_con_id = 0L;
-                labelControl.prj = main_wnd._f7d5_(circ);
+                labelControl.prj = main_wnd.FindOwningProject(circ);
                 labelControl.circ = circ;
                 labelControl.set_id_to_component = conn.component.ID;
                 labelControl.tools = main_wnd._f10ad_;

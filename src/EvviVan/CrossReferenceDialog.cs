@@ -101,7 +101,7 @@ namespace EvviVan
 
             parentWnd = parent_wnd;
             circ = ref_circ;
-            prj = parent_wnd._f7d5_(circ);
+            prj = parent_wnd.FindOwningProject(circ);
             // Registered with the parent window; Form_FormClosed removes it again.
             parent_wnd.OpenDialogs.Add(this);
 

@@ -18,7 +18,7 @@ public partial class ApplicationWindow : System.Windows.Forms.Form
 private void MenuItemExport_Click(object sender,EventArgs e)
 {
 	try {
-		FTProject Project=(ActiveSheet!=null && ActiveSheet._f288_!=null) ? _f7d5_(ActiveSheet._f288_) : null;
+		FTProject Project=(ActiveSheet!=null && ActiveSheet._f288_!=null) ? FindOwningProject(ActiveSheet._f288_) : null;
 		if (Project==null) Project=CurrentProject;
 		string FileName="";
 		List<FTCircuit> Circuits=new List<FTCircuit>();
@@ -77,7 +77,7 @@ private void MenuItemExport_Click(object sender,EventArgs e)
 private void MenuItemExport2_Click(object sender,EventArgs e)
 {
 	try {
-		FTProject Project=(ActiveSheet!=null && ActiveSheet._f288_!=null) ? _f7d5_(ActiveSheet._f288_) : null;
+		FTProject Project=(ActiveSheet!=null && ActiveSheet._f288_!=null) ? FindOwningProject(ActiveSheet._f288_) : null;
 		if (Project==null) Project=CurrentProject;
 		string FileName="";
 		List<FTCircuit> Circuits=new List<FTCircuit>();
@@ -406,7 +406,7 @@ public void _f16a8_()
 }
 private void MenuItemDesignationScheme_Click(object sender,System.EventArgs e)
 {
-if (_f13df_(CurrentProject,null)==false) return;
+if (CanModifyProject(CurrentProject,null)==false) return;
 	try {
 		if (CurrentProject!=null && CurrentProject._f3290_!=null) {
 			// The current scheme is read from the project's first circuit only.

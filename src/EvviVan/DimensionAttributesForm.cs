@@ -75,7 +75,7 @@ namespace EvviVan
 				callback = f;
 				
 				circ = ref_circ;
-				prj = f._f7d5_(circ);
+				prj = f.FindOwningProject(circ);
 				
 				// The form is registered here and removed again when it closes.
 				callback.OpenDialogs.Add(this);

@@ -41,7 +41,7 @@ namespace EvviVan
                 new CancelEventHandler(OnHelpRequested));
             this._parentWnd = parent_wnd;
             circ = ref_circ;
-            prj = this._parentWnd._f7d5_(circ);
+            prj = this._parentWnd.FindOwningProject(circ);
             this._parentWnd.OpenDialogs.Add(this);
             _componentId = id;
         }

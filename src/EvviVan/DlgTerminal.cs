@@ -34,7 +34,7 @@ namespace EvviVan
 			labelDescriptionVisibility.Text = labelDescriptionVisibility.Text.Replace("~DoDisplay", GalriVia.SharedResources.TransProg("~OptionShowDirectionArrow"));
 			wnd = parent_wnd;
 			circ = ref_circ;
-			prj = wnd._f7d5_(circ);
+			prj = wnd.FindOwningProject(circ);
 			wnd.OpenDialogs.Add(this);
 			comp_id = id;
 		}
@@ -73,7 +73,7 @@ namespace EvviVan
 		private void PopulateTerminalStripMenu()
 		{
 			GalriVia.FTComponent c = circ._f3e2_(comp_id);
-			GalriVia.FTProject prj = wnd._f7d5_(circ);
+			GalriVia.FTProject prj = wnd.FindOwningProject(circ);
 			if (c == null)
 			{
 				Close();

@@ -281,7 +281,7 @@ namespace EvviVan
             // are chosen.
             FTConnector old_connector = _f2ae_;
             GalriVia.FTLine old_line = _f2af_;
-            FTComponent old_temp_object = _f2b6_;
+            FTComponent old_temp_object = temp_object;
 
             //reset
             _f2ba_ = _f2bc_ = null;
@@ -307,7 +307,7 @@ namespace EvviVan
                 _f2ae_ = c;
                 if( c != null )
                 {
-                    _f2b6_ = null;
+                    temp_object = null;
                     _f2af_ = null;
                     try
                     {
@@ -376,7 +376,7 @@ namespace EvviVan
                     if( l != null )
                     {
                         _f2ae_ = null;
-                        _f2b6_ = null;
+                        temp_object = null;
                         try
                         {
                             s = string.Empty;
@@ -431,25 +431,25 @@ namespace EvviVan
                 // Components are only searched when neither a connector nor a line is hit.
                 if( _f2af_ == null )
                 {
-                    _f3e0_ old_selected_table_object = _f2be_;
-                    int old_selected_table_column = _f2bf_;
-                    int old_selected_table_item = _f2c0_;
+                    _f3e0_ old_selected_table_object = selected_table_object;
+                    int old_selected_table_column = selected_table_column;
+                    int old_selected_table_item = selected_table_item;
                     bool need_endif = false;
                     // need_endif is always false here. The boolean argument is true only when the
                     // mode is none of _eb_, _ec_, _ed_ and _ef_.
-                    FTComponent n = _f3e2_( x / zoom, y / zoom, zoom, out _f2be_, out _f2bf_, out _f2c0_,
+                    FTComponent n = _f3e2_( x / zoom, y / zoom, zoom, out selected_table_object, out selected_table_column, out selected_table_item,
                         need_endif, false, _f296_ != EditMode._eb_ && _f296_ != EditMode._ec_ && _f296_ != EditMode._ed_ && _f296_ != EditMode._ef_, true, panel );
                     // A Table, or a change in the selected table cell, forces a refresh even for
                     // the same component. For _f2a38_ components, a change in _f368_ also forces a
                     // refresh.
-                    if( n != _f2b6_ ||
+                    if( n != temp_object ||
                         ( ( n != null && n.objectType == FTObject.ObjectType.Table ) ||
-                            ( old_selected_table_object != _f2be_ || old_selected_table_column != _f2bf_ || old_selected_table_item != _f2c0_ ||
+                            ( old_selected_table_object != selected_table_object || old_selected_table_column != selected_table_column || old_selected_table_item != selected_table_item ||
                             ( n != null && n._f2a38_ ) && _f368_( x, y ) != _f46a_ ) ) )
                     {
-                        _f2b6_ = n;
+                        temp_object = n;
                         _f2b7_ = null;
-                        if( _f2b6_ != null && _f2b6_._f2a38_ )
+                        if( temp_object != null && temp_object._f2a38_ )
                             _f46a_ = _f368_( x, y );
 
                         if( n != null )
@@ -458,15 +458,15 @@ namespace EvviVan
                             {
                                 if( n.objectType == FTObject.ObjectType.Table )
                                 {
-                                    _f3e0_ old_selected_table_cell = _f2be_;
+                                    _f3e0_ old_selected_table_cell = selected_table_object;
                                     // The table is queried a second time only to read the
-                                    // "link-refs" of the cell. _f2be_ is then restored, so this
+                                    // "link-refs" of the cell. selected_table_object is then restored, so this
                                     // second lookup does not change the selected table object.
-                                    FTComponent table_tempObject = _f3e2_( x / zoom, y / zoom, zoom, out _f2be_, out _f2bf_, out _f2c0_,
+                                    FTComponent table_tempObject = _f3e2_( x / zoom, y / zoom, zoom, out selected_table_object, out selected_table_column, out selected_table_item,
                                             need_endif, true, _f296_ != EditMode._eb_ && _f296_ != EditMode._ec_ && _f296_ != EditMode._ed_ && _f296_ != EditMode._ef_, true, panel );
                                     if( table_tempObject != null )
                                         _f2b7_ = table_tempObject.GetAttributeValue( "link-refs" );
-                                    _f2be_ = old_selected_table_cell;
+                                    selected_table_object = old_selected_table_cell;
                                 }
 
                                 // Sets ParentWnd._f10e2_ while hovering near the edge of one of
@@ -618,7 +618,7 @@ namespace EvviVan
                                 // Text starting with "~" is a resource key and is translated for
                                 // the current context.
                                 if( s != null && s.StartsWith( "~" ) )
-                                    s = SharedResources._f259f_( s, _f288_._f212a_( ParentWnd._f7d5_( _f288_ ) ) );
+                                    s = SharedResources._f259f_( s, _f288_._f212a_( ParentWnd.FindOwningProject( _f288_ ) ) );
                             }
                             catch { }
 
@@ -806,7 +806,7 @@ namespace EvviVan
                 }
             }
 
-            if( old_temp_object != _f2b6_ && old_temp_object != null )
+            if( old_temp_object != temp_object && old_temp_object != null )
                 invalidate_list.Add( old_temp_object.GraphProps._f2751_() );
 
             // All collected areas are redrawn once, and only if at least one exists.
@@ -833,8 +833,8 @@ namespace EvviVan
             _f288_._f21c0_();
         }
 
-        public bool Is_hot_link_found() => _f297_;
-        public void spotlight_ref() => _f297_ = true;
+        public bool Is_hot_link_found() => hot_link_found;
+        public void spotlight_ref() => hot_link_found = true;
         /// <summary>
         /// Only stores the terminal insertion settings and checks nothing. The values are read
         /// elsewhere.

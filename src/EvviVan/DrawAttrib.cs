@@ -38,7 +38,7 @@ namespace EvviVan
             _fa83_.Rows.Clear();
             if (TSD == null || TSD.terminals == null) return;
 
-            FTCircuit._f743_(circ, prj, _f3c_._f808_);
+            FTCircuit._f743_(circ, prj, mainWindow._f808_);
 
             DataGridViewCellStyle style_disabled = new DataGridViewCellStyle();
             style_disabled.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.ControlLight);
@@ -256,7 +256,7 @@ namespace EvviVan
             // there is no cable list.
             if (CD == null || CD.cables == null) return 0;
 
-            FTCircuit._f743_(circ, prj, _f3c_._f808_);
+            FTCircuit._f743_(circ, prj, mainWindow._f808_);
 
             DataGridViewCellStyle style_disabled = new DataGridViewCellStyle();
             style_disabled.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.ControlLight);
@@ -364,12 +364,12 @@ namespace EvviVan
                     Close();
                     return;
                 }
-                _f83c_(c);
+                DrawPreview(c);
             }
             catch { }
         }
 
-        void _f83c_(FTComponent c)
+        void DrawPreview(FTComponent c)
         {
             using (System.Drawing.Graphics g = PreviewBox.CreateGraphics())
             {
@@ -409,7 +409,7 @@ namespace EvviVan
                         {   // fixed text
                             // Tabs become spaces and each line of the text box becomes one entry
                             // of the fixed text.
-                            preview_comp.GraphProps.text_box._f276a_ = string.Join("\n", _f9f8_.Lines).Replace("\t", " ").Split('\n');
+                            preview_comp.GraphProps.text_box._f276a_ = string.Join("\n", richTextBoxEditText.Lines).Replace("\t", " ").Split('\n');
                             try
                             {
                                 if (preview_comp.GraphProps.text_box._f276a_ != null && preview_comp.GraphProps.text_box._f276a_.Length > 0)
@@ -434,7 +434,7 @@ namespace EvviVan
                                 }
                             }
                             catch { preview_comp.GraphProps.text_box._f110d_ = null; }
-                            FTCircuit._f743_(preview_comp, circ, prj, _f3c_._f808_);
+                            FTCircuit._f743_(preview_comp, circ, prj, mainWindow._f808_);
                             // The _fa91_ control is enabled only when the first text line is
                             // linked to an attribute.
                             if (preview_comp.GraphProps.text_box._f276c_ != null
@@ -448,7 +448,7 @@ namespace EvviVan
                             // on collections; it runs only when the CustomLanguages feature is on.
                             FTCircuit.ComponentList<FTComponent> circeditor_preview_comp = new FTCircuit.ComponentList<FTComponent>(1, circ._f1dc5_);
                             circeditor_preview_comp.Add(preview_comp);
-                            preview_comp.GraphProps.text_box.Lines = string.Join("\n", _f9f8_.Lines).Replace("\t", " ").Split('\n');
+                            preview_comp.GraphProps.text_box.Lines = string.Join("\n", richTextBoxEditText.Lines).Replace("\t", " ").Split('\n');
                             preview_comp.GraphProps.text_box._f2767_ = null;
                             if (SharedResources._f24ff_(SharedResources._f24f9_.CustomLanguages))
                             {
@@ -535,7 +535,7 @@ namespace EvviVan
                         {
                             if (_fa6a_.Text.Length > 0)
                             {
-                                double w = _f871_(_fa6a_.Text, _fa81_);
+                                double w = ConvertLength(_fa6a_.Text, _fa81_);
                                 sl[0].w = w;
                             }
                         }
@@ -544,7 +544,7 @@ namespace EvviVan
                         {
                             if (_fa6b_.Text.Length > 0)
                             {
-                                double h = _f871_(_fa6b_.Text, _fa80_);
+                                double h = ConvertLength(_fa6b_.Text, _fa80_);
                                 sl[0].h = h;
                             }
                         }
@@ -575,7 +575,7 @@ namespace EvviVan
                         {
                             if (_fa6a_.Text.Length > 0)
                             {
-                                double r1 = _f871_(_fa6a_.Text, _fa81_);
+                                double r1 = ConvertLength(_fa6a_.Text, _fa81_);
                                 a1[0].r1 = r1;
                             }
                         }
@@ -584,7 +584,7 @@ namespace EvviVan
                         {
                             if (_fa6b_.Text.Length > 0)
                             {
-                                double r2 = _f871_(_fa6b_.Text, _fa80_);
+                                double r2 = ConvertLength(_fa6b_.Text, _fa80_);
                                 a1[0]._f2797_ = r2;
                             }
                         }
@@ -697,7 +697,7 @@ namespace EvviVan
                     //
                     // update preview with user changes
                     //		- mark selected connectors
-                    if (_f9e6_.TabPages.Contains(_fa85_))
+                    if (tabControlProperties.TabPages.Contains(_fa85_))
                     {
                         foreach (Control ctrl in _fa8e_.Controls)
                             if (ctrl is LabelCtrl.LabelControl)

@@ -92,8 +92,8 @@ namespace EvviVan
 
             // In normal mode, a release over a component with a uuid list selects related objects.
             // If several objects overlap at that point, the user picks one first.
-            if (edit_mode == EditMode.NormalMode && _f2b6_ != null && _f2b7_ != null
-                && _f4da_(_f2b6_.GraphProps.layer))
+            if (edit_mode == EditMode.NormalMode && temp_object != null && _f2b7_ != null
+                && _f4da_(temp_object.GraphProps.layer))
             {
                 try
                 {
@@ -116,7 +116,7 @@ namespace EvviVan
                             FTCircuit circ = Circuit;
                             FTObject ftobj = Circuit.GetObjectFromID(id);
                             if (ftobj == null)
-                                if ((prj_circ = ParentWnd._f7d5_(Circuit)) != null)
+                                if ((prj_circ = ParentWnd.FindOwningProject(Circuit)) != null)
                                     ftobj = prj_circ.GetObjectFromID(id, out circ);
 
                             if (ftobj is FTComponent)
@@ -151,7 +151,7 @@ namespace EvviVan
                         FTCircuit circ = Circuit;
                         FTObject ftobj = Circuit.GetObjectFromID(sel_id);
                         if (ftobj == null)
-                            if ((prj_circ = ParentWnd._f7d5_(Circuit)) != null)
+                            if ((prj_circ = ParentWnd.FindOwningProject(Circuit)) != null)
                                 ftobj = prj_circ.GetObjectFromID(sel_id, out circ);
 
                         // Component, connector and line hits each widen the selection to related
@@ -413,11 +413,11 @@ namespace EvviVan
 
                                 //Update SnapPoint:
                                 if ((Control.ModifierKeys & Keys.Control) != Keys.Control)
-                                    Circuit._SetAllSnapPoints((double)diff_x, (double)diff_y, zoom, ref dist1, ref dist2, out dist_line1, out dist_line2, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_), ParentWnd.SharedSettings.ShowUpper7Pts(), out selected_sp, ParentWnd.SharedSettings.SPWeightLine, ViewId);
+                                    Circuit._SetAllSnapPoints((double)diff_x, (double)diff_y, zoom, ref dist1, ref dist2, out dist_line1, out dist_line2, ParentWnd.SharedSettings.GridWidthPixels(Circuit._f1dc5_), ParentWnd.SharedSettings.ShowUpper7Pts(), out selected_sp, ParentWnd.SharedSettings.SPWeightLine, ViewId);
 
                                 double x = dist1 + diff_x / zoom;
                                 double y = dist2 + diff_y / zoom;
-                                FTComponent new_con = l._f269e_(Circuit, line_index, x, y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
+                                FTComponent new_con = l._f269e_(Circuit, line_index, x, y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle, ParentWnd.SharedSettings._f10fa_);
                                 cmd2_id = Circuit.AddUndoStep("~ActionDefineConnector", true);
                                 // The connector is searched again at the new potential so that a
                                 // connection line can be drawn to it straight away.
@@ -434,7 +434,7 @@ namespace EvviVan
                                         cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                                     else Circuit._f21f5_();
                                 }
-                                if (_f297_)
+                                if (hot_link_found)
                                     emode = EditMode._eb_;
                                 else emode = EditMode.NormalMode;
                                 Circuit.SetChangedFlag();
@@ -480,7 +480,7 @@ namespace EvviVan
                             {
                                 Circuit._f21f5_();
                             }
-                            if (_f297_)
+                            if (hot_link_found)
                                 emode = EditMode._eb_;
                             else emode = EditMode.NormalMode;
                             Circuit.SetChangedFlag();
@@ -522,7 +522,7 @@ namespace EvviVan
                                     // line.
                                     if (l.Normalize())
                                         _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject.MediumType.NA);
-                                    pot = l._f269e_(Circuit, line_index, pt_x, pt_y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_,
+                                    pot = l._f269e_(Circuit, line_index, pt_x, pt_y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle,
                                         FTComponent.ComponentGraphics.ConnectorStyle.Small);
                                     // The designation helper is cleared and marked as changed, so
                                     // a potential defined on a line gets its designation from the
@@ -538,7 +538,7 @@ namespace EvviVan
                                 // for every object created below.
                                 pot.GraphProps.layer = Circuit.KeepOwnLayer ? pot.GraphProps.layer : Circuit.ActiveLayer;
 
-                                MovePotential(new FTCircuit.ComponentList<FTComponent>() { pot }, true, true, Circuit, ParentWnd._f7d5_(Circuit));
+                                MovePotential(new FTCircuit.ComponentList<FTComponent>() { pot }, true, true, Circuit, ParentWnd.FindOwningProject(Circuit));
                                 _f29e_ = EditSubmode.NormalMode;
                                 Circuit.SetChangedFlag();
                                 cmd2_id = Circuit.AddUndoStep("~ActionSetPotential", true);
@@ -548,7 +548,7 @@ namespace EvviVan
                                 Circuit._f21f5_();
                             }
                             emode = EditMode._ef_;
-                            if (!_f297_)
+                            if (!hot_link_found)
                                 emode = EditMode.NormalMode;
                         }
                         else
@@ -584,7 +584,7 @@ namespace EvviVan
                                     if (l.Normalize())
                                         _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject.MediumType.NA);
                                     term = l._f26a0_(Circuit, line_index, pt_x, pt_y, ParentWnd.SharedSettings._f10f5_,
-                                        ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, Circuit._f3e2_(ViewId));
+                                        ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle, Circuit._f3e2_(ViewId));
                                 }
                                 else
                                     term = Circuit.AddElectricalPort(FTObject.MediumType.Electric, pt_x, pt_y, 0, Circuit._f3e2_(ViewId));
@@ -603,7 +603,7 @@ namespace EvviVan
                                 Circuit._f21f5_();
                             }
                             emode = EditMode._ed_;
-                            if (!_f297_)
+                            if (!hot_link_found)
                                 emode = EditMode.NormalMode;
                         }
                         else
@@ -637,7 +637,7 @@ namespace EvviVan
                                     if (l.Normalize())
                                         _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject.MediumType.NA);
                                     term = l._f26a0_(Circuit, line_index, pt_x, pt_y, ParentWnd.SharedSettings._f10f5_,
-                                        ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, Circuit._f3e2_(ViewId));
+                                        ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle, Circuit._f3e2_(ViewId));
                                 }
                                 else
                                     term = Circuit.AddElectricalPort(FTObject.MediumType.Electric, pt_x, pt_y, 0, Circuit._f3e2_(ViewId));
@@ -655,7 +655,7 @@ namespace EvviVan
                                     term.Terminal.terminal_type = _DT_Beschaltung_Terminal_Type;
                                     term.Terminal.nominal_current = _DT_ElConn_nominal_current;
                                     term.GraphProps.layer = _DT_ElConn_layer;
-                                    Circuit.SetTerminalAccordingToDT(_DT_ElConn_designation, term, ParentWnd._f7d5_(Circuit), ParentWnd.SharedSettings.Beschaltung_Type_DataTable, ParentWnd.SharedSettings.Beschaltung_Layer_DataTable,
+                                    Circuit.SetTerminalAccordingToDT(_DT_ElConn_designation, term, ParentWnd.FindOwningProject(Circuit), ParentWnd.SharedSettings.Beschaltung_Type_DataTable, ParentWnd.SharedSettings.Beschaltung_Layer_DataTable,
                                         _DT_ElConn_keep_number, _DT_ElConn_pin, _DT_ElConn_position, _DT_ElConn_min_distance);
                                 }
 
@@ -668,7 +668,7 @@ namespace EvviVan
                                 Circuit._f21f5_();
                             }
                             emode = EditMode._ec_;
-                            if (!_f297_)
+                            if (!hot_link_found)
                                 emode = EditMode.NormalMode;
                         }
                         else
@@ -740,8 +740,8 @@ namespace EvviVan
                             {
                             }
                             _f2ac_.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, active_con, false, null, 0, null, 0,
-                                ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
-                                Circuit.KeepOwnLayer ? 1 : Circuit.ActiveLayer, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
+                                ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
+                                Circuit.KeepOwnLayer ? 1 : Circuit.ActiveLayer, ParentWnd.SharedSettings.GridWidthPixels(Circuit._f1dc5_));
                             // active_con is cleared once it has been used, so that the shared
                             // connector code below does not connect it a second time.
                             active_con = null;
@@ -779,15 +779,15 @@ namespace EvviVan
                                     start_pots.Add(start_pot);
                                     end_pots.Add(next_pot);
                                     start_con.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, end_con, false, null, 0, null, 0,
-                                        ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
-                                        Circuit.KeepOwnLayer ? 1 : Circuit.ActiveLayer, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
+                                        ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
+                                        Circuit.KeepOwnLayer ? 1 : Circuit.ActiveLayer, ParentWnd.SharedSettings.GridWidthPixels(Circuit._f1dc5_));
                                 }
                             }
                             Circuit.UpdateConnections();
                         }
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode._ee_;
-                        if (!_f297_)
+                        if (!hot_link_found)
                             emode = EditMode.NormalMode;
                         if (_f2ac_ != null && _f2ac_.component.objectType == FTObject.ObjectType._e133_)
                         {
@@ -796,8 +796,8 @@ namespace EvviVan
                         }
                         // The start and end potentials, including the parallel ones, are moved by
                         // the configured offsets after all lines exist.
-                        MovePotential(start_pots, ParentWnd.MoveStartPotentialX, ParentWnd.MoveStartPotentialY, Circuit, ParentWnd._f7d5_(Circuit));
-                        MovePotential(end_pots, ParentWnd.MoveEndPotentialX, ParentWnd.MoveEndPotentialY, Circuit, ParentWnd._f7d5_(Circuit));
+                        MovePotential(start_pots, ParentWnd.MoveStartPotentialX, ParentWnd.MoveStartPotentialY, Circuit, ParentWnd.FindOwningProject(Circuit));
+                        MovePotential(end_pots, ParentWnd.MoveEndPotentialX, ParentWnd.MoveEndPotentialY, Circuit, ParentWnd.FindOwningProject(Circuit));
                         cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                     }
                 }
@@ -831,7 +831,7 @@ namespace EvviVan
                             double angle = Math.Atan2(_f29a_.Y - draw_point2.Y, draw_point2.X - _f29a_.X) * 180.0 / Math.PI;
                             while (angle < 0)
                                 angle += 360;
-                            shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_);
+                            shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineStyle, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_);
                             var comp = new FTComponent(FTObject.ObjectType.Line, Circuit._f3e2_(ViewId));
                             comp._f64d_ = false;
                             comp.GraphProps.AddLayer("default");
@@ -851,7 +851,7 @@ namespace EvviVan
                         }
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = edit_mode == EditMode.DrawPolyLine ? EditMode.DrawPolyLine : EditMode._e10_;
-                        if (!_f297_)
+                        if (!hot_link_found)
                             emode = EditMode.NormalMode;
                     }
                 }
@@ -873,7 +873,7 @@ namespace EvviVan
                             // An exactly vertical cable gets 90 degrees directly. Negative angles
                             // are not normalised here, unlike in line mode.
                             double angle = _f29a_.X == draw_point2.X ? 90 : Math.Atan2(_f29a_.Y - draw_point2.Y, draw_point2.X - _f29a_.X) * 180.0 / Math.PI;
-                            shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_);
+                            shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineStyle, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_);
                             var cable = new FTComponent(FTObject.ObjectType.Cable, Circuit._f3e2_(ViewId));
                             cable.Cable = new FTComponent.CableInfo();
                             cable.Cable.prefix = "W";
@@ -887,7 +887,7 @@ namespace EvviVan
                             cable.GraphProps.extent = new SizeD(length + 2, 4);
                             // Cable designations are renumbered before the new cable gets its "W"
                             // prefix designation.
-                            Circuit.UpdateCableDesignations(ParentWnd._f7d5_(Circuit));
+                            Circuit.UpdateCableDesignations(ParentWnd.FindOwningProject(Circuit));
                             if (!Circuit.KeepOwnLayer)
                                 cable.GraphProps.layer = Circuit.ActiveLayer;
                             Circuit.Components.Add(cable);
@@ -933,7 +933,7 @@ namespace EvviVan
                         }
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode._e23_;
-                        if (!_f297_)
+                        if (!hot_link_found)
                             emode = EditMode.NormalMode;
                     }
                 }
@@ -950,7 +950,7 @@ namespace EvviVan
                         if (_f29d_.Count > 1)
                         {
                             var shape = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
-                            shape._f27af_(_f29d_.ToArray(), ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_);
+                            shape._f27af_(_f29d_.ToArray(), ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings.DefaultLineStyle, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_);
                             var comp = new FTComponent(FTObject.ObjectType._e136_, Circuit._f3e2_(ViewId));
                             comp._f64d_ = false;
                             comp.GraphProps.AddLayer("default");
@@ -975,7 +975,7 @@ namespace EvviVan
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode.DrawPolyLine;
                         _f29d_.Clear();
-                        if (!_f297_)
+                        if (!hot_link_found)
                             emode = EditMode.NormalMode;
                     }
                 }
@@ -1001,8 +1001,8 @@ namespace EvviVan
                             double max_y = Math.Max(_f29a_.Y, draw_point2.Y);
                             double rect_width = max_x - min_x;
                             double rect_height = max_y - min_y;
-                            shape._f27b0_(new PointD(-rect_width / 2.0, -rect_height / 2.0), new SizeD(rect_width, rect_height), ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_,
-                                Color.Transparent, Color.Transparent, ParentWnd.SharedSettings._f10f4_, FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.None);
+                            shape._f27b0_(new PointD(-rect_width / 2.0, -rect_height / 2.0), new SizeD(rect_width, rect_height), ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_,
+                                Color.Transparent, Color.Transparent, ParentWnd.SharedSettings.DefaultLineStyle, FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.None);
                             var comp = new FTComponent(FTObject.ObjectType._e135_, Circuit._f3e2_(ViewId));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
@@ -1019,7 +1019,7 @@ namespace EvviVan
                         }
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode.DrawRectangle;
-                        if (!_f297_)
+                        if (!hot_link_found)
                             emode = EditMode.NormalMode;
                     }
                 }
@@ -1040,7 +1040,7 @@ namespace EvviVan
                             _f29a_.Offset(-center.X, -center.Y);
                             draw_point2.Offset(-center.X, -center.Y);
                             double radius = FTCompare._f2fd3_(_f29a_, draw_point2);
-                            shape._f27b2_(new PointD(0, 0), radius, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings._f10f4_, true);
+                            shape._f27b2_(new PointD(0, 0), radius, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings.DefaultLineStyle, true);
                             var comp = new FTComponent(FTObject.ObjectType._e137_, Circuit._f3e2_(ViewId));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
@@ -1057,7 +1057,7 @@ namespace EvviVan
                         }
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode.DrawCircle;
-                        if (!_f297_)
+                        if (!hot_link_found)
                             emode = EditMode.NormalMode;
                     }
                 }
@@ -1089,7 +1089,7 @@ namespace EvviVan
                             draw_point3.Offset(-center.X, -center.Y);
                             double len_x = Math.Abs(_f29a_.X - draw_point2.X);
                             double len_y = Math.Abs(_f29a_.Y - draw_point3.Y);
-                            shape._f27b3_(new PointD(0, 0), len_x, len_y, 0, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings._f10f4_, true);
+                            shape._f27b3_(new PointD(0, 0), len_x, len_y, 0, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings.DefaultLineStyle, true);
                             var comp = new FTComponent(FTObject.ObjectType._e137_, Circuit._f3e2_(ViewId));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
@@ -1106,7 +1106,7 @@ namespace EvviVan
                         }
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode.DrawEllipse;
-                        if (!_f297_)
+                        if (!hot_link_found)
                             emode = EditMode.NormalMode;
                     }
                 }
@@ -1135,7 +1135,7 @@ namespace EvviVan
 
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode.DrawText;
-                        if (!_f297_)
+                        if (!hot_link_found)
                             emode = EditMode.NormalMode;
                         cmd2_id = Circuit.AddUndoStep("~ActionInsertText", true);
                     }
@@ -1170,7 +1170,7 @@ namespace EvviVan
 
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode._e12_;
-                        if (!_f297_)
+                        if (!hot_link_found)
                             emode = EditMode.NormalMode;
                         cmd2_id = Circuit.AddUndoStep("~ActionInsertPartsList", true);
                         Circuit.RefreshTables();
@@ -1202,7 +1202,7 @@ namespace EvviVan
                         _f4ed_(comp);
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode._e13_;
-                        if (!_f297_)
+                        if (!hot_link_found)
                             emode = EditMode.NormalMode;
                         cmd2_id = Circuit.AddUndoStep("~ActionInsertTerminalAssignmentDiagram", true);
                         Circuit.RefreshTables();
@@ -1234,7 +1234,7 @@ namespace EvviVan
                         _f4ed_(comp);
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode._e14_;
-                        if (!_f297_)
+                        if (!hot_link_found)
                             emode = EditMode.NormalMode;
                         cmd2_id = Circuit.AddUndoStep("~ActionInsertCableMap", true);
                         Circuit.RefreshTables();
@@ -1266,7 +1266,7 @@ namespace EvviVan
                         _f4ed_(comp);
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode._e15_;
-                        if (!_f297_)
+                        if (!hot_link_found)
                             emode = EditMode.NormalMode;
                         cmd2_id = Circuit.AddUndoStep("~ActionInsertCableList", true);
                         Circuit.RefreshTables();
@@ -1298,7 +1298,7 @@ namespace EvviVan
                         _f4ed_(comp);
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode._e17_;
-                        if (!_f297_)
+                        if (!hot_link_found)
                             emode = EditMode.NormalMode;
                         cmd2_id = Circuit.AddUndoStep("~ActionInsertTubeList", true);
                         Circuit.RefreshTables();
@@ -1330,7 +1330,7 @@ namespace EvviVan
                         _f4ed_(comp);
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode._e16_;
-                        if (!_f297_)
+                        if (!hot_link_found)
                             emode = EditMode.NormalMode;
                         cmd2_id = Circuit.AddUndoStep("~ActionInsertWiringList", true);
                         Circuit.RefreshTables();
@@ -1424,7 +1424,7 @@ namespace EvviVan
                                     _f4ed_(comp);
                                     _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                                     emode = EditMode._e29_;
-                                    if (!_f297_)
+                                    if (!hot_link_found)
                                         emode = EditMode.NormalMode;
                                     cmd2_id = Circuit.AddUndoStep("~ActionInsertFlexList", true);
                                     Circuit.RefreshTables();
@@ -1465,7 +1465,7 @@ namespace EvviVan
 
                             _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                             emode = EditMode._e11_;
-                            if (!_f297_)
+                            if (!hot_link_found)
                                 emode = EditMode.NormalMode;
                             cmd2_id = Circuit.AddUndoStep("~ActionInsertStaticTable", true);
                             Circuit.RefreshTables();
@@ -1521,7 +1521,7 @@ namespace EvviVan
                             comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
                             _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                             emode = EditMode.DrawImage;
-                            if (!_f297_)
+                            if (!hot_link_found)
                                 emode = EditMode.NormalMode;
                             cmd2_id = Circuit.AddUndoStep("~ActionInsertImage", true);
                         }
@@ -1616,28 +1616,28 @@ namespace EvviVan
                             if (edit_mode == EditMode._e22_)
                             {
                                 symbols[0].AddLine(_f29a_.X, _f29a_.Y, draw_point2.X, draw_point2.Y,
-                                    ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_,
+                                    ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineStyle,
                                     GalriVia._f2e83_.CAP_ARROW2, GalriVia._f2e83_.CAP_NONE);
 
                                 symbols[1].AddLine(draw_point2.X, draw_point2.Y, draw_point3.X, draw_point2.Y,
-                                    ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_,
+                                    ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineStyle,
                                     GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
 
-                                symbols[2]._f27b0_(new PointD(_f29a_.X, _f29a_.Y), new PointD(draw_point2.X, draw_point2.Y), ParentWnd.SharedSettings._f10f3_,
-                                    Color.Transparent, Color.Transparent, ParentWnd.SharedSettings._f10f4_);
+                                symbols[2]._f27b0_(new PointD(_f29a_.X, _f29a_.Y), new PointD(draw_point2.X, draw_point2.Y), ParentWnd.SharedSettings.DefaultLineThickness,
+                                    Color.Transparent, Color.Transparent, ParentWnd.SharedSettings.DefaultLineStyle);
                             }
                             else
                             {
                                 symbols[0].AddLine(_f29a_.X, O2 - 3 * signO2O3, _f29a_.X, O3,
-                                    ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_,
+                                    ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineStyle,
                                     GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
 
                                 symbols[1].AddLine(draw_point2.X, O1 - 3 * signO1O4, draw_point2.X, O4,
-                                    ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_,
+                                    ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineStyle,
                                     GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
 
                                 symbols[2].AddLine(_f29a_.X, draw_point3.Y, draw_point2.X, draw_point3.Y,
-                                    ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_,
+                                    ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineStyle,
                                     GalriVia._f2e83_.CAP_ARROW2, GalriVia._f2e83_.CAP_ARROW2);
                             }
 
@@ -1697,14 +1697,14 @@ namespace EvviVan
                                 sub_comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
                             }
 
-                            FTCircuit.UpdatePartsList(Circuit, ParentWnd._f7d5_(Circuit), ParentWnd.FTTranslate);
+                            FTCircuit.UpdatePartsList(Circuit, ParentWnd.FindOwningProject(Circuit), ParentWnd.FTTranslate);
                             cmd2_id = Circuit.AddUndoStep("~ActionDimension", true);
                             Circuit.SetChangedFlag();
                         }
 
                         _f29a_ = draw_point2 = draw_point3 = draw_point4 = new PointD(0, 0);
                         emode = edit_mode;
-                        if (!_f297_)
+                        if (!hot_link_found)
                             emode = EditMode.NormalMode;
                     }
                 }
@@ -1827,11 +1827,11 @@ namespace EvviVan
                                 a90y = p_m.Y - Math.Sin(a_a * Math.PI / 180) * radius;
 
                                 symbols[0].AddLine(p_b.X, p_b.Y, a45x, a45y,
-                                       ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_,
+                                       ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineStyle,
                                        GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
 
                                 symbols[1].AddLine(p_a3.X, p_a3.Y, a90x, a90y,
-                                    ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_,
+                                    ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineStyle,
                                     GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
                                 // Angles are converted to the shape's clockwise convention. For a
                                 // positive sweep, start and end are swapped, so the arc always
@@ -1856,7 +1856,7 @@ namespace EvviVan
                                 while (end > 360)
                                     end -= 360.0;
                                 symbols[2]._f27b4_(p_m, radius, start, end,
-                                       ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings._f10f4_,
+                                       ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings.DefaultLineStyle,
                                        GalriVia._f2e83_.CAP_ARROW2, GalriVia._f2e83_.CAP_ARROW2,
                                        true);
                             }
@@ -1906,14 +1906,14 @@ namespace EvviVan
                                 sub_comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
                             }
 
-                            FTCircuit.UpdatePartsList(Circuit, ParentWnd._f7d5_(Circuit), ParentWnd.FTTranslate);
+                            FTCircuit.UpdatePartsList(Circuit, ParentWnd.FindOwningProject(Circuit), ParentWnd.FTTranslate);
                             cmd2_id = Circuit.AddUndoStep("~ActionDimension", true);
                             Circuit.SetChangedFlag();
                         }
 
                         _f29a_ = draw_point2 = draw_point3 = draw_point4 = new PointD(0, 0);
                         emode = edit_mode;
-                        if (!_f297_)
+                        if (!hot_link_found)
                             emode = EditMode.NormalMode;
                     }
                 }
@@ -2064,7 +2064,7 @@ namespace EvviVan
                     if (!all_unchanged && ParentWnd.SharedSettings.DrawConnectionLineAffterMoving)
                     {
                         Circuit.TakeUndoSnapshot();
-                        bool isLineDrawn = Circuit.ConnectionLine(ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_);
+                        bool isLineDrawn = Circuit.ConnectionLine(ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle);
                         if (this._ConnectionLine())
                             isLineDrawn = true;
                         if (isLineDrawn)
@@ -2092,7 +2092,7 @@ namespace EvviVan
                         // Without PaC, only the graphics are moved with the paste offset.
                         bool only_move_g = ParentWnd.PaC == null;
                         Circuit.AddComponents(co_components, only_move_g, ParentWnd.SharedSettings.PasteOffsetX, ParentWnd.SharedSettings.PasteOffsetY, true, true,
-                            ParentWnd._f7d5_(Circuit), ParentWnd.SharedSettings.DesignationTextHeight, ParentWnd.SharedSettings.Beschaltung_Type_DataTable, ParentWnd.SharedSettings.PasteSettings, only_move_g);
+                            ParentWnd.FindOwningProject(Circuit), ParentWnd.SharedSettings.DesignationTextHeight, ParentWnd.SharedSettings.Beschaltung_Type_DataTable, ParentWnd.SharedSettings.PasteSettings, only_move_g);
                         Circuit.Components.AddRange(co_components);
                         SetPartsList(co_components, ref prj_circ);
                         ParentWnd.PaC = null;
@@ -2100,7 +2100,7 @@ namespace EvviVan
                         if (ParentWnd.SharedSettings.DrawConnectionLineAffterMoving)
                         {
                             Circuit.TakeUndoSnapshot();
-                            bool isLineDrawn = Circuit.ConnectionLine(ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_);
+                            bool isLineDrawn = Circuit.ConnectionLine(ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle);
                             if (this._ConnectionLine())
                                 isLineDrawn = true;
                             if (isLineDrawn)
@@ -2114,7 +2114,7 @@ namespace EvviVan
                     {
                         if (prj_circ != null)
                             Circuit.LinkProject(prj_circ, true);
-                        FTProject project = ParentWnd._f7d5_(Circuit);
+                        FTProject project = ParentWnd.FindOwningProject(Circuit);
                         if (project != null)
                         {
                             project.IsChanged = true;
@@ -2191,10 +2191,10 @@ namespace EvviVan
                         {
                             cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                             _f2af_.SaveUndo();
-                            FTComponent line_pot = _f2af_._f269e_(Circuit, _f2b0_, _f291_.X, _f291_.Y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
+                            FTComponent line_pot = _f2af_._f269e_(Circuit, _f2b0_, _f291_.X, _f291_.Y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle, ParentWnd.SharedSettings._f10fa_);
                             line_pot._f2adb_().Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, target_con, false, null, 0, null, 0,
-                                ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
-                                Circuit.KeepOwnLayer ? 1 : Circuit.ActiveLayer, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
+                                ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
+                                Circuit.KeepOwnLayer ? 1 : Circuit.ActiveLayer, ParentWnd.SharedSettings.GridWidthPixels(Circuit._f1dc5_));
                         }
                     }
                     else
@@ -2221,11 +2221,11 @@ namespace EvviVan
                                 x2 = diff_x / zoom;
                                 y2 = diff_y / zoom;
                             }
-                            FTComponent pot1 = _f2af_._f269e_(Circuit, _f2b0_, x1, y1, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
-                            FTComponent pot2 = target_line._f269e_(Circuit, target_index, x2, y2, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
+                            FTComponent pot1 = _f2af_._f269e_(Circuit, _f2b0_, x1, y1, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle, ParentWnd.SharedSettings._f10fa_);
+                            FTComponent pot2 = target_line._f269e_(Circuit, target_index, x2, y2, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle, ParentWnd.SharedSettings._f10fa_);
                             pot1._f2adb_().Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, pot2._f2adb_(), false, null, 0, null, 0,
-                                ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
-                                Circuit.KeepOwnLayer ? 1 : Circuit.ActiveLayer, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
+                                ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
+                                Circuit.KeepOwnLayer ? 1 : Circuit.ActiveLayer, ParentWnd.SharedSettings.GridWidthPixels(Circuit._f1dc5_));
                         }
                         else if (_f2af_.HasMoved())
                         {
@@ -2292,9 +2292,9 @@ namespace EvviVan
                             {
                                 FTComponent line_pot = null;
                                 if (old_connection_point.X > 0 && old_connection_point.Y > 0)
-                                    line_pot = _f2af_._f269e_(Circuit, _f2b0_, old_connection_point.X, old_connection_point.Y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
+                                    line_pot = _f2af_._f269e_(Circuit, _f2b0_, old_connection_point.X, old_connection_point.Y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle, ParentWnd.SharedSettings._f10fa_);
                                 else
-                                    line_pot = _f2af_._f269e_(Circuit, _f2b0_, diff_x / zoom, diff_y / zoom, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
+                                    line_pot = _f2af_._f269e_(Circuit, _f2b0_, diff_x / zoom, diff_y / zoom, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle, ParentWnd.SharedSettings._f10fa_);
                                 if (line_pot != null)
                                     new_con = line_pot._f2adb_();
                             }
@@ -2302,19 +2302,19 @@ namespace EvviVan
                             Circuit.SetChangedFlag();
                         }
                     }
-                    if (_f2ac_ != null && _f2ac_._f2b0b_ && _f2b6_ != null && _f2b6_.allow_add_connectors)
+                    if (_f2ac_ != null && _f2ac_._f2b0b_ && temp_object != null && temp_object.allow_add_connectors)
                     {
                         if (!ParentWnd.SharedSettings.StrictConnectorTypes || _f2ac_._f1d51_ == FTObject.MediumType.Grafcet)
                         {
                             FTConnector added_con = new FTConnector(_f2ac_._f1d51_);
-                            if (_f2b6_.GraphProps.Layers.Length < 1)
-                                _f2b6_.GraphProps.AddLayer("connectors");
-                            if (_f2b6_.AddConnector(_f2b6_.GraphProps.Layers[0], added_con))
+                            if (temp_object.GraphProps.Layers.Length < 1)
+                                temp_object.GraphProps.AddLayer("connectors");
+                            if (temp_object.AddConnector(temp_object.GraphProps.Layers[0], added_con))
                             {
-                                double pos_x = _f2b6_.GraphProps.center.X - old_connection_point.X;
+                                double pos_x = temp_object.GraphProps.center.X - old_connection_point.X;
                                 // Precedence: the comparison is evaluated first. The connector
                                 // goes on the top or bottom edge, depending on which half was hit.
-                                double pos_y = _f2b6_.GraphProps.center.Y - diff_y / zoom < 0 ? -_f2b6_.GraphProps.extent.Height / 2.0 : _f2b6_.GraphProps.extent.Height / 2.0;
+                                double pos_y = temp_object.GraphProps.center.Y - diff_y / zoom < 0 ? -temp_object.GraphProps.extent.Height / 2.0 : temp_object.GraphProps.extent.Height / 2.0;
                                 added_con.GraphProps.PosDefault = new PointD(pos_x, pos_y);
                                 added_con.GraphProps.extent = new SizeD(10, 10);
                                 new_con = added_con;
@@ -2362,8 +2362,8 @@ namespace EvviVan
                                         if (edit_mode != EditMode._ee_)
                                             cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                                         _f2ac_.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, target_con, false, null, 0, null, 0,
-                                            ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
-                                            Circuit.KeepOwnLayer ? 1 : Circuit.ActiveLayer, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
+                                            ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
+                                            Circuit.KeepOwnLayer ? 1 : Circuit.ActiveLayer, ParentWnd.SharedSettings.GridWidthPixels(Circuit._f1dc5_));
                                         try
                                         {
                                             if (_f2ac_.line != null)
@@ -2378,7 +2378,7 @@ namespace EvviVan
                                             {
                                                 var pots = new FTCircuit.ComponentList<FTComponent>();
                                                 pots.Add(_f2ac_.component);
-                                                MovePotential(pots, ParentWnd.MoveStartPotentialX, ParentWnd.MoveStartPotentialY, Circuit, ParentWnd._f7d5_(Circuit));
+                                                MovePotential(pots, ParentWnd.MoveStartPotentialX, ParentWnd.MoveStartPotentialY, Circuit, ParentWnd.FindOwningProject(Circuit));
                                             }
                                             catch
                                             {
@@ -2400,8 +2400,8 @@ namespace EvviVan
                                     path_line.GraphProps.point = new List<PointD>(4);
                                     path_line.GraphProps.point.Add(new PointD(0, 0));
                                     path_line.GraphProps.color = ParentWnd.SharedSettings._f10f5_;
-                                    path_line.GraphProps.thickness = ParentWnd.SharedSettings._f10f3_;
-                                    path_line.GraphProps.style = ParentWnd.SharedSettings._f10f4_;
+                                    path_line.GraphProps.thickness = ParentWnd.SharedSettings.DefaultLineThickness;
+                                    path_line.GraphProps.style = ParentWnd.SharedSettings.DefaultLineStyle;
                                     path_line.GraphProps.layer = Circuit.KeepOwnLayer ? 1 : Circuit.ActiveLayer;
                                     FTConnector.Pos start_pos = _f2ac_.GetPosition();
                                     last_up_point = new PointD(diff_x, diff_y);
@@ -2469,17 +2469,17 @@ namespace EvviVan
                         PointD p_prev = line.Point(count - 2);
                         PointD p_last = line.Point(count - 1);
                         FTConnector new_con = null;
-                        if (_f2ac_ != null && _f2ac_._f2b0b_ && _f2b6_ != null && _f2b6_.allow_add_connectors)
+                        if (_f2ac_ != null && _f2ac_._f2b0b_ && temp_object != null && temp_object.allow_add_connectors)
                         {
                             if (!ParentWnd.SharedSettings.StrictConnectorTypes || _f2ac_._f1d51_ == FTObject.MediumType.Grafcet)
                             {
                                 FTConnector added_con = new FTConnector(_f2ac_._f1d51_);
-                                if (_f2b6_.GraphProps.Layers.Length < 1)
-                                    _f2b6_.GraphProps.AddLayer("connectors");
-                                if (_f2b6_.AddConnector(_f2b6_.GraphProps.Layers[0], added_con))
+                                if (temp_object.GraphProps.Layers.Length < 1)
+                                    temp_object.GraphProps.AddLayer("connectors");
+                                if (temp_object.AddConnector(temp_object.GraphProps.Layers[0], added_con))
                                 {
-                                    double pos_x = _f2b6_.GraphProps.center.X - diff_x / zoom;
-                                    double pos_y = _f2b6_.GraphProps.center.Y - diff_y / zoom < 0 ? -_f2b6_.GraphProps.extent.Height / 2.0 : _f2b6_.GraphProps.extent.Height / 2.0;
+                                    double pos_x = temp_object.GraphProps.center.X - diff_x / zoom;
+                                    double pos_y = temp_object.GraphProps.center.Y - diff_y / zoom < 0 ? -temp_object.GraphProps.extent.Height / 2.0 : temp_object.GraphProps.extent.Height / 2.0;
                                     added_con.GraphProps.PosDefault = new PointD(pos_x, pos_y);
                                     added_con.GraphProps.extent = new SizeD(10, 10);
                                     new_con = added_con;
@@ -2554,7 +2554,7 @@ namespace EvviVan
                                     count = line.GraphProps.point.Count;
                                     double tolerance = 2;
                                     if (ParentWnd.SharedSettings.SnapToGrid)
-                                        tolerance = ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_) / 2.0;
+                                        tolerance = ParentWnd.SharedSettings.GridWidthPixels(Circuit._f1dc5_) / 2.0;
                                     PointD end_pt = line.Point(count - 1);
                                     // A click near the path's own end point counts as a hit on the
                                     // path, even when line selection misses it.
@@ -2629,7 +2629,7 @@ namespace EvviVan
                             }
                             else if (_f2af_ != null && _f2af_ != _f2ac_.line)
                             {
-                                FTComponent line_pot = _f2af_._f269e_(Circuit, _f2b0_, _f29a_.X, _f29a_.Y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
+                                FTComponent line_pot = _f2af_._f269e_(Circuit, _f2b0_, _f29a_.X, _f29a_.Y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle, ParentWnd.SharedSettings._f10fa_);
                                 if (line_pot != null)
                                 {
                                     cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);

@@ -57,7 +57,7 @@ namespace EvviVan
 		FTCircuit.ComponentList<FTComponent> insert_list=null;
 		bool edit_pending=false;
 		EditMode edit_mode;
-		bool _f297_=false;
+		bool hot_link_found=false;
 		PointD _f29a_;	// general point variable
 		PointD draw_point2,draw_point3,draw_point4; // triple knot
 		long _f29b_=0;
@@ -87,13 +87,13 @@ namespace EvviVan
 		GalriVia.FTLine auto_move_sel_line = null;
 		int _f2b4_=-1;       // hyp line segment begin
 		int _f2b5_=-1;
-		GalriVia.FTComponent _f2b6_;
+		GalriVia.FTComponent temp_object;
 		string _f2b7_;
 		GalriVia.FTComponent _f2ba_,_f2bb_,_f2bc_,_f2bd_;
 		GalriVia.FTComponent _f2c1_,_f2c2_;
-		_f3e0_ _f2be_;
-		int _f2bf_=-1;		// hyp handle point selected
-		int _f2c0_=-1;	// line handle selected to sel. 2 lines
+		_f3e0_ selected_table_object;
+		int selected_table_column=-1;		// hyp handle point selected
+		int selected_table_item=-1;	// line handle selected to sel. 2 lines
 		GalriVia.FTComponent comp_from,comp_to;
 
 		// mouse cursors
@@ -553,7 +553,7 @@ namespace EvviVan
 					title=circuit.ToString();  else // priority 3 either file or doc title
 					title=circuit.ToString();
 
-				GalriVia.FTProject proj=ParentWnd._f7d5_(circuit);
+				GalriVia.FTProject proj=ParentWnd.FindOwningProject(circuit);
 				if (proj!=null)
 				{
 					string circ_title=proj._f3290_._f327a_(circuit);

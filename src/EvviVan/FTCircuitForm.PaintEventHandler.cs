@@ -296,7 +296,7 @@ namespace EvviVan
 										// valid probe point.
 										if( draw_component!=null && IsAmmeterMode() )
 											_f32e_(_f2c7_);
-										else if( draw_component!=null && draw_component.isLineShape && ParentWnd.MoveTool && _f2be_==HandleType.Center )
+										else if( draw_component!=null && draw_component.isLineShape && ParentWnd.MoveTool && selected_table_object==HandleType.Center )
 											_f32e_(_f2c8_);
 										else if( hover_vertex>=0 && ParentWnd.RotateTool ) {
 											// Holding Ctrl while over a vertex with the rotate
@@ -307,10 +307,10 @@ namespace EvviVan
 												_f32e_(_f2c8_);
 										} else if( hover_rotation_handle>=0 && ParentWnd.RotateTool )
 											_f32e_(_f2d3_);
-										else if( draw_component!=null && hover_layer!=null && _f2be_==_f3e0_._e37_ )
+										else if( draw_component!=null && hover_layer!=null && selected_table_object==_f3e0_._e37_ )
 											_f32e_(resizeCur);
 										else
-											_f32e_(_f2be_);
+											_f32e_(selected_table_object);
 
 									} else {
 										_f32e_(Cursors.Default);
@@ -345,7 +345,7 @@ namespace EvviVan
 									double page_height = _f288_.Properties.page_height * zoom;
 									double width = _f288_.Properties.landscape ? page_height : page_width;
 									double height = _f288_.Properties.landscape ? page_width : page_height;
-									double grid = ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_);
+									double grid = ParentWnd.SharedSettings.GridWidthPixels(_f288_._f1dc5_);
 
 									if( _f2dd_ ) {
 										// When grid points would be less than 2 pixels apart, the

@@ -50,8 +50,8 @@ public partial class ApplicationWindow : Form
     {
       // Only the browser showing this same project is refreshed; any exception during refresh is
       // ignored.
-      if ((obj_wnd != null) && (prj != null) && (obj_wnd._f187b_ == prj))
-        obj_wnd._f13e4_(prj);
+      if ((obj_wnd != null) && (prj != null) && (obj_wnd.SelectedProject == prj))
+        obj_wnd.UpdateProjectTree(prj);
     }
     catch { }
   }
@@ -109,7 +109,7 @@ public partial class ApplicationWindow : Form
   public bool _f309_(FTCircuit circ, bool force_refresh)
   {
     bool partslist_chg = false;
-    FTProject prj = _f7d5_(circ);
+    FTProject prj = FindOwningProject(circ);
     
     // A forced refresh uses -1 so the comparison below always takes the update path, and -1 is
     // then stored, which means the next unforced call also updates.
@@ -211,14 +211,14 @@ public partial class ApplicationWindow : Form
     // above, it holds no child controls.
     if (!CompLibTab1.Checked && !ProjectFilesTab1.Checked && !ObjectBrowserTab1.Checked)
     {
-      _f1396_(0, _f7f0_);
+      AnimatePanelWidth(0, _f7f0_);
       if (!_f7f0_.HasChildren)
         LeftDockToolStrip.Hide();
     }
 
     if (!CompLibTab2.Checked && !ProjectFilesTab2.Checked && !ObjectBrowserTab2.Checked)
     {
-      _f1396_(0, RightDockPanel);
+      AnimatePanelWidth(0, RightDockPanel);
       if (!RightDockPanel.HasChildren)
         RightDockToolStrip.Hide();
     }
@@ -295,7 +295,7 @@ public partial class ApplicationWindow : Form
     
     // Project trees are rebuilt so their labels use the new language.
     foreach (FTProject prj in Projects)
-      _f13e4_(prj);
+      UpdateProjectTree(prj);
   }
 #endregion TranslateMenus
 
@@ -683,29 +683,29 @@ public partial class ApplicationWindow : Form
 
 
     LibraryTabs = new LibraryTabOptions(null);
-    _f11e5_ = new ManageDataBase.DataBaseOptions(null, null, null, null, null, null);
+    UserDataBaseOptions = new ManageDataBase.DataBaseOptions(null, null, null, null, null, null);
 
 
-    _f10df_ = new Hashtable();
+    CatalogArticleCache = new Hashtable();
     InitializeMenusAndToolStrips();
     _f11fb_();
 
     GalriVia.SharedResources._f2528_ = false;
     _f1310_();
 
-    _f6d9_ = new GalriVia._c1ca_(GalriVia.SharedResources.TransProg("~TitleWaitWhileLoading"));
+    LoadProgressForm = new GalriVia._c1ca_(GalriVia.SharedResources.TransProg("~TitleWaitWhileLoading"));
 
-    _f6d9_.Show(this);
-    _f6d9_.SetValue(0);
+    LoadProgressForm.Show(this);
+    LoadProgressForm.SetValue(0);
     _f1306_();
     _f1416_();
-    _f6d9_.SetValue(100);
-    _f6d9_.Close();
+    LoadProgressForm.SetValue(100);
+    LoadProgressForm.Close();
     HideUnusedSidePanels();
 
     SharedSettings.SaveOptions(RegKeyOptions, RegKeyOptionsProf);
     LibraryTabs.SaveOptions(RegKeyCompLib, ComponentLibraryWindow._f723_(), ComponentLibraryWindow._f6cb_ == null);
-    _f11e5_.SaveOptions(RegKeyDataBase);
+    UserDataBaseOptions.SaveOptions(RegKeyDataBase);
 
     this.ResumeLayout();
     this.Show();

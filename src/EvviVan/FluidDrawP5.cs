@@ -46,7 +46,7 @@ namespace EvviVan
         {
             // Each custom database path is paired with a ".lib" file of the same name, which is
             // loaded only if it exists and is not loaded already.
-            foreach (string st in _f11e5_.DataBaseFiles)
+            foreach (string st in UserDataBaseOptions.DataBaseFiles)
             {
                 string fn = System.IO.Path.ChangeExtension(st, ".lib");
                 if (System.IO.File.Exists(fn) && ComponentLibraryWindow._f72d_(fn) == null)
@@ -61,11 +61,11 @@ namespace EvviVan
                 // The menu stays empty when the custom product database feature is not available.
                 if (!SharedResources._f24ff_(SharedResources._f24f9_.CustomProductDataBase))
                     return;
-                if (_f11e5_ != null && _f11e5_.DataBaseFiles != null && _f11e5_.DataBaseFiles.Count > 0)
+                if (UserDataBaseOptions != null && UserDataBaseOptions.DataBaseFiles != null && UserDataBaseOptions.DataBaseFiles.Count > 0)
                 {
-                    System.Windows.Forms.ToolStripItem[] tsi_arr = new System.Windows.Forms.ToolStripItem[_f11e5_.DataBaseFiles.Count];
+                    System.Windows.Forms.ToolStripItem[] tsi_arr = new System.Windows.Forms.ToolStripItem[UserDataBaseOptions.DataBaseFiles.Count];
                     int i_it = 0;
-                    foreach (string st in _f11e5_.DataBaseFiles)
+                    foreach (string st in UserDataBaseOptions.DataBaseFiles)
                     {
                         System.Windows.Forms.ToolStripMenuItem mi = new System.Windows.Forms.ToolStripMenuItem();
                         mi.Text = System.IO.Path.GetFileNameWithoutExtension(st) + "...";
@@ -407,13 +407,13 @@ namespace EvviVan
             string lang = (string)objs[0];
             if (e.Cancelled)
             {
-                if (_f10df_.ContainsKey(lang))
-                    _f10df_.Remove(lang);
+                if (CatalogArticleCache.ContainsKey(lang))
+                    CatalogArticleCache.Remove(lang);
             }
             else if (e.Error != null)
             {
-                if (_f10df_.ContainsKey(lang))
-                    _f10df_.Remove(lang);
+                if (CatalogArticleCache.ContainsKey(lang))
+                    CatalogArticleCache.Remove(lang);
             }
             else
             {
@@ -423,17 +423,17 @@ namespace EvviVan
                     {
                         // An existing entry for the language is replaced by the new list. The lock
                         // guards against another thread that reads or fills the same cache.
-                        if (_f10df_.ContainsKey(lang))
-                            _f10df_.Remove(lang);
-                        lock (_f10df_)
-                            if (!_f10df_.ContainsKey(lang))
-                                _f10df_.Add(lang, (List<GalriVia.FTFileIO.CatalogArticle>)objs[1]);
+                        if (CatalogArticleCache.ContainsKey(lang))
+                            CatalogArticleCache.Remove(lang);
+                        lock (CatalogArticleCache)
+                            if (!CatalogArticleCache.ContainsKey(lang))
+                                CatalogArticleCache.Add(lang, (List<GalriVia.FTFileIO.CatalogArticle>)objs[1]);
                     }
                 }
                 catch
                 {
-                    if (_f10df_.ContainsKey(lang))
-                        _f10df_.Remove(lang);
+                    if (CatalogArticleCache.ContainsKey(lang))
+                        CatalogArticleCache.Remove(lang);
                 }
             }
             try
@@ -851,7 +851,7 @@ namespace EvviVan
 						ToolStripMenuItem mi = new ToolStripMenuItem();
 						CircuitWindow cw = (CircuitWindow)Sheets[it];
 						mi.Text = cw.Text;
-						GalriVia.FTProject fp = _f7d5_(cw._f288_);
+						GalriVia.FTProject fp = FindOwningProject(cw._f288_);
 						// For windows that belong to a project, the tooltip shows the project file
 						// instead of the drawing file.
 						if (fp != null && fp._f14e7_)

@@ -68,7 +68,7 @@ namespace EvviVan
             lineThicknessControl.Widths = GalriVia.SharedResources.thickness_list();
             parentWnd = parent_wnd;
             circ = ref_circ;
-            prj = parentWnd._f7d5_(circ);
+            prj = parentWnd.FindOwningProject(circ);
             selectedObjects = objects;
         }
 
@@ -203,7 +203,7 @@ namespace EvviVan
                     // curr_con_id is cleared here and set by SetLabel to the contact shown; ButtonOK_Click
                     // applies the contact only when the control holds a connector.
                     electricContactControl.curr_con_id = 0L;
-                    electricContactControl.prj = parentWnd._f7d5_(circ);
+                    electricContactControl.prj = parentWnd.FindOwningProject(circ);
                     electricContactControl.circ = circ;
                     electricContactControl.set_id_to_component = firstConnector.component.ID;
                     electricContactControl.tools = parentWnd._f10ad_;

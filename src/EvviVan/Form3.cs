@@ -357,16 +357,16 @@ namespace EvviVan
             {           
                 ManageDataBase.ManageDataBaseDialog manDB= null;
 
-                SharedResources.AdditionalAttributesInfo aa = SharedResources.LibraryDatabasePath(circ, _f7d5_(circ));
+                SharedResources.AdditionalAttributesInfo aa = SharedResources.LibraryDatabasePath(circ, FindOwningProject(circ));
                 string path = aa != null ? aa._path : null;
-                manDB = new ManageDataBase.ManageDataBaseDialog(_f808_, _f11e5_, GetInitialDirectory, RememberLastFile, ComponentLibraryWindow._f71b_, ComponentLibraryWindow._f72d_, ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, path, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+                manDB = new ManageDataBase.ManageDataBaseDialog(_f808_, UserDataBaseOptions, GetInitialDirectory, RememberLastFile, ComponentLibraryWindow._f71b_, ComponentLibraryWindow._f72d_, ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, path, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                 
 
                 PartsListCtrl.PartsListControl plistForm = new PartsListCtrl.PartsListControl(CheckCurrentMenuCommands, InvalidateAllViews, ShowPartsListProperties, ExportPartsList, ShowCircuitView, ResetAllPartsLists, AddRequiredShoppingBasketAttribs, SetChangedFlag, _f10a6_, c.ID, _f10ad_, manDB);
                 PartsListView plv = new PartsListView(this, circ, c.ID, plistForm);
                 List<GalriVia.DxfImport.DKIDBAttribute> require_attribs = null;
                 GalriVia.SharedResources.AdditionalAttributesInfo aa2 = null;
-                FTProject prj = _f7d5_(circ);
+                FTProject prj = FindOwningProject(circ);
                 string current_circuit_path = circ.get_pathname_without_ext(prj);                            
                 require_attribs = GetDKIDBList(current_circuit_path);
                 aa2 = SharedResources.LibraryDatabasePath(circ, prj);
@@ -513,7 +513,7 @@ namespace EvviVan
                 FTProject prj = CurrentProject;
                 // The project always comes from the active diagram, so the value of CurrentProject set
                 // just above is replaced.
-                prj = _f7d5_(ActiveSheet.Circuit);
+                prj = FindOwningProject(ActiveSheet.Circuit);
 
                 // Both coordinates are set to int.MinValue for the dialog, not a real screen
                 // position.
@@ -628,7 +628,7 @@ namespace EvviVan
                 FTProject prj = CurrentProject;
                 // As above, the project of the active diagram replaces CurrentProject; the table paths
                 // also come from that diagram, not from circ.
-                prj = _f7d5_(ActiveSheet.Circuit);
+                prj = FindOwningProject(ActiveSheet.Circuit);
 
                 System.Drawing.Point p = new System.Drawing.Point(int.MinValue, int.MinValue);
 
@@ -639,7 +639,7 @@ namespace EvviVan
 
                 SharedResources.AdditionalAttributesInfo aa = SharedResources.LibraryDatabasePath(circ, prj);
                 string path = aa != null ? aa._path : null;
-                manDB = new ManageDataBase.ManageDataBaseDialog(_f808_, _f11e5_, GetInitialDirectory, RememberLastFile, ComponentLibraryWindow._f71b_, ComponentLibraryWindow._f72d_, ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, path, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+                manDB = new ManageDataBase.ManageDataBaseDialog(_f808_, UserDataBaseOptions, GetInitialDirectory, RememberLastFile, ComponentLibraryWindow._f71b_, ComponentLibraryWindow._f72d_, ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, path, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
 
                 ValdeVan.EvviVan.Table.Controls.EditTableDialog frm;
                 string dbpath1 = ActiveSheet.Circuit.get_pathname_without_ext(prj);

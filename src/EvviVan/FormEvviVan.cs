@@ -404,7 +404,7 @@ namespace EvviVan
                 FTCircuit found = FindFileNameInTreeIni(_FF_, _f6ca_.ProjectTree);
                 if(found != null) return found;
             }
-            foreach (TabPage tpage in _f7ea_.TabPages)
+            foreach (TabPage tpage in Tabs.TabPages)
             {
                 if (tpage.Tag != null
                     && tpage.Tag is FTProject

@@ -239,7 +239,7 @@ namespace EvviVan
             {
                 if (circ != null)
                 {
-                    FTProject proj = main_form._f7d5_(circ);
+                    FTProject proj = main_form.FindOwningProject(circ);
                     translations = SharedResources._f2595_(circ, proj);
                 }
             }

@@ -12,17 +12,17 @@ namespace EvviVan
     /// </summary>
     public class FormSpsReportSelectDialog_new : Form
     {
-        public List<ApplicationWindow._s8_> SelectedItems = new List<ApplicationWindow._s8_>();
-        private ApplicationWindow._s8_[] items;
+        public List<ApplicationWindow.PartsListItem> SelectedItems = new List<ApplicationWindow.PartsListItem>();
+        private ApplicationWindow.PartsListItem[] items;
         private CheckedListBox listItems;
 
-        public FormSpsReportSelectDialog_new(ApplicationWindow._s8_[] report_items, string supplier, ApplicationWindow.ApplicationOptions options)
+        public FormSpsReportSelectDialog_new(ApplicationWindow.PartsListItem[] report_items, string supplier, ApplicationWindow.ApplicationOptions options)
         {
-            items = report_items ?? new ApplicationWindow._s8_[0];
+            items = report_items ?? new ApplicationWindow.PartsListItem[0];
             InitializeComponent();
             SharedResources.TranslateControls(this);
             if (!string.IsNullOrEmpty(supplier)) Text = supplier;
-            foreach (ApplicationWindow._s8_ item in items)
+            foreach (ApplicationWindow.PartsListItem item in items)
             {
                 string text = item.count + " x " + item.part_nr;
                 if (!string.IsNullOrEmpty(item.designation)) text = item.designation + "  " + text;
@@ -33,7 +33,7 @@ namespace EvviVan
 
         private void ButtonOK_Click(object sender, EventArgs e)
         {
-            SelectedItems = new List<ApplicationWindow._s8_>();
+            SelectedItems = new List<ApplicationWindow.PartsListItem>();
             for (int i = 0; i < items.Length; i++)
                 if (listItems.GetItemChecked(i))
                     SelectedItems.Add(items[i]);

@@ -14,7 +14,7 @@ namespace EvviVan
 	public partial class ApplicationWindow: Form
 	{
 		// Parses the input file
-		private List<ApplicationWindow._s8_> _f14ca_(string file_name)
+		private List<ApplicationWindow.PartsListItem> _f14ca_(string file_name)
 		{
 			try
 			{
@@ -34,8 +34,8 @@ namespace EvviVan
 					// method returns null.
 					if (input_lines.Length > 0 && !input_lines[0].Contains("\0"))
 					{
-						List<ApplicationWindow._s8_> ret_list = new List<ApplicationWindow._s8_>();
-						ApplicationWindow._s8_ spslib = new ApplicationWindow._s8_();
+						List<ApplicationWindow.PartsListItem> ret_list = new List<ApplicationWindow.PartsListItem>();
+						ApplicationWindow.PartsListItem spslib = new ApplicationWindow.PartsListItem();
 						char[] lineend_trimend = new char[] { '"', '\'' };
 						//
 						char[] lineend_tabend = new char[] { '"', '\'', ' ', '\t' };
@@ -419,7 +419,7 @@ namespace EvviVan
 							{
 								try
 								{
-									spslib = new ApplicationWindow._s8_()
+									spslib = new ApplicationWindow.PartsListItem()
 									{
 										_f14bc_ = true,
 										part_nr = s2[1].Trim(lineend_tabend),
@@ -457,7 +457,7 @@ namespace EvviVan
 										spslib.attribs = new List<GalriVia.FTComponent.ComponentAttribute>();
 
 										GalriVia.FTFileIO.CatalogArticle pi = _f1495_(spslib.part_nr); // search part data from the parts list
-										List<ApplicationWindow._s8_> list_of_variants = new List<_s8_>();
+										List<ApplicationWindow.PartsListItem> list_of_variants = new List<PartsListItem>();
 										// The resolved supplier decides below whether variants
 										// from the parts libraries are searched.
 										string part_supplier = _f14c6_(problib, pi, ref spslib, ret_list, lung_file_directory);
@@ -487,7 +487,7 @@ namespace EvviVan
 																			// entry.
 																			if (string.IsNullOrEmpty(part_supplier) || string.IsNullOrEmpty(ss2[1]) || ss2[1].ToLower() == part_supplier.ToLower())
 																			{
-																				ApplicationWindow._s8_ spslib2 = new ApplicationWindow._s8_()
+																				ApplicationWindow.PartsListItem spslib2 = new ApplicationWindow.PartsListItem()
 																				{
 																					_f14bc_ = true,
 																					attribs = new List<GalriVia.FTComponent.ComponentAttribute>(),
@@ -571,14 +571,14 @@ namespace EvviVan
 			return false;
 		}
 
-		private bool _f14da_(List<ApplicationWindow._s8_> items, CircuitWindow cwnd, bool enter_mouse_move
+		private bool _f14da_(List<ApplicationWindow.PartsListItem> items, CircuitWindow cwnd, bool enter_mouse_move
 			, bool show_selection_dialog)
 		{
 			bool ret = false;
 			try
 			{
 				if (cwnd == null) cwnd = ActiveSheet;
-				GalriVia.FTProject flp = _f7d5_(cwnd._f288_);
+				GalriVia.FTProject flp = FindOwningProject(cwnd._f288_);
 				string supplier = cwnd._f288_._f212a_(flp);
 				//
 				GalriVia.FTComponent compgraph_store1 = null;
@@ -601,8 +601,8 @@ namespace EvviVan
 				//
 				// Expand items by their count
 				//
-				List<ApplicationWindow._s8_> new_ret_list = new List<_s8_>();
-				foreach (ApplicationWindow._s8_ item in items) if ((object)item.part_nr != null && item.part_nr.Length > 0)
+				List<ApplicationWindow.PartsListItem> new_ret_list = new List<PartsListItem>();
+				foreach (ApplicationWindow.PartsListItem item in items) if ((object)item.part_nr != null && item.part_nr.Length > 0)
 					{
 						if (item._f14bc_)
 						{
@@ -663,7 +663,7 @@ namespace EvviVan
 					num_sym_libraries = 7;
 
 				//
-				foreach (ApplicationWindow._s8_ item in items)
+				foreach (ApplicationWindow.PartsListItem item in items)
 				{
 					string[] part_nr_split = new string[1];
 					if (!string.IsNullOrEmpty(item.sym_name)) part_nr_split = item.sym_name.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
@@ -892,7 +892,7 @@ namespace EvviVan
 												//
 												if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.ObjectBrowser))
 												{
-													GalriVia.FTProject flp_bbs = _f7d5_(ActiveSheet._f288_);
+													GalriVia.FTProject flp_bbs = FindOwningProject(ActiveSheet._f288_);
 													if (flp_bbs != null)
 													{
 														fluidflp_part_store = flp_bbs._f32a8_(true);

@@ -18,7 +18,7 @@ namespace EvviVan
         {
             // The menu is suppressed during a running simulation only while a component is
             // hovered; otherwise it still opens.
-            if (ParentWnd._f10e9_ && _f288_._f2023_ != FTCircuit._f2022_.None && _f2b6_ != null)
+            if (ParentWnd._f10e9_ && _f288_._f2023_ != FTCircuit._f2022_.None && temp_object != null)
             {
                 e.Cancel = true; // simulation is running -> don´t open
                 return;
@@ -47,7 +47,7 @@ namespace EvviVan
                                 string part_nr = comp.DKI.part_nr;
                                 if(!string.IsNullOrEmpty(part_nr))
                                 {
-                                    String language = _f288_._f212a_(ParentWnd._f7d5_(_f288_));
+                                    String language = _f288_._f212a_(ParentWnd.FindOwningProject(_f288_));
                                     _f2a1_._f1fa8_ = language;                                
                                     _f2a1_.PartNumber = part_nr;
                                     string supplier = comp.GetAttributeValue(FTConst._f2f58_);
@@ -110,11 +110,11 @@ namespace EvviVan
 
                 try
                 {
-                    if (ParentWnd._f11e5_ != null && ParentWnd._f11e5_.DataBaseFiles != null && ParentWnd._f11e5_.DataBaseFiles.Count > 0)
+                    if (ParentWnd.UserDataBaseOptions != null && ParentWnd.UserDataBaseOptions.DataBaseFiles != null && ParentWnd.UserDataBaseOptions.DataBaseFiles.Count > 0)
                     {
-                        ToolStripItem[] userdb_menu_array = new ToolStripItem[ParentWnd._f11e5_.DataBaseFiles.Count];
+                        ToolStripItem[] userdb_menu_array = new ToolStripItem[ParentWnd.UserDataBaseOptions.DataBaseFiles.Count];
                         int udb_index = 0;
-                        foreach (string s in ParentWnd._f11e5_.DataBaseFiles)
+                        foreach (string s in ParentWnd.UserDataBaseOptions.DataBaseFiles)
                         {
                             ToolStripMenuItem mi = new ToolStripMenuItem();
                             mi.Text = Path.GetFileNameWithoutExtension(s) + "...";
@@ -142,11 +142,11 @@ namespace EvviVan
                     FTCircuit.ComponentList<FTComponent> list = _f288_._f24bb_(-1);
                     // If nothing is selected but the mouse is over a component, that component
                     // counts as the selection, and the form is updated to show it.
-                    if (list.Count < 1 && _f288_._f201d_ && _f2b6_ != null)
+                    if (list.Count < 1 && _f288_._f201d_ && temp_object != null)
                     {
                         // add last mouse position cmp, if no comp is selected
-                        list.Add(_f2b6_.GetTopGroupParent());
-                        last_hover_comp = _f2b6_;
+                        list.Add(temp_object.GetTopGroupParent());
+                        last_hover_comp = temp_object;
                         ParentWnd.CheckCurrentMenuCommands(); // update forms
                     }
 
@@ -167,7 +167,7 @@ namespace EvviVan
                     if (list != null && list.Count > 0)
                     {
                         // prepare dictionary with designation keys (used to find goto/gotof)
-                        FTProject project = ParentWnd._f7d5_(_f288_);
+                        FTProject project = ParentWnd.FindOwningProject(_f288_);
                         // With no owning project, a temporary one holding only this circuit is
                         // built, so references outside this circuit are not found.
                         if (project == null)
@@ -449,10 +449,10 @@ namespace EvviVan
                     _f2b9_ = null;
                     if (list == null || list.Count == 0)
                         if (_f288_._f2023_ != FTCircuit._f2022_.None)
-                            if (_f2b6_ != null && _f2b6_.objectType == FTObject.ObjectType._e13c_)
+                            if (temp_object != null && temp_object.objectType == FTObject.ObjectType._e13c_)
                             {
                                 ContextMenuDelete.Enabled = true;
-                                _f2b9_ = _f2b6_;
+                                _f2b9_ = temp_object;
                             }
                             else ContextMenuDelete.Enabled = false;
 
@@ -477,7 +477,7 @@ namespace EvviVan
             try
             {
                 // make connect language string
-                string language = _f288_._f212a_(ParentWnd._f7d5_(_f288_));
+                string language = _f288_._f212a_(ParentWnd.FindOwningProject(_f288_));
                 string default_supplier_lang = SharedResources.TransProg(FTConst._f2f58_);
                 string default_supplier = SharedResources._f259f_(
                     FTConst._f2f58_, language);

@@ -52,7 +52,7 @@ namespace EvviVan
 
 			main_wnd = parent_wnd;
 			circ = ref_circ;
-			prj = main_wnd._f7d5_(circ);
+			prj = main_wnd.FindOwningProject(circ);
 
 			// Registers the dialog with the main window. Dialog_FormClosed removes it again, so
 			// each dialog that is shown must end by closing.

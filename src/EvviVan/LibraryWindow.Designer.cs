@@ -5,7 +5,7 @@ namespace EvviVan {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager a = new System.ComponentModel.ComponentResourceManager(typeof(LibraryWindow));
             this._f7e9_ = new System.Windows.Forms.Panel();
-            this._f7ea_ = new ClosableTabControl();
+            this.Tabs = new ClosableTabControl();
             this._f7f8_ = new System.Windows.Forms.ContextMenuStrip(this.components);
             this._f7f9_ = new System.Windows.Forms.ToolStripMenuItem();
             this._f7fa_ = new System.Windows.Forms.ToolStripMenuItem();
@@ -48,7 +48,7 @@ namespace EvviVan {
             //
             // _f7e9_
             //
-            this._f7e9_.Controls.Add(this._f7ea_);
+            this._f7e9_.Controls.Add(this.Tabs);
             // This strip holds only the file tabs. Its height of 40 is the space the symbol panel
             // below it gives up.
             this._f7e9_.Dock = System.Windows.Forms.DockStyle.Top;
@@ -57,35 +57,35 @@ namespace EvviVan {
             this._f7e9_.Size = new System.Drawing.Size(492, 40);
             this._f7e9_.TabIndex = 1;
             //
-            // _f7ea_
+            // Tabs
             //
-            this._f7ea_._f1e2b_ = EvviVan.Properties.Resources.close;
+            this.Tabs._f1e2b_ = EvviVan.Properties.Resources.close;
             // The tab context menu is separate from the form's symbol menu. Right-clicking a tab
             // offers file actions, not symbol actions.
-            this._f7ea_.ContextMenuStrip = this._f7f8_;
-            this._f7ea_.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.Tabs.ContextMenuStrip = this._f7f8_;
+            this.Tabs.Dock = System.Windows.Forms.DockStyle.Fill;
             // OwnerDrawFixed lets the tab control draw each tab itself, close image included. With
             // OwnerDrawFixed every tab has the same ItemSize.
-            this._f7ea_.DrawMode = System.Windows.Forms.TabDrawMode.OwnerDrawFixed;
+            this.Tabs.DrawMode = System.Windows.Forms.TabDrawMode.OwnerDrawFixed;
             // The image list gives the tabs their state icon. Its one key is "lock.gif", which a
             // locked library file can show.
-            this._f7ea_.ImageList = this.imageList1;
+            this.Tabs.ImageList = this.imageList1;
             // The width of 10 only matters for fixed-width sizing. The height of 22 sets the tab
             // row height inside the 40-pixel strip.
-            this._f7ea_.ItemSize = new System.Drawing.Size(10, 22);
-            this._f7ea_.Location = new System.Drawing.Point(0, 0);
-            this._f7ea_.Name = "_f7ea_";
+            this.Tabs.ItemSize = new System.Drawing.Size(10, 22);
+            this.Tabs.Location = new System.Drawing.Point(0, 0);
+            this.Tabs.Name = "Tabs";
             // SelectedIndex 0 is set before any tabs exist. Code that reads the selected tab has
             // to handle the case where there are no tabs.
-            this._f7ea_.SelectedIndex = 0;
-            this._f7ea_.ShowToolTips = true;
-            this._f7ea_.Size = new System.Drawing.Size(492, 40);
-            this._f7ea_.TabIndex = 1;
-            this._f7ea_.TabStop = false;
-            this._f7ea_.TabCloseClicked += new ClosableTabControl.TabCloseEventHandler(this._f7e8_);
-            this._f7ea_.SelectedIndexChanged += new System.EventHandler(this._f7c9_);
-            this._f7ea_.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this._f7b9_);
-            this._f7ea_.MouseDown += new System.Windows.Forms.MouseEventHandler(this._f7e2_);
+            this.Tabs.SelectedIndex = 0;
+            this.Tabs.ShowToolTips = true;
+            this.Tabs.Size = new System.Drawing.Size(492, 40);
+            this.Tabs.TabIndex = 1;
+            this.Tabs.TabStop = false;
+            this.Tabs.TabCloseClicked += new ClosableTabControl.TabCloseEventHandler(this._f7e8_);
+            this.Tabs.SelectedIndexChanged += new System.EventHandler(this._f7c9_);
+            this.Tabs.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this._f7b9_);
+            this.Tabs.MouseDown += new System.Windows.Forms.MouseEventHandler(this._f7e2_);
             //
             // _f7f8_
             //

@@ -53,8 +53,8 @@ namespace EvviVan
                 {
                     // Lists every other project whose _f201d_ flag is clear. The current project
                     // is left out. Each item carries its project in Tag for _f7c7_.
-                    foreach (TabPage item in _f7ea_.TabPages)
-                        if ((item.Tag is GalriVia.FTProject) && !((GalriVia.FTProject)(item.Tag))._f201d_ && (item.Tag != _f6cd_))
+                    foreach (TabPage item in Tabs.TabPages)
+                        if ((item.Tag is GalriVia.FTProject) && !((GalriVia.FTProject)(item.Tag))._f201d_ && (item.Tag != currentProject))
                         {
                             ToolStripMenuItem mysub = new ToolStripMenuItem();
                             // A root named "Pumps.prj" shows as "Pumps".
@@ -64,13 +64,13 @@ namespace EvviVan
                             _f7ee_.DropDownItems.Add(mysub);
                         }
                     MenuItemCopy.Enabled = true;
-                    if (_f6cd_ != null && !_f6cd_._f201d_)
+                    if (currentProject != null && !currentProject._f201d_)
                         MenuItemDelete.Enabled = true;
                     else
                         MenuItemDelete.Enabled = false;
                     // Needs exactly one selected circuit whose _f2007_ is null or empty.
-                    _f7f1_.Enabled = ((this.SelectedCircuits.Count == 1) && (_f6cd_ != null) && !_f6cd_._f201d_ && string.IsNullOrEmpty(this.SelectedCircuits[0]._f2007_));
-                    if ((this.SelectedCircuits.Count == 1) && (_f6cd_ != null) && _f6cd_.modified && (this.SelectedCircuits[0]._f2006_ > 0L))
+                    _f7f1_.Enabled = ((this.SelectedCircuits.Count == 1) && (currentProject != null) && !currentProject._f201d_ && string.IsNullOrEmpty(this.SelectedCircuits[0]._f2007_));
+                    if ((this.SelectedCircuits.Count == 1) && (currentProject != null) && currentProject.modified && (this.SelectedCircuits[0]._f2006_ > 0L))
                         _f7fb_.Enabled = true;
                     else
                         _f7fb_.Enabled = false;
@@ -84,19 +84,19 @@ namespace EvviVan
                 }
                 // The editing items below need a current project with _f201d_ clear. Otherwise all
                 // of them are disabled.
-                if ((_f6cd_ != null) && !_f6cd_._f201d_)
+                if ((currentProject != null) && !currentProject._f201d_)
                 {
                     GalriVia.FTFileIO fileIO = new GalriVia.FTFileIO(null);
                     MenuItemPaste.Enabled = fileIO._f3860_();
                     MenuItemAddExistingSymbolFiles.Enabled = true;
                     // The hit node is the folder under _f6d1_. The owner node is the folder that
                     // would receive new content there. Either can be null.
-                    GalriVia.FTTreeNode hitNode = this.FindHitNode(_f6d1_, _f6cd_._f3290_);
-                    GalriVia.FTTreeNode ownerNode = this.FindOwnerNode(_f6d1_, _f6cd_._f3290_);
-                    _f7f2_.Enabled = (ownerNode != null) && !_f6cd_.modified;
+                    GalriVia.FTTreeNode hitNode = this.FindHitNode(_f6d1_, currentProject._f3290_);
+                    GalriVia.FTTreeNode ownerNode = this.FindOwnerNode(_f6d1_, currentProject._f3290_);
+                    _f7f2_.Enabled = (ownerNode != null) && !currentProject.modified;
                     // The project root is never offered for this item.
-                    _f7f3_.Enabled = (hitNode != null) && (hitNode != _f6cd_._f3290_);
-                    _f7f4_.Enabled = (hitNode != null) && !_f6cd_.modified;
+                    _f7f3_.Enabled = (hitNode != null) && (hitNode != currentProject._f3290_);
+                    _f7f4_.Enabled = (hitNode != null) && !currentProject.modified;
                 }
                 else
                 {
@@ -114,7 +114,7 @@ namespace EvviVan
                 MenuItemShowAllSymbols.Checked = _f6cc_ != null;
                 // The symbol toggle applies only while the library project _f6ca_ is the current
                 // tab.
-                MenuItemShowAllSymbols.Enabled = _f6cd_ == _f6ca_;
+                MenuItemShowAllSymbols.Enabled = currentProject == _f6ca_;
             }
             catch
             {
@@ -124,16 +124,16 @@ namespace EvviVan
         // Handle on tab page selection changes
         private void Tabs_SelectedIndexChanged(object sender, EventArgs e)
         {
-            TabPage item = _f7ea_.SelectedTab;
+            TabPage item = Tabs.SelectedTab;
             if ((item != null) && (item.Tag is GalriVia.FTProject))
             {
                 Point autoScrollPosition = _f2fb_[(GalriVia.FTProject)item.Tag];
-                _f6cd_ = (GalriVia.FTProject)item.Tag;
-                this.SelectedCircuits = this.GetSelectedCircuits(_f6cd_._f3290_);
+                currentProject = (GalriVia.FTProject)item.Tag;
+                this.SelectedCircuits = this.GetSelectedCircuits(currentProject._f3290_);
                 _f7f0_.Invalidate();
                 _f7f0_.Update();
                 _f7f0_.AutoScrollPosition = new Point(-autoScrollPosition.X, -autoScrollPosition.Y);
-                _f2fb_[(GalriVia.FTProject)_f6cd_] = _f7f0_.AutoScrollPosition;
+                _f2fb_[(GalriVia.FTProject)currentProject] = _f7f0_.AutoScrollPosition;
                 ParentWnd.CheckCurrentMenuCommands();
                 _f302_(false);
             }
@@ -142,11 +142,11 @@ namespace EvviVan
         // Menu event handler for New Folder
         private void _f7ca_(object sender, EventArgs e)
         {
-            if (!_f6cd_._f201d_)
+            if (!currentProject._f201d_)
             {
-                GalriVia.FTTreeNode ownerNode = this.FindOwnerNode(_f6d1_, _f6cd_._f3290_);
+                GalriVia.FTTreeNode ownerNode = this.FindOwnerNode(_f6d1_, currentProject._f3290_);
                 // A click outside any folder adds the new folder at the project root.
-                if (ownerNode == null) ownerNode = _f6cd_._f3290_;
+                if (ownerNode == null) ownerNode = currentProject._f3290_;
                 if (ownerNode != null)
                 {
                     FolderNameDialog dialog = new FolderNameDialog();
@@ -178,16 +178,16 @@ namespace EvviVan
                     item.Parent._f324a_ = false;
                     _f7f0_.Invalidate();
                     // _f215d_ is the changed flag that SaveProject checks and clears.
-                    _f6cd_._f215d_ = true;
+                    currentProject._f215d_ = true;
                 }
             }
         }
         // Menu event handler for Delete Folder
         private void _f7cc_(object sender, EventArgs e)
         {
-            if (!_f6cd_._f201d_)
+            if (!currentProject._f201d_)
             {
-                GalriVia.FTTreeNode hitNode = this.FindHitNode(_f6d1_, _f6cd_._f3290_);
+                GalriVia.FTTreeNode hitNode = this.FindHitNode(_f6d1_, currentProject._f3290_);
                 if (hitNode != null)
                 {
                     // The user is asked only when the folder holds subfolders or circuits. An
@@ -198,7 +198,7 @@ namespace EvviVan
                     if (hitNode.Parent != null)
                     {
                         hitNode.Parent.Children.Remove(hitNode);
-                        _f6cd_._f215d_ = true;
+                        currentProject._f215d_ = true;
                     }
                     _f7f0_.Invalidate();
                 }
@@ -228,15 +228,15 @@ namespace EvviVan
                     }
                 }
                 node.text = text;
-                _f6cd_._f215d_ = true;
+                currentProject._f215d_ = true;
                 // Renaming a root also renames the tab that shows that project.
                 if (node.Parent == null)
                 {
-                    foreach (TabPage item in _f7ea_.TabPages)
+                    foreach (TabPage item in Tabs.TabPages)
                         if ((item.Tag != null) && (item.Tag is GalriVia.FTProject) && (((GalriVia.FTProject)item.Tag)._f3290_ == node))
                         {
                             item.Text = text;
-                            _f6cd_._f215d_ = true;
+                            currentProject._f215d_ = true;
                             break;
                         }
 
@@ -279,7 +279,7 @@ namespace EvviVan
             try
             {
                 // Unchanged projects cost nothing here, because SaveProject skips them.
-                foreach (TabPage item in _f7ea_.TabPages)
+                foreach (TabPage item in Tabs.TabPages)
                     if ((item.Tag != null) && (item.Tag is GalriVia.FTProject))
                     {
                         GalriVia.FTProject prj = (GalriVia.FTProject)item.Tag;
@@ -320,16 +320,16 @@ namespace EvviVan
         // Menu event handler to edit a treenode (Folder) name
         private void _f7d2_(object sender, EventArgs e)
         {
-            if (!_f6cd_._f201d_)
+            if (!currentProject._f201d_)
             {
-                GalriVia.FTTreeNode hitNode = this.FindHitNode(_f6d1_, _f6cd_._f3290_);
+                GalriVia.FTTreeNode hitNode = this.FindHitNode(_f6d1_, currentProject._f3290_);
                 if (hitNode != null) this.EditTreeNode(hitNode);
             }
         }
         // Support for dragging folders
         private void _f7d3_(object sender, DragEventArgs e)
         {
-            if ((_f6cd_ != null) && !_f6cd_._f201d_)
+            if ((currentProject != null) && !currentProject._f201d_)
             {
                 // Only file drops are accepted, and only as a copy.
                 if (e.Data.GetDataPresent(DataFormats.FileDrop)) e.Effect = DragDropEffects.Copy;
@@ -340,7 +340,7 @@ namespace EvviVan
         {
             try
             {
-                if ((_f6cd_ != null) && !_f6cd_._f201d_ && (files != null) && (files.Length > 0))
+                if ((currentProject != null) && !currentProject._f201d_ && (files != null) && (files.Length > 0))
                 {
                     // A null node throws inside the try, and the import is then dropped without a
                     // message.
@@ -395,7 +395,7 @@ namespace EvviVan
                     _f7f0_.Invalidate();
                     ParentWnd.CheckCurrentMenuCommands();
                     // Set whenever the list was non-empty, even if no file could be loaded.
-                    _f6cd_._f215d_ = true;
+                    currentProject._f215d_ = true;
                 }
             }
             catch
@@ -403,11 +403,11 @@ namespace EvviVan
             }
         }
         // Find the project from a node that may not be the root node of that project
-        public GalriVia.FTProject _f7d5_(GalriVia.FTTreeNode node)
+        public GalriVia.FTProject FindOwningProject(GalriVia.FTTreeNode node)
         {
             try
             {
-                foreach (TabPage item in _f7ea_.TabPages)
+                foreach (TabPage item in Tabs.TabPages)
                     if ((item.Tag != null) && (item.Tag is GalriVia.FTProject))
                     {
                         GalriVia.FTProject prj = (GalriVia.FTProject)item.Tag;
@@ -427,7 +427,7 @@ namespace EvviVan
         {
             try
             {
-                GalriVia.FTProject prj = this._f7d5_(node);
+                GalriVia.FTProject prj = this.FindOwningProject(node);
                 if (prj != null && !prj._f201d_ && _f4f1_ != null && _f4f1_.Count > 0 && node != null)
                 {
                     // Circuits added to a folder with _f324b_ set get _f2009_ set and are not
@@ -468,12 +468,12 @@ namespace EvviVan
         {
             try
             {
-                if (_f6cd_ != null && !_f6cd_._f201d_ && e.Data.GetDataPresent(DataFormats.FileDrop))
+                if (currentProject != null && !currentProject._f201d_ && e.Data.GetDataPresent(DataFormats.FileDrop))
                 {
                     // Drag coordinates are in screen space. The target folder is the one under the
                     // drop point, not _f6d1_.
                     Point point = _f7f0_.PointToClient(new Point(e.X, e.Y));
-                    GalriVia.FTTreeNode node = this.FindOwnerNode(point, _f6cd_._f3290_);
+                    GalriVia.FTTreeNode node = this.FindOwnerNode(point, currentProject._f3290_);
                     if (node != null)
                     {
                         string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
@@ -490,10 +490,10 @@ namespace EvviVan
         {
             try
             {
-                if (_f6cd_ != null && !_f6cd_._f201d_)
+                if (currentProject != null && !currentProject._f201d_)
                 {
                     Point point = _f7f0_.PointToClient(new Point(e.X, e.Y));
-                    GalriVia.FTTreeNode node = this.FindOwnerNode(point, _f6cd_._f3290_);
+                    GalriVia.FTTreeNode node = this.FindOwnerNode(point, currentProject._f3290_);
                     if (e.Data.GetDataPresent(DataFormats.FileDrop))
                     {
                     }
@@ -508,9 +508,9 @@ namespace EvviVan
         {
             try
             {
-                if (_f6cd_ != null && !_f6cd_._f201d_)
+                if (currentProject != null && !currentProject._f201d_)
                 {
-                    GalriVia.FTTreeNode node = this.FindOwnerNode(_f6d1_, _f6cd_._f3290_);
+                    GalriVia.FTTreeNode node = this.FindOwnerNode(_f6d1_, currentProject._f3290_);
                     if (node != null)
                     {
                         GalriVia.FTFileIO fileIO = new GalriVia.FTFileIO(ParentWnd._f808_);
@@ -576,10 +576,10 @@ namespace EvviVan
         {
             TabPage page = null;
             // Returns null when the point lies outside every tab header.
-            for (int i = 0; i < _f7ea_.TabPages.Count; i++)
-                if (_f7ea_.GetTabRect(i).Contains(pt))
+            for (int i = 0; i < Tabs.TabPages.Count; i++)
+                if (Tabs.GetTabRect(i).Contains(pt))
                 {
-                    page = _f7ea_.TabPages[i];
+                    page = Tabs.TabPages[i];
                     break;
                 }
             return page;
@@ -590,7 +590,7 @@ namespace EvviVan
             TabPage tab = this.GetHitTab(e.Location);
             // Setting SelectedTab raises SelectedIndexChanged when the tab differs, which switches
             // the current project.
-            if (tab != null) _f7ea_.SelectedTab = tab;
+            if (tab != null) Tabs.SelectedTab = tab;
         }
 
         /// <summary>
@@ -631,7 +631,7 @@ namespace EvviVan
         {
             try
             {
-                if (_f6cd_ == _f6ca_)
+                if (currentProject == _f6ca_)
                     if (_f6cb_ != null)
                     {
                         _f6cc_ = _f6cb_;

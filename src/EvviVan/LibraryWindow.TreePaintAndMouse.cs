@@ -32,9 +32,9 @@ namespace EvviVan
                     SolidBrush base_q_brush = GalriVia.SharedResources._f7a6_;
                     SolidBrush labelBrush = GalriVia.SharedResources._f7a7_;
                     int circuitCount = 0;
-                    int margin = (int)(2 * _f6d2_);
-                    int innerSize = (int)(_f6d3_ * _f6d2_) - (int)(2 * _f6d2_);
-                    int depth_width = (int)(16 * _f6d2_);
+                    int margin = (int)(2 * dpiScale);
+                    int innerSize = (int)(_f6d3_ * dpiScale) - (int)(2 * dpiScale);
+                    int depth_width = (int)(16 * dpiScale);
                     int indent = depth * depth_width;
                     // This check comes after the size setup, so a null node returns without
                     // drawing anything or moving top.
@@ -44,7 +44,7 @@ namespace EvviVan
                     // circuits are still laid out at the current top.
                     if (tree.text != null && tree.Parent != null && tree._f324b_ == false)
                     {
-                        tree.draw_rect = new Rectangle(offset.X, top + offset.Y, _f7f0_.ClientSize.Width - 1, (int)(21 * _f6d2_));
+                        tree.draw_rect = new Rectangle(offset.X, top + offset.Y, _f7f0_.ClientSize.Width - 1, (int)(21 * dpiScale));
                         // The node being dragged is left unfilled so it looks lifted out of the
                         // list. Its border is still drawn.
                         if (!(_f296_ == EditMode.DragNodeMode && _f740_ == tree))
@@ -59,9 +59,9 @@ namespace EvviVan
                         if (depth > 0)
                         {
                             for (int i = 0; i < depth; i++)
-                                g.DrawLine(borderPen, new PointD(4 * _f6d2_ + i * depth_width + 5 * _f6d2_ + offset.X, top + 2 * _f6d2_ + offset.Y).ToInt(), new PointD(4 * _f6d2_ + i * depth_width + 5 * _f6d2_ + offset.X, top + 2 * _f6d2_ + 17 * _f6d2_ + offset.Y).ToInt());
-                            g.DrawLine(borderPen, new PointD(4 * _f6d2_ + indent - depth_width + 6 * _f6d2_ + offset.X, top + 5 * _f6d2_ + 5 * _f6d2_ + offset.Y).ToInt(),
-                                                new PointD(4 * _f6d2_ + indent - depth_width + 6 * _f6d2_ + 9 * _f6d2_ + offset.X, top + 5 * _f6d2_ + 5 * _f6d2_ + offset.Y).ToInt());
+                                g.DrawLine(borderPen, new PointD(4 * dpiScale + i * depth_width + 5 * dpiScale + offset.X, top + 2 * dpiScale + offset.Y).ToInt(), new PointD(4 * dpiScale + i * depth_width + 5 * dpiScale + offset.X, top + 2 * dpiScale + 17 * dpiScale + offset.Y).ToInt());
+                            g.DrawLine(borderPen, new PointD(4 * dpiScale + indent - depth_width + 6 * dpiScale + offset.X, top + 5 * dpiScale + 5 * dpiScale + offset.Y).ToInt(),
+                                                new PointD(4 * dpiScale + indent - depth_width + 6 * dpiScale + 9 * dpiScale + offset.X, top + 5 * dpiScale + 5 * dpiScale + offset.Y).ToInt());
                         }
                         double s_len = tree.draw_rect.Height / 2.6;
                         String t_s = tree.text;
@@ -72,18 +72,18 @@ namespace EvviVan
                         // Right alignment applies only when the setting is on and the text has no
                         // right-to-left characters.
                         if (SharedResources._f2587_(SharedResources._f110a_) && !_c1ac_.IsAnyCharacterRightToLeft(t_s))
-                            GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawString(g, null, textBrush, 18 * _f6d2_ + indent + offset.X, top + offset.Y, tree.draw_rect.Width - indent - 18 * _f6d2_, tree.draw_rect.Height, "Arial", s_len, GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Right, GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Center, tree._f324a_ ? FontStyle.Regular : FontStyle.Bold, t_s, true, true);
-                        else GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawString(g, null, textBrush, 18 * _f6d2_ + indent + offset.X, top + offset.Y, tree.draw_rect.Width - indent - 18 * _f6d2_, tree.draw_rect.Height, "Arial", s_len, GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Left, GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Center, tree._f324a_ ? FontStyle.Regular : FontStyle.Bold, t_s, true, true);
-                        g.FillRectangle(base_q_brush, new RectangleD(4 * _f6d2_ + indent + offset.X, top + 5 * _f6d2_ + offset.Y, 10 * _f6d2_, 10 * _f6d2_).ToRectangle());
-                        g.DrawRectangle(borderPen, new RectangleD(4 * _f6d2_ + indent + offset.X, top + 5 * _f6d2_ + offset.Y, 10 * _f6d2_, 10 * _f6d2_).ToRectangle());
-                        g.DrawLine(signPen, new PointD(4 * _f6d2_ + indent + 2 * _f6d2_ + offset.X, top + 5 * _f6d2_ + 5 * _f6d2_ + offset.Y).ToInt(),
-                                           new PointD(4 * _f6d2_ + indent + 2 * _f6d2_ + 6 * _f6d2_ + offset.X, top + 5 * _f6d2_ + 5 * _f6d2_ + offset.Y).ToInt());
+                            GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawString(g, null, textBrush, 18 * dpiScale + indent + offset.X, top + offset.Y, tree.draw_rect.Width - indent - 18 * dpiScale, tree.draw_rect.Height, "Arial", s_len, GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Right, GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Center, tree._f324a_ ? FontStyle.Regular : FontStyle.Bold, t_s, true, true);
+                        else GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawString(g, null, textBrush, 18 * dpiScale + indent + offset.X, top + offset.Y, tree.draw_rect.Width - indent - 18 * dpiScale, tree.draw_rect.Height, "Arial", s_len, GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Left, GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Center, tree._f324a_ ? FontStyle.Regular : FontStyle.Bold, t_s, true, true);
+                        g.FillRectangle(base_q_brush, new RectangleD(4 * dpiScale + indent + offset.X, top + 5 * dpiScale + offset.Y, 10 * dpiScale, 10 * dpiScale).ToRectangle());
+                        g.DrawRectangle(borderPen, new RectangleD(4 * dpiScale + indent + offset.X, top + 5 * dpiScale + offset.Y, 10 * dpiScale, 10 * dpiScale).ToRectangle());
+                        g.DrawLine(signPen, new PointD(4 * dpiScale + indent + 2 * dpiScale + offset.X, top + 5 * dpiScale + 5 * dpiScale + offset.Y).ToInt(),
+                                           new PointD(4 * dpiScale + indent + 2 * dpiScale + 6 * dpiScale + offset.X, top + 5 * dpiScale + 5 * dpiScale + offset.Y).ToInt());
                         if (tree._f324a_)
-                            g.DrawLine(signPen, new PointD(4 * _f6d2_ + indent + 5 * _f6d2_ + offset.X, top + 5 * _f6d2_ + 2 * _f6d2_ + offset.Y).ToInt(),
-                                               new PointD(4 * _f6d2_ + indent + 5 * _f6d2_ + offset.X, top + 5 * _f6d2_ + 2 * _f6d2_ + 6 * _f6d2_ + offset.Y).ToInt());
+                            g.DrawLine(signPen, new PointD(4 * dpiScale + indent + 5 * dpiScale + offset.X, top + 5 * dpiScale + 2 * dpiScale + offset.Y).ToInt(),
+                                               new PointD(4 * dpiScale + indent + 5 * dpiScale + offset.X, top + 5 * dpiScale + 2 * dpiScale + 6 * dpiScale + offset.Y).ToInt());
                         // Each header takes 26 units of height while its rectangle is 21, which
                         // leaves a 5-unit gap below it.
-                        top += (int)(26 * _f6d2_);
+                        top += (int)(26 * dpiScale);
                     }
                     if (tree._f324a_ == false)
                     {
@@ -98,12 +98,12 @@ namespace EvviVan
                                     // cell would pass the client width. With a cell of 60, margin
                                     // 2 and width 200, cells start at 2, 64 and 126; the next one
                                     // would start at 188 and end past 200, so it wraps.
-                                    if (left + _f6d3_ * _f6d2_ + margin > _f7f0_.ClientSize.Width)
+                                    if (left + _f6d3_ * dpiScale + margin > _f7f0_.ClientSize.Width)
                                     {
-                                        top += (int)(_f6d3_ * _f6d2_) + margin;
+                                        top += (int)(_f6d3_ * dpiScale) + margin;
                                         left = margin;
                                     }
-                                    Rectangle cellRect = new Rectangle(left + offset.X, top + offset.Y, (int)(_f6d3_ * _f6d2_), (int)(_f6d3_ * _f6d2_));
+                                    Rectangle cellRect = new Rectangle(left + offset.X, top + offset.Y, (int)(_f6d3_ * dpiScale), (int)(_f6d3_ * dpiScale));
                                     try
                                     {
                                         circuitCount++;
@@ -133,7 +133,7 @@ namespace EvviVan
                                                 // becomes 0 when the fit scale is below the DPI
                                                 // scale, so small symbols render with the
                                                 // size-dependent value instead of the fixed one.
-                                                circuit._f2083_.bmp = circuit.GetBitmap(g, (int)(_f6d3_ * _f6d2_), (int)(_f6d3_ * _f6d2_), scale < SharedResources.dpi_scale ? 0 : SharedResources.dpi_scale);
+                                                circuit._f2083_.bmp = circuit.GetBitmap(g, (int)(_f6d3_ * dpiScale), (int)(_f6d3_ * dpiScale), scale < SharedResources.dpi_scale ? 0 : SharedResources.dpi_scale);
                                                 if (circuit._f2083_.bmp != null)
                                                 {
                                                     // White is made transparent so the cell fill shows
@@ -171,9 +171,9 @@ namespace EvviVan
                                                 desc = Path.GetFileName(circuit.file_name);
                                             if (desc.StartsWith("~"))
                                                 desc = SharedResources.TransProg(desc);
-                                            double string_size = (6.7 * _f6d2_);
+                                            double string_size = (6.7 * dpiScale);
                                             GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawString(g, null, textBrush,
-                                                left - margin + offset.X + 2 * _f6d2_, top + innerSize - 15 * _f6d2_ + offset.Y, _f6d3_ * _f6d2_, 20 * _f6d2_, "Arial", string_size, GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Center, GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Center, FontStyle.Regular, desc, true, true);
+                                                left - margin + offset.X + 2 * dpiScale, top + innerSize - 15 * dpiScale + offset.Y, _f6d3_ * dpiScale, 20 * dpiScale, "Arial", string_size, GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Center, GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Center, FontStyle.Regular, desc, true, true);
                                         }
                                     }
                                     catch
@@ -181,13 +181,13 @@ namespace EvviVan
                                     }
                                     if (R.IntersectsWith(cellRect))
                                         g.DrawRectangle(borderPen, cellRect);
-                                    left += (int)(_f6d3_ * _f6d2_) + margin;
+                                    left += (int)(_f6d3_ * dpiScale) + margin;
                                 }
                             }
                             // A row that was started is closed here. If a group has no circuit
                             // with components, top does not move and no empty row appears.
                             if (circuitCount > 0)
-                                top += (int)(_f6d3_ * _f6d2_) + margin + 2;
+                                top += (int)(_f6d3_ * dpiScale) + margin + 2;
                         }
                         if (tree.Children != null)
                         {
@@ -211,7 +211,7 @@ namespace EvviVan
 
         private void _f7af_(object sender, PaintEventArgs e)
         {
-            if (_f6cd_ == null)
+            if (currentProject == null)
                 return;
             lock (this)
             {
@@ -221,7 +221,7 @@ namespace EvviVan
                 {
                     if (ParentWnd._f10e6_ != null)
                     {
-                        if (_f6cd_._f201d_)
+                        if (currentProject._f201d_)
                             _f32e_(_f2c7_);
                         else _f32e_(_f2cb_);
                     }
@@ -236,13 +236,13 @@ namespace EvviVan
                     int height = 0;
                     int depth = 0;
                     System.Drawing.Rectangle clip = e.ClipRectangle;
-                    _f6d2_ = SharedResources.dpi_scale;
+                    dpiScale = SharedResources.dpi_scale;
                     if (clip.Width > 0 && clip.Height > 0)
                     {
                         // A full layout pass runs on every paint, even for a small clip. Height
                         // comes from the whole tree, while only cells that meet the clip get their
                         // bitmaps drawn.
-                        DrawNode(_f6cd_._f3290_, e.Graphics, clip, scrollPos, ref height, ref depth);
+                        DrawNode(currentProject._f3290_, e.Graphics, clip, scrollPos, ref height, ref depth);
                         if (_f6d0_.Height != 0)
                         {
                             System.Drawing.Rectangle R2 = _f6d0_;
@@ -301,7 +301,7 @@ namespace EvviVan
                             }
                             else
                             {
-                                if (!_f6cd_._f201d_)
+                                if (!currentProject._f201d_)
                                 {
                                     if (_f296_ == EditMode.DragNodeMode)
                                     {
@@ -327,7 +327,7 @@ namespace EvviVan
                         _f6c9_ = height;
                         // The scroll position is remembered per project so it can be restored when
                         // switching tabs.
-                        _f2fb_[_f6cd_] = _f7f0_.AutoScrollPosition;
+                        _f2fb_[currentProject] = _f7f0_.AutoScrollPosition;
                     }
                 }
                 catch
@@ -383,15 +383,15 @@ namespace EvviVan
 
         private void _f7b0_(object sender, MouseEventArgs e)
         {
-            if (_f6cd_ != null)
+            if (currentProject != null)
             {
                 // Clicking back on the dragged node itself cancels the drag and returns to normal
                 // mode.
-                if (_f740_ != null && _f740_ == FindHitNode(e.Location, _f6cd_._f3290_))
+                if (_f740_ != null && _f740_ == FindHitNode(e.Location, currentProject._f3290_))
                     _f296_ = EditMode.NormalMode;
                 if (_f296_ == EditMode.NormalMode)
                 {
-                    FTTreeNode hitNode = FindHitNode(e.Location, _f6cd_._f3290_);
+                    FTTreeNode hitNode = FindHitNode(e.Location, currentProject._f3290_);
                     if (hitNode != null)
                     {
                         // Shift with a click also applies the new state to the whole subtree.
@@ -407,19 +407,19 @@ namespace EvviVan
 
         private void _f7b1_(object sender, MouseEventArgs e)
         {
-            if (_f6cd_ != null)
+            if (currentProject != null)
             {
-                if (_f740_ != null && _f740_ == FindHitNode(e.Location, _f6cd_._f3290_))
+                if (_f740_ != null && _f740_ == FindHitNode(e.Location, currentProject._f3290_))
                     _f296_ = EditMode.NormalMode;
                 if (_f296_ == EditMode.NormalMode)
                 {
-                    FTTreeNode hitNode = FindHitNode(e.Location, _f6cd_._f3290_);
+                    FTTreeNode hitNode = FindHitNode(e.Location, currentProject._f3290_);
                     if (hitNode != null)
                         hitNode._f3278_(hitNode._f324a_);
                 }
                 if (_f296_ == EditMode.CircuitMode)
                 {
-                    FTCircuit circuit = _f747_(e.Location, _f6cd_._f3290_);
+                    FTCircuit circuit = _f747_(e.Location, currentProject._f3290_);
                     // Only circuits with an empty value here can be edited by double-click.
                     if (circuit != null && String.IsNullOrEmpty(circuit._f2007_))
                     {
@@ -433,17 +433,17 @@ namespace EvviVan
 
         private void EditCircuit(FTCircuit circ)
         {
-            if (_f6cd_._f201d_ == false)
+            if (currentProject._f201d_ == false)
             {
                 if (circ != null)
                 {
-                    _f3fb_(_f6cd_._f3290_);
+                    _f3fb_(currentProject._f3290_);
                     circ._f2083_.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
                     SelectedCircuits.Add(circ);
                     _f7f0_.Invalidate();
                     LibraryCircuitDialog dialog = new LibraryCircuitDialog();
-                    dialog._fa7_.Text = circ.description;
-                    if (_f6cd_.modified == true)
+                    dialog.DescriptionTextBox.Text = circ.description;
+                    if (currentProject.modified == true)
                         dialog._f1043_.Visible = dialog._f1044_.Visible = false;
                     else dialog._f1043_.Text = circ.file_name;
                     // The dialog opens again when the user declines to overwrite a name that
@@ -451,19 +451,19 @@ namespace EvviVan
                     // successful OK breaks out.
                     while (dialog.ShowDialog() == DialogResult.OK)
                     {
-                        circ.description = dialog._fa7_.Text;
-                        _f6cd_._f215d_ = true;
-                        if (_f6cd_.modified == false)
+                        circ.description = dialog.DescriptionTextBox.Text;
+                        currentProject._f215d_ = true;
+                        if (currentProject.modified == false)
                         {
                             // A name that matches a different circuit in the library removes that
                             // circuit once the user confirms. The circuit's own current name never
                             // asks.
-                            if (!String.IsNullOrEmpty(dialog._f1043_.Text) && _f6cd_._f3290_._f20a1_(dialog._f1043_.Text) && _f6cd_._f3290_._f3280_(dialog._f1043_.Text) != circ)
+                            if (!String.IsNullOrEmpty(dialog._f1043_.Text) && currentProject._f3290_._f20a1_(dialog._f1043_.Text) && currentProject._f3290_._f3280_(dialog._f1043_.Text) != circ)
                             {
                                 DialogResult result = MessageBox.Show(SharedResources.TransProg("~QuestionDataBaseOverrideSymbolName").Replace("#SymbolName#",dialog._f1043_.Text), "FluidDraw Demo", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                                 if (result != DialogResult.Yes)
                                     continue;
-                                _f6cd_._f3285_(_f6cd_._f3290_._f3280_(dialog._f1043_.Text));
+                                currentProject._f3285_(currentProject._f3290_._f3280_(dialog._f1043_.Text));
                             }
 
                             circ.file_name = dialog._f1043_.Text;
@@ -513,7 +513,7 @@ namespace EvviVan
                     FTCircuit _circ = SelectedCircuits[0];
                     if (_circ._f2006_ > 0)
                     {
-                        FTProject _prj = ParentWnd._f7d5_(_circ);
+                        FTProject _prj = ParentWnd.FindOwningProject(_circ);
                         if (_prj != null && _prj._f3290_ != null)
                         {
                             FTCircuit parentCircuit;
@@ -539,9 +539,9 @@ namespace EvviVan
 
         public void _f7b8_()
         {
-            if (_f6cd_ != null && _f6cd_._f3290_ != null)
+            if (currentProject != null && currentProject._f3290_ != null)
             {
-                foreach (FTCircuit circuit in _f6cd_._f3290_)
+                foreach (FTCircuit circuit in currentProject._f3290_)
                     circuit._f2083_.visible = true;
             }
             if (_f296_ != EditMode.NormalMode)
@@ -646,11 +646,11 @@ namespace EvviVan
         {
             try
             {
-                foreach (TabPage tabPage in _f7ea_.TabPages)
+                foreach (TabPage tabPage in Tabs.TabPages)
                     if (tabPage.Tag != null && tabPage.Tag == prj)
                     {
                         List<String> list = new List<String>();
-                        if (_f6cd_ != null)
+                        if (currentProject != null)
                             CollectExpandedNodes(list, prj, prj._f3290_);
                         return list;
                     }
@@ -663,11 +663,11 @@ namespace EvviVan
 
         void _f7be_(List<String> list, FTTreeNode tree)
         {
-            if (list != null && _f6cd_ != null)
+            if (list != null && currentProject != null)
             {
                 // Restoring only expands nodes. Nodes that are not in the list keep their current
                 // state.
-                if (list.Contains(_f6cd_._f3290_._f327a_(tree)))
+                if (list.Contains(currentProject._f3290_._f327a_(tree)))
                     tree._f324a_ = false;
                 if (tree.Children != null)
                 {
@@ -712,15 +712,15 @@ namespace EvviVan
         }
         private void _f7c2_(object sender, EventArgs e)
         {
-            if (_f6cd_ != null && _f6cd_._f201d_ == false)
+            if (currentProject != null && currentProject._f201d_ == false)
             {
                 // The list is gathered first and then removed, so the tree is not changed while it
                 // is being walked.
-                List<FTCircuit> list = _f74a_(_f6cd_._f3290_);
+                List<FTCircuit> list = _f74a_(currentProject._f3290_);
                 foreach (FTCircuit circuit in list)
-                    _f6cd_._f3285_(circuit);
-                _f6cd_._f215d_ = true;
-                _f3fb_(_f6cd_._f3290_);
+                    currentProject._f3285_(circuit);
+                currentProject._f215d_ = true;
+                _f3fb_(currentProject._f3290_);
                 _f302_(false);
                 _f7f0_.Invalidate();
                 _f6c8_.CheckCurrentMenuCommands();
@@ -729,7 +729,7 @@ namespace EvviVan
 
         private void _f7c3_(object sender, EventArgs e)
         {
-            if (_f6cd_ != null && _f6cd_._f201d_ == false)
+            if (currentProject != null && currentProject._f201d_ == false)
             {
                 FTFileIO load_CP_dialog = new FTFileIO(ParentWnd._f808_);
                 FTCircuit.ComponentList<FTComponent> components = new FTCircuit.ComponentList<FTComponent>();
@@ -748,11 +748,11 @@ namespace EvviVan
                         FTCircuit circ = new FTCircuit(ParentWnd._f808_);
                         circ.Components = new_components;
                         circ.SetChangedFlag();
-                        _f3fb_(_f6cd_._f3290_);
+                        _f3fb_(currentProject._f3290_);
                         circ._f2083_.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
-                        _f6cd_._f3289_(circ);
+                        currentProject._f3289_(circ);
                         SelectedCircuits.Add(circ);
-                        _f6cd_._f215d_ = true;
+                        currentProject._f215d_ = true;
                         _f7f0_.Invalidate();
                         ParentWnd.CheckCurrentMenuCommands();
                     }
@@ -760,28 +760,28 @@ namespace EvviVan
                     {
                     }
                 }
-                _f743_(_f6cd_._f3290_);
+                _f743_(currentProject._f3290_);
             }
         }
         private void _f7c4_(object sender, EventArgs e)
         {
-            if (_f6cd_ != null)
+            if (currentProject != null)
             {
-                _f6cd_._f3290_._f324a_ = false;
-                _f6cd_._f3290_._f3278_(false);
+                currentProject._f3290_._f324a_ = false;
+                currentProject._f3290_._f3278_(false);
             }
             _f7f0_.Invalidate();
             ParentWnd.CheckCurrentMenuCommands();
         }
         private void _f7c5_(object sender, EventArgs e)
         {
-            if (_f6cd_ != null)
+            if (currentProject != null)
             {
-                if (_f6cd_.modified == false)
+                if (currentProject.modified == false)
                 {
-                    if (_f6cd_._f3290_.Children != null)
+                    if (currentProject._f3290_.Children != null)
                     {
-                        foreach (FTTreeNode tree in _f6cd_._f3290_.Children)
+                        foreach (FTTreeNode tree in currentProject._f3290_.Children)
                         {
                             tree._f324a_ = true;
                             tree._f3278_(true);
@@ -790,8 +790,8 @@ namespace EvviVan
                 }
                 else
                 {
-                    _f6cd_._f3290_._f324a_ = true;
-                    _f6cd_._f3290_._f3278_(true);
+                    currentProject._f3290_._f324a_ = true;
+                    currentProject._f3290_._f3278_(true);
                 }
             }
             _f7f0_.Invalidate();
@@ -828,7 +828,7 @@ namespace EvviVan
                             // For this kind of library the copy takes the name from a qualifying
                             // top-level symbol that has a name. If several qualify, the last one
                             // wins.
-                            if (_f6cd_.modified == true)
+                            if (currentProject.modified == true)
                             {
                                 foreach (FTComponent sym in components)
                                 {
@@ -847,10 +847,10 @@ namespace EvviVan
                         }
                     }
                     _f743_(prjDest._f3290_);
-                    foreach (TabPage tabPage in _f7ea_.TabPages)
+                    foreach (TabPage tabPage in Tabs.TabPages)
                         if (tabPage.Tag == prjDest)
                         {
-                            _f7ea_.SelectedTab = tabPage;
+                            Tabs.SelectedTab = tabPage;
                             break;
                         }
                     _f7f0_.Invalidate();

@@ -26,7 +26,7 @@ namespace EvviVan
         public FTProject _f6cb_;
 
         private FTProject _f6cc_;
-        private FTProject _f6cd_;
+        private FTProject currentProject;
 
         private FTTreeNode _f6ce_;
 
@@ -52,7 +52,7 @@ namespace EvviVan
         private FTProject _f6d6_;
         private FTProject _f6d7_;
         private FTProject _f6d8_;
-        private _c1ca_ _f6d9_;
+        private _c1ca_ LoadProgressForm;
       
         
         private double zoom = 1.0;
@@ -63,13 +63,13 @@ namespace EvviVan
             {
                 // Progress arrives from a worker thread, so the call is marshalled onto the UI
                 // thread; errors are swallowed because the dialog may already be closing.
-                if (_f6d9_.InvokeRequired)
+                if (LoadProgressForm.InvokeRequired)
                 {
                     SetProgressBarValueDelegate d = new SetProgressBarValueDelegate(_f6da_);
                     this.Invoke(d, new object[] { val });
                 }
                 else
-                    _f6d9_.SetValue(val);
+                    LoadProgressForm.SetValue(val);
             }
             catch
             { }
@@ -78,7 +78,7 @@ namespace EvviVan
         private Rectangle _f6d0_ = new Rectangle(0, 0, 0, 0);
         private Point _f6d1_ = new Point(-1, -1);
 
-        private double _f6d2_ = 1.0;
+        private double dpiScale = 1.0;
         private int _f6d3_ = 64;
 
         private System.Windows.Forms.Timer _f6dc_ = new System.Windows.Forms.Timer();
@@ -111,7 +111,7 @@ namespace EvviVan
                 FTProject update = (FTProject)e.Result;
                 if (update != null && update.file_name != null)
                 {
-                    foreach (TabPage tp in _f7ea_.TabPages)
+                    foreach (TabPage tp in Tabs.TabPages)
                     {
                         if (tp.Tag != null && tp.Tag is FTProject)
                         {
@@ -155,7 +155,7 @@ namespace EvviVan
                 // The new size is stored before the previews are freed; the cached bitmaps are
                 // disposed and nulled so they are redrawn at that size.
                 _f6d3_ = r_size;
-                foreach (TabPage tp in _f7ea_.TabPages)
+                foreach (TabPage tp in Tabs.TabPages)
                 {
                     if (tp != null && tp.Tag is FTProject)
                     {
@@ -195,7 +195,7 @@ namespace EvviVan
         {
             try
             {
-                foreach (TabPage tp in _f7ea_.TabPages)
+                foreach (TabPage tp in Tabs.TabPages)
                 {
                     if (tp.Tag != null && tp.Tag is FTProject)
                     {
@@ -231,10 +231,10 @@ namespace EvviVan
             // On screens scaled above 105% the tab strip height is multiplied by the scale unless
             // already at least 22 pixels per unit of scale; e.g. at 1.5 a height of 20 becomes 30.
             if (SharedResources.dpi_scale > 1.05)
-                if (_f7ea_.ItemSize.Height < SharedResources.dpi_scale * 22)
-                    _f7ea_.ItemSize = new SizeD(_f7ea_.ItemSize.Width, _f7ea_.ItemSize.Height * SharedResources.dpi_scale).ToInt();
+                if (Tabs.ItemSize.Height < SharedResources.dpi_scale * 22)
+                    Tabs.ItemSize = new SizeD(Tabs.ItemSize.Width, Tabs.ItemSize.Height * SharedResources.dpi_scale).ToInt();
             // The panel is kept 3 pixels taller than the tabs.
-            _f7e9_.Height = _f7ea_.ItemSize.Height + 3;
+            _f7e9_.Height = Tabs.ItemSize.Height + 3;
             _f6d4_ = new BackgroundWorker();
             _f6d4_.DoWork += new DoWorkEventHandler(_f6f2_);
             _f6d4_.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_f6f4_);
@@ -545,7 +545,7 @@ namespace EvviVan
                 _f751_(prj._f3290_);
                 // Tab captions are refreshed as well, since the tree texts alone do not change
                 // them.
-                foreach (TabPage tp in _f7ea_.TabPages)
+                foreach (TabPage tp in Tabs.TabPages)
                     if (tp.Tag is FTProject)
                         if (tp.Tag == _f6ca_)
                             tp.Text = SharedResources.TransProg("~TabStandardSymbols");
@@ -563,7 +563,7 @@ namespace EvviVan
                 _f6d6_ = null;
                 _f6d7_ = null;
                 _f6d8_ = null;
-                _f6d9_ = new _c1ca_(SharedResources.TransProg("~TitleWaitWhileLoading"));                
+                LoadProgressForm = new _c1ca_(SharedResources.TransProg("~TitleWaitWhileLoading"));                
                 byte[] ms = FTFileIO._f3721_(filename, null);
                 // A null buffer turns off the split load, so only one worker runs and the other
                 // two results are filled in below.
@@ -599,8 +599,8 @@ namespace EvviVan
                 // The dialog may already have been closed by the last completion handler before
                 // this line runs, so its DialogResult is checked first; only a None result shows
                 // it modally, which blocks until all three loads report back.
-                DialogResult tmp=(_f6d9_.DialogResult == DialogResult.None) ? _f6d9_.ShowDialog(this) : _f6d9_.DialogResult;
-                _f6d9_ = null;
+                DialogResult tmp=(LoadProgressForm.DialogResult == DialogResult.None) ? LoadProgressForm.ShowDialog(this) : LoadProgressForm.DialogResult;
+                LoadProgressForm = null;
                 if (tmp != DialogResult.OK)
                 {
                     return null;
@@ -647,10 +647,10 @@ namespace EvviVan
             // Whichever of the three completion handlers runs last sees the other two results set
             // and closes the dialog with OK; the handlers all run on the UI thread, so they cannot
             // interleave.
-            if (_f6d9_ != null && _f6d6_ != null && _f6d7_ != null)
+            if (LoadProgressForm != null && _f6d6_ != null && _f6d7_ != null)
             {
-                _f6d9_.DialogResult = DialogResult.OK;
-                _f6d9_.Close();
+                LoadProgressForm.DialogResult = DialogResult.OK;
+                LoadProgressForm.Close();
             }
         }
 
@@ -667,10 +667,10 @@ namespace EvviVan
                 return;
             }
             _f6d7_ = (FTProject)e.Result ?? new FTProject("");
-            if (_f6d9_ != null && _f6d6_ != null && _f6d8_ != null)
+            if (LoadProgressForm != null && _f6d6_ != null && _f6d8_ != null)
             {
-                _f6d9_.DialogResult = DialogResult.OK;
-                _f6d9_.Close();
+                LoadProgressForm.DialogResult = DialogResult.OK;
+                LoadProgressForm.Close();
             }
 
         }
@@ -697,23 +697,23 @@ namespace EvviVan
             // null.
             if (e.Cancelled)
             {
-                if (_f6d9_ != null)
+                if (LoadProgressForm != null)
                 {
-                    _f6d9_.DialogResult = DialogResult.Cancel;
-                    _f6d9_.Close();
+                    LoadProgressForm.DialogResult = DialogResult.Cancel;
+                    LoadProgressForm.Close();
                 }
                 return;
             }
             _f6d6_ = (FTProject)e.Result;
-            if (_f6d6_ == null && _f6d9_ != null)
+            if (_f6d6_ == null && LoadProgressForm != null)
             {
-                _f6d9_.DialogResult = DialogResult.Cancel;
-                _f6d9_.Close();
+                LoadProgressForm.DialogResult = DialogResult.Cancel;
+                LoadProgressForm.Close();
             }
-            else if (_f6d9_ != null && _f6d7_ != null && _f6d8_ != null)
+            else if (LoadProgressForm != null && _f6d7_ != null && _f6d8_ != null)
             {
-                _f6d9_.DialogResult = DialogResult.OK;
-                _f6d9_.Close();
+                LoadProgressForm.DialogResult = DialogResult.OK;
+                LoadProgressForm.Close();
             }
         }
 
@@ -728,12 +728,12 @@ namespace EvviVan
                 reader._f370a_ = true;
                 // If no dialog exists yet, this call opens its own modeless one and closes it
                 // again at the end, so the method also works when called outside _f6eb_.
-                bool m = (_f6d9_ == null);
+                bool m = (LoadProgressForm == null);
                 FTProject tmp = null;
                 if (m)
                 {
-                    _f6d9_ = new _c1ca_(SharedResources.TransProg("~TitleWaitWhileLoading"));
-                    _f6d9_.Show(this);
+                    LoadProgressForm = new _c1ca_(SharedResources.TransProg("~TitleWaitWhileLoading"));
+                    LoadProgressForm.Show(this);
                     m = true;
                 }
 
@@ -763,8 +763,8 @@ namespace EvviVan
                     _f6da_(100);
                 if (m)
                 {
-                    _f6d9_.Close();
-                    _f6d9_ = null;
+                    LoadProgressForm.Close();
+                    LoadProgressForm = null;
                 }
 
                 retPrj = tmp;
@@ -790,7 +790,7 @@ namespace EvviVan
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Panel _f7e9_;
-        private ClosableTabControl _f7ea_;
+        private ClosableTabControl Tabs;
         private System.Windows.Forms.ToolTip _f640_;
         private System.Windows.Forms.ContextMenuStrip _f7eb_;
         private ToolStripSeparator toolStripSeparator1;

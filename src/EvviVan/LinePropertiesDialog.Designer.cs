@@ -157,7 +157,7 @@ namespace EvviVan
       thicknessControl.Widths = GalriVia.SharedResources.thickness_list();
       parentWindow = parent_wnd;
       circ = ref_circ;
-      prj = parentWindow._f7d5_(circ);
+      prj = parentWindow.FindOwningProject(circ);
       parentWindow.OpenDialogs.Add(this);
       lineId = id;
       componentClass = cls;

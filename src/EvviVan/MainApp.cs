@@ -79,7 +79,7 @@ namespace EvviVan
             Application.DoEvents();
             SharedSettings = new ApplicationOptions(this, RegKeyOptions, RegKeyOptionsProf);
             LibraryTabs = new LibraryTabOptions(RegKeyCompLib);
-            _f11e5_ = new ManageDataBase.DataBaseOptions(RegKeyDataBase, SubKeyDb, RegStringFileName, SubKeyTrans, RegStringDataBase, RegStringTranslationTable);
+            UserDataBaseOptions = new ManageDataBase.DataBaseOptions(RegKeyDataBase, SubKeyDb, RegStringFileName, SubKeyTrans, RegStringDataBase, RegStringTranslationTable);
             _f11ee_ = new WindowLayout(RegKeyWindowLayout);
             InitializeComponent();
             // The main window is the reference device for measurements made in SharedResources
@@ -223,9 +223,9 @@ namespace EvviVan
             _f11fb_();
             MenuItemViewFunctionDiagram.Visible = SharedResources._f24ff_(SharedResources._f24f9_.NewFunctionalDiagramEditor);
             _f1310_();
-            _f6d9_ = new GalriVia._c1ca_(SharedResources.TransProg("~TitleWaitWhileLoading"));
-            _f6d9_.Show(this);
-            _f6d9_.SetValue(0);
+            LoadProgressForm = new GalriVia._c1ca_(SharedResources.TransProg("~TitleWaitWhileLoading"));
+            LoadProgressForm.Show(this);
+            LoadProgressForm.SetValue(0);
             _f1306_();
             // The custom product databases read above get their submenu, as after Manage product data base.
             _f1302_();
@@ -236,8 +236,8 @@ namespace EvviVan
             else
                 MenuItemViewObjectBrowser.Visible = false;
             _f1416_();
-            _f6d9_.SetValue(100);
-            _f6d9_.Close();
+            LoadProgressForm.SetValue(100);
+            LoadProgressForm.Close();
             HideUnusedSidePanels();
             CheckCurrentMenuCommands();
             RecoverFiles();

@@ -24,7 +24,7 @@ namespace EvviVan
 				if (circ == null)
 					return (false);
 
-				FTProject	prj = _f7d5_(circ);
+				FTProject	prj = FindOwningProject(circ);
 				if (prj == null)
 					return (false);
 
@@ -566,9 +566,9 @@ namespace EvviVan
 						return (false);
 					}
 					if (prj_wnd != null)
-						prj_wnd._f13e4_(prj);
+						prj_wnd.UpdateProjectTree(prj);
 					if (obj_wnd != null)
-						obj_wnd._f13e4_(prj);
+						obj_wnd.UpdateProjectTree(prj);
 					CheckCurrentMenuCommands();
 					return (true);
 				} catch {

@@ -67,9 +67,9 @@ namespace EvviVan
 					// SharedResources before each render and taken back afterwards, so the shared
 					// slot is zero between renders.
 					IntPtr PDF = GalriVia.SharedResources.PDF;
-					_f6d9_ = new GalriVia._c1ca_(GalriVia.SharedResources.TransProg("~TitlePleaseWait"));
-					_f6d9_.Show(this);
-					_f6d9_.SetValue(0);
+					LoadProgressForm = new GalriVia._c1ca_(GalriVia.SharedResources.TransProg("~TitlePleaseWait"));
+					LoadProgressForm.Show(this);
+					LoadProgressForm.SetValue(0);
 					int val = 0;
 					int count = list.Count;
 					int pdf_number_of_sweeps = 1;
@@ -110,20 +110,20 @@ namespace EvviVan
 									// Cache check and insert. The second ContainsKey under the
 									// lock stops a duplicate Add if another thread stored the same
 									// file meanwhile.
-									if (!_f10df_.ContainsKey(dki_db_file))
+									if (!CatalogArticleCache.ContainsKey(dki_db_file))
 									{
 										dki_db = ReadDkiDb(dki_db_file);
 										if (dki_db != null)
 										{
-											System.Threading.Monitor.Enter(_f10df_);
-											try { if (!_f10df_.ContainsKey(dki_db_file)) _f10df_.Add(dki_db_file, dki_db); }
-											finally { System.Threading.Monitor.Exit(_f10df_); }
+											System.Threading.Monitor.Enter(CatalogArticleCache);
+											try { if (!CatalogArticleCache.ContainsKey(dki_db_file)) CatalogArticleCache.Add(dki_db_file, dki_db); }
+											finally { System.Threading.Monitor.Exit(CatalogArticleCache); }
 										}
 									}
 									// Read back from the cache, so a list stored by another thread
 									// is used as well. dki_db stays null if the file could not be
 									// read.
-									if (_f10df_.ContainsKey(dki_db_file)) dki_db = (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[dki_db_file];
+									if (CatalogArticleCache.ContainsKey(dki_db_file)) dki_db = (List<GalriVia.FTFileIO.CatalogArticle>)CatalogArticleCache[dki_db_file];
 									parts_list_settings = GalriVia.SharedResources._f2595_(circ, Project);
 									FTCircuit._f2216_(circ.Components, circ, Project, dki_db, parts_list_settings, dki_db_file, null);
 									FTCircuit._f222f_(circ.Components, circ, Project, out bool only_change_props, parts_list_settings, null, SharedSettings._f1193_, null);
@@ -275,7 +275,7 @@ namespace EvviVan
 							}
 							// Progress is reported as the share of items already done, e.g. count
 							// 4 gives 0, 25, 50, 75, then 100 on close.
-							if ((_f6d9_ != null) && (count > 0)) _f6d9_.SetValue(((val++) * 100) / count);
+							if ((LoadProgressForm != null) && (count > 0)) LoadProgressForm.SetValue(((val++) * 100) / count);
 						}
 						if (export_failed) break;
 						// Clearing the flag after the first sweep means the second sweep renders
@@ -290,10 +290,10 @@ namespace EvviVan
 						_f1572_(file_name);
 					}
 				}
-				if (_f6d9_ != null)
+				if (LoadProgressForm != null)
 				{
-					_f6d9_.SetValue(100);
-					_f6d9_.Close();
+					LoadProgressForm.SetValue(100);
+					LoadProgressForm.Close();
 				}
 				return !export_failed;
 			}
@@ -611,7 +611,7 @@ namespace EvviVan
 		{
 			try
 			{
-				FTProject Project = _f7d5_(ref_circ);
+				FTProject Project = FindOwningProject(ref_circ);
 				FTComponent comp = ref_circ._f1596_(designation, Project);
 				if (comp == null && Project != null && Project._f3290_ != null && Project._f3290_._f20a1_(ref_circ))
 					comp = Project._f1596_(designation, out ref_circ);
@@ -625,7 +625,7 @@ namespace EvviVan
 		{
 			try
 			{
-				FTProject Project = _f7d5_(ref_circ);
+				FTProject Project = FindOwningProject(ref_circ);
 				FTComponent comp = ref_circ._f1597_(designation, Project);
 				if (comp == null && Project != null && Project._f3290_ != null && Project._f3290_._f20a1_(ref_circ))
 					comp = Project._f1597_(designation, out ref_circ);
@@ -773,9 +773,9 @@ namespace EvviVan
 			c3 = ((ToolStripDropDownButton)sender).ContentRectangle.Width + ((ToolStripDropDownButton)sender).ContentRectangle.X - 4;
 			// The label shows thickness / 6 rounded to 2 places, e.g. 3 gives 0.5. The pen is
 			// drawn at twice the thickness.
-			double th = Math.Round(SharedSettings._f10f3_ / 6, 2);
+			double th = Math.Round(SharedSettings.DefaultLineThickness / 6, 2);
 			Color c = Color.FromKnownColor(KnownColor.MenuText);
-			Pen pen = GalriVia.SharedResources.GetPen(c, SharedSettings._f10f3_ * 2);
+			Pen pen = GalriVia.SharedResources.GetPen(c, SharedSettings.DefaultLineThickness * 2);
 			e.Graphics.DrawLine(pen, c1, c2, c3, c2);
 			SolidBrush brush = GalriVia.SharedResources._f25c0_(c);
 			e.Graphics.DrawString(th.ToString(), this.Font, brush, ((ToolStripDropDownButton)sender).ContentRectangle.X, c2 - this.Font.Height / 2);
@@ -814,7 +814,7 @@ namespace EvviVan
 				int th_index = (int)e.ClickedItem.Tag;
 				if (th_index < 0) th_index = 0;
 				double th = th_list[th_index];
-				SharedSettings._f10f3_ = th;
+				SharedSettings.DefaultLineThickness = th;
 				// This marks a pending thickness change for _f15b1_, which applies it once and
 				// then resets the flag.
 				_f15aa_ = true;
@@ -827,7 +827,7 @@ namespace EvviVan
 			if (!_f15aa_) return;
 			_f15aa_ = false;
 			if (ActiveSheet == null || ActiveSheet._f288_ == null) return;
-			double thickness = SharedSettings._f10f3_;
+			double thickness = SharedSettings.DefaultLineThickness;
 			ActiveSheet._f288_.Lock();
 			try
 			{

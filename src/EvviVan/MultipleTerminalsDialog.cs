@@ -71,7 +71,7 @@ public class MultipleTerminalsDialog : System.Windows.Forms.Form
 
     void PopulateTerminalStripList()
     {
-        GalriVia.FTProject pr = parentWindow._f7d5_(circ);
+        GalriVia.FTProject pr = parentWindow.FindOwningProject(circ);
 
         comboBoxTerminalStrip.SuspendLayout();
         comboBoxTerminalStrip.Items.Clear();

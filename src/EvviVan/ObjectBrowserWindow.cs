@@ -564,11 +564,11 @@ namespace EvviVan
             {
                 new FTFileIO(null);
 
-                if (previewToolTip.Tag != null && previewToolTip.Tag is _c9e_._c9f_)
+                if (previewToolTip.Tag != null && previewToolTip.Tag is _c9e_.BrowserTreeItem)
                 {
                     Bitmap bmp = null;
-                    _c9e_._c9f_ tt = (_c9e_._c9f_)previewToolTip.Tag;
-                    FTProject project = _f187b_;
+                    _c9e_.BrowserTreeItem tt = (_c9e_.BrowserTreeItem)previewToolTip.Tag;
+                    FTProject project = SelectedProject;
                     if (project != null)
                     {
                         // A scale of -1 is passed on to GetBitmap unchanged.
@@ -640,9 +640,9 @@ namespace EvviVan
         {
             try
             {
-                if (tv != null && node != null && node.Tag is _c9e_._c9f_)
+                if (tv != null && node != null && node.Tag is _c9e_.BrowserTreeItem)
                 {
-                    _c9e_._c9f_ item = (_c9e_._c9f_)node.Tag;
+                    _c9e_.BrowserTreeItem item = (_c9e_.BrowserTreeItem)node.Tag;
                     // Only items with a positive ID get a preview, and connectors, lines, terminal
                     // strips and the _e139_ type never do; every other case falls through and
                     // hides the tip.
@@ -709,7 +709,7 @@ namespace EvviVan
         /// project. The setter only selects the tab of a project that already has one; it never
         /// opens a tab.
         /// </summary>
-        public FTProject _f187b_
+        public FTProject SelectedProject
         {
             get
             {
@@ -729,19 +729,19 @@ namespace EvviVan
         /// <summary>
         /// These forward to the tree of the selected tab and need a selected tab.
         /// </summary>
-        public FTTreeNode _f187c_
+        public FTTreeNode SelectedTreeNode
         {
             get
             {
-                return CurrentTreeView._f187c_;
+                return CurrentTreeView.SelectedTreeNode;
             }
         }
 
-        public FTCircuit _f187d_
+        public FTCircuit SelectedCircuit
         {
             get
             {
-                return CurrentTreeView._f187d_;
+                return CurrentTreeView.SelectedCircuit;
             }
             set
             {
@@ -815,18 +815,18 @@ namespace EvviVan
         /// </summary>
         public void _f1883_(FTProject project)
         {
-            _f13e4_(project, textBoxFilter.Text, this.SearchOptions, true);
-            mainForm.CurrentProject = _f187b_;
+            UpdateProjectTree(project, textBoxFilter.Text, this.SearchOptions, true);
+            mainForm.CurrentProject = SelectedProject;
         }
 
-        public void _f13e4_(FTProject project)
+        public void UpdateProjectTree(FTProject project)
         {
-            _f13e4_(project, textBoxFilter.Text, this.SearchOptions, false);
+            UpdateProjectTree(project, textBoxFilter.Text, this.SearchOptions, false);
         }
 
-        public void _f13e4_(FTProject project, Boolean add_new)
+        public void UpdateProjectTree(FTProject project, Boolean add_new)
         {
-            _f13e4_(project, textBoxFilter.Text, this.SearchOptions, add_new);
+            UpdateProjectTree(project, textBoxFilter.Text, this.SearchOptions, add_new);
         }
 
         /// <summary>
@@ -835,7 +835,7 @@ namespace EvviVan
         /// according to the main form's settings. When it is empty the window is taken out of a
         /// docking panel, or hidden if it floats. Any exception is swallowed.
         /// </summary>
-        private void _f13e4_(FTProject project, string filter, SearchFlags search_options, Boolean add_new)
+        private void UpdateProjectTree(FTProject project, string filter, SearchFlags search_options, Boolean add_new)
         {
             // A project with no _f3290_ is never shown.
             if (project == null || project._f3290_ == null)
@@ -891,7 +891,7 @@ namespace EvviVan
                 else
                     treeView = (_c9e_)tp.Tag;
 
-                if (treeView._f13e4_(project, object_types, filter, search_options))
+                if (treeView.UpdateProjectTree(project, object_types, filter, search_options))
                 {
                     if (treeView.Nodes != null && treeView.Nodes.Count > 0)
                     {
@@ -962,7 +962,7 @@ namespace EvviVan
         {
             try
             {
-                FTTreeNode tn = _f187c_;
+                FTTreeNode tn = SelectedTreeNode;
                 // Double-clicking the node with the _ObjectsToBePlaced text looks up the project
                 // through ComponentLibraryWindow. If there is none, one is made from the file name of the project
                 // in the selected tab. Other nodes open the circuit, or failing that the object's
@@ -976,7 +976,7 @@ namespace EvviVan
                         project = mainForm.ComponentLibraryWindow._f71b_(tn, fileName, true);
                     }
                 }
-                else if (_f187d_ != null) MenuItemOpenProjectFile_Click(sender, e);
+                else if (SelectedCircuit != null) MenuItemOpenProjectFile_Click(sender, e);
                 else OpenTargetPage_Click(sender, e);
             }
             catch
@@ -1010,13 +1010,13 @@ namespace EvviVan
                 else
                     tn = CurrentTreeView.SelectedNode;
                 // && binds tighter than ||, so the project menu is used when the node holds a
-                // circuit, or whenever _f187d_ is set, whatever the node is. The object menu is
-                // used only for a _c9f_ item with no current circuit; everything else gets the
+                // circuit, or whenever SelectedCircuit is set, whatever the node is. The object menu is
+                // used only for a BrowserTreeItem item with no current circuit; everything else gets the
                 // project menu.
-                if (tn != null && tn.Tag != null && tn.Tag is FTCircuit || _f187d_ != null)
+                if (tn != null && tn.Tag != null && tn.Tag is FTCircuit || SelectedCircuit != null)
                     CurrentTreeView.ContextMenuStrip = projectContextMenu;
                 else
-                    if (tn != null && tn.Tag != null && tn.Tag is _c9e_._c9f_)
+                    if (tn != null && tn.Tag != null && tn.Tag is _c9e_.BrowserTreeItem)
                         CurrentTreeView.ContextMenuStrip = objectContextMenu;
                     else CurrentTreeView.ContextMenuStrip = projectContextMenu;
             }
@@ -1050,7 +1050,7 @@ namespace EvviVan
             try
             {
                 FTObject obj = CurrentTreeView._f18df_;
-                FTProject prj = _f187b_;
+                FTProject prj = SelectedProject;
                 if (obj != null && prj != null)
                 {
                     FTCircuit circuit;
@@ -1102,7 +1102,7 @@ namespace EvviVan
             try
             {
                 FTObject obj = CurrentTreeView._f18df_;
-                FTProject prj = _f187b_;
+                FTProject prj = SelectedProject;
                 if (obj != null && prj != null)
                 {
                     FTCircuit circuit;
@@ -1136,10 +1136,10 @@ namespace EvviVan
                 if (CurrentTreeView != null)
                 {
                     TreeNode tn = e.Node;
-                    if (tn != null && tn.Tag != null && tn.Tag is FTCircuit || _f187d_ != null)
+                    if (tn != null && tn.Tag != null && tn.Tag is FTCircuit || SelectedCircuit != null)
                         CurrentTreeView.ContextMenuStrip = projectContextMenu;
                     else
-                        if (tn != null && tn.Tag != null && tn.Tag is _c9e_._c9f_)
+                        if (tn != null && tn.Tag != null && tn.Tag is _c9e_.BrowserTreeItem)
                             CurrentTreeView.ContextMenuStrip = objectContextMenu;
                         else 
                             CurrentTreeView.ContextMenuStrip = projectContextMenu;
@@ -1175,7 +1175,7 @@ namespace EvviVan
 
         private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
-            mainForm.CurrentProject = this._f187b_;
+            mainForm.CurrentProject = this.SelectedProject;
         }
         #endregion
 
@@ -1188,15 +1188,15 @@ namespace EvviVan
 
         private void MenuItemClose_Click(object sender, EventArgs e)
         {
-            mainForm._f1419_(_f187b_);
+            mainForm._f1419_(SelectedProject);
         }
 
         private void MenuItemProperties1_Click(object sender, EventArgs e)
         {
             try
             {
-                if (_f187b_ != null)
-                    mainForm._f142b_(_f187b_, _f187b_._f3290_);
+                if (SelectedProject != null)
+                    mainForm._f142b_(SelectedProject, SelectedProject._f3290_);
             }
             catch
             {
@@ -1207,13 +1207,13 @@ namespace EvviVan
         #region Filter
 
         /// <summary>
-        /// Only closing the selected tab closes its project, because _f187b_ always gives the
+        /// Only closing the selected tab closes its project, because SelectedProject always gives the
         /// selected tab's project.
         /// </summary>
         private void tabControl_TabCloseClicked(object sender, ClosableTabControl.TabCloseEventArgs e)
         {
             if (e.Index == tabControl.SelectedIndex)
-                mainForm._f1419_(_f187b_);
+                mainForm._f1419_(SelectedProject);
         }
         #endregion
         #region Options
@@ -1231,7 +1231,7 @@ namespace EvviVan
             if (suppressUpdate)
                 return;
 
-            this._f13e4_(_f187b_, true);
+            this.UpdateProjectTree(SelectedProject, true);
         }
 
         private void checkBoxSubComponents_CheckedChanged(object sender, EventArgs e)
@@ -1243,7 +1243,7 @@ namespace EvviVan
             if (suppressUpdate)
                 return;
 
-            this._f13e4_(_f187b_, true);
+            this.UpdateProjectTree(SelectedProject, true);
         }
 
         private void checkBoxTerminalStrips_CheckedChanged(object sender, EventArgs e)
@@ -1255,7 +1255,7 @@ namespace EvviVan
             if (suppressUpdate)
                 return;
 
-            this._f13e4_(_f187b_, true);
+            this.UpdateProjectTree(SelectedProject, true);
         }
 
         private void checkBoxTerminals_CheckedChanged(object sender, EventArgs e)
@@ -1267,7 +1267,7 @@ namespace EvviVan
             if (suppressUpdate)
                 return;
 
-            this._f13e4_(_f187b_, true);
+            this.UpdateProjectTree(SelectedProject, true);
         }
         private void checkBoxCables_CheckedChanged(object sender, EventArgs e)
         {
@@ -1278,7 +1278,7 @@ namespace EvviVan
             if (suppressUpdate)
                 return;
 
-            this._f13e4_(_f187b_, true);
+            this.UpdateProjectTree(SelectedProject, true);
         }
 
         private void checkBoxInterruptions_CheckedChanged(object sender, EventArgs e)
@@ -1290,7 +1290,7 @@ namespace EvviVan
             if (suppressUpdate)
                 return;
 
-            this._f13e4_(_f187b_, true);
+            this.UpdateProjectTree(SelectedProject, true);
         }
 
         private void checkBoxCrossReferences_CheckedChanged(object sender, EventArgs e)
@@ -1302,7 +1302,7 @@ namespace EvviVan
             if (suppressUpdate)
                 return;
 
-            this._f13e4_(_f187b_, true);
+            this.UpdateProjectTree(SelectedProject, true);
         }
 
         private void checkBoxConnectors_CheckedChanged(object sender, EventArgs e)
@@ -1314,7 +1314,7 @@ namespace EvviVan
             if (suppressUpdate)
                 return;
 
-            this._f13e4_(_f187b_, true);
+            this.UpdateProjectTree(SelectedProject, true);
         }
 
         /// <summary>
@@ -1332,7 +1332,7 @@ namespace EvviVan
             textBoxFilter.Text = "";
             suppressUpdate = false;
 
-            this._f13e4_(_f187b_, true);
+            this.UpdateProjectTree(SelectedProject, true);
         }
         /// <summary>
         /// Writes object_types into every type checkbox. suppressUpdate stops each handler from
@@ -1365,7 +1365,7 @@ namespace EvviVan
             if (suppressUpdate)
                 return;
 
-            this._f13e4_(_f187b_, true);
+            this.UpdateProjectTree(SelectedProject, true);
         }
 
         private void textBoxFilter_TextChanged(object sender, EventArgs e)
@@ -1373,7 +1373,7 @@ namespace EvviVan
             if (suppressUpdate)
                 return;
 
-            this._f13e4_(_f187b_, true);
+            this.UpdateProjectTree(SelectedProject, true);
         }
 
         private void checkBoxMatchCase_CheckedChanged(object sender, EventArgs e)
@@ -1381,7 +1381,7 @@ namespace EvviVan
             if (suppressUpdate)
                 return;
 
-            this._f13e4_(_f187b_, true);
+            this.UpdateProjectTree(SelectedProject, true);
         }
 
         private void checkBoxWholeWord_CheckedChanged(object sender, EventArgs e)
@@ -1389,7 +1389,7 @@ namespace EvviVan
             if (suppressUpdate)
                 return;
 
-            this._f13e4_(_f187b_, true);
+            this.UpdateProjectTree(SelectedProject, true);
         }
 
         private void checkBoxRegEx_CheckedChanged(object sender, EventArgs e)
@@ -1397,7 +1397,7 @@ namespace EvviVan
             if (suppressUpdate)
                 return;
 
-            this._f13e4_(_f187b_, true);
+            this.UpdateProjectTree(SelectedProject, true);
         }
 
         #endregion
@@ -1420,7 +1420,7 @@ namespace EvviVan
             try
             {
                 FTObject obj = CurrentTreeView._f18df_;
-                FTProject prj = _f187b_;
+                FTProject prj = SelectedProject;
                 if (obj != null && prj != null)
                 {
                     FTCircuit circuit;
@@ -1503,7 +1503,7 @@ namespace EvviVan
         {
             try
             {
-                FTCircuit circuit = _f187d_;
+                FTCircuit circuit = SelectedCircuit;
                 if (circuit != null)
                     mainForm.OpenCircuitProps(circuit, CircuitSettingsDialog.StartTab._e75_);
             }
@@ -1518,7 +1518,7 @@ namespace EvviVan
         {
             try
             {
-                FTCircuit circuit = _f187d_;
+                FTCircuit circuit = SelectedCircuit;
                 if (circuit != null)
                     mainForm._f13ca_(circuit, _f187e_, true);
             }
@@ -1537,7 +1537,7 @@ namespace EvviVan
         {
             try
             {
-                FTCircuit circuit = _f187d_;
+                FTCircuit circuit = SelectedCircuit;
                 if (circuit != null)
                     mainForm._f13c8_(circuit.file_name);
             }
@@ -1577,7 +1577,7 @@ namespace EvviVan
             if (suppressUpdate)
                 return;
 
-            this._f13e4_(_f187b_, true);
+            this.UpdateProjectTree(SelectedProject, true);
         }
 
         private void checkBoxTubes_CheckedChanged(object sender, EventArgs e)
@@ -1589,7 +1589,7 @@ namespace EvviVan
             if (suppressUpdate)
                 return;
 
-            this._f13e4_(_f187b_, true);
+            this.UpdateProjectTree(SelectedProject, true);
         }
 
         private void checkBoxWires_CheckedChanged(object sender, EventArgs e)
@@ -1601,7 +1601,7 @@ namespace EvviVan
             if (suppressUpdate)
                 return;
 
-            this._f13e4_(_f187b_, true);
+            this.UpdateProjectTree(SelectedProject, true);
         }
 
         private IContainer components;

@@ -17,16 +17,16 @@ namespace EvviVan
             _f6c6_ = new ToolTipWnd(this);
 
             TabPage TabPage_sym = new TabPage();
-            _f7ea_._f1e2d_(TabPage_sym, GalriVia.SharedResources.TransProg("~TabStandardSymbols"), false);
-            TabPage_sym.Tag = _f6cd_ = _f6ca_;
+            Tabs._f1e2d_(TabPage_sym, GalriVia.SharedResources.TransProg("~TabStandardSymbols"), false);
+            TabPage_sym.Tag = currentProject = _f6ca_;
             TabPage_sym.ToolTipText = System.IO.Path.Combine(GalriVia.SharedResources.ProgramDirectory, "sym\\sym.lib");
-            if (_f6cd_ != null && _f6cd_._f201d_)
+            if (currentProject != null && currentProject._f201d_)
                 TabPage_sym.ImageIndex = 0;
-            _f7ea_.TabPages.Clear();
+            Tabs.TabPages.Clear();
             // Registered before the tab is added: adding the first tab selects it, and the
             // selection handler reads the project's scroll position.
             if (_f6ca_ != null) _f2fb_.Add(_f6ca_, new Point(0, 0));
-            _f7ea_.TabPages.Add(TabPage_sym);
+            Tabs.TabPages.Add(TabPage_sym);
             if (_f6ca_ != null)
             {
                 // Each new view starts with 1000 units of scroll height. The current width is
@@ -53,7 +53,7 @@ namespace EvviVan
             }
             catch
             { }
-            _f7ea_.SelectedTab = TabPage_sym;
+            Tabs.SelectedTab = TabPage_sym;
             _f302_(false);
             //
             _f6db_ = new System.ComponentModel.BackgroundWorker();
@@ -75,8 +75,8 @@ namespace EvviVan
             GalriVia.FTProject[] prjs;
             try
             {
-                System.Collections.ArrayList tmp_list = new System.Collections.ArrayList(_f7ea_.TabPages.Count);
-                foreach (TabPage tpage in _f7ea_.TabPages)
+                System.Collections.ArrayList tmp_list = new System.Collections.ArrayList(Tabs.TabPages.Count);
+                foreach (TabPage tpage in Tabs.TabPages)
                 {
                     if (tpage != null && tpage.Tag is GalriVia.FTProject)
                         tmp_list.Add(tpage.Tag);
@@ -99,13 +99,13 @@ namespace EvviVan
                 p = new GalriVia.FTProject(sym_node);
                 p.modified = is_sym_project;
                 TabPage TabPage_add = new TabPage();
-                _f7ea_._f1e2d_(TabPage_add, GalriVia.SharedResources.TransProg(sym_node.text), true);
+                Tabs._f1e2d_(TabPage_add, GalriVia.SharedResources.TransProg(sym_node.text), true);
                 TabPage_add.Tag = p;
                 TabPage_add.ToolTipText = tooltip_text;
-                _f7ea_.TabPages.Add(TabPage_add);
+                Tabs.TabPages.Add(TabPage_add);
 
                 _f2fb_.Add(p, new Point(0, 0));
-                _f7ea_.SelectedTab = TabPage_add;
+                Tabs.SelectedTab = TabPage_add;
                 _f7f0_.AutoScrollMinSize = new Size(_f7f0_.AutoScrollMinSize.Width, 1000);
 
                 //modified status
@@ -183,14 +183,14 @@ namespace EvviVan
                 if (p != null)
                 {
                     //repetead tabs keeps selected tab ..
-                    foreach (TabPage tpage in _f7ea_.TabPages)
+                    foreach (TabPage tpage in Tabs.TabPages)
                     {
                         // Opening the same file again replaces its old tab and view entry. File
                         // names are compared without regard to case.
                         if (tpage != null && tpage.Tag is GalriVia.FTProject && ((GalriVia.FTProject)tpage.Tag).file_name != null
                                                                          && ((GalriVia.FTProject)tpage.Tag).file_name.ToUpperInvariant() == file_name.ToUpperInvariant())
                         {
-                            _f7ea_.TabPages.Remove(tpage);
+                            Tabs.TabPages.Remove(tpage);
 
                             //remove from graph view panels
                             if (_f2fb_.ContainsKey((GalriVia.FTProject)tpage.Tag))
@@ -218,15 +218,15 @@ namespace EvviVan
                     _f6e3_(_f6c8_.SharedSettings._f110a_, p);
 
                     TabPage TabPage_add = new TabPage();
-                    _f7ea_._f1e2d_(TabPage_add, p._f3290_.text, true);
+                    Tabs._f1e2d_(TabPage_add, p._f3290_.text, true);
                     TabPage_add.Tag = p;
                     TabPage_add.ToolTipText = file_name;
                     if (p._f201d_)
                         TabPage_add.ImageIndex = 0;
-                    _f7ea_.TabPages.Add(TabPage_add);
+                    Tabs.TabPages.Add(TabPage_add);
 
                     _f2fb_.Add(p, new Point(0, 0));
-                    _f7ea_.SelectedTab = TabPage_add;
+                    Tabs.SelectedTab = TabPage_add;
                     _f7f0_.AutoScrollMinSize = new Size(_f7f0_.AutoScrollMinSize.Width, 1000);
                     //load XML tooltips
                     List<string> tooltips = _f6c8_._f7bd_(file_name);
@@ -248,11 +248,11 @@ namespace EvviVan
         public bool CloseSelectedProject(bool just_check)
         {
             // The standard symbol library tab is never closed.
-            if (_f6cd_ == _f6ca_) return false;    // cant close abliboteca
+            if (currentProject == _f6ca_) return false;    // cant close abliboteca
 
             try
             {
-                TabPage selected = _f7ea_.SelectedTab;
+                TabPage selected = Tabs.SelectedTab;
                 if (selected != null)
                 {
                     if (selected.Tag is GalriVia.FTProject)
@@ -287,12 +287,12 @@ namespace EvviVan
                         }
                         if (!just_check)
                         {
-                            // The view entry is removed using _f6cd_, not the project taken from
+                            // The view entry is removed using currentProject, not the project taken from
                             // the tab.
-                            _f2fb_.Remove(_f6cd_);
-                            _f6cd_ = null;
+                            _f2fb_.Remove(currentProject);
+                            currentProject = null;
 
-                            _f7ea_.TabPages.Remove(selected);
+                            Tabs.TabPages.Remove(selected);
                             _f7f0_.Invalidate();
                         }
                     }
@@ -309,7 +309,7 @@ namespace EvviVan
         {
             try
             {
-                TabPage selected = _f7ea_.SelectedTab;
+                TabPage selected = Tabs.SelectedTab;
                 if (selected != null && selected.Tag is GalriVia.FTProject)
                     return selected.Tag as GalriVia.FTProject;
             }
@@ -323,7 +323,7 @@ namespace EvviVan
             {
                 if (Project != null)
                 {
-                    foreach (TabPage tpage in _f7ea_.TabPages)
+                    foreach (TabPage tpage in Tabs.TabPages)
                     {
                         if (tpage != null && tpage.Tag is GalriVia.FTProject)
                         {
@@ -333,7 +333,7 @@ namespace EvviVan
                             // matching tab is removed.
                             if (p == Project || (p._f3290_ != null && p.modified == true && p._f3290_.Parent == Project._f3290_))
                             {
-                                _f7ea_.TabPages.Remove(tpage);
+                                Tabs.TabPages.Remove(tpage);
                                 return;
                             }
                         }
@@ -345,12 +345,12 @@ namespace EvviVan
         }
         public GalriVia.FTProject SelectProjectByFile(string file_name)
         {
-            foreach (TabPage tpage in _f7ea_.TabPages)
+            foreach (TabPage tpage in Tabs.TabPages)
             {
                 if (tpage != null && tpage.Tag is GalriVia.FTProject && ((GalriVia.FTProject)tpage.Tag).file_name != null
                                                                  && ((GalriVia.FTProject)tpage.Tag).file_name.ToUpperInvariant() == file_name.ToUpperInvariant())
                 {
-                    _f7ea_.SelectedTab = tpage;
+                    Tabs.SelectedTab = tpage;
                     return (GalriVia.FTProject)tpage.Tag;
                 }
             }
@@ -358,14 +358,14 @@ namespace EvviVan
         }
         public GalriVia.FTProject SelectProjectByName(string project_name)
         {
-            foreach (TabPage tpage in _f7ea_.TabPages)
+            foreach (TabPage tpage in Tabs.TabPages)
             {
                 if (tpage != null && tpage.Tag is GalriVia.FTProject)
                 {
                     GalriVia.FTProject p = (GalriVia.FTProject)tpage.Tag;
                     if (p._f3290_ != null && p._f3290_.text != null && p._f3290_.text == project_name)
                     {
-                        _f7ea_.SelectedTab = tpage;
+                        Tabs.SelectedTab = tpage;
                         return p;
                     }
                 }
@@ -902,15 +902,15 @@ namespace EvviVan
             try
             {
                 _f6d6_ = null;
-                _f6d9_ = new GalriVia._c1ca_(GalriVia.SharedResources.TransProg("~TitleWaitWhileLoading"));
+                LoadProgressForm = new GalriVia._c1ca_(GalriVia.SharedResources.TransProg("~TitleWaitWhileLoading"));
 
                 _f6d5_.RunWorkerAsync(filename);
 
                 // The worker may finish and set the dialog result before the dialog is shown. In
                 // that case that result is used instead of showing the dialog.
-                System.Windows.Forms.DialogResult result = (_f6d9_.DialogResult == System.Windows.Forms.DialogResult.None) ?
-                                                           _f6d9_.ShowDialog(this) : _f6d9_.DialogResult;
-                _f6d9_ = null;
+                System.Windows.Forms.DialogResult result = (LoadProgressForm.DialogResult == System.Windows.Forms.DialogResult.None) ?
+                                                           LoadProgressForm.ShowDialog(this) : LoadProgressForm.DialogResult;
+                LoadProgressForm = null;
 
                 // A cancelled or failed load returns null, even if a project was built.
                 if (result != System.Windows.Forms.DialogResult.OK) return null;
@@ -937,18 +937,18 @@ namespace EvviVan
             // On cancel the project result is not stored, so LoadDirectoryProject returns null.
             if (e.Cancelled)
             {
-                if (_f6d9_ != null)
+                if (LoadProgressForm != null)
                 {
-                    _f6d9_.DialogResult = DialogResult.Cancel;
-                    _f6d9_.Close();
+                    LoadProgressForm.DialogResult = DialogResult.Cancel;
+                    LoadProgressForm.Close();
                 }
                 return;
             }
             _f6d6_ = (GalriVia.FTProject)e.Result;
-            if (_f6d9_ != null)
+            if (LoadProgressForm != null)
             {
-                _f6d9_.DialogResult = DialogResult.OK;
-                _f6d9_.Close();
+                LoadProgressForm.DialogResult = DialogResult.OK;
+                LoadProgressForm.Close();
             }
         }
 
@@ -956,7 +956,7 @@ namespace EvviVan
         {
             GalriVia.FTProject p = null;
             // Progress is reported only while the wait dialog exists.
-            if (_f6d9_ == null)
+            if (LoadProgressForm == null)
                 show_progress_bar = false;
             int file_count = 0;
             // Counting stops early once the limit is passed, so huge folders are not walked to the
@@ -969,7 +969,7 @@ namespace EvviVan
                 int no_ = 0;
                 GalriVia.FTFileIO program = new GalriVia.FTFileIO(_f6c8_._f808_);
                 GalriVia.FTTreeNode tree = null;
-                if (_f6d9_ != null)
+                if (LoadProgressForm != null)
                     tree = program._f385f_(path, _f6da_, file_count, ref no_, worker);
                 else
                     tree = program._f385f_(path, null, file_count, ref no_, worker);
@@ -984,7 +984,7 @@ namespace EvviVan
             }
 
 
-            if (_f6d9_ != null)
+            if (LoadProgressForm != null)
                 _f6da_(100);
             return p;
         }
@@ -1004,7 +1004,7 @@ namespace EvviVan
                     // Changes to ".lck" files are ignored.
                     if (Path.GetExtension(e.Name).ToLower() != ".lck")
                     {
-                        foreach (TabPage tpage in _f7ea_.TabPages)
+                        foreach (TabPage tpage in Tabs.TabPages)
                         {
                             // A tab matches when the changed file's folder contains the tab
                             // tooltip, which holds the project path, ignoring case. This also
@@ -1047,7 +1047,7 @@ namespace EvviVan
 
                 try
                 {
-                    foreach (TabPage tpage in _f7ea_.TabPages)
+                    foreach (TabPage tpage in Tabs.TabPages)
                     {
                         if (tpage.Tag != null && tpage.Tag is GalriVia.FTProject &&
                             old_path.ToLowerInvariant().Contains(tpage.ToolTipText.ToLowerInvariant()))

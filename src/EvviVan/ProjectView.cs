@@ -22,7 +22,7 @@ namespace EvviVan
              try {
                  if (_f288_ == null) return;
 
-                 double pageWidthMM = ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_);
+                 double pageWidthMM = ParentWnd.SharedSettings.GridWidthPixels(_f288_._f1dc5_);
                  double scale = 1;
                  if (RulerH.Size.Width < 1 || RulerH.Size.Height < 1) return;
                  BufferedGraphicsContext currentContext = BufferedGraphicsManager.Current;
@@ -123,7 +123,7 @@ namespace EvviVan
              {
                  if (_f288_ == null) return;
 
-                 double pageWidthMM = ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_);
+                 double pageWidthMM = ParentWnd.SharedSettings.GridWidthPixels(_f288_._f1dc5_);
                  double scale = 1;
 
                  if (RulerV.Size.Width < 1 || RulerV.Size.Height < 1) return;
@@ -407,7 +407,7 @@ namespace EvviVan
 							_f288_.Lock();
 							_f288_.SetChangedFlag();
 							_f288_.TakeUndoSnapshot();
-							FTProject project = ParentWnd._f7d5_(_f288_);
+							FTProject project = ParentWnd.FindOwningProject(_f288_);
 							// Only a connector that is not connected has its end replaced.
 							if (connector.connection == null) {
 								if (connector._f2b05_ && type != FTConnector._f2b03_._e194_) connector._f2aff_();

@@ -15,7 +15,7 @@ namespace EvviVan
 {
 	/// <summary>
 	/// Tool window with one tab per displayed project. Each TabPage.Tag holds that tab's _caf_
-	/// tree, and the tree's first root node holds the FTProject in its Tag. FindTabPage and _f187b_
+	/// tree, and the tree's first root node holds the FTProject in its Tag. FindTabPage and SelectedProject
 	/// depend on this layout.
 	/// </summary>
 	public class ProjectWindow : System.Windows.Forms.Form
@@ -65,7 +65,7 @@ namespace EvviVan
 		/// the tab that already shows the project. It does not add a tab, and does nothing for null
 		/// or a project that has no tab.
 		/// </summary>
-		public FTProject _f187b_ 
+		public FTProject SelectedProject 
 		{ 
 			get 
 			{
@@ -84,19 +84,19 @@ namespace EvviVan
 		}
 		
 		// Selected folder node to be displayed
-		public FTTreeNode _f187c_ 
+		public FTTreeNode SelectedTreeNode 
 		{ 
 			get
 			{
 				// Requires a selected tab. The handlers below read it inside try blocks.
-				return CurrentTreeView._f187c_; 
+				return CurrentTreeView.SelectedTreeNode; 
 			}
 		}
 		
 		// Selected circuit to be displayed
-		public FTCircuit _f187d_ 
+		public FTCircuit SelectedCircuit 
 		{ 
-			get { return CurrentTreeView._f187d_; } 
+			get { return CurrentTreeView.SelectedCircuit; } 
 			set { CurrentTreeView.LayerSourceCircuitDialog(value); } 
 		}
 
@@ -143,21 +143,21 @@ namespace EvviVan
 		public void _f1883_( FTProject project )
 		{
 			// Add new project, if it is open but not displayed
-			_f13e4_( project, true );
+			UpdateProjectTree( project, true );
 			// Set last selected project
-			main_form.CurrentProject = _f187b_;
+			main_form.CurrentProject = SelectedProject;
 		}
 
 		// Update the project in the tree, if the project is displayed
-		public void _f13e4_( FTProject project )
+		public void UpdateProjectTree( FTProject project )
 		{
-			_f13e4_( project, false );
+			UpdateProjectTree( project, false );
 		}
 
 		// Synchronize the tree view with current project.
 		// If add_new is true, then add project if the project is not shown in the tree.
 		// project must not be null
-		void _f13e4_( FTProject project, bool add_new )
+		void UpdateProjectTree( FTProject project, bool add_new )
 		{	
 			if (project == null || project._f3290_ == null)
 				return;
@@ -222,7 +222,7 @@ namespace EvviVan
 					tree = (_caf_)tabpage.Tag;
 				// On success the window is brought into view in one of three ways: docked in the
 				// first panel, docked in the second panel, or floating.
-				if (tree._f13e4_(project))
+				if (tree.UpdateProjectTree(project))
 				{
 					if (tree.Nodes != null && tree.Nodes.Count > 0)
 					{
@@ -302,12 +302,12 @@ namespace EvviVan
 		{
 			try
 			{
-				FTCircuit circuit = _f187d_;
+				FTCircuit circuit = SelectedCircuit;
 				if (circuit != null)
 					main_form._f13ca_(circuit,_f187e_,true);
 				else
 				{
-					FTTreeNode curr_node = _f187c_;
+					FTTreeNode curr_node = SelectedTreeNode;
 					if (curr_node != null && curr_node.text == FTConst._ObjectsToBePlaced)
 					{
 						FTProject library = main_form.ComponentLibraryWindow._f72a_(curr_node);
@@ -384,7 +384,7 @@ namespace EvviVan
 		{
 			try
 			{
-				FTCircuit circuit = _f187d_;
+				FTCircuit circuit = SelectedCircuit;
 				if (circuit != null)
 					main_form._f13ca_(circuit,_f187e_,true);
 			}
@@ -397,7 +397,7 @@ namespace EvviVan
 		{
 			try
 			{
-				FTCircuit circuit = _f187d_;
+				FTCircuit circuit = SelectedCircuit;
                 if (circuit != null)
                     main_form._f13c8_(circuit.file_name);
 			}
@@ -410,9 +410,9 @@ namespace EvviVan
 		{
 			try
 			{
-				FTTreeNode folder = CurrentTreeView._f187c_;
+				FTTreeNode folder = CurrentTreeView.SelectedTreeNode;
 				if (folder != null)
-						main_form._f13e9_(_f187b_, folder);
+						main_form._f13e9_(SelectedProject, folder);
 			}
 			catch
 			{
@@ -423,9 +423,9 @@ namespace EvviVan
 		{
 			try
 			{
-				FTTreeNode folder = CurrentTreeView._f187c_;
+				FTTreeNode folder = CurrentTreeView.SelectedTreeNode;
 				if (folder != null)
-					main_form._f1422_(_f187b_, folder);
+					main_form._f1422_(SelectedProject, folder);
 			}
 			catch
 			{
@@ -436,7 +436,7 @@ namespace EvviVan
 		{
 			try
 			{
-				FTTreeNode folder = CurrentTreeView._f187c_;
+				FTTreeNode folder = CurrentTreeView.SelectedTreeNode;
 				if (folder != null)
 				{
 					_caf_ tree = CurrentTreeView;
@@ -483,7 +483,7 @@ namespace EvviVan
 				toolStripSeparator5.Enabled = toolStripSeparator5.Visible = true;
 
 				menuItemRemoveFolderFromProject.Visible = true;
-				FTTreeNode folder = CurrentTreeView._f187c_;
+				FTTreeNode folder = CurrentTreeView.SelectedTreeNode;
 				// The root folder has no Parent, so it can never be removed.
 				if (folder != null && folder.Parent != null)
 					menuItemRemoveFolderFromProject.Enabled = true;
@@ -536,14 +536,14 @@ namespace EvviVan
 		{
 			try
 			{
-				FTCircuit circuit = _f187d_;
+				FTCircuit circuit = SelectedCircuit;
 				if (circuit != null)
 				{
 					// An empty name is replaced on the circuit object itself before it is passed
 					// as the key for removal.
 					if (string.IsNullOrEmpty(circuit.file_name))
 						circuit.file_name = "noname.circ";
-					main_form._f13ed_(_f187b_,circuit.file_name);
+					main_form._f13ed_(SelectedProject,circuit.file_name);
 				}
 			}
 			catch
@@ -565,9 +565,9 @@ namespace EvviVan
 		{
 			try
 			{
-				FTTreeNode curr_node = CurrentTreeView._f187c_;
+				FTTreeNode curr_node = CurrentTreeView.SelectedTreeNode;
 				if (curr_node != null)
-					main_form._f142b_(_f187b_, curr_node);
+					main_form._f142b_(SelectedProject, curr_node);
 			}
 			catch
 			{
@@ -578,7 +578,7 @@ namespace EvviVan
 		{
 			try
 			{
-				FTCircuit circuit = _f187d_;
+				FTCircuit circuit = SelectedCircuit;
 				if (circuit != null)
 					main_form.OpenCircuitProps(circuit,CircuitSettingsDialog.StartTab._e75_);
 			}
@@ -589,7 +589,7 @@ namespace EvviVan
 
 
 		/// <summary>
-		/// The selection is moved to the dragged node first, so that _f187d_ and _f187c_ describe
+		/// The selection is moved to the dragged node first, so that SelectedCircuit and SelectedTreeNode describe
 		/// it. A circuit is dragged in preference to a folder. Any other node starts a drag with no
 		/// allowed effect.
 		/// </summary>
@@ -600,10 +600,10 @@ namespace EvviVan
 				TreeNode item = (TreeNode)(e.Item);
 				if (item != null) 
 					CurrentTreeView.SelectedNode = item;
-				if (CurrentTreeView._f187d_ != null)
-					CurrentTreeView.DoDragDrop(CurrentTreeView._f187d_, DragDropEffects.Move);
-				else if (CurrentTreeView._f187c_ != null)
-					CurrentTreeView.DoDragDrop(CurrentTreeView._f187c_, DragDropEffects.Move);
+				if (CurrentTreeView.SelectedCircuit != null)
+					CurrentTreeView.DoDragDrop(CurrentTreeView.SelectedCircuit, DragDropEffects.Move);
+				else if (CurrentTreeView.SelectedTreeNode != null)
+					CurrentTreeView.DoDragDrop(CurrentTreeView.SelectedTreeNode, DragDropEffects.Move);
 				else
 					CurrentTreeView.DoDragDrop(CurrentTreeView, DragDropEffects.None);
 			}
@@ -669,8 +669,8 @@ namespace EvviVan
 					if (node.Tag is FTTreeNode && 
 					    ((FTTreeNode)node.Tag).text == FTConst._ObjectsToBePlaced)
 						e.Effect = System.Windows.Forms.DragDropEffects.None;
-					if (node.Tag is FTTreeNode && CurrentTreeView._f187c_ != null &&
-					    CurrentTreeView._f187c_._f3282_((FTTreeNode)node.Tag, true))
+					if (node.Tag is FTTreeNode && CurrentTreeView.SelectedTreeNode != null &&
+					    CurrentTreeView.SelectedTreeNode._f3282_((FTTreeNode)node.Tag, true))
 						e.Effect = System.Windows.Forms.DragDropEffects.None;
 				}
 				else
@@ -780,7 +780,7 @@ namespace EvviVan
 					// -1 when the files were not dropped onto a circuit, otherwise that circuit's
 					// index, as for circuit drops.
 					int pos = circ == null ? -1 : maintree.Circuits.IndexOf(circ);
-					main_form._f13e6_(files,_f187b_,maintree,pos);
+					main_form._f13e6_(files,SelectedProject,maintree,pos);
 					}
 				}
 			}
@@ -794,7 +794,7 @@ namespace EvviVan
 		{
 			try
 			{
-				FTCircuit circuit = _f187d_;
+				FTCircuit circuit = SelectedCircuit;
 				if (circuit != null)
 					main_form._f1491_(circuit,null);
 			}
@@ -829,8 +829,8 @@ namespace EvviVan
 
 		/// <summary>
 		/// Copies the selected circuit into the project stored in the menu item's Tag. The active
-		/// circuit window is switched to the copy before it is added. _f187b_ must be set before
-		/// _f187d_, because the _f187d_ setter acts on the tree of the tab that is selected at that
+		/// circuit window is switched to the copy before it is added. SelectedProject must be set before
+		/// SelectedCircuit, because the SelectedCircuit setter acts on the tree of the tab that is selected at that
 		/// moment.
 		/// </summary>
 		void add_sub_menu_Click(object sender,System.EventArgs e)
@@ -839,9 +839,9 @@ namespace EvviVan
 			{
 				FTProject prj = (FTProject)((ToolStripMenuItem)sender).Tag;
 	
-				if (_f187b_ != null && _f187d_ != null)
+				if (SelectedProject != null && SelectedCircuit != null)
 				{
-					FTCircuit circuit = main_form._f162d_(_f187d_, _f187b_, prj);
+					FTCircuit circuit = main_form._f162d_(SelectedCircuit, SelectedProject, prj);
 
 					if (circuit != null)
 					{
@@ -856,7 +856,7 @@ namespace EvviVan
 						}
 						if (main_form._f13ea_(circuit, -1, prj, maintree))
 						{
-							_f187b_ = prj; _f187d_ = circuit;
+							SelectedProject = prj; SelectedCircuit = circuit;
 							main_form.OpenCircuitProps(circuit,CircuitSettingsDialog.StartTab._e75_);
 						}
 					}
@@ -888,7 +888,7 @@ namespace EvviVan
 					if (main_form.Projects.Count>1)
 					{
 						foreach (FTProject prj in main_form.Projects)
-							if (prj != _f187b_)
+							if (prj != SelectedProject)
 						{
 							ToolStripMenuItem item1 = new ToolStripMenuItem();
 							item1.Text = prj._f3290_ != null && !string.IsNullOrEmpty(prj._f3290_.text) ? prj._f3290_.text : Path.GetFileNameWithoutExtension(prj.file_name);
@@ -953,12 +953,12 @@ namespace EvviVan
 		{
 			try
 			{
-				FTTreeNode folder = _f187c_;
+				FTTreeNode folder = SelectedTreeNode;
 				if (folder != null && folder.text == FTConst._ObjectsToBePlaced)
 				{
 					FTProject library = main_form.ComponentLibraryWindow._f72a_(folder);
 					if (library == null)
-						library = main_form.ComponentLibraryWindow._f71b_(folder, _f187b_.file_name, true);
+						library = main_form.ComponentLibraryWindow._f71b_(folder, SelectedProject.file_name, true);
 				}
 			}
 				catch
@@ -970,9 +970,9 @@ namespace EvviVan
 		{
 			try
 			{
-				FTTreeNode folder = CurrentTreeView._f187c_;
+				FTTreeNode folder = CurrentTreeView.SelectedTreeNode;
 				if (folder != null)
-					main_form._f13eb_(_f187b_, folder);
+					main_form._f13eb_(SelectedProject, folder);
 			}
 			catch
 			{
@@ -992,7 +992,7 @@ namespace EvviVan
 		{
 			try
 			{
-				FTCircuit srccircuit = _f187d_;
+				FTCircuit srccircuit = SelectedCircuit;
 				if (srccircuit != null)
 				{
 					TreeNode prjtree = CurrentTreeView.Nodes[0];
@@ -1015,7 +1015,7 @@ namespace EvviVan
 									circuit_window._f31d_(CircuitWindow.ViewMode._e36_, false);
 							}
 
-							if (main_form._f13ea_(dstcircuit, -1, _f187b_, maintree))
+							if (main_form._f13ea_(dstcircuit, -1, SelectedProject, maintree))
 								main_form.OpenCircuitProps(dstcircuit,CircuitSettingsDialog.StartTab._e75_);
 						}
 					}
@@ -1051,7 +1051,7 @@ namespace EvviVan
 		/// </summary>
 		void tabControl_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			main_form.CurrentProject = _f187b_;
+			main_form.CurrentProject = SelectedProject;
 		}
 
 		void contextMenuTab_Opening(object sender, System.ComponentModel.CancelEventArgs e)
@@ -1061,15 +1061,15 @@ namespace EvviVan
 
 		void menuItemCloseTab_Click(object sender, System.EventArgs e)
 		{
-			main_form._f1419_(_f187b_);
+			main_form._f1419_(SelectedProject);
 		}
 
 		void menuItemTabProperties_Click(object sender, System.EventArgs e)
 		{
 			try
 			{
-				if (_f187b_ != null)
-					main_form._f142b_(_f187b_, _f187b_._f3290_);
+				if (SelectedProject != null)
+					main_form._f142b_(SelectedProject, SelectedProject._f3290_);
 			}
 			catch
 			{
@@ -1077,32 +1077,32 @@ namespace EvviVan
 		}
 
 		/// <summary>
-		/// Acts only for the selected tab, because _f187b_ always reads the selected tab's project.
+		/// Acts only for the selected tab, because SelectedProject always reads the selected tab's project.
 		/// </summary>
 		void tabControl_TabCloseClicked(object sender, ClosableTabControl.TabCloseEventArgs e)
 		{
 			// close button clicked
 			if (e.Index == tabControl.SelectedIndex)
-				main_form._f1419_( _f187b_ );
+				main_form._f1419_( SelectedProject );
 		}
 
 		/// <summary>
 		/// Shared by the circuit and folder menus. With no circuit selected, the first circuit of
-		/// the selected folder is used. Nothing happens if _f13df_ refuses or no circuit is found.
+		/// the selected folder is used. Nothing happens if CanModifyProject refuses or no circuit is found.
 		/// </summary>
 		void menuItemRenumberPages_Click(object sender, System.EventArgs e)
 		{
 			try
 			{
-				FTProject prj = _f187b_;
+				FTProject prj = SelectedProject;
 				
-				if (!main_form._f13df_(prj,null))
+				if (!main_form.CanModifyProject(prj,null))
 					return;
 
-				FTCircuit circ = _f187d_;
+				FTCircuit circ = SelectedCircuit;
 				if (circ == null)
 				{
-					FTTreeNode folder = _f187c_;
+					FTTreeNode folder = SelectedTreeNode;
 					if (folder != null)
 					foreach (FTCircuit circ1 in folder)
 					{

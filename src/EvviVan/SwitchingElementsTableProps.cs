@@ -98,7 +98,7 @@ namespace EvviVan
 			//
 			m_wndParent = parent_wnd;
 			circ = ref_circ;
-			prj = m_wndParent._f7d5_( circ );
+			prj = m_wndParent.FindOwningProject( circ );
 
 			m_wndParent.OpenDialogs.Add( this );
 			m_target_id = id;

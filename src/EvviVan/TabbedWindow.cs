@@ -19,7 +19,7 @@ namespace EvviVan
         /// </summary>
         public FTProject FindProjectByNodeText(string text)
         {
-            foreach (TabPage page in _f7ea_.TabPages)
+            foreach (TabPage page in Tabs.TabPages)
             {
                 if (page != null && page.Tag is FTProject)
                 {
@@ -38,7 +38,7 @@ namespace EvviVan
         public FTProject[] GetNoInsertProjects()
         {
             List<FTProject> ftProjectList = new List<FTProject>();
-            foreach (TabPage page in _f7ea_.TabPages)
+            foreach (TabPage page in Tabs.TabPages)
             {
                 if (page != null && page.Tag is FTProject)
                 {
@@ -52,13 +52,13 @@ namespace EvviVan
 
         public bool SelectProject(FTProject prj)
         {
-            foreach (TabPage page in _f7ea_.TabPages)
+            foreach (TabPage page in Tabs.TabPages)
             {
                 // Matches by reference, not by value, so only the very instance passed in selects
                 // a tab.
                 if (page != null && page.Tag is FTProject && (object)(FTProject)page.Tag == (object)prj)
                 {
-                    _f7ea_.SelectedTab = page;
+                    Tabs.SelectedTab = page;
                     return true;
                 }
             }
@@ -70,7 +70,7 @@ namespace EvviVan
         /// </summary>
         public bool CheckIfWindowOpen(FTTreeNode node)
         {
-            foreach (TabPage page in _f7ea_.TabPages)
+            foreach (TabPage page in Tabs.TabPages)
             {
                 if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag)._f3290_ == (object)node)
                     return true;
@@ -84,11 +84,11 @@ namespace EvviVan
         /// </summary>
         public FTProject SelectProject(FTTreeNode node)
         {
-            foreach (TabPage page in _f7ea_.TabPages)
+            foreach (TabPage page in Tabs.TabPages)
             {
                 if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag)._f3290_ == (object)node)
                 {
-                    _f7ea_.SelectedTab = page;
+                    Tabs.SelectedTab = page;
                     return (FTProject)page.Tag;
                 }
             }
@@ -100,7 +100,7 @@ namespace EvviVan
         /// </summary>
         public FTProject GetSelectedProject(FTTreeNode node)
         {
-            foreach (TabPage page in _f7ea_.TabPages)
+            foreach (TabPage page in Tabs.TabPages)
             {
                 if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag)._f3290_ == (object)node)
                     return (FTProject)page.Tag;
@@ -115,7 +115,7 @@ namespace EvviVan
         /// </summary>
         public FTProject FindProjectByName(string file_name)
         {
-            foreach (TabPage page in _f7ea_.TabPages)
+            foreach (TabPage page in Tabs.TabPages)
             {
                 if (page != null && page.Tag is FTProject && (((FTProject)page.Tag).file_name != null && ((FTProject)page.Tag).file_name.ToUpperInvariant() == file_name.ToUpperInvariant()))
                     return (FTProject)page.Tag;
@@ -130,12 +130,12 @@ namespace EvviVan
         /// </summary>
         public bool FitView(bool just_check)
         {
-            if (_f6cd_ == null || (_f6cd_._f14e7_ || _f6cd_._f201d_))
+            if (currentProject == null || (currentProject._f14e7_ || currentProject._f201d_))
                 return false;
             TabPage selectedTab;
             try
             {
-                selectedTab = _f7ea_.SelectedTab;
+                selectedTab = Tabs.SelectedTab;
                 if (selectedTab != null)
                 {
                     if (!(selectedTab.Tag is FTProject))
@@ -144,7 +144,7 @@ namespace EvviVan
                     // action.
                     if (!just_check)
                     {
-                        DoFitPageView(_f6cd_._f3290_);
+                        DoFitPageView(currentProject._f3290_);
                         _f7f0_.Invalidate();
                     }
                 }
@@ -162,19 +162,19 @@ namespace EvviVan
         /// </summary>
         public bool ZoomToFit(bool just_check)
         {
-            if (_f6cd_ == null || _f6cd_._f14e7_)
+            if (currentProject == null || currentProject._f14e7_)
                 return false;
             TabPage selectedTab;
             try
             {
-                selectedTab = _f7ea_.SelectedTab;
+                selectedTab = Tabs.SelectedTab;
                 if (selectedTab != null)
                 {
                     if (!(selectedTab.Tag is FTProject))
                         return false;
                     if (!just_check)
                     {
-                        ZoomTreeCircuitsInternal(_f6cd_._f3290_);
+                        ZoomTreeCircuitsInternal(currentProject._f3290_);
                         _f7f0_.Invalidate();
                     }
                 }
@@ -223,12 +223,12 @@ namespace EvviVan
         {
             try
             {
-                if (dest_circ == null || _f6cd_ == null || (_f6cd_._f3290_ == null || !_f6cd_._f201d_))
+                if (dest_circ == null || currentProject == null || (currentProject._f3290_ == null || !currentProject._f201d_))
                     return;
                 bool flag = false;
-                if (_f6cd_._f3290_.Parent._f20a1_(dest_circ))
+                if (currentProject._f3290_.Parent._f20a1_(dest_circ))
                 {
-                    foreach (FTCircuit circuit in (IEnumerable)_f6cd_._f3290_)
+                    foreach (FTCircuit circuit in (IEnumerable)currentProject._f3290_)
                     {
                         if (circuit._f2083_.state != FTComponent.ComponentGraphics.State.Normal && circuit._f2083_.visible)
                         {
@@ -239,7 +239,7 @@ namespace EvviVan
                 }
                 else
                 {
-                    foreach (FTCircuit circuit in (IEnumerable)_f6cd_._f3290_)
+                    foreach (FTCircuit circuit in (IEnumerable)currentProject._f3290_)
                     {
                         if (!circuit._f2083_.visible)
                         {
@@ -272,12 +272,12 @@ namespace EvviVan
                 // MouseUp does not act on circuits that are about to be removed.
                 _f296_ = TabbedWindow.EditMode.NormalMode;
                 _f28f_ = false;
-                if (_f6cd_ != null && _f6cd_._f3290_ != null && _f6cd_._f201d_)
+                if (currentProject != null && currentProject._f3290_ != null && currentProject._f201d_)
                 {
-                    if (_f6cd_._f3290_.Parent._f20a1_(dest_circ))
+                    if (currentProject._f3290_.Parent._f20a1_(dest_circ))
                     {
                         List<FTCircuit> ftCircuitList = new List<FTCircuit>();
-                        foreach (FTCircuit circuit in (IEnumerable)_f6cd_._f3290_)
+                        foreach (FTCircuit circuit in (IEnumerable)currentProject._f3290_)
                         {
                             if (circuit._f2083_.state == FTComponent.ComponentGraphics.State.Selected)
                                 ftCircuitList.Add(circuit);
@@ -286,24 +286,24 @@ namespace EvviVan
                         // reference keeps whatever it held before.
                         if (ftCircuitList.Count > 0)
                         {
-                            out_prj = new FTProject(_f6cd_._f3290_.Clone(false));
+                            out_prj = new FTProject(currentProject._f3290_.Clone(false));
                         }
                         foreach (FTCircuit dest_circ1 in ftCircuitList)
                         {
-                            _f6cd_._f3290_._f3285_(dest_circ1);
+                            currentProject._f3290_._f3285_(dest_circ1);
                             flag = true;
                             // The file is deleted only after the circuit has left the tree. A
                             // missing file is skipped rather than treated as an error.
                             if (File.Exists(dest_circ1.file_name))
                                 File.Delete(dest_circ1.file_name);
                         }
-                        _f6cd_._f215d_ = true;
-                        DeselectAll(_f6cd_._f3290_);
+                        currentProject._f215d_ = true;
+                        DeselectAll(currentProject._f3290_);
                         _f302_(false);
                     }
                     else
                     {
-                        foreach (FTCircuit circuit in (IEnumerable)_f6cd_._f3290_)
+                        foreach (FTCircuit circuit in (IEnumerable)currentProject._f3290_)
                             circuit._f2083_.visible = true;
                     }
                 }
@@ -377,19 +377,19 @@ namespace EvviVan
                 _f6d0_.X = x;
                 _f6d0_.Y = y;
                 _f6d0_.Width = _f6d0_.Height = 0;
-                if (_f6cd_ == null)
+                if (currentProject == null)
                     return;
-                ResetCircuitRectangles(_f6cd_._f3290_);
+                ResetCircuitRectangles(currentProject._f3290_);
                 FTCircuit objectUnderCursor = (FTCircuit)null;
-                if (!_f6cd_._f3290_._f324a_)
-                    objectUnderCursor = GetCircutAtPos(new Point(e.X, e.Y), _f6cd_._f3290_);
+                if (!currentProject._f3290_._f324a_)
+                    objectUnderCursor = GetCircutAtPos(new Point(e.X, e.Y), currentProject._f3290_);
                 // Clicking a circuit that is already selected keeps the existing selection, so a
                 // group can be dragged together. Holding Ctrl also keeps the selection, for
                 // additive picking.
                 if (objectUnderCursor == null || objectUnderCursor._f2083_.state != Selected)
                 {
                     if (Control.ModifierKeys != Keys.Control)
-                        DeselectAll(_f6cd_._f3290_);
+                        DeselectAll(currentProject._f3290_);
                 }
                 if (objectUnderCursor != null)
                 {
@@ -407,12 +407,12 @@ namespace EvviVan
                 }
                 else
                 {
-                    _f740_ = FindHitNode(e.Location, _f6cd_._f3290_);
+                    _f740_ = FindHitNode(e.Location, currentProject._f3290_);
                     if (_f740_ != null)
                     {
                         // The root node and nodes of temporary projects cannot be dragged;
                         // clicking them returns to normal mode.
-                        if (!_f6cd_._f14e7_ && (_f740_ != _f6cd_._f3290_))
+                        if (!currentProject._f14e7_ && (_f740_ != currentProject._f3290_))
                         {
                             _f28f_ = true;
                             _f296_ = TabbedWindow.EditMode.DragNode;
@@ -490,7 +490,7 @@ namespace EvviVan
             Point autoScrollPosition = _f7f0_.AutoScrollPosition;
             int x = e.X - autoScrollPosition.X;
             int y = e.Y - autoScrollPosition.Y;
-            if (_f6cd_ == null)
+            if (currentProject == null)
                 return;
             // In DragNode mode only the height of the band is tracked, and it is repainted
             // immediately with Update so the drop indicator follows the mouse.
@@ -502,9 +502,9 @@ namespace EvviVan
             }
             else
             {
-                if (!_f6cd_._f3290_._f324a_)
+                if (!currentProject._f3290_._f324a_)
                 {
-                    FTCircuit circutAtPos = GetCircutAtPos(new Point(e.X, e.Y), _f6cd_._f3290_);
+                    FTCircuit circutAtPos = GetCircutAtPos(new Point(e.X, e.Y), currentProject._f3290_);
                     if (circutAtPos != null)
                     {
                         try
@@ -557,7 +557,7 @@ namespace EvviVan
                     {
                         _f6c8_._f134c_("");
                         _f738_ = (FTCircuit)null;
-                        FTTreeNode nodeUnderCursor = FindHitNode(new Point(e.X, e.Y), _f6cd_._f3290_);
+                        FTTreeNode nodeUnderCursor = FindHitNode(new Point(e.X, e.Y), currentProject._f3290_);
                         if (nodeUnderCursor != null)
                         {
                             if ((object)_f739_ != nodeUnderCursor)
@@ -596,7 +596,7 @@ namespace EvviVan
                         draw_rect.Y = draw_rect.Y + draw_rect.Height;
                         draw_rect.Height = -draw_rect.Height;
                     }
-                    SelectObjects(_f6cd_._f3290_, autoScrollPosition, draw_rect);
+                    SelectObjects(currentProject._f3290_, autoScrollPosition, draw_rect);
                     _f7f0_.Invalidate();
                     _f7f0_.Update();
                     return;
@@ -614,10 +614,10 @@ namespace EvviVan
                         SetCapture(false);
                         _f296_ = TabbedWindow.EditMode.NormalMode;
                         FTCircuit.ComponentList<FTComponent> components = CloneSelectedCircuits();
-                        ParentWnd._f10e7_ = !_f6cd_._f14e7_;
+                        ParentWnd._f10e7_ = !currentProject._f14e7_;
                         // The anchor is converted back to unzoomed units. It was multiplied by
                         // zoom in BeginDrag.
-                        tabbedParent._f306_(components, new Point((int)((double)_f6d0_.X / zoom), (int)((double)_f6d0_.Y / zoom)), 1.0, _f6cd_ != null && _f6cd_._f201d_, (object)_f6cd_ == (object)_f6ca_);
+                        tabbedParent._f306_(components, new Point((int)((double)_f6d0_.X / zoom), (int)((double)_f6d0_.Y / zoom)), 1.0, currentProject != null && currentProject._f201d_, (object)currentProject == (object)_f6ca_);
                         tabbedParent.SetCapture(true);
                         _f7f0_.Invalidate();
                         _f7f0_.Update();
@@ -643,7 +643,7 @@ namespace EvviVan
                     }
                 }
                 // Repaints only when the highlighted owner node changes.
-                FTTreeNode hideOwnerNode = FindOwnerNode(new Point(e.X, e.Y), _f6cd_._f3290_);
+                FTTreeNode hideOwnerNode = FindOwnerNode(new Point(e.X, e.Y), currentProject._f3290_);
                 if ((object)hideOwnerNode == (object)_f6ce_)
                     return;
                 _f6ce_ = hideOwnerNode;
@@ -656,14 +656,14 @@ namespace EvviVan
         /// </summary>
         public bool ProjectIsInEditMode()
         {
-            if (_f6cd_ != null)
-                return _f6cd_._f14e7_;
+            if (currentProject != null)
+                return currentProject._f14e7_;
             return true;
         }
 
         /// <summary>
         /// Receives a drop from another window: the components are wrapped in a single new circuit
-        /// at zoom 1.0 with a square box of side _f6d3_ times _f6d2_ at the offset. In NoInsert
+        /// at zoom 1.0 with a square box of side _f6d3_ times dpiScale at the offset. In NoInsert
         /// projects, the first connector that has a connection gives the circuit its id and
         /// description.
         /// </summary>
@@ -680,9 +680,9 @@ namespace EvviVan
             Point autoScrollPosition = _f7f0_.AutoScrollPosition;
             int x = autoScrollPosition.X;
             int y = autoScrollPosition.Y;
-            Rectangle rectangle = new Rectangle(_f6d0_.X + x, _f6d0_.Y + y, (int)((double)_f6d3_ * _f6d2_), (int)((double)_f6d3_ * _f6d2_));
+            Rectangle rectangle = new Rectangle(_f6d0_.X + x, _f6d0_.Y + y, (int)((double)_f6d3_ * dpiScale), (int)((double)_f6d3_ * dpiScale));
             ftCircuit._f2083_._f2082_ = ftCircuit._f2083_.draw_rect = rectangle;
-            if (_f6cd_ != null && _f6cd_._f3290_ != null && _f6cd_._f201d_)
+            if (currentProject != null && currentProject._f3290_ != null && currentProject._f201d_)
             {
                 foreach (FTComponent ftComponent in ftCircuit.Components)
                 {
@@ -696,7 +696,7 @@ namespace EvviVan
                         break;
                     }
                 }
-                foreach (FTCircuit circuit in (IEnumerable)_f6cd_._f3290_)
+                foreach (FTCircuit circuit in (IEnumerable)currentProject._f3290_)
                     circuit._f2083_.visible = true;
             }
         }
@@ -817,19 +817,19 @@ namespace EvviVan
                         {
                             if (_f740_ != null)
                             {
-                                FTTreeNode hideDestNode = FindHitNode(e.Location, _f6cd_._f3290_);
+                                FTTreeNode hideDestNode = FindHitNode(e.Location, currentProject._f3290_);
                                 if (hideDestNode != null && hideDestNode != _f740_)
                                 {
                                     // Dropping a node on another node moves it to sit just before
                                     // that node, under the target's parent. Dropping on the root
                                     // is ignored.
-                                    if (hideDestNode != _f6cd_._f3290_)
+                                    if (hideDestNode != currentProject._f3290_)
                                     {
                                         _f740_.Parent.Children.Remove(_f740_);
                                         FTTreeNode parent = hideDestNode.Parent;
                                         parent.Children.Insert(parent.Children.IndexOf(hideDestNode), _f740_);
                                         _f740_.Parent = parent;
-                                        _f6cd_._f215d_ = true;
+                                        currentProject._f215d_ = true;
                                     }
                                 }
                                 else
@@ -838,7 +838,7 @@ namespace EvviVan
                                     // the cursor. If that owner lies inside the dragged node, the
                                     // owner is first lifted to the dragged node's old parent, so
                                     // no cycle forms.
-                                    hideDestNode = FindOwnerNode(e.Location, _f6cd_._f3290_);
+                                    hideDestNode = FindOwnerNode(e.Location, currentProject._f3290_);
                                     if (hideDestNode != null && hideDestNode != _f740_ && hideDestNode != _f740_.Parent)
                                     {
                                         _f740_.Parent.Children.Remove(_f740_);
@@ -853,7 +853,7 @@ namespace EvviVan
                                         }
                                         _f740_.Parent = hideDestNode;
                                         hideDestNode._f324a_ = false;
-                                        _f6cd_._f215d_ = true;
+                                        currentProject._f215d_ = true;
                                     }
                                 }
                             }
@@ -862,7 +862,7 @@ namespace EvviVan
                         }
                         if (_f6cf_ != null && _f6cf_.Count > 0 && _f296_ != TabbedWindow.EditMode.SelectRectangle)
                         {
-                            if (_f6cd_ != null && !_f6cd_._f14e7_)
+                            if (currentProject != null && !currentProject._f14e7_)
                             {
                                 if (ParentWnd._f10e6_ != null && ParentWnd._f10e6_._f288_ != null)
                                 {
@@ -873,17 +873,17 @@ namespace EvviVan
                                     _f6cf_.Clear();
                                     SelectedCircuits.Clear();
                                     ParentWnd._f10e6_._f288_._f21c1_();
-                                    FTCircuit circutAtPos = GetCircutAtPos(e.Location, _f6cd_._f3290_);
+                                    FTCircuit circutAtPos = GetCircutAtPos(e.Location, currentProject._f3290_);
                                     if (circutAtPos != null)
                                     {
-                                        FTTreeNode treeFromCircuits = _f6cd_._f3290_._f3255_(circutAtPos);
+                                        FTTreeNode treeFromCircuits = currentProject._f3290_._f3255_(circutAtPos);
                                         if (treeFromCircuits != null)
                                         {
                                             treeFromCircuits._f324a_ = false;
                                             List<FTCircuit> circuits = treeFromCircuits.Circuits;
                                             if (circuits != null)
                                             {
-                                                _f6cd_._f215d_ = true;
+                                                currentProject._f215d_ = true;
                                                 // The list is rebuilt so the dropped circuit lands
                                                 // just ahead of the hit circuit while the order of
                                                 // the other circuits is kept.
@@ -899,12 +899,12 @@ namespace EvviVan
                                     }
                                     else
                                     {
-                                        _f6cd_._f215d_ = true;
-                                        FTTreeNode parentNode = FindHitNode(e.Location, _f6cd_._f3290_) ?? FindOwnerNode(e.Location, _f6cd_._f3290_) ?? _f6cd_._f3290_;
+                                        currentProject._f215d_ = true;
+                                        FTTreeNode parentNode = FindHitNode(e.Location, currentProject._f3290_) ?? FindOwnerNode(e.Location, currentProject._f3290_) ?? currentProject._f3290_;
                                         parentNode._f3289_(circuit1);
                                         parentNode._f324a_ = false;
                                     }
-                                    DeselectAll(_f6cd_._f3290_);
+                                    DeselectAll(currentProject._f3290_);
                                     circuit1._f2083_.state = FTComponent.ComponentGraphics.State.Selected;
                                     SelectedCircuits.Add(circuit1);
                                     ParentWnd._f10e6_.InvalidateAllViews(true);
@@ -913,7 +913,7 @@ namespace EvviVan
                                     _f7f0_.Invalidate();
                                     Update();
                                     string circuitTagDescription = "";
-                                    if (_f6cd_._f201d_)
+                                    if (currentProject._f201d_)
                                     {
                                         if (circuit1._f2006_ > 0L)
                                             circuitTagDescription = circuit1.description;
@@ -956,8 +956,8 @@ namespace EvviVan
                                             }
                                         }
                                         LibraryCircuitDialog descriptionDialog = new LibraryCircuitDialog();
-                                        descriptionDialog._fa7_.Text = circuitTagDescription;
-                                        if (_f6cd_._f201d_)
+                                        descriptionDialog.DescriptionTextBox.Text = circuitTagDescription;
+                                        if (currentProject._f201d_)
                                             descriptionDialog._f1043_.Visible = descriptionDialog._f1044_.Visible = false;
                                         else
                                             descriptionDialog._f1043_.Text = symbolName;
@@ -966,28 +966,28 @@ namespace EvviVan
                                         // circuit unnamed.
                                         while (descriptionDialog.ShowDialog() == DialogResult.OK)
                                         {
-                                            if (descriptionDialog._fa7_.Text != null && descriptionDialog._fa7_.Text.Length > 0)
-                                                circuit1.description = descriptionDialog._fa7_.Text;
-                                            if (_f6cd_._f201d_)
+                                            if (descriptionDialog.DescriptionTextBox.Text != null && descriptionDialog.DescriptionTextBox.Text.Length > 0)
+                                                circuit1.description = descriptionDialog.DescriptionTextBox.Text;
+                                            if (currentProject._f201d_)
                                                 break;
-                                            if (!string.IsNullOrEmpty(descriptionDialog._f1043_.Text) && _f6cd_._f3290_._f20a1_(descriptionDialog._f1043_.Text))
+                                            if (!string.IsNullOrEmpty(descriptionDialog._f1043_.Text) && currentProject._f3290_._f20a1_(descriptionDialog._f1043_.Text))
                                             {
                                                 if (MessageBox.Show(SharedResources.TransProg("~QuestionDataBaseOverrideSymbolName").Replace("#SymbolName#", descriptionDialog._f1043_.Text), "FluidDraw Demo", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                                                     continue;
-                                                _f6cd_._f3285_(_f6cd_._f3290_._f3280_(descriptionDialog._f1043_.Text));
+                                                currentProject._f3285_(currentProject._f3290_._f3280_(descriptionDialog._f1043_.Text));
                                             }
                                             circuit1.file_name = descriptionDialog._f1043_.Text;
                                             ApplySymbolName(circuit1);
                                             break;
                                         }
                                     }
-                                    if (_f6cd_._f201d_)
+                                    if (currentProject._f201d_)
                                     {
-                                        FTProject selectedProject = FindProjectForTree(_f6cd_._f3290_);
+                                        FTProject selectedProject = FindProjectForTree(currentProject._f3290_);
                                         if (selectedProject != null)
                                         {
                                             selectedProject._f215d_ = true;
-                                            foreach (FTCircuit circuit2 in (IEnumerable)_f6cd_._f3290_)
+                                            foreach (FTCircuit circuit2 in (IEnumerable)currentProject._f3290_)
                                             {
                                                 // Circuits without a file get a unique "unplaced"
                                                 // name in the project folder before saving.
@@ -1007,15 +1007,15 @@ namespace EvviVan
                                     // Within the same window, the selected circuits are taken out
                                     // and reinserted before the circuit under the cursor, or
                                     // appended to the owner node.
-                                    FTCircuit circutAtPos = GetCircutAtPos2(e.Location, _f6cd_._f3290_);
+                                    FTCircuit circutAtPos = GetCircutAtPos2(e.Location, currentProject._f3290_);
                                     if (circutAtPos != null)
                                     {
                                         foreach (FTCircuit circuit1 in SelectedCircuits)
-                                            _f6cd_._f3285_(circuit1);
-                                        FTTreeNode treeFromCircuits = _f6cd_._f3290_._f3255_(circutAtPos);
+                                            currentProject._f3285_(circuit1);
+                                        FTTreeNode treeFromCircuits = currentProject._f3290_._f3255_(circutAtPos);
                                         if (treeFromCircuits != null)
                                         {
-                                            _f6cd_._f215d_ = true;
+                                            currentProject._f215d_ = true;
                                             treeFromCircuits._f324a_ = false;
                                             List<FTCircuit> circuits = treeFromCircuits.Circuits;
                                             if (circuits != null)
@@ -1036,13 +1036,13 @@ namespace EvviVan
                                     }
                                     else
                                     {
-                                        circutAtPos = GetRightCircuitAtPos(e.Location, _f6cd_._f3290_);
+                                        circutAtPos = GetRightCircuitAtPos(e.Location, currentProject._f3290_);
                                         if (circutAtPos == null)
                                         {
-                                            _f6cd_._f215d_ = true;
+                                            currentProject._f215d_ = true;
                                             foreach (FTCircuit circuit in SelectedCircuits)
-                                                _f6cd_._f3285_(circuit);
-                                            FTTreeNode ownerNode = FindOwnerNode(e.Location, _f6cd_._f3290_) ?? _f6cd_._f3290_;
+                                                currentProject._f3285_(circuit);
+                                            FTTreeNode ownerNode = FindOwnerNode(e.Location, currentProject._f3290_) ?? currentProject._f3290_;
                                             if (ownerNode != null)
                                             {
                                                 ownerNode._f324a_ = false;
@@ -1068,7 +1068,7 @@ namespace EvviVan
                             }
                         }
                         else
-                            ResetSelection(_f6cd_._f3290_);
+                            ResetSelection(currentProject._f3290_);
                     }
                     catch
                     {

@@ -98,7 +98,7 @@ namespace EvviVan {
 
             main_wnd = parent_wnd;
             circ = ref_circ;
-            prj = main_wnd._f7d5_(circ);
+            prj = main_wnd.FindOwningProject(circ);
             main_wnd.OpenDialogs.Add(this);
             component_id = id;
 

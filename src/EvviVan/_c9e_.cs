@@ -39,7 +39,7 @@ namespace EvviVan
 
 		public void _f18dd_(ImageList imgage_list) { image_list = imgage_list; }
 
-		public class _c9f_
+		public class BrowserTreeItem
 		{
 			public long ID;
 			public GalriVia.FTObject.ObjectType _f1830_;
@@ -48,9 +48,9 @@ namespace EvviVan
 			public string _f18e8_;
 			public string _f18e9_;
 			public string _f39f_;
-			public List<_c9f_> Nodes;
+			public List<BrowserTreeItem> Nodes;
 
-			public _c9f_(_c9f_ parent, long _ID, string _f4ad0_, string _tool_tip, GalriVia.FTObject.ObjectType ot)
+			public BrowserTreeItem(BrowserTreeItem parent, long _ID, string _f4ad0_, string _tool_tip, GalriVia.FTObject.ObjectType ot)
 			{
 				ID = _ID;
 				Tag = ID.ToString();
@@ -68,11 +68,11 @@ namespace EvviVan
 				if(parent != null) parent._f18ea_(this);
 			}
 
-			public _c9f_ _f18ea_(_c9f_ child)
+			public BrowserTreeItem _f18ea_(BrowserTreeItem child)
 			{
 				try
 				{
-					if(Nodes == null) Nodes = new List<_c9f_>();
+					if(Nodes == null) Nodes = new List<BrowserTreeItem>();
 					Nodes.Add(child);
 					// Tag becomes a tab-separated chain of IDs from the node up to its parent,
 					// e.g. "42\t-1". A node therefore gets a distinct key under each group. This
@@ -167,7 +167,7 @@ namespace EvviVan
 					// list when only its connector or page text fits the filter.
 					if(Nodes != null)
 					{
-						foreach(_c9f_ tn in Nodes)
+						foreach(BrowserTreeItem tn in Nodes)
 						{
 							// The filter passed down may already be upper-cased. Children without
 							// MatchCase compare against their own _f18e8_, so this stays
@@ -187,20 +187,20 @@ namespace EvviVan
 					// Only the children are sorted; the caller applies this to each group node, so
 					// the group order itself stays as it was added.
 					if(Nodes.Count > 1) Nodes.Sort(new _ca0_());
-					if(recursive && Nodes.Count > 0) foreach(_c9f_ tn in Nodes) tn._f18ef_(recursive);
+					if(recursive && Nodes.Count > 0) foreach(BrowserTreeItem tn in Nodes) tn._f18ef_(recursive);
 				}
 			}
 			public override string ToString() { return Tag.ToString(); }
 			public override bool Equals(object obj)
 			{
-				try { if(obj is _c9f_) return Tag == ((_c9f_)obj).Tag; } catch {}
+				try { if(obj is BrowserTreeItem) return Tag == ((BrowserTreeItem)obj).Tag; } catch {}
 				return false;
 			}
 			public override int GetHashCode() { return Tag.GetHashCode(); }
 
-			public class _ca0_: IComparer<_c9f_>
+			public class _ca0_: IComparer<BrowserTreeItem>
 			{
-				public int Compare(_c9f_ r1, _c9f_ _f2797_)
+				public int Compare(BrowserTreeItem r1, BrowserTreeItem _f2797_)
 				{
 					if(r1 == _f2797_) return 0;
 					// When the sort keys are equal, the order is decided by the ID chain in Tag,
@@ -234,7 +234,7 @@ namespace EvviVan
 			}
 		}
 
-		public GalriVia.FTTreeNode _f187c_ // the currently selected node of type FTLib.FTTreeNode (component, connector, line, etc), null if not found
+		public GalriVia.FTTreeNode SelectedTreeNode // the currently selected node of type FTLib.FTTreeNode (component, connector, line, etc), null if not found
 		{
 			get
 			{
@@ -245,7 +245,7 @@ namespace EvviVan
 			}
 		}
 
-		public GalriVia.FTCircuit _f187d_ // the currently selected circuit, null if not found
+		public GalriVia.FTCircuit SelectedCircuit // the currently selected circuit, null if not found
 		{
 			get
 			{
@@ -253,9 +253,9 @@ namespace EvviVan
 				// A node whose Tag is a bare long stands for its parent object, so the lookup
 				// moves up one level.
 				if(tn != null && tn.Tag is long && tn.Parent != null) tn = tn.Parent; // selected if not a circuit (onject in that circuit?)
-				if(tn != null && tn.Tag != null && tn.Tag.GetType() == typeof(_c9f_))
+				if(tn != null && tn.Tag != null && tn.Tag.GetType() == typeof(BrowserTreeItem))
 				{
-					_c9f_ node = (_c9f_)tn.Tag;
+					BrowserTreeItem node = (BrowserTreeItem)tn.Tag;
 					// Only positive IDs are real objects; group nodes use negative IDs such as -1
 					// or -256. Nodes[0] must be the project root.
 					if(node.ID > 0 && Nodes[0].Tag != null && Nodes[0].Tag is GalriVia.FTProject)
@@ -275,9 +275,9 @@ namespace EvviVan
 			{
 				TreeNode tn = SelectedNode;
 				if(tn != null && tn.Tag is long && tn.Parent != null) tn = tn.Parent; // selected if not a circuit (onject in that circuit?)
-				if(tn != null && tn.Tag != null && tn.Tag.GetType() == typeof(_c9f_))
+				if(tn != null && tn.Tag != null && tn.Tag.GetType() == typeof(BrowserTreeItem))
 				{
-					_c9f_ node = (_c9f_)tn.Tag;
+					BrowserTreeItem node = (BrowserTreeItem)tn.Tag;
 					if(node.ID > 0 && Nodes[0].Tag != null && Nodes[0].Tag is GalriVia.FTProject)
 					{
 						GalriVia.FTProject ftproj = (GalriVia.FTProject)Nodes[0].Tag;
@@ -412,7 +412,7 @@ namespace EvviVan
 		}
 
 
-		private TreeNode[] BuildTreeNodes(List<_c9f_> Tree, string file_name)
+		private TreeNode[] BuildTreeNodes(List<BrowserTreeItem> Tree, string file_name)
 		{
 			if(Tree == null) return null;
 			try
@@ -420,7 +420,7 @@ namespace EvviVan
 				List<TreeNode> list = new List<TreeNode>();
 				if(Tree != null && Tree.Count > 0)
 				{
-					foreach(_c9f_ tn in Tree) if(tn != null)
+					foreach(BrowserTreeItem tn in Tree) if(tn != null)
 					{
 						TreeNode[] res = BuildTreeNodes(tn.Nodes, file_name);
 						TreeNode node;
@@ -465,7 +465,7 @@ namespace EvviVan
 		{
 			try
 			{
-				// Keys are Tag strings. For _c9f_ nodes these are the ID chains, and a later
+				// Keys are Tag strings. For BrowserTreeItem nodes these are the ID chains, and a later
 				// duplicate key overwrites an earlier one.
 				dict[tree.Tag.ToString()] = tree;
 				foreach(TreeNode tn in tree.Nodes) if(!FillDictionary(tn, dict)) return false;
@@ -600,7 +600,7 @@ namespace EvviVan
 			catch {}
 		}
 
-		public bool _f13e4_(GalriVia.FTProject project, GalriVia.ComponentFilter types, string filter, ObjectBrowserWindow.SearchFlags search_options)
+		public bool UpdateProjectTree(GalriVia.FTProject project, GalriVia.ComponentFilter types, string filter, ObjectBrowserWindow.SearchFlags search_options)
 		{
 			try
 			{
@@ -612,9 +612,9 @@ namespace EvviVan
 					object top      = TopNode      == null ? null : TopNode.Tag;
 					Hashtable expanded = new Hashtable();
 					Dictionary<object, bool> matches = new Dictionary<object, bool>();
-					// For _c9f_ nodes the ID-chain string is stored, because the rebuilt nodes are
+					// For BrowserTreeItem nodes the ID-chain string is stored, because the rebuilt nodes are
 					// new objects. Other tags are stored as they are.
-					foreach(TreeNode tn in this) if(tn.Tag != null && tn.IsExpanded) if(tn.Tag is _c9f_) expanded[((_c9f_)tn.Tag).Tag] = true; else expanded[tn.Tag] = true; // remember which nodes are expanded
+					foreach(TreeNode tn in this) if(tn.Tag != null && tn.IsExpanded) if(tn.Tag is BrowserTreeItem) expanded[((BrowserTreeItem)tn.Tag).Tag] = true; else expanded[tn.Tag] = true; // remember which nodes are expanded
 					if(image_list != null) ImageList = image_list;
 					Dictionary<long, long>   termimal_strip_ref = new Dictionary<long, long>(); // ref[terminal] = terminal_strip_ID
 					Dictionary<long, long>   cable_bundle_ref   = new Dictionary<long, long>(); // ref[cable]    = cable_bundle_ID
@@ -634,7 +634,7 @@ namespace EvviVan
 					Dictionary<long, GalriVia.FTCircuit>      pages      = new Dictionary<long, GalriVia.FTCircuit>();
 					Dictionary<string, List<long>>         cross_ref_label_comps = new Dictionary<string, List<long>>();
 					Dictionary<string, List<long>>         guids      = new Dictionary<string, List<long>>();
-					_c9f_ nodes = new _c9f_ (null, project._f3290_.ID, project._f3290_.text, project.file_name, GalriVia.FTObject.ObjectType.NA);
+					BrowserTreeItem nodes = new BrowserTreeItem (null, project._f3290_.ID, project._f3290_.text, project.file_name, GalriVia.FTObject.ObjectType.NA);
 					// This guard is cleared for each main component before its sub components are
 					// added. In the sub-component section it stops parent walks that loop back on
 					// themselves.
@@ -650,7 +650,7 @@ namespace EvviVan
 
 					if((types & GalriVia.ComponentFilter.MainComponents) == GalriVia.ComponentFilter.MainComponents)      // main components
 					{
-						_c9f_ main_node = new _c9f_ (nodes, -1, "Main components", "", GalriVia.FTObject.ObjectType.NA);
+						BrowserTreeItem main_node = new BrowserTreeItem (nodes, -1, "Main components", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTComponent comp in main_comps.Values)
 						{
 							// Every component in these maps got a page in CollectObjects, so this
@@ -658,15 +658,15 @@ namespace EvviVan
 							GalriVia.FTCircuit circ = pages[comp.ID];
 							// The node is built detached (parent null) and attached to its group
 							// only if it matches, so filtered-out subtrees are thrown away.
-							_c9f_ comp_node = new _c9f_ (null, comp.ID, comp.designation, comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
-							foreach(GalriVia.FTConnector conn in comp) if(conn.GraphProps.visible) new _c9f_ (comp_node, conn.ID, "Connector: "+conn.designation, conn._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
+							BrowserTreeItem comp_node = new BrowserTreeItem (null, comp.ID, comp.designation, comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
+							foreach(GalriVia.FTConnector conn in comp) if(conn.GraphProps.visible) new BrowserTreeItem (comp_node, conn.ID, "Connector: "+conn.designation, conn._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
 							AddPageNode(comp_node, circ);
 							if(sec_comp_refs.ContainsKey(comp.ID)) // component has secondary comps
 							{
 								foreach(long sec_id in sec_comp_refs[comp.ID]) if(!done_components.ContainsKey(comp.ID))
 								{
 									GalriVia.FTComponent sec_comp = sec_comps[sec_id];
-									_c9f_ ref_node = new _c9f_ (comp_node, sec_comp.ID, "Secondary symbol: "+sec_comp.designation, sec_comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
+									BrowserTreeItem ref_node = new BrowserTreeItem (comp_node, sec_comp.ID, "Secondary symbol: "+sec_comp.designation, sec_comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
 									if(pages.ContainsKey(sec_comp.ID)) AddPageNode(ref_node, pages[sec_comp.ID]);
 									AddSubComponents(sec_comp_refs, sec_comps, pages, done_components, sec_comp, ref_node);
 								}
@@ -680,19 +680,19 @@ namespace EvviVan
 					}
 					if((types & GalriVia.ComponentFilter.SecondarySymbols) == GalriVia.ComponentFilter.SecondarySymbols)  // secondary comps
 					{
-						_c9f_ sec_node = new _c9f_ (nodes, -256, "Secondary symbols", "", GalriVia.FTObject.ObjectType.NA);
+						BrowserTreeItem sec_node = new BrowserTreeItem (nodes, -256, "Secondary symbols", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTComponent comp in sec_comps.Values)
 						{
 							GalriVia.FTCircuit circ = pages[comp.ID];
-							_c9f_ comp_node = new _c9f_ (null, comp.ID, comp.designation, comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
-							foreach(GalriVia.FTConnector conn in comp) if(conn.GraphProps.visible) new _c9f_ (comp_node, conn.ID, "Connector: "+conn.designation, conn._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
+							BrowserTreeItem comp_node = new BrowserTreeItem (null, comp.ID, comp.designation, comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
+							foreach(GalriVia.FTConnector conn in comp) if(conn.GraphProps.visible) new BrowserTreeItem (comp_node, conn.ID, "Connector: "+conn.designation, conn._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
 							AddPageNode(comp_node, circ);
 							if(comp._f2700_ > 0 && main_comps.ContainsKey(comp._f2700_))
 							{
 								GalriVia.FTComponent main_comp = main_comps[comp._f2700_];
 								if(main_comp != null)
 								{
-									_c9f_ ref_node = new _c9f_ (comp_node, main_comp.ID, "Main component: "+main_comp.designation, main_comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
+									BrowserTreeItem ref_node = new BrowserTreeItem (comp_node, main_comp.ID, "Main component: "+main_comp.designation, main_comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
 									if(pages.ContainsKey(main_comp.ID)) AddPageNode(ref_node, pages[main_comp.ID]);
 								}
 							}
@@ -701,15 +701,15 @@ namespace EvviVan
 					}
 					if((types & GalriVia.ComponentFilter.SubComponents) == GalriVia.ComponentFilter.SubComponents)         // sub components
 					{
-						_c9f_ sub_node = new _c9f_ (nodes, -32, "Sub components", "", GalriVia.FTObject.ObjectType.NA);
+						BrowserTreeItem sub_node = new BrowserTreeItem (nodes, -32, "Sub components", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTComponent comp in sub_comps.Values)
 						{
 							GalriVia.FTCircuit circ = pages[comp.ID];
-							_c9f_ comp_node = new _c9f_ (null, comp.ID, comp.designation, comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
-							foreach(GalriVia.FTConnector conn in comp) if(conn.GraphProps.visible) new _c9f_ (comp_node, conn.ID, "Connector: "+conn.designation, conn._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
+							BrowserTreeItem comp_node = new BrowserTreeItem (null, comp.ID, comp.designation, comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
+							foreach(GalriVia.FTConnector conn in comp) if(conn.GraphProps.visible) new BrowserTreeItem (comp_node, conn.ID, "Connector: "+conn.designation, conn._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
 							AddPageNode(comp_node, circ);
 							done_components.Clear();
-							_c9f_ sub_parent = comp_node;
+							BrowserTreeItem sub_parent = comp_node;
 							long parent_id = comp.AutoDesignation._f801_;
 							// The walk goes up the sub-component parent chain, building nested
 							// "Parent component" nodes. A repeated ID stops the walk, so a cycle
@@ -718,7 +718,7 @@ namespace EvviVan
 							{
 								if(done_components.ContainsKey(parent_id)) break;
 								GalriVia.FTComponent parent_comp = sub_comps[parent_id];
-								_c9f_ ref_node = new _c9f_ (sub_parent, parent_comp.ID, "Parent component: "+parent_comp.designation, parent_comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
+								BrowserTreeItem ref_node = new BrowserTreeItem (sub_parent, parent_comp.ID, "Parent component: "+parent_comp.designation, parent_comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
 								if(pages.ContainsKey(parent_comp.ID)) AddPageNode(ref_node, pages[parent_comp.ID]);
 								done_components[parent_id] = true;
 								parent_id = parent_comp.AutoDesignation._f801_;
@@ -729,7 +729,7 @@ namespace EvviVan
 							if(main_comps.ContainsKey(parent_id))
 							{
 								GalriVia.FTComponent main_comp = main_comps[parent_id];
-								_c9f_ ref_node = new _c9f_ (sub_parent, main_comp.ID, "Main component: "+main_comp.designation, main_comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
+								BrowserTreeItem ref_node = new BrowserTreeItem (sub_parent, main_comp.ID, "Main component: "+main_comp.designation, main_comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
 								if(pages.ContainsKey(main_comp.ID)) AddPageNode(ref_node, pages[main_comp.ID]);
 							}
 							if(comp_node.Matches(filter, search_options)) { sub_node._f18ea_(comp_node); if(!String.IsNullOrEmpty(filter)) matches[comp_node.Tag] = true; }
@@ -737,14 +737,14 @@ namespace EvviVan
 					}
 					if((types & GalriVia.ComponentFilter.TerminalStrips) == GalriVia.ComponentFilter.TerminalStrips)       // terminal strips
 					{
-						_c9f_ strips_node = new _c9f_ (nodes, -4, "Terminal strips", "", GalriVia.FTObject.ObjectType.NA);
+						BrowserTreeItem strips_node = new BrowserTreeItem (nodes, -4, "Terminal strips", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTComponent comp in terminal_strips.Values)
 						{
 							GalriVia.FTCircuit circ = pages[comp.ID];
-							_c9f_ strip_node = new _c9f_ (null, comp.ID, comp.designation, comp.DKI.description, GalriVia.FTObject.ObjectType.TerminalStrip);
+							BrowserTreeItem strip_node = new BrowserTreeItem (null, comp.ID, comp.designation, comp.DKI.description, GalriVia.FTObject.ObjectType.TerminalStrip);
 							foreach(GalriVia.FTComponent._c13b_._c13c_ terminal in comp.TerminalStrip.terminals) if(terminal._f7c_ > 0 && terminals.ContainsKey(terminal._f7c_))
 							{
-								_c9f_ terminal_node = new _c9f_ (strip_node, terminal._f7c_, "Terminal: "+terminal._f2a86_, terminal._f95_, GalriVia.FTObject.ObjectType.Terminal);
+								BrowserTreeItem terminal_node = new BrowserTreeItem (strip_node, terminal._f7c_, "Terminal: "+terminal._f2a86_, terminal._f95_, GalriVia.FTObject.ObjectType.Terminal);
 								if(pages.ContainsKey(terminal._f7c_)) AddPageNode(terminal_node, pages[terminal._f7c_]);
 							}
 							if(strip_node.Matches(filter, search_options)) { strips_node._f18ea_(strip_node); if(!String.IsNullOrEmpty(filter)) matches[strip_node.Tag] = true; }
@@ -752,32 +752,32 @@ namespace EvviVan
 					}
 					if((types & GalriVia.ComponentFilter.Terminals) == GalriVia.ComponentFilter.Terminals)                 // terminals
 					{
-						_c9f_ terminals_node = new _c9f_ (nodes, -2, "Terminals", "", GalriVia.FTObject.ObjectType.NA);
+						BrowserTreeItem terminals_node = new BrowserTreeItem (nodes, -2, "Terminals", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTComponent terminal in terminals.Values)
 						{
 							GalriVia.FTCircuit circ = pages[terminal.ID];
-							_c9f_ terminal_node = new _c9f_ (null, terminal.ID, terminal.designation, terminal.DKI.description, GalriVia.FTObject.ObjectType.Terminal);
-							if(termimal_strip_ref.ContainsKey(terminal.ID)) new _c9f_ (terminal_node, termimal_strip_ref[terminal.ID], "Terminal strip: "+terminal.Terminal._f2a81_, terminal.Terminal._f2a84_, GalriVia.FTObject.ObjectType.TerminalStrip);
-							if(!String.IsNullOrEmpty(terminal.Terminal._f262f_)) new _c9f_ (terminal_node, terminal.Terminal._f2630_, "Internal target: "+terminal.Terminal._f262f_, terminal.Terminal._f2631_, GalriVia.FTObject.ObjectType.Component);
-							if(!String.IsNullOrEmpty(terminal.Terminal._f2635_)) new _c9f_ (terminal_node, terminal.Terminal._f2636_, "External target: "+terminal.Terminal._f2635_, terminal.Terminal._f2637_, GalriVia.FTObject.ObjectType.Component);
+							BrowserTreeItem terminal_node = new BrowserTreeItem (null, terminal.ID, terminal.designation, terminal.DKI.description, GalriVia.FTObject.ObjectType.Terminal);
+							if(termimal_strip_ref.ContainsKey(terminal.ID)) new BrowserTreeItem (terminal_node, termimal_strip_ref[terminal.ID], "Terminal strip: "+terminal.Terminal._f2a81_, terminal.Terminal._f2a84_, GalriVia.FTObject.ObjectType.TerminalStrip);
+							if(!String.IsNullOrEmpty(terminal.Terminal._f262f_)) new BrowserTreeItem (terminal_node, terminal.Terminal._f2630_, "Internal target: "+terminal.Terminal._f262f_, terminal.Terminal._f2631_, GalriVia.FTObject.ObjectType.Component);
+							if(!String.IsNullOrEmpty(terminal.Terminal._f2635_)) new BrowserTreeItem (terminal_node, terminal.Terminal._f2636_, "External target: "+terminal.Terminal._f2635_, terminal.Terminal._f2637_, GalriVia.FTObject.ObjectType.Component);
 							AddPageNode(terminal_node, circ);
 							if(terminal_node.Matches(filter, search_options)) { terminals_node._f18ea_(terminal_node); if(!String.IsNullOrEmpty(filter)) matches[terminal_node.Tag] = true; }
 						}
 					}
 					if((types & GalriVia.ComponentFilter.Cables) == GalriVia.ComponentFilter.Cables)                       // cables
 					{
-						_c9f_ cables_node = new _c9f_ (nodes, -512, "Cables", "", GalriVia.FTObject.ObjectType.NA);
+						BrowserTreeItem cables_node = new BrowserTreeItem (nodes, -512, "Cables", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTComponent bundle in cable_bundles.Values)
 						{
 							GalriVia.FTCircuit circ = pages[bundle.ID];
-							_c9f_ bundle_node = new _c9f_ (null, bundle.ID, bundle.designation, bundle.DKI.description, GalriVia.FTObject.ObjectType._e139_);
+							BrowserTreeItem bundle_node = new BrowserTreeItem (null, bundle.ID, bundle.designation, bundle.DKI.description, GalriVia.FTObject.ObjectType._e139_);
 							foreach(GalriVia.FTComponent._c140_._c141_ wire in bundle._e139_.cables) if(wire._f7c_ > 0 && cables.ContainsKey(wire._f7c_))
 							{
 								GalriVia.FTComponent cable = cables[wire._f7c_];
 								int count = 0;
 								if(cable != null && cable.Cable != null && cable.Cable.wires != null)
 									count = cable.Cable.wires.Count;
-								_c9f_ cable_node = new _c9f_ (bundle_node, wire._f7c_, "Cable Symbol: "+count.ToString()+" wires", wire._f95_, GalriVia.FTObject.ObjectType.Cable);
+								BrowserTreeItem cable_node = new BrowserTreeItem (bundle_node, wire._f7c_, "Cable Symbol: "+count.ToString()+" wires", wire._f95_, GalriVia.FTObject.ObjectType.Cable);
 								if(count > 0)
 								{
 									foreach(GalriVia.FTComponent.CableData.CableWire wire_ref in cable.Cable.wires) if(lines.ContainsKey(wire_ref._f1045_))
@@ -815,7 +815,7 @@ namespace EvviVan
 											}
 											string designation = "";
 											if(wire_line.designation != null) designation = wire_line.designation+"  ";
-											new _c9f_ (cable_node, wire_ref._f1045_, "Wire: "+designation+from_text+" --> "+to_text, wire_ref._f2a8e_, GalriVia.FTObject.ObjectType.Line);
+											new BrowserTreeItem (cable_node, wire_ref._f1045_, "Wire: "+designation+from_text+" --> "+to_text, wire_ref._f2a8e_, GalriVia.FTObject.ObjectType.Line);
 										}
 									}
 								}
@@ -826,7 +826,7 @@ namespace EvviVan
 					}
 					if((types & GalriVia.ComponentFilter.Wires) == GalriVia.ComponentFilter.Wires)                         // wires (dynamic + connecting lines)
 					{
-						_c9f_ wires_node = new _c9f_ (nodes, -2048, "Wires", "", GalriVia.FTObject.ObjectType.NA);
+						BrowserTreeItem wires_node = new BrowserTreeItem (nodes, -2048, "Wires", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTCircuit circ in project._f3290_)
 						{
 							foreach(GalriVia.FTComponent comp in circ.Components)
@@ -834,18 +834,18 @@ namespace EvviVan
 								foreach(GalriVia.FTConnector conn in comp) if(conn.line != null && conn.line.display_in_tube_or_wiring_lists && conn.line._f263b_)
 								{
 									GalriVia.FTLine line = conn.line;
-									_c9f_ wire_node = new _c9f_ (null, line.ID, line.designation, line.DKI.description, GalriVia.FTObject.ObjectType.Line);
-									_c9f_ conn_node = new _c9f_ (wire_node, conn.ID, "Connector: "+conn.designation, conn._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
-									_c9f_ comp_node = new _c9f_ (conn_node, comp.ID, "Component: "+comp.designation, comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
+									BrowserTreeItem wire_node = new BrowserTreeItem (null, line.ID, line.designation, line.DKI.description, GalriVia.FTObject.ObjectType.Line);
+									BrowserTreeItem conn_node = new BrowserTreeItem (wire_node, conn.ID, "Connector: "+conn.designation, conn._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
+									BrowserTreeItem comp_node = new BrowserTreeItem (conn_node, comp.ID, "Component: "+comp.designation, comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
 									AddPageNode(comp_node, circ);
 									GalriVia.FTConnector conn2 = conn.connection;
 									if(conn2 != null)
 									{
-										_c9f_ conn2_node = new _c9f_ (wire_node, conn2.ID, "Connector: "+conn2.designation, conn2._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
+										BrowserTreeItem conn2_node = new BrowserTreeItem (wire_node, conn2.ID, "Connector: "+conn2.designation, conn2._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
 										GalriVia.FTComponent comp2 = conn2.component;
 										if(comp2 != null)
 										{
-											_c9f_ comp2_node = new _c9f_ (conn2_node, comp2.ID, "Component: "+comp2.designation, comp2.DKI.description, GalriVia.FTObject.ObjectType.Component);
+											BrowserTreeItem comp2_node = new BrowserTreeItem (conn2_node, comp2.ID, "Component: "+comp2.designation, comp2.DKI.description, GalriVia.FTObject.ObjectType.Component);
 											if(pages.ContainsKey(conn2.component.ID)) AddPageNode(comp2_node, pages[conn2.component.ID]);
 										}
 									}
@@ -856,7 +856,7 @@ namespace EvviVan
 					}
 					if((types & GalriVia.ComponentFilter.CrossReferences) == GalriVia.ComponentFilter.CrossReferences)     // cross refs
 					{
-						_c9f_ cross_refs_node = new _c9f_ (nodes, -128, "Cross-references", "", GalriVia.FTObject.ObjectType.NA);
+						BrowserTreeItem cross_refs_node = new BrowserTreeItem (nodes, -128, "Cross-references", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTComponent comp in cross_ref_comps.Values)
 						{
 							GalriVia.FTCircuit circ = pages[comp.ID];
@@ -875,7 +875,7 @@ namespace EvviVan
 								// text box or an empty line array gives "".
 								if(String.IsNullOrEmpty(to_ref) || (ref_comp.GraphProps.text_box != null && !ref_comp.GraphProps.text_box._f2775_)) to_ref = ref_comp.GraphProps.text_box == null || ref_comp.GraphProps.text_box.Lines == null || ref_comp.GraphProps.text_box.Lines.Length <= 0 ? "" : ref_comp.GraphProps.text_box.Lines[0];
 							}
-							_c9f_ cross_ref_node = new _c9f_ (null, comp.ID, to_ref, label, GalriVia.FTObject.ObjectType.NA);
+							BrowserTreeItem cross_ref_node = new BrowserTreeItem (null, comp.ID, to_ref, label, GalriVia.FTObject.ObjectType.NA);
 							GalriVia.FTComponent[] dest_comps = null;
 							// Shared labels give the targets directly. Otherwise the targets are
 							// resolved from the reference text.
@@ -899,7 +899,7 @@ namespace EvviVan
 								// A cross-reference never lists itself as its own target.
 								foreach(GalriVia.FTComponent dest_comp in dest_comps) if(dest_comp != null && comp != dest_comp)
 								{
-									_c9f_ target_node = new _c9f_ (cross_ref_node, dest_comp.ID, "Target: "+to_ref, label, GalriVia.FTObject.ObjectType.TerminalStrip);
+									BrowserTreeItem target_node = new BrowserTreeItem (cross_ref_node, dest_comp.ID, "Target: "+to_ref, label, GalriVia.FTObject.ObjectType.TerminalStrip);
 									if(pages.ContainsKey(target_node.ID)) AddPageNode(target_node, pages[target_node.ID]);
 								}
 							}
@@ -909,7 +909,7 @@ namespace EvviVan
 					}
 					if((types & GalriVia.ComponentFilter.Interruptions) == GalriVia.ComponentFilter.Interruptions)         // interruptions
 					{
-						_c9f_ interruptions_node = new _c9f_ (nodes, -64, "Interruptions", "", GalriVia.FTObject.ObjectType.NA);
+						BrowserTreeItem interruptions_node = new BrowserTreeItem (nodes, -64, "Interruptions", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTComponent comp in pot_comps.Values)
 						{
 							GalriVia.FTCircuit circ = pages[comp.ID];
@@ -918,13 +918,13 @@ namespace EvviVan
 							// list each other as targets.
 							if(!String.IsNullOrEmpty(guid))
 							{
-								_c9f_ interruption_node = new _c9f_ (null, comp.ID, comp.GetAttributeValue(GalriVia.FTConst._f2f90_), comp.GetAttributeValue(GalriVia.FTConst._f2f92_), GalriVia.FTObject.ObjectType.NA);
+								BrowserTreeItem interruption_node = new BrowserTreeItem (null, comp.ID, comp.GetAttributeValue(GalriVia.FTConst._f2f90_), comp.GetAttributeValue(GalriVia.FTConst._f2f92_), GalriVia.FTObject.ObjectType.NA);
 								if(guids.ContainsKey(guid))
 								{
 									foreach(long target_id in guids[guid]) if(target_id != comp.ID)
 									{
 										GalriVia.FTComponent target_comp = pot_comps[target_id];
-										_c9f_ target_node = new _c9f_ (interruption_node, target_comp.ID, "Target: "+target_comp.GetAttributeValue(GalriVia.FTConst._f2f90_), target_comp.GetAttributeValue(GalriVia.FTConst._f2f92_), GalriVia.FTObject.ObjectType.TerminalStrip);
+										BrowserTreeItem target_node = new BrowserTreeItem (interruption_node, target_comp.ID, "Target: "+target_comp.GetAttributeValue(GalriVia.FTConst._f2f90_), target_comp.GetAttributeValue(GalriVia.FTConst._f2f92_), GalriVia.FTObject.ObjectType.TerminalStrip);
 										if(pages.ContainsKey(target_node.ID)) AddPageNode(target_node, pages[target_node.ID]);
 									}
 								}
@@ -935,21 +935,21 @@ namespace EvviVan
 					}
 					if((types & GalriVia.ComponentFilter.Connectors) == GalriVia.ComponentFilter.Connectors)               // connectors
 					{
-						_c9f_ connectors_node = new _c9f_ (nodes, -8, "Connectors", "", GalriVia.FTObject.ObjectType.NA);
+						BrowserTreeItem connectors_node = new BrowserTreeItem (nodes, -8, "Connectors", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTConnector conn in connertors.Values) if(conn.GraphProps.visible)
 						{
 							GalriVia.FTComponent comp = conn.component;
 							if(comp != null && pages.ContainsKey(comp.ID))
 							{
 								GalriVia.FTCircuit circ = pages[comp.ID];
-								_c9f_ conn_node = new _c9f_ (null, conn.ID, conn.designation, conn._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
-								new _c9f_ (conn_node, comp.ID, "Component: "+comp.designation, comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
+								BrowserTreeItem conn_node = new BrowserTreeItem (null, conn.ID, conn.designation, conn._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
+								new BrowserTreeItem (conn_node, comp.ID, "Component: "+comp.designation, comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
 								GalriVia.FTConnector conn2 = conn.connection;
 								if(conn2 != null)
 								{
-									new _c9f_ (conn_node, conn2.ID, "Connection: "+conn2.designation, conn2._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
+									new BrowserTreeItem (conn_node, conn2.ID, "Connection: "+conn2.designation, conn2._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
 									GalriVia.FTLine line = conn.line != null ? conn.line : conn2.line;
-									if(line != null) new _c9f_ (conn_node, line.ID, "Line: "+line.designation, line.DKI.description, GalriVia.FTObject.ObjectType.Line);
+									if(line != null) new BrowserTreeItem (conn_node, line.ID, "Line: "+line.designation, line.DKI.description, GalriVia.FTObject.ObjectType.Line);
 								}
 								AddPageNode(conn_node, circ);
 								if(conn_node.Matches(filter, search_options)) { connectors_node._f18ea_(conn_node); if(!String.IsNullOrEmpty(filter)) matches[conn_node.Tag] = true; }
@@ -958,7 +958,7 @@ namespace EvviVan
 					}
 					if((types & GalriVia.ComponentFilter.Lines) == GalriVia.ComponentFilter.Lines)                         // lines
 					{
-						_c9f_ lines_node = new _c9f_ (nodes, -16, "Lines", "", GalriVia.FTObject.ObjectType.NA);
+						BrowserTreeItem lines_node = new BrowserTreeItem (nodes, -16, "Lines", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTCircuit circ in project._f3290_)
 						{
 							foreach(GalriVia.FTComponent comp in circ.Components)
@@ -968,18 +968,18 @@ namespace EvviVan
 									if(conn.line != null)
 									{
 										GalriVia.FTLine line = conn.line;
-										_c9f_ line_node = new _c9f_ (null, line.ID, line.designation, line.DKI.description, GalriVia.FTObject.ObjectType.Line);
-										_c9f_ conn_node = new _c9f_ (line_node, conn.ID, "Connector: "+conn.designation, conn._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
-										_c9f_ comp_node = new _c9f_ (conn_node, comp.ID, "Component: "+comp.designation, comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
+										BrowserTreeItem line_node = new BrowserTreeItem (null, line.ID, line.designation, line.DKI.description, GalriVia.FTObject.ObjectType.Line);
+										BrowserTreeItem conn_node = new BrowserTreeItem (line_node, conn.ID, "Connector: "+conn.designation, conn._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
+										BrowserTreeItem comp_node = new BrowserTreeItem (conn_node, comp.ID, "Component: "+comp.designation, comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
 										AddPageNode(comp_node, circ);
 										GalriVia.FTConnector conn2 = conn.connection;
 										if(conn2 != null)
 										{
-											_c9f_ conn2_node = new _c9f_ (line_node, conn2.ID, "Connector: "+conn2.designation, conn2._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
+											BrowserTreeItem conn2_node = new BrowserTreeItem (line_node, conn2.ID, "Connector: "+conn2.designation, conn2._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
 											GalriVia.FTComponent comp2 = conn2.component;
 											if(comp2 != null)
 											{
-												_c9f_ comp2_node = new _c9f_ (conn2_node, conn2.component.ID, "Component: "+conn2.component.designation, conn2.component.DKI.description, GalriVia.FTObject.ObjectType.Component);
+												BrowserTreeItem comp2_node = new BrowserTreeItem (conn2_node, conn2.component.ID, "Component: "+conn2.component.designation, conn2.component.DKI.description, GalriVia.FTObject.ObjectType.Component);
 												if(pages.ContainsKey(conn2.component.ID)) AddPageNode(comp2_node, pages[conn2.component.ID]);
 											}
 										}
@@ -991,7 +991,7 @@ namespace EvviVan
 					}
 					if((types & GalriVia.ComponentFilter.Tubes) == GalriVia.ComponentFilter.Tubes)                         // tubes
 					{
-						_c9f_ tubes_node = new _c9f_ (nodes, -1024, "Tubes", "", GalriVia.FTObject.ObjectType.NA);
+						BrowserTreeItem tubes_node = new BrowserTreeItem (nodes, -1024, "Tubes", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTCircuit circ in project._f3290_)
 						{
 							foreach(GalriVia.FTComponent comp in circ.Components)
@@ -999,18 +999,18 @@ namespace EvviVan
 								foreach(GalriVia.FTConnector conn in comp) if(conn.line != null && conn.line.display_in_tube_or_wiring_lists && conn.line._f263e_)
 								{
 									GalriVia.FTLine line = conn.line;
-									_c9f_ tube_node = new _c9f_ (null, line.ID, line.designation, line.DKI.description, GalriVia.FTObject.ObjectType.Line);
-									_c9f_ conn_node = new _c9f_ (tube_node, conn.ID, "Connector: "+conn.designation, conn._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
-									_c9f_ comp_node = new _c9f_ (conn_node, comp.ID, "Component: "+comp.designation, comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
+									BrowserTreeItem tube_node = new BrowserTreeItem (null, line.ID, line.designation, line.DKI.description, GalriVia.FTObject.ObjectType.Line);
+									BrowserTreeItem conn_node = new BrowserTreeItem (tube_node, conn.ID, "Connector: "+conn.designation, conn._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
+									BrowserTreeItem comp_node = new BrowserTreeItem (conn_node, comp.ID, "Component: "+comp.designation, comp.DKI.description, GalriVia.FTObject.ObjectType.Component);
 									AddPageNode(comp_node, circ);
 									GalriVia.FTConnector conn2 = conn.connection;
 									if(conn2 != null)
 									{
-										_c9f_ conn2_node = new _c9f_ (tube_node, conn2.ID, "Connector: "+conn2.designation, conn2._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
+										BrowserTreeItem conn2_node = new BrowserTreeItem (tube_node, conn2.ID, "Connector: "+conn2.designation, conn2._f1d51_.ToString(), GalriVia.FTObject.ObjectType.Connector);
 										GalriVia.FTComponent comp2 = conn2.component;
 										if(comp2 != null)
 										{
-											_c9f_ comp2_node = new _c9f_ (conn2_node, conn2.component.ID, "Component: "+conn2.component.designation, conn2.component.DKI.description, GalriVia.FTObject.ObjectType.Component);
+											BrowserTreeItem comp2_node = new BrowserTreeItem (conn2_node, conn2.component.ID, "Component: "+conn2.component.designation, conn2.component.DKI.description, GalriVia.FTObject.ObjectType.Component);
 											if(pages.ContainsKey(conn2.component.ID)) AddPageNode(comp2_node, pages[conn2.component.ID]);
 										}
 									}
@@ -1021,7 +1021,7 @@ namespace EvviVan
 					}
 					// Sorting happens before BuildTreeNodes, so sibling order is fixed and the
 					// merge can place inserted nodes after their previous sibling.
-					if(nodes.Nodes != null) foreach(_c9f_ tn in nodes.Nodes) tn._f18ef_(true);		// sort all nodes, recursively
+					if(nodes.Nodes != null) foreach(BrowserTreeItem tn in nodes.Nodes) tn._f18ef_(true);		// sort all nodes, recursively
 					// This runs at most twice: a failed merge clears the tree and loops. With
 					// Nodes empty, the second pass takes the full-rebuild path.
 					while(true)
@@ -1091,7 +1091,7 @@ namespace EvviVan
 											}
 											if(merged)
 											{
-												foreach(TreeNode tn1 in this) if(tn1.Tag is _c9f_ && matches.ContainsKey(((_c9f_)tn1.Tag).Tag))
+												foreach(TreeNode tn1 in this) if(tn1.Tag is BrowserTreeItem && matches.ContainsKey(((BrowserTreeItem)tn1.Tag).Tag))
 													for(TreeNode tn2 = tn1; tn2 != null; tn2 = tn2.Parent) tn2.Expand();
 											}
 										}
@@ -1129,11 +1129,11 @@ namespace EvviVan
 							// Every filter hit is revealed by expanding it and all its ancestors.
 							// Other nodes keep their saved state, and the selected node is
 							// expanded.
-							foreach(TreeNode tn2b in this) if(tn2b.Tag is _c9f_ && matches.ContainsKey(((_c9f_)tn2b.Tag).Tag))
+							foreach(TreeNode tn2b in this) if(tn2b.Tag is BrowserTreeItem && matches.ContainsKey(((BrowserTreeItem)tn2b.Tag).Tag))
 							{
 								for(TreeNode tn2c = tn2b; tn2c != null; tn2c = tn2c.Parent) tn2c.Expand();
 							}
-							else if(tn2b == SelectedNode || (tn2b.Tag != null && (expanded.ContainsKey(tn2b.Tag) || (tn2b.Tag is _c9f_ && expanded.ContainsKey(((_c9f_)tn2b.Tag).Tag))))) tn2b.Expand();
+							else if(tn2b == SelectedNode || (tn2b.Tag != null && (expanded.ContainsKey(tn2b.Tag) || (tn2b.Tag is BrowserTreeItem && expanded.ContainsKey(((BrowserTreeItem)tn2b.Tag).Tag))))) tn2b.Expand();
 							else tn2b.Collapse();
 						}
 						TreeNode tn2d = FindNodeByTag(Nodes[0], top);
@@ -1155,20 +1155,20 @@ namespace EvviVan
 			return false;
 		}
 
-		private static void AddPageNode(_c9f_ node, GalriVia.FTCircuit circ)
+		private static void AddPageNode(BrowserTreeItem node, GalriVia.FTCircuit circ)
 		{
 			// Circuits where _f200a_ is set get no page node.
-			if(!circ._f200a_) new _c9f_ (node, circ.ID, "Page: "+circ._f2105_, circ.file_name, GalriVia.FTObject.ObjectType.NA);
+			if(!circ._f200a_) new BrowserTreeItem (node, circ.ID, "Page: "+circ._f2105_, circ.file_name, GalriVia.FTObject.ObjectType.NA);
 		}
 
-		private static void AddSubComponents(Dictionary<long, List<long>> sub_comp_refs, Dictionary<long, GalriVia.FTComponent> sub_comps, Dictionary<long, GalriVia.FTCircuit> pages, Dictionary<long, bool> done_components, GalriVia.FTComponent comp, _c9f_ node)
+		private static void AddSubComponents(Dictionary<long, List<long>> sub_comp_refs, Dictionary<long, GalriVia.FTComponent> sub_comps, Dictionary<long, GalriVia.FTCircuit> pages, Dictionary<long, bool> done_components, GalriVia.FTComponent comp, BrowserTreeItem node)
 		{
 			if(sub_comp_refs.ContainsKey(comp.ID))
 			{
 				foreach(long ID in sub_comp_refs[comp.ID])
 				{
 					GalriVia.FTComponent sub = sub_comps[ID];
-					_c9f_ sub_node = new _c9f_ (node, sub.ID, "Sub component: "+sub.designation, sub.DKI.description, GalriVia.FTObject.ObjectType.Component);
+					BrowserTreeItem sub_node = new BrowserTreeItem (node, sub.ID, "Sub component: "+sub.designation, sub.DKI.description, GalriVia.FTObject.ObjectType.Component);
 					if(pages.ContainsKey(sub.ID)) AddPageNode(sub_node, pages[sub.ID]);
 					// This recursion has no cycle guard; done_components is passed along but never
 					// checked here.

@@ -51,7 +51,7 @@ namespace EvviVan
 
 			mainWnd = parent_wnd;
 			circ = ref_circ;
-			prj = parent_wnd._f7d5_(circ);
+			prj = parent_wnd.FindOwningProject(circ);
 			mainWnd.OpenDialogs.Add(this);
 
 			componentId = id;

@@ -71,7 +71,7 @@ namespace EvviVan
         /// returns selecte project
         /// </summary>
         /// <returns>FTTreeNode of project or null</returns>
-        public FTTreeNode _f187c_
+        public FTTreeNode SelectedTreeNode
         {
             get
             {
@@ -88,7 +88,7 @@ namespace EvviVan
         /// returns selecte circuit
         /// </summary>
         /// <returns>FTCircuit or null</returns>
-        public FTCircuit _f187d_
+        public FTCircuit SelectedCircuit
         {
             get
             {
@@ -334,7 +334,7 @@ namespace EvviVan
         /// </summary>
         /// <param name="project">FTProject to show</param>
         /// <returns>true if the data was updated</returns>
-        public bool _f13e4_(FTProject project)
+        public bool UpdateProjectTree(FTProject project)
         {
             try
             {

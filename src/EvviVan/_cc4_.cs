@@ -80,12 +80,12 @@ namespace EvviVan
             }
             else
                 treeViewFrames.AllowDrop = false;
-            if (treeViewFrames._f13e4_(prj))
+            if (treeViewFrames.UpdateProjectTree(prj))
             {
                 // This tries to select the file the dialog was opened with. If that file is not in
                 // the tree, it is loaded directly so it can still be previewed.
                 treeViewFrames._f1902_(filename);
-                if (treeViewFrames._f187d_ == null && filename != null)
+                if (treeViewFrames.SelectedCircuit == null && filename != null)
                 {
                     selectedCircuit = xml._f3830_(filename, null);
                     if (selectedCircuit == null)
@@ -104,7 +104,7 @@ namespace EvviVan
 
         private void UpdatePreview()
         {
-            FTCircuit c = treeViewFrames._f187d_;
+            FTCircuit c = treeViewFrames.SelectedCircuit;
             // A circuit that was browsed, copied or newly created takes precedence over the tree
             // selection. Selecting a tree node clears it again in AfterSelect.
             if (selectedCircuit != null)
@@ -149,7 +149,7 @@ namespace EvviVan
                     // translation and the override table.
                     if (ctp != null || node_to_preview != null)
                     {
-                        FTProject proj = mainWindow._f7d5_(ctp); // get the project of the file that contains the circuit
+                        FTProject proj = mainWindow.FindOwningProject(ctp); // get the project of the file that contains the circuit
                         lang_code = ctp != null ? ctp._f212a_(proj) : node_to_preview._f326d_();
                         try
                         {
@@ -228,8 +228,8 @@ namespace EvviVan
             buttonAdd.Enabled =
 				selectedCircuit != null && userProject != null && prj._f3290_ != null && !prj._f3290_._f20a1_(selectedCircuit.file_name);
 
-            FTCircuit circ = treeViewFrames._f187d_;
-            FTTreeNode node = treeViewFrames._f187c_;
+            FTCircuit circ = treeViewFrames.SelectedCircuit;
+            FTTreeNode node = treeViewFrames.SelectedTreeNode;
             // Only circuits under the first subnode (the user project node appended in Form_Load)
             // can be removed, edited or renamed. Built-in frames stay read-only.
             buttonRemove.Enabled = menuItemRemoveFileFromProject.Enabled = circ != null && prj._f3290_ != null && prj._f3290_.Children != null && prj._f3290_.Children[0]._f20a1_(circ);
@@ -253,7 +253,7 @@ namespace EvviVan
         /// </summary>
         private void ButtonOK_Click(object sender, EventArgs e)
         {
-            FTCircuit c = treeViewFrames._f187d_;
+            FTCircuit c = treeViewFrames.SelectedCircuit;
             if (selectedCircuit != null)
                 c = selectedCircuit;
             if (c != null)
@@ -338,7 +338,7 @@ namespace EvviVan
 
                 // The tree is rebuilt and the added file is selected, which raises AfterSelect and
                 // clears selectedCircuit.
-                if (treeViewFrames._f13e4_(prj))
+                if (treeViewFrames.UpdateProjectTree(prj))
                     treeViewFrames._f1902_(ffn);
             }
             UpdatePreview();
@@ -428,7 +428,7 @@ namespace EvviVan
 
         private void buttonCreateCopy_Click(object sender, EventArgs e)
         {
-            FTCircuit circ = treeViewFrames._f187d_;
+            FTCircuit circ = treeViewFrames.SelectedCircuit;
             if (circ != null)
             {
                 ProgramFileDialog tdlg = new ProgramFileDialog(new FTFileIO.GetBitmapFromFileDelegate(xml.RenderFileBitmap), true, SharedResources.TransProg("~TitleSaveDrawingFrame"));
@@ -494,7 +494,7 @@ namespace EvviVan
 
         private void buttonEdit_Click(object sender, EventArgs e)
         {
-            FTCircuit circ = treeViewFrames._f187d_;
+            FTCircuit circ = treeViewFrames.SelectedCircuit;
             if (circ != null && prj._f3290_ != null && prj._f3290_.Children != null && prj._f3290_.Children[0]._f20a1_(circ))
             {
                 string fn = circ.file_name;
@@ -515,7 +515,7 @@ namespace EvviVan
                             {
                                 prj._ff6e_(fn, null);
                                 userProject._f215d_ = true;
-                                treeViewFrames._f13e4_(prj);
+                                treeViewFrames.UpdateProjectTree(prj);
                                 UpdatePreview();
                             }
                         }
@@ -581,13 +581,13 @@ namespace EvviVan
         {
             try
             {
-                FTCircuit circ = treeViewFrames._f187d_;
+                FTCircuit circ = treeViewFrames.SelectedCircuit;
                 // The circuit is removed only from the user project node. The project is marked
                 // modified only if the removal succeeds.
                 if (circ != null && prj._f3290_ != null && prj._f3290_.Children != null && prj._f3290_.Children[0]._f20a1_(circ) && prj._f3290_.Children[0]._f3285_(circ))
                 {
                     userProject._f215d_ = true;
-                    if (treeViewFrames._f13e4_(prj))
+                    if (treeViewFrames.UpdateProjectTree(prj))
                         treeViewFrames.SelectedImageIndex = -1;
                 }
             }
@@ -609,8 +609,8 @@ namespace EvviVan
                 // Direct children of the first root node cannot be dragged.
                 if (node.Parent == treeViewFrames.Nodes[0])
                     return;
-                if (treeViewFrames._f187d_ != null)
-                    treeViewFrames.DoDragDrop(treeViewFrames._f187d_, DragDropEffects.Move);
+                if (treeViewFrames.SelectedCircuit != null)
+                    treeViewFrames.DoDragDrop(treeViewFrames.SelectedCircuit, DragDropEffects.Move);
                 else
                     treeViewFrames.DoDragDrop(treeViewFrames, DragDropEffects.None);
             }
@@ -766,7 +766,7 @@ namespace EvviVan
                 if (insert_before >= 0)
                     targetNode._f3287_(circ, insert_before);
                 userProject._f215d_ = true;
-                if (treeViewFrames._f13e4_(prj))
+                if (treeViewFrames.UpdateProjectTree(prj))
                     UpdatePreview();
             }
             catch
@@ -800,7 +800,7 @@ namespace EvviVan
                 {
                     FTFileIO myxml = new FTFileIO(kb);
                     userProject._f215d_ = true;
-                    if (treeViewFrames._f13e4_(prj))
+                    if (treeViewFrames.UpdateProjectTree(prj))
                         UpdatePreview();
                 }
             }
@@ -856,8 +856,8 @@ namespace EvviVan
         {
             try
             {
-                FTTreeNode node = treeViewFrames._f187c_;
-                FTCircuit circ = treeViewFrames._f187d_;
+                FTTreeNode node = treeViewFrames.SelectedTreeNode;
+                FTCircuit circ = treeViewFrames.SelectedCircuit;
                 if (node != null && userProject != null && node == userProject._f3290_)
                 {
                     DescriptionDialog rdlg = new DescriptionDialog(kb);
@@ -909,7 +909,7 @@ namespace EvviVan
                         userProject._f215d_ = true;
                     }
                 }
-                if (treeViewFrames._f13e4_(prj))
+                if (treeViewFrames.UpdateProjectTree(prj))
                     UpdatePreview();
             }
             catch
