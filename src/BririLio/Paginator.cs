@@ -357,7 +357,7 @@ namespace BririLio
 			if ((localPositions & Positions.Inside) == 0)
 				return 0;
 
-			CurrentMode = Mode._e1db_;
+			CurrentMode = Mode.Paginating;
 			double z = _splitter.Horizontal ? args.X : args.Y;
 			WellaZa.GraphicPanel control = this.Host;
 
@@ -416,7 +416,7 @@ namespace BririLio
 		//---------------------------------------------------------
 		public override int OnMouseUp_(MouseEventArgs args, ref bool handled)
 		{
-			if (CurrentMode == Mode._e1db_)
+			if (CurrentMode == Mode.Paginating)
 				CurrentMode = Mode.Default;
 
 			double zz, z0;

@@ -16,7 +16,7 @@ namespace EvviVan
 #region "Window Scope Declarations"
 		// data
 		private System.Windows.Forms.TextBox textValue;
-		private SteeringWheelCtrl._c279_ steeringWheel;
+		private SteeringWheelCtrl.AliasedSteeringWheel steeringWheel;
 		private System.Windows.Forms.Label label1;
 		
 		// other
@@ -81,7 +81,7 @@ namespace EvviVan
 			}
 
 			// activate slider events only after parameters are loaded
-			steeringWheel._f43af_ = true;
+			steeringWheel.DrawTicks = true;
 		}
 
 		// handler for text changes in the value box
@@ -112,7 +112,7 @@ namespace EvviVan
 		private void InitializeComponent()
 		{
 			this.textValue = new System.Windows.Forms.TextBox();
-			this.steeringWheel = new SteeringWheelCtrl._c279_();
+			this.steeringWheel = new SteeringWheelCtrl.AliasedSteeringWheel();
             this.label1 = new System.Windows.Forms.Label();
 			this.SuspendLayout();
 			// 
@@ -127,21 +127,21 @@ namespace EvviVan
 			// 
 			// steeringWheel
 			// 
-			this.steeringWheel._f43af_ = false;
+			this.steeringWheel.DrawTicks = false;
 			this.steeringWheel.Debug = false;
-			this.steeringWheel._f43b0_ = false;
-			this.steeringWheel._f43ad_ = System.Drawing.Color.Black;
+			this.steeringWheel.DrawValue = false;
+			this.steeringWheel.DialColor = System.Drawing.Color.Black;
 			this.steeringWheel.Location = new System.Drawing.Point(71, 61);
 			this.steeringWheel.Maximum = 100;
 			this.steeringWheel.Minimum = 0;
 			this.steeringWheel.Name = "steeringWheel";
-			this.steeringWheel.Orientation = SteeringWheelCtrl._c279_._f43a2_.hrz;
-			this.steeringWheel._f43ae_ = 0;
+			this.steeringWheel.Orientation = SteeringWheelCtrl.AliasedSteeringWheel.OrientationAliases.hrz;
+			this.steeringWheel.ZeroAngle = 0;
 			this.steeringWheel.Size = new System.Drawing.Size(150, 75);
-			this.steeringWheel.Style = SteeringWheelCtrl._c279_._f2dc8_.circle;
+			this.steeringWheel.Style = SteeringWheelCtrl.AliasedSteeringWheel.StyleAliases.circle;
 			this.steeringWheel.TabIndex = 1;
 			this.steeringWheel.Value = 0;
-			this.steeringWheel._f43b1_ = 0;
+			this.steeringWheel.GripAngle = 0;
 			this.steeringWheel.ValueChanged += new System.EventHandler(this.steeringWheel_ValueChanged);
 			// 
 			// label1

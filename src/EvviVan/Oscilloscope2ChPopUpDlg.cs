@@ -43,7 +43,7 @@ namespace EvviVan {
         int panelHeight;
         
         TextBox levelText;
-        SteeringWheelCtrl._c279_ levelWheel;
+        SteeringWheelCtrl.AliasedSteeringWheel levelWheel;
         Panel triggerIndicator;
         Button triggerAutoButton;
         CheckBox triggerCh1Check;
@@ -53,26 +53,26 @@ namespace EvviVan {
         CheckBox showPanelCheck;
         Button ch1AutoButton;
         
-        SteeringWheelCtrl._c279_ ch1PositionWheel;
+        SteeringWheelCtrl.AliasedSteeringWheel ch1PositionWheel;
         TextBox timeScaleText;
         GroupBox timeScaleGroup;
-        SteeringWheelCtrl._c279_ timeScaleWheel;
+        SteeringWheelCtrl.AliasedSteeringWheel timeScaleWheel;
         GroupBox timePositionGroup;
-        SteeringWheelCtrl._c279_ timePositionWheel;
+        SteeringWheelCtrl.AliasedSteeringWheel timePositionWheel;
         GroupBox horizontalGroup;
         Button horizontalAutoButton;
         GroupBox ch1PositionGroup;
         TextBox ch1ScaleText;
         GroupBox ch1Group;
         GroupBox ch1ScaleGroup;
-        SteeringWheelCtrl._c279_ ch1ScaleWheel;
+        SteeringWheelCtrl.AliasedSteeringWheel ch1ScaleWheel;
         TextBox cursorText;
         GroupBox ch2Group;
         GroupBox ch2ScaleGroup;
         TextBox ch2ScaleText;
-        SteeringWheelCtrl._c279_ ch2ScaleWheel;
+        SteeringWheelCtrl.AliasedSteeringWheel ch2ScaleWheel;
         GroupBox ch2PositionGroup;
-        SteeringWheelCtrl._c279_ ch2PositionWheel;
+        SteeringWheelCtrl.AliasedSteeringWheel ch2PositionWheel;
         Button ch2AutoButton;
         GroupBox modeGroup;
         CheckBox triggerCh2Check;
@@ -711,7 +711,7 @@ namespace EvviVan {
         /// Holding only Ctrl switches the wheel to fine mode with 10000 positions; without Ctrl it
         /// goes back to 1-2-5 steps with 10 positions. It returns true only when the mode changed.
         /// </summary>
-        static bool ToggleStepMode(SteeringWheelCtrl._c279_ wheel,ref bool stepped)
+        static bool ToggleStepMode(SteeringWheelCtrl.AliasedSteeringWheel wheel,ref bool stepped)
         {
             if(Control.ModifierKeys==Keys.Control)
             {
@@ -1068,7 +1068,7 @@ namespace EvviVan {
             this.triggerCh2Check = new System.Windows.Forms.CheckBox();
             this.levelGroup = new System.Windows.Forms.GroupBox();
             this.levelText = new System.Windows.Forms.TextBox();
-            this.levelWheel = new SteeringWheelCtrl._c279_();
+            this.levelWheel = new SteeringWheelCtrl.AliasedSteeringWheel();
             this.triggerIndicator = new System.Windows.Forms.Panel();
             this.triggerAutoButton = new System.Windows.Forms.Button();
             this.triggerCh1Check = new System.Windows.Forms.CheckBox();
@@ -1077,26 +1077,26 @@ namespace EvviVan {
             this.timeAxis = new LibraryWindow._c15_();
             this.showPanelCheck = new System.Windows.Forms.CheckBox();
             this.ch1AutoButton = new System.Windows.Forms.Button();
-            this.ch1PositionWheel = new SteeringWheelCtrl._c279_();
+            this.ch1PositionWheel = new SteeringWheelCtrl.AliasedSteeringWheel();
             this.timeScaleText = new System.Windows.Forms.TextBox();
             this.timeScaleGroup = new System.Windows.Forms.GroupBox();
-            this.timeScaleWheel = new SteeringWheelCtrl._c279_();
+            this.timeScaleWheel = new SteeringWheelCtrl.AliasedSteeringWheel();
             this.timePositionGroup = new System.Windows.Forms.GroupBox();
-            this.timePositionWheel = new SteeringWheelCtrl._c279_();
+            this.timePositionWheel = new SteeringWheelCtrl.AliasedSteeringWheel();
             this.horizontalGroup = new System.Windows.Forms.GroupBox();
             this.horizontalAutoButton = new System.Windows.Forms.Button();
             this.ch1PositionGroup = new System.Windows.Forms.GroupBox();
             this.ch1ScaleText = new System.Windows.Forms.TextBox();
             this.ch1Group = new System.Windows.Forms.GroupBox();
             this.ch1ScaleGroup = new System.Windows.Forms.GroupBox();
-            this.ch1ScaleWheel = new SteeringWheelCtrl._c279_();
+            this.ch1ScaleWheel = new SteeringWheelCtrl.AliasedSteeringWheel();
             this.cursorText = new System.Windows.Forms.TextBox();
             this.ch2Group = new System.Windows.Forms.GroupBox();
             this.ch2ScaleGroup = new System.Windows.Forms.GroupBox();
             this.ch2ScaleText = new System.Windows.Forms.TextBox();
-            this.ch2ScaleWheel = new SteeringWheelCtrl._c279_();
+            this.ch2ScaleWheel = new SteeringWheelCtrl.AliasedSteeringWheel();
             this.ch2PositionGroup = new System.Windows.Forms.GroupBox();
-            this.ch2PositionWheel = new SteeringWheelCtrl._c279_();
+            this.ch2PositionWheel = new SteeringWheelCtrl.AliasedSteeringWheel();
             this.ch2AutoButton = new System.Windows.Forms.Button();
             this.modeGroup = new System.Windows.Forms.GroupBox();
             this.lineXY = new LineCtrls.ColorSelectButton();
@@ -1199,21 +1199,21 @@ namespace EvviVan {
             // 
             // levelWheel
             // 
-            this.levelWheel._f43af_ = false;
+            this.levelWheel.DrawTicks = false;
             this.levelWheel.Debug = false;
-            this.levelWheel._f43b0_ = false;
-            this.levelWheel._f43ad_ = System.Drawing.Color.Black;
+            this.levelWheel.DrawValue = false;
+            this.levelWheel.DialColor = System.Drawing.Color.Black;
             this.levelWheel.Location = new System.Drawing.Point(8, 47);
             this.levelWheel.Maximum = 1000;
             this.levelWheel.Minimum = -1000;
             this.levelWheel.Name = "levelWheel";
-            this.levelWheel.Orientation = SteeringWheelCtrl._c279_._f43a2_.Horizontal;
-            this.levelWheel._f43ae_ = 0D;
+            this.levelWheel.Orientation = SteeringWheelCtrl.AliasedSteeringWheel.OrientationAliases.Horizontal;
+            this.levelWheel.ZeroAngle = 0D;
             this.levelWheel.Size = new System.Drawing.Size(70, 70);
-            this.levelWheel.Style = SteeringWheelCtrl._c279_._f2dc8_.Vertical;
+            this.levelWheel.Style = SteeringWheelCtrl.AliasedSteeringWheel.StyleAliases.Vertical;
             this.levelWheel.TabIndex = 1;
             this.levelWheel.Value = 0D;
-            this.levelWheel._f43b1_ = 0D;
+            this.levelWheel.GripAngle = 0D;
             this.levelWheel.ValueChanged += new System.EventHandler(this.LevelWheel_ValueChanged);
             // 
             // triggerIndicator
@@ -1315,21 +1315,21 @@ namespace EvviVan {
             // 
             // ch1PositionWheel
             // 
-            this.ch1PositionWheel._f43af_ = false;
+            this.ch1PositionWheel.DrawTicks = false;
             this.ch1PositionWheel.Debug = false;
-            this.ch1PositionWheel._f43b0_ = false;
-            this.ch1PositionWheel._f43ad_ = System.Drawing.Color.Black;
+            this.ch1PositionWheel.DrawValue = false;
+            this.ch1PositionWheel.DialColor = System.Drawing.Color.Black;
             this.ch1PositionWheel.Location = new System.Drawing.Point(13, 14);
             this.ch1PositionWheel.Maximum = 1000;
             this.ch1PositionWheel.Minimum = -1000;
             this.ch1PositionWheel.Name = "ch1PositionWheel";
-            this.ch1PositionWheel.Orientation = SteeringWheelCtrl._c279_._f43a2_.Horizontal;
-            this.ch1PositionWheel._f43ae_ = 0D;
+            this.ch1PositionWheel.Orientation = SteeringWheelCtrl.AliasedSteeringWheel.OrientationAliases.Horizontal;
+            this.ch1PositionWheel.ZeroAngle = 0D;
             this.ch1PositionWheel.Size = new System.Drawing.Size(60, 60);
-            this.ch1PositionWheel.Style = SteeringWheelCtrl._c279_._f2dc8_.Vertical;
+            this.ch1PositionWheel.Style = SteeringWheelCtrl.AliasedSteeringWheel.StyleAliases.Vertical;
             this.ch1PositionWheel.TabIndex = 0;
             this.ch1PositionWheel.Value = 0D;
-            this.ch1PositionWheel._f43b1_ = 0D;
+            this.ch1PositionWheel.GripAngle = 0D;
             this.ch1PositionWheel.ValueChanged += new System.EventHandler(this.Ch1PositionWheel_ValueChanged);
             // 
             // timeScaleText
@@ -1354,21 +1354,21 @@ namespace EvviVan {
             // 
             // timeScaleWheel
             // 
-            this.timeScaleWheel._f43af_ = false;
+            this.timeScaleWheel.DrawTicks = false;
             this.timeScaleWheel.Debug = false;
-            this.timeScaleWheel._f43b0_ = false;
-            this.timeScaleWheel._f43ad_ = System.Drawing.Color.Black;
+            this.timeScaleWheel.DrawValue = false;
+            this.timeScaleWheel.DialColor = System.Drawing.Color.Black;
             this.timeScaleWheel.Location = new System.Drawing.Point(8, 47);
             this.timeScaleWheel.Maximum = 50;
             this.timeScaleWheel.Minimum = 0;
             this.timeScaleWheel.Name = "timeScaleWheel";
-            this.timeScaleWheel.Orientation = SteeringWheelCtrl._c279_._f43a2_.Horizontal;
-            this.timeScaleWheel._f43ae_ = 0D;
+            this.timeScaleWheel.Orientation = SteeringWheelCtrl.AliasedSteeringWheel.OrientationAliases.Horizontal;
+            this.timeScaleWheel.ZeroAngle = 0D;
             this.timeScaleWheel.Size = new System.Drawing.Size(70, 70);
-            this.timeScaleWheel.Style = SteeringWheelCtrl._c279_._f2dc8_.Vertical;
+            this.timeScaleWheel.Style = SteeringWheelCtrl.AliasedSteeringWheel.StyleAliases.Vertical;
             this.timeScaleWheel.TabIndex = 1;
             this.timeScaleWheel.Value = 0D;
-            this.timeScaleWheel._f43b1_ = 0D;
+            this.timeScaleWheel.GripAngle = 0D;
             this.timeScaleWheel.ValueChanged += new System.EventHandler(this.TimeScaleWheel_ValueChanged);
             // 
             // timePositionGroup
@@ -1383,21 +1383,21 @@ namespace EvviVan {
             // 
             // timePositionWheel
             // 
-            this.timePositionWheel._f43af_ = false;
+            this.timePositionWheel.DrawTicks = false;
             this.timePositionWheel.Debug = false;
-            this.timePositionWheel._f43b0_ = false;
-            this.timePositionWheel._f43ad_ = System.Drawing.Color.Black;
+            this.timePositionWheel.DrawValue = false;
+            this.timePositionWheel.DialColor = System.Drawing.Color.Black;
             this.timePositionWheel.Location = new System.Drawing.Point(13, 14);
             this.timePositionWheel.Maximum = 1000;
             this.timePositionWheel.Minimum = -1000;
             this.timePositionWheel.Name = "timePositionWheel";
-            this.timePositionWheel.Orientation = SteeringWheelCtrl._c279_._f43a2_.Horizontal;
-            this.timePositionWheel._f43ae_ = 0D;
+            this.timePositionWheel.Orientation = SteeringWheelCtrl.AliasedSteeringWheel.OrientationAliases.Horizontal;
+            this.timePositionWheel.ZeroAngle = 0D;
             this.timePositionWheel.Size = new System.Drawing.Size(60, 60);
-            this.timePositionWheel.Style = SteeringWheelCtrl._c279_._f2dc8_.Vertical;
+            this.timePositionWheel.Style = SteeringWheelCtrl.AliasedSteeringWheel.StyleAliases.Vertical;
             this.timePositionWheel.TabIndex = 0;
             this.timePositionWheel.Value = 0D;
-            this.timePositionWheel._f43b1_ = 0D;
+            this.timePositionWheel.GripAngle = 0D;
             this.timePositionWheel.ValueChanged += new System.EventHandler(this.TimePositionWheel_ValueChanged);
             // 
             // horizontalGroup
@@ -1469,21 +1469,21 @@ namespace EvviVan {
             // 
             // ch1ScaleWheel
             // 
-            this.ch1ScaleWheel._f43af_ = false;
+            this.ch1ScaleWheel.DrawTicks = false;
             this.ch1ScaleWheel.Debug = false;
-            this.ch1ScaleWheel._f43b0_ = false;
-            this.ch1ScaleWheel._f43ad_ = System.Drawing.Color.Black;
+            this.ch1ScaleWheel.DrawValue = false;
+            this.ch1ScaleWheel.DialColor = System.Drawing.Color.Black;
             this.ch1ScaleWheel.Location = new System.Drawing.Point(8, 47);
             this.ch1ScaleWheel.Maximum = 1000;
             this.ch1ScaleWheel.Minimum = 1;
             this.ch1ScaleWheel.Name = "ch1ScaleWheel";
-            this.ch1ScaleWheel.Orientation = SteeringWheelCtrl._c279_._f43a2_.Horizontal;
-            this.ch1ScaleWheel._f43ae_ = 0D;
+            this.ch1ScaleWheel.Orientation = SteeringWheelCtrl.AliasedSteeringWheel.OrientationAliases.Horizontal;
+            this.ch1ScaleWheel.ZeroAngle = 0D;
             this.ch1ScaleWheel.Size = new System.Drawing.Size(70, 70);
-            this.ch1ScaleWheel.Style = SteeringWheelCtrl._c279_._f2dc8_.Vertical;
+            this.ch1ScaleWheel.Style = SteeringWheelCtrl.AliasedSteeringWheel.StyleAliases.Vertical;
             this.ch1ScaleWheel.TabIndex = 1;
             this.ch1ScaleWheel.Value = 1D;
-            this.ch1ScaleWheel._f43b1_ = 0D;
+            this.ch1ScaleWheel.GripAngle = 0D;
             this.ch1ScaleWheel.ValueChanged += new System.EventHandler(this.Ch1ScaleWheel_ValueChanged);
             // 
             // cursorText
@@ -1533,21 +1533,21 @@ namespace EvviVan {
             // 
             // ch2ScaleWheel
             // 
-            this.ch2ScaleWheel._f43af_ = false;
+            this.ch2ScaleWheel.DrawTicks = false;
             this.ch2ScaleWheel.Debug = false;
-            this.ch2ScaleWheel._f43b0_ = false;
-            this.ch2ScaleWheel._f43ad_ = System.Drawing.Color.Black;
+            this.ch2ScaleWheel.DrawValue = false;
+            this.ch2ScaleWheel.DialColor = System.Drawing.Color.Black;
             this.ch2ScaleWheel.Location = new System.Drawing.Point(8, 47);
             this.ch2ScaleWheel.Maximum = 1000;
             this.ch2ScaleWheel.Minimum = 1;
             this.ch2ScaleWheel.Name = "ch2ScaleWheel";
-            this.ch2ScaleWheel.Orientation = SteeringWheelCtrl._c279_._f43a2_.Horizontal;
-            this.ch2ScaleWheel._f43ae_ = 0D;
+            this.ch2ScaleWheel.Orientation = SteeringWheelCtrl.AliasedSteeringWheel.OrientationAliases.Horizontal;
+            this.ch2ScaleWheel.ZeroAngle = 0D;
             this.ch2ScaleWheel.Size = new System.Drawing.Size(70, 70);
-            this.ch2ScaleWheel.Style = SteeringWheelCtrl._c279_._f2dc8_.Vertical;
+            this.ch2ScaleWheel.Style = SteeringWheelCtrl.AliasedSteeringWheel.StyleAliases.Vertical;
             this.ch2ScaleWheel.TabIndex = 1;
             this.ch2ScaleWheel.Value = 1D;
-            this.ch2ScaleWheel._f43b1_ = 0D;
+            this.ch2ScaleWheel.GripAngle = 0D;
             this.ch2ScaleWheel.ValueChanged += new System.EventHandler(this.Ch2ScaleWheel_ValueChanged);
             // 
             // ch2PositionGroup
@@ -1562,21 +1562,21 @@ namespace EvviVan {
             // 
             // ch2PositionWheel
             // 
-            this.ch2PositionWheel._f43af_ = false;
+            this.ch2PositionWheel.DrawTicks = false;
             this.ch2PositionWheel.Debug = false;
-            this.ch2PositionWheel._f43b0_ = false;
-            this.ch2PositionWheel._f43ad_ = System.Drawing.Color.Black;
+            this.ch2PositionWheel.DrawValue = false;
+            this.ch2PositionWheel.DialColor = System.Drawing.Color.Black;
             this.ch2PositionWheel.Location = new System.Drawing.Point(13, 14);
             this.ch2PositionWheel.Maximum = 1000;
             this.ch2PositionWheel.Minimum = -1000;
             this.ch2PositionWheel.Name = "ch2PositionWheel";
-            this.ch2PositionWheel.Orientation = SteeringWheelCtrl._c279_._f43a2_.Horizontal;
-            this.ch2PositionWheel._f43ae_ = 0D;
+            this.ch2PositionWheel.Orientation = SteeringWheelCtrl.AliasedSteeringWheel.OrientationAliases.Horizontal;
+            this.ch2PositionWheel.ZeroAngle = 0D;
             this.ch2PositionWheel.Size = new System.Drawing.Size(60, 60);
-            this.ch2PositionWheel.Style = SteeringWheelCtrl._c279_._f2dc8_.Vertical;
+            this.ch2PositionWheel.Style = SteeringWheelCtrl.AliasedSteeringWheel.StyleAliases.Vertical;
             this.ch2PositionWheel.TabIndex = 0;
             this.ch2PositionWheel.Value = 0D;
-            this.ch2PositionWheel._f43b1_ = 0D;
+            this.ch2PositionWheel.GripAngle = 0D;
             this.ch2PositionWheel.ValueChanged += new System.EventHandler(this.Ch2PositionWheel_ValueChanged);
             // 
             // ch2AutoButton

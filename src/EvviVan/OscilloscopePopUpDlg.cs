@@ -133,18 +133,18 @@ namespace EvviVan
 
         private System.ComponentModel.IContainer components;
         private LibraryWindow._c15_ picScope;
-        private SteeringWheelCtrl._c279_ wheelTimeScale;
+        private SteeringWheelCtrl.AliasedSteeringWheel wheelTimeScale;
         private GroupBox groupHorizontal;
         private GroupBox groupVertical;
-        private SteeringWheelCtrl._c279_ wheelVoltOffset;
+        private SteeringWheelCtrl.AliasedSteeringWheel wheelVoltOffset;
         private Timer timerRefresh;
         private Button buttonAutoVertical;
         private Button buttonAutoTrigger;
         private Button buttonAutoHorizontal;
         private GroupBox groupTrigger;
-        private SteeringWheelCtrl._c279_ wheelVoltScale;
-        private SteeringWheelCtrl._c279_ wheelTimeOffset;
-        private SteeringWheelCtrl._c279_ wheelTriggerLevel;
+        private SteeringWheelCtrl.AliasedSteeringWheel wheelVoltScale;
+        private SteeringWheelCtrl.AliasedSteeringWheel wheelTimeOffset;
+        private SteeringWheelCtrl.AliasedSteeringWheel wheelTriggerLevel;
         private Panel panelTriggerState;
         private CheckBox checkTriggerOn;
         private GroupBox groupVerticalPosition;
@@ -478,19 +478,19 @@ namespace EvviVan
         {
             this.components = new System.ComponentModel.Container();
             this.picScope = new LibraryWindow._c15_();
-            this.wheelTimeScale = new SteeringWheelCtrl._c279_();
+            this.wheelTimeScale = new SteeringWheelCtrl.AliasedSteeringWheel();
             this.groupHorizontal = new GroupBox();
             this.groupHorizontalScale = new GroupBox();
             this.textTimeScale = new TextBox();
             this.groupHorizontalPosition = new GroupBox();
-            this.wheelTimeOffset = new SteeringWheelCtrl._c279_();
+            this.wheelTimeOffset = new SteeringWheelCtrl.AliasedSteeringWheel();
             this.buttonAutoHorizontal = new Button();
             this.groupVertical = new GroupBox();
             this.groupVerticalScale = new GroupBox();
             this.textVoltScale = new TextBox();
-            this.wheelVoltScale = new SteeringWheelCtrl._c279_();
+            this.wheelVoltScale = new SteeringWheelCtrl.AliasedSteeringWheel();
             this.groupVerticalPosition = new GroupBox();
-            this.wheelVoltOffset = new SteeringWheelCtrl._c279_();
+            this.wheelVoltOffset = new SteeringWheelCtrl.AliasedSteeringWheel();
             this.buttonAutoVertical = new Button();
             this.timerRefresh = new Timer(this.components);
             this.buttonAutoTrigger = new Button();
@@ -499,7 +499,7 @@ namespace EvviVan
             this.rbRising = new RadioButton();
             this.groupTriggerLevel = new GroupBox();
             this.textTriggerLevel = new TextBox();
-            this.wheelTriggerLevel = new SteeringWheelCtrl._c279_();
+            this.wheelTriggerLevel = new SteeringWheelCtrl.AliasedSteeringWheel();
             this.panelTriggerState = new Panel();
             this.checkTriggerOn = new CheckBox();
             this.checkShowControls = new CheckBox();
@@ -536,21 +536,21 @@ namespace EvviVan
             // 
             // wheelTimeScale
             // 
-            this.wheelTimeScale._f43af_ = false;
+            this.wheelTimeScale.DrawTicks = false;
             this.wheelTimeScale.Debug = false;
-            this.wheelTimeScale._f43b0_ = false;
-            this.wheelTimeScale._f43ad_ = Color.Black;
+            this.wheelTimeScale.DrawValue = false;
+            this.wheelTimeScale.DialColor = Color.Black;
             this.wheelTimeScale.Location = new Point(9, 45);
             this.wheelTimeScale.Maximum = 50.0;
             this.wheelTimeScale.Minimum = 0.0;
             this.wheelTimeScale.Name = "wheelTimeScale";
-            this.wheelTimeScale.Orientation = SteeringWheelCtrl._c279_._f43a2_.Horizontal;
-            this.wheelTimeScale._f43ae_ = 0.0;
+            this.wheelTimeScale.Orientation = SteeringWheelCtrl.AliasedSteeringWheel.OrientationAliases.Horizontal;
+            this.wheelTimeScale.ZeroAngle = 0.0;
             this.wheelTimeScale.Size = new Size(80, 80);
-            this.wheelTimeScale.Style = SteeringWheelCtrl._c279_._f2dc8_.Knob;
+            this.wheelTimeScale.Style = SteeringWheelCtrl.AliasedSteeringWheel.StyleAliases.Knob;
             this.wheelTimeScale.TabIndex = 0;
             this.wheelTimeScale.Value = 0.0;
-            this.wheelTimeScale._f43b1_ = 0.0;
+            this.wheelTimeScale.GripAngle = 0.0;
             this.wheelTimeScale.ValueChanged += new EventHandler(this.wheelTimeScale_ValueChanged);
             // 
             // groupHorizontal
@@ -598,21 +598,21 @@ namespace EvviVan
             // 
             // wheelTimeOffset
             // 
-            this.wheelTimeOffset._f43af_ = false;
+            this.wheelTimeOffset.DrawTicks = false;
             this.wheelTimeOffset.Debug = false;
-            this.wheelTimeOffset._f43b0_ = false;
-            this.wheelTimeOffset._f43ad_ = Color.Black;
+            this.wheelTimeOffset.DrawValue = false;
+            this.wheelTimeOffset.DialColor = Color.Black;
             this.wheelTimeOffset.Location = new Point(19, 15);
             this.wheelTimeOffset.Maximum = 1000.0;
             this.wheelTimeOffset.Minimum = -1000.0;
             this.wheelTimeOffset.Name = "wheelTimeOffset";
-            this.wheelTimeOffset.Orientation = SteeringWheelCtrl._c279_._f43a2_.Horizontal;
-            this.wheelTimeOffset._f43ae_ = 0.0;
+            this.wheelTimeOffset.Orientation = SteeringWheelCtrl.AliasedSteeringWheel.OrientationAliases.Horizontal;
+            this.wheelTimeOffset.ZeroAngle = 0.0;
             this.wheelTimeOffset.Size = new Size(60, 60);
-            this.wheelTimeOffset.Style = SteeringWheelCtrl._c279_._f2dc8_.Knob;
+            this.wheelTimeOffset.Style = SteeringWheelCtrl.AliasedSteeringWheel.StyleAliases.Knob;
             this.wheelTimeOffset.TabIndex = 0;
             this.wheelTimeOffset.Value = 0.0;
-            this.wheelTimeOffset._f43b1_ = 0.0;
+            this.wheelTimeOffset.GripAngle = 0.0;
             this.wheelTimeOffset.ValueChanged += new EventHandler(this.wheelTimeOffset_ValueChanged);
             // 
             // buttonAutoHorizontal
@@ -661,21 +661,21 @@ namespace EvviVan
             // 
             // wheelVoltScale
             // 
-            this.wheelVoltScale._f43af_ = false;
+            this.wheelVoltScale.DrawTicks = false;
             this.wheelVoltScale.Debug = false;
-            this.wheelVoltScale._f43b0_ = false;
-            this.wheelVoltScale._f43ad_ = Color.Black;
+            this.wheelVoltScale.DrawValue = false;
+            this.wheelVoltScale.DialColor = Color.Black;
             this.wheelVoltScale.Location = new Point(9, 45);
             this.wheelVoltScale.Maximum = 1000.0;
             this.wheelVoltScale.Minimum = 1.0;
             this.wheelVoltScale.Name = "wheelVoltScale";
-            this.wheelVoltScale.Orientation = SteeringWheelCtrl._c279_._f43a2_.Horizontal;
-            this.wheelVoltScale._f43ae_ = 0.0;
+            this.wheelVoltScale.Orientation = SteeringWheelCtrl.AliasedSteeringWheel.OrientationAliases.Horizontal;
+            this.wheelVoltScale.ZeroAngle = 0.0;
             this.wheelVoltScale.Size = new Size(80, 80);
-            this.wheelVoltScale.Style = SteeringWheelCtrl._c279_._f2dc8_.Knob;
+            this.wheelVoltScale.Style = SteeringWheelCtrl.AliasedSteeringWheel.StyleAliases.Knob;
             this.wheelVoltScale.TabIndex = 0;
             this.wheelVoltScale.Value = 1.0;
-            this.wheelVoltScale._f43b1_ = 0.0;
+            this.wheelVoltScale.GripAngle = 0.0;
             this.wheelVoltScale.ValueChanged += new EventHandler(this.wheelVoltScale_ValueChanged);
             // 
             // groupVerticalPosition
@@ -690,21 +690,21 @@ namespace EvviVan
             // 
             // wheelVoltOffset
             // 
-            this.wheelVoltOffset._f43af_ = false;
+            this.wheelVoltOffset.DrawTicks = false;
             this.wheelVoltOffset.Debug = false;
-            this.wheelVoltOffset._f43b0_ = false;
-            this.wheelVoltOffset._f43ad_ = Color.Black;
+            this.wheelVoltOffset.DrawValue = false;
+            this.wheelVoltOffset.DialColor = Color.Black;
             this.wheelVoltOffset.Location = new Point(19, 15);
             this.wheelVoltOffset.Maximum = 1000.0;
             this.wheelVoltOffset.Minimum = -1000.0;
             this.wheelVoltOffset.Name = "wheelVoltOffset";
-            this.wheelVoltOffset.Orientation = SteeringWheelCtrl._c279_._f43a2_.Horizontal;
-            this.wheelVoltOffset._f43ae_ = 0.0;
+            this.wheelVoltOffset.Orientation = SteeringWheelCtrl.AliasedSteeringWheel.OrientationAliases.Horizontal;
+            this.wheelVoltOffset.ZeroAngle = 0.0;
             this.wheelVoltOffset.Size = new Size(60, 60);
-            this.wheelVoltOffset.Style = SteeringWheelCtrl._c279_._f2dc8_.Knob;
+            this.wheelVoltOffset.Style = SteeringWheelCtrl.AliasedSteeringWheel.StyleAliases.Knob;
             this.wheelVoltOffset.TabIndex = 0;
             this.wheelVoltOffset.Value = 0.0;
-            this.wheelVoltOffset._f43b1_ = 0.0;
+            this.wheelVoltOffset.GripAngle = 0.0;
             this.wheelVoltOffset.ValueChanged += new EventHandler(this.wheelVoltOffset_ValueChanged);
             // 
             // buttonAutoVertical
@@ -794,21 +794,21 @@ namespace EvviVan
             // 
             // wheelTriggerLevel
             // 
-            this.wheelTriggerLevel._f43af_ = false;
+            this.wheelTriggerLevel.DrawTicks = false;
             this.wheelTriggerLevel.Debug = false;
-            this.wheelTriggerLevel._f43b0_ = false;
-            this.wheelTriggerLevel._f43ad_ = Color.Black;
+            this.wheelTriggerLevel.DrawValue = false;
+            this.wheelTriggerLevel.DialColor = Color.Black;
             this.wheelTriggerLevel.Location = new Point(9, 45);
             this.wheelTriggerLevel.Maximum = 1000.0;
             this.wheelTriggerLevel.Minimum = -1000.0;
             this.wheelTriggerLevel.Name = "wheelTriggerLevel";
-            this.wheelTriggerLevel.Orientation = SteeringWheelCtrl._c279_._f43a2_.Horizontal;
-            this.wheelTriggerLevel._f43ae_ = 0.0;
+            this.wheelTriggerLevel.Orientation = SteeringWheelCtrl.AliasedSteeringWheel.OrientationAliases.Horizontal;
+            this.wheelTriggerLevel.ZeroAngle = 0.0;
             this.wheelTriggerLevel.Size = new Size(80, 80);
-            this.wheelTriggerLevel.Style = SteeringWheelCtrl._c279_._f2dc8_.Knob;
+            this.wheelTriggerLevel.Style = SteeringWheelCtrl.AliasedSteeringWheel.StyleAliases.Knob;
             this.wheelTriggerLevel.TabIndex = 0;
             this.wheelTriggerLevel.Value = 0.0;
-            this.wheelTriggerLevel._f43b1_ = 0.0;
+            this.wheelTriggerLevel.GripAngle = 0.0;
             this.wheelTriggerLevel.ValueChanged += new EventHandler(this.wheelTriggerLevel_ValueChanged);
             // 
             // panelTriggerState

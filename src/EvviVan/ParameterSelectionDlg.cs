@@ -41,7 +41,7 @@ namespace EvviVan
             Close();
         }
 
-        private List<ParamSliderCtrl._c27a_> sliders = new List<ParamSliderCtrl._c27a_>();
+        private List<ParamSliderCtrl.AliasedParameterSlider> sliders = new List<ParamSliderCtrl.AliasedParameterSlider>();
 
         protected override void Dispose(bool disposing)
         {

@@ -525,7 +525,7 @@ namespace FS5FunctionDiagram
             thick = diagramLineBold.Clone();
             // Copies of the template lines get the column colour and dash, so the stored bold and
             // thin templates are never changed here.
-            thick.BorderColor = thin.BorderColor = thin._f3957_ = thick._f3957_ = lineColor;
+            thick.BorderColor = thin.BorderColor = thin.FillColor = thick.FillColor = lineColor;
             thick.DashStyle = thin.DashStyle = lineDash;
             subObjects.ForEach(delegate(GraphicObject sobj) {
                 if (sobj.GetType() == typeof(NodeGraphic) && ((sobj as NodeGraphic).NextNode != null))
@@ -668,7 +668,7 @@ namespace FS5FunctionDiagram
                                     showGridVertical = dcd.DisplayGridVertical;
                                     showText1 = dcd.DisplayText1;
                                     showText2 = dcd.DisplayText2;
-                                    diagramLineBold.BorderColor = diagramLineThin.BorderColor = diagramLineThin._f3957_ = diagramLineBold._f3957_ = lineColor = dcd.LineColor;
+                                    diagramLineBold.BorderColor = diagramLineThin.BorderColor = diagramLineThin.FillColor = diagramLineBold.FillColor = lineColor = dcd.LineColor;
                                     diagramLineBold.DashStyle = diagramLineThin.DashStyle = lineDash = dcd.LineStyle;
                                 }
                                 // Runs after Cancel too: nodes past the step count or above the

@@ -246,7 +246,7 @@ namespace FS5FunctionDiagram
         DashStyle dashStyle;
 
         internal Color BorderColor { get { return borderColor; } set { borderColor = value; } }
-        internal Color _f3957_ { get { return fillColor; } set { fillColor = value; } }
+        internal Color FillColor { get { return fillColor; } set { fillColor = value; } }
         internal float Width { get { return width; } set { width = value; } }
         internal DashStyle DashStyle { get { return dashStyle; } set { dashStyle = value; } }
         internal GraphicStyle(float width, Color bordercolor, Color fillcolor, DashStyle dashStyle)

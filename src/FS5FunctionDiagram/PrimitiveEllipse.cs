@@ -56,7 +56,7 @@ namespace FS5FunctionDiagram
                 return;
 
             if (b == null)
-                using (SolidBrush brush = new SolidBrush(Style._f3957_))
+                using (SolidBrush brush = new SolidBrush(Style.FillColor))
                 {
                     b = brush;
                     g.FillEllipse(b, screenRectangle);
@@ -102,7 +102,7 @@ namespace FS5FunctionDiagram
             }
             // Exported as a circle of radius width / 2 centered on the bounding box, so height is
             // ignored for the radius; an ellipse of 40 by 20 at (0,0) becomes a circle of radius 20 at (20, 10).
-            XmlElement element = FTCircFileXMLHelper.CreateCircle(doc, x + offsetX + width / 2, y + offsetY + height / 2, width / 2, Style.Width, style, Style.BorderColor, Style._f3957_);
+            XmlElement element = FTCircFileXMLHelper.CreateCircle(doc, x + offsetX + width / 2, y + offsetY + height / 2, width / 2, Style.Width, style, Style.BorderColor, Style.FillColor);
             builder.AppendLine(element.OuterXml);
         }
     }

@@ -61,7 +61,7 @@ namespace FS5FunctionDiagram
 
                 // fill rectangle
                 if (b == null)
-                    using (SolidBrush brush = new SolidBrush(Style._f3957_))
+                    using (SolidBrush brush = new SolidBrush(Style.FillColor))
                     {
                         // The temporary brush is disposed at the end of the using block, so b must
                         // not be used after it.
@@ -113,7 +113,7 @@ namespace FS5FunctionDiagram
         {
             if (!ConvertToCirc)
                 return;
-            XmlElement element = FTCircFileXMLHelper.CreateRect(doc, x + offsetX, y + offsetY, width, height, Style.Width, LineStyle.STY_STDLINE, Style.BorderColor, Style._f3957_);
+            XmlElement element = FTCircFileXMLHelper.CreateRect(doc, x + offsetX, y + offsetY, width, height, Style.Width, LineStyle.STY_STDLINE, Style.BorderColor, Style.FillColor);
             builder.AppendLine(element.OuterXml);
         }
     }

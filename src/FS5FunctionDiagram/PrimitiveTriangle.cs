@@ -78,7 +78,7 @@ namespace FS5FunctionDiagram
                     new PointF((float)((x2 + offsetX) * zoom), (float)((y2 + offsetY) * zoom)), 
                     new PointF((float)((x3 + offsetX) * zoom), (float)((y3 + offsetY) * zoom)) };
             if (b == null)
-                using (SolidBrush brush = new SolidBrush(Style._f3957_))
+                using (SolidBrush brush = new SolidBrush(Style.FillColor))
                 {
                     b = brush;
                     g.FillPolygon(b, points);
@@ -119,7 +119,7 @@ namespace FS5FunctionDiagram
             // locale.
             XmlElement element = FTCircFileXMLHelper.CreatePolyline(doc, (x + offsetX).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + (y + offsetY).ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + (x2 + offsetX).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + (y2 + offsetY).ToString(System.Globalization.CultureInfo.InvariantCulture) + " "
                        + (x3 + offsetX).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + (y3 + offsetY).ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + (x + offsetX).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + (y + offsetY).ToString(System.Globalization.CultureInfo.InvariantCulture),
-                       Style.Width, style, Style.BorderColor, Style._f3957_);
+                       Style.Width, style, Style.BorderColor, Style.FillColor);
             builder.AppendLine(element.OuterXml);
         }
     }

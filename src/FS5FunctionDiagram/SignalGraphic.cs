@@ -1073,7 +1073,7 @@ namespace FS5FunctionDiagram
             GraphicStyle normalStyle = DSD.Styles.GrayLine1.Clone();
             normalStyle.BorderColor = color;
             GraphicStyle fillStyle = DSD.Styles.SelectionStyleBorder.Clone();
-            fillStyle.BorderColor = fillStyle._f3957_ = color;
+            fillStyle.BorderColor = fillStyle.FillColor = color;
 
             GraphicStyle rim = selected ? selectedStyle : normalStyle;
 
@@ -1168,7 +1168,7 @@ namespace FS5FunctionDiagram
                 case SignalType.EmergencyFCircle:
                     // The filled circle copies its border colour into the fill only when
                     // unselected. The selection style keeps its own fill.
-                    if (!selected) rim._f3957_ = rim.BorderColor;
+                    if (!selected) rim.FillColor = rim.BorderColor;
                     prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
                     break;
             }

@@ -2184,12 +2184,12 @@ namespace FS5FunctionDiagram
             // line is selected.
             pen.Width = (float)(Dsd.Zoom * 0.5 < 1.0 ? 1.0 : Dsd.Zoom * 0.5);
             Color c = pen.BorderColor = color;
-            pen._f3957_ = c;
+            pen.FillColor = c;
             pen.DashStyle = LineStyle;
 
             if (Dsd.SelectedObject != null && this == Dsd.SelectedObject)        //selected
             {
-                pen._f3957_ = c = DSD.Styles.SelectionColor;
+                pen.FillColor = c = DSD.Styles.SelectionColor;
                 pen.BorderColor = c;
                 pen.Width *= 2;
             }

@@ -1146,7 +1146,7 @@ namespace FS5FunctionDiagram
                 RowGraphic r = null, tr = null;
                 int zoom = Dsd.StepCount;
                 GraphicStyle style = DSD.Styles.GridStyle.Clone();
-                style.BorderColor = style._f3957_ = Dsd.GridColor;
+                style.BorderColor = style.FillColor = Dsd.GridColor;
 
                 // The loop depends on rows having contiguous indices 0..rowCount-1, because
                 // getRow(i) is used directly.

@@ -54,7 +54,7 @@ namespace FS5PropertyControlManual
             }
         }
 
-        public int _f1c50_
+        public int PaddingRight
         {
             get
             {

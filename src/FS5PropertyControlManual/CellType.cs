@@ -15,7 +15,7 @@ namespace FS5PropertyControlManual
 
         LabelCell, 
 
-        _c224_, 
+        TextBoxCell, 
 
         ButtonCell, 
 

@@ -128,7 +128,7 @@ namespace FS5PropertyControlManual
                 }
             }
         }
-        public int _f1c50_
+        public int PaddingRight
         {
             get { return paddingRight; }
             set
@@ -257,7 +257,7 @@ namespace FS5PropertyControlManual
                         // a second time, for example 2 at 144 DPI becomes 3.
                         PaddingBottom = groupControl.PaddingBottom;
                         PaddingLeft = groupControl.PaddingLeft;
-                        _f1c50_ = groupControl._f1c50_;
+                        PaddingRight = groupControl.PaddingRight;
                         PaddingTop = groupControl.PaddingTop;
                         Visible = true;
                         break;
@@ -278,7 +278,7 @@ namespace FS5PropertyControlManual
                     // This builds a panel that holds a borderless TextBox and a hidden "..."
                     // button. The button's Tag points back to the TextBox, so the handlers can
                     // find the TextBox from the button.
-                    case CellType._c224_:
+                    case CellType.TextBoxCell:
                         control = new Panel();
                         control.BackColor = Color.Transparent;
                         TextBox textBox = new TextBox();
@@ -429,7 +429,7 @@ namespace FS5PropertyControlManual
                     case CellType.HeaderCell:
                         control.Text = value;
                         break;
-                    case CellType._c224_:
+                    case CellType.TextBoxCell:
                         foreach(Control ctrl in control.Controls)
                             if(ctrl is TextBox) ctrl.Text = value;
                         break;
@@ -768,7 +768,7 @@ namespace FS5PropertyControlManual
                     this.neededHeight = size1.Height;
                     this.neededWidth = size1.Width;
                     return size1;
-                case CellType._c224_:
+                case CellType.TextBoxCell:
                     font = Control.DefaultFont;
                     // An empty text value gets a fixed minimum of 23 by 13 at 96 DPI, which is
                     // about the size of the "..." button. It returns before the padding and
@@ -878,10 +878,10 @@ namespace FS5PropertyControlManual
             // Containers, the text-with-button panel and radio panels fill the whole cell. Other
             // controls keep their needed size and are centred when there is room.
             if(type != CellType.GroupCell && type != CellType.PanelCell
-                    && type != CellType._c224_ && type != CellType.RadioButtonCell
+                    && type != CellType.TextBoxCell && type != CellType.RadioButtonCell
             )
             {
-                if(totalWidth >= this.neededWidth && type != CellType._c224_ && type != CellType.ButtonCell && type != CellType.ComboBoxCell)
+                if(totalWidth >= this.neededWidth && type != CellType.TextBoxCell && type != CellType.ButtonCell && type != CellType.ComboBoxCell)
                 {
                     size.Width = this.neededWidth;
                     // This centres the control in the spare width. For example, 100 - 61 = 39, and
@@ -924,7 +924,7 @@ namespace FS5PropertyControlManual
             Button focusButton = null;
             switch(type)
             {
-                case CellType._c224_:
+                case CellType.TextBoxCell:
                     foreach(Control ctrl in control.Controls)
                     {
                         if(ctrl is TextBox)
@@ -1066,7 +1066,7 @@ namespace FS5PropertyControlManual
         {
             if(valid && this.control != null)
             {
-                if(type == CellType._c224_)
+                if(type == CellType.TextBoxCell)
                     foreach(Control item in this.control.Controls)
                         if(item is TextBox) item.ForeColor = Color.Empty;
                 this.control.ForeColor = Color.Empty;
@@ -1074,7 +1074,7 @@ namespace FS5PropertyControlManual
             else
                 if(this.control != null)
                     {
-                    if(type == CellType._c224_)
+                    if(type == CellType.TextBoxCell)
                         foreach(Control item in this.control.Controls)
                             if(item is TextBox) { item.ForeColor = Color.Red; break; }
                     this.control.ForeColor = Color.Red;
@@ -1091,7 +1091,7 @@ namespace FS5PropertyControlManual
         {
             if(!corrected && this.control != null)
             {
-                if(type == CellType._c224_)
+                if(type == CellType.TextBoxCell)
                     foreach(Control item in this.control.Controls)
                         if(item is TextBox) item.ForeColor = Color.Empty;
                 this.control.ForeColor = Color.Empty;
@@ -1099,7 +1099,7 @@ namespace FS5PropertyControlManual
             else
                 if(this.control != null)
                     {
-                    if(type == CellType._c224_)
+                    if(type == CellType.TextBoxCell)
                         foreach(Control item in this.control.Controls)
                             if(item is TextBox) { item.ForeColor = Color.OrangeRed; break; }
                     this.control.ForeColor = Color.OrangeRed;
@@ -1119,7 +1119,7 @@ namespace FS5PropertyControlManual
             {
                 case ColumnType.ValueCell:
                     if(this.control != null)
-                        if(this.type == CellType._c224_)
+                        if(this.type == CellType.TextBoxCell)
                             foreach(Control item in this.control.Controls)
                             {
                                 if(item is TextBox) (item as TextBox).ReadOnly = !enabled;
@@ -1160,7 +1160,7 @@ namespace FS5PropertyControlManual
             if(this.control == null) return;
             switch(type)
             {
-                case CellType._c224_:
+                case CellType.TextBoxCell:
                 case CellType.RadioButtonCell:
                     this.control.Enabled = enabledNew;
                     foreach(Control item in this.control.Controls) item.Enabled = enabledNew;
@@ -1184,7 +1184,7 @@ namespace FS5PropertyControlManual
             // The value button is only offered for value cells of the text-with-button type. For
             // any other cell the request is ignored.
             if(Role == ColumnType.ValueCell
-                && Type == CellType._c224_)
+                && Type == CellType.TextBoxCell)
                 this.valueButtonShown = showValueButton;
         }
 

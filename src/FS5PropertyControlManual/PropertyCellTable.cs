@@ -698,7 +698,7 @@ namespace FS5PropertyControlManual
                                 // if there is no value-style, create an editable textbox
                                 else
                                 {
-                                    curCell.Type = CellType._c224_;
+                                    curCell.Type = CellType.TextBoxCell;
                                     if (node.Attributes["value-button"] != null)
                                     {
                                         bool valuebutton;

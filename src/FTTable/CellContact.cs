@@ -63,9 +63,9 @@ namespace FTTable
             AddLine(x3, y3, x5, y3, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
 
             // Sistema .. iniziale
-            AddText(0, y1, txtwy, txthy, this.Contact.Pin1, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Left | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            AddText(0, y1, txtwy, txthy, this.Contact.Pin1, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Left | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style.FillColor, 2, true, false, null, "", null);
             // peding .. finale
-            AddText(txtwx, y1, txtwy + spcL, txthy, Contact.Pin2, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Right | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            AddText(txtwx, y1, txtwy + spcL, txthy, Contact.Pin2, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Right | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style.FillColor, 2, true, false, null, "", null);
         }
 
         /// <summary>
@@ -103,9 +103,9 @@ namespace FTTable
             AddLine(x3, y2, x3, y4, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
 
             // Sistema .. iniziale
-            AddText(0, y1, txtwy, txthy, this.Contact.Pin1, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Left | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            AddText(0, y1, txtwy, txthy, this.Contact.Pin1, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Left | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style.FillColor, 2, true, false, null, "", null);
             // peding .. finale
-            AddText(txtwx, y1, txtwy + spcL, txthy, this.Contact.Pin2, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Right | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            AddText(txtwx, y1, txtwy + spcL, txthy, this.Contact.Pin2, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Right | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style.FillColor, 2, true, false, null, "", null);
         }
 
         /// <summary>
@@ -145,10 +145,10 @@ namespace FTTable
             AddLine(x3, y4, x5, y4, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
 
             // Sistema .. iniziale
-            AddText(0, y1, txtwy, txthy, this.Contact.Pin1, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Left | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            AddText(0, y1, txtwy, txthy, this.Contact.Pin1, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Left | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style.FillColor, 2, true, false, null, "", null);
             // peding .. finale
-            AddText(txtwx, 0, txtwy + spcL, txthy, Contact.Pin2, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Right | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style._f3957_, 2, true, false, null, "", null);
-            AddText(txtwx, y1, txtwy + spcL, txthy, Contact.Pin3, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Right | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            AddText(txtwx, 0, txtwy + spcL, txthy, Contact.Pin2, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Right | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style.FillColor, 2, true, false, null, "", null);
+            AddText(txtwx, y1, txtwy + spcL, txthy, Contact.Pin3, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Right | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style.FillColor, 2, true, false, null, "", null);
         }
 
         // Ritorna la distanza dell'inizio dell'incidenza, dal bordo superiore della cella

@@ -36,7 +36,7 @@ namespace FTTable
 
         public string FontName { get { return m_textbox.FontName; } set { m_textbox.FontName = value; } }
 
-        public string m_backgroundImage { get { return m_textbox._f395a_; } set { m_textbox._f395a_ = value; } }
+        public string m_backgroundImage { get { return m_textbox.BackgroundImage; } set { m_textbox.BackgroundImage = value; } }
 
         public double FontHeight { get { return m_textbox.FontHeight; } set { m_textbox.FontHeight = value; } }
 
@@ -44,7 +44,7 @@ namespace FTTable
 
         public Color FontColor { get { return m_textbox.FontColor; } set { m_textbox.FontColor = value; } }
 
-        public Color m_fillColor { get { return m_textbox._f3957_; } set { m_textbox._f3957_ = value; } }
+        public Color m_fillColor { get { return m_textbox.FillColor; } set { m_textbox.FillColor = value; } }
 
         public GraphicObject.TextShape.Alignment Alignment { get { return m_textbox.TextAlignment; } set { m_textbox.TextAlignment = value; } }
 
@@ -52,7 +52,7 @@ namespace FTTable
 
         public bool m_autoSize { get { return m_textbox.AutoSize; } set { m_textbox.AutoSize = value; } }
 
-        public string LinkRefs { get { return m_textbox._f3951_; } set { m_textbox._f3951_ = value; } }
+        public string LinkRefs { get { return m_textbox.LinkRefs; } set { m_textbox.LinkRefs = value; } }
 
         public bool m_isLink { get { return m_textbox.Editable; } set { m_textbox.Editable = value; } }
 
@@ -73,11 +73,11 @@ namespace FTTable
 
             if (m_textbox != null)
             {
-                Color backColor = m_textbox._f3957_;
+                Color backColor = m_textbox.FillColor;
                 // Transparent means unset here, so the style background is used; if that is
                 // transparent too, no fill is drawn.
                 if (backColor == Color.Transparent)
-                    backColor = compEffective._f3957_;
+                    backColor = compEffective.FillColor;
 
                 if (backColor != Color.Transparent)
                     AddRectangle(0, 0, Width, Height, System.Drawing.Drawing2D.DashStyle.Solid, Color.Transparent, backColor, 1);
@@ -95,7 +95,7 @@ namespace FTTable
                 // to the style.
                 bool wordWrapping = (m_textbox.WordWrap ? m_textbox.WordWrap : compEffective.WordWrap);
 
-                AddText(m_textbox.X, m_textbox.Y, m_textbox.Width, m_textbox.Height, m_textbox.Text, fontName, fontHeight, fontStyle, alignment, wordWrapping, fontColor, backColor, m_textbox.Layer, m_textbox.AutoSize, m_textbox.Editable, m_textbox._f395a_, m_textbox._f3951_, m_textbox.Tag);
+                AddText(m_textbox.X, m_textbox.Y, m_textbox.Width, m_textbox.Height, m_textbox.Text, fontName, fontHeight, fontStyle, alignment, wordWrapping, fontColor, backColor, m_textbox.Layer, m_textbox.AutoSize, m_textbox.Editable, m_textbox.BackgroundImage, m_textbox.LinkRefs, m_textbox.Tag);
             }
 
             // The outline is drawn when exactly one of the selection flag or the rubber mark is

@@ -46,8 +46,8 @@ namespace FTTable
         private static double GetLinkHeight(Link link, System.Collections.Generic.List<double> height)
         {
             double h = 0;
-            int startLinkRow = Math.Max(link._f3be0_[0], 1);
-            int endLinkRow = Math.Min(link._f3be0_[link._f3be0_.Count - 1], height.Count);
+            int startLinkRow = Math.Max(link.Positions[0], 1);
+            int endLinkRow = Math.Min(link.Positions[link.Positions.Count - 1], height.Count);
             for (int i = startLinkRow; i <= endLinkRow; i++)
                 h += height[i - 1];
             return h;
@@ -100,13 +100,13 @@ namespace FTTable
                     // numbered 1, 2, 3 in list order.
                     order = (link.PinType == Link.Type.Plug) ? link.Level : order + 1;
                     x = order * linkWidth;
-                    Color color = link._f3bdf_;
+                    Color color = link.PinColor;
                     // A negative y marks that no dot has been drawn yet for this link.
                     y = -10;
                     bool first = true;
                     bool mustDrawVert = false;
                     // Link rows are 1-based within the run; rows outside it are ignored.
-                    foreach (int row in link._f3be0_)
+                    foreach (int row in link.Positions)
                         if (row >= 1 && row <= height.Count)
                         {
                             // The dot sits at the middle of its row: heights 10, 20, 30 and row 3

@@ -1572,7 +1572,7 @@ namespace FTTable {
             if (reader.IsEmptyElement) {
                 String background = reader.GetAttribute("background-image");
                 if (background != null && background.Length != 0) {
-                    ctext.Textbox._f395a_ = background;
+                    ctext.Textbox.BackgroundImage = background;
                     ctext.m_text = ".";
                     ctext.FontName = "Arial";
                 }
@@ -1643,7 +1643,7 @@ namespace FTTable {
             if (s != null && s.ToLower() == "true") ctext.Textbox.Editable = true;
 
             String background2 = reader.GetAttribute("background-image");
-            if (background2 != null && background2.Length != 0) ctext.Textbox._f395a_ = background2;
+            if (background2 != null && background2.Length != 0) ctext.Textbox.BackgroundImage = background2;
 
             double value;
 
@@ -2122,7 +2122,7 @@ namespace FTTable {
                 if (value != null) style.GridColor = Tools.StringToColor(value);
 
                 value = reader.GetAttribute("fill-color");
-                if (value != null) style._f3957_ = Tools.StringToColor(value);
+                if (value != null) style.FillColor = Tools.StringToColor(value);
 
                 value = reader.GetAttribute("halign");
                 if (value != null) {
@@ -2449,8 +2449,8 @@ namespace FTTable {
             if (style.GridColor != Drawing.Color.Transparent)
                 writer.WriteAttributeString("grid-color", Tools.FormatColor(style.GridColor));
 
-            if (style._f3957_ != Drawing.Color.Transparent)
-                writer.WriteAttributeString("fill-color", Tools.FormatColor(style._f3957_));
+            if (style.FillColor != Drawing.Color.Transparent)
+                writer.WriteAttributeString("fill-color", Tools.FormatColor(style.FillColor));
 
             if ((style.Alignment & TextBox.Alignment.Left) != 0)
                 writer.WriteAttributeString("halign", "left");
@@ -2496,7 +2496,7 @@ namespace FTTable {
 
             string posList = null;
 
-            foreach (int cellRef in link._f3be0_) {
+            foreach (int cellRef in link.Positions) {
                 if (posList == null) posList = cellRef.ToString(); else posList = posList + ";" + cellRef.ToString();
             }
 
@@ -2860,12 +2860,12 @@ namespace FTTable {
                         writer.WriteAttributeString("auto-size", textbox.AutoSize ? "true" : "false");
                         writer.WriteAttributeString("is-link", textbox.Editable ? "true" : "false");
                         if (textbox.WordWrap) writer.WriteAttributeString("auto-wrap", "true");
-                        if (textbox._f395a_!= null) writer.WriteAttributeString("bg-image", textbox._f395a_);
+                        if (textbox.BackgroundImage!= null) writer.WriteAttributeString("bg-image", textbox.BackgroundImage);
                         writer.WriteAttributeString("parts-list", "false");
 
                         // write contact references as link refs (aka net values in EAGLE)
-                        if (textbox._f3951_ != null && textbox._f3951_ != "")
-                            writer.WriteAttributeString("link-refs", textbox._f3951_);
+                        if (textbox.LinkRefs != null && textbox.LinkRefs != "")
+                            writer.WriteAttributeString("link-refs", textbox.LinkRefs);
 
                         if (!string.IsNullOrEmpty(textbox.Tag)) {
                             writer.WriteStartElement("user-data");

@@ -446,7 +446,7 @@ namespace FTTable
             }
 
             private Color m_backColor = Color.Transparent;
-            public Color _f3957_
+            public Color FillColor
             {
                 get { return this.m_backColor; }
                 set { this.m_backColor = value; }

@@ -39,7 +39,7 @@ namespace FTTable
         /// <summary>
         /// acces to the pin's color
         /// </summary>
-        public Color _f3bdf_
+        public Color PinColor
         {
             get { return this.m_color;  }
         }
@@ -53,7 +53,7 @@ namespace FTTable
         /// For a pin inside a row the x value is not used. For a pin inside a column the y value is no used.
         /// Unit is points.
         /// </summary>
-        public List<int> _f3be0_
+        public List<int> Positions
         {
             get { return this.m_positions; }
         }

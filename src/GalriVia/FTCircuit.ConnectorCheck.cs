@@ -554,7 +554,7 @@ namespace GalriVia
                                     Dictionary<long, FTComponent> attracting_comps = new Dictionary<long, FTComponent>();
 
                                     // check for missing grounding on connectors
-                                    long[] no_grounding_conns = ftdt1._f3aa1_(kb);
+                                    long[] no_grounding_conns = ftdt1.GetUnusableConnectors(kb);
 
                                     if (no_grounding_conns != null && no_grounding_conns.Length > 0)
                                     {
@@ -590,7 +590,7 @@ namespace GalriVia
                                     }
 
                                     // check for missing grounding on cables
-                                    long[] no_grounding_cables = ftdt1._f3aa9_(kb);
+                                    long[] no_grounding_cables = ftdt1.GetNonUniqueComponents(kb);
 
                                     if (no_grounding_cables != null && no_grounding_cables.Length > 0)
                                     {

@@ -922,7 +922,7 @@ namespace GalriVia
 
 					if (dt.intitialize(mems) == 0)
 					{
-						long[] connected = dt._f3aac_(connectorId, kb);
+						long[] connected = dt.GetConnectableConnectors(connectorId, kb);
 						if (connected != null && connected.Length > 0)
 						{
 							Dictionary<long, FTConnector> found = new Dictionary<long, FTConnector>();

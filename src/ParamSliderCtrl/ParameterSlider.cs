@@ -63,7 +63,7 @@ namespace ParamSliderCtrl
     }
 
     /// <summary>The same slider under its short name.</summary>
-    public class _c27a_ : ParameterSlider
+    public class AliasedParameterSlider : ParameterSlider
     {
     }
 }

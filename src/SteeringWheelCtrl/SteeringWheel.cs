@@ -365,49 +365,49 @@ namespace SteeringWheelCtrl
     }
 
     /// <summary>
-    /// The same dial under its short names: _f43af_ shows the ticks, _f43b0_ the value, _f43ad_ is
-    /// the tick and needle color, _f43ae_ the start angle and _f43b1_ the turn of the grip marks.
+    /// The same dial under its short names: DrawTicks shows the ticks, DrawValue the value, DialColor is
+    /// the tick and needle color, ZeroAngle the start angle and GripAngle the turn of the grip marks.
     /// </summary>
-    public class _c279_ : SteeringWheel
+    public class AliasedSteeringWheel : SteeringWheel
     {
-        public static class _f43a2_
+        public static class OrientationAliases
         {
             public const OrientationEnum Horizontal = OrientationEnum.Horizontal;
             public const OrientationEnum hrz = OrientationEnum.Horizontal;
         }
 
-        public static class _f2dc8_
+        public static class StyleAliases
         {
             public const StyleEnum Vertical = StyleEnum.Vertical;
             public const StyleEnum Knob = StyleEnum.Knob;
             public const StyleEnum circle = StyleEnum.Wheel;
         }
 
-        public bool _f43af_
+        public bool DrawTicks
         {
             get { return ShowTicks; }
             set { ShowTicks = value; }
         }
 
-        public bool _f43b0_
+        public bool DrawValue
         {
             get { return ShowValue; }
             set { ShowValue = value; }
         }
 
-        public Color _f43ad_
+        public Color DialColor
         {
             get { return TickColor; }
             set { TickColor = value; }
         }
 
-        public double _f43ae_
+        public double ZeroAngle
         {
             get { return RotaryShiftAngle; }
             set { RotaryShiftAngle = value; }
         }
 
-        public double _f43b1_
+        public double GripAngle
         {
             get { return WheelAngle; }
             set { WheelAngle = value; }

@@ -160,7 +160,7 @@ namespace TelriBex
       /// <summary>Method to determine the permitted components in the actual drawing, which are not present in the drawing.</summary>
       /// <param name="kb">Reference.</param>
       /// <returns>Null when failed, else the unique IDs of permitted elements.</returns>
-      public long[] _f3aa1_(ConnectionKnowledgeBase kb)
+      public long[] GetUnusableConnectors(ConnectionKnowledgeBase kb)
       {
          try
          {
@@ -188,7 +188,7 @@ namespace TelriBex
       /// <summary>Method to determine the permitted components in the actual drawing which are not unique.</summary>
       /// <param name="kb">Reference.</param>
       /// <returns>Null when failed, else the unique IDs of permitted elements.</returns>
-      public long[] _f3aa9_(ConnectionKnowledgeBase kb)
+      public long[] GetNonUniqueComponents(ConnectionKnowledgeBase kb)
       {//for all components, but leave secondary ones (connections and reactors) out
          try
          {
@@ -230,7 +230,7 @@ namespace TelriBex
       /// <param name="connectorId">The element ID.</param>
       /// <param name="kb">Reference.</param>
       /// <returns>Null when failed, else the unique IDs of permitted elements.</returns>
-      public long[] _f3aac_(long connectorId, ConnectionKnowledgeBase kb)
+      public long[] GetConnectableConnectors(long connectorId, ConnectionKnowledgeBase kb)
       {
          try
          {

@@ -281,7 +281,7 @@ namespace WellaZa
 				set { m_fontColor = value; }
 			}
 			private Color						m_fillColor;
-			public Color						_f3957_
+			public Color						FillColor
 			{
 				get { return m_fillColor; }
 				set { m_fillColor = value; }
@@ -301,12 +301,12 @@ namespace WellaZa
 				set { m_editable = value; }
 			}
 			private string						m_key;
-			public string						_f395a_
+			public string						BackgroundImage
 			{
 				get { return m_key; }
 				set { m_key = value; }
 			}
-			public string						_f3951_	= "";
+			public string						LinkRefs	= "";
 			private string						m_tag;
 			public string						Tag
 			{
@@ -335,7 +335,7 @@ namespace WellaZa
 				m_autoSize		= autoSize;
 				m_editable		= editable;
 				m_key		= key;
-				_f3951_		= format;
+				LinkRefs		= format;
 				m_tag		= tag;
 			}
 			public override void WriteXml(System.Xml.XmlWriter writer, double offsetX, double offsetY)

@@ -17,7 +17,7 @@ namespace WellaZa
 			Default,
 			RubberBand,
 			Connecting,
-			_e1db_,
+			Paginating,
 		}
 		protected static	Mode	s_mode;
 		
