@@ -45,7 +45,7 @@ namespace EvviVan.Tests
             circle._f27b2_(new PointD(0, 0), 15, 0.5, Color.Blue, Color.Transparent, LineStyle.STY_STDLINE, true);
             circuit.Components.Add(DrawnShape(FTObject.ObjectType._e137_, circle, 185, 35, 30, 30));
             var line = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
-            line.AddLine(new PointD(-30, 0), new PointD(30, 0), 0.35, Color.Red, LineStyle.STY_DASH, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+            line.AddLine(new PointD(-30, 0), new PointD(30, 0), 0.35, Color.Red, LineStyle.STY_DASH, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
             FTComponent l = DrawnShape(FTObject.ObjectType._e138_, line, 69, 118, 62, 4);
             l.GraphProps.rotation = 30;
             circuit.Components.Add(l);
@@ -116,17 +116,17 @@ namespace EvviVan.Tests
             tree._f3289_(page);
             FTProject project = new FTProject(tree);
             project.file_name = Path.Combine(dir, "project.prj");
-            project._f14e7_ = true;   // pages embedded, as the main window saves projects
+            project.project_is_directory = true;   // pages embedded, as the main window saves projects
 
             Assert.True(new FTFileIO(kb)._f3893_(project.file_name, project, compress, null));
             FTProject back = new FTFileIO(kb)._f385c_(project.file_name, null);
 
             Assert.NotNull(back);
-            Assert.NotNull(back._f3290_);
-            Assert.Equal("Project", back._f3290_.text);
-            Assert.Single(back._f3290_.Circuits);
-            AssertDrawnCircuit(back._f3290_.Circuits[0]);
-            Assert.Equal("page1.ct", Path.GetFileName(back._f3290_.Circuits[0].file_name));
+            Assert.NotNull(back.ProjectTree);
+            Assert.Equal("Project", back.ProjectTree.text);
+            Assert.Single(back.ProjectTree.Circuits);
+            AssertDrawnCircuit(back.ProjectTree.Circuits[0]);
+            Assert.Equal("page1.ct", Path.GetFileName(back.ProjectTree.Circuits[0].file_name));
         }
 
         /// <summary>
@@ -237,8 +237,8 @@ namespace EvviVan.Tests
         [InlineData(1.0002, 1.0, false)]
         public void Tolerance_CoordinatesEqualWithinATenThousandth(double a, double b, bool equal)
         {
-            Assert.Equal(equal, FTCompare._f2c3b_(a, b));
-            Assert.Equal(equal, FTCompare._f2c3b_(new PointD(a, 5), new PointD(b, 5)));
+            Assert.Equal(equal, FTCompare.AlmostEqual(a, b));
+            Assert.Equal(equal, FTCompare.AlmostEqual(new PointD(a, 5), new PointD(b, 5)));
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace EvviVan.Tests
             FTTreeNode folder = new FTTreeNode(root) { text = "Shapes" };
             root.Children = new List<FTTreeNode> { folder };
             folder._f3289_(symbol);
-            FTProject written = new FTProject(root) { file_name = file, _f14e7_ = true };
+            FTProject written = new FTProject(root) { file_name = file, project_is_directory = true };
             Directory.CreateDirectory(dir);
             try
             {
@@ -49,8 +49,8 @@ namespace EvviVan.Tests
                 Assert.True(shown);
                 Assert.NotNull(library);
                 Assert.Same(library, selected);
-                Assert.Equal("Shapes", library._f3290_.Children[0].text);
-                Assert.Equal("Box.ct", Path.GetFileName(library._f3290_.Children[0].Circuits[0].file_name));
+                Assert.Equal("Shapes", library.ProjectTree.Children[0].text);
+                Assert.Equal("Box.ct", Path.GetFileName(library.ProjectTree.Children[0].Circuits[0].file_name));
             }
             finally
             {

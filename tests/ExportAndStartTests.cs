@@ -698,8 +698,8 @@ namespace EvviVan.Tests
             });
             Assert.Equal(file, opened);
             GalriVia.FTProject back = new GalriVia.FTFileIO(new GalriVia.ComponentLibrary())._f385c_(file, null);
-            Assert.Equal(Path.GetFileNameWithoutExtension(file), back._f3290_.text);
-            Assert.Empty(back._f3290_.Circuits);
+            Assert.Equal(Path.GetFileNameWithoutExtension(file), back.ProjectTree.text);
+            Assert.Empty(back.ProjectTree.Circuits);
         }
 
         #endregion

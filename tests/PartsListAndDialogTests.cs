@@ -179,7 +179,7 @@ namespace EvviVan.Tests
         public void DrawConductionLine_OkWithTheDefaultCap_StartsTheTool()
         {
             object mode = null;
-            GalriVia._f2e83_ cap = 0;
+            GalriVia.LineCapStyle cap = 0;
             UiThread.Run(() =>
             {
                 var form = StartWithNewSheet();
@@ -197,7 +197,7 @@ namespace EvviVan.Tests
                 Close(form);
             });
             Assert.Equal(EvviVan.CircuitWindow.EditMode._ee_, mode);
-            Assert.Equal(GalriVia._f2e83_.CAP_NONE, cap);
+            Assert.Equal(GalriVia.LineCapStyle.CAP_NONE, cap);
         }
 
         /// <summary>

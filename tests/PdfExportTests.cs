@@ -78,7 +78,7 @@ namespace EvviVan.Tests
                 NewFile(form);
                 FTCircuit circ = form.ActiveSheet._f288_;
                 var line = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
-                line.AddLine(new PointD(-30, 0), new PointD(30, 0), 0.35, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                line.AddLine(new PointD(-30, 0), new PointD(30, 0), 0.35, Color.Black, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                 FTComponent l = new FTComponent(FTObject.ObjectType._e138_, null);
                 l.GraphProps.AddLayer("default");
                 l.GraphProps.AddPrimitives(new[] { line }, 0, 1);

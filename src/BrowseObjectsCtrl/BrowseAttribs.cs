@@ -81,11 +81,11 @@ namespace BrowseObjectsCtrl
 					
 					string _circ_desc_;
 
-					if(prj._f3290_ != null && prj._f3290_._f20a1_(ref_circuit))
+					if(prj.ProjectTree != null && prj.ProjectTree._f20a1_(ref_circuit))
 					{
 						// A null description from the project leaves selectedFullText null, so
 						// only selectedText is matched.
-						_circ_desc_ = prj._f3290_._f327a_(ref_circuit);
+						_circ_desc_ = prj.ProjectTree._f327a_(ref_circuit);
 						if(_circ_desc_ != null) selectedFullText = _circ_desc_+"."+selectedText;
 					}
 					else
@@ -149,10 +149,10 @@ namespace BrowseObjectsCtrl
                                     // A "~" key is translated with the tree's own language first,
                                     // and with the dialog language only when the tree has none.
                                     if (tree.lang != null && s.StartsWith("~"))
-                                        s = GalriVia.SharedResources._f259f_(s, tree.lang);
+                                        s = GalriVia.SharedResources.TranslateTo(s, tree.lang);
                                     else
                                     if (language != null && s.StartsWith("~"))
-                                        s = GalriVia.SharedResources._f259f_(s, language);
+                                        s = GalriVia.SharedResources.TranslateTo(s, language);
 
                                     if (s.StartsWith("%")) s = TranslateVariable(s);
 

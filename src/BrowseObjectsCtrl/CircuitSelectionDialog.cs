@@ -26,10 +26,10 @@ namespace BrowseObjectsCtrl
 			labelMessage.Text = message;
 			Text = "~TitleBrowseObjects";
 			GalriVia.SharedResources.TranslateControls(this);
-			if (project != null && project._f3290_ != null)
+			if (project != null && project.ProjectTree != null)
 			{
 				treeCircuits.BeginUpdate();
-				treeCircuits.Nodes.Add(BuildNode(project._f3290_));
+				treeCircuits.Nodes.Add(BuildNode(project.ProjectTree));
 				treeCircuits.ExpandAll();
 				treeCircuits.EndUpdate();
 			}

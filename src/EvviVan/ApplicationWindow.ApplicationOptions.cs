@@ -27,8 +27,8 @@ namespace EvviVan
             public Color _f10f5_ = Color.Black;
             public string _f10f6_ = "Arial";
             public FontStyle _f10f7_ = FontStyle.Regular;
-            public GalriVia._f2e83_ _f10f8_ = GalriVia._f2e83_.CAP_NONE;
-            public GalriVia._f2e83_ _f10f9_ = GalriVia._f2e83_.CAP_NONE;
+            public GalriVia.LineCapStyle _f10f8_ = GalriVia.LineCapStyle.CAP_NONE;
+            public GalriVia.LineCapStyle _f10f9_ = GalriVia.LineCapStyle.CAP_NONE;
             public GalriVia.FTComponent.ComponentGraphics.ConnectorStyle _f10fa_;
             public bool _f10fc_;
             #endregion

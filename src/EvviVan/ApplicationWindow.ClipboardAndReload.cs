@@ -234,7 +234,7 @@ namespace EvviVan
 								ActiveSheet._f288_.SetChangedFlag();
 								ActiveSheet._f2f1_(_f2ed_);
 								// A circuit inside a project also marks that project changed.
-								if (prj_save != null && prj_save._f3290_ != null) prj_save.SetChangedFlag(ActiveSheet._f288_);
+								if (prj_save != null && prj_save.ProjectTree != null) prj_save.SetChangedFlag(ActiveSheet._f288_);
 								if (use_orig_pos) ActiveSheet._f48f_(p);
 							}
 							else
@@ -396,9 +396,9 @@ namespace EvviVan
 		{
 			// When only a project is given, its first circuit supplies the extent and page
 			// settings.
-			if (circ == null && prj != null && prj._f3290_ != null)
+			if (circ == null && prj != null && prj.ProjectTree != null)
 			{
-				foreach (FTCircuit circ2 in prj._f3290_) { circ = circ2; break; }
+				foreach (FTCircuit circ2 in prj.ProjectTree) { circ = circ2; break; }
 			}
 
 			RegistryKey rkey = _c1af_.OpenSubKey(Path.Combine(RegKeyCustomOptions, "AutoSaveTiff"));
@@ -445,8 +445,8 @@ namespace EvviVan
 							pdfprint._fda3_ = true;
 							// Every circuit of the project is queued for printing, none with a
 							// selected component.
-							prj.print_collection = new List<FTCircuit._cef_>(prj._f3290_.AllCircuits.Count);
-							foreach (FTCircuit pcirc in prj._f3290_)
+							prj.print_collection = new List<FTCircuit._cef_>(prj.ProjectTree.AllCircuits.Count);
+							foreach (FTCircuit pcirc in prj.ProjectTree)
 							{
 								FTComponent scomp = null;
 								prj.print_collection.Add(new FTCircuit._cef_(pcirc, scomp));
@@ -489,8 +489,8 @@ namespace EvviVan
 						{
 							pdfprint.prj = prj;
 							pdfprint._fda3_ = true;
-							prj.print_collection = new List<FTCircuit._cef_>(prj._f3290_.AllCircuits.Count);
-							foreach (FTCircuit pcirc in prj._f3290_)
+							prj.print_collection = new List<FTCircuit._cef_>(prj.ProjectTree.AllCircuits.Count);
+							foreach (FTCircuit pcirc in prj.ProjectTree)
 							{
 								FTComponent scomp = null;
 								prj.print_collection.Add(new FTCircuit._cef_(pcirc, scomp));
@@ -520,9 +520,9 @@ namespace EvviVan
 					if (wnd._f288_ != null)
 						if (!cf.Contains(wnd._f288_)) cf.Add(wnd._f288_);
 				foreach (FTProject prj in Projects)
-					if (prj != null && prj._f3290_ != null)
+					if (prj != null && prj.ProjectTree != null)
 					{
-						foreach (FTCircuit circ in prj._f3290_)
+						foreach (FTCircuit circ in prj.ProjectTree)
 							if (circ != null && !circ._f2009_) if (!cf.Contains(circ)) cf.Add(circ);
 					}
 			}
@@ -590,9 +590,9 @@ namespace EvviVan
 						 && child._f288_.ID != skip_circ_id)
 						circs.Add(child._f288_);
 				foreach (FTProject prj in Projects)
-					if (prj != null && prj._f3290_ != null)
+					if (prj != null && prj.ProjectTree != null)
 					{
-						foreach (FTCircuit circ in prj._f3290_)
+						foreach (FTCircuit circ in prj.ProjectTree)
 							if (circ != null && !circs.Contains(circ) && circ._f210e_ != null) 
 							{
 								string act_file_name = circ._f210e_.file_name;
@@ -600,7 +600,7 @@ namespace EvviVan
 								// unflagged ancestor node in the project tree.
 								if (circ._f210e_._f25da_)
 								{
-									FTTreeNode node = prj._f3290_._f18f1_(circ);
+									FTTreeNode node = prj.ProjectTree._f18f1_(circ);
 									if (node != null)
 									{
 										node = _f13be_(node);
@@ -645,7 +645,7 @@ namespace EvviVan
 				try
 				{
 					FTProject prj = FindOwningProject(ActiveSheet._f288_);
-					if (prj != null && prj._f3290_ != null && prj._f14e7_ && prj._f3290_._f20a1_(ActiveSheet._f288_))
+					if (prj != null && prj.ProjectTree != null && prj.project_is_directory && prj.ProjectTree._f20a1_(ActiveSheet._f288_))
 						_f14e5_(sender, e);
 					else _f13b4_(ActiveSheet._f288_);
 				}
@@ -699,17 +699,17 @@ namespace EvviVan
 							if (child._f2fe_() && child._f288_ != null)
 							{
 								FTProject cf_prj = FindOwningProject(child._f288_);
-								// Windows whose circuit belongs to a project with _f14e7_ set are
+								// Windows whose circuit belongs to a project with project_is_directory set are
 								// left out.
-								if(cf_prj == null || (!cf_prj._f14e7_)) 
+								if(cf_prj == null || (!cf_prj.project_is_directory)) 
 									if(circs.ContainsKey(child._f288_)) 
 										circs[child._f288_].Add(child);
 									else circs.Add(child._f288_, new List<CircuitWindow>(new CircuitWindow[] { child }));
 							}
 					foreach (FTProject prj in Projects)
-						if (prj != null && prj._f3290_ != null && !prj._f14e7_)
+						if (prj != null && prj.ProjectTree != null && !prj.project_is_directory)
 						{
-							foreach (FTCircuit circ in prj._f3290_)
+							foreach (FTCircuit circ in prj.ProjectTree)
 								if (check_all || circ == ActiveSheet._f288_)
 									if (circ._f2023_ == FTCircuit._f2022_.None) // only if no changed flag is set
 									if(circs.ContainsKey(circ))

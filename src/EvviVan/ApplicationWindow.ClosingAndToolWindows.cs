@@ -34,7 +34,7 @@ namespace EvviVan
                 if (item._f288_._f215d_ && !item._f288_._f201d_ && !circs.Contains(item._f288_))
                 {
                     var prj = FindOwningProject(item._f288_);
-                    if (prj == null || prj._f3290_ == null || !prj._f14e7_)
+                    if (prj == null || prj.ProjectTree == null || !prj.project_is_directory)
                     {
                         circs.Add(item._f288_);
                     }
@@ -63,7 +63,7 @@ namespace EvviVan
                 {
                     // Only projects with a file name and the member checked here are reopened next
                     // time.
-                    if (p.file_name != null && p.file_name.Length > 0 && p._f3290_ != null)
+                    if (p.file_name != null && p.file_name.Length > 0 && p.ProjectTree != null)
                         _f11ee_._f11eb_.Add(p.file_name);
                 }
                 // Rebuilt from scratch on every close, so windows closed earlier in the session
@@ -184,9 +184,9 @@ namespace EvviVan
         {
             try
             {
-                if (CurrentProject != null && CurrentProject._f3290_ != null)
+                if (CurrentProject != null && CurrentProject.ProjectTree != null)
                 {
-                    _f142b_(CurrentProject, CurrentProject._f3290_);
+                    _f142b_(CurrentProject, CurrentProject.ProjectTree);
                 }
             }
             catch { }

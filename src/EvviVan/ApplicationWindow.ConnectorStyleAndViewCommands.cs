@@ -20,13 +20,13 @@ namespace EvviVan
             if (!_f15aa_) return;
             _f15aa_ = false;
             if (ActiveSheet == null || ActiveSheet._f288_ == null) return;
-            GalriVia._f2e83_ c = SharedSettings._f10f8_;
+            GalriVia.LineCapStyle c = SharedSettings._f10f8_;
             ActiveSheet._f288_.Lock();
             try
             {
                 GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> comps;
                 List<GalriVia.FTLine> lines;
-                GalriVia._f2e83_ co = _f15be_(out comps, out lines, true);
+                GalriVia.LineCapStyle co = _f15be_(out comps, out lines, true);
                 if (comps.Count + lines.Count > 0)
                 {
                     if (c != co)
@@ -93,7 +93,7 @@ namespace EvviVan
                 {
                     for (int x = 0; x < bmp.Width; x++)
                         for (int y = 0; y < bmp.Height; y++)
-                            if (GalriVia.FTCompare._f2fca_(bmp.GetPixel(x, y), Color.Black))
+                            if (GalriVia.FTCompare.ColorEqual(bmp.GetPixel(x, y), Color.Black))
                                 bmp.SetPixel(x, y, col);
                     Bitmap nbmp = new Bitmap(bmp.Width - 20, bmp.Height - 20, PixelFormat.Format32bppArgb);
                     using (Graphics g = Graphics.FromImage(nbmp))
@@ -658,7 +658,7 @@ namespace EvviVan
                 if (circForm._f288_._f215d_ && !project_windows.Contains(circForm._f288_))
                 {
                     GalriVia.FTProject c_proj = FindOwningProject(circForm._f288_);
-                    if (c_proj == null || c_proj._f3290_ == null || !c_proj._f14e7_)
+                    if (c_proj == null || c_proj.ProjectTree == null || !c_proj.project_is_directory)
                         project_windows.Add(circForm._f288_);
                 }
             if (project_windows.Count > 0)
@@ -827,13 +827,13 @@ namespace EvviVan
             try
             {
                 if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.RenumberProjectDesignations))
-                    if (CurrentProject != null && CurrentProject._f3290_ != null)
+                    if (CurrentProject != null && CurrentProject.ProjectTree != null)
                     {
                         RenumberDesignationsDialog dlg = null;
                         Dictionary<string, int> counter = null;
                         CircuitWindow form = ActiveSheet;
                         this.Update();
-                        foreach (GalriVia.FTCircuit circ in CurrentProject._f3290_)
+                        foreach (GalriVia.FTCircuit circ in CurrentProject.ProjectTree)
                             if (!circ._f2009_ && circ.Components.Count > 0)
                             {
                                 bool wasOpen;
@@ -876,9 +876,9 @@ namespace EvviVan
                 }
                 if (CatalogArticleCache.ContainsKey(dki_path))
                     dki_list = (List<GalriVia.FTFileIO.CatalogArticle>)CatalogArticleCache[dki_path];
-                GalriVia.FTCircuit._f2216_(circ.Components, circ, proj, dki_list, GalriVia.SharedResources._f2595_(circ, proj), dki_path, null);
+                GalriVia.FTCircuit._f2216_(circ.Components, circ, proj, dki_list, GalriVia.SharedResources.GetLanguageColumn(circ, proj), dki_path, null);
                 bool changed;
-                GalriVia.FTCircuit._f222f_(circ.Components, circ, proj, out changed, GalriVia.SharedResources._f2595_(circ, proj), null, SharedSettings._f1193_, null);
+                GalriVia.FTCircuit._f222f_(circ.Components, circ, proj, out changed, GalriVia.SharedResources.GetLanguageColumn(circ, proj), null, SharedSettings._f1193_, null);
                 return ActiveSheet._f5b7_(ref PDlg, ref next_counter, proj, renumber_single_page);
             }
             catch

@@ -384,7 +384,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                 saved_successfully = true;
 
                 WriteLockFile(Project.file_name, true);
-                if (Project._f3290_ != null)
+                if (Project.ProjectTree != null)
                     prj_wnd.UpdateProjectTree(Project);
 
                 if (saved_successfully)

@@ -67,7 +67,7 @@ namespace EvviVan
         public bool _f1578_;
         public int _f1579_;
         public bool _f157a_, _f157b_, _f157c_;
-        public GalriVia._f2e83_ _f157d_ = GalriVia._f2e83_.CAP_NONE;
+        public GalriVia.LineCapStyle _f157d_ = GalriVia.LineCapStyle.CAP_NONE;
         public FTUpdateDLL.FTUpdater _f10c8_;
         public GalriVia._c1ca_ _f10c9_;
         public GalriVia._c1ca_ LoadProgressForm;

@@ -235,7 +235,7 @@ namespace EvviVan
                         // System.Drawing also compares names, so a named colour and an ARGB colour
                         // of the same value would otherwise differ.
                         if (FTCompare.IsTransparent(result)) result = col;
-                        else if (!FTCompare._f2fca_(col, result))
+                        else if (!FTCompare.ColorEqual(col, result))
                         {
                             sel_lines = ActiveSheet._f288_._f24af_(-1);
                             return Color.Transparent;
@@ -248,7 +248,7 @@ namespace EvviVan
                     foreach (GalriVia.FTLine elem in sel_lines)
                     {
                         if (FTCompare.IsTransparent(result)) result = elem.GraphProps.color;
-                        else if (!FTCompare._f2fca_(elem.GraphProps.color, result))
+                        else if (!FTCompare.ColorEqual(elem.GraphProps.color, result))
                         {
                             return Color.Transparent;
                         }
@@ -339,7 +339,7 @@ namespace EvviVan
                 List<GalriVia.FTLine> sel_lines;
                 Color oldValue = _f15b8_(out sel_comps, out sel_lines);
                 if (sel_comps.Count + sel_lines.Count > 0)
-                    if (!FTCompare._f2fca_(newValue, oldValue))
+                    if (!FTCompare.ColorEqual(newValue, oldValue))
                     {
                         DialogResult Result = MessageBox.Show(SharedResources.TransProg("~QuestionAssignPropertiesToSelectedObjects"), _f10a6_,
                             MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
@@ -380,7 +380,7 @@ namespace EvviVan
         /// Draws a cap preview at point at DPI scale and unit size. The reverse flag is passed true
         /// for start caps, so they point back along the line.
         /// </summary>
-        private void _f15bd_(Graphics e, Pen pen, Color color, PointD point, GalriVia._f2e83_ cap, bool reverse)
+        private void _f15bd_(Graphics e, Pen pen, Color color, PointD point, GalriVia.LineCapStyle cap, bool reverse)
         {
             double scale = SharedResources.dpi_scale;
             GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive._f15bd_(e, pen, color, point, cap, 1, 1, 1, 1, scale, scale, 0, 0, 0, reverse, true, 1);
@@ -390,12 +390,12 @@ namespace EvviVan
         /// fields, and CAP_NO_VALUE means mixed, empty, or failed. Lines take part only when the
         /// FluidDrawV6 feature is available; otherwise sel_lines stays empty.
         /// </summary>
-        private GalriVia._f2e83_ _f15be_(out GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> sel_comps, out List<GalriVia.FTLine> sel_lines, bool start)
+        private GalriVia.LineCapStyle _f15be_(out GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> sel_comps, out List<GalriVia.FTLine> sel_lines, bool start)
         {
-            GalriVia._f2e83_ result = GalriVia._f2e83_.CAP_NO_VALUE;
+            GalriVia.LineCapStyle result = GalriVia.LineCapStyle.CAP_NO_VALUE;
             try
             {
-                result = GalriVia._f2e83_.CAP_NO_VALUE;
+                result = GalriVia.LineCapStyle.CAP_NO_VALUE;
                 sel_lines = new List<GalriVia.FTLine>();
                 sel_comps = ActiveSheet._f288_._f24b2_(-1);
                 if (sel_comps.Count > 0)
@@ -409,13 +409,13 @@ namespace EvviVan
                                 )
                         {
                             GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] l = elem.GraphProps.Layers[0].Primitives;
-                            GalriVia._f2e83_ v = (start == true) ? l[0]._f265c_ : l[0]._f265d_;
-                            if (result == GalriVia._f2e83_.CAP_NO_VALUE) result = v;
+                            GalriVia.LineCapStyle v = (start == true) ? l[0]._f265c_ : l[0]._f265d_;
+                            if (result == GalriVia.LineCapStyle.CAP_NO_VALUE) result = v;
                             else if (result != v)
                             {
                                 if (SharedResources._f24ff_(SharedResources._f24f9_.FluidDrawV6))
                                     sel_lines = ActiveSheet._f288_._f24af_(-1);
-                                return GalriVia._f2e83_.CAP_NO_VALUE;
+                                return GalriVia.LineCapStyle.CAP_NO_VALUE;
                             }
                         }
                     }
@@ -430,11 +430,11 @@ namespace EvviVan
                     {
                         foreach (GalriVia.FTLine elem in sel_lines)
                         {
-                            if (result == GalriVia._f2e83_.CAP_NO_VALUE)
+                            if (result == GalriVia.LineCapStyle.CAP_NO_VALUE)
                                 result = (start == true) ? elem.GraphProps._f265c_ : elem.GraphProps._f265d_;
                             else if (result != ((start == true) ? elem.GraphProps._f265c_ : elem.GraphProps._f265d_))
                             {
-                                return GalriVia._f2e83_.CAP_NO_VALUE;
+                                return GalriVia.LineCapStyle.CAP_NO_VALUE;
                             }
                         }
                     }
@@ -444,7 +444,7 @@ namespace EvviVan
             catch { }
             sel_comps = new GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>();
             sel_lines = new List<GalriVia.FTLine>();
-            return GalriVia._f2e83_.CAP_NO_VALUE;
+            return GalriVia.LineCapStyle.CAP_NO_VALUE;
         }
         /// <summary>
         /// Paints the end cap button. The caption is drawn at the left, and the preview line starts
@@ -487,15 +487,15 @@ namespace EvviVan
                     Color color = Color.FromKnownColor((item.Selected == true) ? KnownColor.HighlightText : KnownColor.MenuText);
                     Pen pen = SharedResources.GetPen(color, SharedResources.dpi_scale);
                     e.Graphics.DrawLine(pen, lX, lY, lW, lH);
-                    if (sender == _f1748_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia._f2e83_.CAP_ARROW1, false);
-                    if (sender == _f1749_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia._f2e83_.CAP_ARROW2, false);
-                    if (sender == _f174a_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia._f2e83_.CAP_ARROW3, false);
-                    if (sender == _f174b_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia._f2e83_.CAP_BLIND_PLUG0, false);
-                    if (sender == _f174c_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia._f2e83_.CAP_BLIND_PLUG1, false);
-                    if (sender == _f174d_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia._f2e83_.CAP_BLIND_PLUG2, false);
-                    if (sender == _f174e_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia._f2e83_.CAP_ARROW1R, false);
-                    if (sender == _f174f_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia._f2e83_.CAP_ARROW2R, false);
-                    if (sender == _f1750_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia._f2e83_.CAP_ARROW3R, false);
+                    if (sender == _f1748_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia.LineCapStyle.CAP_ARROW1, false);
+                    if (sender == _f1749_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia.LineCapStyle.CAP_ARROW2, false);
+                    if (sender == _f174a_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia.LineCapStyle.CAP_ARROW3, false);
+                    if (sender == _f174b_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia.LineCapStyle.CAP_BLIND_PLUG0, false);
+                    if (sender == _f174c_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia.LineCapStyle.CAP_BLIND_PLUG1, false);
+                    if (sender == _f174d_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia.LineCapStyle.CAP_BLIND_PLUG2, false);
+                    if (sender == _f174e_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia.LineCapStyle.CAP_ARROW1R, false);
+                    if (sender == _f174f_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia.LineCapStyle.CAP_ARROW2R, false);
+                    if (sender == _f1750_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia.LineCapStyle.CAP_ARROW3R, false);
                 }
             }
             catch { }
@@ -505,17 +505,17 @@ namespace EvviVan
             try
             {
                 // An unmatched item, including the "none" entry, gives CAP_NONE.
-                GalriVia._f2e83_ newValue = GalriVia._f2e83_.CAP_NONE;
-                if (e.ClickedItem == _f173d_) newValue = GalriVia._f2e83_.CAP_NONE;
-                if (e.ClickedItem == _f1748_) newValue = GalriVia._f2e83_.CAP_ARROW1;
-                if (e.ClickedItem == _f1749_) newValue = GalriVia._f2e83_.CAP_ARROW2;
-                if (e.ClickedItem == _f174a_) newValue = GalriVia._f2e83_.CAP_ARROW3;
-                if (e.ClickedItem == _f174b_) newValue = GalriVia._f2e83_.CAP_BLIND_PLUG0;
-                if (e.ClickedItem == _f174c_) newValue = GalriVia._f2e83_.CAP_BLIND_PLUG1;
-                if (e.ClickedItem == _f174d_) newValue = GalriVia._f2e83_.CAP_BLIND_PLUG2;
-                if (e.ClickedItem == _f174e_) newValue = GalriVia._f2e83_.CAP_ARROW1R;
-                if (e.ClickedItem == _f174f_) newValue = GalriVia._f2e83_.CAP_ARROW2R;
-                if (e.ClickedItem == _f1750_) newValue = GalriVia._f2e83_.CAP_ARROW3R;
+                GalriVia.LineCapStyle newValue = GalriVia.LineCapStyle.CAP_NONE;
+                if (e.ClickedItem == _f173d_) newValue = GalriVia.LineCapStyle.CAP_NONE;
+                if (e.ClickedItem == _f1748_) newValue = GalriVia.LineCapStyle.CAP_ARROW1;
+                if (e.ClickedItem == _f1749_) newValue = GalriVia.LineCapStyle.CAP_ARROW2;
+                if (e.ClickedItem == _f174a_) newValue = GalriVia.LineCapStyle.CAP_ARROW3;
+                if (e.ClickedItem == _f174b_) newValue = GalriVia.LineCapStyle.CAP_BLIND_PLUG0;
+                if (e.ClickedItem == _f174c_) newValue = GalriVia.LineCapStyle.CAP_BLIND_PLUG1;
+                if (e.ClickedItem == _f174d_) newValue = GalriVia.LineCapStyle.CAP_BLIND_PLUG2;
+                if (e.ClickedItem == _f174e_) newValue = GalriVia.LineCapStyle.CAP_ARROW1R;
+                if (e.ClickedItem == _f174f_) newValue = GalriVia.LineCapStyle.CAP_ARROW2R;
+                if (e.ClickedItem == _f1750_) newValue = GalriVia.LineCapStyle.CAP_ARROW3R;
                 SharedSettings._f10f9_ = newValue;
                 _f15aa_ = true;
             }
@@ -530,13 +530,13 @@ namespace EvviVan
             if (!_f15aa_) return;
             _f15aa_ = false;
             if (ActiveSheet == null || ActiveSheet._f288_ == null) return;
-            GalriVia._f2e83_ newValue = SharedSettings._f10f9_;
+            GalriVia.LineCapStyle newValue = SharedSettings._f10f9_;
             ActiveSheet._f288_.Lock();
             try
             {
                 GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> sel_comps;
                 List<GalriVia.FTLine> sel_lines;
-                GalriVia._f2e83_ oldValue = _f15be_(out sel_comps, out sel_lines, false);
+                GalriVia.LineCapStyle oldValue = _f15be_(out sel_comps, out sel_lines, false);
                 if (sel_comps.Count + sel_lines.Count > 0)
                     if (newValue != oldValue)
                     {
@@ -617,15 +617,15 @@ namespace EvviVan
                     Color color = Color.FromKnownColor((item.Selected == true) ? KnownColor.HighlightText : KnownColor.MenuText);
                     Pen pen = SharedResources.GetPen(color, SharedResources.dpi_scale);
                     e.Graphics.DrawLine(pen, lX, lY, lW, lH);
-                    if (sender == _f173f_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia._f2e83_.CAP_ARROW1, true);
-                    if (sender == _f1740_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia._f2e83_.CAP_ARROW2, true);
-                    if (sender == _f1741_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia._f2e83_.CAP_ARROW3, true);
-                    if (sender == _f1742_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia._f2e83_.CAP_BLIND_PLUG0, true);
-                    if (sender == _f1743_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia._f2e83_.CAP_BLIND_PLUG1, true);
-                    if (sender == _f1744_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia._f2e83_.CAP_BLIND_PLUG2, true);
-                    if (sender == _f1745_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia._f2e83_.CAP_ARROW1R, true);
-                    if (sender == _f1746_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia._f2e83_.CAP_ARROW2R, true);
-                    if (sender == _f1747_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia._f2e83_.CAP_ARROW3R, true);
+                    if (sender == _f173f_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia.LineCapStyle.CAP_ARROW1, true);
+                    if (sender == _f1740_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia.LineCapStyle.CAP_ARROW2, true);
+                    if (sender == _f1741_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia.LineCapStyle.CAP_ARROW3, true);
+                    if (sender == _f1742_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia.LineCapStyle.CAP_BLIND_PLUG0, true);
+                    if (sender == _f1743_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia.LineCapStyle.CAP_BLIND_PLUG1, true);
+                    if (sender == _f1744_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia.LineCapStyle.CAP_BLIND_PLUG2, true);
+                    if (sender == _f1745_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia.LineCapStyle.CAP_ARROW1R, true);
+                    if (sender == _f1746_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia.LineCapStyle.CAP_ARROW2R, true);
+                    if (sender == _f1747_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia.LineCapStyle.CAP_ARROW3R, true);
                 }
             }
             catch { }
@@ -634,17 +634,17 @@ namespace EvviVan
         {
             try
             {
-                GalriVia._f2e83_ newValue = GalriVia._f2e83_.CAP_NONE;
-                if (e.ClickedItem == _f173e_) newValue = GalriVia._f2e83_.CAP_NONE;
-                if (e.ClickedItem == _f173f_) newValue = GalriVia._f2e83_.CAP_ARROW1;
-                if (e.ClickedItem == _f1740_) newValue = GalriVia._f2e83_.CAP_ARROW2;
-                if (e.ClickedItem == _f1741_) newValue = GalriVia._f2e83_.CAP_ARROW3;
-                if (e.ClickedItem == _f1742_) newValue = GalriVia._f2e83_.CAP_BLIND_PLUG0;
-                if (e.ClickedItem == _f1743_) newValue = GalriVia._f2e83_.CAP_BLIND_PLUG1;
-                if (e.ClickedItem == _f1744_) newValue = GalriVia._f2e83_.CAP_BLIND_PLUG2;
-                if (e.ClickedItem == _f1745_) newValue = GalriVia._f2e83_.CAP_ARROW1R;
-                if (e.ClickedItem == _f1746_) newValue = GalriVia._f2e83_.CAP_ARROW2R;
-                if (e.ClickedItem == _f1747_) newValue = GalriVia._f2e83_.CAP_ARROW3R;
+                GalriVia.LineCapStyle newValue = GalriVia.LineCapStyle.CAP_NONE;
+                if (e.ClickedItem == _f173e_) newValue = GalriVia.LineCapStyle.CAP_NONE;
+                if (e.ClickedItem == _f173f_) newValue = GalriVia.LineCapStyle.CAP_ARROW1;
+                if (e.ClickedItem == _f1740_) newValue = GalriVia.LineCapStyle.CAP_ARROW2;
+                if (e.ClickedItem == _f1741_) newValue = GalriVia.LineCapStyle.CAP_ARROW3;
+                if (e.ClickedItem == _f1742_) newValue = GalriVia.LineCapStyle.CAP_BLIND_PLUG0;
+                if (e.ClickedItem == _f1743_) newValue = GalriVia.LineCapStyle.CAP_BLIND_PLUG1;
+                if (e.ClickedItem == _f1744_) newValue = GalriVia.LineCapStyle.CAP_BLIND_PLUG2;
+                if (e.ClickedItem == _f1745_) newValue = GalriVia.LineCapStyle.CAP_ARROW1R;
+                if (e.ClickedItem == _f1746_) newValue = GalriVia.LineCapStyle.CAP_ARROW2R;
+                if (e.ClickedItem == _f1747_) newValue = GalriVia.LineCapStyle.CAP_ARROW3R;
                 SharedSettings._f10f8_ = newValue;
                 _f15aa_ = true;
             }

@@ -17,7 +17,7 @@ namespace EvviVan
             if (circ == null) return null;
             foreach (FTProject prj in Projects)
             {
-                if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(circ))
+                if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(circ))
                     return prj;
             }
             return null;
@@ -147,7 +147,7 @@ namespace EvviVan
             foreach (FTProject prj in Projects)
             {
                 FTCircuit circ;
-                if (prj != null && prj._f3290_ != null && prj._f3e2_(comp.ID, out circ) != null && circ != null)
+                if (prj != null && prj.ProjectTree != null && prj._f3e2_(comp.ID, out circ) != null && circ != null)
                 {
                     _f13e1_(circ, comp.ID);
                     return;
@@ -197,8 +197,8 @@ namespace EvviVan
         {
             if (circ == null) return new FTComponent[0];
             FTProject prj = FindOwningProject(circ);
-            if (prj != null && prj._f3290_ != null)
-                return prj._f3290_._f11f2_();
+            if (prj != null && prj.ProjectTree != null)
+                return prj.ProjectTree._f11f2_();
             return circ._f11f2_();
         }
 
@@ -398,7 +398,7 @@ namespace EvviVan
             if (project == null) return true;
             if (!_f141c_(new FTProject[] { project }, null)) return false;
             foreach (CircuitWindow sheet in (ArrayList)Sheets.Clone())
-                if (sheet._f288_ != null && project._f3290_ != null && project._f3290_._f20a1_(sheet._f288_))
+                if (sheet._f288_ != null && project.ProjectTree != null && project.ProjectTree._f20a1_(sheet._f288_))
                     sheet.Close();
             Projects.Remove(project);
             if (prj_wnd != null) prj_wnd._f1419_(project);
@@ -487,7 +487,7 @@ namespace EvviVan
             tree.text = System.IO.Path.GetFileNameWithoutExtension(file_name);
             FTProject project = new FTProject(tree);
             project.file_name = file_name;
-            project._f14e7_ = SharedSettings._f1152_;
+            project.project_is_directory = SharedSettings._f1152_;
             if (pm._f3893_(file_name, project, _f11ef_, null))
                 _f13ff_(file_name);
             else
@@ -533,7 +533,7 @@ namespace EvviVan
             UpdateProjectTree(project);
             if (refresh_views)
                 foreach (CircuitWindow sheet in Sheets)
-                    if (sheet._f288_ != null && project._f3290_ != null && project._f3290_._f20a1_(sheet._f288_))
+                    if (sheet._f288_ != null && project.ProjectTree != null && project.ProjectTree._f20a1_(sheet._f288_))
                         sheet.Invalidate();
         }
 
@@ -822,7 +822,7 @@ namespace EvviVan
         private void MenuItemProjectSave_Click(object sender, EventArgs e) { SaveProject(CurrentProject); }
 
         /// <summary>Add a folder to the current project under the folder selected in the project window (else its root), as the project window's new-folder command.</summary>
-        private void MenuItemAddFolder_Click(object sender, EventArgs e) { if (CurrentProject != null) _f1422_(CurrentProject, prj_wnd.SelectedTreeNode != null && !prj_wnd.SelectedTreeNode._f324b_ ? prj_wnd.SelectedTreeNode : CurrentProject._f3290_); }
+        private void MenuItemAddFolder_Click(object sender, EventArgs e) { if (CurrentProject != null) _f1422_(CurrentProject, prj_wnd.SelectedTreeNode != null && !prj_wnd.SelectedTreeNode._f324b_ ? prj_wnd.SelectedTreeNode : CurrentProject.ProjectTree); }
 
         /// <summary>Archive the current project (the routine the project properties use).</summary>
         private void MenuItemArchiveProject_Click(object sender, EventArgs e) { _f14e1_(CurrentProject); }
@@ -883,8 +883,8 @@ namespace EvviVan
         /// <summary>File, export project: the export dialog for the current project's pages; _f1561_ writes one file per page checked there.</summary>
         private void MenuItemExportProject_Click(object sender, EventArgs e)
         {
-            if (CurrentProject == null || CurrentProject._f3290_ == null) return;
-            foreach (FTCircuit c in CurrentProject._f3290_) { ExportWithDialog(c, null, CurrentProject); break; }
+            if (CurrentProject == null || CurrentProject.ProjectTree == null) return;
+            foreach (FTCircuit c in CurrentProject.ProjectTree) { ExportWithDialog(c, null, CurrentProject); break; }
         }
 
         /// <summary>Project, pages: the focused sheet's groups distributed over pages (DistributeObjects with its dialog DistributePagesForm).</summary>
@@ -893,9 +893,9 @@ namespace EvviVan
         /// <summary>Project, check: the drawing check of each circuit of the current project; stops when a warnings dialog is cancelled.</summary>
         private void MenuItemProjectCheck_Click(object sender, EventArgs e)
         {
-            if (CurrentProject == null || CurrentProject._f3290_ == null) return;
+            if (CurrentProject == null || CurrentProject.ProjectTree == null) return;
             bool cancelled = false, warned = false;
-            foreach (FTCircuit circ in CurrentProject._f3290_)
+            foreach (FTCircuit circ in CurrentProject.ProjectTree)
                 if (!cancelled)
                     warned |= _f1527_(circ, false, false, false, out cancelled);
             if (!warned && !cancelled)
@@ -918,9 +918,9 @@ namespace EvviVan
         private void _f166c_(object sender, EventArgs e)
         {
             List<FTCircuit> circuits = new List<FTCircuit>();
-            if (CurrentProject != null && CurrentProject._f3290_ != null)
+            if (CurrentProject != null && CurrentProject.ProjectTree != null)
             {
-                foreach (FTCircuit circ in CurrentProject._f3290_)
+                foreach (FTCircuit circ in CurrentProject.ProjectTree)
                     circuits.Add(circ);
             }
             else if (ActiveSheet != null && ActiveSheet._f288_ != null)

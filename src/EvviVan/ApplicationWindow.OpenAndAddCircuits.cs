@@ -74,7 +74,7 @@ namespace EvviVan
                     // check the FTProject.Projects cirs. files
                     // A circuit might not be found in FTProjects, for example
                     // purge window title circuit, loaded by double clicking in tree a component
-                    foreach (FTProject Project in Projects) if (Project._f3290_ != null) foreach (FTCircuit cir in Project._f3290_) if (object.ReferenceEquals(cir, o_circ))
+                    foreach (FTProject Project in Projects) if (Project.ProjectTree != null) foreach (FTCircuit cir in Project.ProjectTree) if (object.ReferenceEquals(cir, o_circ))
                             {
                                 // found
                                 chld = new CircuitWindow(this, cir);
@@ -405,7 +405,7 @@ namespace EvviVan
             if (sym_lib_graphics.Count < 1)
             {
                 foreach (FTProject pj in ComponentLibraryWindow._f719_())
-                    foreach (FTCircuit cir in pj._f3290_)
+                    foreach (FTCircuit cir in pj.ProjectTree)
                         sym_lib_graphics[System.IO.Path.GetFileNameWithoutExtension(cir.file_name).ToLower()] = cir;
             }
         }
@@ -452,10 +452,10 @@ namespace EvviVan
                 // is this circuit already being displayed elsewhere? - ideally we don't need to create a new CircuitWindow in DisplayLinkCircuit
                 // for it, but just show a linked object of the existing circuit instead
                 foreach (FTProject Project in Projects)
-                    if (Project._f3290_ != null)
+                    if (Project.ProjectTree != null)
                     {
                         // referenced circuit: resolve it first
-                        foreach (FTCircuit cir in Project._f3290_)
+                        foreach (FTCircuit cir in Project.ProjectTree)
                             if (cir.file_name.ToUpperInvariant() == file_name.ToUpperInvariant())
                             {
                                 // A referenced circuit must resolve first. If it does not, null is
@@ -465,7 +465,7 @@ namespace EvviVan
                                 return null;
                             }
                         // exact local copy match
-                        foreach (FTCircuit cir in Project._f3290_)
+                        foreach (FTCircuit cir in Project.ProjectTree)
                             if (cir.file_name.ToUpperInvariant() == file_name.ToUpperInvariant())
                             {
                                 // A circuit with _f200a_ set is never opened here, and no message
@@ -675,13 +675,13 @@ namespace EvviVan
             try
             {
                 FTProject prj = CurrentProject;
-                if (prj != null && prj._f3290_ != null)
+                if (prj != null && prj.ProjectTree != null)
                 {
                     if (!CanModifyProject(prj, null)) return;
                     FTTreeNode Node = prj_wnd.SelectedTreeNode;
                     // With no selection, or a selected node with _f324b_ set, the project's root
                     // node is used.
-                    if (Node == null || Node._f324b_) Node = prj._f3290_;
+                    if (Node == null || Node._f324b_) Node = prj.ProjectTree;
                     if (Node != null) _f13e9_(prj, Node);
                 }
             }
@@ -699,7 +699,7 @@ namespace EvviVan
                 if (!CanModifyProject(Project, null)) return false;
                 // A file that does not exist skips the attribute test.
                 if (File.Exists(file_name) && (File.GetAttributes(file_name) & (FileAttributes.Hidden | FileAttributes.System | FileAttributes.Temporary)) != 0) return false;
-                if (!Project._f3290_._f20a1_(file_name))
+                if (!Project.ProjectTree._f20a1_(file_name))
                 { // not already here
                     CircuitWindow[] wins = _f1203_(file_name);
                     // If the file is already open, the window's circuit instance is added, so the
@@ -720,7 +720,7 @@ namespace EvviVan
                         if ((circ = Node._f3289_(file_name, _f808_, new GalriVia.FTFileIO.AskForPasswordDelegate(_f13d0_), new GalriVia.FTFileIO.ShowValidationMessagesDelegate(_f13d1_))) != null)
                         {
                             // Referenced circuits do not trigger the _f14e2_ call.
-                            if (Project._f14e7_ && !circ._f2103_)
+                            if (Project.project_is_directory && !circ._f2103_)
                                 _f14e2_(Project, file_name); // init sym_lib_graphics
 
                             Project._f32ac_(Node, _f808_);
@@ -941,7 +941,7 @@ namespace EvviVan
         {
             try
             {
-                if (Project == null || Project._f3290_ == null) return false;
+                if (Project == null || Project.ProjectTree == null) return false;
                 if (!CanModifyProject(Project, null)) return false;
 
                 // 2.5.4: If a Grafcet project includes unsaved actual circuit, this will be saved in a temporary file
@@ -950,7 +950,7 @@ namespace EvviVan
 
                 {
                     // 2. check for existing chtre_TreeNode and file_name
-                    if (!Project._f3290_._f20a1_(circ))
+                    if (!Project.ProjectTree._f20a1_(circ))
                     {
                         //2.4.7: file exists, then try to swap directly
                         if (!CheckLockFile(circ.file_name)) return false; // 3.3.27
@@ -961,7 +961,7 @@ namespace EvviVan
                         { // first circ branch (cir files) or
                           // duplicate circ in various inspection Node
                           // 2.4.7: don't touch existing direct file
-                            if (Project._f14e7_)
+                            if (Project.project_is_directory)
                                 _f14e2_(Project, circ.file_name);
                             else
                                 WriteLockFile(circ.file_name, false);
@@ -1003,7 +1003,7 @@ namespace EvviVan
             try
             {
                 FTTreeNode Node = prj_wnd.SelectedTreeNode;
-                if (Node == null || Node._f324b_) Node = CurrentProject._f3290_;
+                if (Node == null || Node._f324b_) Node = CurrentProject.ProjectTree;
                 _f13eb_(CurrentProject, Node);
             }
             catch { }
@@ -1013,15 +1013,15 @@ namespace EvviVan
         { // save on direct file_name
             try
             {
-                if (Project == null || Project._f3290_ == null) return;
+                if (Project == null || Project.ProjectTree == null) return;
                 // A null circ skips the CanModifyProject gate and the archive copy, and only the _f329e_
                 // step runs.
-                FTCircuit circ = Project._f3290_._f3280_(ct_file_name);
+                FTCircuit circ = Project.ProjectTree._f3280_(ct_file_name);
                 if (circ != null && !CanModifyProject(Project, null)) return;
 
                 // 2.5.5: If the project is an archive, the circuit is saved independently as a .circ file
                 // beside the project file, with a modified name unless the name is still free.
-                if (Project._f14e7_ && circ != null)
+                if (Project.project_is_directory && circ != null)
                 {
                     string path = System.IO.Path.GetDirectoryName(Project.file_name);
                     string file_name = System.IO.Path.GetFileName(ct_file_name);

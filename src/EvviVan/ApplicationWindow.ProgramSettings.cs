@@ -16,8 +16,8 @@ namespace EvviVan
             public string font_name = "Arial";
             public System.Drawing.FontStyle font_style;
             public GalriVia.FTComponent.ComponentGraphics.ConnectorStyle ctrl_point_type;
-            public GalriVia._f2e83_ paper_startcap = GalriVia._f2e83_.CAP_NONE;
-            public GalriVia._f2e83_ paper_endcap = GalriVia._f2e83_.CAP_NONE;
+            public GalriVia.LineCapStyle paper_startcap = GalriVia.LineCapStyle.CAP_NONE;
+            public GalriVia.LineCapStyle paper_endcap = GalriVia.LineCapStyle.CAP_NONE;
             public int default_component_id = 15;
             public bool autoupdate_check;
             public bool autoupdate_notify;

@@ -270,7 +270,7 @@ namespace EvviVan
                 if (node != null)
                 {
                     ManageDataBase.ManageDataBaseDialog database = null;
-                    SharedResources.LanguageColumn t = SharedResources._f2595_(node, Project);
+                    SharedResources.LanguageColumn t = SharedResources.GetLanguageColumn(node, Project);
                     string reportsLabel = (t != null) ? t.source_file : null;
                     FTCircuit ref_circ = (ActiveSheet != null) ? ActiveSheet._f288_ : null;
                     database = new ManageDataBase.ManageDataBaseDialog(_f808_, UserDataBaseOptions, new ManageDataBase.ManageDataBaseDialog.GetLastPathDelegate(GetInitialDirectory), new ManageDataBase.ManageDataBaseDialog.SetLastPathDelegate(RememberLastFile), new ManageDataBase.ManageDataBaseDialog.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase.ManageDataBaseDialog.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase.ManageDataBaseDialog.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, ref_circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
@@ -312,7 +312,7 @@ namespace EvviVan
                             {
                                 legendName = SharedSettings._f110e_;
                             }
-                            SharedResources.LanguageColumn t2 = SharedResources._f2595_(legendName, legendGroup, (Project != null) ? Project.file_name : null);
+                            SharedResources.LanguageColumn t2 = SharedResources.GetLanguageColumn(legendName, legendGroup, (Project != null) ? Project.file_name : null);
                             Project._f32af_(node, t2);
                         }
                         Project._f2070_(node);
@@ -405,13 +405,13 @@ namespace EvviVan
                     }
                     DesignationFormat designationFormat = circ._f2025_.Clone();
                     ManageDataBase.ManageDataBaseDialog database = null;
-                    SharedResources.LanguageColumn t = SharedResources._f2595_(circ, prj);
+                    SharedResources.LanguageColumn t = SharedResources.GetLanguageColumn(circ, prj);
                     string reportsLabel = (t != null) ? t.source_file : null;
                     database = new ManageDataBase.ManageDataBaseDialog(_f808_, UserDataBaseOptions, new ManageDataBase.ManageDataBaseDialog.GetLastPathDelegate(this.GetInitialDirectory), new ManageDataBase.ManageDataBaseDialog.SetLastPathDelegate(this.RememberLastFile), new ManageDataBase.ManageDataBaseDialog.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase.ManageDataBaseDialog.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase.ManageDataBaseDialog.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                     double dcOperatingPointResults = circ._f1dc5_;
                     PageDivisionData._f25ca_ oldDivisionMode = circ.PageDivision._f25cb_;
                     string str6 = circ.PageDivision.ToString();
-                    FTTreeNode treeNode = (prj != null) && (prj._f3290_ != null) ? prj._f3290_._f18f1_(circ) : null;
+                    FTTreeNode treeNode = (prj != null) && (prj.ProjectTree != null) ? prj.ProjectTree._f18f1_(circ) : null;
                     CircuitSettingsDialog dialog = new CircuitSettingsDialog(circ, treeNode, prj, _f808_, this, activated_tab, selected_attrib, _f80c_, this.UserDataBaseOptions._f11e2_.ToArray(), database);
                     if (dialog.ShowDialog(ParentDlg) == DialogResult.OK)
                     {
@@ -422,7 +422,7 @@ namespace EvviVan
                         // If the value read into dcOperatingPointResults and the designation
                         // settings are unchanged, the undo snapshot taken before the dialog is
                         // dropped instead of recorded.
-                        if (FTCompare._f2c3b_(dcOperatingPointResults, circ._f1dc5_) && !flag2)
+                        if (FTCompare.AlmostEqual(dcOperatingPointResults, circ._f1dc5_) && !flag2)
                         {
                             circ.RestoreUndoSnapshot();
                         }
@@ -603,7 +603,7 @@ namespace EvviVan
                         {
                             circ._f110d_ = dialog._f1e65_;
                             circ._f110e_ = dialog._f1e66_;
-                            circ._f6e3_(SharedResources._f2595_(circ, prj), prj);
+                            circ._f6e3_(SharedResources.GetLanguageColumn(circ, prj), prj);
                         }
                         // The dialog may have renamed the page; the old name is put back first so
                         // the rename routine sees both names.
@@ -730,7 +730,7 @@ namespace EvviVan
             FTProject prj = FindOwningProject(ref_circ);
             ref_circ._f212a_(prj);
             SharedResources.LanguageColumn legend_data_source = null;
-            legend_data_source = SharedResources._f2595_(ref_circ, prj);
+            legend_data_source = SharedResources.GetLanguageColumn(ref_circ, prj);
             if (pl_obj != null)
             {
                 partsList.Setup(pl_obj.GraphProps.text_box.PartsListSettings, ref_circ, prj, this.ProfessionalGetCircuitDKIDBList(ref_circ), legend_data_source);
@@ -850,7 +850,7 @@ namespace EvviVan
                             FTComponent target = partsListObject.GetTopGroupParent();
                             // Geometry is only transformed when rotation or size actually changed,
                             // within the tolerance of the compare.
-                            if (!FTCompare._f2c3b_(deltaRotation, 0f) || (!FTCompare._f2c3b_(scaleX, 1f) || !FTCompare._f2c3b_(scaleY, 1f)))
+                            if (!FTCompare.AlmostEqual(deltaRotation, 0f) || (!FTCompare.AlmostEqual(scaleX, 1f) || !FTCompare.AlmostEqual(scaleY, 1f)))
                             {
                                 ref_circ._f21c0_();
                                 target.GraphProps.rotation += deltaRotation;
@@ -926,7 +926,7 @@ namespace EvviVan
                 // project root.
                 if ((node == null) || node._f324b_)
                 {
-                    node = prj._f3290_;
+                    node = prj.ProjectTree;
                 }
                 if (node != null)
                 {
@@ -955,7 +955,7 @@ namespace EvviVan
                 FTTreeNode node = prj_wnd.SelectedTreeNode;
                 if ((node == null) || node._f324b_)
                 {
-                    node = prj._f3290_;
+                    node = prj.ProjectTree;
                 }
                 if (node != null)
                 {

@@ -166,24 +166,24 @@ namespace EvviVan
          tr.ApplicationFullName = _f10a6_;
          tr.DefaultDesignationStandard = _f10a8_;
          FTProject project = new FTProject( file_name );
-         project._f3290_ = new FTTreeNode( null );
-         project._f3290_.text = Path.GetFileNameWithoutExtension( file_name );
+         project.ProjectTree = new FTTreeNode( null );
+         project.ProjectTree.text = Path.GetFileNameWithoutExtension( file_name );
 
          // The light edition keeps the root's default formats and settings.
          if( !SharedSettings.IsLight )
          {
-            project._f3290_.DesignationFormat = new DesignationFormat( true );
-            project._f3290_.PageDivision = SharedResources.PageDivision;
-            project._f3290_.Watermark = SharedResources.Watermark;
+            project.ProjectTree.DesignationFormat = new DesignationFormat( true );
+            project.ProjectTree.PageDivision = SharedResources.PageDivision;
+            project.ProjectTree.Watermark = SharedResources.Watermark;
          }
 
          project.DisableFileLocking = SharedSettings.DisableFileLocking;
 
          if( !SharedSettings.IsLight )
          {
-            project._f3290_.SchemeSettings = SharedResources.DefaultSchemeSettings;
-            project._f3290_.ConnectorSettings = SharedResources.DefaultConnectorSettings;
-            project._f3290_.LibrarySettings = SharedResources.DefaultLibrarySettings;
+            project.ProjectTree.SchemeSettings = SharedResources.DefaultSchemeSettings;
+            project.ProjectTree.ConnectorSettings = SharedResources.DefaultConnectorSettings;
+            project.ProjectTree.LibrarySettings = SharedResources.DefaultLibrarySettings;
          }
 
          if( SharedSettings.DeleteLockFiles ) SharedFunc.DeleteLockFile( file_name );
@@ -195,7 +195,7 @@ namespace EvviVan
          Projects.Add( project );
          prj_wnd._f1883_( project );
          if( obj_wnd != null ) obj_wnd._f1883_( project );
-         AddProject2Tree( project, project._f3290_ );
+         AddProject2Tree( project, project.ProjectTree );
          UpdateWindowMenuItems();
          UpdateProjectToolStripMenu();
       }
@@ -241,8 +241,8 @@ namespace EvviVan
                project = FTProjectManager2.CreateProjectFromOldFile( file_name, _f808_, SharedSettings.RoundingType,
                               new _c1ca_.SetProgressBarValueDelegate(SetProgressBarValue) );
 
-               if( project._f3290_ == null ||
-                  ( project._f3290_.AllCircuits.Count < 1 && project._f3290_.SymbolCircuit == null )
+               if( project.ProjectTree == null ||
+                  ( project.ProjectTree.AllCircuits.Count < 1 && project.ProjectTree.SymbolCircuit == null )
                  ) project = null;
             }
             e.Result = project;
@@ -316,7 +316,7 @@ namespace EvviVan
          // Bring the project to foreground and update interface.
          try
          {
-            if( project != null && project._f3290_ != null )
+            if( project != null && project.ProjectTree != null )
             {
                // Lock the project file.
                //
@@ -324,7 +324,7 @@ namespace EvviVan
 
                // Layout circuits in single line.
                //
-               FTTreeNode root = project._f3290_.GetRootNode();
+               FTTreeNode root = project.ProjectTree.GetRootNode();
                if( root != null )
                {
                   root.ResetLayout();
@@ -348,18 +348,18 @@ namespace EvviVan
                   // Load the drawing frame of the project root.
                   try
                   {
-                     if( project._f3290_.DrawingFrame.file_name != null )
+                     if( project.ProjectTree.DrawingFrame.file_name != null )
                      {
                         FTFileIO pm = new FTFileIO( _f808_ );
-                        FTCircuit master_node = pm.LoadCircuitCached( project._f3290_.DrawingFrame.file_name, project.file_name );
-                        if( master_node != null ) project._f3290_.SetFrameComponents( master_node.Components );
+                        FTCircuit master_node = pm.LoadCircuitCached( project.ProjectTree.DrawingFrame.file_name, project.file_name );
+                        if( master_node != null ) project.ProjectTree.SetFrameComponents( master_node.Components );
                      }
                   }
                   catch { }
 
                   // Only circuits with their own frame load one here. Without a frame file a
                   // default frame is made, and with a missing file AutoFrame resets the frame.
-                  foreach( FTCircuit circ in project._f3290_ )
+                  foreach( FTCircuit circ in project.ProjectTree )
                      if( circ.DrawingFrame.IsInherited == false )
                   {
                      FTFileIO pm = new FTFileIO( _f808_ );
@@ -391,7 +391,7 @@ namespace EvviVan
                   int unnamed_count2 = 0;
                   int counter_item = -1;
                   Dictionary<string, string> guids = new Dictionary<string, string>();
-                  foreach( FTCircuit circ in project._f3290_ )
+                  foreach( FTCircuit circ in project.ProjectTree )
                   {
                      unnamed_count2++;
                      if( !string.IsNullOrEmpty( circ.template ) )
@@ -402,7 +402,7 @@ namespace EvviVan
                         // A template with a positive numeric Number restarts page numbering at
                         // that value.
                         int unnamed; if( int.TryParse( circ.Number, out unnamed ) && unnamed > 0 ) unnamed_count = unnamed;
-                        FTTreeNode node = project._f3290_.FindNode( circ );
+                        FTTreeNode node = project.ProjectTree.FindNode( circ );
                         circs_iterate.Add(circ);
                         ProcessTemplateParsing( project, new_circs, ref unnamed_count,
                          guids, circ, node );
@@ -415,10 +415,10 @@ namespace EvviVan
                      if( counter_item >= 0 ) new_circs[circ2].MoveCircuit( circ2, counter_item++ );
                   }
                   // Templates are removed only after all of them were split, because the loop
-                  // above still walks project._f3290_. Pages created without a file name then get
+                  // above still walks project.ProjectTree. Pages created without a file name then get
                   // generated names.
                   foreach( FTCircuit circ in circs_iterate ) project.RemoveCircuit( circ );
-                  foreach( FTCircuit circ in project._f3290_ ) if( string.IsNullOrEmpty( circ.file_name ) )
+                  foreach( FTCircuit circ in project.ProjectTree ) if( string.IsNullOrEmpty( circ.file_name ) )
                         circ.file_name = project.GenerateCircuitFileName();
                }
 
@@ -433,7 +433,7 @@ namespace EvviVan
                      obj_wnd.Visible = true;
                }
 
-               foreach( FTCircuit circ in project._f3290_ )
+               foreach( FTCircuit circ in project.ProjectTree )
                   if( !project.DisableFileLocking )
                {
                   // If a circuit file is already in use, the project is closed through the close
@@ -453,7 +453,7 @@ namespace EvviVan
          catch { }
          _f10c9_ = null;
 
-         if( project != null && project._f3290_ != null )
+         if( project != null && project.ProjectTree != null )
          {
             _f1323_( file_name );
             RestoreProjectView( project );
@@ -758,11 +758,11 @@ namespace EvviVan
             _f10de_ = true;
             DocumentTabControl.SuspendLayout();
             DocumentTabControl.TabPages.Clear();
-            if( CurrentProject != null && CurrentProject._f3290_ != null )
+            if( CurrentProject != null && CurrentProject.ProjectTree != null )
             {
                // Tabs show only windows whose circuit belongs to the current project. With no tabs
                // the strip is hidden.
-               foreach( CircuitWindow cw in Sheets ) if( CurrentProject._f3290_._f20a1_( cw._f288_ ) )
+               foreach( CircuitWindow cw in Sheets ) if( CurrentProject.ProjectTree._f20a1_( cw._f288_ ) )
                {
                   TabPage page = new TabPage( cw._f288_.Title );
                   page.ToolTipText = cw.Text;
@@ -780,15 +780,15 @@ namespace EvviVan
             try
             {
                FTProject project = CurrentProject;
-               if( project != null && project._f3290_ != null )
+               if( project != null && project.ProjectTree != null )
                {
                   // Each circuit ID is mapped once to its path in the tree, so parts lists can
                   // show current names.
                   Dictionary<long, string> paths = new Dictionary<long, string>();
-                  foreach( FTCircuit circ in project._f3290_ )
-                     if( !paths.ContainsKey( circ.ID ) ) paths.Add( circ.ID, project._f3290_.GetCircuitPath( circ ) );
+                  foreach( FTCircuit circ in project.ProjectTree )
+                     if( !paths.ContainsKey( circ.ID ) ) paths.Add( circ.ID, project.ProjectTree.GetCircuitPath( circ ) );
 
-                  foreach( FTCircuit circ in project._f3290_ )
+                  foreach( FTCircuit circ in project.ProjectTree )
                      if( circ.PartsListSettings.SourceCircuitIds != null && circ.PartsListSettings.SourceCircuitIds.Count > 0 )
                   {
                      List<string> names = new List<string>( circ.PartsListSettings.SourceCircuitIds.Count );
@@ -824,7 +824,7 @@ namespace EvviVan
          try
          {
             // A missing project counts as closed.
-            if( prj == null || prj._f3290_ == null ) return true;
+            if( prj == null || prj.ProjectTree == null ) return true;
 
             // Close structured symbol.
             //
@@ -865,14 +865,14 @@ namespace EvviVan
       {
          try
          {
-            if( Project != null && Project._f3290_ != null )
+            if( Project != null && Project.ProjectTree != null )
             {
                // It's important to operate on the copy of the list of opened circuit windows,
                // as method 'CircuitWindow.Close()' raises event that actually removes
                // item from that list.
                ArrayList new_list = (ArrayList)Sheets.Clone();
                foreach( CircuitWindow cw in new_list )
-                  if( Project._f3290_._f20a1_( cw._f288_ ) ) cw.Close();
+                  if( Project.ProjectTree._f20a1_( cw._f288_ ) ) cw.Close();
             }
          }
          catch { }

@@ -137,8 +137,8 @@ namespace EvviVan
                     // Pages inside a project whose setting is on keep their name and the dialog
                     // hides the file-name field; the name may later be derived from the page
                     // number and the description.
-                    if (Project != null && Project._f3290_ != null && Project._f14e7_
-                    && Project._f3290_._f20a1_(circ))
+                    if (Project != null && Project.ProjectTree != null && Project.project_is_directory
+                    && Project.ProjectTree._f20a1_(circ))
                     {
                         if (!String.IsNullOrEmpty(new_file_name))
                             circ.file_name = new_file_name;
@@ -168,7 +168,7 @@ namespace EvviVan
                         }
                         else
                         {
-                            if (Project != null && Project._f14e7_ && !(String.IsNullOrEmpty(circ.description)))
+                            if (Project != null && Project.project_is_directory && !(String.IsNullOrEmpty(circ.description)))
                             {
                                 try
                                 {
@@ -205,7 +205,7 @@ namespace EvviVan
                 lock (_f13e5_)
                 {
                     bool found = false;
-                    foreach (FTCircuit page in prj._f3290_)
+                    foreach (FTCircuit page in prj.ProjectTree)
                     {
                         if (!page._f2009_)
                         {
@@ -579,12 +579,12 @@ namespace EvviVan
                                     {
                                         if (elem._f940_ != null && elem._f940_.Length > 0)
                                             comp.DKI.SetAttribute(FTConst._f2f65_,
-                                                SharedResources._f259f_(FTConst._f2f65_, lang),
+                                                SharedResources.TranslateTo(FTConst._f2f65_, lang),
                                                 elem._f940_, "");
 
                                         if (elem._f941_ != null && elem._f941_.Length > 0)
                                             comp.DKI.SetAttribute(FTConst._f2f66_,
-                                                SharedResources._f259f_(FTConst._f2f66_, lang),
+                                                SharedResources.TranslateTo(FTConst._f2f66_, lang),
                                                 elem._f941_, "");
 
                                     }
@@ -829,7 +829,7 @@ namespace EvviVan
                         if (CatalogArticleCache != null)
                             foreach (string key in CatalogArticleCache.Keys)
                                 if (!String.IsNullOrEmpty(comp.GetAttributeValue(
-                                    SharedResources._f259f_(FTConst._f2f58_, key))))
+                                    SharedResources.TranslateTo(FTConst._f2f58_, key))))
                                     return;
 
                         // An empty attribute is added only when none is present, so values that
@@ -859,8 +859,8 @@ namespace EvviVan
                     List<FTTreeNode> root_nodes
                         = new List<FTTreeNode>(prjs.Length);
                     foreach (FTProject prj in prjs)
-                        if (prj._f3290_ != null && !prj.modified)
-                            root_nodes.Add(prj._f3290_);
+                        if (prj.ProjectTree != null && !prj.modified)
+                            root_nodes.Add(prj.ProjectTree);
 
                     string selected_filename = null;
                     if (e is StringEventArgs)
@@ -877,7 +877,7 @@ namespace EvviVan
                               SharedSettings._f116f_,
                               SharedSettings._f1170_,
                               null, null, selected_filename,
-                              SharedResources._f2595_(ActiveSheet._f288_, FindOwningProject(ActiveSheet._f288_)),
+                              SharedResources.GetLanguageColumn(ActiveSheet._f288_, FindOwningProject(ActiveSheet._f288_)),
                               selection_for_placement);
 
                     if (box.ShowDialog() == DialogResult.OK && box.result != null)
@@ -973,7 +973,7 @@ namespace EvviVan
             try
             {
                 if (Project != null
-                && Project._f3290_ != null)
+                && Project.ProjectTree != null)
                 {
                     List<string> paths = new List<string>();
                     Dictionary<string, FTCircuit> symbol_cache = new Dictionary<string, FTCircuit>();
@@ -1055,16 +1055,16 @@ namespace EvviVan
                         }
                     if (all_pages.Count > 0)
                     {
-                        GalriVia.FTTreeNode node = Project._f3290_._f328c_();
+                        GalriVia.FTTreeNode node = Project.ProjectTree._f328c_();
                         if (node == null)
                         {
-                            node = new GalriVia.FTTreeNode(Project._f3290_);
+                            node = new GalriVia.FTTreeNode(Project.ProjectTree);
                             if (node != null)
                             {
                                 node.text = FTConst._ObjectsToBePlaced;
-                                if (Project._f3290_.Children == null)
-                                    Project._f3290_.Children = new List<FTTreeNode>();
-                                Project._f3290_.Children.Add(node);
+                                if (Project.ProjectTree.Children == null)
+                                    Project.ProjectTree.Children = new List<FTTreeNode>();
+                                Project.ProjectTree.Children.Add(node);
                             }
                         }
                         // Pages are queued only for the current project. For other projects a
@@ -1084,8 +1084,8 @@ namespace EvviVan
                                     sub_project = ComponentLibraryWindow._f71b_(
                                     node, Project.file_name, true);
                             }
-                            if (sub_project != null && sub_project._f3290_ != null)
-                                ComponentLibraryWindow._f7d6_(all_pages, sub_project._f3290_);
+                            if (sub_project != null && sub_project.ProjectTree != null)
+                                ComponentLibraryWindow._f7d6_(all_pages, sub_project.ProjectTree);
                             else if (node.Circuits == null)
                                 node.Circuits = all_pages;
                             else

@@ -81,8 +81,8 @@ namespace EvviVan
 						foreach (FTCircuit circuit in circuits)	// update components on them
 							circuit._f2070_(FindOwningProject(circuit));
                     foreach (FTProject project in Projects)
-						if (project != null && project._f3290_ != null)
-							project._f2070_(project._f3290_);
+						if (project != null && project.ProjectTree != null)
+							project._f2070_(project.ProjectTree);
 				}
                 if (SharedResources._f1108_ != SharedSettings._f1108_) SharedResources._f1108_ = SharedSettings._f1108_;
                 if (SharedResources._f1109_ != SharedSettings._f1109_) SharedResources._f1109_ = SharedSettings._f1109_;
@@ -90,7 +90,7 @@ namespace EvviVan
 				foreach (CircuitWindow child in this.Sheets)		// Redraw all circuits
 					child._f288_.SetChangedFlag();
 				foreach (FTProject project in Projects)		// Redraw all projects
-					if (project._f3290_ != null && SharedSettings._f114f_ != pref_3d)
+					if (project.ProjectTree != null && SharedSettings._f114f_ != pref_3d)
 						project._f215d_ = true;
 
 				if (SharedSettings._f110a_ != SharedResources._f110a_)	// only update itemlist database when needed
@@ -366,10 +366,10 @@ namespace EvviVan
 						string name = attribs[0];
 						string val = attribs[1];
 
-						// Category names are compared after passing both through _f259f_ with the
+						// Category names are compared after passing both through TranslateTo with the
 						// current language, so the component-list category is found whatever
 						// language its name is stored in.
-						if (SharedResources._f259f_(name, lang) == SharedResources._f259f_(FTConst._f2f58_, lang) && val.Length > 0) cat2 = val;
+						if (SharedResources.TranslateTo(name, lang) == SharedResources.TranslateTo(FTConst._f2f58_, lang) && val.Length > 0) cat2 = val;
 						if (!compAttribs.ContainsKey(name))
 						{
 							FTComponent.ComponentAttribute attrib = new FTComponent.ComponentAttribute(name, val, "");
@@ -404,40 +404,40 @@ namespace EvviVan
 				if (csv_item._f14c4_ == null || csv_item._f14c4_.Length < 1) csv_item._f14c4_ = dbs2._f14c4_;
 				if (!dbs2._f14bc_)
 				{
-                    current_item.attribs.Add(new FTComponent.ComponentAttribute("~DKIAmountOfItems", SharedResources._f259f_("~DKIAmountOfItems", lang), current_item.count.ToString(), ""));
+                    current_item.attribs.Add(new FTComponent.ComponentAttribute("~DKIAmountOfItems", SharedResources.TranslateTo("~DKIAmountOfItems", lang), current_item.count.ToString(), ""));
 					current_item._f14bc_ = false;
 				}
 			}
 				string text2;
 				text2 = csv_item._f14c0_;
-				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f5c_, SharedResources._f259f_(FTConst._f2f5c_, lang), text2, ""));
+				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f5c_, SharedResources.TranslateTo(FTConst._f2f5c_, lang), text2, ""));
 				text2 = csv_item.type;
-				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f5d_, SharedResources._f259f_(FTConst._f2f5d_, lang), text2, ""));
+				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f5d_, SharedResources.TranslateTo(FTConst._f2f5d_, lang), text2, ""));
 				if (csv_item._f14c3_ > 0)
 				{
 						text2 = csv_item._f14c3_.ToString();
-						if (text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f61_, SharedResources._f259f_(FTConst._f2f61_, lang), text2, ""));
+						if (text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f61_, SharedResources.TranslateTo(FTConst._f2f61_, lang), text2, ""));
 				}
 				text2 = csv_item._f14c1_;
-				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f62_, SharedResources._f259f_(FTConst._f2f62_, lang), text2, ""));
+				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f62_, SharedResources.TranslateTo(FTConst._f2f62_, lang), text2, ""));
 				text2 = csv_item._f14c2_;
-				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f63_, SharedResources._f259f_(FTConst._f2f63_, lang), text2, ""));
+				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f63_, SharedResources.TranslateTo(FTConst._f2f63_, lang), text2, ""));
 				text2 = csv_item._f14c4_;
-				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f64_, SharedResources._f259f_(FTConst._f2f64_, lang), text2, ""));
+				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f64_, SharedResources.TranslateTo(FTConst._f2f64_, lang), text2, ""));
 				text2 = csv_item._f940_;
 				if (text2 != null && text2.Length > 0)
 				{
                     current_item._f940_ = text2;
-                    current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang), text2, ""));
+                    current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f65_, SharedResources.TranslateTo(FTConst._f2f65_, lang), text2, ""));
 				}
 				text2 = csv_item._f941_;
 				if (text2 != null && text2.Length > 0)
 				{
                     current_item._f941_ = text2;
-                    current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f66_, SharedResources._f259f_(FTConst._f2f66_, lang), text2, ""));
+                    current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f66_, SharedResources.TranslateTo(FTConst._f2f66_, lang), text2, ""));
 				}
 				text2 = csv_item._ffd1_;
-				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f67_, SharedResources._f259f_(FTConst._f2f67_, lang), text2, ""));
+				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f67_, SharedResources.TranslateTo(FTConst._f2f67_, lang), text2, ""));
 
 				try
 				{
@@ -447,7 +447,7 @@ namespace EvviVan
 						String.IsNullOrEmpty(current_item._f940_) && !String.IsNullOrEmpty(csv_item.type))
 					{
                         current_item._f940_ = csv_item.type;
-                        current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang), csv_item.type, ""));
+                        current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f65_, SharedResources.TranslateTo(FTConst._f2f65_, lang), csv_item.type, ""));
 					}
 				}
 				catch

@@ -14,7 +14,7 @@ namespace EvviVan
 	{
 		private void _f1605_( object sender, System.EventArgs e )
 		{
-			if( CurrentProject != null && CurrentProject._f3290_ != null )
+			if( CurrentProject != null && CurrentProject.ProjectTree != null )
 			{
 				if( !CanModifyProject( CurrentProject, null ))
 					return;
@@ -22,7 +22,7 @@ namespace EvviVan
 				// An already open manager for the same ID is brought to front instead of opening a
 				// second one.
 				foreach( Form form in OpenDialogs )
-					if( form is ManageTerminalStrips && (( ManageTerminalStrips )form )._f5d_ == CurrentProject._f3290_.ID )
+					if( form is ManageTerminalStrips && (( ManageTerminalStrips )form )._f5d_ == CurrentProject.ProjectTree.ID )
 					{
 						form.Activate();
 						return;
@@ -80,7 +80,7 @@ namespace EvviVan
 			{
 				FTProject prj = CurrentProject;
 
-				if( prj != null && prj._f3290_ != null )
+				if( prj != null && prj.ProjectTree != null )
 				{
 					// With the object browser active, its current circuit replaces the argument. A
 					// picker is shown only when no circuit results.
@@ -120,8 +120,8 @@ namespace EvviVan
 
 				// When the project's main circuit owns this circuit, uniqueness is checked across
 				// the main circuit's strips, not just this page's.
-				if( main_prj != null && main_prj._f3290_ != null && main_prj._f3290_._f20a1_( circ ))
-					comps = main_prj._f3290_._f227f_();
+				if( main_prj != null && main_prj.ProjectTree != null && main_prj.ProjectTree._f20a1_( circ ))
+					comps = main_prj.ProjectTree._f227f_();
 				else
 					comps = circ._f227f_();
 
@@ -203,7 +203,7 @@ namespace EvviVan
 
 					// The project change flag is set only when the circuit belongs to the main
 					// project tree, the same condition used for the uniqueness scope.
-					if( main_prj != null && main_prj._f3290_ != null && main_prj._f3290_._f20a1_( circ ))
+					if( main_prj != null && main_prj.ProjectTree != null && main_prj.ProjectTree._f20a1_( circ ))
 						main_prj.SetChangedFlag( circ );
 
 					circ.AddUndoStep( "~ActionCreateNewTerminalStrip", true );
@@ -230,7 +230,7 @@ namespace EvviVan
 			{
 				FTProject prj = CurrentProject;
 
-				if( prj != null && prj._f3290_ != null )
+				if( prj != null && prj.ProjectTree != null )
 				{
 					if( SharedResources._f24ff_( SharedResources._f24f9_.ObjectBrowser ))
 						circ = prj._f32a8_( true );
@@ -264,8 +264,8 @@ namespace EvviVan
 				cbew.AutoDesignation._f2a65_ = false;
 
 				FTComponent[] comps;
-				if( main_prj != null && main_prj._f3290_ != null && main_prj._f3290_._f20a1_( circ ))
-					comps = main_prj._f3290_._f2282_();
+				if( main_prj != null && main_prj.ProjectTree != null && main_prj.ProjectTree._f20a1_( circ ))
+					comps = main_prj.ProjectTree._f2282_();
 				else
 					comps = circ._f2282_();
 
@@ -335,7 +335,7 @@ namespace EvviVan
 					circ._f2070_( main_prj );
 					circ.SetChangedFlag();
 
-					if( main_prj != null && main_prj._f3290_ != null && main_prj._f3290_._f20a1_( circ ))
+					if( main_prj != null && main_prj.ProjectTree != null && main_prj.ProjectTree._f20a1_( circ ))
 						main_prj.SetChangedFlag( circ );
 
 					circ.AddUndoStep( "~ActionCreateNewCable", true );
@@ -362,13 +362,13 @@ namespace EvviVan
 
 			prj = CurrentProject;
 
-			if( prj != null && prj._f3290_ != null )
+			if( prj != null && prj.ProjectTree != null )
 			{
 				if( !CanModifyProject( prj, null ))
 					return;
 
 				foreach( Form form in OpenDialogs )
-					if( form is ManageTerminalStrips && (( ManageTerminalStrips )form )._f5d_ == -prj._f3290_.ID )
+					if( form is ManageTerminalStrips && (( ManageTerminalStrips )form )._f5d_ == -prj.ProjectTree.ID )
 					{
 						form.Activate();
 						return;
@@ -427,13 +427,13 @@ namespace EvviVan
 
 		private void _f160b_( object sender, System.EventArgs e )
 		{
-			if( CurrentProject != null && CurrentProject._f3290_ != null )
+			if( CurrentProject != null && CurrentProject.ProjectTree != null )
 			{
 				if( !CanModifyProject( CurrentProject, null ))
 					return;
 
 				foreach( Form form in OpenDialogs )
-					if( form is ManageCrossReferences && (( ManageCrossReferences )form )._f5d_ == CurrentProject._f3290_.ID )
+					if( form is ManageCrossReferences && (( ManageCrossReferences )form )._f5d_ == CurrentProject.ProjectTree.ID )
 					{
 						form.Activate();
 						return;

@@ -136,7 +136,7 @@ namespace EvviVan
 
 													if (wp._f1255_)
 														if (prj != null)
-															if (prj._f3290_ != null)
+															if (prj.ProjectTree != null)
 																prj.SetChangedFlag(circ);
 
 													// Clearing the per-component changed flags only
@@ -267,8 +267,8 @@ namespace EvviVan
 					FTProject prjc = null;
 					FTTreeNode trprj = null;
 					FTProject prj = FindOwningProject(circ);
-					if (prj != null && prj._f3290_ != null)
-						trprj = prj._f3290_._f328c_();
+					if (prj != null && prj.ProjectTree != null)
+						trprj = prj.ProjectTree._f328c_();
 					if (trprj != null)
 						prjc = new FTProject(trprj.Clone(false));
 					string fn = prj != null ? Path.GetDirectoryName(prj.file_name) : null;
@@ -278,13 +278,13 @@ namespace EvviVan
 						circ._f138d_(level + 1, fn, ref prjc);
 
 					if (prjc != null)
-						if (prjc._f3290_ != null)
+						if (prjc.ProjectTree != null)
 						{
 							try
 							{
 								if (trprj != null)
 								{
-									prj._f3290_._f328d_(prjc._f3290_.Circuits);
+									prj.ProjectTree._f328d_(prjc.ProjectTree.Circuits);
 									prj_wnd.UpdateProjectTree(prj);
 								}
 
@@ -306,7 +306,7 @@ namespace EvviVan
 			// callers' try/catch absorbs it.
 			FTProject prj1 = FindOwningProject(ActiveSheet._f288_);
 			if (prj1 != null)
-				if (prj1._f3290_ != null)
+				if (prj1.ProjectTree != null)
 					prj1.SetChangedFlag(ActiveSheet._f288_);
 		}
 
@@ -498,8 +498,8 @@ namespace EvviVan
 						{
 							bool in_project = false;
 							foreach (FTProject prpx in Projects)
-								if (prpx._f3290_ != null)
-									if (prpx._f3290_._f20a1_(path))
+								if (prpx.ProjectTree != null)
+									if (prpx.ProjectTree._f20a1_(path))
 									{
 										in_project = true;
 										break;
@@ -554,7 +554,7 @@ namespace EvviVan
 			FTProject fp = CurrentProject;
 
 			if (fp != null)
-				if (fp._f3290_ != null)
+				if (fp.ProjectTree != null)
 					dr = MessageBox.Show(SharedResources.TransProg("~QuestionAddNewFileToProject") + Environment.NewLine + "'" + fp.file_name + "'", _f10a6_, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 			if (dr == DialogResult.Cancel)
 				return;
@@ -867,7 +867,7 @@ namespace EvviVan
 							circ.SetChangedFlag();
 							FTProject prj = FindOwningProject(circ);
 							if (prj != null)
-								if (prj._f3290_ != null)
+								if (prj.ProjectTree != null)
 									prj.SetChangedFlag(circ);
 						}
 						else
@@ -957,7 +957,7 @@ namespace EvviVan
 						circ.SetChangedFlag();
 						FTProject prj = FindOwningProject(circ);
 						if (prj != null)
-							if (prj._f3290_ != null)
+							if (prj.ProjectTree != null)
 								prj.SetChangedFlag(circ);
 						found_any = true;
 					}

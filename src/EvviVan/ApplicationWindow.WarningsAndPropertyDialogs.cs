@@ -26,12 +26,12 @@ namespace EvviVan {
 				if (circ != null) {
 					
 					GalriVia.FTProject ft_p = FindOwningProject(circ);
-					bool has_project = (ft_p != null && ft_p._f3290_ != null);
+					bool has_project = (ft_p != null && ft_p.ProjectTree != null);
 					this.Update();					
 					// Circuits with fewer than 500 components, in a project with fewer than 500
 					// entries or in no project, are checked inline on the UI thread. Anything
 					// larger goes to the background worker so the window stays responsive.
-					if (circ.Components.Count < 500 && (!has_project || ft_p._f3290_._f327e_().Length < 500)) {
+					if (circ.Components.Count < 500 && (!has_project || ft_p.ProjectTree._f327e_().Length < 500)) {
 						// The collector built here has every group selected. It only feeds the
 						// inline check. The dialog and the counting below read the groups held in
 						// SharedSettings._fc3f_.
@@ -318,36 +318,36 @@ namespace EvviVan {
 												GalriVia.FTFileIO.CatalogArticle._c1f2_ custno = fpli._fbf7_[0];
 												string customer_no = custno._f37d9_;
 												if (customer_no != null && customer_no.Length > 0)
-													p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f5c_, GalriVia.SharedResources._f259f_(FTConst._f2f5c_, lang), customer_no));
+													p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f5c_, GalriVia.SharedResources.TranslateTo(FTConst._f2f5c_, lang), customer_no));
 											}
 											string pa = fpli._f14c1_;
 											if (pa != null && pa.Length > 0)
-												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f62_, GalriVia.SharedResources._f259f_(FTConst._f2f62_, lang), pa));
+												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f62_, GalriVia.SharedResources.TranslateTo(FTConst._f2f62_, lang), pa));
 											pa = fpli._f14c4_;
 											if (pa != null && pa.Length > 0)
-												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f64_, GalriVia.SharedResources._f259f_(FTConst._f2f64_, lang), pa));
+												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f64_, GalriVia.SharedResources.TranslateTo(FTConst._f2f64_, lang), pa));
 											pa = fpli.type;
 											if (pa != null && pa.Length > 0)
-												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f5d_, GalriVia.SharedResources._f259f_(FTConst._f2f5d_, lang), pa));
+												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f5d_, GalriVia.SharedResources.TranslateTo(FTConst._f2f5d_, lang), pa));
 											// The price attribute is added only when option
 											// _f110f_ is on. FTLib._c1a8_.Price also receives the
 											// "on request" text in this language.
 											if (SharedSettings._f110f_) {
-												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f7d_, GalriVia.SharedResources._f259f_(FTConst._f2f7d_, lang), GalriVia._c1a8_.Price(fpli._f37e3_, GalriVia.SharedResources._f259f_("~DKIOnRequest", lang))));
+												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f7d_, GalriVia.SharedResources.TranslateTo(FTConst._f2f7d_, lang), GalriVia._c1a8_.Price(fpli._f37e3_, GalriVia.SharedResources.TranslateTo("~DKIOnRequest", lang))));
 											}
 											pa = fpli._f940_;
 											if (pa != null && pa.Length > 0) {
 												p._f940_ = pa;
-												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f65_, GalriVia.SharedResources._f259f_(FTConst._f2f65_, lang), pa));
+												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f65_, GalriVia.SharedResources.TranslateTo(FTConst._f2f65_, lang), pa));
 											}
 											pa = fpli._f941_;
 											if (pa != null && pa.Length > 0) {
 												p._f941_ = pa;
-												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f66_, GalriVia.SharedResources._f259f_(FTConst._f2f66_, lang), pa));
+												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f66_, GalriVia.SharedResources.TranslateTo(FTConst._f2f66_, lang), pa));
 											}
 											pa = fpli._ffd1_;
 											if (pa != null && pa.Length > 0)
-												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f67_, GalriVia.SharedResources._f259f_(FTConst._f2f67_, lang), pa));
+												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f67_, GalriVia.SharedResources.TranslateTo(FTConst._f2f67_, lang), pa));
 											// Parts found by _f1495_ take their symbol and extra
 											// attributes from that entry. When its _f14bc_ is
 											// false, the quantity goes into an attribute and
@@ -355,11 +355,11 @@ namespace EvviVan {
 											GalriVia.FTFileIO.CatalogArticle special_part = _f1495_(p.part_nr);
 											if (special_part != null) {
 												p.sym_name = special_part.sym;
-												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f5a_, GalriVia.SharedResources._f259f_(FTConst._f2f5a_, lang), special_part.sym));
-												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f61_, GalriVia.SharedResources._f259f_(FTConst._f2f61_, lang), special_part._f37f1_));
-												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f63_, GalriVia.SharedResources._f259f_(FTConst._f2f63_, lang), special_part._f14c2_));
+												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f5a_, GalriVia.SharedResources.TranslateTo(FTConst._f2f5a_, lang), special_part.sym));
+												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f61_, GalriVia.SharedResources.TranslateTo(FTConst._f2f61_, lang), special_part._f37f1_));
+												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f63_, GalriVia.SharedResources.TranslateTo(FTConst._f2f63_, lang), special_part._f14c2_));
 												if (!special_part._f14bc_) {
-													p.attribs.Add(new FTComponent.ComponentAttribute("~DKIAmountOfItems", SharedResources._f259f_("~DKIAmountOfItems", lang), fpli.count.ToString()));
+													p.attribs.Add(new FTComponent.ComponentAttribute("~DKIAmountOfItems", SharedResources.TranslateTo("~DKIAmountOfItems", lang), fpli.count.ToString()));
 													p._f14bc_ = false;
 												}
 											}
@@ -744,7 +744,7 @@ namespace EvviVan {
 							GalriVia.ComponentLibrary.ComponentClass origComponentLib = mo_name != null ? circ._f808_._f2dee_(mo_name) : null;
 							ManageDataBase.ManageDataBaseDialog man_db = null;
 							{
-								SharedResources.LanguageColumn db_info = SharedResources._f2595_(c, circ, FindOwningProject(circ));
+								SharedResources.LanguageColumn db_info = SharedResources.GetLanguageColumn(c, circ, FindOwningProject(circ));
 								string db_name = db_info != null ? db_info.source_file : null;
 								man_db = new ManageDataBase.ManageDataBaseDialog(_f808_, UserDataBaseOptions, this.GetInitialDirectory, this.RememberLastFile, this.ComponentLibraryWindow._f71b_, this.ComponentLibraryWindow._f72d_, this.ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
 							}
@@ -811,7 +811,7 @@ namespace EvviVan {
 					}
 					ManageDataBase.ManageDataBaseDialog man_db = null;
 					{
-						SharedResources.LanguageColumn db_info = SharedResources._f2595_(circ, FindOwningProject(circ));
+						SharedResources.LanguageColumn db_info = SharedResources.GetLanguageColumn(circ, FindOwningProject(circ));
 						string db_name = db_info != null ? db_info.source_file : null;
 						man_db = new ManageDataBase.ManageDataBaseDialog(_f808_, UserDataBaseOptions, this.GetInitialDirectory, this.RememberLastFile, this.ComponentLibraryWindow._f71b_, this.ComponentLibraryWindow._f72d_, this.ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
 					}

@@ -144,9 +144,9 @@ namespace EvviVan {
                   bool refresh = false;
                   Dictionary<string, List<FTCircuit>> circuits_by_file = new Dictionary<string, List<FTCircuit>>();
                   foreach( FTProject prj in Projects )
-                     if( prj._f3290_ != null ) {
-                        foreach( FTCircuit circ in prj._f3290_ )
-                           if( prj._f14e7_ ) {
+                     if( prj.ProjectTree != null ) {
+                        foreach( FTCircuit circ in prj.ProjectTree )
+                           if( prj.project_is_directory ) {
                               if( circ._f2104_ ) {
                                  circ._f2104_ = false;
                                  refresh = true;
@@ -355,8 +355,8 @@ namespace EvviVan {
                   // project without open window
                   bool started_prj_worker = false;
                   foreach( FTProject prj in Projects ) {
-                     if( prj._f3290_ != null ) {
-                        foreach( FTCircuit circ in prj._f3290_ )
+                     if( prj.ProjectTree != null ) {
+                        foreach( FTCircuit circ in prj.ProjectTree )
                            if( circ.Changed ) {
                               // project has open circuit?
                               bool has_window = true;
@@ -425,7 +425,7 @@ namespace EvviVan {
             // modification tree structure: remove empty internal nodes
             if( !_f16f4_.IsBusy && !_f16f3_.IsBusy && !_f123e_.IsBusy )
                foreach( FTProject prj in Projects )
-                  if( prj._f3290_ != null && prj._f3290_._f328c_() != null )
+                  if( prj.ProjectTree != null && prj.ProjectTree._f328c_() != null )
                      RemoveResultNodes( prj, false );
          } catch {
          }
@@ -436,7 +436,7 @@ namespace EvviVan {
          try {
             // A null project is ignored; a project without a tree node is left unchanged.
             if( prj == null ) return;
-            FTTreeNode project_node = prj._f3290_._f328c_();
+            FTTreeNode project_node = prj.ProjectTree._f328c_();
             if( project_node != null ) {
                List<FTCircuit> files_to_remove = new List<FTCircuit>();
                // Matching nodes are collected first and removed in a second loop, because removing
@@ -471,12 +471,12 @@ namespace EvviVan {
             // when it does not contain the circuit.
             FTProject prj = CurrentProject;
             if( prj != null )
-               if( prj._f3290_ != null )
-                  if( prj._f3290_._f20a1_( circ ) )
+               if( prj.ProjectTree != null )
+                  if( prj.ProjectTree._f20a1_( circ ) )
                      return prj;
             foreach( FTProject xprj in Projects ) {
-               if( xprj._f3290_ != null )
-                  if( xprj._f3290_._f20a1_( circ ) )
+               if( xprj.ProjectTree != null )
+                  if( xprj.ProjectTree._f20a1_( circ ) )
                      return xprj;
             }
          } catch {
@@ -488,8 +488,8 @@ namespace EvviVan {
       public FTProject GetOwningProject( FTTreeNode node ) { // owning project
          try {
             foreach( FTProject xprj in Projects ) {
-               if( xprj._f3290_ != null )
-                  if( xprj._f3290_._f3254_( node.ID ) != null )
+               if( xprj.ProjectTree != null )
+                  if( xprj.ProjectTree._f3254_( node.ID ) != null )
                      return xprj;
             }
          } catch {
@@ -508,7 +508,7 @@ namespace EvviVan {
                string acc_file_name = circ._f212a_( prj );
                if( CatalogArticleCache.ContainsKey( acc_file_name ) )
                   acc_dh = (List<FTFileIO.CatalogArticle>)CatalogArticleCache[acc_file_name];
-               an = SharedResources._f2595_( circ, prj );
+               an = SharedResources.GetLanguageColumn( circ, prj );
                circ.Components = FTCircuit._f2216_( circ.Components, circ, prj, acc_dh, an, acc_file_name, null );
                circ.SetChangedFlag();
             }
@@ -551,7 +551,7 @@ namespace EvviVan {
                }
             }
             if( CatalogArticleCache.ContainsKey( acc_file_name ) ) acc_dh = (List<FTFileIO.CatalogArticle>)CatalogArticleCache[acc_file_name];
-            an = SharedResources._f2595_( worker_args.ref_circ, worker_args.owningProject );
+            an = SharedResources.GetLanguageColumn( worker_args.ref_circ, worker_args.owningProject );
             if( worker_args._f1251_ ) {
                // acc.att.
                worker_args.components = FTCircuit._f2216_( worker_args.components, worker_args.ref_circ, worker_args.owningProject, acc_dh, an, acc_file_name, worker );
@@ -654,7 +654,7 @@ namespace EvviVan {
                if( worker.CancellationPending ) { cancelled = true; break; }
                // This check runs only when the setting is on and the circuit belongs to a project
                // with a tree; it records ids in a new list on every run.
-               if( SharedSettings._f1123_ && worker_args.owningProject != null && worker_args.owningProject._f3290_ != null ) {
+               if( SharedSettings._f1123_ && worker_args.owningProject != null && worker_args.owningProject.ProjectTree != null ) {
                   worker_args._f1258_ = new List<long>();
                   if( FTCircuit._f2405_( FTSymbolSpecs, worker_args.components, worker_args.ref_circ, worker_args._f1258_, worker_args.owningProject, wires, prj_index, comp_to_files, worker ) ) {
                      worker_args._f1257_ = true;
@@ -701,7 +701,7 @@ namespace EvviVan {
                      FTProject pj = new FTProject( worker_args._f124a_._f2142_ );
                      // The temporary project is marked, and such projects are left out of the
                      // duplicate circuit check.
-                     pj._f14e7_ = true; // temp.flag
+                     pj.project_is_directory = true; // temp.flag
                      if( worker.CancellationPending ) {
                         try { if( my_circ.file_name != null && File.Exists( my_circ.file_name ) ) File.Delete( my_circ.file_name ); } catch { }
                         e.Cancel = true;

@@ -429,9 +429,9 @@ namespace EvviVan
 					if((begin_angle!=0.0 || end_angle!=0.0) && begin_angle!=end_angle)
 					{
 						if(FTCompare.IsNear(r1,ry,1E-8))
-							new_shape._f27b4_(new PointD(shapes[0].x1,shapes[0].y1),r1,begin_angle,end_angle,shapes[0].thickness,shapes[0].color,shapes[0]._f20b0_,shapes[0].style,GalriVia._f2e83_.CAP_NONE,GalriVia._f2e83_.CAP_NONE,cw);
+							new_shape._f27b4_(new PointD(shapes[0].x1,shapes[0].y1),r1,begin_angle,end_angle,shapes[0].thickness,shapes[0].color,shapes[0]._f20b0_,shapes[0].style,GalriVia.LineCapStyle.CAP_NONE,GalriVia.LineCapStyle.CAP_NONE,cw);
 						else
-							new_shape._f27b5_(new PointD(shapes[0].x1,shapes[0].y1),r1,ry,begin_angle,end_angle,shapes[0].Rotation,shapes[0].thickness,shapes[0].color,shapes[0]._f20b0_,shapes[0].style,GalriVia._f2e83_.CAP_NONE,GalriVia._f2e83_.CAP_NONE,cw);
+							new_shape._f27b5_(new PointD(shapes[0].x1,shapes[0].y1),r1,ry,begin_angle,end_angle,shapes[0].Rotation,shapes[0].thickness,shapes[0].color,shapes[0]._f20b0_,shapes[0].style,GalriVia.LineCapStyle.CAP_NONE,GalriVia.LineCapStyle.CAP_NONE,cw);
 						component.GraphProps.Layers[0]._f28bc_(shapes[0]);
 						component.GraphProps.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] {new_shape},0);
 						shapes[0].StartAngle=begin_angle;
@@ -559,7 +559,7 @@ namespace EvviVan
 					component.GraphProps._f2749_(x_diff,y_diff);
 					component._f2a4f_(x_diff,y_diff);
 				}
-				if(!FTCompare._f2c3b_(diff_angle,0.0f) || !FTCompare._f2c3b_(kx,1.0f) || !FTCompare._f2c3b_(ky,1.0f))
+				if(!FTCompare.AlmostEqual(diff_angle,0.0f) || !FTCompare.AlmostEqual(kx,1.0f) || !FTCompare.AlmostEqual(ky,1.0f))
 				{
 					if(!in_update)
 					{
@@ -919,7 +919,7 @@ namespace EvviVan
 				{
 					FTCircuit.ComponentList<FTComponent> comps=new FTCircuit.ComponentList<FTComponent>(1,circ._f1dc5_);
 					comps.Add(component);
-					SharedResources.LanguageColumn  pcons=SharedResources._f2595_(circ,prj);
+					SharedResources.LanguageColumn  pcons=SharedResources.GetLanguageColumn(circ,prj);
 					FTCircuit._f2131_(comps,circ,prj,pcons,null);
 					component.GraphProps._f2740_();
 				}
@@ -1028,7 +1028,7 @@ namespace EvviVan
 				if(component.DKI.GetAttribute(FTConst._f2f5b_)!=null)
 			{
 				string prefix=circ._f212a_(prj);
-				component.DKI.SetAttribute(FTConst._f2f5b_,GalriVia.SharedResources._f259f_(FTConst._f2f5b_,prefix),component.DKI.part_nr,"");
+				component.DKI.SetAttribute(FTConst._f2f5b_,GalriVia.SharedResources.TranslateTo(FTConst._f2f5b_,prefix),component.DKI.part_nr,"");
 			}
 			else
 				component.SetAttribute(FTConst._f2f5b_,component.DKI.part_nr,component._f2650_(FTConst._f2f5b_));
@@ -1036,7 +1036,7 @@ namespace EvviVan
 				if(component.DKI.GetAttribute(FTConst._f2f60_)!=null)
 			{
 				string prefix=circ._f212a_(prj);
-				component.DKI.SetAttribute(FTConst._f2f60_,GalriVia.SharedResources._f259f_(FTConst._f2f60_,prefix),component.DKI.description,"");
+				component.DKI.SetAttribute(FTConst._f2f60_,GalriVia.SharedResources.TranslateTo(FTConst._f2f60_,prefix),component.DKI.description,"");
 			}
 			else
 				component.SetAttribute(FTConst._f2f60_,component.DKI.description,component._f2650_(FTConst._f2f60_));
@@ -1107,12 +1107,12 @@ namespace EvviVan
                 FTCircuit._f2163_(this.circ.Components, old_circuit_description + "." + old_component_designation, old_circuit_description + "." + component.designation);
 				if(prj!=null)
 				{
-					string path=prj._f3290_._f327a_(circ);
+					string path=prj.ProjectTree._f327a_(circ);
 					if(path!=null)
-                        prj._f3290_._f2163_(path + "." + old_component_designation, path + "." + component.designation);
+                        prj.ProjectTree._f2163_(path + "." + old_component_designation, path + "." + component.designation);
 				}
 			}
-			if (prj != null && prj._f3290_ != null)
+			if (prj != null && prj.ProjectTree != null)
                 prj.SetChangedFlag(circ);
 			circ.AddUndoStep("~ActionEditComponentProperties",true);
 			circ._f21c5_();

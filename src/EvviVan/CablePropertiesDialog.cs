@@ -412,7 +412,7 @@ namespace EvviVan
             grayStyle.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
 
             circ._f212a_(project); // update display ids if needed
-            SharedResources._f2595_(circ, project);
+            SharedResources.GetLanguageColumn(circ, project);
 
             int num_attributes = (attribs != null) ? attribs.Count : 0;
             checkedListAttributes.Items.Clear();

@@ -176,10 +176,10 @@ namespace EvviVan {
                 FillPrinterList();
                 checkPrintToFile.Checked = Document.PrinterSettings.PrintToFile;
                 bool print_all = false;
-                if (prj != null && prj._f3290_ != null) {
+                if (prj != null && prj.ProjectTree != null) {
                     print_all = prj.locked;
-                    if (prj.print_collection == null) prj.print_collection = new List<GalriVia.FTCircuit._cef_>(prj._f3290_.AllCircuits.Count);
-                    foreach (GalriVia.FTCircuit c in prj._f3290_) {
+                    if (prj.print_collection == null) prj.print_collection = new List<GalriVia.FTCircuit._cef_>(prj.ProjectTree.AllCircuits.Count);
+                    foreach (GalriVia.FTCircuit c in prj.ProjectTree) {
                         // Entries are checked when their circuit is already in the project's print
                         // collection.
                         if (!c._f2009_) listCircuits.Items.Add(new GalriVia.FTCircuit._cef_(c, null), prj.print_collection != null && IsInPrintCollection(prj.print_collection, c, -1));
@@ -194,7 +194,7 @@ namespace EvviVan {
                     _f1bdd_.Checked = print_all;
                 } else {
                     // Without a single circuit, printing is forced to project mode.
-                    Document.DocumentName = prj._f3290_.text;
+                    Document.DocumentName = prj.ProjectTree.text;
                     _f1bdd_.Checked = true;
                     _f1bdd_.Enabled = false;
                 }
@@ -410,10 +410,10 @@ namespace EvviVan {
                 // keep the paper's aspect ratio, so the longer side stays 600 pixels. In the
                 // example above, the width becomes about 464 and both dpi values become 54.5.
                 if (dpi_x < dpi_y) {
-                    if (!GalriVia.FTCompare._f2fc8_(resolution_x) && !GalriVia.FTCompare._f2fc8_(resolution_y)) bitmap_height = bitmap_width * paper_height * resolution_x / paper_width / resolution_y; else bitmap_height = bitmap_width * paper_height / paper_width;
+                    if (!GalriVia.FTCompare.IsZero(resolution_x) && !GalriVia.FTCompare.IsZero(resolution_y)) bitmap_height = bitmap_width * paper_height * resolution_x / paper_width / resolution_y; else bitmap_height = bitmap_width * paper_height / paper_width;
                     dpi_y = dpi_x;
                 } else {
-                    if (!GalriVia.FTCompare._f2fc8_(resolution_x) && !GalriVia.FTCompare._f2fc8_(resolution_y)) bitmap_width = bitmap_height * paper_width * resolution_y / paper_height / resolution_x; else bitmap_width = bitmap_height * paper_width / paper_height;
+                    if (!GalriVia.FTCompare.IsZero(resolution_x) && !GalriVia.FTCompare.IsZero(resolution_y)) bitmap_width = bitmap_height * paper_width * resolution_y / paper_height / resolution_x; else bitmap_width = bitmap_height * paper_width / paper_height;
                     dpi_x = dpi_y;
                 }
                 PixelFormat format = PixelFormat.Format24bppRgb;
@@ -788,7 +788,7 @@ namespace EvviVan {
             buttonInvertSelection.Enabled = _f1bdd_.Checked;
             RefreshPending = true;
             if (_f1bdd_.Checked) {
-                Document.DocumentName = prj._f3290_.text;
+                Document.DocumentName = prj.ProjectTree.text;
                 listCircuits_SelectedIndexChanged(sender, e);
             } else {
                 Document.DocumentName = circ.description;
@@ -929,7 +929,7 @@ namespace EvviVan {
                 FormDrawLayers.LayerEntry[] layers = new FormDrawLayers.LayerEntry[256];
                 List<GalriVia.FTCircuit> circs = new List<GalriVia.FTCircuit>();
                 Dictionary<string, bool>[] layer_names = new Dictionary<string, bool>[256];
-                if (_f1bdd_.Checked && prj != null && prj._f3290_ != null) {
+                if (_f1bdd_.Checked && prj != null && prj.ProjectTree != null) {
                     if (prj.print_collection != null)
                         foreach (GalriVia.FTCircuit._cef_ item in prj.print_collection) circs.Add(item.circ);
                 } else circs.Add(circ);

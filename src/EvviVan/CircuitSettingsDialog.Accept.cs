@@ -194,7 +194,7 @@ namespace EvviVan
                                     circ.file_name = textBoxFileName.Text;
                             }
                         }
-                        else if (prj._f14e7_)
+                        else if (prj.project_is_directory)
                         {
                             string filename = FTCircuit._f2030_(_f1ef6_.Text + "_" + DescriptionTextBox.Text);
                             if (!string.IsNullOrEmpty(filename))
@@ -575,7 +575,7 @@ namespace EvviVan
                     // Enable Cross References
 
                     if (prj != null)
-                        if (node == prj._f3290_)
+                        if (node == prj.ProjectTree)
                         {
                             // When the project check returns true, cross references cannot be
                             // enabled. The box is cleared and the user is warned, so the branch
@@ -589,12 +589,12 @@ namespace EvviVan
                             {
                                 // Switches only when the state actually differs, so repeated
                                 // applies do not call mainWindow again.
-                                if (!prj._f14e7_)
+                                if (!prj.project_is_directory)
                                     mainWindow._f14e1_(prj);
                             }
                             else
                             {
-                                if (prj._f14e7_)
+                                if (prj.project_is_directory)
                                     mainWindow._f14e4_(prj, false, false);
                             }
                         }

@@ -38,7 +38,7 @@ namespace EvviVan
             // disabled and cleared.
             bool settingsAreReadOnly = true;
             if (circ == null && node.Parent == null) settingsAreReadOnly = false;
-            if (circ != null) if (prj == null || prj._f3290_ == null || !prj._f3290_._f20a1_(circ)) settingsAreReadOnly = false;
+            if (circ != null) if (prj == null || prj.ProjectTree == null || !prj.ProjectTree._f20a1_(circ)) settingsAreReadOnly = false;
 
             // The cross-reference control is loaded from the circuit when there is one, otherwise
             // from the node.
@@ -49,7 +49,7 @@ namespace EvviVan
             {
                 // A circuit that belongs to the current project while the project flag is set
                 // keeps its file name fixed, so the name box is read-only and its button disabled.
-                if(prj != null && prj._f3290_ != null &&  prj._f14e7_ && prj._f3290_._f20a1_(circ))
+                if(prj != null && prj.ProjectTree != null &&  prj.project_is_directory && prj.ProjectTree._f20a1_(circ))
                 {
                     textBoxFileName.ReadOnly = true;
                     _f9fb_.Enabled = false;
@@ -61,7 +61,7 @@ namespace EvviVan
                 _f1ef6_.Text = circ._f2106_;
                 // Same condition as above, inverted; a circuit held by such a project leaves the
                 // file name box empty.
-                if (prj == null || prj._f3290_ == null ||  !prj._f14e7_ || !prj._f3290_._f20a1_(circ))
+                if (prj == null || prj.ProjectTree == null ||  !prj.project_is_directory || !prj.ProjectTree._f20a1_(circ))
                     textBoxFileName.Text = circ.file_name;
 
                 if (node != null)
@@ -82,7 +82,7 @@ namespace EvviVan
                         item._f1fc4_ = entry._f1fc4_;
 
                         string shortName = GalriVia.SharedResources.TransProg(entry._f1fc4_);
-                        string longName = GalriVia.SharedResources._f259f_(entry._f1fc4_, entry.ident);
+                        string longName = GalriVia.SharedResources.TranslateTo(entry._f1fc4_, entry.ident);
                         // When translation and long name agree only one is shown, to avoid "X -
                         // X".
                         if (shortName == longName) item._f1fc5_ = shortName;
@@ -110,19 +110,19 @@ namespace EvviVan
                 // Paper sizes are matched with a tolerant compare in order; the first six use the
                 // metric fields in millimetres (148x210 up to 841x1189), the rest use the inch
                 // fields (8.5x11 up to 34x44). Order matters because 8.5 appears twice.
-                if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 148) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 210)) comboBoxPaperSize.SelectedIndex = 0;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 210) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 297)) comboBoxPaperSize.SelectedIndex = 1;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 297) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 420)) comboBoxPaperSize.SelectedIndex = 2;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 420) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 594)) comboBoxPaperSize.SelectedIndex = 3;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 594) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 841)) comboBoxPaperSize.SelectedIndex = 4;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2603_, 841) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2605_, 1189)) comboBoxPaperSize.SelectedIndex = 5;
+                if (GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2603_, 148) && GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2605_, 210)) comboBoxPaperSize.SelectedIndex = 0;
+                else if (GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2603_, 210) && GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2605_, 297)) comboBoxPaperSize.SelectedIndex = 1;
+                else if (GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2603_, 297) && GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2605_, 420)) comboBoxPaperSize.SelectedIndex = 2;
+                else if (GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2603_, 420) && GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2605_, 594)) comboBoxPaperSize.SelectedIndex = 3;
+                else if (GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2603_, 594) && GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2605_, 841)) comboBoxPaperSize.SelectedIndex = 4;
+                else if (GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2603_, 841) && GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2605_, 1189)) comboBoxPaperSize.SelectedIndex = 5;
 
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 8.5) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 11)) comboBoxPaperSize.SelectedIndex = 6;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 8.5) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 14)) comboBoxPaperSize.SelectedIndex = 7;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 11) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 17)) comboBoxPaperSize.SelectedIndex = 8;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 17) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 22)) comboBoxPaperSize.SelectedIndex = 9;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 22) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 34)) comboBoxPaperSize.SelectedIndex = 10;
-                else if (GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2604_, 34) && GalriVia.FTCompare._f2c3b_(circ.PageFormat._f2606_, 44)) comboBoxPaperSize.SelectedIndex = 11;
+                else if (GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2604_, 8.5) && GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2606_, 11)) comboBoxPaperSize.SelectedIndex = 6;
+                else if (GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2604_, 8.5) && GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2606_, 14)) comboBoxPaperSize.SelectedIndex = 7;
+                else if (GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2604_, 11) && GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2606_, 17)) comboBoxPaperSize.SelectedIndex = 8;
+                else if (GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2604_, 17) && GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2606_, 22)) comboBoxPaperSize.SelectedIndex = 9;
+                else if (GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2604_, 22) && GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2606_, 34)) comboBoxPaperSize.SelectedIndex = 10;
+                else if (GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2604_, 34) && GalriVia.FTCompare.AlmostEqual(circ.PageFormat._f2606_, 44)) comboBoxPaperSize.SelectedIndex = 11;
 
                 // A matched standard size selects the standard-size option; a size of index 6 or
                 // above is an inch format, so the unit list is forced to index 2.
@@ -155,9 +155,9 @@ namespace EvviVan
                 _f1ee7_.Text = string.Format("M = {0} mm", 2.5);
                 // Any factor not matching a preset selects the custom option; only then stay the
                 // custom value and unit editable.
-                if (GalriVia.FTCompare._f2c3b_(circ._f1dc5_, 1)) _f1ee4_.Checked = true;
-                else if (GalriVia.FTCompare._f2c3b_(circ._f1dc5_, 1 + 1.0 / 3)) _f1ee6_.Checked = true;
-                else if (GalriVia.FTCompare._f2c3b_(circ._f1dc5_, 1.5 + 1.0 / 6)) _f1ee7_.Checked = true;
+                if (GalriVia.FTCompare.AlmostEqual(circ._f1dc5_, 1)) _f1ee4_.Checked = true;
+                else if (GalriVia.FTCompare.AlmostEqual(circ._f1dc5_, 1 + 1.0 / 3)) _f1ee6_.Checked = true;
+                else if (GalriVia.FTCompare.AlmostEqual(circ._f1dc5_, 1.5 + 1.0 / 6)) _f1ee7_.Checked = true;
                 else _f1ee5_.Checked = true;
                 if (!_f1ee5_.Checked) _f1ee3_.Enabled = _f1ee2_.Enabled = false;
 
@@ -195,7 +195,7 @@ namespace EvviVan
                 // active project; otherwise a note is shown and the password controls are
                 // disabled.
                 if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.Encryption))
-                    if (prj == null || prj._f3290_ == null || !prj._f14e7_ || !prj._f3290_._f20a1_(circ))
+                    if (prj == null || prj.ProjectTree == null || !prj.project_is_directory || !prj.ProjectTree._f20a1_(circ))
                     {
                         _f1ef3_.Visible = false;
                         if (circ.password != null && circ.password.Length > 0)
@@ -299,7 +299,7 @@ namespace EvviVan
                         GalriVia.DkiDatabase.LanguageEntry item = new GalriVia.DkiDatabase.LanguageEntry();
                         item.ident = entry.ident;
                         item._f1fc4_ = entry._f1fc4_;
-                        item._f1fc5_ = GalriVia.SharedResources._f259f_(entry._f1fc4_, entry.ident);
+                        item._f1fc5_ = GalriVia.SharedResources.TranslateTo(entry._f1fc4_, entry.ident);
                         _f1b51_.Items.Add(item);
                         if (languageIdent == item.ident) _f1b51_.SelectedItem = item;
                     }
@@ -315,9 +315,9 @@ namespace EvviVan
                 if (!mainWindow.SharedSettings._f1110_ && node._f110c_ != null && node.Parent == null) _faae_.Visible = false;
                 // Only the project's root node shows the project flag and its dependent control;
                 // other nodes lose the URL tab.
-                if (prj != null && node == prj._f3290_)
+                if (prj != null && node == prj.ProjectTree)
                 {
-                    checkBoxSaveProjectAsSingleFile.Checked = prj._f14e7_;
+                    checkBoxSaveProjectAsSingleFile.Checked = prj.project_is_directory;
                     _f1b52_.Enabled = checkBoxSaveProjectAsSingleFile.Checked;
                 }
                 else _f60_(_f1edc_); // URL
@@ -331,9 +331,9 @@ namespace EvviVan
                     _f1ee4_.Text = string.Format("M = {0} mm", 1.5);
                     _f1ee6_.Text = string.Format("M = {0} mm", 2);
                     _f1ee7_.Text = string.Format("M = {0} mm", 2.5);
-                    if (GalriVia.FTCompare._f2c3b_(node._f1dc5_, 1)) _f1ee4_.Checked = true;
-                    else if (GalriVia.FTCompare._f2c3b_(node._f1dc5_, 1 + 1.0 / 3)) _f1ee6_.Checked = true;
-                    else if (GalriVia.FTCompare._f2c3b_(node._f1dc5_, 1.5 + 1.0 / 6)) _f1ee7_.Checked = true;
+                    if (GalriVia.FTCompare.AlmostEqual(node._f1dc5_, 1)) _f1ee4_.Checked = true;
+                    else if (GalriVia.FTCompare.AlmostEqual(node._f1dc5_, 1 + 1.0 / 3)) _f1ee6_.Checked = true;
+                    else if (GalriVia.FTCompare.AlmostEqual(node._f1dc5_, 1.5 + 1.0 / 6)) _f1ee7_.Checked = true;
                     else _f1ee5_.Checked = true;
                     if (!_f1ee5_.Checked) _f1ee3_.Enabled = _f1ee2_.Enabled = false;
 

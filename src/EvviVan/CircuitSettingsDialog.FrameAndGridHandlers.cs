@@ -276,12 +276,12 @@ namespace EvviVan
                 if (ftProject == null)
                     ftProject = xml._f385c_(System.IO.Path.Combine(s, mainWindow.SharedSettings._f110a_ + "\\frames.prj"), null);
 
-                if ((ftProject != null) && (ftProject._f3290_ != null))
+                if ((ftProject != null) && (ftProject.ProjectTree != null))
                 {
-                    ftProject._f3290_.text = GalriVia.SharedResources.TransProg("~LabelDrawingFrames");
+                    ftProject.ProjectTree.text = GalriVia.SharedResources.TransProg("~LabelDrawingFrames");
 
                     GalriVia.FTProject pf = mainWindow._f16cd_("frm");
-                    string s2 = ((pf != null) && (pf._f3290_ != null)) ? pf._f3290_.file_name : null;
+                    string s2 = ((pf != null) && (pf.ProjectTree != null)) ? pf.ProjectTree.file_name : null;
                     _cc4_ ftdv = new _cc4_(ftProject, pf, textBoxFramePath.Text, _f808_, mainWindow, circ, node);
                     
                     if ((ftdv.ShowDialog(this) == System.Windows.Forms.DialogResult.OK) && (ftdv.filename != null))
@@ -988,7 +988,7 @@ namespace EvviVan
 
                     // Any circuit with a password leads to advice to encrypt the archive, but only
                     // when _f1e6a_ is set.
-                    foreach (GalriVia.FTCircuit c in prj._f3290_)
+                    foreach (GalriVia.FTCircuit c in prj.ProjectTree)
                     {
                         if (c.password != null)
                         {
@@ -1101,10 +1101,10 @@ namespace EvviVan
                         {
                             string s = (string)cell.Value;
 
-                            if (searchTable._f190f_.ContainsKey(s))
+                            if (searchTable.Translations.ContainsKey(s))
                             {
                                 hl = true;
-                                cell.Value = searchTable._f190f_[s];
+                                cell.Value = searchTable.Translations[s];
                             }
                         }
                     }

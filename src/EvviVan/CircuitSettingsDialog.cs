@@ -476,7 +476,7 @@ namespace EvviVan
 						if (att.StartsWith("~"))
 						{
 							// Special attribute which should be translated first
-							txt = GalriVia.SharedResources._f259f_(att, circ_name);
+							txt = GalriVia.SharedResources.TranslateTo(att, circ_name);
 							// This style object is shared by all "~" rows of this call, so the
 							// Info colour set below for one translated row also shows on the other
 							// rows sharing it.
@@ -484,9 +484,9 @@ namespace EvviVan
 							is_light_grey = true;
 						}
 						id.Tag = att;
-						if (lang != null && lang._f190f_.ContainsKey(txt))
+						if (lang != null && lang.Translations.ContainsKey(txt))
 						{
-							txt = lang._f190f_[txt];
+							txt = lang.Translations[txt];
 							id.Style.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Info);
 						}
 						id.Value = txt;
@@ -602,23 +602,23 @@ namespace EvviVan
 						if (txt.StartsWith("~"))
 						{
 							// Special attribute which should be translated first
-							txt = GalriVia.SharedResources._f259f_(txt, circ_name);
+							txt = GalriVia.SharedResources.TranslateTo(txt, circ_name);
 							id.Style = new DataGridViewCellStyle(light_grey);
 							is_light_grey = true;
 						}
 						id.Tag = attrib.name;
-						if (lang != null && lang._f190f_.ContainsKey(txt))
+						if (lang != null && lang.Translations.ContainsKey(txt))
 						{
-							txt = lang._f190f_[txt];
+							txt = lang.Translations[txt];
 							id.Style.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Info);
 						}
 						id.Value = txt;
 						DataGridViewTextBoxCell val_cell = new DataGridViewTextBoxCell();
 						string vl_txt = attrib.value.ToString();
 						val_cell.Tag = vl_txt;
-						if (lang != null && lang._f190f_.ContainsKey(vl_txt))
+						if (lang != null && lang.Translations.ContainsKey(vl_txt))
 						{
-							vl_txt = lang._f190f_[vl_txt];
+							vl_txt = lang.Translations[vl_txt];
 							val_cell.Style.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Info);
 						}
 						val_cell.Value = vl_txt;

@@ -153,9 +153,9 @@ namespace EvviVan
 				// node) replaces it, and the Tag is overwritten below even when that lookup yields
 				// null. Only a list read here is kept for the fallback branch.
 				if (circ != null)
-					table = SharedResources._f2595_(circ, prj);
+					table = SharedResources.GetLanguageColumn(circ, prj);
 				else
-					table = SharedResources._f2595_(node, prj);
+					table = SharedResources.GetLanguageColumn(node, prj);
 				dataGridViewFrames.Tag = table;
 				if (table != null)
 				{
@@ -232,12 +232,12 @@ namespace EvviVan
 				// The circuit's file is preferred, then the node's; when the project carries a
 				// value, the project file wins over both.
 				string fileName = !(circ == null || string.IsNullOrEmpty(circ.file_name)) ? circ.file_name : node.file_name;
-				if (prj != null && prj._f3290_ != null)
+				if (prj != null && prj.ProjectTree != null)
 					fileName = prj.file_name;
 				// A table keyed by symbol and key is tried first; only when none exists does a
 				// plain list for the symbol replace the grid's Tag. If neither exists, the
 				// previous Tag stays.
-				SharedResources.LanguageColumn table = SharedResources._f2595_(symbol, key, fileName);
+				SharedResources.LanguageColumn table = SharedResources.GetLanguageColumn(symbol, key, fileName);
 				if (table != null)
 				{
 					dataGridViewFrames.Tag = table;
@@ -472,15 +472,15 @@ namespace EvviVan
 			{
 				SharedResources.LanguageColumn table = null;
 				if (circ != null)
-					table = SharedResources._f2595_(circ, prj);
+					table = SharedResources.GetLanguageColumn(circ, prj);
 				else
-					table = SharedResources._f2595_(node, prj);
+					table = SharedResources.GetLanguageColumn(node, prj);
 				// The shown text is kept in Tag and replaced by the table value, and the back
 				// colour is saved first so that OnRestoreText can undo both.
-				if (table != null && table._f190f_.ContainsKey(DescriptionTextBox.Text))
+				if (table != null && table.Translations.ContainsKey(DescriptionTextBox.Text))
 				{
 					DescriptionTextBox.Tag = DescriptionTextBox.Text;
-					DescriptionTextBox.Text = table._f190f_[DescriptionTextBox.Text];
+					DescriptionTextBox.Text = table.Translations[DescriptionTextBox.Text];
 					_f1e68_ = DescriptionTextBox.BackColor;
 					DescriptionTextBox.BackColor = Color.FromKnownColor(KnownColor.Info);
 				}

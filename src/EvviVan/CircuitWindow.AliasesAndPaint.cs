@@ -128,7 +128,7 @@ namespace EvviVan
 				else if (_f29e_ == EditSubmode._e30_ && (_f296_ == EditMode.DrawCircle || _f296_ == EditMode.DrawEllipse))
 				{
 					// The ellipse's first step shows a circle with the horizontal distance as radius.
-					float r = _f296_ == EditMode.DrawCircle ? (float)FTCompare._f2fd3_(start, end) : Math.Abs(start.X - end.X);
+					float r = _f296_ == EditMode.DrawCircle ? (float)FTCompare.Distance(start, end) : Math.Abs(start.X - end.X);
 					g.DrawEllipse(black, start.X - r, start.Y - r, 2f * r, 2f * r);
 				}
 				else if ((_f29e_ == EditSubmode._e31_ || _f29e_ == EditSubmode._e32_) && _f296_ == EditMode.DrawEllipse)

@@ -181,7 +181,7 @@ namespace EvviVan
         {
           // This return comes before _f21c0_, so no undo state is saved for a rotation that does
           // nothing.
-          if (FTCompare._f2c3b_(deg, 0))
+          if (FTCompare.AlmostEqual(deg, 0))
             return true;
 
           _f288_._f21c0_();
@@ -250,7 +250,7 @@ namespace EvviVan
         {
           // The first comparison uses the float literal 1.0f while the second uses 1. Both compare
           // the scale against one.
-          if (FTCompare._f2c3b_(scale_x, 1.0f) && FTCompare._f2c3b_(scale_y, 1))
+          if (FTCompare.AlmostEqual(scale_x, 1.0f) && FTCompare.AlmostEqual(scale_y, 1))
             return true;
 
           _f288_.TakeUndoSnapshot();
@@ -320,7 +320,7 @@ namespace EvviVan
           FTComponent cmp = _f288_._f3e2_(cmp_id);
 
           FTProject prj = ParentWnd.FindOwningProject(_f288_);
-          if (cmp == null && prj != null && prj._f3290_ != null)
+          if (cmp == null && prj != null && prj.ProjectTree != null)
           {
             FTCircuit other_crt;
             cmp = prj._f3e2_(cmp_id, out other_crt);
@@ -357,7 +357,7 @@ namespace EvviVan
           FTCircuit other_crt = _f288_;
           FTComponent cmp = _f288_._f3e2_(cmp_id);
           FTProject prj = ParentWnd.FindOwningProject(_f288_);
-          if (cmp == null && prj != null && prj._f3290_ != null)
+          if (cmp == null && prj != null && prj.ProjectTree != null)
             cmp = prj._f3e2_(cmp_id, out other_crt);
 
           if (cmp != null && main_cmp != null)
@@ -380,17 +380,17 @@ namespace EvviVan
             foreach (FTConnector main_conn in main_cmp)
               if (main_conn._f2b00_ != null && main_conn._f2b00_._f2aea_ == cmp_id)
               {
-                if (main_conn._f2b1f_() == FTConnector.Pos.Left)
+                if (main_conn.GetSide() == FTConnector.Pos.Left)
                 {
                   symb_halign = FTComponent.ComponentGraphics.HorizontalAlign.Right;
                   symb_text.GraphProps.origin = new PointD(main_rect.Left - 10, main_rect.Top + main_rect.Height / 2);
                 }
-                if (main_conn._f2b1f_() == FTConnector.Pos.Top)
+                if (main_conn.GetSide() == FTConnector.Pos.Top)
                 {
                   symb_halign = FTComponent.ComponentGraphics.HorizontalAlign.Center;
                   symb_text.GraphProps.origin = new PointD(main_rect.Left + main_rect.Width / 2, main_rect.Top - 20);
                 }
-                if (main_conn._f2b1f_() == FTConnector.Pos.Bottom)
+                if (main_conn.GetSide() == FTConnector.Pos.Bottom)
                 {
                   symb_halign = FTComponent.ComponentGraphics.HorizontalAlign.Center;
                   symb_text.GraphProps.origin = new PointD(main_rect.Left + main_rect.Width / 2, main_rect.Bottom + 10);
@@ -419,8 +419,8 @@ namespace EvviVan
             // With a project that has a circuit list, the text becomes the circuit name from
             // _f327a_, a dot, the designation, and the _f2f87_ suffix. JumpToReference removes
             // that suffix again to find the designation.
-            if (prj != null && prj._f3290_ != null)
-              str[0] = prj._f3290_._f327a_(other_crt) + "." + cmp.designation + FTConst._f2f87_;
+            if (prj != null && prj.ProjectTree != null)
+              str[0] = prj.ProjectTree._f327a_(other_crt) + "." + cmp.designation + FTConst._f2f87_;
             else
               str[0] = cmp.designation + FTConst._f2f87_;
             symb_text.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(str, "Arial", font_size, FontStyle.Regular,
@@ -743,9 +743,9 @@ namespace EvviVan
               {
                 FTConnector conn2 = null;
                 FTProject prj = ParentWnd.FindOwningProject(_f288_);
-                // The project-wide lookup is used only when _f3290_ contains this circuit.
+                // The project-wide lookup is used only when ProjectTree contains this circuit.
                 // Otherwise the connection is found in this circuit alone.
-                if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(_f288_))
+                if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(_f288_))
                 {
                   FTCircuit other_crt = _f288_;
                   FTObject o = prj._f21dc_(conn._f2b00_._f82_, out other_crt);

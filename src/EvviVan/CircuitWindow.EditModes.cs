@@ -551,8 +551,8 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 				// handled.
 				_f288_.AddUndoStep("~ActionDeleteConnector", true);
 				FTProject project = this.ParentWnd.FindOwningProject(_f288_);
-				// The project is marked changed only when it and its _f3290_ are present.
-				if (project != null && project._f3290_ != null)
+				// The project is marked changed only when it and its ProjectTree are present.
+				if (project != null && project.ProjectTree != null)
 					project.SetChangedFlag(_f288_);
 			}
 			catch

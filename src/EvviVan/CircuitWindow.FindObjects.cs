@@ -73,11 +73,11 @@ namespace EvviVan
 				double bottom = y + half;
 				FTComponent.ComponentGraphics.GraphicsLayer.Primitive line1 = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
 				line1.AddLine(new PointD(left, top), new PointD(right, bottom), SharedResources._f252d_,
-					Color.Green, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+					Color.Green, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
 				shapes.Add(line1);
 				FTComponent.ComponentGraphics.GraphicsLayer.Primitive line2 = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
 				line2.AddLine(new PointD(left, bottom), new PointD(right, top), SharedResources._f252d_,
-					Color.Green, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+					Color.Green, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
 				shapes.Add(line2);
 			}
 			layer.SetPrimitives(shapes.ToArray());
@@ -456,14 +456,14 @@ namespace EvviVan
 			y = py;
 			// Only non-zero angles are handled. The point is turned by minus the rotation about
 			// the bounds centre, which brings it into the part's unrotated frame.
-			if (!FTCompare._f2c3b_(rot, 0f))
+			if (!FTCompare.AlmostEqual(rot, 0f))
 			{
 				double centerX = bounds.X + bounds.Width / 2.0;
 				double centerY = bounds.Y + bounds.Height / 2.0;
 				x = x - centerX;
 				y = y - centerY;
-				double rotatedX = FTObject._f26b1_(1, -rot, x, y) + centerX;
-				double rotatedY = FTObject._f26b1_(0, -rot, x, y) + centerY;
+				double rotatedX = FTObject.RotateCoordinate(1, -rot, x, y) + centerX;
+				double rotatedY = FTObject.RotateCoordinate(0, -rot, x, y) + centerY;
 				x = rotatedX;
 				y = rotatedY;
 			}

@@ -28,8 +28,8 @@ namespace EvviVan
 
 					if (connector2 != null)
 					{
-						double de1 = GalriVia.FTCompare._f2fd3_(connector1.Center, pos);
-						double de2 = GalriVia.FTCompare._f2fd3_(connector2.Center, pos);
+						double de1 = GalriVia.FTCompare.Distance(connector1.Center, pos);
+						double de2 = GalriVia.FTCompare.Distance(connector2.Center, pos);
 
 						// Only the nearer-first branch falls back to the other connector; when
 						// connector2 is nearer and rejected, connector1 is never tried and the
@@ -144,7 +144,7 @@ namespace EvviVan
 					var circ_list = cl;
 					if (prj != null)
 					{
-						foreach (GalriVia.FTCircuit c in prj._f3290_)
+						foreach (GalriVia.FTCircuit c in prj.ProjectTree)
 						{
 							if (!object.ReferenceEquals(c, circ) && !c._f2009_)
 								circ_list.Add(c);
@@ -476,7 +476,7 @@ namespace EvviVan
 					_f288_._f212a_(prj);
 
 					GalriVia.SharedResources.LanguageColumn shared_res = null;
-					shared_res = GalriVia.SharedResources._f2595_(_f288_, prj);
+					shared_res = GalriVia.SharedResources.GetLanguageColumn(_f288_, prj);
 					PartsListControl.Setup(_f288_.PartsListSettings, _f288_, prj, ParentWnd.ProfessionalGetCircuitDKIDBList(_f288_), shared_res);
 					_f288_._f210d_ = GalriVia.FTCircuit._f210c_._ea6_;
 				}
@@ -1018,7 +1018,7 @@ namespace EvviVan
 
 						// Components already aligned are skipped so their macro members are not
 						// moved needlessly.
-						if (GalriVia.FTCompare._f2c3b_(offsx, 0) == false || GalriVia.FTCompare._f2c3b_(offsy, 0) == false)
+						if (GalriVia.FTCompare.AlmostEqual(offsx, 0) == false || GalriVia.FTCompare.AlmostEqual(offsy, 0) == false)
 						{
 							comp.GraphProps._f2749_(offsx, offsy);
 							// align also members of macro as well as their passed connector locations

@@ -252,7 +252,7 @@ namespace EvviVan
 						if (draw_point2.X == 0 && draw_point2.Y == 0)
 							draw_point2 = new GalriVia.PointD(x/zoom, y/zoom);
 						if (_f29d_.Count < 2 ||
-							!GalriVia.FTCompare._f2c3b_(draw_point2, _f29d_[_f29d_.Count - 1]))
+							!GalriVia.FTCompare.AlmostEqual(draw_point2, _f29d_[_f29d_.Count - 1]))
 							_f29d_.Add (draw_point2);
 						else
 						{
@@ -592,14 +592,14 @@ namespace EvviVan
 								// Rotates the click back into the component's unrotated frame
 								// around the centre of its bounding box, so the handle quadrant is
 								// worked out as if there were no rotation.
-								if (!GalriVia.FTCompare._f2c3b_(track_rot, 0f))
+								if (!GalriVia.FTCompare.AlmostEqual(track_rot, 0f))
 								{
 									double xr =
-										GalriVia.FTObject._f26b1_(
+										GalriVia.FTObject.RotateCoordinate(
 											1,
 											-track_rot, track_x - xc, track_y - yc) + xc;
 									double yr =
-										GalriVia.FTObject._f26b1_(
+										GalriVia.FTObject.RotateCoordinate(
 											0,
 											-track_rot, track_x - xc, track_y - yc) + yc;
 									track_x = xr;
@@ -744,7 +744,7 @@ namespace EvviVan
 										var prj = ParentWnd.FindOwningProject(_f288_);
 										if (prj != null && !string.IsNullOrEmpty(key) &&
 											(key == GalriVia.FTConst._f2fae_ || key == GalriVia.FTConst._f2fa9_))
-											ParentWnd._f142b_(prj, prj._f3290_, null, CircuitSettingsDialog.StartTab._e75_, this);
+											ParentWnd._f142b_(prj, prj.ProjectTree, null, CircuitSettingsDialog.StartTab._e75_, this);
 										else
 											ParentWnd.OpenCircuitProps(_f288_, edit_props_tab, key, this);
 									}
@@ -873,9 +873,9 @@ namespace EvviVan
 			switch (ev._fe7c_)
 			{
 				case GalriVia.FTComponent.Hyperlink._f2a12_._e166_:
-					foreach (GalriVia.FTCircuit cir  in prj._f3290_)
+					foreach (GalriVia.FTCircuit cir  in prj.ProjectTree)
 					{
-						var cir_path = prj._f3290_._f327a_(cir);
+						var cir_path = prj.ProjectTree._f327a_(cir);
 						if (ev.obj.StartsWith(cir_path) && ev.obj.LastIndexOf('.') == cir_path.Length)
 						{
 							_f554_(cir);
@@ -891,9 +891,9 @@ namespace EvviVan
 					}
 					break;
 				case GalriVia.FTComponent.Hyperlink._f2a12_._e167_:
-					foreach (GalriVia.FTCircuit cir  in prj._f3290_)
+					foreach (GalriVia.FTCircuit cir  in prj.ProjectTree)
 					{
-						var cir_path = prj._f3290_._f327a_(cir);
+						var cir_path = prj.ProjectTree._f327a_(cir);
 						if (ev.obj == cir_path)
 						{
 							_f554_(cir);

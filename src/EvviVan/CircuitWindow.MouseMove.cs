@@ -247,7 +247,7 @@ namespace EvviVan
                                                 // A rotated part is tested by its four corner
                                                 // points, an unrotated one by plain rectangle
                                                 // overlap.
-                                                if (!FTCompare._f2c3b_(component.GraphProps.rotation, 0))
+                                                if (!FTCompare.AlmostEqual(component.GraphProps.rotation, 0))
                                                 {
                                                     PointD[] pts = FTObject._f26b5_(rectD, component.GraphProps.rotation);
                                                     selected2 = FTCompare._f2fdf_(pts, rect1);
@@ -428,7 +428,7 @@ namespace EvviVan
                                                 // segment's X and only Y comes from the press point.
                                                 // Otherwise it follows the segment's Y. This keeps
                                                 // the part on the line it splits.
-                                                if (FTCompare._f2c3b_(this._f2af_.Point(this._f2b0_).X, this._f2af_.Point(this._f2b0_ - 1).X))
+                                                if (FTCompare.AlmostEqual(this._f2af_.Point(this._f2b0_).X, this._f2af_.Point(this._f2b0_ - 1).X))
                                                     this.comp_from.GraphProps.origin = new PointD(
                                                         this._f2af_.connector.Origin.X + this._f2af_.Point(this._f2b0_).X - 1, orgY - 6);
                                                 else
@@ -506,7 +506,7 @@ namespace EvviVan
 
                                         if (this._f2b0_ > 0)
                                         {
-                                            if (FTCompare._f2c3b_(this._f2af_.Point(this._f2b0_).X, this._f2af_.Point(this._f2b0_ - 1).X))
+                                            if (FTCompare.AlmostEqual(this._f2af_.Point(this._f2b0_).X, this._f2af_.Point(this._f2b0_ - 1).X))
                                                 this.comp_from.GraphProps.origin = new PointD(
                                                     this._f2af_.connector.Origin.X + this._f2af_.Point(this._f2b0_).X - 1, orgY - 6);
                                             else
@@ -517,7 +517,7 @@ namespace EvviVan
 
                                         if (index > 0)
                                         {
-                                            if (FTCompare._f2c3b_(line.Point(index).X, line.Point(index - 1).X))
+                                            if (FTCompare.AlmostEqual(line.Point(index).X, line.Point(index - 1).X))
                                                 this.comp_to.GraphProps.origin = new PointD(
                                                     line.connector.Origin.X + line.Point(index).X - 1, distance_y);
                                             else
@@ -669,7 +669,7 @@ namespace EvviVan
                                     // equal X at both ends means a vertical segment.
                                     if (this._f2b5_ > 0 && this._f2b5_ < this._f2af_.GraphProps.point.Count)
                                     {
-                                        if (FTCompare._f2c3b_(this._f2af_.Point(this._f2b5_).X, this._f2af_.Point(this._f2b5_ - 1).X))
+                                        if (FTCompare.AlmostEqual(this._f2af_.Point(this._f2b5_).X, this._f2af_.Point(this._f2b5_ - 1).X))
                                             this._f2fd_ = this._f2cd_;
                                         else
                                             this._f2fd_ = this._f2ce_;
@@ -684,7 +684,7 @@ namespace EvviVan
                                     int i = 0;
                                     foreach (PointD point in this._f2af_.GraphProps.point)
                                     {
-                                        if (FTCompare._f2c3b_(point, newPt))
+                                        if (FTCompare.AlmostEqual(point, newPt))
                                         {
                                             this._f2b5_ = i;
                                             this._f2af_.GraphProps._f1046_ = i;
@@ -1276,7 +1276,7 @@ namespace EvviVan
                                     // moves.
                                     if (this._f296_ != EditMode._e5_
                                         || component.objectType != FTObject.ObjectType._e133_
-                                        || !FTCompare._f2c3b_(distance_x, component.GraphProps.origin.X))
+                                        || !FTCompare.AlmostEqual(distance_x, component.GraphProps.origin.X))
                                         connector1.Connect(new SetStatusTextDelegate(ParentWnd._f134c_), this._f288_,
                                             connector2, (this._f2af_ != null), null, 0, this._f2af_, this._f2b0_,
                                             ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings.DefaultLineStyle,
@@ -1326,15 +1326,15 @@ namespace EvviVan
                                 FTComponent component = components[0];
                                 FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] arc = component.GraphProps.Layers[0].Primitives;
 
-                                double distance_x1 = FTObject._f26b1_(1, component.GraphProps.rotation,
+                                double distance_x1 = FTObject.RotateCoordinate(1, component.GraphProps.rotation,
                                     arc[0].x1 * component.GraphProps._f0_, arc[0].y1 * component.GraphProps._f1_);
-                                double distance_y1 = FTObject._f26b1_(0, component.GraphProps.rotation,
+                                double distance_y1 = FTObject.RotateCoordinate(0, component.GraphProps.rotation,
                                     arc[0].x1 * component.GraphProps._f0_, arc[0].y1 * component.GraphProps._f1_);
                                 PointD startPoint = new PointD(component.GraphProps.origin.X + component.GraphProps.extent.Width / 2 + distance_x1,
                                     component.GraphProps.origin.Y + component.GraphProps.extent.Height / 2 + distance_y1);
-                                double distance_x2 = FTObject._f26b1_(1, component.GraphProps.rotation,
+                                double distance_x2 = FTObject.RotateCoordinate(1, component.GraphProps.rotation,
                                     arc[0].x2 * component.GraphProps._f0_, arc[0].y2 * component.GraphProps._f1_);
-                                double distance_y2 = FTObject._f26b1_(0, component.GraphProps.rotation,
+                                double distance_y2 = FTObject.RotateCoordinate(0, component.GraphProps.rotation,
                                     arc[0].x2 * component.GraphProps._f0_, arc[0].y2 * component.GraphProps._f1_);
                                 PointD endPoint = new PointD(component.GraphProps.origin.X + component.GraphProps.extent.Width / 2 + distance_x2,
                                     component.GraphProps.origin.Y + component.GraphProps.extent.Height / 2 + distance_y2);
@@ -1360,7 +1360,7 @@ namespace EvviVan
                                 // The arc end closer to the pointer is the one being dragged. The
                                 // other end stays fixed, so the arc is rebuilt from the fixed end
                                 // to the snapped pointer position.
-                                if (FTCompare._f2fd3_(startPoint, mousePoint) < FTCompare._f2fd3_(endPoint, mousePoint))
+                                if (FTCompare.Distance(startPoint, mousePoint) < FTCompare.Distance(endPoint, mousePoint))
                                 {
                                     this.draw_point2 = endPoint;
                                     this._f29a_ = mousePoint;
@@ -1380,7 +1380,7 @@ namespace EvviVan
                                 this._f29a_.Offset(-center.X, -center.Y);
                                 this.draw_point2.Offset(-center.X, -center.Y);
 
-                                double length = FTCompare._f2fd3_(this._f29a_, this.draw_point2);
+                                double length = FTCompare.Distance(this._f29a_, this.draw_point2);
 
                                 // Angle of the new chord in degrees, with Y negated because screen
                                 // Y grows downward. A vertical chord (equal X) is fixed at 90
@@ -1415,7 +1415,7 @@ namespace EvviVan
                                 {
                                     if (component.GraphProps.Layers != null && component.GraphProps.Layers.Length > 0
                                         && component.GraphProps.Layers[0].Connectors != null
-                                        && !FTCompare._f2fc8_(aux_x))
+                                        && !FTCompare.IsZero(aux_x))
                                     {
                                         foreach (FTConnector connector in component.GraphProps.Layers[0].Connectors)
                                         {
@@ -1487,7 +1487,7 @@ namespace EvviVan
                                 // zero check, so rotations within tolerance of zero take the
                                 // cheaper path. A scale of zero in either axis makes the stored
                                 // point infinite or NaN.
-                                if (FTCompare._f2fc8_(rotation))
+                                if (FTCompare.IsZero(rotation))
                                 {
                                     arc[0].PointsX[arc_point_index] = this.draw_point2.X / scaleX;
                                     arc[0].PointsY[arc_point_index] = this.draw_point2.Y / scaleY;
@@ -1498,8 +1498,8 @@ namespace EvviVan
                                     // by -rotation before it is divided by the scales, so the
                                     // stored arc point is in the part's own unrotated, unscaled
                                     // frame. With no rotation the plain division is enough.
-                                    arc[0].PointsX[arc_point_index] = FTObject._f26b1_(1, -rotation, this.draw_point2.X, this.draw_point2.Y) / scaleX;
-                                    arc[0].PointsY[arc_point_index] = FTObject._f26b1_(0, -rotation, this.draw_point2.X, this.draw_point2.Y) / scaleY;
+                                    arc[0].PointsX[arc_point_index] = FTObject.RotateCoordinate(1, -rotation, this.draw_point2.X, this.draw_point2.Y) / scaleX;
+                                    arc[0].PointsY[arc_point_index] = FTObject.RotateCoordinate(0, -rotation, this.draw_point2.X, this.draw_point2.Y) / scaleY;
                                 }
 
                                 // The geometry is recomputed after the arc point changes and
@@ -1596,7 +1596,7 @@ namespace EvviVan
                                     // the box centre. Its side of the centre, adjusted by the sign
                                     // of the starting X scale, decides whether the width grows
                                     // from the left or from the right edge.
-                                    double distance_x1 = FTObject._f26b1_(1, -aux_rotation,
+                                    double distance_x1 = FTObject.RotateCoordinate(1, -aux_rotation,
                                         this._f291_.X - rect11.Left - rect11.Width / 2,
                                         this._f291_.Y - rect11.Top - rect11.Height / 2) + rect11.Left + rect11.Width / 2;
 
@@ -1611,7 +1611,7 @@ namespace EvviVan
 
                                     factorY = factorY / 2;
 
-                                    double distance_y1 = FTObject._f26b1_(0, -aux_rotation,
+                                    double distance_y1 = FTObject.RotateCoordinate(0, -aux_rotation,
                                         this._f291_.X - rect2.Left - rect2.Width / 2,
                                         this._f291_.Y - rect2.Top - rect2.Height / 2) + rect2.Top + rect2.Height / 2;
 
@@ -1640,7 +1640,7 @@ namespace EvviVan
                                 {
                                     try
                                     {
-                                        double deltaWidth = FTObject._f26b1_(1, -aux_rotation,
+                                        double deltaWidth = FTObject.RotateCoordinate(1, -aux_rotation,
                                             this._f2d8_ * distance_x,
                                             this._f2d8_ * distance_y);
                                         double auxWidth = component.GraphProps.UndoExtent.Width;
@@ -1654,10 +1654,10 @@ namespace EvviVan
                                         // half the new width about the part's centre. The origin
                                         // is then moved by the edge difference, so the edge not
                                         // being dragged stays in place on screen after rotation.
-                                        double auxEdgeX = auxCenterX - this._f2d8_ * FTObject._f26b1_(1, aux_rotation, auxWidth / 2, 0);
-                                        double auxEdgeY = auxCenterY - this._f2d8_ * FTObject._f26b1_(0, aux_rotation, auxWidth / 2, 0);
-                                        double newEdgeX = newCenterX - this._f2d8_ * FTObject._f26b1_(1, aux_rotation, newWidth / 2, 0);
-                                        double newEdgeY = newCenterY - this._f2d8_ * FTObject._f26b1_(0, aux_rotation, newWidth / 2, 0);
+                                        double auxEdgeX = auxCenterX - this._f2d8_ * FTObject.RotateCoordinate(1, aux_rotation, auxWidth / 2, 0);
+                                        double auxEdgeY = auxCenterY - this._f2d8_ * FTObject.RotateCoordinate(0, aux_rotation, auxWidth / 2, 0);
+                                        double newEdgeX = newCenterX - this._f2d8_ * FTObject.RotateCoordinate(1, aux_rotation, newWidth / 2, 0);
+                                        double newEdgeY = newCenterY - this._f2d8_ * FTObject.RotateCoordinate(0, aux_rotation, newWidth / 2, 0);
                                         double currentWidth = component.GraphProps.extent.Width;
 
                                         // Width changes are accepted only when the new width stays
@@ -1691,13 +1691,13 @@ namespace EvviVan
                                             arc1[0].AddLine(new PointD(-component.GraphProps.extent.Width / 2,
                                                 component.GraphProps.extent.Height / 2),
                                                 new PointD(component.GraphProps.extent.Width / 2, component.GraphProps.extent.Height / 2),
-                                                SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                                                SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
 
                                             arc1[1] = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                                             arc1[1].AddLine(new PointD(-component.GraphProps.extent.Width / 2,
                                                 -component.GraphProps.extent.Height / 2),
                                                 new PointD(component.GraphProps.extent.Width / 2, -component.GraphProps.extent.Height / 2),
-                                                SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                                                SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                                             component.GraphProps.Layers[0].SetPrimitives(arc1);
 
                                             component._f208a_();
@@ -1723,8 +1723,8 @@ namespace EvviVan
                                     // On the diagonal sectors the offset is turned back by
                                     // -rotation, so the scale follows the part's own axes and not
                                     // the screen's.
-                                    double rotatedX = FTObject._f26b1_(1, -aux_rotation, distance_x, distance_y) * factorX;
-                                    double rotatedY = FTObject._f26b1_(0, -aux_rotation, distance_x, distance_y) * factorY;
+                                    double rotatedX = FTObject.RotateCoordinate(1, -aux_rotation, distance_x, distance_y) * factorX;
+                                    double rotatedY = FTObject.RotateCoordinate(0, -aux_rotation, distance_x, distance_y) * factorY;
 
                                     if (keepProportion || selected_table_object == _f3e0_._e3b_ || selected_table_object == _f3e0_._e39_
                                        || selected_table_object == _f3e0_._e38_)
@@ -1736,8 +1736,8 @@ namespace EvviVan
                                 else if (aux_rotation >= 67.5 && aux_rotation < 112.5
                                     || aux_rotation >= 247.5 && aux_rotation < 292.5)
                                 {
-                                    double rotatedX = FTObject._f26b1_(1, -aux_rotation, distance_x, distance_y) * factorX;
-                                    double rotatedY = FTObject._f26b1_(0, -aux_rotation, distance_x, distance_y) * factorY;
+                                    double rotatedX = FTObject.RotateCoordinate(1, -aux_rotation, distance_x, distance_y) * factorX;
+                                    double rotatedY = FTObject.RotateCoordinate(0, -aux_rotation, distance_x, distance_y) * factorY;
 
                                     if (keepProportion || selected_table_object == _f3e0_._e38_
                                         || selected_table_object == _f3e0_._e3b_ || selected_table_object == _f3e0_._e3a_)
@@ -1749,8 +1749,8 @@ namespace EvviVan
                                 else if (aux_rotation >= 112.5 && aux_rotation < 157.5 ||
                                         aux_rotation >= 292.5 && aux_rotation < 337.5)
                                 {
-                                    double rotatedX = FTObject._f26b1_(1, -aux_rotation, distance_x, distance_y) * factorX;
-                                    double rotatedY = FTObject._f26b1_(0, -aux_rotation, distance_x, distance_y) * factorY;
+                                    double rotatedX = FTObject.RotateCoordinate(1, -aux_rotation, distance_x, distance_y) * factorX;
+                                    double rotatedY = FTObject.RotateCoordinate(0, -aux_rotation, distance_x, distance_y) * factorY;
 
                                     if (keepProportion || selected_table_object == _f3e0_._e3a_
                                         || selected_table_object == _f3e0_._e38_ || selected_table_object == _f3e0_._e39_)
@@ -1761,8 +1761,8 @@ namespace EvviVan
                                 }
                                 else if (aux_rotation >= 157.5 && aux_rotation < 202.5)
                                 {
-                                    double rotatedX = FTObject._f26b1_(1, -aux_rotation, distance_x, distance_y) * factorX;
-                                    double rotatedY = FTObject._f26b1_(0, -aux_rotation, distance_x, distance_y) * factorY;
+                                    double rotatedX = FTObject.RotateCoordinate(1, -aux_rotation, distance_x, distance_y) * factorX;
+                                    double rotatedY = FTObject.RotateCoordinate(0, -aux_rotation, distance_x, distance_y) * factorY;
 
                                     if (keepProportion || selected_table_object == _f3e0_._e39_
                                         || selected_table_object == _f3e0_._e3a_ || selected_table_object == _f3e0_._e3b_)
@@ -1772,8 +1772,8 @@ namespace EvviVan
                                         component.GraphProps._f1_ = (_f2d9_ * rotatedY + component.GraphProps.extent.Height * auxScaleY / 2) * 2 / component.GraphProps.extent.Height;
                                 }
 
-                                if (!FTCompare._f2c3b_(component.GraphProps._f0_, component.GraphProps._f2715_)
-                                    || !FTCompare._f2c3b_(component.GraphProps._f1_, component.GraphProps._f2716_))
+                                if (!FTCompare.AlmostEqual(component.GraphProps._f0_, component.GraphProps._f2715_)
+                                    || !FTCompare.AlmostEqual(component.GraphProps._f1_, component.GraphProps._f2716_))
                                 {
                                     if (draw_point1_mode == EditSubmode._e2e_)
                                     {
@@ -1782,14 +1782,14 @@ namespace EvviVan
                                         // steps. Rounding is half away from zero. Example: 1.337 ×
                                         // 20 = 26.74, plus 0.5 gives 27.24, which truncates to 27,
                                         // so the scale becomes 1.35. A scale of 3.1 becomes 3.0.
-                                        if (!FTCompare._f2c3b_(component.GraphProps._f0_, component.GraphProps._f2715_))
+                                        if (!FTCompare.AlmostEqual(component.GraphProps._f0_, component.GraphProps._f2715_))
                                             if (Math.Abs(component.GraphProps._f0_) < 2)
                                                 component.GraphProps._f0_ =
                                                     (int)(component.GraphProps._f0_ * 20 + Math.Sign(component.GraphProps._f0_) * 0.5) / 20.0;
                                             else
                                                 component.GraphProps._f0_ =
                                                     (int)(component.GraphProps._f0_ * 4 + Math.Sign(component.GraphProps._f0_) * 0.5) / 4.0;
-                                        if (!FTCompare._f2c3b_(component.GraphProps._f1_, component.GraphProps._f2716_))
+                                        if (!FTCompare.AlmostEqual(component.GraphProps._f1_, component.GraphProps._f2716_))
                                             if (Math.Abs(component.GraphProps._f1_) < 2)
                                                 component.GraphProps._f1_ =
                                                     (int)(component.GraphProps._f1_ * 20 + Math.Sign(component.GraphProps._f1_) * 0.5) / 20.0;
@@ -1876,9 +1876,9 @@ namespace EvviVan
                                             }
 
                                         component.GraphProps.origin.X = component.GraphProps.UndoOrigin.X
-                                            + FTObject._f26b1_(1, aux_rotation, change_x1, change_y1);
+                                            + FTObject.RotateCoordinate(1, aux_rotation, change_x1, change_y1);
                                         component.GraphProps.origin.Y = component.GraphProps.UndoOrigin.Y
-                                            + FTObject._f26b1_(0, aux_rotation, change_x1, change_y1);
+                                            + FTObject.RotateCoordinate(0, aux_rotation, change_x1, change_y1);
 
                                         if (component.objectType == FTObject.ObjectType._e13a_)
                                         {
@@ -2122,7 +2122,7 @@ namespace EvviVan
 
                             PointD pt6 = line.Point(num - 2);
                             PointD pt7 = line.Point(num - 1);
-                            if (FTCompare._f2c3b_(pt6.X, pt7.X))
+                            if (FTCompare.AlmostEqual(pt6.X, pt7.X))
                                 line.GraphProps.point.Add(new PointD(pt7.X, distance_y));
                             else
                                 line.GraphProps.point.Add(new PointD(distance_x, pt7.Y));

@@ -97,7 +97,7 @@ namespace EvviVan
 							_f288_.Components.AddRange(_f28e_);
 							_f288_.SetChangedFlag();
 							_f288_.AddUndoStep("~ActionInsertObjects", true);
-							if (prj != null && prj._f3290_ != null)
+							if (prj != null && prj.ProjectTree != null)
 								prj.SetChangedFlag(_f288_);
 						}
 						_f28e_ = null;
@@ -168,25 +168,25 @@ namespace EvviVan
 				case EditMode.DrawCircle:
 					if (_f29e_ != EditSubmode._e31_ && (_f29e_ != EditSubmode._e30_ || !dragged))
 						return;
-					if (_f296_ == EditMode.DrawRectangle && !FTCompare._f2fc7_(p1.X, p2.X) && !FTCompare._f2fc7_(p1.Y, p2.Y))
+					if (_f296_ == EditMode.DrawRectangle && !FTCompare.NearlyEqual(p1.X, p2.X) && !FTCompare.NearlyEqual(p1.Y, p2.Y))
 					{
 						double w = Math.Abs(p1.X - p2.X), h = Math.Abs(p1.Y - p2.Y);
 						prims[0]._f27b0_(new PointD(-w / 2.0, -h / 2.0), new SizeD(w, h), o.DefaultLineThickness, o._f10f5_, Color.Transparent, Color.Transparent, o.DefaultLineStyle);
 						comp = NewDrawnShape(FTObject.ObjectType._e135_, prims, 1, (p1.X + p2.X - w) / 2.0, (p1.Y + p2.Y - h) / 2.0, w, h, logo);
 						action = "~ActionDrawRectangle";
 					}
-					else if (_f296_ == EditMode.DrawCircle && !FTCompare._f2fc8_(FTCompare._f2fd3_(p1, p2)))
+					else if (_f296_ == EditMode.DrawCircle && !FTCompare.IsZero(FTCompare.Distance(p1, p2)))
 					{
-						double r = FTCompare._f2fd3_(p1, p2);
+						double r = FTCompare.Distance(p1, p2);
 						prims[0]._f27b2_(new PointD(0, 0), r, o.DefaultLineThickness, o._f10f5_, Color.Transparent, o.DefaultLineStyle, true);
 						comp = NewDrawnShape(FTObject.ObjectType._e137_, prims, 1, p1.X - r, p1.Y - r, 2.0 * r, 2.0 * r, logo);
 						action = "~ActionDrawCircle";
 					}
-					else if (_f296_ == EditMode._e10_ && !FTCompare._f2c3b_(p1, p2))
+					else if (_f296_ == EditMode._e10_ && !FTCompare.AlmostEqual(p1, p2))
 					{
 						// A line lies level about its middle, turned by its angle; its box is 4 high
 						// and 1 longer at each end so that it can be picked.
-						double len = FTCompare._f2fd3_(p1, p2);
+						double len = FTCompare.Distance(p1, p2);
 						double ang = Math.Atan2(p1.Y - p2.Y, p2.X - p1.X) * 180.0 / Math.PI;
 						while (ang < 0)
 							ang += 360;
@@ -200,7 +200,7 @@ namespace EvviVan
 					// Centre, then the point giving the x radius, then the one giving the y radius.
 					if (_f29e_ != EditSubmode._e32_)
 						return;
-					if (!FTCompare._f2fc7_(p1.X, p2.X) && !FTCompare._f2fc7_(p1.Y, p3.Y))
+					if (!FTCompare.NearlyEqual(p1.X, p2.X) && !FTCompare.NearlyEqual(p1.Y, p3.Y))
 					{
 						double rx = Math.Abs(p1.X - p2.X), ry = Math.Abs(p1.Y - p3.Y);
 						prims[0]._f27b3_(new PointD(0, 0), rx, ry, 0, o.DefaultLineThickness, o._f10f5_, Color.Transparent, o.DefaultLineStyle, true);
@@ -482,7 +482,7 @@ namespace EvviVan
 			string unit = FTConvert.GetUnitLengthStr(o._f1140_);
 			if (_f296_ == EditMode._e21_)
 			{
-				double r = FTCompare._f2fd3_(p1, p4);
+				double r = FTCompare.Distance(p1, p4);
 				double start = Math.Atan2(p2.Y - p1.Y, p2.X - p1.X) / Math.PI * 180.0, end = Math.Atan2(p3.Y - p1.Y, p3.X - p1.X) / Math.PI * 180.0;
 				double mouse = Math.Atan2(p4.Y - p1.Y, p4.X - p1.X) / Math.PI * 180.0;
 				while (start < 0) start += 360.0;
@@ -501,7 +501,7 @@ namespace EvviVan
 					if (!(end >= 360.0) || !(start <= mouse + 360.0) || !(mouse + 360.0 <= end))
 						sweep = -(360.0 - sweep);
 				}
-				if (FTCompare._f2c3b_(p1, p2) || FTCompare._f2c3b_(p1, p3) || FTCompare._f2fc8_(sweep) || FTCompare._f2fc8_(r))
+				if (FTCompare.AlmostEqual(p1, p2) || FTCompare.AlmostEqual(p1, p3) || FTCompare.IsZero(sweep) || FTCompare.IsZero(r))
 					return null;
 				PointD b = new PointD(p2.X - p1.X, p2.Y - p1.Y), a = new PointD(p3.X - p1.X, p3.Y - p1.Y);
 				for (int pass = 0; pass < 2; pass++)
@@ -514,12 +514,12 @@ namespace EvviVan
 						angle = 360.0 - Math.Atan2(eb.Y - ea.Y, eb.X - ea.X) / Math.PI * 180.0;
 						while (angle < 0) angle += 360;
 						while (angle > 360) angle -= 360;
-						b = new PointD(FTObject._f26b1_(1, -angle, b.X, b.Y), FTObject._f26b1_(0, -angle, b.X, b.Y));
-						a = new PointD(FTObject._f26b1_(1, -angle, a.X, a.Y), FTObject._f26b1_(0, -angle, a.X, a.Y));
+						b = new PointD(FTObject.RotateCoordinate(1, -angle, b.X, b.Y), FTObject.RotateCoordinate(0, -angle, b.X, b.Y));
+						a = new PointD(FTObject.RotateCoordinate(1, -angle, a.X, a.Y), FTObject.RotateCoordinate(0, -angle, a.X, a.Y));
 						continue;
 					}
-					prims[0].AddLine(b.X, b.Y, eb.X, eb.Y, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
-					prims[1].AddLine(a.X, a.Y, ea.X, ea.Y, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+					prims[0].AddLine(b.X, b.Y, eb.X, eb.Y, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
+					prims[1].AddLine(a.X, a.Y, ea.X, ea.Y, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
 				}
 				double s = 360.0 - start, e = s - sweep;
 				if (sweep > 0) { double t = e; e = s; s = t; }
@@ -528,7 +528,7 @@ namespace EvviVan
 				while (s > 360) s -= 360.0;
 				while (e < 0) e += 360.0;
 				while (e > 360) e -= 360.0;
-				prims[2]._f27b4_(new PointD(0, 0), r, s, e, o.DefaultLineThickness, o._f10f5_, Color.Transparent, o.DefaultLineStyle, _f2e83_.CAP_ARROW2, _f2e83_.CAP_ARROW2, true);
+				prims[2]._f27b4_(new PointD(0, 0), r, s, e, o.DefaultLineThickness, o._f10f5_, Color.Transparent, o.DefaultLineStyle, LineCapStyle.CAP_ARROW2, LineCapStyle.CAP_ARROW2, true);
 				unit = FTConvert._f3000_(FTUnitAngle.Unit_deg);
 			}
 			else
@@ -536,16 +536,16 @@ namespace EvviVan
 				if (_f296_ == EditMode._e1f_ || _f296_ == EditMode._e20_)
 				{
 					angle = _f296_ == EditMode._e1f_ ? 90 : 360.0 - Math.Atan2(p2.Y - p1.Y, p2.X - p1.X) / Math.PI * 180.0;
-					p2 = new PointD(FTObject._f26b1_(1, -angle, p2.X - p1.X, p2.Y - p1.Y) + p1.X, FTObject._f26b1_(0, -angle, p2.X - p1.X, p2.Y - p1.Y) + p1.Y);
-					p3 = new PointD(FTObject._f26b1_(1, -angle, p3.X - p1.X, p3.Y - p1.Y) + p1.X, FTObject._f26b1_(0, -angle, p3.X - p1.X, p3.Y - p1.Y) + p1.Y);
+					p2 = new PointD(FTObject.RotateCoordinate(1, -angle, p2.X - p1.X, p2.Y - p1.Y) + p1.X, FTObject.RotateCoordinate(0, -angle, p2.X - p1.X, p2.Y - p1.Y) + p1.Y);
+					p3 = new PointD(FTObject.RotateCoordinate(1, -angle, p3.X - p1.X, p3.Y - p1.Y) + p1.X, FTObject.RotateCoordinate(0, -angle, p3.X - p1.X, p3.Y - p1.Y) + p1.Y);
 				}
-				if (FTCompare._f2fc7_(p1.X, p2.X))
+				if (FTCompare.NearlyEqual(p1.X, p2.X))
 					return null;
 				double s13 = Math.Sign(p1.Y - p3.Y), o1 = p1.Y;
-				if (FTCompare._f2fc8_(s13)) { s13 = -1; o1 += s13 * 6; }
+				if (FTCompare.IsZero(s13)) { s13 = -1; o1 += s13 * 6; }
 				double e1 = p3.Y - s13 * 6;
 				double s23 = Math.Sign(p2.Y - p3.Y), o2 = p2.Y;
-				if (FTCompare._f2fc8_(s23)) { s23 = -1; o2 += s23 * 6; }
+				if (FTCompare.IsZero(s23)) { s23 = -1; o2 += s23 * 6; }
 				double e2 = p3.Y - s23 * 6;
 				double min = Math.Min(Math.Min(p1.Y, p2.Y), Math.Min(e1, e2)), max = Math.Max(Math.Max(p1.Y, p2.Y), Math.Max(e1, e2));
 				c = new PointD((p1.X + p2.X) / 2.0, (max + min) / 2.0);
@@ -553,15 +553,15 @@ namespace EvviVan
 				o1 -= c.Y; o2 -= c.Y; e1 -= c.Y; e2 -= c.Y;
 				if (_f296_ == EditMode._e22_)
 				{
-					prims[0].AddLine(q1.X, q1.Y, q2.X, q2.Y, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, _f2e83_.CAP_ARROW2, _f2e83_.CAP_NONE);
-					prims[1].AddLine(q2.X, q2.Y, q3.X, q2.Y, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+					prims[0].AddLine(q1.X, q1.Y, q2.X, q2.Y, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, LineCapStyle.CAP_ARROW2, LineCapStyle.CAP_NONE);
+					prims[1].AddLine(q2.X, q2.Y, q3.X, q2.Y, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
 					prims[2]._f27b0_(q1, q2, o.DefaultLineThickness, Color.Transparent, Color.Transparent, o.DefaultLineStyle);
 				}
 				else
 				{
-					prims[0].AddLine(q1.X, o1 - 3 * s13, q1.X, e1, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
-					prims[1].AddLine(q2.X, o2 - 3 * s23, q2.X, e2, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
-					prims[2].AddLine(q1.X, q3.Y, q2.X, q3.Y, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, _f2e83_.CAP_ARROW2, _f2e83_.CAP_ARROW2);
+					prims[0].AddLine(q1.X, o1 - 3 * s13, q1.X, e1, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
+					prims[1].AddLine(q2.X, o2 - 3 * s23, q2.X, e2, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
+					prims[2].AddLine(q1.X, q3.Y, q2.X, q3.Y, o.DefaultLineThickness, o._f10f5_, o.DefaultLineStyle, LineCapStyle.CAP_ARROW2, LineCapStyle.CAP_ARROW2);
 				}
 			}
 			// The shapes are drawn about c; the box is then moved onto what they really cover.
@@ -578,7 +578,7 @@ namespace EvviVan
 			comp.SetAttribute("~DimensionValueString", "", "");
 			if (!o._f1144_)
 				comp.SetAttribute("~DimensionValue", comp._f2a9f_(true, unit).ToString(), "");
-			if (!FTCompare._f2fc8_(angle))
+			if (!FTCompare.IsZero(angle))
 				comp._f29c6_(angle, p1.X, p1.Y, false);
 			return comp;
 		}

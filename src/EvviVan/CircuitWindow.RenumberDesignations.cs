@@ -63,11 +63,11 @@ namespace EvviVan
                         {
                             // Near-zero snap results are forced to exactly zero so tiny floating
                             // errors do not drift the selection.
-                            if (FTCompare._f2fc8_(sx))
+                            if (FTCompare.IsZero(sx))
                             {
                                 sx = 0;
                             }
-                            if (FTCompare._f2fc8_(sy))
+                            if (FTCompare.IsZero(sy))
                             {
                                 sy = 0;
                             }
@@ -93,7 +93,7 @@ namespace EvviVan
                             // Guides are recorded only when the final step equals the snapped
                             // value, so guides are shown only for a snap that was actually
                             // applied.
-                            if (guides_y != null && FTCompare._f2c3b_(delta_y, sy))
+                            if (guides_y != null && FTCompare.AlmostEqual(delta_y, sy))
                             {
                                 foreach (Segment cenl in guides_y)
                                 {
@@ -102,7 +102,7 @@ namespace EvviVan
                                     _f294_.Add(new Segment(cenl.p1, cenl.p2));
                                 }
                             }
-                            if (guides_x != null && FTCompare._f2c3b_(delta_x, sx))
+                            if (guides_x != null && FTCompare.AlmostEqual(delta_x, sx))
                             {
                                 foreach (Segment cenl in guides_x)
                                 {
@@ -146,11 +146,11 @@ namespace EvviVan
                             }
                             if (snapped)
                             {
-                                if (FTCompare._f2fc8_(dx))
+                                if (FTCompare.IsZero(dx))
                                 {
                                     dx = 0;
                                 }
-                                if (FTCompare._f2fc8_(dy))
+                                if (FTCompare.IsZero(dy))
                                 {
                                     dy = 0;
                                 }
@@ -170,7 +170,7 @@ namespace EvviVan
                                 {
                                     delta_y = dy;
                                 }
-                                if (guides_y != null && FTCompare._f2c3b_(delta_y, dy))
+                                if (guides_y != null && FTCompare.AlmostEqual(delta_y, dy))
                                 {
                                     foreach (Segment cenl in guides_y)
                                     {
@@ -179,7 +179,7 @@ namespace EvviVan
                                         _f294_.Add(new Segment(cenl.p1, cenl.p2));
                                     }
                                 }
-                                if (guides_x != null && FTCompare._f2c3b_(delta_x, dx))
+                                if (guides_x != null && FTCompare.AlmostEqual(delta_x, dx))
                                 {
                                     foreach (Segment cenl in guides_x)
                                     {
@@ -222,8 +222,8 @@ namespace EvviVan
                                 // vertical one (equal X) only horizontally, so the segment slides
                                 // sideways without tilting; e.g. a horizontal segment pressed
                                 // right by 6 stays put.
-                                bool xaligned = FTCompare._f2c3b_(pp.Y, cp.Y);
-                                bool yaligned = FTCompare._f2c3b_(pp.X, cp.X);
+                                bool xaligned = FTCompare.AlmostEqual(pp.Y, cp.Y);
+                                bool yaligned = FTCompare.AlmostEqual(pp.X, cp.X);
 
                                 double dx = !xaligned ? delta_x : 0;
                                 double dy = !yaligned ? delta_y : 0;
@@ -520,7 +520,7 @@ namespace EvviVan
                                     // components; pages after it only with those that are not
                                     // renumbered, since the rest will get new numbers later in the
                                     // same run. With renumber_single_page every page counts fully.
-                                    foreach (FTCircuit fc in prj._f3290_)
+                                    foreach (FTCircuit fc in prj.ProjectTree)
                                     {
                                         if (fc == _f288_)
                                         {

@@ -153,7 +153,7 @@ namespace EvviVan
 				// library.
 				if (PartsListControl == null)
 				{
-					SharedResources.LanguageColumn partsLib = SharedResources._f2595_(_f288_, ParentWnd.FindOwningProject(_f288_));
+					SharedResources.LanguageColumn partsLib = SharedResources.GetLanguageColumn(_f288_, ParentWnd.FindOwningProject(_f288_));
 					string partsLibName = partsLib != null ? partsLib._f258d_ : null;
 
 					var manageDatabase = new ManageDataBase.ManageDataBaseDialog(
@@ -199,7 +199,7 @@ namespace EvviVan
 					PartsListControl.Parent = this;
 					PartsListControl.Dock = System.Windows.Forms.DockStyle.Fill;
 
-					SharedResources.LanguageColumn currentLib = SharedResources._f2595_(_f288_, ParentWnd.FindOwningProject(_f288_));
+					SharedResources.LanguageColumn currentLib = SharedResources.GetLanguageColumn(_f288_, ParentWnd.FindOwningProject(_f288_));
 					PartsListControl.Setup(
 						_f288_.PartsListSettings,
 						_f288_,
@@ -251,7 +251,7 @@ namespace EvviVan
 			{
 				_f288_._f212a_(ParentWnd .FindOwningProject(_f288_));
 
-				SharedResources.LanguageColumn currentLib = SharedResources._f2595_(_f288_, ParentWnd.FindOwningProject(_f288_));
+				SharedResources.LanguageColumn currentLib = SharedResources.GetLanguageColumn(_f288_, ParentWnd.FindOwningProject(_f288_));
 				PartsListControl.Setup(
 					_f288_.PartsListSettings,
 					_f288_,

@@ -406,9 +406,9 @@ namespace EvviVan
 										string t = GalriVia.FTCircuit._f24c6_(plugPartNo, plugParentPartNo);
 										if (!string.IsNullOrEmpty(t) && t.ToUpper() == entry._f37dc_)
 										{
-											c.DKI.SetAttribute(GalriVia.FTConst._f2f65_, GalriVia.SharedResources._f259f_(GalriVia.FTConst._f2f65_, paper_size), plugPartNo, "");
+											c.DKI.SetAttribute(GalriVia.FTConst._f2f65_, GalriVia.SharedResources.TranslateTo(GalriVia.FTConst._f2f65_, paper_size), plugPartNo, "");
 											if (!string.IsNullOrEmpty(plugParentPartNo))
-												c.DKI.SetAttribute(GalriVia.FTConst._f2f66_, GalriVia.SharedResources._f259f_(GalriVia.FTConst._f2f66_, paper_size), plugParentPartNo, "");
+												c.DKI.SetAttribute(GalriVia.FTConst._f2f66_, GalriVia.SharedResources.TranslateTo(GalriVia.FTConst._f2f66_, paper_size), plugParentPartNo, "");
 										}
 									}
 								}
@@ -665,10 +665,10 @@ namespace EvviVan
 						// A typed angle rotates the segment about its midpoint and keeps its
 						// length, e.g. P1 (0,0), P2 (10,0) at 90 degrees gives endpoints on the
 						// vertical line through (5,0), 5 units from it.
-						double newX1 = cx + GalriVia.FTObject._f26b1_(1, angle, -l / 2, 0);
-						double newY1 = cy + GalriVia.FTObject._f26b1_(0, angle, -l / 2, 0);
-						double newX2 = cx + GalriVia.FTObject._f26b1_(1, angle, +l / 2, 0);
-						double newY2 = cy + GalriVia.FTObject._f26b1_(0, angle, +l / 2, 0);
+						double newX1 = cx + GalriVia.FTObject.RotateCoordinate(1, angle, -l / 2, 0);
+						double newY1 = cy + GalriVia.FTObject.RotateCoordinate(0, angle, -l / 2, 0);
+						double newX2 = cx + GalriVia.FTObject.RotateCoordinate(1, angle, +l / 2, 0);
+						double newY2 = cy + GalriVia.FTObject.RotateCoordinate(0, angle, +l / 2, 0);
 
 						_fa74_.Text = ConvertLength(newX1, _fa7f_);
 						_fa75_.Text = ConvertLength(newY1, _fa7e_);
@@ -868,7 +868,7 @@ namespace EvviVan
             DrawPreview(c);
         }
 
-        public void _f953_(GalriVia._f2e83_ cap)
+        public void _f953_(GalriVia.LineCapStyle cap)
         {
             GalriVia.FTComponent c = circ._f3e2_(_f5a_);
             if (c == null) { Close(); return; }

@@ -106,7 +106,7 @@ namespace EvviVan
 		void width_fixed(double thickness) { _f955_(thickness); }
 		void style_fixed(GalriVia.LineStyle style) { _f956_(style); }
 		void mode_selected(GalriVia.HatchingSettings settings) { _f954_(settings); }
-		void cap_clicked(GalriVia._f2e83_ cap) { _f953_(cap); }
+		void cap_clicked(GalriVia.LineCapStyle cap) { _f953_(cap); }
 		void label_preview_changed(GalriVia.FTComponent c) { DrawPreview(c); }
 		void ApplyButton_Click(object sender, EventArgs e) { _f90_(sender, e); }
 		void PreviewSymbol() { _f86e_(); }

@@ -83,8 +83,8 @@ namespace EvviVan
 			ymlImageTextBox.Text = "0";
 			lineWidth.thickness = GalriVia.SharedResources._f252d_;
 			lineStyle.style = GalriVia.LineStyle.STY_STDLINE;
-			theLineBeginEndCapControl.cap = GalriVia._f2e83_.CAP_NONE;
-			theLineEndCapControl.cap = GalriVia._f2e83_.CAP_NONE;
+			theLineBeginEndCapControl.cap = GalriVia.LineCapStyle.CAP_NONE;
+			theLineEndCapControl.cap = GalriVia.LineCapStyle.CAP_NONE;
 		}
 #region labelTab
 		//Links
@@ -517,7 +517,7 @@ namespace EvviVan
                             string resKey = dr.Cells[0].Value.ToString();
                             if (resKey.StartsWith("~"))
                             {
-                                dr.Cells[0].Value = GalriVia.SharedResources._f259f_(resKey, summary);
+                                dr.Cells[0].Value = GalriVia.SharedResources.TranslateTo(resKey, summary);
                                 dr.Cells[0].ReadOnly = true;
                                 dr.Cells[0].Style = NoEditStyle;
                             }
@@ -629,7 +629,7 @@ namespace EvviVan
 				FTConnector[] cs = null;
 				// The search covers the whole project only when this circuit belongs to it, and
 				// only then can ccirc change. A link counts only if exactly one connector matches.
-				if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(circ))
+				if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(circ))
 					cs = prj._f21db_(src_con.ID, out ccirc);
 				else
 					cs = circ._f21db_(src_con.ID);
@@ -812,7 +812,7 @@ namespace EvviVan
 							//in Parallelkreisen suchen
 							if (symbolObjectId < 1 && prj != null)
 							{
-								foreach (FTCircuit l in prj._f3290_)
+								foreach (FTCircuit l in prj.ProjectTree)
 								{
 									foreach (FTComponent z in l.Components)
 									{

@@ -135,7 +135,7 @@ namespace EvviVan
 					{
 						FTCircuit.ComponentList<FTComponent> list = new FTCircuit.ComponentList<FTComponent>(1, circ._f1dc5_);
 						list.Add(c);
-						FTCircuit._f2131_(list, circ, prj, SharedResources._f2595_(circ, prj), null);
+						FTCircuit._f2131_(list, circ, prj, SharedResources.GetLanguageColumn(circ, prj), null);
 					}
 				}
 				// The box keeps its anchor (bottom or centre) while its size follows the text.
@@ -202,7 +202,7 @@ namespace EvviVan
 					if (_f68d_.Text.Length > 0) a1[0].end = double.Parse(_f68d_.Text.Replace(',', '.'), NumFormat);
 					if (_fa6a_.Text.Length > 0) a1[0].r1 = ConvertLength(_fa6a_.Text, _fa81_);
 					if (_fa6b_.Text.Length > 0) a1[0]._f2797_ = ConvertLength(_fa6b_.Text, _fa80_);
-					if (!FTCompare._f2fc8_(a1[0].StartAngle) || !FTCompare._f2fc8_(a1[0].end))
+					if (!FTCompare.IsZero(a1[0].StartAngle) || !FTCompare.IsZero(a1[0].end))
 					{
 						FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] a2 = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[1];
 						a2[0]._f27b5_(new PointD(a1[0].x1, a1[0].y1), a1[0].r1, a1[0]._f2797_, a1[0].StartAngle, a1[0].end, a1[0].Rotation, a1[0].thickness, a1[0]._f24eb_, a1[0]._f20b0_, a1[0].style, a1[0]._f265c_, a1[0]._f265d_, !a1[0]._f27a6_);

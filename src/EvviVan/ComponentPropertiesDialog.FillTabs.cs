@@ -199,7 +199,7 @@ namespace EvviVan
             _fa77_.color = component.GraphProps.color;
             // A transparent colour counts as "no colour". The picker shows black but is disabled,
             // and the checkbox is cleared.
-            if (FTCompare._f2fca_(component.GraphProps.color, Color.Transparent))
+            if (FTCompare.ColorEqual(component.GraphProps.color, Color.Transparent))
             {
                 _fa77_.color = Color.Black;
                 _fa77_.Enabled = false;
@@ -239,7 +239,7 @@ namespace EvviVan
                     _fa77_.Enabled = true;
                     // For these shapes, a transparent component colour falls back to the colour of
                     // the primitive itself.
-                    if (FTCompare._f2fca_(component.GraphProps.color, Color.Transparent))
+                    if (FTCompare.ColorEqual(component.GraphProps.color, Color.Transparent))
                         _fa77_.color = g[0].color;
                     _f6a2_.Checked = true;
                     // The colour checkbox is forced on and hidden, so these shapes always have a
@@ -269,7 +269,7 @@ namespace EvviVan
                         _f642_.Visible = true;
                         // Like the line colour, a transparent fill colour means no fill. The fill
                         // picker then shows black and is disabled.
-                        if (!FTCompare._f2fca_(g[0]._f20b0_, Color.Transparent))
+                        if (!FTCompare.ColorEqual(g[0]._f20b0_, Color.Transparent))
                         {
                             _f69a_.Checked = true;
                             _f6b9_.Enabled = true;
@@ -351,10 +351,10 @@ namespace EvviVan
 
                             // The endpoints are ±w/2 along the rotated axis. For example, with w
                             // 40 and rotation 0, the start point is 20 left of the centre.
-                            double sx = x + FTObject._f26b1_(1, component.GraphProps.rotation, -g[0].w / 2.0, 0.0);
-                            double sy = y + FTObject._f26b1_(0, component.GraphProps.rotation, -g[0].w / 2.0, 0.0);
-                            double ex = x + FTObject._f26b1_(1, component.GraphProps.rotation, g[0].w / 2.0, 0.0);
-                            double ey = y + FTObject._f26b1_(0, component.GraphProps.rotation, g[0].w / 2.0, 0.0);
+                            double sx = x + FTObject.RotateCoordinate(1, component.GraphProps.rotation, -g[0].w / 2.0, 0.0);
+                            double sy = y + FTObject.RotateCoordinate(0, component.GraphProps.rotation, -g[0].w / 2.0, 0.0);
+                            double ex = x + FTObject.RotateCoordinate(1, component.GraphProps.rotation, g[0].w / 2.0, 0.0);
+                            double ey = y + FTObject.RotateCoordinate(0, component.GraphProps.rotation, g[0].w / 2.0, 0.0);
                             // For lines, the four fields are reused: the position fields hold the
                             // start point and the size fields hold the end point.
                             _f806_ = sx;
@@ -617,7 +617,7 @@ namespace EvviVan
                                             if (linkcircuit == circ || comp.AutoDesignation._f2a67_)
                                                 component.GraphProps.text_box._f276a_[cs] = new_value;
                                             else if (prj != null)
-                                                component.GraphProps.text_box._f276a_[cs] = prj._f3290_._f327a_(linkcircuit) + "." + new_value;
+                                                component.GraphProps.text_box._f276a_[cs] = prj.ProjectTree._f327a_(linkcircuit) + "." + new_value;
                                         }
                                         else if (linkobj is FTLine)
                                         {
@@ -627,7 +627,7 @@ namespace EvviVan
                                             if (linkcircuit == circ)
                                                 component.GraphProps.text_box._f276a_[cs] = new_value;
                                             else if (prj != null)
-                                                component.GraphProps.text_box._f276a_[cs] = prj._f3290_._f327a_(linkcircuit) + "." + new_value;
+                                                component.GraphProps.text_box._f276a_[cs] = prj.ProjectTree._f327a_(linkcircuit) + "." + new_value;
                                         }
                                         else if (linkobj is FTConnector)
                                         {
@@ -643,7 +643,7 @@ namespace EvviVan
                                                 if (linkcircuit == circ || comp.AutoDesignation._f2a67_)
                                                     component.GraphProps.text_box._f276a_[cs] = new_value;
                                                 else if (prj != null)
-                                                    component.GraphProps.text_box._f276a_[cs] = prj._f3290_._f327a_(linkcircuit) + "." + new_value;
+                                                    component.GraphProps.text_box._f276a_[cs] = prj.ProjectTree._f327a_(linkcircuit) + "." + new_value;
                                             }
                                         }
                                         else if (linkobj is FTCircuit)
@@ -657,10 +657,10 @@ namespace EvviVan
                                                     Regex.Replace(component.GraphProps.text_box._f276a_[cs], @"^(.*?)\.(?<a>.*?)$", "${a}", RegexOptions.RightToLeft);
                                             else if (component.GraphProps.text_box._f276a_[cs].Contains("."))
                                                 component.GraphProps.text_box._f276a_[cs] =
-                                                    Regex.Replace(component.GraphProps.text_box._f276a_[cs], @"^(.*?)\.(?<a>.*?)$", prj._f3290_._f327a_(link_circuit) + ".${a}", RegexOptions.RightToLeft);
+                                                    Regex.Replace(component.GraphProps.text_box._f276a_[cs], @"^(.*?)\.(?<a>.*?)$", prj.ProjectTree._f327a_(link_circuit) + ".${a}", RegexOptions.RightToLeft);
                                             else
                                                 component.GraphProps.text_box._f276a_[cs] =
-                                                    prj._f3290_._f327a_(link_circuit) + "." + component.GraphProps.text_box._f276a_[cs];
+                                                    prj.ProjectTree._f327a_(link_circuit) + "." + component.GraphProps.text_box._f276a_[cs];
                                         }
                                         else if (linkobj is FTTreeNode)
                                         {
@@ -669,7 +669,7 @@ namespace EvviVan
                                             // name of the node, keeping ".suffix".
                                             if (link_node != null)
                                                 component.GraphProps.text_box._f276a_[cs] = Regex.Replace(
-                                                    component.GraphProps.text_box._f276a_[cs], @"^(.*?)(?<a>\..*?)$", prj._f3290_._f327a_(link_node) + "${a}", RegexOptions.RightToLeft);
+                                                    component.GraphProps.text_box._f276a_[cs], @"^(.*?)(?<a>\..*?)$", prj.ProjectTree._f327a_(link_node) + "${a}", RegexOptions.RightToLeft);
                                         }
                                     }
                                     try

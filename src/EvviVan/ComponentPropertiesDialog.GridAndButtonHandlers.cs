@@ -306,10 +306,10 @@ namespace EvviVan
                             string s = (string)(cell.Value);
                             // The displayed value is replaced only when the translation table has
                             // a matching key. Matching cells are shaded with the Info color.
-                            if (transl._f190f_.ContainsKey(s))
+                            if (transl.Translations.ContainsKey(s))
                             {
                                 translation_attribute_value = true;
-                                cell.Value = transl._f190f_[s];
+                                cell.Value = transl.Translations[s];
                             }
                         }
                     }
@@ -428,7 +428,7 @@ namespace EvviVan
                     comp_copy.GraphProps.text_box._f110d_ = null;
                 }
             }
-            GalriVia.SharedResources.LanguageColumn transl = GalriVia.SharedResources._f2595_(comp_copy, circ, prj);
+            GalriVia.SharedResources.LanguageColumn transl = GalriVia.SharedResources.GetLanguageColumn(comp_copy, circ, prj);
             if (transl != null)
             {
                 FTSearchListCtrl.TranslationIdDialog goff = new FTSearchListCtrl.TranslationIdDialog(transl, dObjName, _f829_);
@@ -474,20 +474,20 @@ namespace EvviVan
                 // qualified as "circuitname.designation", and that symbol's ID becomes the
                 // preselection. The break leaves only the inner loop.
                 if (prj != null)
-                    foreach (GalriVia.FTCircuit crct in prj._f3290_)
+                    foreach (GalriVia.FTCircuit crct in prj.ProjectTree)
                         foreach (GalriVia.FTComponent m in crct.Components)
                             if (!m._f2a3f_ && m.AutoDesignation._f2a67_ && m.ID != comp.ID && !m._f2a0e_ && !m._f26ff_ && name == m.designation)
                             {
-                                name = prj_copy._f3290_._f327a_(crct) + '.' + m.designation;
+                                name = prj_copy.ProjectTree._f327a_(crct) + '.' + m.designation;
                                 primarySymbolID = m.ID;
                                 break;
                             }
             }
             // Excluded objects are gathered project-wide when the circuit belongs to the project,
             // and otherwise from this circuit only. The component itself is always excluded.
-            if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(circ))
+            if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(circ))
             {
-                foreach (GalriVia.FTCircuit crct in prj._f3290_)
+                foreach (GalriVia.FTCircuit crct in prj.ProjectTree)
                     foreach (GalriVia.FTComponent m in crct.Components)
                         if (m._f2a0e_ || m._f26ff_ || m._f26ca_)
                             ce_exclude_ids.Add(m.ID);
@@ -599,7 +599,7 @@ namespace EvviVan
                     DataGridViewTextBoxCell c1 = new DataGridViewTextBoxCell();
                     int n = 1;
                     string attrName = GalriVia.FTConst._f2f60_;
-                    attrName = GalriVia.SharedResources._f259f_(attrName, dObjName);
+                    attrName = GalriVia.SharedResources.TranslateTo(attrName, dObjName);
                     c1.Style = gray;
                     c1.Tag = GalriVia.FTConst._f2f60_;
                     c1.Value = attrName;
@@ -638,7 +638,7 @@ namespace EvviVan
             try
             {
                 string dObjName = circ._f2129_(prj);
-                GalriVia.SharedResources.LanguageColumn transl = GalriVia.SharedResources._f2595_(circ, prj);
+                GalriVia.SharedResources.LanguageColumn transl = GalriVia.SharedResources.GetLanguageColumn(circ, prj);
                 if (transl != null)
                 {
                     FTSearchListCtrl.TranslationIdDialog goff = new FTSearchListCtrl.TranslationIdDialog(transl, dObjName, _f829_);
@@ -754,7 +754,7 @@ namespace EvviVan
                 {
                     GalriVia.FTCircuit primaryCirc = this.circ;
                     GalriVia.FTComponent primarySymbol = this.circ._f3e2_(_f801_);
-                    if (primarySymbol == null && prj != null && prj._f3290_ != null) primarySymbol = prj._f3e2_(_f801_, out primaryCirc);
+                    if (primarySymbol == null && prj != null && prj.ProjectTree != null) primarySymbol = prj._f3e2_(_f801_, out primaryCirc);
                     if (primarySymbol != null) mainWindow._f11f3_(primarySymbol, this.circ, comp);
                 }
             }

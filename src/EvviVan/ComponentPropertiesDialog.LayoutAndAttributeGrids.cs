@@ -134,7 +134,7 @@ namespace EvviVan
       string language = circ._f212a_(prj);
 
       GalriVia.SharedResources.LanguageColumn localVars = null;
-      localVars = GalriVia.SharedResources._f2595_(circ, prj);
+      localVars = GalriVia.SharedResources.GetLanguageColumn(circ, prj);
       _f9eb_.Tag = localVars;
 
       int nAttribs = attribs != null ? attribs.Count : 0;
@@ -175,7 +175,7 @@ namespace EvviVan
           // untranslated name stays in the cell tag.
           if (name.StartsWith("~"))  // not translated?
           {
-            name = GalriVia.SharedResources._f259f_(name, language);
+            name = GalriVia.SharedResources.TranslateTo(name, language);
 
             nameCell.Style = greyStyle;
             isNotTranslatedLocked = true;
@@ -183,9 +183,9 @@ namespace EvviVan
           nameCell.Tag = a.name;
 
           // Local variable names are shown by their value and highlighted.
-          if (localVars != null && localVars._f190f_.ContainsKey(name))
+          if (localVars != null && localVars.Translations.ContainsKey(name))
           {
-            name = localVars._f190f_[name];
+            name = localVars.Translations[name];
             nameCell.Style.BackColor = Color.FromKnownColor(KnownColor.Info);
           }
           nameCell.Value = name;
@@ -198,9 +198,9 @@ namespace EvviVan
 
           valueCell.Tag = value;
 
-          if (localVars != null && localVars._f190f_.ContainsKey(value))
+          if (localVars != null && localVars.Translations.ContainsKey(value))
           {
-            value = localVars._f190f_[value];
+            value = localVars.Translations[value];
             valueCell.Style.BackColor = Color.FromKnownColor(KnownColor.Info);
           }
           valueCell.Value = value;

@@ -93,8 +93,8 @@ namespace EvviVan
                     else if (obj is GalriVia.FTProject)
                     {
                         GalriVia.FTProject prj = (GalriVia.FTProject)obj;
-                        if (prj._f3290_ != null && prj._f3290_.text != null)
-                            checkedListBox.Items.Add(prj._f3290_.text + " (" + prj.file_name + ")", true);
+                        if (prj.ProjectTree != null && prj.ProjectTree.text != null)
+                            checkedListBox.Items.Add(prj.ProjectTree.text + " (" + prj.file_name + ")", true);
                         else
                             checkedListBox.Items.Add("(" + prj.file_name + ")", true);
                     }

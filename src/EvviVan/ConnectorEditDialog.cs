@@ -163,7 +163,7 @@ namespace EvviVan
                     // Rotation is applied to the prototypes before the radio buttons are set, and
                     // again by radioButtonPosition_CheckedChanged as each button changes.
                     UpdateSymbolRotation();
-                    GalriVia.FTConnector.Pos conn_pos = conn._f2b1f_();
+                    GalriVia.FTConnector.Pos conn_pos = conn.GetSide();
                     if (conn_comp != null)
                     {
                         double conn_comp_angle = conn_comp.GraphProps._f2717_;
@@ -449,8 +449,8 @@ namespace EvviVan
                 GalriVia.FTComponent._f29b0_(circ, conn, textBoxDesignation.Text, checkBoxShowDesignation.Checked, main_wnd.SharedSettings._f1187_, main_wnd.SharedSettings._f11ab_, main_wnd.SharedSettings._f11ac_);
             }
 
-            // The project is flagged changed only when it and its _f3290_ exist.
-            if (prj != null && prj._f3290_ != null) prj.SetChangedFlag(circ);
+            // The project is flagged changed only when it and its ProjectTree exist.
+            if (prj != null && prj.ProjectTree != null) prj.SetChangedFlag(circ);
             circ.AddUndoStep("~ActionEditConnectorProperties", true);
             circ.Unlock();
             circ._f2028_();

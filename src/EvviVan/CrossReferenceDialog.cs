@@ -584,7 +584,7 @@ namespace EvviVan
                 // The circuit map is built only when the project contains this circuit. Otherwise
                 // null is passed on to _f2409_.
                 Dictionary<long, GalriVia.FTCircuit> circs = null;
-                if ((prj != null) && (prj._f3290_ != null) && (prj._f3290_._f20a1_(circ)))
+                if ((prj != null) && (prj.ProjectTree != null) && (prj.ProjectTree._f20a1_(circ)))
                     circs = prj.GetComponetCircuits();
 
                 string tgt = textBoxLabel.Text;
@@ -762,7 +762,7 @@ namespace EvviVan
                 // If the circuit is not part of prj, the browser gets a new empty project, so only
                 // this circuit is offered.
                 GalriVia.FTProject project = null;
-                if ((prj != null) && (prj._f3290_ != null) && (prj._f3290_._f20a1_(circ)))
+                if ((prj != null) && (prj.ProjectTree != null) && (prj.ProjectTree._f20a1_(circ)))
                     project = prj;
                 else
                     project = new GalriVia.FTProject("");
@@ -798,7 +798,7 @@ namespace EvviVan
                             item2 = project._f3e2_(w._f91c_, out pcirc);
                             if (item2 != null)
                             {
-                                string nm0 = prj._f3290_._f327a_(pcirc);
+                                string nm0 = prj.ProjectTree._f327a_(pcirc);
                                 w._f6d_ = nm0 + "." + item2.designation;
                             }
                             else

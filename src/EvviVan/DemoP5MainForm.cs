@@ -24,12 +24,12 @@ private void MenuItemExport_Click(object sender,EventArgs e)
 		List<FTCircuit> Circuits=new List<FTCircuit>();
 		// A circuit outside the resolved project is exported alone under its own file name.
 		// Otherwise every circuit of the project is exported under the project's name.
-		if (ActiveSheet!=null && ActiveSheet._f288_!=null && (Project==null || Project._f3290_==null || !Project._f3290_._f20a1_(ActiveSheet._f288_))) {
+		if (ActiveSheet!=null && ActiveSheet._f288_!=null && (Project==null || Project.ProjectTree==null || !Project.ProjectTree._f20a1_(ActiveSheet._f288_))) {
 			FileName=ActiveSheet._f288_.file_name; Circuits.Add(ActiveSheet._f288_);
 		}
-		else if (Project!=null && Project._f3290_!=null) {
+		else if (Project!=null && Project.ProjectTree!=null) {
 			FileName=Project.file_name;
-			foreach (FTCircuit c in Project._f3290_) Circuits.Add(c);
+			foreach (FTCircuit c in Project.ProjectTree) Circuits.Add(c);
 		}
 		
 		bool IgnoreNonPrinted=false;
@@ -81,12 +81,12 @@ private void MenuItemExport2_Click(object sender,EventArgs e)
 		if (Project==null) Project=CurrentProject;
 		string FileName="";
 		List<FTCircuit> Circuits=new List<FTCircuit>();
-		if (ActiveSheet!=null && ActiveSheet._f288_!=null && (Project==null || Project._f3290_==null || !Project._f3290_._f20a1_(ActiveSheet._f288_))) {
+		if (ActiveSheet!=null && ActiveSheet._f288_!=null && (Project==null || Project.ProjectTree==null || !Project.ProjectTree._f20a1_(ActiveSheet._f288_))) {
 			FileName=ActiveSheet._f288_.file_name; Circuits.Add(ActiveSheet._f288_);
 		}
-		else if (Project!=null && Project._f3290_!=null) {
+		else if (Project!=null && Project.ProjectTree!=null) {
 			FileName=Project.file_name;
-			foreach (FTCircuit c in Project._f3290_) Circuits.Add(c);
+			foreach (FTCircuit c in Project.ProjectTree) Circuits.Add(c);
 		}
 		
 		bool IgnoreNonPrinted=false;
@@ -368,7 +368,7 @@ public bool _f16a5_(String file_name)
 	try {
 		// The lock stays while any open project lists this file or two or more views show it. True
 		// means removal was attempted.
-		foreach (FTProject p in Projects) if (p!=null && p._f3290_!=null && p._f3290_._f20a1_(file_name)) return false;
+		foreach (FTProject p in Projects) if (p!=null && p.ProjectTree!=null && p.ProjectTree._f20a1_(file_name)) return false;
 		CircuitWindow[] views=_f1203_(file_name);
 		if (views==null || views.Length<2) { RemoveOwnLockFile(file_name); return true; }
 	} catch {}
@@ -378,13 +378,13 @@ private void _f16a6_(FTProject Project)
 {
 	if (SharedSettings._f1151_==false) return;
 	try {
-		// Nothing is released for a project with _f14e7_ set.
-		if (Project!=null && Project._f3290_!=null && !Project._f14e7_) {
-			foreach (FTCircuit c in Project._f3290_) {
+		// Nothing is released for a project with project_is_directory set.
+		if (Project!=null && Project.ProjectTree!=null && !Project.project_is_directory) {
+			foreach (FTCircuit c in Project.ProjectTree) {
 				bool okay=true;
 				// A circuit shared with another open project keeps its lock.
 				foreach (FTProject p in Projects) {
-					if (Project!=p && p._f3290_!=null && p._f3290_._f20a1_(c.file_name)) { okay=false; break; }
+					if (Project!=p && p.ProjectTree!=null && p.ProjectTree._f20a1_(c.file_name)) { okay=false; break; }
 				}
 				if (okay) RemoveOwnLockFile(c.file_name);
 			}
@@ -408,9 +408,9 @@ private void MenuItemDesignationScheme_Click(object sender,System.EventArgs e)
 {
 if (CanModifyProject(CurrentProject,null)==false) return;
 	try {
-		if (CurrentProject!=null && CurrentProject._f3290_!=null) {
+		if (CurrentProject!=null && CurrentProject.ProjectTree!=null) {
 			// The current scheme is read from the project's first circuit only.
-			FTCircuit first=null; foreach (FTCircuit c in CurrentProject._f3290_) { first=c; break; }
+			FTCircuit first=null; foreach (FTCircuit c in CurrentProject.ProjectTree) { first=c; break; }
 			if (first!=null) {
 			bool DoNameAdjustment=false;
 			int CurrentDKI; String CurrentHeadlineText, CurrentSubHeadlineText;
@@ -445,14 +445,14 @@ public FTProject LoadUserProject(String project_type)
 		// A missing file is created as an empty project with a translated root label. If saving
 		// fails, an error is shown and null is returned.
 		User_Frames=new FTProject(FileName);
-		User_Frames._f3290_=new FTTreeNode(null);
-		User_Frames._f3290_.text=SharedResources.TransProg(key2);
+		User_Frames.ProjectTree=new FTTreeNode(null);
+		User_Frames.ProjectTree.text=SharedResources.TransProg(key2);
 		if (tb._f3893_(FileName,User_Frames,false,null)==false) {
 			MessageBox.Show(FileName+"\n"+SharedResources.TransProg("~MessageFailedToSaveFile"),_f10a6_,MessageBoxButtons.OK,MessageBoxIcon.Hand);
 			User_Frames=null;
 		}
 	}
-	if (User_Frames!=null && User_Frames._f3290_!=null) User_Frames._f3290_.file_name=FileName;
+	if (User_Frames!=null && User_Frames.ProjectTree!=null) User_Frames.ProjectTree.file_name=FileName;
 	return User_Frames;
 	} catch {}
 	return null;
@@ -468,10 +468,10 @@ private void MenuItemEditFrames_Click(object sender,System.EventArgs e)
 		// Built-in frames are read from frm\frames.prj first, then from the subfolder named by
 		// SharedSettings._f110a_.
 		if (User_Frames==null) User_Frames=tb._f385c_(Path.Combine(path,SharedSettings._f110a_+"\\frames.prj"),null);
-		if (User_Frames!=null && User_Frames._f3290_!=null) {
-		User_Frames._f3290_.text=SharedResources.TransProg("~LabelDrawingFrames");
+		if (User_Frames!=null && User_Frames.ProjectTree!=null) {
+		User_Frames.ProjectTree.text=SharedResources.TransProg("~LabelDrawingFrames");
 		FTProject User_Frames2=LoadUserProject("frm");
-		String file_name=(User_Frames2!=null && User_Frames2._f3290_!=null) ? User_Frames2._f3290_.file_name : null;
+		String file_name=(User_Frames2!=null && User_Frames2.ProjectTree!=null) ? User_Frames2.ProjectTree.file_name : null;
 		_cc4_ d=new _cc4_(User_Frames,User_Frames2,null,_f808_,this,null,null);
 		DialogResult r=d.ShowDialog(this);
 		// User frames are saved only after OK and when marked changed (_f215d_).
@@ -598,7 +598,7 @@ try {
 	if (_f17a4_.SelectedItem is _c15a_._c15b_._c15c_) {
 	_c15a_._c15b_._c15c_ si=(_c15a_._c15b_._c15c_)_f17a4_.SelectedItem;
 	// A circuit outside CurrentProject gets the title itself; otherwise the project gets it.
-	if (ActiveSheet!=null && ActiveSheet._f288_!=null && (CurrentProject==null || CurrentProject._f3290_==null || !CurrentProject._f3290_._f20a1_(ActiveSheet._f288_))) {
+	if (ActiveSheet!=null && ActiveSheet._f288_!=null && (CurrentProject==null || CurrentProject.ProjectTree==null || !CurrentProject.ProjectTree._f20a1_(ActiveSheet._f288_))) {
 		ActiveSheet._f288_._f2003_=si.Title;
 	}
 	else if (CurrentProject!=null) CurrentProject._f2003_=si.Title;

@@ -91,18 +91,18 @@ namespace EvviVan
             int i;
             for (i = 0; i < a; i++)
                 columns[i] = new DataGridViewTextBoxColumn();
-            columns[0].HeaderText = SharedResources._f259f_((string)(columns[0].Tag = "~DKIAmountOfItems"), lang);
-            columns[1].HeaderText = SharedResources._f259f_((string)(columns[1].Tag = FTConst._f2f5b_), lang);
-            columns[2].HeaderText = SharedResources._f259f_((string)(columns[2].Tag = FTConst._f2f5c_), lang);
-            columns[3].HeaderText = SharedResources._f259f_((string)(columns[3].Tag = FTConst._f2f5d_), lang);
-            columns[4].HeaderText = SharedResources._f259f_((string)(columns[4].Tag = FTConst._f2f62_), lang);
-            columns[5].HeaderText = SharedResources._f259f_((string)(columns[5].Tag = FTConst._f2f64_), lang);
-            columns[6].HeaderText = SharedResources._f259f_((string)(columns[6].Tag = "~DKIxStroke"), lang);
-            columns[7].HeaderText = SharedResources._f259f_((string)(columns[7].Tag = FTConst._f2f65_), lang);
-            columns[8].HeaderText = SharedResources._f259f_((string)(columns[8].Tag = FTConst._f2f66_), lang);
-            columns[9].HeaderText = SharedResources._f259f_((string)(columns[9].Tag = FTConst._f2f7d_), lang);
-            columns[10].HeaderText = SharedResources._f259f_((string)(columns[10].Tag = "~DKITotalPriceEUR"), lang);
-            columns[11].HeaderText = SharedResources._f259f_((string)(columns[11].Tag = "~DKIItemSelection"), lang);
+            columns[0].HeaderText = SharedResources.TranslateTo((string)(columns[0].Tag = "~DKIAmountOfItems"), lang);
+            columns[1].HeaderText = SharedResources.TranslateTo((string)(columns[1].Tag = FTConst._f2f5b_), lang);
+            columns[2].HeaderText = SharedResources.TranslateTo((string)(columns[2].Tag = FTConst._f2f5c_), lang);
+            columns[3].HeaderText = SharedResources.TranslateTo((string)(columns[3].Tag = FTConst._f2f5d_), lang);
+            columns[4].HeaderText = SharedResources.TranslateTo((string)(columns[4].Tag = FTConst._f2f62_), lang);
+            columns[5].HeaderText = SharedResources.TranslateTo((string)(columns[5].Tag = FTConst._f2f64_), lang);
+            columns[6].HeaderText = SharedResources.TranslateTo((string)(columns[6].Tag = "~DKIxStroke"), lang);
+            columns[7].HeaderText = SharedResources.TranslateTo((string)(columns[7].Tag = FTConst._f2f65_), lang);
+            columns[8].HeaderText = SharedResources.TranslateTo((string)(columns[8].Tag = FTConst._f2f66_), lang);
+            columns[9].HeaderText = SharedResources.TranslateTo((string)(columns[9].Tag = FTConst._f2f7d_), lang);
+            columns[10].HeaderText = SharedResources.TranslateTo((string)(columns[10].Tag = "~DKITotalPriceEUR"), lang);
+            columns[11].HeaderText = SharedResources.TranslateTo((string)(columns[11].Tag = "~DKIItemSelection"), lang);
             dataGridViewLines.Columns.AddRange(columns);
             for (i = 0; i < dataGridViewLines.Columns.Count; i++)
             {
@@ -156,9 +156,9 @@ namespace EvviVan
                 cells[8] = new DataGridViewTextBoxCell();
                 cells[8].Value = dti._f941_;
                 cells[9] = new DataGridViewTextBoxCell();
-                cells[9].Value = GalriVia._c1a8_.Price(dti._f37e3_, SharedResources._f259f_("~DKIOnRequest", lang));
+                cells[9].Value = GalriVia._c1a8_.Price(dti._f37e3_, SharedResources.TranslateTo("~DKIOnRequest", lang));
                 cells[10] = new DataGridViewTextBoxCell();
-                cells[10].Value = GalriVia._c1a8_.Price(dti._f37fe_, SharedResources._f259f_("~DKIOnRequest", lang));
+                cells[10].Value = GalriVia._c1a8_.Price(dti._f37fe_, SharedResources.TranslateTo("~DKIOnRequest", lang));
                 cells[11] = new DataGridViewCheckBoxCell();
                 // Every line starts selected, so OK with no changes takes over the whole cart.
                 cells[11].Value = true;

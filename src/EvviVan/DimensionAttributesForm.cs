@@ -145,7 +145,7 @@ namespace EvviVan
 					
 				// A transparent colour means no override. The control then shows black and is
 				// disabled.
-				if (FTCompare._f2fca_(c.GraphProps.color, Color.Transparent)) 
+				if (FTCompare.ColorEqual(c.GraphProps.color, Color.Transparent)) 
 				{
 					lineColor.color = Color.Black;
 					lineColor.Enabled = false;
@@ -362,7 +362,7 @@ namespace EvviVan
 											// the change in angle. The sign flips when the line's
 											// end point coincides with the old arc end, so the
 											// line follows the end of the arc it touches.
-											double flags_sense = (FTCompare._f2fc7_((print_end), arc_end)) ? -1 : +1;
+											double flags_sense = (FTCompare.NearlyEqual((print_end), arc_end)) ? -1 : +1;
 											print_start.RotateAt(ptS, -((req_dim_abs_val - org_abs_dim_val) / 2) * flags_sense);
 											print_end.RotateAt(ptS, -((req_dim_abs_val - org_abs_dim_val) / 2) * flags_sense);
 
@@ -382,7 +382,7 @@ namespace EvviVan
 											PointD print_end = 
 												new PointD(org_layers[1].x2, org_layers[1].y2);
 								
-											double flags_sense = (FTCompare._f2fc7_(print_end, arc_start)) ? -1 : +1;
+											double flags_sense = (FTCompare.NearlyEqual(print_end, arc_start)) ? -1 : +1;
 											// This rotation runs opposite to the one for graphic
 											// 0, so the two flags move apart when the angle grows
 											// and closer together when it shrinks.
@@ -405,8 +405,8 @@ namespace EvviVan
 									c.GraphProps.extent = new_bounds.Extent;
 
 									// and finally adjust scale for bounds with real thickness
-									double org_size =  FTCompare._f2fd3_(arc_start, arc_end);
-									double new_ratio = org_size / FTCompare._f2fd3_(new_arc_start, new_arc_end);
+									double org_size =  FTCompare.Distance(arc_start, arc_end);
+									double new_ratio = org_size / FTCompare.Distance(new_arc_start, new_arc_end);
                                     new_ratio = Math.Min(4.0, new_ratio);
                                     new_ratio = Math.Max(0.25, new_ratio);
 									c.GraphProps._f1_ = c.GraphProps._f0_ = new_ratio;

@@ -85,10 +85,10 @@ namespace EvviVan
                         y = draw_point4.Y;
                     }
 
-                    // If the chosen point is judged empty by _f2fc8_, the position is taken from
+                    // If the chosen point is judged empty by IsZero, the position is taken from
                     // the live cursor instead. That position is relative to _f2fb_ and divided by
                     // zoom, so it is in drawing units.
-                    if( FTCompare._f2fc8_( new PointD( x, y ) ) )
+                    if( FTCompare.IsZero( new PointD( x, y ) ) )
                     {
                         Point mouse_point = _f2fb_;
                         System.Drawing.Point p = DrawPanel.PointToClient( System.Windows.Forms.Cursor.Position );
@@ -123,7 +123,7 @@ namespace EvviVan
 
                 // A zero-length link from the label to the line gives no direction, so nothing is
                 // moved.
-                if( !FTCompare._f2c3b_( attr_line.p1, attr_line.p2 ) )
+                if( !FTCompare.AlmostEqual( attr_line.p1, attr_line.p2 ) )
                 {
                     Segment l = _f2af_._f2679_( _f2b5_ );
 
@@ -132,7 +132,7 @@ namespace EvviVan
                     // the method returns early, so the neighbour-segment check below is skipped.
                     if( l.IsHorizontal )
                     {
-                        if( FTCompare._f2c3b_( attr_line.p1.X, l.p1.X ) && FTCompare._f2c3b_( attr_line.p2.X, l.p2.X ) )
+                        if( FTCompare.AlmostEqual( attr_line.p1.X, l.p1.X ) && FTCompare.AlmostEqual( attr_line.p2.X, l.p2.X ) )
                         {
                             attrib_obj.GraphProps.origin.Y = attrib_obj.GraphProps.UndoOrigin.Y + offset_y;
                             return;
@@ -140,7 +140,7 @@ namespace EvviVan
                     }
                     if( l.IsVertical )
                     {
-                        if( FTCompare._f2c3b_( attr_line.p1.Y, l.p1.Y ) && FTCompare._f2c3b_( attr_line.p2.Y, l.p2.Y ) )
+                        if( FTCompare.AlmostEqual( attr_line.p1.Y, l.p1.Y ) && FTCompare.AlmostEqual( attr_line.p2.Y, l.p2.Y ) )
                         {
                             attrib_obj.GraphProps.origin.X = attrib_obj.GraphProps.UndoOrigin.X + offset_x;
                             return;
@@ -154,7 +154,7 @@ namespace EvviVan
                         if( _f2b5_ + l_seg > 0 && _f2b5_ + l_seg < _f2af_.GraphProps.point.Count )
                         {
                             Segment l2 = _f2af_._f2679_( _f2b5_ + l_seg );
-                            if( l2.IsHorizontal && FTCompare._f2c3b_( attr_line.p2.Y, l2.p2.Y ) )
+                            if( l2.IsHorizontal && FTCompare.AlmostEqual( attr_line.p2.Y, l2.p2.Y ) )
                             {
                                 // Despite their names, the *_right values are minima and the
                                 // *_left values are maxima.
@@ -166,18 +166,18 @@ namespace EvviVan
                                 // The label is pulled back to the far end of the neighbour segment
                                 // only when the centre falls outside that segment. The label's
                                 // half size is subtracted so its centre lands on the segment end.
-                                if( FTCompare._f2c3b_( l_right, l2_right ) )
+                                if( FTCompare.AlmostEqual( l_right, l2_right ) )
                                 {
                                     if( l_left > k_a.X && l2_left < k_a.X )
                                         attrib_obj.GraphProps.origin.X = l2_left - attrib_obj.GraphProps.UndoExtent.Width / 2.0;
                                 }
                                 else
                                 {
-                                    if( FTCompare._f2c3b_( l_left, l2_left ) && l_right < k_a.X && l2_right > k_a.X )
+                                    if( FTCompare.AlmostEqual( l_left, l2_left ) && l_right < k_a.X && l2_right > k_a.X )
                                         attrib_obj.GraphProps.origin.X = l2_right - attrib_obj.GraphProps.UndoExtent.Width / 2.0;
                                 }
                             }
-                            else if( l2.IsVertical && FTCompare._f2c3b_( attr_line.p2.X, l2.p2.X ) )
+                            else if( l2.IsVertical && FTCompare.AlmostEqual( attr_line.p2.X, l2.p2.X ) )
                             {
                                 // This is the same clamping as the horizontal branch above, done
                                 // on Y with the label's height.
@@ -186,14 +186,14 @@ namespace EvviVan
                                 double l2_right = Math.Min( l2.p1.Y, l2.p2.Y );
                                 double l2_left = Math.Max( l2.p1.Y, l2.p2.Y );
 
-                                if( FTCompare._f2c3b_( l_right, l2_right ) )
+                                if( FTCompare.AlmostEqual( l_right, l2_right ) )
                                 {
                                     if( l_left > k_a.Y && l2_left < k_a.Y )
                                         attrib_obj.GraphProps.origin.Y = l2_left - attrib_obj.GraphProps.UndoExtent.Height / 2.0;
                                 }
                                 else
                                 {
-                                    if( FTCompare._f2c3b_( l_left, l2_left ) && l_right < k_a.Y && l2_right > k_a.Y )
+                                    if( FTCompare.AlmostEqual( l_left, l2_left ) && l_right < k_a.Y && l2_right > k_a.Y )
                                         attrib_obj.GraphProps.origin.Y = l2_right - attrib_obj.GraphProps.UndoExtent.Height / 2.0;
                                 }
                             }
@@ -618,7 +618,7 @@ namespace EvviVan
                                 // Text starting with "~" is a resource key and is translated for
                                 // the current context.
                                 if( s != null && s.StartsWith( "~" ) )
-                                    s = SharedResources._f259f_( s, _f288_._f212a_( ParentWnd.FindOwningProject( _f288_ ) ) );
+                                    s = SharedResources.TranslateTo( s, _f288_._f212a_( ParentWnd.FindOwningProject( _f288_ ) ) );
                             }
                             catch { }
 

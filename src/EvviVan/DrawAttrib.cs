@@ -461,7 +461,7 @@ namespace EvviVan
                                     }
                                 }
                                 catch { preview_comp.GraphProps.text_box._f110d_ = null; }
-                                SharedResources.LanguageColumn trans = SharedResources._f2595_(circ, prj);
+                                SharedResources.LanguageColumn trans = SharedResources.GetLanguageColumn(circ, prj);
                                 FTCircuit._f2131_(circeditor_preview_comp, circ, prj, trans, null);
                             }
                         }
@@ -589,10 +589,10 @@ namespace EvviVan
                             }
                         }
                         catch { }
-                        // When start or end has been set, according to the _f2fc8_ test, the arc
+                        // When start or end has been set, according to the IsZero test, the arc
                         // shape is built again from its centre, radii and angles, with the
                         // direction flag inverted, and replaces the layer's shapes.
-                        if (!FTCompare._f2fc8_(a1[0].StartAngle) || !FTCompare._f2fc8_(a1[0].end))
+                        if (!FTCompare.IsZero(a1[0].StartAngle) || !FTCompare.IsZero(a1[0].end))
                         {
                             FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] a2 = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[1];
                             a2[0]._f27b5_(new PointD(a1[0].x1, a1[0].y1), a1[0].r1, a1[0]._f2797_, a1[0].StartAngle, a1[0].end, a1[0].Rotation, a1[0].thickness, a1[0]._f24eb_, a1[0]._f20b0_, a1[0].style, a1[0]._f265c_, a1[0]._f265d_, !a1[0]._f27a6_);
@@ -617,7 +617,7 @@ namespace EvviVan
                             if (_f6b9_.Enabled) shapes[0]._f20b0_ = _f6b9_.color;
                             else shapes[0]._f20b0_ = System.Drawing.Color.Transparent;
                         }
-                        else if (_fa77_.Enabled && !FTCompare._f2fca_(_fa77_.color, preview_comp.GraphProps.color))
+                        else if (_fa77_.Enabled && !FTCompare.ColorEqual(_fa77_.color, preview_comp.GraphProps.color))
                             preview_comp.GraphProps.color = _fa77_.color;
                     }
                     catch { }

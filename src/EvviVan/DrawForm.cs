@@ -462,8 +462,8 @@ namespace EvviVan
                                 double mdp_y = comp.GraphProps.origin.Y + comp.GraphProps.extent.Height / 2.0;
                                 double diff_x2 = pt_x - mdp_x;
                                 double diff_y2 = pt_y - mdp_y;
-                                double n_x = GalriVia.FTObject._f26b1_(1, -(comp.GraphProps.rotation), diff_x2, diff_y2);
-                                double n_y = GalriVia.FTObject._f26b1_(0, -(comp.GraphProps.rotation), diff_x2, diff_y2);
+                                double n_x = GalriVia.FTObject.RotateCoordinate(1, -(comp.GraphProps.rotation), diff_x2, diff_y2);
+                                double n_y = GalriVia.FTObject.RotateCoordinate(0, -(comp.GraphProps.rotation), diff_x2, diff_y2);
                                 FTConnector new_con = new FTConnector(_f299_);
                                 if (_f299_ == FTObject.MediumType.ELECTRICAL_COIL)
                                 {
@@ -704,8 +704,8 @@ namespace EvviVan
                             if (old_connection_point.X > 0 && old_connection_point.Y > 0)
                             {
                                 draw_point2 = old_connection_point;
-                                if (FTCompare._f2fc7_(draw_point2.X, _f29a_.X)) draw_point2.X = _f29a_.X;
-                                if (FTCompare._f2fc7_(draw_point2.Y, _f29a_.Y)) draw_point2.Y = _f29a_.Y;
+                                if (FTCompare.NearlyEqual(draw_point2.X, _f29a_.X)) draw_point2.X = _f29a_.X;
+                                if (FTCompare.NearlyEqual(draw_point2.Y, _f29a_.Y)) draw_point2.Y = _f29a_.Y;
                             }
                             FTComponent end_pot = Circuit._f24bf_(_f299_, draw_point2, ParentWnd.PotentialSymbolType, true, Circuit._f3e2_(ViewId));
                             if (!Circuit.KeepOwnLayer)
@@ -752,9 +752,9 @@ namespace EvviVan
                             // Only exactly horizontal or vertical lines are repeated as parallels.
                             // ParallelLineCount includes the line just drawn, so a count of 3 adds
                             // 2 copies, each shifted by the set spacing.
-                            if (FTCompare._f2fc7_(start_x, end_x) || FTCompare._f2fc7_(start_y, end_y))
+                            if (FTCompare.NearlyEqual(start_x, end_x) || FTCompare.NearlyEqual(start_y, end_y))
                             {
-                                bool vertical = FTCompare._f2fc7_(start_x, end_x);
+                                bool vertical = FTCompare.NearlyEqual(start_x, end_x);
                                 for (int i = 0; i < ParentWnd.ParallelLineCount - 1; i++)
                                 {
                                     double spacing = GalriVia.FTConvert.Value2PX(ParentWnd.ParallelLineDistance, ParentWnd.ParallelLineUnit, Circuit._f1dc5_);
@@ -818,7 +818,7 @@ namespace EvviVan
                                 draw_point2 = _f29d_[1];
                             _f29d_.Clear();
                         }
-                        if (!FTCompare._f2fc7_(_f29a_, draw_point2))
+                        if (!FTCompare.NearlyEqual(_f29a_, draw_point2))
                         {
                             var shape = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
                             // The line is stored centred on its midpoint, lying horizontally, and
@@ -827,7 +827,7 @@ namespace EvviVan
                             var center = new PointD((_f29a_.X + draw_point2.X) / 2.0, (_f29a_.Y + draw_point2.Y) / 2.0);
                             _f29a_.Offset(-center.X, -center.Y);
                             draw_point2.Offset(-center.X, -center.Y);
-                            double length = FTCompare._f2fd3_(_f29a_, draw_point2);
+                            double length = FTCompare.Distance(_f29a_, draw_point2);
                             double angle = Math.Atan2(_f29a_.Y - draw_point2.Y, draw_point2.X - _f29a_.X) * 180.0 / Math.PI;
                             while (angle < 0)
                                 angle += 360;
@@ -863,13 +863,13 @@ namespace EvviVan
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
                         _f29e_ = EditSubmode._e2f_;
-                        if (!FTCompare._f2fc7_(_f29a_, draw_point2))
+                        if (!FTCompare.NearlyEqual(_f29a_, draw_point2))
                         {
                             var shape = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
                             var center = new PointD((_f29a_.X + draw_point2.X) / 2.0, (_f29a_.Y + draw_point2.Y) / 2.0);
                             _f29a_.Offset(-center.X, -center.Y);
                             draw_point2.Offset(-center.X, -center.Y);
-                            double length = FTCompare._f2fd3_(_f29a_, draw_point2);
+                            double length = FTCompare.Distance(_f29a_, draw_point2);
                             // An exactly vertical cable gets 90 degrees directly. Negative angles
                             // are not normalised here, unlike in line mode.
                             double angle = _f29a_.X == draw_point2.X ? 90 : Math.Atan2(_f29a_.Y - draw_point2.Y, draw_point2.X - _f29a_.X) * 180.0 / Math.PI;
@@ -989,7 +989,7 @@ namespace EvviVan
                         _f29e_ = EditSubmode._e2f_;
                         // A rectangle needs a non-zero width and a non-zero height. A drag along
                         // one axis creates nothing.
-                        if (!FTCompare._f2fc7_(_f29a_.X, draw_point2.X) && !FTCompare._f2fc7_(_f29a_.Y, draw_point2.Y))
+                        if (!FTCompare.NearlyEqual(_f29a_.X, draw_point2.X) && !FTCompare.NearlyEqual(_f29a_.Y, draw_point2.Y))
                         {
                             var shape = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
                             var center = new PointD((_f29a_.X + draw_point2.X) / 2.0, (_f29a_.Y + draw_point2.Y) / 2.0);
@@ -1031,7 +1031,7 @@ namespace EvviVan
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
                         _f29e_ = EditSubmode._e2f_;
-                        if (!FTCompare._f2fc7_(_f29a_, draw_point2))
+                        if (!FTCompare.NearlyEqual(_f29a_, draw_point2))
                         {
                             var shape = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
                             // For circles, the first point is the centre and the distance to the
@@ -1039,7 +1039,7 @@ namespace EvviVan
                             var center = _f29a_;
                             _f29a_.Offset(-center.X, -center.Y);
                             draw_point2.Offset(-center.X, -center.Y);
-                            double radius = FTCompare._f2fd3_(_f29a_, draw_point2);
+                            double radius = FTCompare.Distance(_f29a_, draw_point2);
                             shape._f27b2_(new PointD(0, 0), radius, ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings.DefaultLineStyle, true);
                             var comp = new FTComponent(FTObject.ObjectType._e137_, Circuit._f3e2_(ViewId));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
@@ -1080,7 +1080,7 @@ namespace EvviVan
                         _f29e_ = EditSubmode._e2f_;
                         // len_x comes from the second point's X and len_y from the third point's
                         // Y, each measured from the centre point.
-                        if (!FTCompare._f2fc7_(_f29a_.X, draw_point2.X) && !FTCompare._f2fc7_(_f29a_.Y, draw_point3.Y))
+                        if (!FTCompare.NearlyEqual(_f29a_.X, draw_point2.X) && !FTCompare.NearlyEqual(_f29a_.Y, draw_point3.Y))
                         {
                             var shape = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
                             var center = _f29a_;
@@ -1558,14 +1558,14 @@ namespace EvviVan
                                 angle = 90;
                             else
                                 angle = 360.0 - Math.Atan2(draw_point2.Y - _f29a_.Y, draw_point2.X - _f29a_.X) / Math.PI * 180.0;
-                            double rx2 = GalriVia.FTObject._f26b1_(1, -angle, draw_point2.X - _f29a_.X, draw_point2.Y - _f29a_.Y) + _f29a_.X;
-                            double ry2 = GalriVia.FTObject._f26b1_(0, -angle, draw_point2.X - _f29a_.X, draw_point2.Y - _f29a_.Y) + _f29a_.Y;
+                            double rx2 = GalriVia.FTObject.RotateCoordinate(1, -angle, draw_point2.X - _f29a_.X, draw_point2.Y - _f29a_.Y) + _f29a_.X;
+                            double ry2 = GalriVia.FTObject.RotateCoordinate(0, -angle, draw_point2.X - _f29a_.X, draw_point2.Y - _f29a_.Y) + _f29a_.Y;
                             draw_point2 = new PointD(rx2, ry2);
-                            double rx3 = GalriVia.FTObject._f26b1_(1, -angle, draw_point3.X - _f29a_.X, draw_point3.Y - _f29a_.Y) + _f29a_.X;
-                            double ry3 = GalriVia.FTObject._f26b1_(0, -angle, draw_point3.X - _f29a_.X, draw_point3.Y - _f29a_.Y) + _f29a_.Y;
+                            double rx3 = GalriVia.FTObject.RotateCoordinate(1, -angle, draw_point3.X - _f29a_.X, draw_point3.Y - _f29a_.Y) + _f29a_.X;
+                            double ry3 = GalriVia.FTObject.RotateCoordinate(0, -angle, draw_point3.X - _f29a_.X, draw_point3.Y - _f29a_.Y) + _f29a_.Y;
                             draw_point3 = new PointD(rx3, ry3);
                         }
-                        if (!FTCompare._f2fc7_(_f29a_.X, draw_point2.X))
+                        if (!FTCompare.NearlyEqual(_f29a_.X, draw_point2.X))
                         {
                             var symbols = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[3];
 
@@ -1579,7 +1579,7 @@ namespace EvviVan
                             // When the dimension line sits at the same height as a measured point,
                             // the sign would be zero. The code then picks -1 and offsets the
                             // start, so that the extension line keeps its gap.
-                            if (GalriVia.FTCompare._f2fc8_(signO2O3))
+                            if (GalriVia.FTCompare.IsZero(signO2O3))
                             {
                                 signO2O3 = -1;
                                 O2 = O2 + signO2O3 * diffYorg;
@@ -1587,7 +1587,7 @@ namespace EvviVan
                             double O3 = draw_point3.Y - signO2O3 * diffYorg;
                             double signO1O4 = Math.Sign(draw_point2.Y - draw_point3.Y);
                             double O1 = draw_point2.Y;
-                            if (GalriVia.FTCompare._f2fc8_(signO1O4))
+                            if (GalriVia.FTCompare.IsZero(signO1O4))
                             {
                                 signO1O4 = -1;
                                 O1 = O1 + signO1O4 * diffYorg;
@@ -1617,11 +1617,11 @@ namespace EvviVan
                             {
                                 symbols[0].AddLine(_f29a_.X, _f29a_.Y, draw_point2.X, draw_point2.Y,
                                     ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineStyle,
-                                    GalriVia._f2e83_.CAP_ARROW2, GalriVia._f2e83_.CAP_NONE);
+                                    GalriVia.LineCapStyle.CAP_ARROW2, GalriVia.LineCapStyle.CAP_NONE);
 
                                 symbols[1].AddLine(draw_point2.X, draw_point2.Y, draw_point3.X, draw_point2.Y,
                                     ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineStyle,
-                                    GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
+                                    GalriVia.LineCapStyle.CAP_NONE, GalriVia.LineCapStyle.CAP_NONE);
 
                                 symbols[2]._f27b0_(new PointD(_f29a_.X, _f29a_.Y), new PointD(draw_point2.X, draw_point2.Y), ParentWnd.SharedSettings.DefaultLineThickness,
                                     Color.Transparent, Color.Transparent, ParentWnd.SharedSettings.DefaultLineStyle);
@@ -1630,15 +1630,15 @@ namespace EvviVan
                             {
                                 symbols[0].AddLine(_f29a_.X, O2 - 3 * signO2O3, _f29a_.X, O3,
                                     ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineStyle,
-                                    GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
+                                    GalriVia.LineCapStyle.CAP_NONE, GalriVia.LineCapStyle.CAP_NONE);
 
                                 symbols[1].AddLine(draw_point2.X, O1 - 3 * signO1O4, draw_point2.X, O4,
                                     ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineStyle,
-                                    GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
+                                    GalriVia.LineCapStyle.CAP_NONE, GalriVia.LineCapStyle.CAP_NONE);
 
                                 symbols[2].AddLine(_f29a_.X, draw_point3.Y, draw_point2.X, draw_point3.Y,
                                     ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineStyle,
-                                    GalriVia._f2e83_.CAP_ARROW2, GalriVia._f2e83_.CAP_ARROW2);
+                                    GalriVia.LineCapStyle.CAP_ARROW2, GalriVia.LineCapStyle.CAP_ARROW2);
                             }
 
                             var comp = new FTComponent(FTObject.ObjectType._e13a_, Circuit._f3e2_(ViewId));
@@ -1729,7 +1729,7 @@ namespace EvviVan
 
                         // Angle dimension. The first point is the vertex. Points two and three are
                         // the two arms, and point four sets the arc radius.
-                        if (!FTCompare._f2fc7_(_f29a_, draw_point2) || !FTCompare._f2fc7_(_f29a_, draw_point3))
+                        if (!FTCompare.NearlyEqual(_f29a_, draw_point2) || !FTCompare.NearlyEqual(_f29a_, draw_point3))
                         {
                             var symbols = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[3];
 
@@ -1737,7 +1737,7 @@ namespace EvviVan
                             double diffYorg = 6;
                             double signO2O3 = Math.Sign(_f29a_.Y - draw_point3.Y);
                             double O2 = _f29a_.Y;
-                            if (GalriVia.FTCompare._f2fc8_(signO2O3))
+                            if (GalriVia.FTCompare.IsZero(signO2O3))
                             {
                                 signO2O3 = -1;
                                 O2 = O2 + signO2O3 * diffYorg;
@@ -1745,7 +1745,7 @@ namespace EvviVan
                             double O3 = draw_point3.Y - signO2O3 * diffYorg;
                             double signO1O4 = Math.Sign(draw_point2.Y - draw_point3.Y);
                             double O1 = draw_point2.Y;
-                            if (GalriVia.FTCompare._f2fc8_(signO1O4))
+                            if (GalriVia.FTCompare.IsZero(signO1O4))
                             {
                                 signO1O4 = -1;
                                 O1 = O1 + signO1O4 * diffYorg;
@@ -1767,14 +1767,14 @@ namespace EvviVan
                             double radius = 0;
                             // The arc is only drawn when a sweep angle has been set during the
                             // drag.
-                            if (!GalriVia.FTCompare._f2fc8_(arc_sweep_angle))
+                            if (!GalriVia.FTCompare.IsZero(arc_sweep_angle))
                             {
                                 var p_m = _f29a_;
                                 var p_b = draw_point2;
                                 var p_a3 = draw_point3;
                                 var p_ao3 = draw_point4;
 
-                                radius = GalriVia.FTCompare._f2fd3_(p_m, p_ao3);
+                                radius = GalriVia.FTCompare.Distance(p_m, p_ao3);
                                 var a_b = 360.0 - Math.Atan2(p_b.Y - p_m.Y, p_b.X - p_m.X) / Math.PI * 180.0;
                                 while (a_b < 0)
                                     a_b += 360.0;
@@ -1801,12 +1801,12 @@ namespace EvviVan
                                 while (angle > 360)
                                     angle -= 360;
 
-                                var rot_x = GalriVia.FTObject._f26b1_(1, -angle, p_b.X - p_m.X, p_b.Y - p_m.Y) + p_m.X;
-                                var rot_y = GalriVia.FTObject._f26b1_(0, -angle, p_b.X - p_m.X, p_b.Y - p_m.Y) + p_m.Y;
+                                var rot_x = GalriVia.FTObject.RotateCoordinate(1, -angle, p_b.X - p_m.X, p_b.Y - p_m.Y) + p_m.X;
+                                var rot_y = GalriVia.FTObject.RotateCoordinate(0, -angle, p_b.X - p_m.X, p_b.Y - p_m.Y) + p_m.Y;
                                 p_b = new GalriVia.PointD(rot_x, rot_y);
 
-                                var rot_x1 = GalriVia.FTObject._f26b1_(1, -angle, p_a3.X - p_m.X, p_a3.Y - p_m.Y) + p_m.X;
-                                var rot_y1 = GalriVia.FTObject._f26b1_(0, -angle, p_a3.X - p_m.X, p_a3.Y - p_m.Y) + p_m.Y;
+                                var rot_x1 = GalriVia.FTObject.RotateCoordinate(1, -angle, p_a3.X - p_m.X, p_a3.Y - p_m.Y) + p_m.X;
+                                var rot_y1 = GalriVia.FTObject.RotateCoordinate(0, -angle, p_a3.X - p_m.X, p_a3.Y - p_m.Y) + p_m.Y;
                                 p_a3 = new GalriVia.PointD(rot_x1, rot_y1);
 
                                 a_b = 360.0 - Math.Atan2(p_b.Y - p_m.Y, p_b.X - p_m.X) / Math.PI * 180.0;
@@ -1828,11 +1828,11 @@ namespace EvviVan
 
                                 symbols[0].AddLine(p_b.X, p_b.Y, a45x, a45y,
                                        ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineStyle,
-                                       GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
+                                       GalriVia.LineCapStyle.CAP_NONE, GalriVia.LineCapStyle.CAP_NONE);
 
                                 symbols[1].AddLine(p_a3.X, p_a3.Y, a90x, a90y,
                                     ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings.DefaultLineStyle,
-                                    GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
+                                    GalriVia.LineCapStyle.CAP_NONE, GalriVia.LineCapStyle.CAP_NONE);
                                 // Angles are converted to the shape's clockwise convention. For a
                                 // positive sweep, start and end are swapped, so the arc always
                                 // runs from start to end, wrapped into 0..360.
@@ -1857,7 +1857,7 @@ namespace EvviVan
                                     end -= 360.0;
                                 symbols[2]._f27b4_(p_m, radius, start, end,
                                        ParentWnd.SharedSettings.DefaultLineThickness, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings.DefaultLineStyle,
-                                       GalriVia._f2e83_.CAP_ARROW2, GalriVia._f2e83_.CAP_ARROW2,
+                                       GalriVia.LineCapStyle.CAP_ARROW2, GalriVia.LineCapStyle.CAP_ARROW2,
                                        true);
                             }
 
@@ -2026,7 +2026,7 @@ namespace EvviVan
                     bool all_unchanged = true;
                     foreach (FTComponent comp in Circuit.Components)
                     {
-                        if (!FTCompare._f2fc7_(comp.GraphProps.UndoOrigin, comp.GraphProps.origin))
+                        if (!FTCompare.NearlyEqual(comp.GraphProps.UndoOrigin, comp.GraphProps.origin))
                         {
                             cmd2_id = Circuit.AddUndoStep("~ActionMoveObjects", true);
                             all_unchanged = false;
@@ -2140,7 +2140,7 @@ namespace EvviVan
                         // Changes are found by comparing old and new scale and extent. Dimensions
                         // recompute their value, because that value depends on the size.
                         if (comp.GraphProps._f2715_ != comp.GraphProps._f0_ || comp.GraphProps._f2716_ != comp.GraphProps._f1_
-                            || !FTCompare._f2fc7_(comp.GraphProps.extent, comp.GraphProps.UndoExtent))
+                            || !FTCompare.NearlyEqual(comp.GraphProps.extent, comp.GraphProps.UndoExtent))
                         {
                             if (comp.objectType == FTObject.ObjectType._e13a_)
                             {
@@ -2285,7 +2285,7 @@ namespace EvviVan
                             {
                                 // A potential that did not move sideways can be moved onto the
                                 // line itself, instead of adding a second potential.
-                                if (FTCompare._f2fc7_(old_connection_point.X, start_comp.GraphProps.center.X))
+                                if (FTCompare.NearlyEqual(old_connection_point.X, start_comp.GraphProps.center.X))
                                     moved = Circuit.MovePotentialToLine(start_comp, old_connection_point, _f2af_, _f2b0_);
                             }
                             if (!moved)
@@ -2407,7 +2407,7 @@ namespace EvviVan
                                     last_up_point = new PointD(diff_x, diff_y);
                                     double end_x = old_connection_point.X;
                                     double end_y = old_connection_point.Y;
-                                    if (FTCompare._f2fc8_(old_connection_point))
+                                    if (FTCompare.IsZero(old_connection_point))
                                     {
                                         end_x = diff_x / zoom;
                                         end_y = diff_y / zoom;
@@ -2438,7 +2438,7 @@ namespace EvviVan
                         {
                             foreach (FTComponent comp in Circuit.Components)
                             {
-                                if (!FTCompare._f2fc7_(comp.GraphProps.UndoOrigin, comp.GraphProps.origin))
+                                if (!FTCompare.NearlyEqual(comp.GraphProps.UndoOrigin, comp.GraphProps.origin))
                                 {
                                     cmd2_id = Circuit.AddUndoStep("~ActionMoveObjects", true);
                                     Circuit.TakeUndoSnapshot();
@@ -2505,7 +2505,7 @@ namespace EvviVan
                                     _f2ac_.connection = target_con;
                                     target_con.connection = _f2ac_;
                                     target_con.component.GraphProps.UpdateConnector(target_con, false);
-                                    if (FTCompare._f2fc7_(p_prev.X, p_last.X))
+                                    if (FTCompare.NearlyEqual(p_prev.X, p_last.X))
                                     {
                                         if (target_pos == FTConnector.Pos.Bottom)
                                         {
@@ -2582,7 +2582,7 @@ namespace EvviVan
                                 // If trimming leaves the last two points equal, the duplicate
                                 // point is removed, so that the direction can be found from the
                                 // final segment.
-                                if (FTCompare._f2fc7_(p_prev, p_last) && count > 2)
+                                if (FTCompare.NearlyEqual(p_prev, p_last) && count > 2)
                                 {
                                     line.GraphProps.point.RemoveAt(count - 1);
                                     count = line.GraphProps.point.Count;
@@ -2593,7 +2593,7 @@ namespace EvviVan
                                 Circuit.Components.Add(line_end);
                                 // The line end is rotated to face the direction of the final
                                 // segment: 0 or 180 for vertical, 90 or 270 for horizontal.
-                                if (FTCompare._f2fc7_(p_prev.X, p_last.X))
+                                if (FTCompare.NearlyEqual(p_prev.X, p_last.X))
                                 {
                                     if (p_last.Y < p_prev.Y)
                                         line_end.GraphProps.rotation = 180;
@@ -2636,7 +2636,7 @@ namespace EvviVan
                                     target_con = line_pot.GraphProps.Layers[0].connectors[0];
                                     _f2ac_.connection = target_con;
                                     target_con.connection = _f2ac_;
-                                    if (FTCompare._f2fc7_(p_prev.X, p_last.X))
+                                    if (FTCompare.NearlyEqual(p_prev.X, p_last.X))
                                         line.GraphProps.point.Add(new PointD(p_last.X, target_con.Origin.Y - _f2ac_.Origin.Y));
                                     else
                                         line.GraphProps.point.Add(new PointD(target_con.Origin.X - _f2ac_.Origin.X, p_last.Y));
@@ -2647,7 +2647,7 @@ namespace EvviVan
                             {
                                 // Any other click adds an L-shaped segment to the clicked point
                                 // and stays in path mode.
-                                if (FTCompare._f2fc7_(p_prev.X, p_last.X))
+                                if (FTCompare.NearlyEqual(p_prev.X, p_last.X))
                                     line.GraphProps.point.Add(new PointD(p_last.X, last_point.Y));
                                 else
                                     line.GraphProps.point.Add(new PointD(last_point.X, p_last.Y));

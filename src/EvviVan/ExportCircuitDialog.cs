@@ -459,13 +459,13 @@ namespace EvviVan
 
 			// populate circuit lists if available
 			bool project_export = false;
-			if (prj != null && prj._f3290_ != null) {
+			if (prj != null && prj.ProjectTree != null) {
 				project_export = prj.locked;
 
 				if (prj.print_collection == null)	// for safety reasons only
-					prj.print_collection = new System.Collections.Generic.List<GalriVia.FTCircuit._cef_>(prj._f3290_.AllCircuits.Count);
+					prj.print_collection = new System.Collections.Generic.List<GalriVia.FTCircuit._cef_>(prj.ProjectTree.AllCircuits.Count);
 
-				foreach (GalriVia.FTCircuit c in prj._f3290_) {
+				foreach (GalriVia.FTCircuit c in prj.ProjectTree) {
 					// Circuits with _f2009_ set are left out of the list.
 					if (c._f2009_ == false)
 						circuitListBox.Items.Add(new GalriVia.FTCircuit._cef_(c, null), (prj.print_collection != null && IsInPrintCollection(prj.print_collection, c, -1)) );

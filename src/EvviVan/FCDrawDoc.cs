@@ -525,7 +525,7 @@ namespace EvviVan
 		{
 			// A zoom of 0 marks a view that was never saved, so it never counts as changed.
 			get{return saved_view.zoom!=0 && 
-				(!GalriVia.FTCompare._f2c3b_(zoom, saved_view.zoom) || GalriVia.FTCompare._f2fd3_(ScrollPosition, saved_view._f2f2_)>0);}
+				(!GalriVia.FTCompare.AlmostEqual(zoom, saved_view.zoom) || GalriVia.FTCompare.Distance(ScrollPosition, saved_view._f2f2_)>0);}
 		}
 
 		public void SaveView()
@@ -556,7 +556,7 @@ namespace EvviVan
 				GalriVia.FTProject proj=ParentWnd.FindOwningProject(circuit);
 				if (proj!=null)
 				{
-					string circ_title=proj._f3290_._f327a_(circuit);
+					string circ_title=proj.ProjectTree._f327a_(circuit);
 					if (!String.IsNullOrEmpty(circ_title))
 						title+=" ("+circ_title+")";
 				}
@@ -588,7 +588,7 @@ namespace EvviVan
 				var scrl=new PointD(DrawPanel.AutoScrollPosition);
 				// Offsets that differ by less than 2 from the cached value return the cache, so
 				// rounding to whole pixels does not make the position jitter between reads.
-				if (GalriVia.FTCompare._f2fd3_(scroll_pos_cache, scrl) < 2)
+				if (GalriVia.FTCompare.Distance(scroll_pos_cache, scrl) < 2)
 					return scroll_pos_cache;
 				return scroll_pos_cache=scrl;
 			}
@@ -726,7 +726,7 @@ namespace EvviVan
 					SaveView();	// save scroll offset and zoom
 					// A zoom within comparison tolerance of a whole number snaps to it, so 1.0001
 					// becomes 1 and the integer scale of 1:1 is kept.
-					if (GalriVia.FTCompare._f2c3b_(new_zoom,(float)((int)(new_zoom+.5))))
+					if (GalriVia.FTCompare.AlmostEqual(new_zoom,(float)((int)(new_zoom+.5))))
 						new_zoom=(int)(new_zoom+0.5);	// round 1.0001 to 1.00 e.g.
 
 					zoom=new_zoom;
@@ -734,8 +734,8 @@ namespace EvviVan
 
 				// The origin is only applied when it differs from the old origin, so a zoom with
 				// an unchanged origin does not move the scroll bars.
-				bool update_point = !GalriVia.FTCompare._f2c3b_(origin.X*zoom, old_origin.X*zoom/f) ||
-					!GalriVia.FTCompare._f2c3b_(origin.Y*zoom, old_origin.Y*zoom/f);
+				bool update_point = !GalriVia.FTCompare.AlmostEqual(origin.X*zoom, old_origin.X*zoom/f) ||
+					!GalriVia.FTCompare.AlmostEqual(origin.Y*zoom, old_origin.Y*zoom/f);
 
 				// The canvas is at least the configured virtual size, the page size plus 10, and
 				// the extent of all parts plus 5 percent, so every part stays reachable by

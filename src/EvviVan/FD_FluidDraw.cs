@@ -312,7 +312,7 @@ namespace EvviVan
                                                         foreach (var comp in circ1) if (comp._f2ad8_ >= 2 || comp.GroupParent == null) if (comp.AutoDesignation._f801_ <= 0) {
                                                             SizeD ext = comp.GraphProps.extent;
                                                             foreach (FTConnector pin in comp) {
-                                                                FTConnector.Pos pos = pin._f2b1f_(true, true);
+                                                                FTConnector.Pos pos = pin.GetSide(true, true);
                                                                 // A pin that reports Center is treated as a Bottom
                                                                 // pin.
                                                                 if (pos == FTConnector.Pos.Center) pos = FTConnector.Pos.Bottom;
@@ -474,8 +474,8 @@ namespace EvviVan
                                 // and extent are reset to the real values, and the layers are
                                 // moved back by the shift of the first connector so the graphics
                                 // stay in place.
-                                if (!FTCompare._f2c3b_(r2.Width, comp222.GraphProps.extent.Width) ||
-                                    !FTCompare._f2c3b_(r2.Height, comp222.GraphProps.extent.Height))
+                                if (!FTCompare.AlmostEqual(r2.Width, comp222.GraphProps.extent.Width) ||
+                                    !FTCompare.AlmostEqual(r2.Height, comp222.GraphProps.extent.Height))
                                 {
                                     foreach (FTConnector cn in comp222) {
                                         double x0 = cn.Center.X;

@@ -37,7 +37,7 @@ namespace EvviVan
 				BufferedGraphics bufferedGraphics = null;
 		
 				try {
-					bool gray_background=FTCompare._f2fca_(DrawPanel.BackColor , Color.Black);
+					bool gray_background=FTCompare.ColorEqual(DrawPanel.BackColor , Color.Black);
 
 					bool check_networks=ParentWnd.SharedSettings.check_networks;
 				
@@ -583,7 +583,7 @@ namespace EvviVan
 													
 													// A zero difference is turned into 360, so the pie
 													// sweeps 0 instead of a full circle.
-													if( FTCompare._f2fc7_(arcangle,0.0f) )
+													if( FTCompare.NearlyEqual(arcangle,0.0f) )
 														arcangle=360.0;
 												
 													graphics.FillPie( SharedResources._f25c0_( Color.FromArgb(128,246,245,236) ), (float)center.X-50, (float)center.Y-50, 100, 100, (float)angle2, (float)(360-arcangle) );
@@ -649,7 +649,7 @@ namespace EvviVan
 															// The flagging view shows the length of the first
 															// shape element in the default unit. Errors while
 															// measuring are ignored, so the paint goes on.
-															double d = FTCompare._f2fd3_( new PointD(pp[0].x1,pp[0].y1), new PointD(pp[0].x2,pp[0].y2) );
+															double d = FTCompare.Distance( new PointD(pp[0].x1,pp[0].y1), new PointD(pp[0].x2,pp[0].y2) );
 															
 															FTUnitLength ul = ParentWnd.SharedSettings.default_unit_length;
 															if( ul==FTUnitLength.Unit_Modul )
@@ -670,10 +670,10 @@ namespace EvviVan
 															// and 270 swap width and height around the center,
 															// so rc (0,0,40,20) becomes (10,-10,20,40). Any
 															// other angle uses a rotated polygon.
-															if( FTCompare._f2fc7_(c.GraphProps.rotation,0f)||FTCompare._f2fc7_(c.GraphProps.rotation,180f)||FTCompare._f2fc7_(c.GraphProps.rotation,360f)) {
+															if( FTCompare.NearlyEqual(c.GraphProps.rotation,0f)||FTCompare.NearlyEqual(c.GraphProps.rotation,180f)||FTCompare.NearlyEqual(c.GraphProps.rotation,360f)) {
 																animated_highlights._f2b75_( _brush_selected, rc );
 																animated_highlights._f27b0_( _pen_selected, rc );
-															} else if( FTCompare._f2fc7_(c.GraphProps.rotation,90f)||FTCompare._f2fc7_(c.GraphProps.rotation,270f)) {
+															} else if( FTCompare.NearlyEqual(c.GraphProps.rotation,90f)||FTCompare.NearlyEqual(c.GraphProps.rotation,270f)) {
 																Rectangle rr= new Rectangle(rc.X + (rc.Width/2) - (rc.Height/2), rc.Y + (rc.Height/2) - (rc.Width/2), rc.Height, rc.Width );
 																animated_highlights._f2b75_( _brush_selected, rr );
 																animated_highlights._f27b0_( _pen_selected, rr );
@@ -713,7 +713,7 @@ namespace EvviVan
 																int w = (int)Math.Round((c.GraphProps.extent.Width/2) * input_zoom +1.0)/2 ;
 																int h = (int)Math.Round((c.GraphProps.extent.Height/2) * input_zoom +1.0)/2 ;
 																
-																SolidBrush sb = SharedResources._f25c0_( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : c_fill );
+																SolidBrush sb = SharedResources._f25c0_( !FTCompare.ColorEqual(comp_color, Color.Transparent) ? comp_color : c_fill );
 																
 																animated_highlights._f2b7c_( sb, x-w + origin.X,y-h + origin.Y, w*2,h*2 );
 		
@@ -726,7 +726,7 @@ namespace EvviVan
 																int w = (int)Math.Round((c.GraphProps.extent.Width-3 +1.0)/2.0 * input_zoom) / 2 ;
 																int h = (int)Math.Round((c.GraphProps.extent.Height-3 +1.0)/2.0 * input_zoom) / 2 ;
 		
-																SolidBrush sb = SharedResources._f25c0_( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : c_fill );
+																SolidBrush sb = SharedResources._f25c0_( !FTCompare.ColorEqual(comp_color, Color.Transparent) ? comp_color : c_fill );
 																animated_highlights._f2b7c_( sb, x-w + origin.X,y-h + origin.Y, w*2,h*2 );
 
 															} else if(c.GraphProps._f10fa_==FTComponent.ComponentGraphics.ConnectorStyle.Circle) {
@@ -738,7 +738,7 @@ namespace EvviVan
 																int w = (int)Math.Round(c.GraphProps.extent.Width/2.0 * input_zoom +1.0) / 2 + 1;
 																int h = (int)Math.Round(c.GraphProps.extent.Height/2.0 * input_zoom +1.0) / 2 + 1;
 		
-																Pen circlePen=SharedResources.GetPen( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : c_fill , SharedResources._f252d_*input_zoom );
+																Pen circlePen=SharedResources.GetPen( !FTCompare.ColorEqual(comp_color, Color.Transparent) ? comp_color : c_fill , SharedResources._f252d_*input_zoom );
 																animated_highlights._f27b3_(circlePen, x-w + origin.X,y-h + origin.Y, w*2,h*2 );
 															}
 														} else if( c.GraphProps.draw_method!=FTComponent.ComponentGraphics._DrawMethod.Drawing ) {
@@ -774,10 +774,10 @@ namespace EvviVan
 												                         	FTComponent.ComponentGraphics._f2657_.InvalidParameterSet }) ) {
 													// The error highlight uses the same three rotation
 													// cases as the selection highlight.
-													if( FTCompare._f2fc7_(c.GraphProps.rotation,0f) || FTCompare._f2fc7_(c.GraphProps.rotation,180f) || FTCompare._f2fc7_(c.GraphProps.rotation,360f) ) {
+													if( FTCompare.NearlyEqual(c.GraphProps.rotation,0f) || FTCompare.NearlyEqual(c.GraphProps.rotation,180f) || FTCompare.NearlyEqual(c.GraphProps.rotation,360f) ) {
 														animated_highlights._f2b75_( _brush_error, rc );
 														animated_highlights._f27b0_( _pen_error, rc );
-													} else if( FTCompare._f2fc7_(c.GraphProps.rotation,90f) || FTCompare._f2fc7_(c.GraphProps.rotation,270f) ) {
+													} else if( FTCompare.NearlyEqual(c.GraphProps.rotation,90f) || FTCompare.NearlyEqual(c.GraphProps.rotation,270f) ) {
 														Rectangle rr= new Rectangle(rc.X + (rc.Width/2) - (rc.Height/2), rc.Y + (rc.Height/2) - (rc.Width/2), rc.Height, rc.Width );
 														animated_highlights._f2b75_( _brush_error, rr );
 														animated_highlights._f27b0_( _pen_error, rr );
@@ -830,10 +830,10 @@ namespace EvviVan
 												//
 												if( c.GraphProps._f2662_(FTComponent.ComponentGraphics._f2657_.AnimatedHighlighted) ) {
 													
-													if( FTCompare._f2fc7_(c.GraphProps.rotation,0f)||FTCompare._f2fc7_(c.GraphProps.rotation,180f)||FTCompare._f2fc7_(c.GraphProps.rotation,360f)) {
+													if( FTCompare.NearlyEqual(c.GraphProps.rotation,0f)||FTCompare.NearlyEqual(c.GraphProps.rotation,180f)||FTCompare.NearlyEqual(c.GraphProps.rotation,360f)) {
 														animated_highlights._f2b75_( _brush_highlight, rc );
 														animated_highlights._f27b0_( _pen_highlight, rc );
-													} else if( FTCompare._f2fc7_(c.GraphProps.rotation,90f)||FTCompare._f2fc7_(c.GraphProps.rotation,270f)) {
+													} else if( FTCompare.NearlyEqual(c.GraphProps.rotation,90f)||FTCompare.NearlyEqual(c.GraphProps.rotation,270f)) {
 														Rectangle rr= new Rectangle(rc.X + (rc.Width/2) - (rc.Height/2), rc.Y + (rc.Height/2) - (rc.Width/2), rc.Height, rc.Width );
 														animated_highlights._f2b75_( _brush_highlight, rr );
 														animated_highlights._f27b0_( _pen_highlight, rr );
@@ -874,7 +874,7 @@ namespace EvviVan
 													// the first row.
 													if( c.attached_label!=null || Math.Abs(rc.Height / c.GraphProps._f1_) > 15.0 * zoom )
 														rows = (int)Math.Round(rc.Height / 7.5 / zoom);
-													bool unrotated = FTCompare._f2fc7_(c.GraphProps.rotation,0f) || FTCompare._f2fc7_(c.GraphProps.rotation,360f);
+													bool unrotated = FTCompare.NearlyEqual(c.GraphProps.rotation,0f) || FTCompare.NearlyEqual(c.GraphProps.rotation,360f);
 													RectangleD rule = new RectangleD( rc.Left, rc.Top, rc.Width, rc.Height / rows );
 													if( unrotated )
 														animated_highlights._f27b0_( _pen_black, rule );
@@ -1038,7 +1038,7 @@ namespace EvviVan
 												//
 												// draw component
 												//
-												if( thickness<0.0 && FTCompare._f2fca_(comp_color, Color.Transparent) && !gray_background ) {
+												if( thickness<0.0 && FTCompare.ColorEqual(comp_color, Color.Transparent) && !gray_background ) {
 													// Components owned by a component line are not drawn
 													// here.
 													if( c._f2a1e_ == null )
@@ -1066,9 +1066,9 @@ namespace EvviVan
 													Color terminal_fill = Color.Black;
 													if( gray_background )
 														terminal_fill = Color.White;
-													Pen terminalPen = SharedResources.GetPen( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : terminal_fill, SharedResources._f252d_ * zoom );
+													Pen terminalPen = SharedResources.GetPen( !FTCompare.ColorEqual(comp_color, Color.Transparent) ? comp_color : terminal_fill, SharedResources._f252d_ * zoom );
 													animated_highlights.AddLine( terminalPen, terminal_line[0], terminal_line[1] );
-													animated_highlights._f2b79_( SharedResources._f25c0_( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : terminal_fill ), terminal_polygon );
+													animated_highlights._f2b79_( SharedResources._f25c0_( !FTCompare.ColorEqual(comp_color, Color.Transparent) ? comp_color : terminal_fill ), terminal_polygon );
 												}
 											}
 											
@@ -1107,7 +1107,7 @@ namespace EvviVan
 														// operator, or has no Grafcet shift.
 														if( _f288_._f2023_==FTCircuit._f2022_.None && ( cc.is_loose
 														   || cc.component.objectType!=FTObject.ObjectType._e133_
-														   || FTCompare._f2fc7_( cc.GraphProps._grafcetshift_, new PointD(0.0,0.0) ) ) ) {
+														   || FTCompare.NearlyEqual( cc.GraphProps._grafcetshift_, new PointD(0.0,0.0) ) ) ) {
 
 															SolidBrush cbrush = _brush_blue;
 															// The fill turns gray when the hovered connector
@@ -1231,10 +1231,10 @@ namespace EvviVan
 																if( _f288_.Layers[line_layer]!=null ) {
 																	if( _f288_.Layers[line_layer]._f393_>=0.0 )
 																		line_thickness = _f288_.Layers[line_layer]._f393_;
-																	if( !FTCompare._f2fca_( _f288_.Layers[line_layer].color, Color.Transparent ) )
+																	if( !FTCompare.ColorEqual( _f288_.Layers[line_layer].color, Color.Transparent ) )
 																		line_color = _f288_.Layers[line_layer].color;
 																}
-																if( gray_background && FTCompare._f2fca_( line_color, Color.Black ) )
+																if( gray_background && FTCompare.ColorEqual( line_color, Color.Black ) )
 																	line_color = Color.White;
 																LineStyle line_style = line.GraphProps.style;
 																Pen line_pen = SharedResources.GetPen( input_zoom, line_color, input_zoom * line_thickness, line_style );
@@ -1413,7 +1413,7 @@ namespace EvviVan
 											PointF end = ClientMousePosition;
 											if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
 												end = new PointF( (float)(draw_point2.X * zoom + origin.X), (float)(draw_point2.Y * zoom + origin.Y) );
-											float radius = (float)FTCompare._f2fd3_( center, new PointF( end.X, end.Y ) );
+											float radius = (float)FTCompare.Distance( center, new PointF( end.X, end.Y ) );
 											graphics.DrawEllipse( SharedResources.GetPen(Color.Black), center.X - radius, center.Y - radius, 2f * radius, 2f * radius );
 										}
 									} else if( _f296_==EditMode.DrawEllipse ) {
@@ -1462,19 +1462,19 @@ namespace EvviVan
 													angle = 90.0;
 												else
 													angle = 360.0 - Math.Atan2( p1.Y - p0.Y, p1.X - p0.X ) / Math.PI * 180.0;
-												double rx1 = FTObject._f26b1_( 1, -angle, p1.X - p0.X, p1.Y - p0.Y ) + p0.X;
-												double ry1 = FTObject._f26b1_( 0, -angle, p1.X - p0.X, p1.Y - p0.Y ) + p0.Y;
+												double rx1 = FTObject.RotateCoordinate( 1, -angle, p1.X - p0.X, p1.Y - p0.Y ) + p0.X;
+												double ry1 = FTObject.RotateCoordinate( 0, -angle, p1.X - p0.X, p1.Y - p0.Y ) + p0.Y;
 												p1 = new PointD( rx1, ry1 );
-												double rx2 = FTObject._f26b1_( 1, -angle, p2.X - p0.X, p2.Y - p0.Y ) + p0.X;
-												double ry2 = FTObject._f26b1_( 0, -angle, p2.X - p0.X, p2.Y - p0.Y ) + p0.Y;
+												double rx2 = FTObject.RotateCoordinate( 1, -angle, p2.X - p0.X, p2.Y - p0.Y ) + p0.X;
+												double ry2 = FTObject.RotateCoordinate( 0, -angle, p2.X - p0.X, p2.Y - p0.Y ) + p0.Y;
 												p2 = new PointD( rx2, ry2 );
 											}
-											double cx1 = FTObject._f26b1_( 1, angle, p1.X - p0.X, p2.Y - p0.Y ) + p0.X;
-											double cy1 = FTObject._f26b1_( 0, angle, p1.X - p0.X, p2.Y - p0.Y ) + p0.Y;
-											double cx2 = FTObject._f26b1_( 1, angle, p1.X - p0.X, p1.Y - p0.Y ) + p0.X;
-											double cy2 = FTObject._f26b1_( 0, angle, p1.X - p0.X, p1.Y - p0.Y ) + p0.Y;
-											double cx3 = FTObject._f26b1_( 1, angle, 0.0, p2.Y - p0.Y ) + p0.X;
-											double cy3 = FTObject._f26b1_( 0, angle, 0.0, p2.Y - p0.Y ) + p0.Y;
+											double cx1 = FTObject.RotateCoordinate( 1, angle, p1.X - p0.X, p2.Y - p0.Y ) + p0.X;
+											double cy1 = FTObject.RotateCoordinate( 0, angle, p1.X - p0.X, p2.Y - p0.Y ) + p0.Y;
+											double cx2 = FTObject.RotateCoordinate( 1, angle, p1.X - p0.X, p1.Y - p0.Y ) + p0.X;
+											double cy2 = FTObject.RotateCoordinate( 0, angle, p1.X - p0.X, p1.Y - p0.Y ) + p0.Y;
+											double cx3 = FTObject.RotateCoordinate( 1, angle, 0.0, p2.Y - p0.Y ) + p0.X;
+											double cy3 = FTObject.RotateCoordinate( 0, angle, 0.0, p2.Y - p0.Y ) + p0.Y;
 											graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)p0.X, (float)p0.Y, (float)cx3, (float)cy3 );
 											graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)cx2, (float)cy2, (float)cx1, (float)cy1 );
 											graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)cx3, (float)cy3, (float)cx1, (float)cy1 );
@@ -1517,7 +1517,7 @@ namespace EvviVan
 													if( draw_point4.X!=0.0 || draw_point4.Y!=0.0 )
 														fourth = new PointF( (float)(draw_point4.X * zoom + origin.X), (float)(draw_point4.Y * zoom + origin.Y) );
 													PointD p3 = new PointD( fourth );
-													double radius = FTCompare._f2fd3_( center, p3 );
+													double radius = FTCompare.Distance( center, p3 );
 													RectangleD arc_rect = new RectangleD( new PointD( center.X - radius, center.Y - radius ), new SizeD( 2.0 * radius, 2.0 * radius ) );
 													if( arc_rect.Height>0.0 && arc_rect.Width>0.0 ) {
 														double start_angle = Math.Atan2( p1.Y - center.Y, p1.X - center.X ) / Math.PI * 180.0;
@@ -1576,8 +1576,8 @@ namespace EvviVan
 											double y1 = draw_point1.Y;
 											double x2 = dc.connection.Center.X;
 											double y2 = dc.connection.Center.Y;
-											if( FTCompare._f2fc7_(x1, x2) || FTCompare._f2fc7_(y1, y2) ) {
-												bool vertical = FTCompare._f2fc7_(x1, x2);
+											if( FTCompare.NearlyEqual(x1, x2) || FTCompare.NearlyEqual(y1, y2) ) {
+												bool vertical = FTCompare.NearlyEqual(x1, x2);
 												for( int i=0; i<ParentWnd.line_count-1; i++ ) {
 													double spacing = FTConvert.Value2PX( ParentWnd.line_spacing, ParentWnd.line_spacing_unit, _f288_._f1dc5_ );
 													if( vertical ) {
@@ -1691,7 +1691,7 @@ namespace EvviVan
 													seg.Inflate( 3, 3 );
 													if( ccr.IntersectsWith( seg ) ) {
 														Pen line_pen;
-														if( gray_background && FTCompare._f2fca_( line.GraphProps.color, Color.Black ) )
+														if( gray_background && FTCompare.ColorEqual( line.GraphProps.color, Color.Black ) )
 															line_pen = SharedResources.GetPen( input_zoom, Color.White, input_zoom * line.GraphProps.thickness, line.GraphProps.style );
 														else
 															line_pen = SharedResources.GetPen( input_zoom, line.GraphProps.color, input_zoom * line.GraphProps.thickness, line.GraphProps.style );

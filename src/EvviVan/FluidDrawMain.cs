@@ -162,7 +162,7 @@ public partial class ApplicationWindow : Form
         
         DK_IdbList = GetDKIDBList(prjname);
         
-        ModifDate = GalriVia.SharedResources._f2595_(circ2, prj);
+        ModifDate = GalriVia.SharedResources.GetLanguageColumn(circ2, prj);
 
         FTComponent comp = circ2._f3e2_(dlg._f5d_);
         

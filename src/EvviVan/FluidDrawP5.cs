@@ -854,7 +854,7 @@ namespace EvviVan
 						GalriVia.FTProject fp = FindOwningProject(cw._f288_);
 						// For windows that belong to a project, the tooltip shows the project file
 						// instead of the drawing file.
-						if (fp != null && fp._f14e7_)
+						if (fp != null && fp.project_is_directory)
 							mi.ToolTipText = fp.file_name;
 						else
 							mi.ToolTipText = cw._f288_.file_name;

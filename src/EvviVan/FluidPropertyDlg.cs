@@ -271,9 +271,9 @@ namespace EvviVan
             bool arcEndSet = false;
             GalriVia.LineStyle lineStyle = GalriVia.LineStyle.STY_STDLINE;
             bool lineStyleSet = false;
-            GalriVia._f2e83_ startCap = GalriVia._f2e83_.CAP_NONE;
+            GalriVia.LineCapStyle startCap = GalriVia.LineCapStyle.CAP_NONE;
             bool startCapSet = false;
-            GalriVia._f2e83_ endCap = GalriVia._f2e83_.CAP_NONE;
+            GalriVia.LineCapStyle endCap = GalriVia.LineCapStyle.CAP_NONE;
             bool endCapSet = false;
             Color lineColor = Color.Black;
             bool lineColorSet = false;
@@ -377,7 +377,7 @@ namespace EvviVan
                         textBoxScaleX.Text = string.Format(NumberFormat, "{0:G}", scaleX);
                         scaleXSet = true;
                     }
-                    else if (!GalriVia.FTCompare._f2fc7_(scaleX, comp.GraphProps._f0_))
+                    else if (!GalriVia.FTCompare.NearlyEqual(scaleX, comp.GraphProps._f0_))
                         textBoxScaleX.Text = "";
                     if (!scaleYSet)
                     {
@@ -385,7 +385,7 @@ namespace EvviVan
                         textBoxScaleY.Text = string.Format(NumberFormat, "{0:G}", scaleY);
                         scaleYSet = true;
                     }
-                    else if (!GalriVia.FTCompare._f2fc7_(scaleY, comp.GraphProps._f1_))
+                    else if (!GalriVia.FTCompare.NearlyEqual(scaleY, comp.GraphProps._f1_))
                         textBoxScaleY.Text = "";
                     if (!rotationSet)
                     {
@@ -393,7 +393,7 @@ namespace EvviVan
                         textBoxRotation.Text = string.Format(NumberFormat, "{0:G}", rotation);
                         rotationSet = true;
                     }
-                    else if (!GalriVia.FTCompare._f2fc7_(rotation, comp.GraphProps.rotation))
+                    else if (!GalriVia.FTCompare.NearlyEqual(rotation, comp.GraphProps.rotation))
                         textBoxRotation.Text = "";
                     // Text objects take part in the parts-list option only when they actually show
                     // in parts lists.
@@ -444,19 +444,19 @@ namespace EvviVan
                             colorWellLine.color = lineColor = comp.GraphProps.color;
                         // Transparent means "no colour override", so the checkbox is checked only
                         // for an opaque colour.
-                        checkBoxLineColor.Checked = !GalriVia.FTCompare._f2fca_(lineColor, Color.Transparent);
+                        checkBoxLineColor.Checked = !GalriVia.FTCompare.ColorEqual(lineColor, Color.Transparent);
                         lineColorSet = true;
                     }
                     else if (IsShape(comp))
                     {
                         Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
-                        if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1 && !GalriVia.FTCompare._f2fca_(primitives[0]._f24eb_, lineColor))
+                        if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1 && !GalriVia.FTCompare.ColorEqual(primitives[0]._f24eb_, lineColor))
                         {
                             colorWellLine.color = Color.Black;
                             checkBoxLineColor.CheckState = CheckState.Indeterminate;
                         }
                     }
-                    else if (!GalriVia.FTCompare._f2fca_(comp.GraphProps.color, lineColor))
+                    else if (!GalriVia.FTCompare.ColorEqual(comp.GraphProps.color, lineColor))
                     {
                         colorWellLine.color = Color.Black;
                         checkBoxLineColor.CheckState = CheckState.Indeterminate;
@@ -469,10 +469,10 @@ namespace EvviVan
                             if (!fillColorSet)
                             {
                                 colorWellFill.color = fillColor = primitives[0]._f20b0_;
-                                checkBoxFillColor.Checked = !GalriVia.FTCompare._f2fca_(fillColor, Color.Transparent);
+                                checkBoxFillColor.Checked = !GalriVia.FTCompare.ColorEqual(fillColor, Color.Transparent);
                                 fillColorSet = true;
                             }
-                            else if (!GalriVia.FTCompare._f2fca_(primitives[0]._f20b0_, fillColor))
+                            else if (!GalriVia.FTCompare.ColorEqual(primitives[0]._f20b0_, fillColor))
                             {
                                 colorWellFill.color = Color.Transparent;
                                 checkBoxFillColor.CheckState = CheckState.Indeterminate;
@@ -660,7 +660,7 @@ namespace EvviVan
                                     textBoxArcStart.Text = string.Format(NumberFormat, "{0:G}", arcStart);
                                     arcStartSet = true;
                                 }
-                                else if (!GalriVia.FTCompare._f2fc7_(first.StartAngle, arcStart))
+                                else if (!GalriVia.FTCompare.NearlyEqual(first.StartAngle, arcStart))
                                     textBoxArcStart.Text = "";
                                 if (!arcEndSet)
                                 {
@@ -668,7 +668,7 @@ namespace EvviVan
                                     textBoxArcEnd.Text = string.Format(NumberFormat, "{0:G}", arcEnd);
                                     arcEndSet = true;
                                 }
-                                else if (!GalriVia.FTCompare._f2fc7_(first.end, arcEnd))
+                                else if (!GalriVia.FTCompare.NearlyEqual(first.end, arcEnd))
                                     textBoxArcEnd.Text = "";
                             }
                             if ((comp.objectType == ObjectType._e138_ || comp.objectType == ObjectType._e137_ || comp.objectType == ObjectType._e136_) && HasCaps(first.ShapeKind))
@@ -679,14 +679,14 @@ namespace EvviVan
                                     startCapSet = true;
                                 }
                                 else if (first._f265c_ != startCap)
-                                    lineCapStart.cap = GalriVia._f2e83_.CAP_NO_VALUE;
+                                    lineCapStart.cap = GalriVia.LineCapStyle.CAP_NO_VALUE;
                                 if (!endCapSet)
                                 {
                                     lineCapEnd.cap = endCap = first._f265d_;
                                     endCapSet = true;
                                 }
                                 else if (first._f265d_ != endCap)
-                                    lineCapEnd.cap = GalriVia._f2e83_.CAP_NO_VALUE;
+                                    lineCapEnd.cap = GalriVia.LineCapStyle.CAP_NO_VALUE;
                             }
                             if (!lineStyleSet)
                             {
@@ -711,10 +711,10 @@ namespace EvviVan
                                     // Sets filledSet, which decides whether the fill and hatching
                                     // controls are shown, and recomputes the fill checkbox after
                                     // the colour pass.
-                                    checkBoxFillColor.Checked = filled = !GalriVia.FTCompare._f2fca_(first._f20b0_, Color.Transparent);
+                                    checkBoxFillColor.Checked = filled = !GalriVia.FTCompare.ColorEqual(first._f20b0_, Color.Transparent);
                                     filledSet = true;
                                 }
-                                else if (!GalriVia.FTCompare._f2fca_(first._f20b0_, Color.Transparent) != filled)
+                                else if (!GalriVia.FTCompare.ColorEqual(first._f20b0_, Color.Transparent) != filled)
                                     checkBoxFillColor.CheckState = CheckState.Indeterminate;
                             }
                         }
@@ -869,10 +869,10 @@ namespace EvviVan
                     if (!lineColorSet)
                     {
                         colorWellLine.color = lineColor = line.GraphProps.color;
-                        checkBoxLineColor.Checked = !GalriVia.FTCompare._f2fca_(lineColor, Color.Transparent);
+                        checkBoxLineColor.Checked = !GalriVia.FTCompare.ColorEqual(lineColor, Color.Transparent);
                         lineColorSet = true;
                     }
-                    else if (!GalriVia.FTCompare._f2fca_(line.GraphProps.color, lineColor))
+                    else if (!GalriVia.FTCompare.ColorEqual(line.GraphProps.color, lineColor))
                     {
                         colorWellLine.color = Color.Black;
                         checkBoxLineColor.CheckState = CheckState.Indeterminate;
@@ -1502,7 +1502,7 @@ namespace EvviVan
                                 }
                             }
                             bool transformed = false;
-                            if (!GalriVia.FTCompare._f2fc7_(rotationDelta, 0d) || !GalriVia.FTCompare._f2fc7_(scaleXFactor, 1d) || !GalriVia.FTCompare._f2fc7_(scaleYFactor, 1d))
+                            if (!GalriVia.FTCompare.NearlyEqual(rotationDelta, 0d) || !GalriVia.FTCompare.NearlyEqual(scaleXFactor, 1d) || !GalriVia.FTCompare.NearlyEqual(scaleYFactor, 1d))
                             {
                                 transformed = true;
                                 GalriVia.FTComponent group = comp.GetTopGroupParent();
@@ -1712,7 +1712,7 @@ namespace EvviVan
                             {
                                 // Lines cannot have a transparent colour; "no override" gives them
                                 // black.
-                                if (GalriVia.FTCompare._f2fca_(lineColor, Color.Transparent))
+                                if (GalriVia.FTCompare.ColorEqual(lineColor, Color.Transparent))
                                     line.GraphProps.color = Color.Black;
                                 else
                                     line.GraphProps.color = lineColor;
@@ -1756,9 +1756,9 @@ namespace EvviVan
             // Caps are set only on the first primitive, which is the one Load read them from.
             if (HasCaps(primitives[0].ShapeKind))
             {
-                if (lineCapStart.cap != GalriVia._f2e83_.CAP_NO_VALUE)
+                if (lineCapStart.cap != GalriVia.LineCapStyle.CAP_NO_VALUE)
                     primitives[0]._f265c_ = lineCapStart.cap;
-                if (lineCapEnd.cap != GalriVia._f2e83_.CAP_NO_VALUE)
+                if (lineCapEnd.cap != GalriVia.LineCapStyle.CAP_NO_VALUE)
                     primitives[0]._f265d_ = lineCapEnd.cap;
             }
             if (IsArcLike(primitives[0].ShapeKind))
@@ -1789,7 +1789,7 @@ namespace EvviVan
                     if (primitives[0].ShapeKind == PrimitiveType.Circle)
                     {
                         Primitive arc = default(Primitive);
-                        arc._f27b4_(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, arcStart, arcEnd, primitives[0].thickness, primitives[0].color, primitives[0]._f20b0_, primitives[0].style, GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE, true);
+                        arc._f27b4_(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, arcStart, arcEnd, primitives[0].thickness, primitives[0].color, primitives[0]._f20b0_, primitives[0].style, GalriVia.LineCapStyle.CAP_NONE, GalriVia.LineCapStyle.CAP_NONE, true);
                         comp.GraphProps.Layers[0]._f28bc_(primitives[0]);
                         // The new primitive is put in at index 0, so it stays the first primitive
                         // that Load and this method read.
@@ -1798,7 +1798,7 @@ namespace EvviVan
                     if (primitives[0].ShapeKind == PrimitiveType.Ellipse)
                     {
                         Primitive ellipseArc = default(Primitive);
-                        ellipseArc._f27b5_(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, primitives[0]._f2797_, arcStart, arcEnd, primitives[0].Rotation, primitives[0].thickness, primitives[0].color, primitives[0]._f20b0_, primitives[0].style, GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE, true);
+                        ellipseArc._f27b5_(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, primitives[0]._f2797_, arcStart, arcEnd, primitives[0].Rotation, primitives[0].thickness, primitives[0].color, primitives[0]._f20b0_, primitives[0].style, GalriVia.LineCapStyle.CAP_NONE, GalriVia.LineCapStyle.CAP_NONE, true);
                         comp.GraphProps.Layers[0]._f28bc_(primitives[0]);
                         comp.GraphProps.AddPrimitives(new Primitive[] { ellipseArc }, 0);
                     }
@@ -1900,8 +1900,8 @@ namespace EvviVan
             checkBoxLineColor.CheckState = CheckState.Unchecked;
             lineStyleControl.style = GalriVia.LineStyle.STY_STDLINE;
             lineThicknessControl.thickness = GalriVia.SharedResources._f252d_;
-            lineCapStart.cap = GalriVia._f2e83_.CAP_NONE;
-            lineCapEnd.cap = GalriVia._f2e83_.CAP_NONE;
+            lineCapStart.cap = GalriVia.LineCapStyle.CAP_NONE;
+            lineCapEnd.cap = GalriVia.LineCapStyle.CAP_NONE;
         }
 
         /// <summary>

@@ -597,7 +597,7 @@ namespace EvviVan
             // 
             // lineCapEnd
             // 
-            this.lineCapEnd.cap = GalriVia._f2e83_.CAP_NONE;
+            this.lineCapEnd.cap = GalriVia.LineCapStyle.CAP_NONE;
             this.lineCapEnd.Location = new System.Drawing.Point(423, 214);
             this.lineCapEnd.Name = "lineCapEnd";
             this.lineCapEnd.Size = new System.Drawing.Size(128, 21);
@@ -629,7 +629,7 @@ namespace EvviVan
             // 
             // lineCapStart
             // 
-            this.lineCapStart.cap = GalriVia._f2e83_.CAP_NONE;
+            this.lineCapStart.cap = GalriVia.LineCapStyle.CAP_NONE;
             this.lineCapStart.Location = new System.Drawing.Point(423, 187);
             this.lineCapStart.Name = "lineCapStart";
             this.lineCapStart.Size = new System.Drawing.Size(128, 21);

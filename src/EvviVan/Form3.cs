@@ -29,12 +29,12 @@ namespace EvviVan
 
                 foreach (GalriVia.FTProject p in this.Projects)
                 {
-                    if (p._f3290_ != null)
+                    if (p.ProjectTree != null)
                     {
                         // Add throws if two projects share a top circuit id, and the outer catch
                         // then skips the whole cleanup for this pass.
-                        exisitingElements.Add(p._f3290_.ID, null);
-                        foreach (FTCircuit sub in p._f3290_)
+                        exisitingElements.Add(p.ProjectTree.ID, null);
+                        foreach (FTCircuit sub in p.ProjectTree)
                             if (!FTCircuits.ContainsKey(sub))
                                 FTCircuits.Add(sub, true);
                     }
@@ -536,11 +536,11 @@ namespace EvviVan
                     frm = new ValdeVan.EvviVan.FlexList.Controls.FlexListPropertiesDialog(p, c.GraphProps.text_box._f2770_._f2097_, new ValdeVan.EvviVan.FlexList.Adapter.FTProjectToFlexListAdapter(prj));
                     // Selected circuits are restored only when circ belongs to this project;
                     // otherwise the stored choice falls back below.
-                    if (c.GraphProps.text_box._f2770_._f2096_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.SelectedCircuits && prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(circ))
+                    if (c.GraphProps.text_box._f2770_._f2096_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.SelectedCircuits && prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(circ))
                     {
                         frm.CircuitSelection = ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.CircuitSelectionType.SelectedCircuits; 
                         List<long> il = new List<long>();
-                        foreach (FTCircuit circuit in prj._f3290_)
+                        foreach (FTCircuit circuit in prj.ProjectTree)
                             if (c.GraphProps.text_box._f2770_._f2096_._f20a1_(circuit, prj))
                                 il.Add(circuit.ID);
                         frm.SelectedCircuits = il.ToArray();

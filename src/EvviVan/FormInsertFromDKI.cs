@@ -240,7 +240,7 @@ namespace EvviVan
                 if (circ != null)
                 {
                     FTProject proj = main_form.FindOwningProject(circ);
-                    translations = SharedResources._f2595_(circ, proj);
+                    translations = SharedResources.GetLanguageColumn(circ, proj);
                 }
             }
             catch
@@ -523,7 +523,7 @@ namespace EvviVan
 			{
 				string s = (string)a.Tag;
 				if (s != "~InfoCol") {
-					string r = GalriVia.SharedResources._f259f_(s, lang);
+					string r = GalriVia.SharedResources.TranslateTo(s, lang);
 					this.checkedListBoxAttributes.Items.Add(new AttributeItem(s, r), options.doc_template_search_columns.Contains(s));
 				}
 			}
@@ -709,7 +709,7 @@ namespace EvviVan
 				}
 			}
 			foreach (GalriVia.FTFileIO.CatalogArticle dbs in list) {
-				if (!GalriVia.FTCompare._f2fc8_(dbs._f14c3_)) {
+				if (!GalriVia.FTCompare.IsZero(dbs._f14c3_)) {
 					if (columns.ContainsKey(s = GalriVia.FTConst._f2f61_)) {
 						break;
 					}
@@ -786,10 +786,10 @@ namespace EvviVan
 					tc.Tag = s;
 					if (s == "~InfoCol") {
 						tc.HeaderText = " ";
-					} else if (translations != null && translations._f190f_.ContainsKey(s)) {
-						tc.HeaderText = translations._f190f_[s];
+					} else if (translations != null && translations.Translations.ContainsKey(s)) {
+						tc.HeaderText = translations.Translations[s];
 					} else {
-						tc.HeaderText = GalriVia.SharedResources._f259f_(s, lang);
+						tc.HeaderText = GalriVia.SharedResources.TranslateTo(s, lang);
 					}
 					// Each column lands at the index GetUsedAttributes gave it, so row cells can
 					// be placed by the same index.
@@ -893,7 +893,7 @@ namespace EvviVan
 				if (search_attribs.ContainsKey(GalriVia.FTConst._f2f5a_))
 					cmp = Math.Min(cmp, MatchDistance(dbs._f14aa_, dbs._f37e2_, search_list[0], fuzzy));
 				if (options._f110f_ && search_attribs.ContainsKey(GalriVia.FTConst._f2f7d_))
-					cmp = Math.Min(cmp, MatchDistance(GalriVia._c1a8_.Price(dbs._f37e3_, SharedResources._f259f_("~DKIOnRequest", options._f110c_)), null, search_list[0], fuzzy));
+					cmp = Math.Min(cmp, MatchDistance(GalriVia._c1a8_.Price(dbs._f37e3_, SharedResources.TranslateTo("~DKIOnRequest", options._f110c_)), null, search_list[0], fuzzy));
 				if (search_attribs.ContainsKey(GalriVia.FTConst._f2f5d_))
 					cmp = Math.Min(cmp, MatchDistance(dbs._f37ec_, dbs._f37ee_, search_list[0], fuzzy));
 				if (search_attribs.ContainsKey(GalriVia.FTConst._f2f61_))
@@ -1253,7 +1253,7 @@ namespace EvviVan
                         }
                         else if (colId == GalriVia.FTConst._f2f7d_)
                         {
-                            cell.Value = GalriVia._c1a8_.Price(dbs._f37e3_, SharedResources._f259f_("~DKIOnRequest", options._f110c_));
+                            cell.Value = GalriVia._c1a8_.Price(dbs._f37e3_, SharedResources.TranslateTo("~DKIOnRequest", options._f110c_));
                         }
                         else if (colId == GalriVia.FTConst._f2f5d_)
                         {
@@ -1279,9 +1279,9 @@ namespace EvviVan
                         {
                             cell.Value = dbs.info_id_s;
                             // A transparent colour means none; the grid default is kept.
-                            if (!GalriVia.FTCompare._f2fca_(dbs.color_s, Color.Transparent))
+                            if (!GalriVia.FTCompare.ColorEqual(dbs.color_s, Color.Transparent))
                                 cell.Style.ForeColor = dbs.color_s;
-                            if (!GalriVia.FTCompare._f2fca_(dbs.bg_color_s, Color.Transparent))
+                            if (!GalriVia.FTCompare.ColorEqual(dbs.bg_color_s, Color.Transparent))
                                 cell.Style.BackColor = dbs.bg_color_s;
                         }
                         else if (dbs._f14c5_ != null)
@@ -1295,9 +1295,9 @@ namespace EvviVan
                                     {
                                         // Property values found in the translation table are shown
                                         // translated and highlighted with the Info colour.
-                                        if (!string.IsNullOrEmpty(v) && translations != null && translations._f190f_.ContainsKey(v))
+                                        if (!string.IsNullOrEmpty(v) && translations != null && translations.Translations.ContainsKey(v))
                                         {
-                                            v = translations._f190f_[v];
+                                            v = translations.Translations[v];
                                             cell.Style.BackColor = Color.FromKnownColor(KnownColor.Info);
                                         }
                                     }
@@ -1311,9 +1311,9 @@ namespace EvviVan
                         }
                     }
                     row.Cells.AddRange(cells);
-                    if (!GalriVia.FTCompare._f2fca_(dbs.color, Color.Transparent))
+                    if (!GalriVia.FTCompare.ColorEqual(dbs.color, Color.Transparent))
                         row.DefaultCellStyle.ForeColor = dbs.color;
-                    if (!GalriVia.FTCompare._f2fca_(dbs._f20b0_, Color.Transparent))
+                    if (!GalriVia.FTCompare.ColorEqual(dbs._f20b0_, Color.Transparent))
                         row.DefaultCellStyle.BackColor = dbs._f20b0_;
                     // The row of the part number passed to the dialog is returned so the caller
                     // can preselect it.
@@ -1535,7 +1535,7 @@ namespace EvviVan
                     dlg.MaxValue = dbs.length_max;
                     dlg.textBoxLength.Text = dbs.length_min.ToString();
                     dlg.labelRange.Text = string.Format("{0}..{1} {2}", dbs.length_min, dbs.length_max, dbs.length_unit);
-                    dlg.labelLength.Text = SharedResources._f259f_(dbs.length_label, this.lang);
+                    dlg.labelLength.Text = SharedResources.TranslateTo(dbs.length_label, this.lang);
                 } else {
                     dlg.textBoxLength.Visible = false;
                     dlg.labelRange.Visible = false;

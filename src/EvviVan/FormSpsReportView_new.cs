@@ -480,7 +480,7 @@ namespace EvviVan
 																// Library entries match when their supplier tag
 																// equals the supplier id or its localised name, and
 																// their part number equals the upper-cased number.
-																foreach (string[] ss2 in pif._f14c5_) if (ss2[0] == GalriVia.FTConst._f2f58_ || ss2[0] == GalriVia.SharedResources._f259f_(GalriVia.FTConst._f2f58_, lung_file_directory))
+																foreach (string[] ss2 in pif._f14c5_) if (ss2[0] == GalriVia.FTConst._f2f58_ || ss2[0] == GalriVia.SharedResources.TranslateTo(GalriVia.FTConst._f2f58_, lung_file_directory))
 																		if (pif._f37dc_ == spslib.part_nr.ToUpper())
 																		{
 																			// An empty supplier on either side matches any
@@ -851,10 +851,10 @@ namespace EvviVan
 										}
 
 										if (item.part_nr != null && item.part_nr.Length > 0)
-											comp_oi.DKI.SetAttribute(GalriVia.FTConst._f2f5b_, GalriVia.SharedResources._f259f_(GalriVia.FTConst._f2f5b_, supplier), item.part_nr, "");
+											comp_oi.DKI.SetAttribute(GalriVia.FTConst._f2f5b_, GalriVia.SharedResources.TranslateTo(GalriVia.FTConst._f2f5b_, supplier), item.part_nr, "");
 
 										if (item3 != null && item3.Length > 0)
-											comp_oi.DKI.SetAttribute(GalriVia.FTConst._f2f5a_, GalriVia.SharedResources._f259f_(GalriVia.FTConst._f2f5a_, supplier), item3, "");
+											comp_oi.DKI.SetAttribute(GalriVia.FTConst._f2f5a_, GalriVia.SharedResources.TranslateTo(GalriVia.FTConst._f2f5a_, supplier), item3, "");
 
 										foreach (GalriVia.FTComponent.ComponentAttribute attr in item.attribs)
 											if (attr.value != null)

@@ -179,7 +179,7 @@ namespace EvviVan
                         Dictionary<string, List<FTComponent>> dict_desig = new Dictionary<string, List<FTComponent>>();
                         Dictionary<long, FTCircuit> dict_cmpid_fileref = new Dictionary<long, FTCircuit>();
                         Dictionary<long, string> dict_cmpid_desig_plus_short_key = new Dictionary<long, string>();
-                        foreach (FTCircuit file_ref in project._f3290_)
+                        foreach (FTCircuit file_ref in project.ProjectTree)
                         {
                             foreach (FTComponent cmp_ref in file_ref.Components)
                                 if (_f367_(cmp_ref) && cmp_ref.designation != null &&
@@ -479,7 +479,7 @@ namespace EvviVan
                 // make connect language string
                 string language = _f288_._f212a_(ParentWnd.FindOwningProject(_f288_));
                 string default_supplier_lang = SharedResources.TransProg(FTConst._f2f58_);
-                string default_supplier = SharedResources._f259f_(
+                string default_supplier = SharedResources.TranslateTo(
                     FTConst._f2f58_, language);
                 // The Tag holds the database file path that was set when the menu was built.
                 string userdb_file = (string)((ToolStripMenuItem)sender).Tag;
@@ -544,14 +544,14 @@ namespace EvviVan
                                 // An existing symbol of the same name is replaced only after the
                                 // user agrees. Saying No skips the symbol, but the database row is
                                 // still written.
-                                if (userdb_pgp_key_ring._f3290_._f20a1_(sym_path))
+                                if (userdb_pgp_key_ring.ProjectTree._f20a1_(sym_path))
                                 {
                                     DialogResult res = MessageBox.Show(SharedResources.TransProg(
                                         "~QuestionDataBaseOverrideSymbolName").Replace(
                                         "#SymbolName#", sym_path), "FluidDraw Demo", 
                                         MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                                     if (res == DialogResult.Yes) userdb_pgp_key_ring._f3285_(
-                                        userdb_pgp_key_ring._f3290_._f3280_(sym_path));
+                                        userdb_pgp_key_ring.ProjectTree._f3280_(sym_path));
                                     else user_confirm_oim = false;
                                 }
                             }
@@ -569,10 +569,10 @@ namespace EvviVan
                                 userdb_pgp_key_ring = new FTProject(pgp_key_ring_path);
                                 if (userdb_pgp_key_ring != null)
                                 {
-                                    userdb_pgp_key_ring._f3290_ = new FTTreeNode(null);                                    
-                                    userdb_pgp_key_ring._f3290_.text = Path.GetFileNameWithoutExtension(
+                                    userdb_pgp_key_ring.ProjectTree = new FTTreeNode(null);                                    
+                                    userdb_pgp_key_ring.ProjectTree.text = Path.GetFileNameWithoutExtension(
                                         pgp_key_ring_path);
-                                    userdb_pgp_key_ring._f14e7_ = true;
+                                    userdb_pgp_key_ring.project_is_directory = true;
                                     // A new library file is created and saved first, then
                                     // reopened, so later steps work on the opened instance.
                                     if (!new GalriVia.FTFileIO(ParentWnd._f808_)
@@ -762,9 +762,9 @@ namespace EvviVan
                     #endregion
 
                 }
-                if (userdb_pgp_key_ring != null && userdb_pgp_key_ring._f3290_ != null)
+                if (userdb_pgp_key_ring != null && userdb_pgp_key_ring.ProjectTree != null)
                     if (container_file_list.Count > 0 && userdb_pgp_key_ring == ParentWnd.ComponentLibraryWindow._f723_())
-                        ParentWnd.ComponentLibraryWindow._f7d6_(container_file_list, userdb_pgp_key_ring._f3290_);
+                        ParentWnd.ComponentLibraryWindow._f7d6_(container_file_list, userdb_pgp_key_ring.ProjectTree);
             }
             catch (Exception ex)
             {

@@ -103,7 +103,7 @@ namespace EvviVan {
         cbCircuitPages.Items.Clear();
         if (prj != null) {
           List<CircAdapt> Pag = new List<CircAdapt>();
-          foreach (FTCircuit cir in prj._f3290_) {
+          foreach (FTCircuit cir in prj.ProjectTree) {
             CircAdapt ca = new CircAdapt(cir);
             cbCircuitPages.Items.Add(ca);
             if (cir._f2106_ == cbCircuitPages.Text)

@@ -169,7 +169,7 @@ namespace EvviVan
                 int j;
                 for (j = 0; j < named_colors.Length; j++) {
                     c2.Items.Add(named_colors[j].Name);
-                    if (FTCompare._f2fca_(ct.Layers[layer].color, named_colors[j])) c2.Value = named_colors[j].Name;
+                    if (FTCompare.ColorEqual(ct.Layers[layer].color, named_colors[j])) c2.Value = named_colors[j].Name;
                 }
 
                 // create line style cell

@@ -23,8 +23,8 @@ namespace EvviVan
             FormBorderStyle = FormBorderStyle.SizableToolWindow;
             Size = new Size(320, 360);
             foreach (FTProject prj in projects)
-                if (prj != null && prj._f3290_ != null)
-                    foreach (FTCircuit c in prj._f3290_)
+                if (prj != null && prj.ProjectTree != null)
+                    foreach (FTCircuit c in prj.ProjectTree)
                         if (c != circ) listCircuits.Items.Add(c);
             if (listCircuits.Items.Count > 0) listCircuits.SelectedIndex = 0;
             listCircuits.DoubleClick += delegate(object sender, EventArgs e) { if (listCircuits.SelectedItem != null) { DialogResult = DialogResult.OK; Close(); } };

@@ -22,9 +22,9 @@ namespace EvviVan
 				return null;
 			foreach (FTProject prj in new FTProject[] { _f6ca_, _f6cb_, _f6cc_ }.Concat(_f719_() ?? new FTProject[0]))
 			{
-				if (prj == null || prj._f3290_ == null)
+				if (prj == null || prj.ProjectTree == null)
 					continue;
-				FTCircuit circ = FindSymbol(name, prj._f3290_);
+				FTCircuit circ = FindSymbol(name, prj.ProjectTree);
 				if (circ != null)
 					return circ;
 			}
@@ -139,9 +139,9 @@ namespace EvviVan
 				return;
 			if (p == _f6cc_)
 			{
-				if (_f6ca_ != null && _f6ca_._f3290_ != null && _f6ca_._f3290_.Children != null && p._f3290_.Children != null)
-					foreach (FTTreeNode node in p._f3290_.Children)
-						_f6ca_._f3290_.Children.Remove(node);
+				if (_f6ca_ != null && _f6ca_.ProjectTree != null && _f6ca_.ProjectTree.Children != null && p.ProjectTree.Children != null)
+					foreach (FTTreeNode node in p.ProjectTree.Children)
+						_f6ca_.ProjectTree.Children.Remove(node);
 				_f6cc_ = null;
 			}
 			else if (p == _f6cb_)

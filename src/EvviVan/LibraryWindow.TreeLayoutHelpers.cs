@@ -49,7 +49,7 @@ namespace EvviVan
 		private FTProject FindProjectForTree(FTTreeNode tree)
 		{
 			foreach (FTProject prj in ParentWnd.Projects)
-				if (prj != null && prj._f3290_ != null && (prj._f3290_ == tree || prj._f3290_._f3282_(tree, true)))
+				if (prj != null && prj.ProjectTree != null && (prj.ProjectTree == tree || prj.ProjectTree._f3282_(tree, true)))
 					return prj;
 			return null;
 		}

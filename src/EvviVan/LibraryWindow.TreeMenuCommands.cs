@@ -58,7 +58,7 @@ namespace EvviVan
                         {
                             ToolStripMenuItem mysub = new ToolStripMenuItem();
                             // A root named "Pumps.prj" shows as "Pumps".
-                            mysub.Text = System.IO.Path.GetFileNameWithoutExtension(((GalriVia.FTProject)item.Tag)._f3290_.text);
+                            mysub.Text = System.IO.Path.GetFileNameWithoutExtension(((GalriVia.FTProject)item.Tag).ProjectTree.text);
                             mysub.Tag = item.Tag;
                             mysub.Click += new System.EventHandler(this._f7c7_);
                             _f7ee_.DropDownItems.Add(mysub);
@@ -91,11 +91,11 @@ namespace EvviVan
                     MenuItemAddExistingSymbolFiles.Enabled = true;
                     // The hit node is the folder under _f6d1_. The owner node is the folder that
                     // would receive new content there. Either can be null.
-                    GalriVia.FTTreeNode hitNode = this.FindHitNode(_f6d1_, currentProject._f3290_);
-                    GalriVia.FTTreeNode ownerNode = this.FindOwnerNode(_f6d1_, currentProject._f3290_);
+                    GalriVia.FTTreeNode hitNode = this.FindHitNode(_f6d1_, currentProject.ProjectTree);
+                    GalriVia.FTTreeNode ownerNode = this.FindOwnerNode(_f6d1_, currentProject.ProjectTree);
                     _f7f2_.Enabled = (ownerNode != null) && !currentProject.modified;
                     // The project root is never offered for this item.
-                    _f7f3_.Enabled = (hitNode != null) && (hitNode != currentProject._f3290_);
+                    _f7f3_.Enabled = (hitNode != null) && (hitNode != currentProject.ProjectTree);
                     _f7f4_.Enabled = (hitNode != null) && !currentProject.modified;
                 }
                 else
@@ -129,7 +129,7 @@ namespace EvviVan
             {
                 Point autoScrollPosition = _f2fb_[(GalriVia.FTProject)item.Tag];
                 currentProject = (GalriVia.FTProject)item.Tag;
-                this.SelectedCircuits = this.GetSelectedCircuits(currentProject._f3290_);
+                this.SelectedCircuits = this.GetSelectedCircuits(currentProject.ProjectTree);
                 _f7f0_.Invalidate();
                 _f7f0_.Update();
                 _f7f0_.AutoScrollPosition = new Point(-autoScrollPosition.X, -autoScrollPosition.Y);
@@ -144,9 +144,9 @@ namespace EvviVan
         {
             if (!currentProject._f201d_)
             {
-                GalriVia.FTTreeNode ownerNode = this.FindOwnerNode(_f6d1_, currentProject._f3290_);
+                GalriVia.FTTreeNode ownerNode = this.FindOwnerNode(_f6d1_, currentProject.ProjectTree);
                 // A click outside any folder adds the new folder at the project root.
-                if (ownerNode == null) ownerNode = currentProject._f3290_;
+                if (ownerNode == null) ownerNode = currentProject.ProjectTree;
                 if (ownerNode != null)
                 {
                     FolderNameDialog dialog = new FolderNameDialog();
@@ -187,7 +187,7 @@ namespace EvviVan
         {
             if (!currentProject._f201d_)
             {
-                GalriVia.FTTreeNode hitNode = this.FindHitNode(_f6d1_, currentProject._f3290_);
+                GalriVia.FTTreeNode hitNode = this.FindHitNode(_f6d1_, currentProject.ProjectTree);
                 if (hitNode != null)
                 {
                     // The user is asked only when the folder holds subfolders or circuits. An
@@ -233,7 +233,7 @@ namespace EvviVan
                 if (node.Parent == null)
                 {
                     foreach (TabPage item in Tabs.TabPages)
-                        if ((item.Tag != null) && (item.Tag is GalriVia.FTProject) && (((GalriVia.FTProject)item.Tag)._f3290_ == node))
+                        if ((item.Tag != null) && (item.Tag is GalriVia.FTProject) && (((GalriVia.FTProject)item.Tag).ProjectTree == node))
                         {
                             item.Text = text;
                             currentProject._f215d_ = true;
@@ -258,7 +258,7 @@ namespace EvviVan
                 progress.Show(this);
                 try
                 {
-                    prj._f14e7_ = true;
+                    prj.project_is_directory = true;
                     fileIO._f3893_(prj.file_name, prj, _f6c8_.SharedSettings._f114f_, new GalriVia._c1ca_.SetProgressBarValueDelegate(progress.SetValue));
                     // Cleared only after _f3893_ returns. If the save throws, the flag stays set
                     // and a later save tries again.
@@ -322,7 +322,7 @@ namespace EvviVan
         {
             if (!currentProject._f201d_)
             {
-                GalriVia.FTTreeNode hitNode = this.FindHitNode(_f6d1_, currentProject._f3290_);
+                GalriVia.FTTreeNode hitNode = this.FindHitNode(_f6d1_, currentProject.ProjectTree);
                 if (hitNode != null) this.EditTreeNode(hitNode);
             }
         }
@@ -413,7 +413,7 @@ namespace EvviVan
                         GalriVia.FTProject prj = (GalriVia.FTProject)item.Tag;
                         // Searches every tab's tree for node.ID. If node is null, or no tree holds
                         // the ID, the result is null.
-                        if (prj._f3290_ != null && prj._f3290_._f3254_(node.ID) != null)
+                        if (prj.ProjectTree != null && prj.ProjectTree._f3254_(node.ID) != null)
                             return prj;
                     }
             }
@@ -473,7 +473,7 @@ namespace EvviVan
                     // Drag coordinates are in screen space. The target folder is the one under the
                     // drop point, not _f6d1_.
                     Point point = _f7f0_.PointToClient(new Point(e.X, e.Y));
-                    GalriVia.FTTreeNode node = this.FindOwnerNode(point, currentProject._f3290_);
+                    GalriVia.FTTreeNode node = this.FindOwnerNode(point, currentProject.ProjectTree);
                     if (node != null)
                     {
                         string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
@@ -493,7 +493,7 @@ namespace EvviVan
                 if (currentProject != null && !currentProject._f201d_)
                 {
                     Point point = _f7f0_.PointToClient(new Point(e.X, e.Y));
-                    GalriVia.FTTreeNode node = this.FindOwnerNode(point, currentProject._f3290_);
+                    GalriVia.FTTreeNode node = this.FindOwnerNode(point, currentProject.ProjectTree);
                     if (e.Data.GetDataPresent(DataFormats.FileDrop))
                     {
                     }
@@ -510,7 +510,7 @@ namespace EvviVan
             {
                 if (currentProject != null && !currentProject._f201d_)
                 {
-                    GalriVia.FTTreeNode node = this.FindOwnerNode(_f6d1_, currentProject._f3290_);
+                    GalriVia.FTTreeNode node = this.FindOwnerNode(_f6d1_, currentProject.ProjectTree);
                     if (node != null)
                     {
                         GalriVia.FTFileIO fileIO = new GalriVia.FTFileIO(ParentWnd._f808_);
@@ -615,7 +615,7 @@ namespace EvviVan
                 {
                     _f6cc_ = _f6cb_;
                     _f6cb_ = null;
-                    _f6ca_._f3290_.Children.AddRange(_f6cc_._f3290_.Children);
+                    _f6ca_.ProjectTree.Children.AddRange(_f6cc_.ProjectTree.Children);
                 }
             }
             catch
@@ -636,14 +636,14 @@ namespace EvviVan
                     {
                         _f6cc_ = _f6cb_;
                         _f6cb_ = null;
-                        _f6ca_._f3290_.Children.AddRange(_f6cc_._f3290_.Children);
+                        _f6ca_.ProjectTree.Children.AddRange(_f6cc_.ProjectTree.Children);
                     }
                     else if (_f6cc_ != null)
                     {
                         _f6cb_ = _f6cc_;
                         _f6cc_ = null;
-                        foreach (GalriVia.FTTreeNode node in _f6cb_._f3290_.Children)
-                            _f6ca_._f3290_.Children.Remove(node);
+                        foreach (GalriVia.FTTreeNode node in _f6cb_.ProjectTree.Children)
+                            _f6ca_.ProjectTree.Children.Remove(node);
                     }
             }
             catch

@@ -21,7 +21,7 @@ namespace EvviVan
             {
                 try
                 {
-                    Boolean darkBackground = FTCompare._f2fca_(_f7f0_.BackColor, Color.Black);
+                    Boolean darkBackground = FTCompare.ColorEqual(_f7f0_.BackColor, Color.Black);
                     Pen signPen = GalriVia.SharedResources._f36e_;
                     Pen borderPen = GalriVia.SharedResources._f371_;
                     SolidBrush collapsedBrush = GalriVia.SharedResources._f7a4_;
@@ -242,7 +242,7 @@ namespace EvviVan
                         // A full layout pass runs on every paint, even for a small clip. Height
                         // comes from the whole tree, while only cells that meet the clip get their
                         // bitmaps drawn.
-                        DrawNode(currentProject._f3290_, e.Graphics, clip, scrollPos, ref height, ref depth);
+                        DrawNode(currentProject.ProjectTree, e.Graphics, clip, scrollPos, ref height, ref depth);
                         if (_f6d0_.Height != 0)
                         {
                             System.Drawing.Rectangle R2 = _f6d0_;
@@ -387,11 +387,11 @@ namespace EvviVan
             {
                 // Clicking back on the dragged node itself cancels the drag and returns to normal
                 // mode.
-                if (_f740_ != null && _f740_ == FindHitNode(e.Location, currentProject._f3290_))
+                if (_f740_ != null && _f740_ == FindHitNode(e.Location, currentProject.ProjectTree))
                     _f296_ = EditMode.NormalMode;
                 if (_f296_ == EditMode.NormalMode)
                 {
-                    FTTreeNode hitNode = FindHitNode(e.Location, currentProject._f3290_);
+                    FTTreeNode hitNode = FindHitNode(e.Location, currentProject.ProjectTree);
                     if (hitNode != null)
                     {
                         // Shift with a click also applies the new state to the whole subtree.
@@ -409,17 +409,17 @@ namespace EvviVan
         {
             if (currentProject != null)
             {
-                if (_f740_ != null && _f740_ == FindHitNode(e.Location, currentProject._f3290_))
+                if (_f740_ != null && _f740_ == FindHitNode(e.Location, currentProject.ProjectTree))
                     _f296_ = EditMode.NormalMode;
                 if (_f296_ == EditMode.NormalMode)
                 {
-                    FTTreeNode hitNode = FindHitNode(e.Location, currentProject._f3290_);
+                    FTTreeNode hitNode = FindHitNode(e.Location, currentProject.ProjectTree);
                     if (hitNode != null)
                         hitNode._f3278_(hitNode._f324a_);
                 }
                 if (_f296_ == EditMode.CircuitMode)
                 {
-                    FTCircuit circuit = _f747_(e.Location, currentProject._f3290_);
+                    FTCircuit circuit = _f747_(e.Location, currentProject.ProjectTree);
                     // Only circuits with an empty value here can be edited by double-click.
                     if (circuit != null && String.IsNullOrEmpty(circuit._f2007_))
                     {
@@ -437,7 +437,7 @@ namespace EvviVan
             {
                 if (circ != null)
                 {
-                    _f3fb_(currentProject._f3290_);
+                    _f3fb_(currentProject.ProjectTree);
                     circ._f2083_.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
                     SelectedCircuits.Add(circ);
                     _f7f0_.Invalidate();
@@ -458,12 +458,12 @@ namespace EvviVan
                             // A name that matches a different circuit in the library removes that
                             // circuit once the user confirms. The circuit's own current name never
                             // asks.
-                            if (!String.IsNullOrEmpty(dialog._f1043_.Text) && currentProject._f3290_._f20a1_(dialog._f1043_.Text) && currentProject._f3290_._f3280_(dialog._f1043_.Text) != circ)
+                            if (!String.IsNullOrEmpty(dialog._f1043_.Text) && currentProject.ProjectTree._f20a1_(dialog._f1043_.Text) && currentProject.ProjectTree._f3280_(dialog._f1043_.Text) != circ)
                             {
                                 DialogResult result = MessageBox.Show(SharedResources.TransProg("~QuestionDataBaseOverrideSymbolName").Replace("#SymbolName#",dialog._f1043_.Text), "FluidDraw Demo", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                                 if (result != DialogResult.Yes)
                                     continue;
-                                currentProject._f3285_(currentProject._f3290_._f3280_(dialog._f1043_.Text));
+                                currentProject._f3285_(currentProject.ProjectTree._f3280_(dialog._f1043_.Text));
                             }
 
                             circ.file_name = dialog._f1043_.Text;
@@ -514,7 +514,7 @@ namespace EvviVan
                     if (_circ._f2006_ > 0)
                     {
                         FTProject _prj = ParentWnd.FindOwningProject(_circ);
-                        if (_prj != null && _prj._f3290_ != null)
+                        if (_prj != null && _prj.ProjectTree != null)
                         {
                             FTCircuit parentCircuit;
                             FTConnector parentConnector = _prj._f3f8_(_circ._f2006_, out parentCircuit);
@@ -539,9 +539,9 @@ namespace EvviVan
 
         public void _f7b8_()
         {
-            if (currentProject != null && currentProject._f3290_ != null)
+            if (currentProject != null && currentProject.ProjectTree != null)
             {
-                foreach (FTCircuit circuit in currentProject._f3290_)
+                foreach (FTCircuit circuit in currentProject.ProjectTree)
                     circuit._f2083_.visible = true;
             }
             if (_f296_ != EditMode.NormalMode)
@@ -630,7 +630,7 @@ namespace EvviVan
                 // Expanded nodes are recorded by the path key, so the state can be restored after
                 // the tree is rebuilt.
                 if (!tree._f324a_)
-                    list.Add(root._f3290_._f327a_(tree));
+                    list.Add(root.ProjectTree._f327a_(tree));
                 if (tree.Children != null)
                 {
                     foreach (FTTreeNode t in tree.Children)
@@ -651,7 +651,7 @@ namespace EvviVan
                     {
                         List<String> list = new List<String>();
                         if (currentProject != null)
-                            CollectExpandedNodes(list, prj, prj._f3290_);
+                            CollectExpandedNodes(list, prj, prj.ProjectTree);
                         return list;
                     }
             }
@@ -667,7 +667,7 @@ namespace EvviVan
             {
                 // Restoring only expands nodes. Nodes that are not in the list keep their current
                 // state.
-                if (list.Contains(currentProject._f3290_._f327a_(tree)))
+                if (list.Contains(currentProject.ProjectTree._f327a_(tree)))
                     tree._f324a_ = false;
                 if (tree.Children != null)
                 {
@@ -716,11 +716,11 @@ namespace EvviVan
             {
                 // The list is gathered first and then removed, so the tree is not changed while it
                 // is being walked.
-                List<FTCircuit> list = _f74a_(currentProject._f3290_);
+                List<FTCircuit> list = _f74a_(currentProject.ProjectTree);
                 foreach (FTCircuit circuit in list)
                     currentProject._f3285_(circuit);
                 currentProject._f215d_ = true;
-                _f3fb_(currentProject._f3290_);
+                _f3fb_(currentProject.ProjectTree);
                 _f302_(false);
                 _f7f0_.Invalidate();
                 _f6c8_.CheckCurrentMenuCommands();
@@ -748,7 +748,7 @@ namespace EvviVan
                         FTCircuit circ = new FTCircuit(ParentWnd._f808_);
                         circ.Components = new_components;
                         circ.SetChangedFlag();
-                        _f3fb_(currentProject._f3290_);
+                        _f3fb_(currentProject.ProjectTree);
                         circ._f2083_.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
                         currentProject._f3289_(circ);
                         SelectedCircuits.Add(circ);
@@ -760,15 +760,15 @@ namespace EvviVan
                     {
                     }
                 }
-                _f743_(currentProject._f3290_);
+                _f743_(currentProject.ProjectTree);
             }
         }
         private void _f7c4_(object sender, EventArgs e)
         {
             if (currentProject != null)
             {
-                currentProject._f3290_._f324a_ = false;
-                currentProject._f3290_._f3278_(false);
+                currentProject.ProjectTree._f324a_ = false;
+                currentProject.ProjectTree._f3278_(false);
             }
             _f7f0_.Invalidate();
             ParentWnd.CheckCurrentMenuCommands();
@@ -779,9 +779,9 @@ namespace EvviVan
             {
                 if (currentProject.modified == false)
                 {
-                    if (currentProject._f3290_.Children != null)
+                    if (currentProject.ProjectTree.Children != null)
                     {
-                        foreach (FTTreeNode tree in currentProject._f3290_.Children)
+                        foreach (FTTreeNode tree in currentProject.ProjectTree.Children)
                         {
                             tree._f324a_ = true;
                             tree._f3278_(true);
@@ -790,8 +790,8 @@ namespace EvviVan
                 }
                 else
                 {
-                    currentProject._f3290_._f324a_ = true;
-                    currentProject._f3290_._f3278_(true);
+                    currentProject.ProjectTree._f324a_ = true;
+                    currentProject.ProjectTree._f3278_(true);
                 }
             }
             _f7f0_.Invalidate();
@@ -817,7 +817,7 @@ namespace EvviVan
                         // The selection is copied first because the loop adds the new copies to
                         // SelectedCircuits.
                         temp_SelectedCircuits.AddRange(SelectedCircuits);
-                        _f3fb_(prjDest._f3290_);
+                        _f3fb_(prjDest.ProjectTree);
                         foreach (FTCircuit circuit in temp_SelectedCircuits)
                         {
                             FTCircuit.ComponentList<FTComponent> components = circuit.Clone(true, true, true);
@@ -846,7 +846,7 @@ namespace EvviVan
                             prjDest._f215d_ = true;
                         }
                     }
-                    _f743_(prjDest._f3290_);
+                    _f743_(prjDest.ProjectTree);
                     foreach (TabPage tabPage in Tabs.TabPages)
                         if (tabPage.Tag == prjDest)
                         {

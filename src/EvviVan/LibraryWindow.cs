@@ -125,18 +125,18 @@ namespace EvviVan
                                 // marked again after the tree is swapped, so the selection
                                 // survives the reload.
                                 List<string> selected = new List<string>();
-                                foreach (FTCircuit ci in prj._f3290_)
+                                foreach (FTCircuit ci in prj.ProjectTree)
                                     if (ci._f2083_.state == FTComponent.ComponentGraphics.State.Selected)
                                         selected.Add(ci.file_name.ToLowerInvariant());
 
-                                prj._f3290_ = update._f3290_; 
+                                prj.ProjectTree = update.ProjectTree; 
                              
-                                foreach (FTCircuit ci in prj._f3290_)
+                                foreach (FTCircuit ci in prj.ProjectTree)
                                     if (selected.Contains(ci.file_name.ToLowerInvariant()))
                                         ci._f2083_.state = FTComponent.ComponentGraphics.State.Selected;
                                 
-                                prj._f3290_._f324a_ = false;
-                                _f7be_(tbls, prj._f3290_);
+                                prj.ProjectTree._f324a_ = false;
+                                _f7be_(tbls, prj.ProjectTree);
                                 _f302_(false);
                                 _f7f0_.Invalidate();
                             }
@@ -160,9 +160,9 @@ namespace EvviVan
                     if (tp != null && tp.Tag is FTProject)
                     {
                         FTProject prj = (FTProject)tp.Tag;
-                        if (prj != null && prj._f3290_ != null)
+                        if (prj != null && prj.ProjectTree != null)
                         {
-                            foreach (FTCircuit ci in prj._f3290_)
+                            foreach (FTCircuit ci in prj.ProjectTree)
                             {
                                 if (ci._f2083_.bmp != null)
                                 {
@@ -369,12 +369,12 @@ namespace EvviVan
                 _f6fd_(_f6ca_, specs);
                 _f703_(_f6ca_, specs);
                 _f6e3_(_f6c8_.SharedSettings._f110a_);
-                _f751_(prj1._f3290_);
+                _f751_(prj1.ProjectTree);
             }
             // Without a swap, the second library is loaded on its own in a second pass.
             if (!swap_libraries && File.Exists(file2))
                 _f6d8_ = this._f6eb_(file2, null, false);
-            if (_f6d8_ != null && _f6d8_._f3290_ != null)
+            if (_f6d8_ != null && _f6d8_.ProjectTree != null)
             {
                 _f6d8_.file_name = null;
                 _f6d8_._f201d_ = true;
@@ -382,7 +382,7 @@ namespace EvviVan
                 _f6fd_(_f6cb_, specs);
                 _f703_(_f6cb_, specs);
                 _f6e3_(_f6c8_.SharedSettings._f110a_);
-                _f751_(_f6d8_._f3290_);
+                _f751_(_f6d8_.ProjectTree);
             }
             _f6d3_ = _f6c8_.SharedSettings._f1178_;
             // A full collection is forced after loading to release the temporary buffers.
@@ -460,13 +460,13 @@ namespace EvviVan
                             // "valve4way.sym" gives "~valve4wa".
                             if (fn.Length > 8)
                                 fn = fn.Substring(0, 8);
-                            ci.description = SharedResources._f259f_("~" + fn, lang);
+                            ci.description = SharedResources.TranslateTo("~" + fn, lang);
                         }
                         
                         // A result still starting with "~" means no translation was found, so the
                         // stored original text is translated instead.
                         if (ci.description == null || ci.description.StartsWith("~"))
-                            ci.description = SharedResources._f259f_(prev.Trim(), lang);
+                            ci.description = SharedResources.TranslateTo(prev.Trim(), lang);
                         foreach (FTComponent c in ci.Components)
                         {
                             if (c.DKI.description != null)
@@ -482,11 +482,11 @@ namespace EvviVan
                                     string fn = c.DKI.sym_name;
                                     if (fn.Length > 8)
                                         fn = fn.Substring(0, 8);
-                                    c.DKI.description = SharedResources._f259f_("~" + fn, lang);
+                                    c.DKI.description = SharedResources.TranslateTo("~" + fn, lang);
                                 }
 
                                 if (c.DKI.sym_name == null || c.DKI.description.StartsWith("~"))
-                                    c.DKI.description = SharedResources._f259f_(prevc.Trim(), lang);
+                                    c.DKI.description = SharedResources.TranslateTo(prevc.Trim(), lang);
                             }
 
                         }
@@ -510,17 +510,17 @@ namespace EvviVan
                 // is used as the key.
                 if (!key.StartsWith("~"))
                 {
-                    string _key = SharedResources._f259f_("~" + key, lang);
+                    string _key = SharedResources.TranslateTo("~" + key, lang);
                     if (!_key.StartsWith("~"))
                         key = _key;
                 }
 
                 // The standard library's root always shows the standard symbols caption, whatever
                 // its folder name is.
-                if (_f6ca_ != null && _f6ca_._f3290_ != null && _f6ca_._f3290_ == tree)
-                    tree.text = SharedResources._f259f_("~TabStandardSymbols", lang);
+                if (_f6ca_ != null && _f6ca_.ProjectTree != null && _f6ca_.ProjectTree == tree)
+                    tree.text = SharedResources.TranslateTo("~TabStandardSymbols", lang);
                 else
-                    tree.text = SharedResources._f259f_(key, lang);
+                    tree.text = SharedResources.TranslateTo(key, lang);
 			
 				if(tree.Children!=null)
 				{
@@ -541,8 +541,8 @@ namespace EvviVan
         {
             if (prj != null)
             {
-                _f6e3_(prj._f3290_, lang);
-                _f751_(prj._f3290_);
+                _f6e3_(prj.ProjectTree, lang);
+                _f751_(prj.ProjectTree);
                 // Tab captions are refreshed as well, since the tree texts alone do not change
                 // them.
                 foreach (TabPage tp in Tabs.TabPages)
@@ -617,11 +617,11 @@ namespace EvviVan
             {
                 try
                 {
-                    if (_f6d7_._f3290_ != null && _f6d7_._f3290_.Children != null && _f6d7_._f3290_.Children.Count > 0)
-                        if (_f6d6_._f3290_.Children != null)
-                            _f6d6_._f3290_.Children.AddRange(_f6d7_._f3290_.Children);
+                    if (_f6d7_.ProjectTree != null && _f6d7_.ProjectTree.Children != null && _f6d7_.ProjectTree.Children.Count > 0)
+                        if (_f6d6_.ProjectTree.Children != null)
+                            _f6d6_.ProjectTree.Children.AddRange(_f6d7_.ProjectTree.Children);
                         else
-                            _f6d6_._f3290_.Children = _f6d7_._f3290_.Children;
+                            _f6d6_.ProjectTree.Children = _f6d7_.ProjectTree.Children;
                 }
                 catch { }
                 _f6d6_._f329a_();
@@ -747,16 +747,16 @@ namespace EvviVan
                     else
                         tmp = reader._f385c_(filename, null, null, null, splitLoad);
                 }
-                if (tmp != null && tmp._f3290_ != null)
+                if (tmp != null && tmp.ProjectTree != null)
                 {
                     _f6fd_(tmp, null);
-                    tmp._f3290_._f324a_ = false;
-                    foreach (FTCircuit ci in tmp._f3290_)
+                    tmp.ProjectTree._f324a_ = false;
+                    foreach (FTCircuit ci in tmp.ProjectTree)
                         ci._f212f_(1);
-                    tmp._f3290_._f110d_ = "";
-                    tmp._f3290_._f110e_ = "";
-                    _f744_(tmp._f3290_);
-                    _f743_(tmp._f3290_);
+                    tmp.ProjectTree._f110d_ = "";
+                    tmp.ProjectTree._f110e_ = "";
+                    _f744_(tmp.ProjectTree);
+                    _f743_(tmp.ProjectTree);
                 }
                 // The bar is forced to 100 only for the worker that reports progress.
                 if (advance_progress_box)

@@ -229,7 +229,7 @@ namespace EvviVan
       cs.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
       string prj_context = circ._f212a_(prj);
       GalriVia.SharedResources.LanguageColumn translation = null;
-      translation = GalriVia.SharedResources._f2595_(circ, prj);
+      translation = GalriVia.SharedResources.GetLanguageColumn(circ, prj);
       _f9eb_.Tag = translation;
       int count = attribs != null ? attribs.Count : 0;
       if (!setup_custom_db_attribs_only)
@@ -250,14 +250,14 @@ namespace EvviVan
           GalriVia.SharedResources._f25af_(name);
           if (name.StartsWith("~"))
           {
-            name = GalriVia.SharedResources._f259f_(name, prj_context);
+            name = GalriVia.SharedResources.TranslateTo(name, prj_context);
             nameCell.Style = cs;
             isSystemName = true;
           }
           nameCell.Tag = attribute.name;
-          if (translation != null && translation._f190f_.ContainsKey(name))
+          if (translation != null && translation.Translations.ContainsKey(name))
           {
-            name = translation._f190f_[name];
+            name = translation.Translations[name];
             nameCell.Style.BackColor = Color.FromKnownColor(KnownColor.Info);
           }
           nameCell.Value = name;
@@ -265,9 +265,9 @@ namespace EvviVan
           string value = attribute.value.ToString();
           GalriVia.SharedResources._f25b0_(value);
           valueCell.Tag = value;
-          if (translation != null && translation._f190f_.ContainsKey(value))
+          if (translation != null && translation.Translations.ContainsKey(value))
           {
-            value = translation._f190f_[value];
+            value = translation.Translations[value];
             valueCell.Style.BackColor = Color.FromKnownColor(KnownColor.Info);
           }
           valueCell.Value = value;
@@ -594,7 +594,7 @@ namespace EvviVan
         if (line.DKI.GetAttribute(GalriVia.FTConst._f2f5b_) != null)
       {
         string prjContext = circ._f212a_(prj);
-        line.DKI.SetAttribute(GalriVia.FTConst._f2f5b_, GalriVia.SharedResources._f259f_(GalriVia.FTConst._f2f5b_, prjContext), line.DKI.part_nr, "");
+        line.DKI.SetAttribute(GalriVia.FTConst._f2f5b_, GalriVia.SharedResources.TranslateTo(GalriVia.FTConst._f2f5b_, prjContext), line.DKI.part_nr, "");
       }
       else
         line.SetAttribute(GalriVia.FTConst._f2f5b_, line.DKI.part_nr, line._f2650_(GalriVia.FTConst._f2f5b_));
@@ -602,7 +602,7 @@ namespace EvviVan
         if (line.DKI.GetAttribute(GalriVia.FTConst._f2f60_) != null)
       {
         string prjContext = circ._f212a_(prj);
-        line.DKI.SetAttribute(GalriVia.FTConst._f2f60_, GalriVia.SharedResources._f259f_(GalriVia.FTConst._f2f60_, prjContext), line.DKI.description, "");
+        line.DKI.SetAttribute(GalriVia.FTConst._f2f60_, GalriVia.SharedResources.TranslateTo(GalriVia.FTConst._f2f60_, prjContext), line.DKI.description, "");
       }
       else
         line.SetAttribute(GalriVia.FTConst._f2f60_, line.DKI.description, line._f2650_(GalriVia.FTConst._f2f60_));
@@ -619,7 +619,7 @@ namespace EvviVan
       }
       else
         line._f266e_ = null;
-      if (prj != null && prj._f3290_ != null)
+      if (prj != null && prj.ProjectTree != null)
         prj.SetChangedFlag(circ);
       circ.AddUndoStep("~ActionEditProperties", true);
       circ._f21c5_();
@@ -831,7 +831,7 @@ namespace EvviVan
               string str = row.Cells[0].Value.ToString();
               if (str.StartsWith("~"))
               {
-                row.Cells[0].Value = GalriVia.SharedResources._f259f_(str, prj_context);
+                row.Cells[0].Value = GalriVia.SharedResources.TranslateTo(str, prj_context);
                 row.Cells[0].ReadOnly = true;
                 row.Cells[0].Style = cs;
               }
@@ -1047,10 +1047,10 @@ namespace EvviVan
             if (translation != null)
             {
               string text = (string) cell.Value;
-              if (translation._f190f_.ContainsKey(text))
+              if (translation.Translations.ContainsKey(text))
               {
                 translated = true;
-                cell.Value = translation._f190f_[text];
+                cell.Value = translation.Translations[text];
               }
             }
           }
@@ -1124,7 +1124,7 @@ namespace EvviVan
           DataGridViewTextBoxCell cell1 = new DataGridViewTextBoxCell();
           int lineCnt = 1;
           string name = GalriVia.FTConst._f2f60_;
-          name = GalriVia.SharedResources._f259f_(name, prj_context);
+          name = GalriVia.SharedResources.TranslateTo(name, prj_context);
           cell1.Style = cs;
           cell1.Tag = GalriVia.FTConst._f2f60_;
           cell1.Value = name;
@@ -1192,7 +1192,7 @@ namespace EvviVan
     {
       updateLocked = true;
       string prj_context = circ._f2129_(prj);
-      GalriVia.SharedResources.LanguageColumn translation = GalriVia.SharedResources._f2595_(circ, prj);
+      GalriVia.SharedResources.LanguageColumn translation = GalriVia.SharedResources.GetLanguageColumn(circ, prj);
       if (translation != null)
       {
         FTSearchListCtrl.TranslationIdDialog dlg = new FTSearchListCtrl.TranslationIdDialog(translation, prj_context, databaseDialog);
@@ -1270,7 +1270,7 @@ namespace EvviVan
         }
         if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6))
         {
-          GalriVia._f2e83_ uiTempCAP_0 = startCapControl.cap;
+          GalriVia.LineCapStyle uiTempCAP_0 = startCapControl.cap;
           startCapControl.cap = endCapControl.cap;
           endCapControl.cap = uiTempCAP_0;
         }
@@ -2206,13 +2206,13 @@ namespace EvviVan
       columnSpareDisplay3.SortMode = DataGridViewColumnSortMode.Automatic;
       columnSpareDisplay3.Width = 87;
       // startCapControl
-      startCapControl.cap = GalriVia._f2e83_.CAP_NONE;
+      startCapControl.cap = GalriVia.LineCapStyle.CAP_NONE;
       startCapControl.Location = new Point(112, 93);
       startCapControl.Name = "startCapControl";
       startCapControl.Size = new Size(128, 21);
       startCapControl.TabIndex = 45;
       // endCapControl
-      endCapControl.cap = GalriVia._f2e83_.CAP_NONE;
+      endCapControl.cap = GalriVia.LineCapStyle.CAP_NONE;
       endCapControl.Location = new Point(112, 120);
       endCapControl.Name = "endCapControl";
       endCapControl.Size = new Size(128, 21);

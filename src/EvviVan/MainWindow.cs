@@ -290,19 +290,19 @@ namespace EvviVan
 												// is reconnected directly, but only if moving the
 												// parts pulled them more than 1 apart.
 												if (circ_comps.ContainsKey(conn2.component.ID)) {
-													if (FTCompare._f2fd3_(conn.Center, conn2.Center) > 1.0)
+													if (FTCompare.Distance(conn.Center, conn2.Center) > 1.0)
 														conn.Connect(conn2, new PointD[] {new PointD(), conn2.Center - conn.Center}, true, false);
 												} else if (!build_upper) {
 													FTComponent	txt2 = null;
 													bool					insert_left = false;
-													if (conn._f2b1f_() == FTConnector.Pos.Left) {
+													if (conn.GetSide() == FTConnector.Pos.Left) {
 														insert_left = true;
 														txt2 = circ4._f24bf_(conn._f1d51_,
 																		                new PointD(conn.Center.X - 2.0 * _f2ed_,
 																		                           conn.Center.Y),
 														                FTComponent.ComponentGraphics.ConnectorStyle.INTL, true,
 														                circ4._f3e2_(ActiveSheet.ViewId));
-													} else if (conn._f2b1f_() == FTConnector.Pos.Right) {
+													} else if (conn.GetSide() == FTConnector.Pos.Right) {
 														txt2 = circ4._f24bf_(conn._f1d51_,
 																				new PointD(conn.Center.X + 2.0 * _f2ed_,
 																					   conn.Center.Y),
@@ -379,10 +379,10 @@ namespace EvviVan
 												conn_bottom = pt.Y;
 											}
 
-											if (conn._f2b1f_() == FTConnector.Pos.Left)
+											if (conn.GetSide() == FTConnector.Pos.Left)
 												left = true;
 
-											if (conn._f2b1f_() == FTConnector.Pos.Right)
+											if (conn.GetSide() == FTConnector.Pos.Right)
 												right = true;
 										}
 
@@ -409,7 +409,7 @@ namespace EvviVan
 												FTComponent.ComponentGraphics.GraphicsLayer.Primitive		seg = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
 												seg.AddLine(0, -cont_h / 2.0, 0, cont_h / 2.0,
 													SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE,
-													_f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+													LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
 												cg.SetPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] {seg});
 
 												double	txt_top = conn_top - _f2ed_ / 2.0;
@@ -448,13 +448,13 @@ namespace EvviVan
 													seg.AddLine(
 													     -ApplicationWindow._f2ed_, 0, 0, 0,
 													     SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE,
-													     _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+													     LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
 												} else {
 													some_conn.GraphProps._f2af3_ = new PointD(ApplicationWindow._f2ed_, 0);
 													seg.AddLine(
 													     ApplicationWindow._f2ed_, 0, 0, 0,
 													     SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE,
-													     _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+													     LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
 												}
 
 												cg.AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] {seg});

@@ -124,7 +124,7 @@ namespace EvviVan
 									// is used as well. dki_db stays null if the file could not be
 									// read.
 									if (CatalogArticleCache.ContainsKey(dki_db_file)) dki_db = (List<GalriVia.FTFileIO.CatalogArticle>)CatalogArticleCache[dki_db_file];
-									parts_list_settings = GalriVia.SharedResources._f2595_(circ, Project);
+									parts_list_settings = GalriVia.SharedResources.GetLanguageColumn(circ, Project);
 									FTCircuit._f2216_(circ.Components, circ, Project, dki_db, parts_list_settings, dki_db_file, null);
 									FTCircuit._f222f_(circ.Components, circ, Project, out bool only_change_props, parts_list_settings, null, SharedSettings._f1193_, null);
 									FTCircuit._f743_(circ, Project, _f808_);
@@ -613,7 +613,7 @@ namespace EvviVan
 			{
 				FTProject Project = FindOwningProject(ref_circ);
 				FTComponent comp = ref_circ._f1596_(designation, Project);
-				if (comp == null && Project != null && Project._f3290_ != null && Project._f3290_._f20a1_(ref_circ))
+				if (comp == null && Project != null && Project.ProjectTree != null && Project.ProjectTree._f20a1_(ref_circ))
 					comp = Project._f1596_(designation, out ref_circ);
 				return comp;
 			}
@@ -627,7 +627,7 @@ namespace EvviVan
 			{
 				FTProject Project = FindOwningProject(ref_circ);
 				FTComponent comp = ref_circ._f1597_(designation, Project);
-				if (comp == null && Project != null && Project._f3290_ != null && Project._f3290_._f20a1_(ref_circ))
+				if (comp == null && Project != null && Project.ProjectTree != null && Project.ProjectTree._f20a1_(ref_circ))
 					comp = Project._f1597_(designation, out ref_circ);
 				return comp;
 			}
@@ -746,7 +746,7 @@ namespace EvviVan
 						{
 							GraphicsLayer.Primitive[] layer_props = comp.GraphProps.Layers[0].Primitives;
 							if (thickness < 0) thickness = layer_props[0].thickness;
-							else if (!FTCompare._f2c3b_(thickness, layer_props[0].thickness)) return -1;
+							else if (!FTCompare.AlmostEqual(thickness, layer_props[0].thickness)) return -1;
 						}
 				}
 				sel_lines = ActiveSheet._f288_._f24af_(-1);
@@ -754,7 +754,7 @@ namespace EvviVan
 				{
 					foreach (FTLine line in sel_lines)
 						if (thickness < 0) thickness = line.GraphProps.thickness;
-						else if (!FTCompare._f2c3b_(thickness, line.GraphProps.thickness)) return -1;
+						else if (!FTCompare.AlmostEqual(thickness, line.GraphProps.thickness)) return -1;
 				}
 				return thickness;
 			}
@@ -836,7 +836,7 @@ namespace EvviVan
 				double sel_thickness = _f15ab_(out sel_comps, out sel_lines);
 				// Asks only when something is selected and its thickness differs from the new
 				// value. A mixed selection (-1) always differs.
-				if (sel_comps.Count + sel_lines.Count > 0 && !FTCompare._f2c3b_(thickness, sel_thickness))
+				if (sel_comps.Count + sel_lines.Count > 0 && !FTCompare.AlmostEqual(thickness, sel_thickness))
 				{
 					System.Windows.Forms.DialogResult dialog_result = MessageBox.Show(GalriVia.SharedResources.TransProg("~QuestionAssignPropertiesToSelectedObjects"),
 						_f10a6_, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);

@@ -36,8 +36,8 @@ namespace EvviVan
 		{
 			get
 			{
-				if (prj != null && prj._f3290_ != null)
-					return prj._f3290_.ID;
+				if (prj != null && prj.ProjectTree != null)
+					return prj.ProjectTree.ID;
 				// A value of -1 means no project or view is attached.
 				return -1;
 			}
@@ -54,8 +54,8 @@ namespace EvviVan
 			//Append the document name to the caption, to identify whose project
 			//is being shown in the dialog
 			string	projectName = "";
-			if (prj != null && prj._f3290_ != null)
-				projectName = prj._f3290_.text;
+			if (prj != null && prj.ProjectTree != null)
+				projectName = prj.ProjectTree.text;
 			// Trailing dots are dropped before the name is added, so "Manage cross references..."
 			// with project "Project1" becomes "Manage cross references: Project1".
 			this.Text = this.Text.TrimEnd(".".ToCharArray()) + ": " + projectName;
@@ -88,10 +88,10 @@ namespace EvviVan
 			try
 			{
 				Dictionary<string,List<FTCircuit>>	result = new Dictionary<string,List<FTCircuit>>();
-				if (this.prj != null && this.prj._f3290_ != null)
+				if (this.prj != null && this.prj.ProjectTree != null)
 				{
 					//lock to avoid updates before populating the set
-					foreach (FTCircuit circuit in this.prj._f3290_)
+					foreach (FTCircuit circuit in this.prj.ProjectTree)
 					{
 						// Every circuit of the view is locked, not only those with labels, before
 						// any of them is read.
@@ -100,7 +100,7 @@ namespace EvviVan
 							containingCircuitList.Add(circuit);
 					}
 
-					foreach (FTCircuit circuit in this.prj._f3290_)
+					foreach (FTCircuit circuit in this.prj.ProjectTree)
 					{
 						lock (circuit)
 						{

@@ -25,8 +25,8 @@ namespace EvviVan {
         public long CircuitID {
           get {
             if(circ != null) { return cableMode ? -circ.ID : circ.ID; }
-            else if(prj != null && prj._f3290_ != null) 
-              { return cableMode ? -prj._f3290_.ID : prj._f3290_.ID; }
+            else if(prj != null && prj.ProjectTree != null) 
+              { return cableMode ? -prj.ProjectTree.ID : prj.ProjectTree.ID; }
             else return 0;
           }
         }
@@ -37,7 +37,7 @@ namespace EvviVan {
                 private void TranslateControls() {
                     string ssFileName = "";                    
                     if(circ != null) ssFileName = circ._f2105_;
-                    else if(prj != null && prj._f3290_ != null) ssFileName = prj._f3290_.text;
+                    else if(prj != null && prj.ProjectTree != null) ssFileName = prj.ProjectTree.text;
                     // Change form title and text of "New" button
                     if(cableMode) {
                         this.Text = "~MenuItemManageCables";
@@ -77,15 +77,15 @@ namespace EvviVan {
                 private Hashtable GetTerminalStrips(out List<GalriVia.FTCircuit> openCircs) {
                     openCircs = new List<GalriVia.FTCircuit>();
                     Hashtable termstrips = new Hashtable();
-                    if(prj != null && prj._f3290_ != null) {
+                    if(prj != null && prj.ProjectTree != null) {
                         // All circuits are loaded in a first pass, before any components are read
                         // in the second.
-                        foreach(GalriVia.FTCircuit cin in prj._f3290_) {
+                        foreach(GalriVia.FTCircuit cin in prj.ProjectTree) {
                             if(!cin._f2009_) {
                                 if(!openCircs.Contains(cin)) openCircs.Add(cin);
                             }
                         }
-                        foreach(GalriVia.FTCircuit cin in prj._f3290_) {
+                        foreach(GalriVia.FTCircuit cin in prj.ProjectTree) {
                             if(!cin._f2009_) {
                                 // The circuit is locked while its component list is enumerated.
                                 lock (cin) {
@@ -141,8 +141,8 @@ namespace EvviVan {
                                 tbox.Tag = compTerm.ID;
                                 DataGridViewComboBoxCell cmb = new DataGridViewComboBoxCell();
                                 List<GalriVia.FTCircuit> SortedCircList = new List<GalriVia.FTCircuit>();
-                                if(prj != null && prj._f3290_ != null) {
-                                    foreach(GalriVia.FTCircuit cc in prj._f3290_) {
+                                if(prj != null && prj.ProjectTree != null) {
+                                    foreach(GalriVia.FTCircuit cc in prj.ProjectTree) {
                                         if(!cc._f2009_) {
                                             cmb.Items.Add(cc._f2105_);
                                             SortedCircList.Add(cc);

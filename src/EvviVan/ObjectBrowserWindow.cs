@@ -837,8 +837,8 @@ namespace EvviVan
         /// </summary>
         private void UpdateProjectTree(FTProject project, string filter, SearchFlags search_options, Boolean add_new)
         {
-            // A project with no _f3290_ is never shown.
-            if (project == null || project._f3290_ == null)
+            // A project with no ProjectTree is never shown.
+            if (project == null || project.ProjectTree == null)
                 return;
             try
             {
@@ -1196,7 +1196,7 @@ namespace EvviVan
             try
             {
                 if (SelectedProject != null)
-                    mainForm._f142b_(SelectedProject, SelectedProject._f3290_);
+                    mainForm._f142b_(SelectedProject, SelectedProject.ProjectTree);
             }
             catch
             {

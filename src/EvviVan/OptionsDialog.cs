@@ -542,7 +542,7 @@ namespace EvviVan
 					ld2._f1fc4_ = ld._f1fc4_;
 
 					string translatedName = GalriVia.SharedResources.TransProg(ld._f1fc4_);
-					string localName = GalriVia.SharedResources._f259f_(ld._f1fc4_, ld.ident);
+					string localName = GalriVia.SharedResources.TranslateTo(ld._f1fc4_, ld.ident);
 					if (translatedName == localName)
 						ld2._f1fc5_ = translatedName;
 					else
@@ -571,7 +571,7 @@ namespace EvviVan
 					ld2._f1fc4_ = ld._f1fc4_;
 
 					string translatedName = GalriVia.SharedResources.TransProg(ld._f1fc4_);
-					string localName = GalriVia.SharedResources._f259f_(ld._f1fc4_, ld.ident);
+					string localName = GalriVia.SharedResources.TranslateTo(ld._f1fc4_, ld.ident);
 					if (translatedName == localName)
 						ld2._f1fc5_ = translatedName;
 					else

@@ -178,9 +178,9 @@ namespace EvviVan
             Hashtable hashtable = new Hashtable();
             if (!radioButtonThisCircuitOnly.Checked)
             {
-                if (prj != null && prj._f3290_ != null)
+                if (prj != null && prj.ProjectTree != null)
                 {
-                    foreach (FTCircuit circuit in prj._f3290_)
+                    foreach (FTCircuit circuit in prj.ProjectTree)
                         if (circuitIds.Contains(circuit.ID))
                         {
                             FTCircuit._s10_[] rllist = circuit._f210a_._f2087_;
@@ -227,7 +227,7 @@ namespace EvviVan
                         // With the override option on, the translated form of the key is also
                         // marked as added, so an entry with that text is not listed again.
                         if (partsListData.user_attribs_override_catalog_data)
-                            dico[SharedResources._f259f_(str, lang)] = true;
+                            dico[SharedResources.TranslateTo(str, lang)] = true;
                     }
             }
             foreach (string str in list)
@@ -236,7 +236,7 @@ namespace EvviVan
                     attributesList.Items.Add(new AttributeItem(str, lang), radioButtonAllAttributes.Checked);
                     dico[str] = true;
                     if (partsListData.user_attribs_override_catalog_data)
-                        dico[SharedResources._f259f_(str, lang)] = true;
+                        dico[SharedResources.TranslateTo(str, lang)] = true;
                 }
             attributesList.ResumeLayout();
         }
@@ -287,9 +287,9 @@ namespace EvviVan
 
 		    // Files can only be chosen when ref_circ belongs to the project's circuit collection;
 		    // otherwise only this circuit is available.
-		    if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(ref_circ))
+		    if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(ref_circ))
 		    {
-			    foreach (FTCircuit circuit in prj._f3290_)
+			    foreach (FTCircuit circuit in prj.ProjectTree)
 				    if (!circuit._f2009_) 
 					    circuitsCheckedList.Items.Add(circuit,
 						    radioButtonAllProjectFiles.Checked || partsListData._f20a1_(circuit, prj));
@@ -370,7 +370,7 @@ namespace EvviVan
                         GalriVia.DkiDatabase.LanguageEntry langTitleRec0 = new GalriVia.DkiDatabase.LanguageEntry();
                         langTitleRec0.ident = langTitleRec.ident;
                         langTitleRec0._f1fc4_ = langTitleRec._f1fc4_;
-                        langTitleRec0._f1fc5_ = SharedResources._f259f_(langTitleRec._f1fc4_, langTitleRec.ident);
+                        langTitleRec0._f1fc5_ = SharedResources.TranslateTo(langTitleRec._f1fc4_, langTitleRec.ident);
                         comboBoxLanguage.Items.Add(langTitleRec0);
                         if (lang == langTitleRec0.ident) comboBoxLanguage.SelectedItem = langTitleRec0;
                     }
@@ -450,7 +450,7 @@ namespace EvviVan
 				    circuitIds.Add(circuit.ID);
                     // The file name comes from the project where there is one, otherwise from the
                     // reference circuit.
-                    if(prj!=null && prj._f3290_ != null) circuitFileNames.Add(prj._f3290_._f3279_(circuit));
+                    if(prj!=null && prj.ProjectTree != null) circuitFileNames.Add(prj.ProjectTree._f3279_(circuit));
                     else circuitFileNames.Add(ref_circ._f2105_);
 			    }
 		    }
@@ -1772,7 +1772,7 @@ namespace EvviVan
 			    // Keys starting with "~" are translated in the list's own language; any other
 			    // string is shown as a user-defined attribute.
 			    if (str.StartsWith("~"))
-				    return SharedResources._f259f_(str, language);
+				    return SharedResources.TranslateTo(str, language);
 			    return str + " ("+SharedResources.TransProg("~OptionUserDefinedAttribute")+")";
 		    }
 		    public AttributeItem(string s, string lang)

@@ -38,7 +38,7 @@ namespace EvviVan
                     // Tooltip loading errors for the standard library do not stop the form from
                     // loading.
                     List<string> tooltips = _f6c8_._f7bd_(null);
-                    _f7be_(tooltips, _f6ca_._f3290_);
+                    _f7be_(tooltips, _f6ca_.ProjectTree);
                 }
                 catch
                 { }
@@ -109,8 +109,8 @@ namespace EvviVan
                 _f7f0_.AutoScrollMinSize = new Size(_f7f0_.AutoScrollMinSize.Width, 1000);
 
                 //modified status
-                p._f3290_._f324a_ = false;
-                p._f3290_._f3278_(false);
+                p.ProjectTree._f324a_ = false;
+                p.ProjectTree._f3278_(false);
                 try
                 {
                     // When a symbol sub-project opens, its parent library in the loaded projects
@@ -119,7 +119,7 @@ namespace EvviVan
                     {
                         foreach (GalriVia.FTProject sym_prj in _f6c8_.Projects)
                         {
-                            if (sym_node.Parent == sym_prj._f3290_)
+                            if (sym_node.Parent == sym_prj.ProjectTree)
                             {
                                 sym_prj._f14ab_ = true;
                                 break;
@@ -218,7 +218,7 @@ namespace EvviVan
                     _f6e3_(_f6c8_.SharedSettings._f110a_, p);
 
                     TabPage TabPage_add = new TabPage();
-                    Tabs._f1e2d_(TabPage_add, p._f3290_.text, true);
+                    Tabs._f1e2d_(TabPage_add, p.ProjectTree.text, true);
                     TabPage_add.Tag = p;
                     TabPage_add.ToolTipText = file_name;
                     if (p._f201d_)
@@ -233,9 +233,9 @@ namespace EvviVan
 
                     // The project is marked unmodified after the tab is set up and before the
                     // tooltips are applied.
-                    p._f3290_._f324a_ = false;
+                    p.ProjectTree._f324a_ = false;
 
-                    _f7be_(tooltips, p._f3290_);
+                    _f7be_(tooltips, p.ProjectTree);
                 }
                 //enable or disable open project menu
                 _f302_(false);
@@ -270,11 +270,11 @@ namespace EvviVan
                             try
                             {
                                 //if symbol library reload last time all component specs
-                                if (p._f3290_._f324b_)
+                                if (p.ProjectTree._f324b_)
                                 {
                                     foreach (GalriVia.FTProject sym_prj in _f6c8_.Projects)
                                     {
-                                        if (p._f3290_.Parent == sym_prj._f3290_)
+                                        if (p.ProjectTree.Parent == sym_prj.ProjectTree)
                                         {
                                             sym_prj._f14ab_ = false;
                                             break;
@@ -331,7 +331,7 @@ namespace EvviVan
                             // A project tab also matches when it is a symbol sub-project whose
                             // tree node is a child of the given project's root. Only the first
                             // matching tab is removed.
-                            if (p == Project || (p._f3290_ != null && p.modified == true && p._f3290_.Parent == Project._f3290_))
+                            if (p == Project || (p.ProjectTree != null && p.modified == true && p.ProjectTree.Parent == Project.ProjectTree))
                             {
                                 Tabs.TabPages.Remove(tpage);
                                 return;
@@ -363,7 +363,7 @@ namespace EvviVan
                 if (tpage != null && tpage.Tag is GalriVia.FTProject)
                 {
                     GalriVia.FTProject p = (GalriVia.FTProject)tpage.Tag;
-                    if (p._f3290_ != null && p._f3290_.text != null && p._f3290_.text == project_name)
+                    if (p.ProjectTree != null && p.ProjectTree.text != null && p.ProjectTree.text == project_name)
                     {
                         Tabs.SelectedTab = tpage;
                         return p;
@@ -416,7 +416,7 @@ namespace EvviVan
                     // Each symbol tree unpacks into its own temp folder, named after the tree's
                     // ID, so two trees do not share unpacked files. With no tree, the fixed name
                     // "fdupd" is used.
-                    string tmp_folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), ((sym_tree == null) ? "fdupd" : sym_tree._f3290_.ID.ToString()));
+                    string tmp_folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), ((sym_tree == null) ? "fdupd" : sym_tree.ProjectTree.ID.ToString()));
                     foreach (string fdupd_file in list_of_files)
                     {
                         // A bad version prefix must not stop the file from being applied, so parse
@@ -481,9 +481,9 @@ namespace EvviVan
                                                             // Otherwise the value is a folder relative to the
                                                             // tree root and narrows the removal to that folder.
                                                             if (string.IsNullOrEmpty(documentProperties[key]))
-                                                                _f74b_(key.Substring("REMOVE:".Length), sym_tree._f3290_, null);
+                                                                _f74b_(key.Substring("REMOVE:".Length), sym_tree.ProjectTree, null);
                                                             else
-                                                                _f74b_(key.Substring("REMOVE:".Length), sym_tree._f3290_, System.IO.Path.Combine(sym_tree._f3290_.text, documentProperties[key]));
+                                                                _f74b_(key.Substring("REMOVE:".Length), sym_tree.ProjectTree, System.IO.Path.Combine(sym_tree.ProjectTree.text, documentProperties[key]));
                                                         }
                                                         else
                                                         if (key.StartsWith("ADD:") || key.StartsWith("REPLACE:"))
@@ -530,9 +530,9 @@ namespace EvviVan
                                                                         main_comp.DKI.sym_name = symbol_name;
 
                                                                     if (key.StartsWith("ADD:"))
-                                                                        _f74d_(ftc, sym_tree._f3290_, System.IO.Path.Combine(sym_tree._f3290_.text, documentProperties[key]));
+                                                                        _f74d_(ftc, sym_tree.ProjectTree, System.IO.Path.Combine(sym_tree.ProjectTree.text, documentProperties[key]));
                                                                     else
-                                                                        _f74e_(symbol_name, sym_tree._f3290_, ftc);
+                                                                        _f74e_(symbol_name, sym_tree.ProjectTree, ftc);
                                                                 }
                                                             }
                                                         }
@@ -568,7 +568,7 @@ namespace EvviVan
                 // Each component with a known spec gets its spec data applied. Its label component
                 // is detached and collected, and connector label positions are learned from the
                 // first component that shows them.
-                foreach (GalriVia.FTCircuit ftc in prj._f3290_)
+                foreach (GalriVia.FTCircuit ftc in prj.ProjectTree)
                 {
                     List<GalriVia.FTComponent> list = new List<GalriVia.FTComponent>();
                     foreach (GalriVia.FTComponent comp in ftc.Components)
@@ -773,7 +773,7 @@ namespace EvviVan
                                                         // and Center count as right. The counts are stored
                                                         // on the shared spec, so the last component
                                                         // processed for that spec sets them.
-                                                        GalriVia.FTConnector.Pos con_pos = con._f2b1f_();
+                                                        GalriVia.FTConnector.Pos con_pos = con.GetSide();
                                                         if (con_pos == GalriVia.FTConnector.Pos.Right ||
                                                             con_pos == GalriVia.FTConnector.Pos.Center)
                                                             no_2d_ir++;
@@ -978,9 +978,9 @@ namespace EvviVan
                 p.file_name = path;
                 // The loaded tree is wrapped as a project whose file name is the folder path. Tabs
                 // and watcher events are matched against that path.
-                p._f14e7_ = true;
+                p.project_is_directory = true;
                 //
-                _f751_(p._f3290_);
+                _f751_(p.ProjectTree);
             }
 
 

@@ -393,7 +393,7 @@ namespace EvviVan
 						// the comparison below can decide whether anything really changed.
 						FTComponent terminator = FTCircuit._f2494_(1, type, connector._f1d51_, _f288_._f1dc5_, false);
 						connector._f2b0c_(terminator, _f288_.Components);
-						FTConnector.Pos pos = connector._f2b1f_();
+						FTConnector.Pos pos = connector.GetSide();
 						FTComponent oldTerminator = connector._f2b14_(_f288_.Components);
 
 						bool changed = true;

@@ -159,7 +159,7 @@ namespace EvviVan
 		// project must not be null
 		void UpdateProjectTree( FTProject project, bool add_new )
 		{	
-			if (project == null || project._f3290_ == null)
+			if (project == null || project.ProjectTree == null)
 				return;
 
 			try
@@ -517,7 +517,7 @@ namespace EvviVan
                         project_node.Tag is FTProject)
 					{
 						FTProject project = (FTProject)project_node.Tag;
-						bool contained =  project._f3290_._f20a1_(main_form.ActiveSheet._f288_);
+						bool contained =  project.ProjectTree._f20a1_(main_form.ActiveSheet._f288_);
 						MenuItemAddActiveWindowToProject.Enabled = !contained;
 						MenuItemRemoveActiveWindowFromProject.Enabled = contained;
 					}
@@ -706,7 +706,7 @@ namespace EvviVan
 							node = node.Parent;
 						}
 						if (node.Tag is FTProject)
-							maintree = ((FTProject)node.Tag)._f3290_;
+							maintree = ((FTProject)node.Tag).ProjectTree;
 						else if (node.Tag is FTTreeNode)
 							maintree = (FTTreeNode)node.Tag;
 					}
@@ -735,7 +735,7 @@ namespace EvviVan
 						if (node.Tag is FTCircuit)
 							node = node.Parent;
 						if (node.Tag is FTProject)
-							maintree = ((FTProject)node.Tag)._f3290_;
+							maintree = ((FTProject)node.Tag).ProjectTree;
 						else if (node.Tag is FTTreeNode)
 							maintree = (FTTreeNode)node.Tag;
 					}
@@ -770,7 +770,7 @@ namespace EvviVan
 						node = node.Parent;
 					}
 					if (node.Tag is FTProject)
-						maintree = ((FTProject)node.Tag)._f3290_;
+						maintree = ((FTProject)node.Tag).ProjectTree;
 					else if (node.Tag is FTTreeNode)
 						maintree = (FTTreeNode)node.Tag;
 					}
@@ -845,7 +845,7 @@ namespace EvviVan
 
 					if (circuit != null)
 					{
-						FTTreeNode maintree = prj._f3290_;
+						FTTreeNode maintree = prj.ProjectTree;
 						var new_file = main_form._f139f_(prj);
 						circuit.file_name = new_file.file_name;
 						CircuitWindow circuit_window = main_form.ActiveSheet;
@@ -891,7 +891,7 @@ namespace EvviVan
 							if (prj != SelectedProject)
 						{
 							ToolStripMenuItem item1 = new ToolStripMenuItem();
-							item1.Text = prj._f3290_ != null && !string.IsNullOrEmpty(prj._f3290_.text) ? prj._f3290_.text : Path.GetFileNameWithoutExtension(prj.file_name);
+							item1.Text = prj.ProjectTree != null && !string.IsNullOrEmpty(prj.ProjectTree.text) ? prj.ProjectTree.text : Path.GetFileNameWithoutExtension(prj.file_name);
 							item1.Tag = prj;
 							item1.Click += add_sub_menu_Click;
 							menuItemCopyFileToOtherProject.DropDownItems.Add(item1);
@@ -997,13 +997,13 @@ namespace EvviVan
 				{
 					TreeNode prjtree = CurrentTreeView.Nodes[0];
 					FTProject prj = (FTProject)prjtree.Tag;
-					if (prj!=null && prj._f3290_ != null && prj._f3290_._f20a1_(srccircuit))
+					if (prj!=null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(srccircuit))
 					{
 						FTCircuit dstcircuit = main_form._f162d_(srccircuit, prj, prj);
 						if (dstcircuit != null)
 						if (CurrentTreeView.Nodes!=null && CurrentTreeView.Nodes.Count==1)
 						{
-							FTTreeNode maintree = prj._f3290_._f18f1_(srccircuit);
+							FTTreeNode maintree = prj.ProjectTree._f18f1_(srccircuit);
 							var new_file = main_form._f139f_(prj);
 							dstcircuit.file_name = new_file.file_name;
 							CircuitWindow circuit_window = main_form.ActiveSheet;
@@ -1069,7 +1069,7 @@ namespace EvviVan
 			try
 			{
 				if (SelectedProject != null)
-					main_form._f142b_(SelectedProject, SelectedProject._f3290_);
+					main_form._f142b_(SelectedProject, SelectedProject.ProjectTree);
 			}
 			catch
 			{
@@ -1131,8 +1131,8 @@ namespace EvviVan
 					}
 					// root_item is passed as false when the circuit sits directly in the project's
 					// root folder, and true otherwise.
-					if (prj._f3290_ != null &&
-				    prj._f3290_.Circuits.Contains(circ))
+					if (prj.ProjectTree != null &&
+				    prj.ProjectTree.Circuits.Contains(circ))
 					{
 						root_item = false;
 					}

@@ -119,8 +119,8 @@ namespace EvviVan
 				Dictionary<GalriVia.FTComponent, GalriVia.FTCircuit> switch_comps;
 				// Project-wide tables are used when the project tracks this circuit; otherwise
 				// only switching elements on this page are considered, each mapped to this page.
-				if ( prj != null && prj._f3290_ != null && prj._f3290_._f20a1_( circ ) )
-					switch_comps = prj._f3290_.GetSwitchComps();
+				if ( prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_( circ ) )
+					switch_comps = prj.ProjectTree.GetSwitchComps();
 				else
 				{
 					switch_comps = new Dictionary<GalriVia.FTComponent, GalriVia.FTCircuit>();

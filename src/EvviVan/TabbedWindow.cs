@@ -24,7 +24,7 @@ namespace EvviVan
                 if (page != null && page.Tag is FTProject)
                 {
                     FTProject tag = (FTProject)page.Tag;
-                    if (tag._f3290_ != null && tag._f3290_.text != null && tag._f3290_.text == text)
+                    if (tag.ProjectTree != null && tag.ProjectTree.text != null && tag.ProjectTree.text == text)
                         return tag;
                 }
             }
@@ -43,7 +43,7 @@ namespace EvviVan
                 if (page != null && page.Tag is FTProject)
                 {
                     FTProject tag = (FTProject)page.Tag;
-                    if (tag._f3290_ != null && tag._f201d_)
+                    if (tag.ProjectTree != null && tag._f201d_)
                         ftProjectList.Add(tag);
                 }
             }
@@ -72,7 +72,7 @@ namespace EvviVan
         {
             foreach (TabPage page in Tabs.TabPages)
             {
-                if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag)._f3290_ == (object)node)
+                if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag).ProjectTree == (object)node)
                     return true;
             }
             return false;
@@ -86,7 +86,7 @@ namespace EvviVan
         {
             foreach (TabPage page in Tabs.TabPages)
             {
-                if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag)._f3290_ == (object)node)
+                if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag).ProjectTree == (object)node)
                 {
                     Tabs.SelectedTab = page;
                     return (FTProject)page.Tag;
@@ -102,7 +102,7 @@ namespace EvviVan
         {
             foreach (TabPage page in Tabs.TabPages)
             {
-                if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag)._f3290_ == (object)node)
+                if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag).ProjectTree == (object)node)
                     return (FTProject)page.Tag;
             }
             return (FTProject)null;
@@ -130,7 +130,7 @@ namespace EvviVan
         /// </summary>
         public bool FitView(bool just_check)
         {
-            if (currentProject == null || (currentProject._f14e7_ || currentProject._f201d_))
+            if (currentProject == null || (currentProject.project_is_directory || currentProject._f201d_))
                 return false;
             TabPage selectedTab;
             try
@@ -144,7 +144,7 @@ namespace EvviVan
                     // action.
                     if (!just_check)
                     {
-                        DoFitPageView(currentProject._f3290_);
+                        DoFitPageView(currentProject.ProjectTree);
                         _f7f0_.Invalidate();
                     }
                 }
@@ -162,7 +162,7 @@ namespace EvviVan
         /// </summary>
         public bool ZoomToFit(bool just_check)
         {
-            if (currentProject == null || currentProject._f14e7_)
+            if (currentProject == null || currentProject.project_is_directory)
                 return false;
             TabPage selectedTab;
             try
@@ -174,7 +174,7 @@ namespace EvviVan
                         return false;
                     if (!just_check)
                     {
-                        ZoomTreeCircuitsInternal(currentProject._f3290_);
+                        ZoomTreeCircuitsInternal(currentProject.ProjectTree);
                         _f7f0_.Invalidate();
                     }
                 }
@@ -223,12 +223,12 @@ namespace EvviVan
         {
             try
             {
-                if (dest_circ == null || currentProject == null || (currentProject._f3290_ == null || !currentProject._f201d_))
+                if (dest_circ == null || currentProject == null || (currentProject.ProjectTree == null || !currentProject._f201d_))
                     return;
                 bool flag = false;
-                if (currentProject._f3290_.Parent._f20a1_(dest_circ))
+                if (currentProject.ProjectTree.Parent._f20a1_(dest_circ))
                 {
-                    foreach (FTCircuit circuit in (IEnumerable)currentProject._f3290_)
+                    foreach (FTCircuit circuit in (IEnumerable)currentProject.ProjectTree)
                     {
                         if (circuit._f2083_.state != FTComponent.ComponentGraphics.State.Normal && circuit._f2083_.visible)
                         {
@@ -239,7 +239,7 @@ namespace EvviVan
                 }
                 else
                 {
-                    foreach (FTCircuit circuit in (IEnumerable)currentProject._f3290_)
+                    foreach (FTCircuit circuit in (IEnumerable)currentProject.ProjectTree)
                     {
                         if (!circuit._f2083_.visible)
                         {
@@ -272,12 +272,12 @@ namespace EvviVan
                 // MouseUp does not act on circuits that are about to be removed.
                 _f296_ = TabbedWindow.EditMode.NormalMode;
                 _f28f_ = false;
-                if (currentProject != null && currentProject._f3290_ != null && currentProject._f201d_)
+                if (currentProject != null && currentProject.ProjectTree != null && currentProject._f201d_)
                 {
-                    if (currentProject._f3290_.Parent._f20a1_(dest_circ))
+                    if (currentProject.ProjectTree.Parent._f20a1_(dest_circ))
                     {
                         List<FTCircuit> ftCircuitList = new List<FTCircuit>();
-                        foreach (FTCircuit circuit in (IEnumerable)currentProject._f3290_)
+                        foreach (FTCircuit circuit in (IEnumerable)currentProject.ProjectTree)
                         {
                             if (circuit._f2083_.state == FTComponent.ComponentGraphics.State.Selected)
                                 ftCircuitList.Add(circuit);
@@ -286,11 +286,11 @@ namespace EvviVan
                         // reference keeps whatever it held before.
                         if (ftCircuitList.Count > 0)
                         {
-                            out_prj = new FTProject(currentProject._f3290_.Clone(false));
+                            out_prj = new FTProject(currentProject.ProjectTree.Clone(false));
                         }
                         foreach (FTCircuit dest_circ1 in ftCircuitList)
                         {
-                            currentProject._f3290_._f3285_(dest_circ1);
+                            currentProject.ProjectTree._f3285_(dest_circ1);
                             flag = true;
                             // The file is deleted only after the circuit has left the tree. A
                             // missing file is skipped rather than treated as an error.
@@ -298,12 +298,12 @@ namespace EvviVan
                                 File.Delete(dest_circ1.file_name);
                         }
                         currentProject._f215d_ = true;
-                        DeselectAll(currentProject._f3290_);
+                        DeselectAll(currentProject.ProjectTree);
                         _f302_(false);
                     }
                     else
                     {
-                        foreach (FTCircuit circuit in (IEnumerable)currentProject._f3290_)
+                        foreach (FTCircuit circuit in (IEnumerable)currentProject.ProjectTree)
                             circuit._f2083_.visible = true;
                     }
                 }
@@ -327,10 +327,10 @@ namespace EvviVan
                 FTProject[] noInsertProjects = GetNoInsertProjects();
                 foreach (FTProject ftProject in noInsertProjects)
                 {
-                    if (ftProject != null && ftProject._f3290_ != null)
+                    if (ftProject != null && ftProject.ProjectTree != null)
                     {
-                        DeselectAll(ftProject._f3290_);
-                        foreach (FTCircuit circuit in (IEnumerable)ftProject._f3290_)
+                        DeselectAll(ftProject.ProjectTree);
+                        foreach (FTCircuit circuit in (IEnumerable)ftProject.ProjectTree)
                         {
                             if (circuit._f2006_ == connectionId)
                             {
@@ -379,17 +379,17 @@ namespace EvviVan
                 _f6d0_.Width = _f6d0_.Height = 0;
                 if (currentProject == null)
                     return;
-                ResetCircuitRectangles(currentProject._f3290_);
+                ResetCircuitRectangles(currentProject.ProjectTree);
                 FTCircuit objectUnderCursor = (FTCircuit)null;
-                if (!currentProject._f3290_._f324a_)
-                    objectUnderCursor = GetCircutAtPos(new Point(e.X, e.Y), currentProject._f3290_);
+                if (!currentProject.ProjectTree._f324a_)
+                    objectUnderCursor = GetCircutAtPos(new Point(e.X, e.Y), currentProject.ProjectTree);
                 // Clicking a circuit that is already selected keeps the existing selection, so a
                 // group can be dragged together. Holding Ctrl also keeps the selection, for
                 // additive picking.
                 if (objectUnderCursor == null || objectUnderCursor._f2083_.state != Selected)
                 {
                     if (Control.ModifierKeys != Keys.Control)
-                        DeselectAll(currentProject._f3290_);
+                        DeselectAll(currentProject.ProjectTree);
                 }
                 if (objectUnderCursor != null)
                 {
@@ -407,12 +407,12 @@ namespace EvviVan
                 }
                 else
                 {
-                    _f740_ = FindHitNode(e.Location, currentProject._f3290_);
+                    _f740_ = FindHitNode(e.Location, currentProject.ProjectTree);
                     if (_f740_ != null)
                     {
                         // The root node and nodes of temporary projects cannot be dragged;
                         // clicking them returns to normal mode.
-                        if (!currentProject._f14e7_ && (_f740_ != currentProject._f3290_))
+                        if (!currentProject.project_is_directory && (_f740_ != currentProject.ProjectTree))
                         {
                             _f28f_ = true;
                             _f296_ = TabbedWindow.EditMode.DragNode;
@@ -502,9 +502,9 @@ namespace EvviVan
             }
             else
             {
-                if (!currentProject._f3290_._f324a_)
+                if (!currentProject.ProjectTree._f324a_)
                 {
-                    FTCircuit circutAtPos = GetCircutAtPos(new Point(e.X, e.Y), currentProject._f3290_);
+                    FTCircuit circutAtPos = GetCircutAtPos(new Point(e.X, e.Y), currentProject.ProjectTree);
                     if (circutAtPos != null)
                     {
                         try
@@ -557,7 +557,7 @@ namespace EvviVan
                     {
                         _f6c8_._f134c_("");
                         _f738_ = (FTCircuit)null;
-                        FTTreeNode nodeUnderCursor = FindHitNode(new Point(e.X, e.Y), currentProject._f3290_);
+                        FTTreeNode nodeUnderCursor = FindHitNode(new Point(e.X, e.Y), currentProject.ProjectTree);
                         if (nodeUnderCursor != null)
                         {
                             if ((object)_f739_ != nodeUnderCursor)
@@ -596,7 +596,7 @@ namespace EvviVan
                         draw_rect.Y = draw_rect.Y + draw_rect.Height;
                         draw_rect.Height = -draw_rect.Height;
                     }
-                    SelectObjects(currentProject._f3290_, autoScrollPosition, draw_rect);
+                    SelectObjects(currentProject.ProjectTree, autoScrollPosition, draw_rect);
                     _f7f0_.Invalidate();
                     _f7f0_.Update();
                     return;
@@ -614,7 +614,7 @@ namespace EvviVan
                         SetCapture(false);
                         _f296_ = TabbedWindow.EditMode.NormalMode;
                         FTCircuit.ComponentList<FTComponent> components = CloneSelectedCircuits();
-                        ParentWnd._f10e7_ = !currentProject._f14e7_;
+                        ParentWnd._f10e7_ = !currentProject.project_is_directory;
                         // The anchor is converted back to unzoomed units. It was multiplied by
                         // zoom in BeginDrag.
                         tabbedParent._f306_(components, new Point((int)((double)_f6d0_.X / zoom), (int)((double)_f6d0_.Y / zoom)), 1.0, currentProject != null && currentProject._f201d_, (object)currentProject == (object)_f6ca_);
@@ -643,7 +643,7 @@ namespace EvviVan
                     }
                 }
                 // Repaints only when the highlighted owner node changes.
-                FTTreeNode hideOwnerNode = FindOwnerNode(new Point(e.X, e.Y), currentProject._f3290_);
+                FTTreeNode hideOwnerNode = FindOwnerNode(new Point(e.X, e.Y), currentProject.ProjectTree);
                 if ((object)hideOwnerNode == (object)_f6ce_)
                     return;
                 _f6ce_ = hideOwnerNode;
@@ -657,7 +657,7 @@ namespace EvviVan
         public bool ProjectIsInEditMode()
         {
             if (currentProject != null)
-                return currentProject._f14e7_;
+                return currentProject.project_is_directory;
             return true;
         }
 
@@ -682,7 +682,7 @@ namespace EvviVan
             int y = autoScrollPosition.Y;
             Rectangle rectangle = new Rectangle(_f6d0_.X + x, _f6d0_.Y + y, (int)((double)_f6d3_ * dpiScale), (int)((double)_f6d3_ * dpiScale));
             ftCircuit._f2083_._f2082_ = ftCircuit._f2083_.draw_rect = rectangle;
-            if (currentProject != null && currentProject._f3290_ != null && currentProject._f201d_)
+            if (currentProject != null && currentProject.ProjectTree != null && currentProject._f201d_)
             {
                 foreach (FTComponent ftComponent in ftCircuit.Components)
                 {
@@ -696,7 +696,7 @@ namespace EvviVan
                         break;
                     }
                 }
-                foreach (FTCircuit circuit in (IEnumerable)currentProject._f3290_)
+                foreach (FTCircuit circuit in (IEnumerable)currentProject.ProjectTree)
                     circuit._f2083_.visible = true;
             }
         }
@@ -817,13 +817,13 @@ namespace EvviVan
                         {
                             if (_f740_ != null)
                             {
-                                FTTreeNode hideDestNode = FindHitNode(e.Location, currentProject._f3290_);
+                                FTTreeNode hideDestNode = FindHitNode(e.Location, currentProject.ProjectTree);
                                 if (hideDestNode != null && hideDestNode != _f740_)
                                 {
                                     // Dropping a node on another node moves it to sit just before
                                     // that node, under the target's parent. Dropping on the root
                                     // is ignored.
-                                    if (hideDestNode != currentProject._f3290_)
+                                    if (hideDestNode != currentProject.ProjectTree)
                                     {
                                         _f740_.Parent.Children.Remove(_f740_);
                                         FTTreeNode parent = hideDestNode.Parent;
@@ -838,7 +838,7 @@ namespace EvviVan
                                     // the cursor. If that owner lies inside the dragged node, the
                                     // owner is first lifted to the dragged node's old parent, so
                                     // no cycle forms.
-                                    hideDestNode = FindOwnerNode(e.Location, currentProject._f3290_);
+                                    hideDestNode = FindOwnerNode(e.Location, currentProject.ProjectTree);
                                     if (hideDestNode != null && hideDestNode != _f740_ && hideDestNode != _f740_.Parent)
                                     {
                                         _f740_.Parent.Children.Remove(_f740_);
@@ -862,7 +862,7 @@ namespace EvviVan
                         }
                         if (_f6cf_ != null && _f6cf_.Count > 0 && _f296_ != TabbedWindow.EditMode.SelectRectangle)
                         {
-                            if (currentProject != null && !currentProject._f14e7_)
+                            if (currentProject != null && !currentProject.project_is_directory)
                             {
                                 if (ParentWnd._f10e6_ != null && ParentWnd._f10e6_._f288_ != null)
                                 {
@@ -873,10 +873,10 @@ namespace EvviVan
                                     _f6cf_.Clear();
                                     SelectedCircuits.Clear();
                                     ParentWnd._f10e6_._f288_._f21c1_();
-                                    FTCircuit circutAtPos = GetCircutAtPos(e.Location, currentProject._f3290_);
+                                    FTCircuit circutAtPos = GetCircutAtPos(e.Location, currentProject.ProjectTree);
                                     if (circutAtPos != null)
                                     {
-                                        FTTreeNode treeFromCircuits = currentProject._f3290_._f3255_(circutAtPos);
+                                        FTTreeNode treeFromCircuits = currentProject.ProjectTree._f3255_(circutAtPos);
                                         if (treeFromCircuits != null)
                                         {
                                             treeFromCircuits._f324a_ = false;
@@ -900,11 +900,11 @@ namespace EvviVan
                                     else
                                     {
                                         currentProject._f215d_ = true;
-                                        FTTreeNode parentNode = FindHitNode(e.Location, currentProject._f3290_) ?? FindOwnerNode(e.Location, currentProject._f3290_) ?? currentProject._f3290_;
+                                        FTTreeNode parentNode = FindHitNode(e.Location, currentProject.ProjectTree) ?? FindOwnerNode(e.Location, currentProject.ProjectTree) ?? currentProject.ProjectTree;
                                         parentNode._f3289_(circuit1);
                                         parentNode._f324a_ = false;
                                     }
-                                    DeselectAll(currentProject._f3290_);
+                                    DeselectAll(currentProject.ProjectTree);
                                     circuit1._f2083_.state = FTComponent.ComponentGraphics.State.Selected;
                                     SelectedCircuits.Add(circuit1);
                                     ParentWnd._f10e6_.InvalidateAllViews(true);
@@ -970,11 +970,11 @@ namespace EvviVan
                                                 circuit1.description = descriptionDialog.DescriptionTextBox.Text;
                                             if (currentProject._f201d_)
                                                 break;
-                                            if (!string.IsNullOrEmpty(descriptionDialog._f1043_.Text) && currentProject._f3290_._f20a1_(descriptionDialog._f1043_.Text))
+                                            if (!string.IsNullOrEmpty(descriptionDialog._f1043_.Text) && currentProject.ProjectTree._f20a1_(descriptionDialog._f1043_.Text))
                                             {
                                                 if (MessageBox.Show(SharedResources.TransProg("~QuestionDataBaseOverrideSymbolName").Replace("#SymbolName#", descriptionDialog._f1043_.Text), "FluidDraw Demo", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                                                     continue;
-                                                currentProject._f3285_(currentProject._f3290_._f3280_(descriptionDialog._f1043_.Text));
+                                                currentProject._f3285_(currentProject.ProjectTree._f3280_(descriptionDialog._f1043_.Text));
                                             }
                                             circuit1.file_name = descriptionDialog._f1043_.Text;
                                             ApplySymbolName(circuit1);
@@ -983,11 +983,11 @@ namespace EvviVan
                                     }
                                     if (currentProject._f201d_)
                                     {
-                                        FTProject selectedProject = FindProjectForTree(currentProject._f3290_);
+                                        FTProject selectedProject = FindProjectForTree(currentProject.ProjectTree);
                                         if (selectedProject != null)
                                         {
                                             selectedProject._f215d_ = true;
-                                            foreach (FTCircuit circuit2 in (IEnumerable)currentProject._f3290_)
+                                            foreach (FTCircuit circuit2 in (IEnumerable)currentProject.ProjectTree)
                                             {
                                                 // Circuits without a file get a unique "unplaced"
                                                 // name in the project folder before saving.
@@ -1007,12 +1007,12 @@ namespace EvviVan
                                     // Within the same window, the selected circuits are taken out
                                     // and reinserted before the circuit under the cursor, or
                                     // appended to the owner node.
-                                    FTCircuit circutAtPos = GetCircutAtPos2(e.Location, currentProject._f3290_);
+                                    FTCircuit circutAtPos = GetCircutAtPos2(e.Location, currentProject.ProjectTree);
                                     if (circutAtPos != null)
                                     {
                                         foreach (FTCircuit circuit1 in SelectedCircuits)
                                             currentProject._f3285_(circuit1);
-                                        FTTreeNode treeFromCircuits = currentProject._f3290_._f3255_(circutAtPos);
+                                        FTTreeNode treeFromCircuits = currentProject.ProjectTree._f3255_(circutAtPos);
                                         if (treeFromCircuits != null)
                                         {
                                             currentProject._f215d_ = true;
@@ -1036,13 +1036,13 @@ namespace EvviVan
                                     }
                                     else
                                     {
-                                        circutAtPos = GetRightCircuitAtPos(e.Location, currentProject._f3290_);
+                                        circutAtPos = GetRightCircuitAtPos(e.Location, currentProject.ProjectTree);
                                         if (circutAtPos == null)
                                         {
                                             currentProject._f215d_ = true;
                                             foreach (FTCircuit circuit in SelectedCircuits)
                                                 currentProject._f3285_(circuit);
-                                            FTTreeNode ownerNode = FindOwnerNode(e.Location, currentProject._f3290_) ?? currentProject._f3290_;
+                                            FTTreeNode ownerNode = FindOwnerNode(e.Location, currentProject.ProjectTree) ?? currentProject.ProjectTree;
                                             if (ownerNode != null)
                                             {
                                                 ownerNode._f324a_ = false;
@@ -1068,7 +1068,7 @@ namespace EvviVan
                             }
                         }
                         else
-                            ResetSelection(currentProject._f3290_);
+                            ResetSelection(currentProject.ProjectTree);
                     }
                     catch
                     {

@@ -279,8 +279,8 @@ namespace EvviVan {
                 _f1b3d_.Checked = CD._f20d4_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.AllCircuits;
                 _f1b3e_.Checked = CD._f20d4_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.SelectedCircuits;
                 _f1b3c_.Checked = CD._f20d4_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.CurrentCircuit;
-                if (prj != null && prj._f3290_ != null) {
-                    foreach (FTCircuit circ in prj._f3290_)
+                if (prj != null && prj.ProjectTree != null) {
+                    foreach (FTCircuit circ in prj.ProjectTree)
                         if (!circ._f2009_)
                             checkedListBoxCircuits.Items.Add(circ, _f1b3d_.Checked || CD._f20d4_._f20a1_(circ, prj));
                 }
@@ -304,8 +304,8 @@ namespace EvviVan {
                 _f1b3d_.Checked = TD._f20d5_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.AllCircuits;
                 _f1b3e_.Checked = TD._f20d5_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.SelectedCircuits;
                 _f1b3c_.Checked = TD._f20d5_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.CurrentCircuit;
-                if (prj != null && prj._f3290_ != null) {
-                    foreach (FTCircuit circ in prj._f3290_)
+                if (prj != null && prj.ProjectTree != null) {
+                    foreach (FTCircuit circ in prj.ProjectTree)
                         if (!circ._f2009_)
                             checkedListBoxCircuits.Items.Add(circ, _f1b3d_.Checked || TD._f20d5_._f20a1_(circ, prj));
                 }

@@ -239,7 +239,7 @@ namespace EvviVan
 			get
 			{
 				TreeNode tn = SelectedNode;
-				if(tn != null && tn.Tag != null && tn.Tag.GetType() == typeof(GalriVia.FTProject)) return ((GalriVia.FTProject)tn.Tag)._f3290_; // root node can also be the current node (no components)
+				if(tn != null && tn.Tag != null && tn.Tag.GetType() == typeof(GalriVia.FTProject)) return ((GalriVia.FTProject)tn.Tag).ProjectTree; // root node can also be the current node (no components)
 				if(tn != null && tn.Tag != null && tn.Tag.GetType() == typeof(GalriVia.FTTreeNode)) return (GalriVia.FTTreeNode)tn.Tag;
 				return null;
 			}
@@ -604,7 +604,7 @@ namespace EvviVan
 		{
 			try
 			{
-				if(project.file_name != null && project._f3290_ != null)
+				if(project.file_name != null && project.ProjectTree != null)
 				{
 					// Selection and top node are saved by Tag before the rebuild and restored by
 					// Tag afterwards.
@@ -634,13 +634,13 @@ namespace EvviVan
 					Dictionary<long, GalriVia.FTCircuit>      pages      = new Dictionary<long, GalriVia.FTCircuit>();
 					Dictionary<string, List<long>>         cross_ref_label_comps = new Dictionary<string, List<long>>();
 					Dictionary<string, List<long>>         guids      = new Dictionary<string, List<long>>();
-					BrowserTreeItem nodes = new BrowserTreeItem (null, project._f3290_.ID, project._f3290_.text, project.file_name, GalriVia.FTObject.ObjectType.NA);
+					BrowserTreeItem nodes = new BrowserTreeItem (null, project.ProjectTree.ID, project.ProjectTree.text, project.file_name, GalriVia.FTObject.ObjectType.NA);
 					// This guard is cleared for each main component before its sub components are
 					// added. In the sub-component section it stops parent walks that loop back on
 					// themselves.
 					Dictionary<long, bool> done_components = new Dictionary<long, bool>();
 
-					foreach(GalriVia.FTCircuit circ in project._f3290_) CollectObjects(circ,
+					foreach(GalriVia.FTCircuit circ in project.ProjectTree) CollectObjects(circ,
 						termimal_strip_ref, cable_bundle_ref,
 						sub_comp_refs, sec_comp_refs,
 						main_comps, sec_comps, sub_comps,
@@ -827,7 +827,7 @@ namespace EvviVan
 					if((types & GalriVia.ComponentFilter.Wires) == GalriVia.ComponentFilter.Wires)                         // wires (dynamic + connecting lines)
 					{
 						BrowserTreeItem wires_node = new BrowserTreeItem (nodes, -2048, "Wires", "", GalriVia.FTObject.ObjectType.NA);
-						foreach(GalriVia.FTCircuit circ in project._f3290_)
+						foreach(GalriVia.FTCircuit circ in project.ProjectTree)
 						{
 							foreach(GalriVia.FTComponent comp in circ.Components)
 							{
@@ -959,7 +959,7 @@ namespace EvviVan
 					if((types & GalriVia.ComponentFilter.Lines) == GalriVia.ComponentFilter.Lines)                         // lines
 					{
 						BrowserTreeItem lines_node = new BrowserTreeItem (nodes, -16, "Lines", "", GalriVia.FTObject.ObjectType.NA);
-						foreach(GalriVia.FTCircuit circ in project._f3290_)
+						foreach(GalriVia.FTCircuit circ in project.ProjectTree)
 						{
 							foreach(GalriVia.FTComponent comp in circ.Components)
 							{
@@ -992,7 +992,7 @@ namespace EvviVan
 					if((types & GalriVia.ComponentFilter.Tubes) == GalriVia.ComponentFilter.Tubes)                         // tubes
 					{
 						BrowserTreeItem tubes_node = new BrowserTreeItem (nodes, -1024, "Tubes", "", GalriVia.FTObject.ObjectType.NA);
-						foreach(GalriVia.FTCircuit circ in project._f3290_)
+						foreach(GalriVia.FTCircuit circ in project.ProjectTree)
 						{
 							foreach(GalriVia.FTComponent comp in circ.Components)
 							{
@@ -1027,7 +1027,7 @@ namespace EvviVan
 					while(true)
 					{
 						TreeNode[] tree = BuildTreeNodes(nodes.Nodes, project.file_name);
-						string root_text = project._f3290_._f21ff_ != null && project._f3290_._f21ff_.Length > 0 ? project._f3290_._f21ff_ : Path.GetFileName(project.file_name);
+						string root_text = project.ProjectTree._f21ff_ != null && project.ProjectTree._f21ff_.Length > 0 ? project.ProjectTree._f21ff_ : Path.GetFileName(project.file_name);
 						TreeNode tn0; if(tree != null) tn0 = new TreeNode(root_text, tree); else tn0 = new TreeNode(root_text);
 						if(image_list != null)
 						{

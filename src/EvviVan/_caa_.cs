@@ -321,7 +321,7 @@ namespace EvviVan
 							if (circ._f3e2_(tri.ID) == null)
 							{	// nicht aktuelle Datei berücksichtigen
 								prj._f3e2_(tri.ID, out src_circ);
-								fullName = prj._f3290_._f327a_(src_circ) + "." + desc;
+								fullName = prj.ProjectTree._f327a_(src_circ) + "." + desc;
 								path = src_circ._f2105_;
 							}
 
@@ -679,17 +679,17 @@ namespace EvviVan
 			lockedCircs = new List<GalriVia.FTCircuit>();
 
 			Dictionary<GalriVia.FTComponent, GalriVia.FTCircuit> hash = new Dictionary<GalriVia.FTComponent, GalriVia.FTCircuit>();
-			if ((prj != null) && (prj._f3290_ != null) && prj._f3290_._f20a1_(circ))
+			if ((prj != null) && (prj.ProjectTree != null) && prj.ProjectTree._f20a1_(circ))
 			{	// Betrachtung für gesamtes Projekt
 				// All sheets are locked first and scanned afterwards, so no sheet is read while
 				// another is still unlocked.
-				foreach (GalriVia.FTCircuit file in prj._f3290_)
+				foreach (GalriVia.FTCircuit file in prj.ProjectTree)
 				{
 					file.Lock();
 					if (!lockedCircs.Contains(file))
 						lockedCircs.Add(file);
 				}
-				foreach (GalriVia.FTCircuit file in prj._f3290_)
+				foreach (GalriVia.FTCircuit file in prj.ProjectTree)
 				{
 					lock (file)
 					{
@@ -1012,7 +1012,7 @@ namespace EvviVan
 				// Browsing outside a project uses an empty temporary project so the browse dialog
 				// still has one.
 				GalriVia.FTProject browsePrj = null;
-				if ((prj != null) && (prj._f3290_ != null) && prj._f3290_._f20a1_(circ))
+				if ((prj != null) && (prj.ProjectTree != null) && prj.ProjectTree._f20a1_(circ))
 					browsePrj = prj;
 				else
 					browsePrj = new GalriVia.FTProject("");
@@ -1045,7 +1045,7 @@ namespace EvviVan
 					if (dlg._f91c_ > 0)
 					{
 						GalriVia.FTComponent sel = circ._f3e2_(dlg._f91c_);
-						if (sel == null && (prj != null) && (prj._f3290_ != null) && prj._f3290_._f20a1_(circ))
+						if (sel == null && (prj != null) && (prj.ProjectTree != null) && prj.ProjectTree._f20a1_(circ))
 						{
 							GalriVia.FTCircuit src_circ;
 							sel = prj._f3e2_(dlg._f91c_, out src_circ);

@@ -77,7 +77,7 @@ namespace EvviVan
             {
                 TreeNode node = SelectedNode;
                 if (node != null && node.Tag != null && node.Tag.GetType() == typeof(FTProject))
-                    return ((FTProject)node.Tag)._f3290_;
+                    return ((FTProject)node.Tag).ProjectTree;
                 else if (node != null && node.Tag != null && node.Tag.GetType() == typeof(FTTreeNode))
                     return (FTTreeNode)node.Tag;
                 else return null;
@@ -338,7 +338,7 @@ namespace EvviVan
         {
             try
             {
-                if (project.file_name != null && project._f3290_ != null)
+                if (project.file_name != null && project.ProjectTree != null)
                 {
                     // Selection and top node are captured by tag before Nodes.Clear, because the
                     // TreeNode objects themselves are discarded.
@@ -357,9 +357,9 @@ namespace EvviVan
                         this.ImageList = storedImageList;
 
                     // recurse
-                    TreeNode[] children = CreateTreeNodes(project._f3290_, project.file_name);
+                    TreeNode[] children = CreateTreeNodes(project.ProjectTree, project.file_name);
 
-                    string desc = project._f3290_._f21ff_ != null && project._f3290_._f21ff_.Length > 0 ? project._f3290_._f21ff_ : System.IO.Path.GetFileName(project.file_name);
+                    string desc = project.ProjectTree._f21ff_ != null && project.ProjectTree._f21ff_.Length > 0 ? project.ProjectTree._f21ff_ : System.IO.Path.GetFileName(project.file_name);
                     TreeNode root;
                     if (children != null)
                         root = new TreeNode(desc, children);

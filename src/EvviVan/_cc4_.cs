@@ -70,12 +70,12 @@ namespace EvviVan
             // The user project's tree node is attached as a child of the main project's root, so
             // both appear in one tree. Drag and drop is allowed only then, since every drag
             // handler needs userProject.
-            if (userProject != null && userProject._f3290_ != null)
+            if (userProject != null && userProject.ProjectTree != null)
             { // project and user-data.prj
                 // The node is created lazily with capacity 1, because a single child, the user
                 // project, is added here.
-                if (prj._f3290_.Children == null) prj._f3290_.Children = new List<FTTreeNode>(1);
-                prj._f3290_.Children.Add(userProject._f3290_);
+                if (prj.ProjectTree.Children == null) prj.ProjectTree.Children = new List<FTTreeNode>(1);
+                prj.ProjectTree.Children.Add(userProject.ProjectTree);
                 treeViewFrames.AllowDrop = true;
             }
             else
@@ -154,9 +154,9 @@ namespace EvviVan
                         try
                         {
                             if (ctp != null)
-                                language_code_info = SharedResources._f2595_(ctp, proj);
+                                language_code_info = SharedResources.GetLanguageColumn(ctp, proj);
                             else
-                                language_code_info = SharedResources._f2595_(node_to_preview, proj);
+                                language_code_info = SharedResources.GetLanguageColumn(node_to_preview, proj);
                         }
                         catch
                         {
@@ -173,9 +173,9 @@ namespace EvviVan
                                     // Keys starting with '~' are translated first. The project
                                     // language table may then replace the translated text again.
                                     if (text1.StartsWith("~"))
-                                        text1 = SharedResources._f259f_(text1, lang_code);
-                                    if (language_code_info != null && language_code_info._f190f_.ContainsKey(text1))
-                                        text1 = language_code_info._f190f_[text1];
+                                        text1 = SharedResources.TranslateTo(text1, lang_code);
+                                    if (language_code_info != null && language_code_info.Translations.ContainsKey(text1))
+                                        text1 = language_code_info.Translations[text1];
                                     // The lookup uses the raw line, not the translated text,
                                     // because defaults are keyed by id or name.
                                     if (attributeCollector.ContainsKey(ld))
@@ -226,13 +226,13 @@ namespace EvviVan
             // Add is offered only for a circuit chosen outside the tree, and only when the user
             // project is present and does not already list that file.
             buttonAdd.Enabled =
-				selectedCircuit != null && userProject != null && prj._f3290_ != null && !prj._f3290_._f20a1_(selectedCircuit.file_name);
+				selectedCircuit != null && userProject != null && prj.ProjectTree != null && !prj.ProjectTree._f20a1_(selectedCircuit.file_name);
 
             FTCircuit circ = treeViewFrames.SelectedCircuit;
             FTTreeNode node = treeViewFrames.SelectedTreeNode;
             // Only circuits under the first subnode (the user project node appended in Form_Load)
             // can be removed, edited or renamed. Built-in frames stay read-only.
-            buttonRemove.Enabled = menuItemRemoveFileFromProject.Enabled = circ != null && prj._f3290_ != null && prj._f3290_.Children != null && prj._f3290_.Children[0]._f20a1_(circ);
+            buttonRemove.Enabled = menuItemRemoveFileFromProject.Enabled = circ != null && prj.ProjectTree != null && prj.ProjectTree.Children != null && prj.ProjectTree.Children[0]._f20a1_(circ);
             // circ.file_name is dereferenced here even when circ is null. It relies on &&
             // short-circuiting when buttonRemove.Enabled is false.
             if (SharedResources._f24ff_(SharedResources._f24f9_.DrawingFrameEditor))
@@ -240,11 +240,11 @@ namespace EvviVan
             else
                 buttonEdit.Enabled = buttonRemove.Enabled && File.Exists(circ.file_name);
             // Rename applies either to the user project node itself or to one of its circuits.
-            menuItemRenameFile.Enabled = (userProject != null && userProject._f3290_ != null && node == userProject._f3290_) ||
-                (circ != null && prj._f3290_ != null && prj._f3290_.Children != null && prj._f3290_.Children[0]._f20a1_(circ));
-            menuItemAddExistingFrameFiles.Enabled = userProject != null && userProject._f3290_ != null;
+            menuItemRenameFile.Enabled = (userProject != null && userProject.ProjectTree != null && node == userProject.ProjectTree) ||
+                (circ != null && prj.ProjectTree != null && prj.ProjectTree.Children != null && prj.ProjectTree.Children[0]._f20a1_(circ));
+            menuItemAddExistingFrameFiles.Enabled = userProject != null && userProject.ProjectTree != null;
             if (!SharedResources._f24ff_(SharedResources._f24f9_.DrawingFrameEditor))
-                buttonCreateCopy.Enabled = userProject != null && userProject._f3290_ != null && circ != null;
+                buttonCreateCopy.Enabled = userProject != null && userProject.ProjectTree != null && circ != null;
         }
 
         /// <summary>
@@ -325,15 +325,15 @@ namespace EvviVan
 
         private void buttonAdd_Click(object sender, EventArgs e)
         {
-            if (selectedCircuit != null && userProject != null && userProject._f3290_ != null)
+            if (selectedCircuit != null && userProject != null && userProject.ProjectTree != null)
             {
                 string ffn = selectedCircuit.file_name;
 
                 // A file already in the user project is reloaded in place. Otherwise it is
                 // appended, and the project is marked modified only if the append succeeds.
-                if (userProject._f3290_._f20a1_(ffn))
+                if (userProject.ProjectTree._f20a1_(ffn))
                     userProject._ff6e_(ffn, null);
-                else if (userProject._f3290_._f3289_(selectedCircuit))
+                else if (userProject.ProjectTree._f3289_(selectedCircuit))
                     userProject._f215d_ = true;
 
                 // The tree is rebuilt and the added file is selected, which raises AfterSelect and
@@ -495,7 +495,7 @@ namespace EvviVan
         private void buttonEdit_Click(object sender, EventArgs e)
         {
             FTCircuit circ = treeViewFrames.SelectedCircuit;
-            if (circ != null && prj._f3290_ != null && prj._f3290_.Children != null && prj._f3290_.Children[0]._f20a1_(circ))
+            if (circ != null && prj.ProjectTree != null && prj.ProjectTree.Children != null && prj.ProjectTree.Children[0]._f20a1_(circ))
             {
                 string fn = circ.file_name;
                 if (SharedResources._f24ff_(SharedResources._f24f9_.DrawingFrameEditor))
@@ -584,7 +584,7 @@ namespace EvviVan
                 FTCircuit circ = treeViewFrames.SelectedCircuit;
                 // The circuit is removed only from the user project node. The project is marked
                 // modified only if the removal succeeds.
-                if (circ != null && prj._f3290_ != null && prj._f3290_.Children != null && prj._f3290_.Children[0]._f20a1_(circ) && prj._f3290_.Children[0]._f3285_(circ))
+                if (circ != null && prj.ProjectTree != null && prj.ProjectTree.Children != null && prj.ProjectTree.Children[0]._f20a1_(circ) && prj.ProjectTree.Children[0]._f3285_(circ))
                 {
                     userProject._f215d_ = true;
                     if (treeViewFrames.UpdateProjectTree(prj))
@@ -650,7 +650,7 @@ namespace EvviVan
                 Point p = treeViewFrames.PointToClient(new Point(e.X, e.Y));
                 TreeNode node = treeViewFrames.GetNodeAt(p);
                 // Children of the first root other than the user project node reject drops.
-                if (node != null && node.Tag != userProject._f3290_ && node.Parent == treeViewFrames.Nodes[0])
+                if (node != null && node.Tag != userProject.ProjectTree && node.Parent == treeViewFrames.Nodes[0])
                     e.Effect = DragDropEffects.None;
                 else if (e.Data.GetDataPresent(typeof(FTCircuit)))
                     e.Effect = DragDropEffects.Move;
@@ -695,7 +695,7 @@ namespace EvviVan
                             target_tree_node = target_tree_node.Parent;
                         }
                         if (target_tree_node.Tag is FTProject)
-                            tn = ((FTProject)target_tree_node.Tag)._f3290_;
+                            tn = ((FTProject)target_tree_node.Tag).ProjectTree;
                         else if (target_tree_node.Tag is FTTreeNode)
                             tn = (FTTreeNode)target_tree_node.Tag;
                     }
@@ -724,7 +724,7 @@ namespace EvviVan
                     TreeNode target_tree_node = treeViewFrames.GetNodeAt(p);
                     // Dropped files always go into the user project node, wherever they are
                     // dropped.
-                    FTTreeNode tn = prj._f3290_.Children[0];
+                    FTTreeNode tn = prj.ProjectTree.Children[0];
                     FTCircuit nc = null;
                     if (target_tree_node != null && target_tree_node.Tag is FTCircuit)
                     {
@@ -844,7 +844,7 @@ namespace EvviVan
             string[] fns = tdlg.OpenDialog.FileNames;
             tdlg.Dispose();
             if (dr == DialogResult.OK && fns.Length > 0)
-                _f13e6_(fns, userProject._f3290_, -1);
+                _f13e6_(fns, userProject.ProjectTree, -1);
         }
 
         private void contextMenuStripTree_Opening(object sender, System.ComponentModel.CancelEventArgs e)
@@ -858,20 +858,20 @@ namespace EvviVan
             {
                 FTTreeNode node = treeViewFrames.SelectedTreeNode;
                 FTCircuit circ = treeViewFrames.SelectedCircuit;
-                if (node != null && userProject != null && node == userProject._f3290_)
+                if (node != null && userProject != null && node == userProject.ProjectTree)
                 {
                     DescriptionDialog rdlg = new DescriptionDialog(kb);
                     rdlg.Text = SharedResources.TransProg("~TitleRenameProject");
-                    rdlg.description = userProject._f3290_.text;
-                    rdlg.file_name = userProject._f3290_.file_name;
+                    rdlg.description = userProject.ProjectTree.text;
+                    rdlg.file_name = userProject.ProjectTree.file_name;
                     rdlg._f1c9b_ = true;
                     if (rdlg.ShowDialog() == DialogResult.OK)
                     {
-                        userProject._f3290_.text = rdlg.description;
+                        userProject.ProjectTree.text = rdlg.description;
                         userProject._f215d_ = true;
                     }
                 }
-                else if (circ != null && userProject != null && userProject._f3290_ != null && userProject._f3290_._f20a1_(circ))
+                else if (circ != null && userProject != null && userProject.ProjectTree != null && userProject.ProjectTree._f20a1_(circ))
                 {
                     DescriptionDialog rdlg = new DescriptionDialog(kb);
                     rdlg.description = circ.description;
@@ -894,7 +894,7 @@ namespace EvviVan
                                 circ.file_name = rdlg.file_name;
                             }
                             else
-                                retv = xml._f387d_(rdlg.file_name, circ, userProject._f3290_.file_name, false, mainWindow.SharedSettings._f114f_);
+                                retv = xml._f387d_(rdlg.file_name, circ, userProject.ProjectTree.file_name, false, mainWindow.SharedSettings._f114f_);
                             if (retv)
                             {
                                 // After a successful save under a different name, the old file is

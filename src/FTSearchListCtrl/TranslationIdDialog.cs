@@ -56,7 +56,7 @@ namespace FTSearchListCtrl
 
             if (this.translation != null)
             {
-                foreach (KeyValuePair<string, string> entry in this.translation._f190f_)
+                foreach (KeyValuePair<string, string> entry in this.translation.Translations)
                     rows.Add(new string[] { entry.Key, entry.Value ?? "" });
             }
             else if (this.translationIds != null)
@@ -75,7 +75,7 @@ namespace FTSearchListCtrl
         {
             if (this.translation != null)
             {
-                SharedResources.LanguageColumn table = SharedResources._f2595_(this.translation.source_file, this.translation.lang, null);
+                SharedResources.LanguageColumn table = SharedResources.GetLanguageColumn(this.translation.source_file, this.translation.lang, null);
                 if (table != null) this.translation = table;
             }
             else if (this.translationIds != null)

@@ -3481,7 +3481,7 @@ namespace GalriVia
 				/// 10000 gives ticks.
 				/// </summary>
 				public override void RefreshValue(double time) {
-					bool flag = !FTCompare._f2c3b_(this.previous_real_val, this.realValue);
+					bool flag = !FTCompare.AlmostEqual(this.previous_real_val, this.realValue);
 					this.previous_real_val = this.realValue;
 					if (this.History != null) {
 						if (!flag && this.History.Count >= 1 && this.latencyMs != 0 && DateTime.Now.Ticks - this.lastRecordTicks <= (long)this.latencyMs * 10000L) {
@@ -3495,7 +3495,7 @@ namespace GalriVia
 				}
 
 				public override bool SetValue(double val) {
-					bool result = !FTCompare._f2c3b_(this.realValue, val);
+					bool result = !FTCompare.AlmostEqual(this.realValue, val);
 					this.previous_real_val = this.realValue;
 					this.realValue = val;
 					return result;
@@ -3508,7 +3508,7 @@ namespace GalriVia
 				/// time.
 				/// </summary>
 				public override bool SetValue(double time, double val) {
-					bool flag = time < 0.01 || !FTCompare._f2c3b_(this.last_changed_val, val);
+					bool flag = time < 0.01 || !FTCompare.AlmostEqual(this.last_changed_val, val);
 					if (flag) {
 						this.last_changed_val = val;
 					}
@@ -3532,7 +3532,7 @@ namespace GalriVia
 						this.unit.SetUnit(unit_str);
 						val = this.unit.Convert(val, this.moUnit);
 					}
-					bool result = !FTCompare._f2c3b_(this.realValue, val);
+					bool result = !FTCompare.AlmostEqual(this.realValue, val);
 					this.previous_real_val = this.realValue;
 					this.realValue = val;
 					return result;
@@ -3564,7 +3564,7 @@ namespace GalriVia
 				}
 
 				public override bool SetMinValue(double val) {
-					bool result = !FTCompare._f2c3b_(this.min, val);
+					bool result = !FTCompare.AlmostEqual(this.min, val);
 					this.min = val;
 					return result;
 				}
@@ -3574,7 +3574,7 @@ namespace GalriVia
 						this.unit.SetUnit(unit_str);
 						val = this.unit.Convert(val, this.moUnit);
 					}
-					bool result = !FTCompare._f2c3b_(this.min, val);
+					bool result = !FTCompare.AlmostEqual(this.min, val);
 					this.min = val;
 					return result;
 				}
@@ -3584,13 +3584,13 @@ namespace GalriVia
 						this.unit.SetUnit(unit_str);
 						val = this.unit.Convert(val, this.moUnit);
 					}
-					bool result = !FTCompare._f2c3b_(this.slider_min, val);
+					bool result = !FTCompare.AlmostEqual(this.slider_min, val);
 					this.slider_min = val;
 					return result;
 				}
 
 				public override bool SetMaxValue(double val) {
-					bool result = !FTCompare._f2c3b_(this.max, val);
+					bool result = !FTCompare.AlmostEqual(this.max, val);
 					this.max = val;
 					return result;
 				}
@@ -3600,7 +3600,7 @@ namespace GalriVia
 						this.unit.SetUnit(unit_str);
 						val = this.unit.Convert(val, this.moUnit);
 					}
-					bool result = !FTCompare._f2c3b_(this.max, val);
+					bool result = !FTCompare.AlmostEqual(this.max, val);
 					this.max = val;
 					return result;
 				}
@@ -3610,13 +3610,13 @@ namespace GalriVia
 						this.unit.SetUnit(unit_str);
 						val = this.unit.Convert(val, this.moUnit);
 					}
-					bool result = !FTCompare._f2c3b_(this.slider_max, val);
+					bool result = !FTCompare.AlmostEqual(this.slider_max, val);
 					this.slider_max = val;
 					return result;
 				}
 
 				public override bool SetStartValue(double val) {
-					bool result = !FTCompare._f2c3b_(this.real_start_val, val);
+					bool result = !FTCompare.AlmostEqual(this.real_start_val, val);
 					this.real_start_val = val;
 					return result;
 				}
@@ -3626,7 +3626,7 @@ namespace GalriVia
 						this.unit.SetUnit(unit_str);
 						val = this.unit.Convert(val, this.moUnit);
 					}
-					bool result = !FTCompare._f2c3b_(this.real_start_val, val);
+					bool result = !FTCompare.AlmostEqual(this.real_start_val, val);
 					this.real_start_val = val;
 					return result;
 				}

@@ -1638,7 +1638,7 @@ namespace GalriVia
 								// A width and height of 0 (the _f2b7f_ overload without a size)
 								// draw the image at its natural size; otherwise it is stretched to
 								// w by h.
-								if ( FTCompare._f2fc8_( (float)d.w ) && FTCompare._f2fc8_( (float)d.h ) )
+								if ( FTCompare.IsZero( (float)d.w ) && FTCompare.IsZero( (float)d.h ) )
 									g.DrawImage( d.bmp, xx + d.x, yy + d.y );
 								else
 									g.DrawImage( d.bmp, xx + d.x, yy + d.y, d.w, d.h );

@@ -62,7 +62,7 @@ namespace GalriVia
     /// Numbering starts at 1; the R arrows (9 to 11) come after CAP_NO_VALUE and are not next to
     /// their base arrows.
     /// </summary>
-    public enum _f2e83_
+    public enum LineCapStyle
     {
         CAP_NONE = 1,
 

@@ -35,7 +35,7 @@ namespace GalriVia
                     {
                         // A black text-box colour combined with a non-transparent _f2a1e_ colour
                         // forces a re-export.
-                        if (c._f2a1e_ != null && FTCompare._f2fca_(c.GraphProps.text_box.color, Color.Black) && !FTCompare._f2fca_(c._f2a1e_.GraphProps.color, Color.Transparent))
+                        if (c._f2a1e_ != null && FTCompare.ColorEqual(c.GraphProps.text_box.color, Color.Black) && !FTCompare.ColorEqual(c._f2a1e_.GraphProps.color, Color.Transparent))
                             c.GraphProps.text_box._f276f_.update = true;
                         // Only text boxes flagged as tables and carrying table data are expanded.
                         if (c.GraphProps.text_box != null && c.GraphProps.text_box._f2779_ && c.GraphProps.text_box._f276f_ != null) // table exp
@@ -188,14 +188,14 @@ namespace GalriVia
                                     if (c.GraphProps.text_box._f2770_._f2096_._f209e_ == null)
                                         c.GraphProps.text_box._f2770_._f2096_._f209e_ = new List<string>();
                                     else c.GraphProps.text_box._f2770_._f2096_._f209e_.Clear();
-                                    if (prj != null && prj._f3290_ != null)
+                                    if (prj != null && prj.ProjectTree != null)
                                     {
-                                        foreach (FTCircuit circ in prj._f3290_)
+                                        foreach (FTCircuit circ in prj.ProjectTree)
                                         {
                                             try
                                             {
                                                 if (c.GraphProps.text_box._f2770_._f2096_.SelectedCircuitIds.Contains(circ.ID))
-                                                    c.GraphProps.text_box._f2770_._f2096_._f209e_.Add(prj._f3290_._f3279_(circ));
+                                                    c.GraphProps.text_box._f2770_._f2096_._f209e_.Add(prj.ProjectTree._f3279_(circ));
                                             }
                                             catch
                                             {
@@ -207,7 +207,7 @@ namespace GalriVia
                                         // ref_circ may not belong to the project's circuit
                                         // collection, for example when no project exists. Then it
                                         // is matched on its own so its entry is not lost.
-                                        if (prj == null || !prj._f3290_._f20a1_(ref_circ))
+                                        if (prj == null || !prj.ProjectTree._f20a1_(ref_circ))
                                             if (c.GraphProps.text_box._f2770_._f2096_.SelectedCircuitIds.Contains(ref_circ.ID))
                                                 c.GraphProps.text_box._f2770_._f2096_._f209e_.Add(ref_circ._f2105_);
                                     }
@@ -221,18 +221,18 @@ namespace GalriVia
                                     if (c.GraphProps.text_box._f2770_._f2096_._f209e_ != null)
                                     {
                                         c.GraphProps.text_box._f2770_._f2096_.SelectedCircuitIds = new List<long>();
-                                        if (prj != null && prj._f3290_ != null)
+                                        if (prj != null && prj.ProjectTree != null)
                                         {
-                                            foreach (FTCircuit circ in prj._f3290_)
+                                            foreach (FTCircuit circ in prj.ProjectTree)
                                             {
                                                 try
                                                 {
                                                     // A stored name matches if it equals either _f3279_
                                                     // or _f327a_ of the circuit. Each circuit is added
                                                     // at most once, because of the else.
-                                                    if (c.GraphProps.text_box._f2770_._f2096_._f209e_.Contains(prj._f3290_._f3279_(circ)))
+                                                    if (c.GraphProps.text_box._f2770_._f2096_._f209e_.Contains(prj.ProjectTree._f3279_(circ)))
                                                         c.GraphProps.text_box._f2770_._f2096_.SelectedCircuitIds.Add(circ.ID);
-                                                    else if (c.GraphProps.text_box._f2770_._f2096_._f209e_.Contains(prj._f3290_._f327a_(circ)))
+                                                    else if (c.GraphProps.text_box._f2770_._f2096_._f209e_.Contains(prj.ProjectTree._f327a_(circ)))
                                                         c.GraphProps.text_box._f2770_._f2096_.SelectedCircuitIds.Add(circ.ID);
                                                 }
                                                 catch
@@ -245,7 +245,7 @@ namespace GalriVia
                                             // Same rule as line 167 for a circuit outside the
                                             // collection. Its name may match either _f2105_ or its
                                             // description.
-                                            if (prj == null || !prj._f3290_._f20a1_(ref_circ))
+                                            if (prj == null || !prj.ProjectTree._f20a1_(ref_circ))
                                                 if (c.GraphProps.text_box._f2770_._f2096_._f209e_.Contains(ref_circ._f2105_) ||
                                                     c.GraphProps.text_box._f2770_._f2096_._f209e_.Contains(ref_circ.description))
                                                     c.GraphProps.text_box._f2770_._f2096_.SelectedCircuitIds.Add(ref_circ.ID);
@@ -648,14 +648,14 @@ namespace GalriVia
                                             else
                                             {
                                                 // Only the first ~word token on a line is replaced,
-                                                // via _f259f_ with the circuit name.
+                                                // via TranslateTo with the circuit name.
                                                 if (line.Contains("~"))
                                                 {
                                                     Match match =
                                                         Regex.Match(line, "(~\\w*)");
                                                     if (match.Success && match.Groups.Count > 1)
                                                         line = line.Replace(match.Groups[1].ToString(),
-                                                            SharedResources._f259f_(match.Groups[1].ToString(), circName));
+                                                            SharedResources.TranslateTo(match.Groups[1].ToString(), circName));
                                                 }
                                                 if (line.Contains("<section type=\"tables\""))
                                                 {

@@ -72,7 +72,7 @@ namespace GalriVia
       }
     }
 
-    public double Length => FTCompare._f2fd3_(p1, p2);
+    public double Length => FTCompare.Distance(p1, p2);
 
     /// <summary>
     /// Tests the line against each of the four rectangle edges in turn. A line lying wholly inside
@@ -137,7 +137,7 @@ namespace GalriVia
       if (bounds.Contains(p))
       {
         // Near-vertical lines skip the slope form, which would divide by a zero X difference.
-        if (FTCompare._f2c3b_(end.X, start.X))
+        if (FTCompare.AlmostEqual(end.X, start.X))
           return Math.Abs(end.X - p.X) < tolerance;
         // The gap is measured along Y, not perpendicular to the line, so steep lines accept points
         // within a narrow horizontal band. For example, from (0,0) to (10,10) with tolerance 1,
@@ -168,7 +168,7 @@ namespace GalriVia
         PointD nearest = default(PointD);
         foreach (PointD point in points)
         {
-          double distance = real_distance ? FTCompare.DistanceToSegment(point, this) : FTCompare._f2fd3_(point, this);
+          double distance = real_distance ? FTCompare.DistanceToSegment(point, this) : FTCompare.Distance(point, this);
           if (distance < 1e-12)
             return point;
           if (distance < minDistance)
@@ -325,8 +325,8 @@ namespace GalriVia
       {
         double rx = x - c.X;
         double ry = y - c.Y;
-        x = FTObject._f26b1_(1, angle, rx, ry) + c.X;
-        y = FTObject._f26b1_(0, angle, rx, ry) + c.Y;
+        x = FTObject.RotateCoordinate(1, angle, rx, ry) + c.X;
+        y = FTObject.RotateCoordinate(0, angle, rx, ry) + c.Y;
       }
       catch
       {
@@ -343,8 +343,8 @@ namespace GalriVia
       {
         double rx = (x - c.X) * scaleX;
         double ry = (y - c.Y) * scaleY;
-        x = FTObject._f26b1_(1, angle, rx, ry) + c.X;
-        y = FTObject._f26b1_(0, angle, rx, ry) + c.Y;
+        x = FTObject.RotateCoordinate(1, angle, rx, ry) + c.X;
+        y = FTObject.RotateCoordinate(0, angle, rx, ry) + c.Y;
       }
       catch
       {
@@ -353,18 +353,18 @@ namespace GalriVia
 
     /// <summary>
     /// Meant to undo _f24cb_: it rotates by -angle first and divides by the scale second.
-    /// If either scale tests as zero under _f2fc8_, the point is left unchanged.
+    /// If either scale tests as zero under IsZero, the point is left unchanged.
     /// </summary>
     public void _f24cc_(PointD c, double angle, double scaleX, double scaleY)
     {
       try
       {
-        if (!FTCompare._f2fc8_(scaleX) && !FTCompare._f2fc8_(scaleY))
+        if (!FTCompare.IsZero(scaleX) && !FTCompare.IsZero(scaleY))
         {
           double rx = x - c.X;
           double ry = y - c.Y;
-          x = FTObject._f26b1_(1, -angle, rx, ry) / scaleX + c.X;
-          y = FTObject._f26b1_(0, -angle, rx, ry) / scaleY + c.Y;
+          x = FTObject.RotateCoordinate(1, -angle, rx, ry) / scaleX + c.X;
+          y = FTObject.RotateCoordinate(0, -angle, rx, ry) / scaleY + c.Y;
         }
       }
       catch
@@ -384,7 +384,7 @@ namespace GalriVia
         PointD nearest = default(PointD);
         foreach (PointD point in points)
         {
-          double distance = FTCompare._f2fd3_(this, point);
+          double distance = FTCompare.Distance(this, point);
           if (distance < 1e-12)
             return point;
           if (distance < minDistance)
@@ -631,9 +631,9 @@ namespace GalriVia
     /// </summary>
     public double IntersectsWith(Segment l)
     {
-      if (FTCompare._f2c3b_(l.p1.X, l.p2.X))
+      if (FTCompare.AlmostEqual(l.p1.X, l.p2.X))
       {
-        if (FTCompare._f2c3b_(l.p1.Y, l.p2.Y))
+        if (FTCompare.AlmostEqual(l.p1.Y, l.p2.Y))
           if (l.p1.X - 0 > X)
             if (l.p1.X + 0 < X + Width)
               if (l.p1.Y - 0 > Y)
@@ -662,7 +662,7 @@ namespace GalriVia
       }
 
       // Never true here, since the vertical case has already returned.
-      if (FTCompare._f2c3b_(l.p1.X, l.p2.X))
+      if (FTCompare.AlmostEqual(l.p1.X, l.p2.X))
         return 0;
       if (l.p1.Y - 0 > Y)
         if (l.p1.Y + 0 < Y + Height)

@@ -193,7 +193,7 @@ namespace GalriVia
                     // Label shape is circuit path "." component designation, then connector
                     // designation only for non-terminal connectors that have one, then the
                     // separator, then the connector key for the other cases.
-                    string tpn = prj._f3290_._f327a_(_f1cef_) + "." + tcon.component.designation;
+                    string tpn = prj.ProjectTree._f327a_(_f1cef_) + "." + tcon.component.designation;
                     if (tcon.component.Terminal == null && !String.IsNullOrEmpty(tcon.designation))
                         tpn += "." + tcon.designation;
 
@@ -272,7 +272,7 @@ namespace GalriVia
 
             try
             {
-                if (prj != null && prj._f3290_ != null)
+                if (prj != null && prj.ProjectTree != null)
                 {
                     // References and object map are collected here only when the caller passed
                     // none.
@@ -283,7 +283,7 @@ namespace GalriVia
                     }
 
                     Dictionary<long, FTCircuit> checked_obj = new Dictionary<long, FTCircuit>();
-                    FTTreeNode tree = prj._f3290_._f328c_();
+                    FTTreeNode tree = prj.ProjectTree._f328c_();
                     if (tree != null)
                         foreach (FTCircuit link_circ in tree)
                         {
@@ -546,7 +546,7 @@ namespace GalriVia
                     if (_f240f_)
                         hide_page = display_circ._f2123_(prj);
                 }
-                else if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(display_circ))
+                else if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(display_circ))
                     if (_f1832_ != null && _f1832_.ContainsKey(comp.ID))
                         comp_circ = _f1832_[comp.ID];
                     else
@@ -591,7 +591,7 @@ namespace GalriVia
             {
                 // Circuits known to the project use project-wide references; others build a tree
                 // from the circuit alone.
-                if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(circ))
+                if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(circ))
                 {
                     prj.CollectReferences(circ, out ref_tree, out references, true, true, true, true, true, false, false);
                     _f1389_ = prj._f211c_(circ);
@@ -742,7 +742,7 @@ namespace GalriVia
             // Only a component in another circuit gets that circuit's path prefixed.
             if (c_circ == null || c_circ == ref_circ) return _f8de_;
 
-            return prj._f3290_._f327a_(c_circ) + "." + _f8de_;
+            return prj.ProjectTree._f327a_(c_circ) + "." + _f8de_;
         }
 
         public static ComponentList<FTComponent> _f2420_(ComponentList<FTComponent> comps, BackgroundWorker _f2380_)

@@ -120,8 +120,8 @@ namespace GalriVia
                                                     // Это не клеммы
                                                     if (c1.component.objectType != FTObject.ObjectType._e133_ || c2.component.objectType != FTObject.ObjectType._e133_)
                                                     {
-                                                        cp1 = c1._f2b1f_();
-                                                        cp2 = c2._f2b1f_();
+                                                        cp1 = c1.GetSide();
+                                                        cp2 = c2.GetSide();
                                                         // The upper connector must face down or be central
                                                         // and the lower one must face up or be central, so a
                                                         // line is never drawn back through either part.
@@ -174,7 +174,7 @@ namespace GalriVia
                                                                     // with the horizontal jog halfway down. For example
                                                                     // dx = 4 and dy = 40 give the points (0,0), (0,20),
                                                                     // (4,20), (4,40). Points are relative to c1.
-                                                                    if (!FTCompare._f2c3b_(c1.Center.X, c2.Center.X))
+                                                                    if (!FTCompare.AlmostEqual(c1.Center.X, c2.Center.X))
                                                                     {
                                                                         double dx = c2.Center.X - c1.Center.X;
                                                                         double dy = c2.Center.Y - c1.Center.Y;
@@ -263,8 +263,8 @@ namespace GalriVia
                                                     // Это не клеммы
                                                     if (c1.component.objectType != FTObject.ObjectType._e133_ || c2.component.objectType != FTObject.ObjectType._e133_)
                                                     {
-                                                        cp1 = c1._f2b1f_();
-                                                        cp2 = c2._f2b1f_();
+                                                        cp1 = c1.GetSide();
+                                                        cp2 = c2.GetSide();
                                                         // The left connector must face right or be central
                                                         // and the right one must face left or be central.
                                                         if (cp1 == FTConnector.Pos.Right || cp1 == FTConnector.Pos.Center)
@@ -311,7 +311,7 @@ namespace GalriVia
                                                                     // When the Y values differ, the jog is vertical at
                                                                     // dx/2. For example dx = 40 and dy = 6 give (0,0),
                                                                     // (20,0), (20,6), (40,6).
-                                                                    if (!FTCompare._f2c3b_(c1.Center.Y, c2.Center.Y))
+                                                                    if (!FTCompare.AlmostEqual(c1.Center.Y, c2.Center.Y))
                                                                     {
                                                                         double dx = c2.Center.X - c1.Center.X;
                                                                         double dy = c2.Center.Y - c1.Center.Y;
@@ -823,11 +823,11 @@ namespace GalriVia
 		{
             try
             {
-                // When no table is passed in, one is built from the project if it has _f3290_,
+                // When no table is passed in, one is built from the project if it has ProjectTree,
                 // otherwise from this drawing alone.
                 if (_f1389_ == null)
                 {
-                    if (prj != null && prj._f3290_ != null)
+                    if (prj != null && prj.ProjectTree != null)
                         _f1389_ = prj._f211c_(ref_circ);
                     else
                         _f1389_ = ref_circ._f211c_();
@@ -841,12 +841,12 @@ namespace GalriVia
                 // Фрагменты для нумерации в схеме
                 // FTComponent - компонент TerminalStrip, object[] - параметры для нумерации
                 Hashtable strips = new Hashtable();
-                // When the project relates this drawing through _f3290_, strips from every related
+                // When the project relates this drawing through ProjectTree, strips from every related
                 // drawing without _f2009_ are numbered together. Each drawing's format parameters
                 // are computed once and shared by its strips.
-                if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(ref_circ))
+                if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(ref_circ))
                 {
-                    foreach (FTCircuit circ2 in prj._f3290_ )
+                    foreach (FTCircuit circ2 in prj.ProjectTree )
                         if (!circ2._f2009_)
                         {
                             if (_f2380_ != null && _f2380_.CancellationPending)

@@ -32,9 +32,9 @@ namespace GalriVia
 				// outer catch then skips all table filling.
 				Dictionary<long, FTCircuit> cable_circuits = new Dictionary<long, FTCircuit>();
 				Dictionary<long, FTCircuit> cable_map_circuits = new Dictionary<long, FTCircuit>();
-				if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(ref_circ))
+				if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(ref_circ))
 				{
-					foreach (FTCircuit circ in prj._f3290_)
+					foreach (FTCircuit circ in prj.ProjectTree)
 					{
 						// ref_circ is skipped here and scanned below, so it is covered even when
 						// it is not part of the project.
@@ -119,14 +119,14 @@ namespace GalriVia
 										table_comp.GraphProps.text_box.CableList._f20d4_._f209e_ = new List<string>();
 									else table_comp.GraphProps.text_box.CableList._f20d4_._f209e_.Clear();
 
-									if (prj != null && prj._f3290_ != null)
+									if (prj != null && prj.ProjectTree != null)
 									{
-										foreach (FTCircuit circ in prj._f3290_)
+										foreach (FTCircuit circ in prj.ProjectTree)
 										{
 											try
 											{
 												if (table_comp.GraphProps.text_box.CableList._f20d4_.SelectedCircuitIds.Contains(circ.ID))
-													table_comp.GraphProps.text_box.CableList._f20d4_._f209e_.Add(prj._f3290_._f3279_(circ));
+													table_comp.GraphProps.text_box.CableList._f20d4_._f209e_.Add(prj.ProjectTree._f3279_(circ));
 											}
 											catch { }
 										}
@@ -136,7 +136,7 @@ namespace GalriVia
 									{
 										// ref_circ is handled separately only when the project
 										// does not already contain it, so it is not added twice.
-										if (prj == null || !prj._f3290_._f20a1_(ref_circ))
+										if (prj == null || !prj.ProjectTree._f20a1_(ref_circ))
 											if (table_comp.GraphProps.text_box.CableList._f20d4_.SelectedCircuitIds.Contains(ref_circ.ID))
 												table_comp.GraphProps.text_box.CableList._f20d4_._f209e_.Add(ref_circ._f2105_);
 									}
@@ -146,15 +146,15 @@ namespace GalriVia
 								{
 									table_comp.GraphProps.text_box.CableList._f20d4_.SelectedCircuitIds = new List<long>();
 
-									if (prj != null && prj._f3290_ != null)
+									if (prj != null && prj.ProjectTree != null)
 									{
-										foreach (FTCircuit circ in prj._f3290_)
+										foreach (FTCircuit circ in prj.ProjectTree)
 										{
 											try
 											{
-												if (table_comp.GraphProps.text_box.CableList._f20d4_._f209e_.Contains(prj._f3290_._f3279_(circ)))
+												if (table_comp.GraphProps.text_box.CableList._f20d4_._f209e_.Contains(prj.ProjectTree._f3279_(circ)))
 													table_comp.GraphProps.text_box.CableList._f20d4_.SelectedCircuitIds.Add(circ.ID);
-												else if (table_comp.GraphProps.text_box.CableList._f20d4_._f209e_.Contains(prj._f3290_._f327a_(circ)))
+												else if (table_comp.GraphProps.text_box.CableList._f20d4_._f209e_.Contains(prj.ProjectTree._f327a_(circ)))
 													table_comp.GraphProps.text_box.CableList._f20d4_.SelectedCircuitIds.Add(circ.ID);
 											}
 											catch { }
@@ -163,7 +163,7 @@ namespace GalriVia
 
 									try
 									{
-										if (prj == null || !prj._f3290_._f20a1_(ref_circ))
+										if (prj == null || !prj.ProjectTree._f20a1_(ref_circ))
 											if (table_comp.GraphProps.text_box.CableList._f20d4_._f209e_.Contains(ref_circ._f2105_) || table_comp.GraphProps.text_box.CableList._f20d4_._f209e_.Contains(ref_circ.description))
 												table_comp.GraphProps.text_box.CableList._f20d4_.SelectedCircuitIds.Add(ref_circ.ID);
 									}
@@ -447,7 +447,7 @@ namespace GalriVia
 												Match token_match = Regex.Match(templ_line, @"(~\w*)");
 												if (token_match.Success)
 													if (token_match.Groups.Count > 1)
-														templ_line = templ_line.Replace(token_match.Groups[1].ToString(), SharedResources._f259f_(token_match.Groups[1].ToString(), page_path));
+														templ_line = templ_line.Replace(token_match.Groups[1].ToString(), SharedResources.TranslateTo(token_match.Groups[1].ToString(), page_path));
 											}
 
 											if (templ_line.Contains("<section type=\"tables\""))

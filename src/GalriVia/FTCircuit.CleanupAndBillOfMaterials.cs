@@ -31,7 +31,7 @@ namespace GalriVia
 						PointD p = new PointD(tri.GraphProps.center.X, tri.GraphProps.center.Y);
 						// The rotate/scale mapping only runs when comp is rotated or scaled. For
 						// an unrotated component at scale 1 on both axes, the point is used as is.
-						if (!FTCompare._f2fc8_(comp.GraphProps.rotation) || !FTCompare._f2c3b_(comp.GraphProps._f0_, 1) || !FTCompare._f2c3b_(comp.GraphProps._f1_, 1))
+						if (!FTCompare.IsZero(comp.GraphProps.rotation) || !FTCompare.AlmostEqual(comp.GraphProps._f0_, 1) || !FTCompare.AlmostEqual(comp.GraphProps._f1_, 1))
 							p._f24cc_(comp.GraphProps.center, comp.GraphProps.rotation, comp.GraphProps._f0_, comp.GraphProps._f1_);
 						PointD pl;
 						int vs;
@@ -68,7 +68,7 @@ namespace GalriVia
 					// applied twice across layers.
 					PointD p1 = l.p1;
 					PointD p2 = l.p2;
-					if (!FTCompare._f2fc8_(comp.GraphProps.rotation) || !FTCompare._f2c3b_(comp.GraphProps._f0_, 1) || !FTCompare._f2c3b_(comp.GraphProps._f1_, 1))
+					if (!FTCompare.IsZero(comp.GraphProps.rotation) || !FTCompare.AlmostEqual(comp.GraphProps._f0_, 1) || !FTCompare.AlmostEqual(comp.GraphProps._f1_, 1))
 					{
 						p1._f24cc_(comp.GraphProps.center, comp.GraphProps.rotation, comp.GraphProps._f0_, comp.GraphProps._f1_);
 						p2._f24cc_(comp.GraphProps.center, comp.GraphProps.rotation, comp.GraphProps._f0_, comp.GraphProps._f1_);
@@ -549,9 +549,9 @@ namespace GalriVia
 				return result;
 			if (references == null)
 				if(prj != null)
-					if (prj._f3290_ != null) 
+					if (prj.ProjectTree != null) 
 						prj.CollectReferences(ref_circ, out ref_tree, out references, true, true, true, true, true, false, false);
-			SharedResources._f2595_(ref_circ, prj);
+			SharedResources.GetLanguageColumn(ref_circ, prj);
 			result._f2086_ = false;
 			List<_s10_> header_list = new List<_s10_>(100);
 			ComponentList<FTComponent> component_list = new ComponentList<FTComponent>(comps.Count, comps._f1dc5_);
@@ -722,8 +722,8 @@ namespace GalriVia
 			//fill mandatory header entries
 			if (_f1832_ == null)
 				if (prj != null)
-					if (prj._f3290_ != null)
-						if (prj._f3290_._f20a1_(ref_circ))
+					if (prj.ProjectTree != null)
+						if (prj.ProjectTree._f20a1_(ref_circ))
 							_f1832_ = prj.GetComponetCircuits();
 			foreach (FTComponent c in component_list)
 			{

@@ -345,9 +345,9 @@ namespace GalriVia
                                         // The connector's own grid point is skipped, so connectors
                                         // at the exact same spot are never near misses.
                                         Point newPoint = new Point(x, y);
-                                        // FTCompare._f2fd3_ is used as a distance: points whose
+                                        // FTCompare.Distance is used as a distance: points whose
                                         // result is 10.0 or more are dropped.
-                                        if (newPoint != grid && FTCompare._f2fd3_(newPoint, grid) < 10.0 && all_conns.ContainsKey(newPoint))
+                                        if (newPoint != grid && FTCompare.Distance(newPoint, grid) < 10.0 && all_conns.ContainsKey(newPoint))
                                         {
                                             List<FTConnector> conns = all_conns[newPoint];
                                             foreach (FTConnector conn2 in conns)
@@ -445,9 +445,9 @@ namespace GalriVia
                         // Project components that are not on this sheet only feed the lookups and
                         // never go into _ungrounded_. That way cables and references that span
                         // sheets are grouped across the whole project.
-                        if (prj._f3290_ != null)
+                        if (prj.ProjectTree != null)
                         {
-                            FTComponent[] comps1 = prj._f3290_._f327e_();
+                            FTComponent[] comps1 = prj.ProjectTree._f327e_();
                             if (comps1 != null)
                             {
                                 foreach (FTComponent comp in comps1)
@@ -834,7 +834,7 @@ namespace GalriVia
                                 PointD[] outer_corners = null;
                                 // For rotated components the rotated corners are tested against
                                 // the sheet bounds instead of the unrotated box.
-                                if (!FTCompare._f2c3b_(comp.GraphProps.rotation, 0))
+                                if (!FTCompare.AlmostEqual(comp.GraphProps.rotation, 0))
                                     outer_corners = FTObject._f26b5_(extents, comp.GraphProps.rotation);
 
                                 bool found = false;
@@ -882,13 +882,13 @@ namespace GalriVia
                     FTComponent[] comps2 = null;
                     // When the project's circuit store holds this circuit, the project-wide lists
                     // are used. Otherwise only the lists of this circuit are used.
-                    if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(ref_circ))
-                        comps1 = prj._f3290_._f2282_();
+                    if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(ref_circ))
+                        comps1 = prj.ProjectTree._f2282_();
                     else
                         comps1 = ref_circ._f2282_();
 
-                    if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(ref_circ))
-                        comps2 = prj._f3290_._f2283_();
+                    if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(ref_circ))
+                        comps2 = prj.ProjectTree._f2283_();
                     else
                         comps2 = ref_circ._f2283_();
 
@@ -1007,7 +1007,7 @@ namespace GalriVia
                                         extents.Inflate(-1, -1);
 
                                     PointD[] corners1 = null;
-                                    if (!FTCompare._f2c3b_(comp.GraphProps.rotation, 0))
+                                    if (!FTCompare.AlmostEqual(comp.GraphProps.rotation, 0))
                                         corners1 = FTObject._f26b5_(extents, comp.GraphProps.rotation);
 
                                     for (int j = i + 1; j < comps.Count; j++)
@@ -1039,7 +1039,7 @@ namespace GalriVia
                                                     extents2.Inflate(-1, -1);
 
                                                 PointD[] corners2 = null;
-                                                if (!FTCompare._f2c3b_(comp2.GraphProps.rotation, 0))
+                                                if (!FTCompare.AlmostEqual(comp2.GraphProps.rotation, 0))
                                                     corners2 = FTObject._f26b5_(extents2, comp2.GraphProps.rotation);
 
                                                 bool found = false;
@@ -1127,7 +1127,7 @@ namespace GalriVia
 
                                             // Segments of length 0.9 or less are skipped as
                                             // zero-length.
-                                            if (FTCompare._f2fd3_(pti, pti1) > 0.9)
+                                            if (FTCompare.Distance(pti, pti1) > 0.9)
                                             {
                                                 // Line points are relative to the connector origin.
                                                 // The constant offset of 5 is applied to both
@@ -1163,7 +1163,7 @@ namespace GalriVia
                                                             // Only rotations other than 0 and 180 need the
                                                             // rotated polygon, because those two keep the box
                                                             // aligned to the axes.
-                                                            if (!FTCompare._f2c3b_(comp2.GraphProps.rotation, 0) && !FTCompare._f2c3b_(comp2.GraphProps.rotation, 180))
+                                                            if (!FTCompare.AlmostEqual(comp2.GraphProps.rotation, 0) && !FTCompare.AlmostEqual(comp2.GraphProps.rotation, 180))
                                                             {
                                                                 PointD[] comp_corners = FTObject._f26b5_(comps_extent, comp2.GraphProps.rotation);
                                                                 found = FTCompare._f2fdf_(comp_corners, line_extents);
@@ -1184,7 +1184,7 @@ namespace GalriVia
                                                                     conn_point.X + pti1.X + 5,
                                                                     conn_point.Y + pti1.Y + 5);
 
-                                                                    if (!FTCompare._f2c3b_(comp2.GraphProps.rotation, 0) && !FTCompare._f2c3b_(comp2.GraphProps.rotation, 180))
+                                                                    if (!FTCompare.AlmostEqual(comp2.GraphProps.rotation, 0) && !FTCompare.AlmostEqual(comp2.GraphProps.rotation, 180))
                                                                     {
                                                                         PointD[] comp_corners = FTObject._f26b5_(comps_extent, comp2.GraphProps.rotation);
                                                                         found = line_extents2.IntersectsWith(comp_corners);
@@ -1280,15 +1280,15 @@ namespace GalriVia
                                                                                 PointD pt2 = myconn.line.Point(j);
 
                                                                                 // skip zero-length segments
-                                                                                if (FTCompare._f2fd3_(pt1, pt2) > 0.9)
+                                                                                if (FTCompare.Distance(pt1, pt2) > 0.9)
                                                                                 {
                                                                                     // Two vertical segments at the same X whose Y ranges
                                                                                     // are tested by _f2422_ are flagged as overlapping.
                                                                                     // The horizontal case follows the same rule. The
                                                                                     // comparison uses conn_grid, not conn_point, for
                                                                                     // this line's side.
-                                                                                    if (FTCompare._f2c3b_(pti.X, pti1.X)
-                                                                                        && FTCompare._f2c3b_(pt1.X, pt2.X)
+                                                                                    if (FTCompare.AlmostEqual(pti.X, pti1.X)
+                                                                                        && FTCompare.AlmostEqual(pt1.X, pt2.X)
                                                                                         && (Math.Abs(conn_grid.X + pti.X - (myconn_point.X + pt1.X)) < 1)
                                                                                         && (_f2422_(conn_grid.Y + pti.Y, conn_grid.Y + pti1.Y, myconn_point.Y + pt1.Y, myconn_point.Y + pt2.Y)))
                                                                                     {
@@ -1299,8 +1299,8 @@ namespace GalriVia
                                                                                         // checked.
                                                                                         break;
                                                                                     }
-                                                                                    else if (FTCompare._f2c3b_(pti.Y, pti1.Y)
-                                                                                            && FTCompare._f2c3b_(pt1.Y, pt2.Y)
+                                                                                    else if (FTCompare.AlmostEqual(pti.Y, pti1.Y)
+                                                                                            && FTCompare.AlmostEqual(pt1.Y, pt2.Y)
                                                                                             && (Math.Abs(conn_grid.Y + pti.Y - (myconn_point.Y + pt1.Y)) < 1)
                                                                                             && (_f2422_(conn_grid.X + pti.X, conn_grid.X + pti1.X, myconn_point.X + pt1.X, myconn_point.X + pt2.X)))
                                                                                     {
@@ -1334,8 +1334,8 @@ namespace GalriVia
                     // All components carrying a cable reference tag are gathered, project-wide
                     // when this circuit belongs to the project store.
                     FTComponent[] comps1 = null;
-                    if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(ref_circ))
-                        comps1 = prj._f3290_._f11f2_();
+                    if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(ref_circ))
+                        comps1 = prj.ProjectTree._f11f2_();
                     else
                         comps1 = ref_circ._f11f2_();
 

@@ -191,7 +191,7 @@ namespace GalriVia
 						component._f261a_.MoName = "Hyd.Supply.Silencer";
 				}
 				// Scaling is skipped at a factor of 1, so unscaled symbols are not touched.
-				if (!FTCompare._f2c3b_(scale, 1f))
+				if (!FTCompare.AlmostEqual(scale, 1f))
 					component.GraphProps._f2748_(scale, false, true);
 				// Reset here as well because a cloned template may carry a different value.
 				component._f64d_ = false;
@@ -228,8 +228,8 @@ namespace GalriVia
 					double dy = component.GraphProps.origin.Y + component.GraphProps.extent.Height / 2d - real.Top - real.Height / 2d;
 					// The centre offset is in drawing coordinates and is turned back by the
 					// component rotation before it moves the element.
-					double shiftX = FTObject._f26b1_(1, 180d - component.GraphProps.rotation, dx, dy);
-					double shiftY = FTObject._f26b1_(0, 180d - component.GraphProps.rotation, dx, dy);
+					double shiftX = FTObject.RotateCoordinate(1, 180d - component.GraphProps.rotation, dx, dy);
+					double shiftY = FTObject.RotateCoordinate(0, 180d - component.GraphProps.rotation, dx, dy);
 					elements[0].x1 -= shiftX;
 					elements[0].y1 -= shiftY;
 					component.GraphProps.Layers[0].AddPrimitives(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { elements[0] });
@@ -238,7 +238,7 @@ namespace GalriVia
 				// At 90 or 270 degrees width and height swap, and the origin is set so the
 				// unrotated extent keeps the same centre: a 10x4 real box at (0,0) gives origin
 				// (3,-3) and extent 4x10.
-				if (FTCompare._f2c3b_(component.GraphProps.rotation, 90f) || FTCompare._f2c3b_(component.GraphProps.rotation, 270f))
+				if (FTCompare.AlmostEqual(component.GraphProps.rotation, 90f) || FTCompare.AlmostEqual(component.GraphProps.rotation, 270f))
 				{
 					component.GraphProps.origin = new PointD(real.Left + real.Width / 2d - real.Height / 2d, real.Top + real.Height / 2d - real.Width / 2d);
 					component.GraphProps.extent = new SizeD(real.Height, real.Width);
@@ -336,7 +336,7 @@ namespace GalriVia
 
 		private static void AddSymbolLine(ref FTComponent.ComponentGraphics.GraphicsLayer.Primitive element, PointD start, PointD end, System.Drawing.Color color)
 		{
-			element.AddLine(start, end, SharedResources._f252d_, color, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+			element.AddLine(start, end, SharedResources._f252d_, color, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
 		}
 
 		/// <summary>

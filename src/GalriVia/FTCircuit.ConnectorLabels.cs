@@ -241,8 +241,8 @@ namespace GalriVia
                                 color = comp.GraphProps.color;
                                 // A transparent part colour would make the stubs invisible, so
                                 // black is used instead.
-                                if (FTCompare._f2fca_(color, Color.Transparent)) color = Color.Black;
-                                pin.AddLine(con.GraphProps._f2af3_.X, con.GraphProps._f2af3_.Y, con.GraphProps._f2af3_.X + dx, con.GraphProps._f2af3_.Y + dy, SharedResources._f252d_, color, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                                if (FTCompare.ColorEqual(color, Color.Transparent)) color = Color.Black;
+                                pin.AddLine(con.GraphProps._f2af3_.X, con.GraphProps._f2af3_.Y, con.GraphProps._f2af3_.X + dx, con.GraphProps._f2af3_.Y + dy, SharedResources._f252d_, color, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                                 pins.Add(pin);
                             }
                         }
@@ -333,7 +333,7 @@ namespace GalriVia
                                     {
                                         if (prim._fac4_ == con.ID) dist = 0d;
                                     }
-                                    else dist = FTCompare._f2fd3_(con.GraphProps._f2af3_, new PointD(layer.reference_x + x, layer.reference_y + y));
+                                    else dist = FTCompare.Distance(con.GraphProps._f2af3_, new PointD(layer.reference_x + x, layer.reference_y + y));
                                     if (dist < distance)
                                     {
                                         found = primNo;

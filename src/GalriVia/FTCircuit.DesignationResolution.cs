@@ -92,8 +92,8 @@ namespace GalriVia
                 FTComponent[] coms = null;
                 // The project's preloaded cache is used only if it holds this circuit; otherwise
                 // the circuit's own component list is copied.
-                if (prj != null && prj._f3290_ != null && prj._f3290_._f18f1_(this) != null)//our components -- use preloaded
-                    coms = prj._f3290_._f22af_();
+                if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f18f1_(this) != null)//our components -- use preloaded
+                    coms = prj.ProjectTree._f22af_();
                 else
                     coms = this.Components.ToArray();
 

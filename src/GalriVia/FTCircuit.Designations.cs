@@ -65,8 +65,8 @@ namespace GalriVia {
                 ComponentList<FTComponent> tmp = new ComponentList<FTComponent>();
                 // When the project tree claims this circuit, strips come from the project-wide
                 // list; otherwise only this circuit's terminal strips are listed.
-                if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(circ)) {
-                    FTComponent[] a = prj._f3290_._f227f_();
+                if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(circ)) {
+                    FTComponent[] a = prj.ProjectTree._f227f_();
                     if (a != null) tmp.AddRange(a);
                 } else {
                     foreach (FTComponent tri in circ.Components) if (tri.objectType == FTObject.ObjectType.TerminalStrip) tmp.Add(tri);
@@ -95,8 +95,8 @@ namespace GalriVia {
             int ix_selected = -1;
             try {
                 ComponentList<FTComponent> tmp = new ComponentList<FTComponent>();
-                if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(circ)) {
-                    FTComponent[] a = prj._f3290_._f2282_();
+                if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(circ)) {
+                    FTComponent[] a = prj.ProjectTree._f2282_();
                     if (a != null) tmp.AddRange(a);
                 } else {
                     foreach (FTComponent pump in circ.Components) if (pump.objectType == FTObject.ObjectType._e139_) tmp.Add(pump);
@@ -399,7 +399,7 @@ namespace GalriVia {
             string s = _f2100_;
             try {
                 // The translation is looked up by the untranslated description text as key.
-                if (!string.IsNullOrEmpty(_f20ff_) && _ff96_ != null && _ff96_._f190f_.ContainsKey(_f20ff_)) _f2100_ = _ff96_._f190f_[_f20ff_];
+                if (!string.IsNullOrEmpty(_f20ff_) && _ff96_ != null && _ff96_.Translations.ContainsKey(_f20ff_)) _f2100_ = _ff96_.Translations[_f20ff_];
                 else _f2100_ = null; //no translation available
                 // True only when the shown text actually changed.
                 return s != _f2100_;
@@ -502,7 +502,7 @@ namespace GalriVia {
                         double y_diff = -p_ix0.Y + conn1.Origin.Y - (dipstick.Origin.Y - p_ix4.Y);
                         p_ix1.Offset(conn.Origin);
                         // Lines already ending on the partner origin are left alone.
-                        if (!FTCompare._f2c3b_(p_ix1, dipstick.Origin)) conn._f2b39_(conn1, x_diff, y_diff);
+                        if (!FTCompare.AlmostEqual(p_ix1, dipstick.Origin)) conn._f2b39_(conn1, x_diff, y_diff);
                     }
                 }
                 // Repeats the translation from the partner's side, so lines owned by the other end
@@ -518,7 +518,7 @@ namespace GalriVia {
                         double x_diff = -p_ix0.X + dipstick.Origin.X - (conn.Origin.X - p_ix4.X);
                         double y_diff = -p_ix0.Y + dipstick.Origin.Y - (conn.Origin.Y - p_ix4.Y);
                         p_ix1.Offset(conn.Origin);
-                        if (!FTCompare._f2c3b_(p_ix1, dipstick.Origin)) conn._f2b39_(dipstick, x_diff, y_diff);
+                        if (!FTCompare.AlmostEqual(p_ix1, dipstick.Origin)) conn._f2b39_(dipstick, x_diff, y_diff);
                     }
                 }
                 foreach (FTConnector conn in comp)
@@ -544,16 +544,16 @@ namespace GalriVia {
             // Without inheritance the circuit's own value is used; with no project tree or node
             // the shared default applies.
             if (!_f2026_) return _f1108_;
-            if (prj == null || prj._f3290_ == null) return SharedResources._f1108_;
-            FTTreeNode node = prj._f3290_._f18f1_(this);
+            if (prj == null || prj.ProjectTree == null) return SharedResources._f1108_;
+            FTTreeNode node = prj.ProjectTree._f18f1_(this);
             if (node == null) return SharedResources._f1108_;
             return node._f3267_;
         }
 
         public bool _f2123_(FTProject prj) {
             if (!_f2026_) return _f1109_;
-            if (prj == null || prj._f3290_ == null) return SharedResources._f1109_;
-            FTTreeNode node = prj._f3290_._f18f1_(this);
+            if (prj == null || prj.ProjectTree == null) return SharedResources._f1109_;
+            FTTreeNode node = prj.ProjectTree._f18f1_(this);
             if (node == null) return SharedResources._f1109_;
             return node._f3268_;
         }
@@ -567,24 +567,24 @@ namespace GalriVia {
 
         public FTTreeNode _f2125_(FTProject prj) {
             if (!_f2025_.inherit) return null;
-            if (prj == null || prj._f3290_ == null) return null;
-            FTTreeNode node = prj._f3290_._f18f1_(this);
+            if (prj == null || prj.ProjectTree == null) return null;
+            FTTreeNode node = prj.ProjectTree._f18f1_(this);
             if (node == null) return null;
             return node._f3270_();
         }
 
         public DesignationFormat GetDesignationFormat(FTProject prj) {
             if (!_f2025_.inherit) return _f2025_;
-            else if (prj == null || prj._f3290_ == null) return new DesignationFormat(true);
-            FTTreeNode node = prj._f3290_._f18f1_(this);
+            else if (prj == null || prj.ProjectTree == null) return new DesignationFormat(true);
+            FTTreeNode node = prj.ProjectTree._f18f1_(this);
             if (node == null) return new DesignationFormat(true);
             return node._f3269_;
         }
 
         public FTTreeNode _f2127_(FTProject prj) {
             if (!_f2026_) return null; // Ignore designators from node
-            if (prj == null || prj._f3290_ == null) return null;
-            FTTreeNode node = prj._f3290_._f18f1_(this);
+            if (prj == null || prj.ProjectTree == null) return null;
+            FTTreeNode node = prj.ProjectTree._f18f1_(this);
             if (node == null) return null;
             return node._f3271_();
         }
@@ -593,11 +593,11 @@ namespace GalriVia {
             // A user value is returned as is; when this circuit does not supply the part, null is
             // returned here, so the empty-string branches below are never reached.
             if (_f110e_ != null || !_f2119_) return _f110e_;// User has specified it or nothing to be returned
-            if (prj == null || prj._f3290_ == null) {
+            if (prj == null || prj.ProjectTree == null) {
                 if (!_f2119_) return "";
                 else return SharedResources._f2586_;
             }
-            FTTreeNode node = prj._f3290_._f18f1_(this);
+            FTTreeNode node = prj.ProjectTree._f18f1_(this);
             if (node == null) {
                 if (!_f2119_) return "";
                 else return SharedResources._f2586_;
@@ -607,11 +607,11 @@ namespace GalriVia {
 
         public string _f2129_(FTProject prj) {
             if (_f110d_ != null || !_f2119_) return _f110d_;// User has specified it or nothing to be returned
-            if (prj == null || prj._f3290_ == null) {
+            if (prj == null || prj.ProjectTree == null) {
                 if (!_f2119_) return "";
                 else return SharedResources._f2585_;
             }
-            FTTreeNode node = prj._f3290_._f18f1_(this);
+            FTTreeNode node = prj.ProjectTree._f18f1_(this);
             if (node == null) {
                 if (!_f2119_) return "";
                 else return SharedResources._f2585_;
@@ -623,16 +623,16 @@ namespace GalriVia {
             // Unlike the two methods above, a null user value always falls back to the tree or the
             // shared default.
             if (_f110c_ != null) return _f110c_;// User has specified it
-            if (prj == null || prj._f3290_ == null) return SharedResources._f2584_;
-            FTTreeNode node = prj._f3290_._f18f1_(this);
+            if (prj == null || prj.ProjectTree == null) return SharedResources._f2584_;
+            FTTreeNode node = prj.ProjectTree._f18f1_(this);
             if (node == null) return SharedResources._f2584_;
             return node._f326d_();
         }
 
         public double _f212b_(FTProject prj) {
             // The drawing's own unit is used unless inheritance is enabled and a tree node exists.
-            if (!_f211b_ || prj == null || prj._f3290_ == null) return _f1dc5_;
-            FTTreeNode node = prj._f3290_._f18f1_(this);
+            if (!_f211b_ || prj == null || prj.ProjectTree == null) return _f1dc5_;
+            FTTreeNode node = prj.ProjectTree._f18f1_(this);
             if (node == null) return _f1dc5_;
             return node._f326e_();
         }
@@ -641,24 +641,24 @@ namespace GalriVia {
             // Own code wins; null means none is set and the tree is asked; null is returned when
             // no tree exists.
             if (_f667_ != null) return _f667_;
-            if (prj == null || prj._f3290_ == null) return null;
-            FTTreeNode node = prj._f3290_._f18f1_(this);
+            if (prj == null || prj.ProjectTree == null) return null;
+            FTTreeNode node = prj.ProjectTree._f18f1_(this);
             if (node == null) return null;
             return node._f3272_();
         }
 
         public string _f212d_(FTProject prj) {
             if (_f669_ != null) return _f669_;
-            if (prj == null || prj._f3290_ == null) return null;
-            FTTreeNode node = prj._f3290_._f18f1_(this);
+            if (prj == null || prj.ProjectTree == null) return null;
+            FTTreeNode node = prj.ProjectTree._f18f1_(this);
             if (node == null) return null;
             return node._f3273_();
         }
 
         public string _f212e_(FTProject prj) {
             if (_f668_ != null) return _f668_;
-            if (prj == null || prj._f3290_ == null) return null;
-            FTTreeNode node = prj._f3290_._f18f1_(this);
+            if (prj == null || prj.ProjectTree == null) return null;
+            FTTreeNode node = prj.ProjectTree._f18f1_(this);
             if (node == null) return null;
             return node._f3274_();
         }
@@ -666,7 +666,7 @@ namespace GalriVia {
         public static bool _f212f_(ComponentList<FTComponent> comps, double new_basic_unit) {
             // comps is dereferenced before its null check, so a null list throws here.
             double old = comps._f1dc5_;
-            if (comps != null && !FTCompare._f2c3b_(new_basic_unit, old)) {
+            if (comps != null && !FTCompare.AlmostEqual(new_basic_unit, old)) {
                 // Positions scale by new/old; e.g. going from 5 to 10 doubles every coordinate.
                 // Layer 0 components are not scaled.
                 double ratio = new_basic_unit / old;
@@ -680,7 +680,7 @@ namespace GalriVia {
         }
 
         public bool _f212f_(double new_basic_unit) {
-            if (!FTCompare._f2c3b_(new_basic_unit, this._f1dc5_)) {
+            if (!FTCompare.AlmostEqual(new_basic_unit, this._f1dc5_)) {
                 // The list unit is set inside the static call and then again on the circuit; with
                 // no components only the stored unit changes.
                 if (Components != null) _f212f_(Components, new_basic_unit);

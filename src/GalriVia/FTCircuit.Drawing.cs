@@ -184,7 +184,7 @@ namespace GalriVia
                                                 if (comp.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.Normal)
                                                 {
                                                     SolidBrush brush =
-                                                        SharedResources._f25c0_(!FTCompare._f2fca_(layer_color,
+                                                        SharedResources._f25c0_(!FTCompare.ColorEqual(layer_color,
                                                             Color.Transparent) ?
                                                             layer_color :
                                                             Color.Black);
@@ -207,7 +207,7 @@ namespace GalriVia
                                                 else if (comp.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.Small)
                                                 {
                                                     SolidBrush brush =
-                                                        SharedResources._f25c0_(!FTCompare._f2fca_(layer_color,
+                                                        SharedResources._f25c0_(!FTCompare.ColorEqual(layer_color,
                                                             Color.Transparent) ?
                                                             layer_color :
                                                             Color.Black);
@@ -230,7 +230,7 @@ namespace GalriVia
                                                     FTComponent.ComponentGraphics.ConnectorStyle.Circle)
                                                 {
                                                     Pen pen =
-                                                    SharedResources.GetPen(!FTCompare._f2fca_(layer_color,
+                                                    SharedResources.GetPen(!FTCompare.ColorEqual(layer_color,
                                                         Color.Transparent) ?
                                                         layer_color :
                                                         Color.Black);
@@ -268,7 +268,7 @@ namespace GalriVia
                                         {
 
                                             if (SharedResources._f2513_ && SharedResources._f250e_ != null &&
-                                                prj != null && prj._f3290_ != null && comp.GraphProps.text_box != null)
+                                                prj != null && prj.ProjectTree != null && comp.GraphProps.text_box != null)
                                             {
                                                 // The cross-reference page is reset to 0 and then
                                                 // overwritten by each lookup below that succeeds.
@@ -318,7 +318,7 @@ namespace GalriVia
                                                             // terminal-assignment text box for the same terminal
                                                             // strip is looked up across every sheet of the
                                                             // project.
-                                                            foreach (FTCircuit ccit in prj._f3290_)
+                                                            foreach (FTCircuit ccit in prj.ProjectTree)
                                                                 foreach (var tb in ccit.Components)
                                                                     if (tb.GraphProps.text_box != null && tb.GraphProps.text_box._f2777_ && tb.GraphProps.text_box.TerminalAssignmentDiagram != null &&
                                                                         Linked.Terminal._f2a81_ == tb.GraphProps.text_box.TerminalAssignmentDiagram._f65a_ &&
@@ -334,7 +334,7 @@ namespace GalriVia
                                                         if (Linked.objectType == FTObject.ObjectType.Cable &&
                                                             Linked.Cable != null)
                                                         {
-                                                            foreach (FTCircuit ccit in prj._f3290_)
+                                                            foreach (FTCircuit ccit in prj.ProjectTree)
                                                                 foreach (var tb in ccit.Components)
                                                                     if (tb.GraphProps.text_box != null && tb.GraphProps.text_box._f277a_ && tb.GraphProps.text_box.CableMap != null &&
                                                                         Linked.Cable._f2a90_ == tb.GraphProps.text_box.CableMap._f2099_ &&
@@ -377,7 +377,7 @@ namespace GalriVia
                                                         if (!String.IsNullOrEmpty(Linked._f26c8_))
                                                         {
 
-                                                            var cchh_comps = prj._f3290_._f11f2_();
+                                                            var cchh_comps = prj.ProjectTree._f11f2_();
                                                             if (cchh_comps != null && cchh_comps.Length > 1)
                                                             {
                                                                 var fte_tag = Linked._f26c8_;
@@ -437,7 +437,7 @@ namespace GalriVia
                                                     if (!String.IsNullOrEmpty(rev._f26c8_))
                                                     {
 
-                                                        var cchh_comps = prj._f3290_._f11f2_();
+                                                        var cchh_comps = prj.ProjectTree._f11f2_();
                                                         if (cchh_comps != null && cchh_comps.Length > 1)
                                                         {
                                                             var fte_tag = rev._f26c8_;
@@ -480,14 +480,14 @@ namespace GalriVia
                                         var r = comp.GraphProps._f274f_(0, 0, zoom);
                                         // At 0° or 180° the selection box is the plain bounds
                                         // rectangle.
-                                        if (FTCompare._f2c3b_(comp.GraphProps.rotation, 0f) ||
-                                            FTCompare._f2c3b_(comp.GraphProps.rotation, 180f))
+                                        if (FTCompare.AlmostEqual(comp.GraphProps.rotation, 0f) ||
+                                            FTCompare.AlmostEqual(comp.GraphProps.rotation, 180f))
                                         {
                                             g.FillRectangle(selection_brush, r);
                                             g.DrawRectangle(selection_pen, r);
                                         }
-                                        else if (FTCompare._f2c3b_(comp.GraphProps.rotation, 90f) ||
-                                            FTCompare._f2c3b_(comp.GraphProps.rotation, 270f))
+                                        else if (FTCompare.AlmostEqual(comp.GraphProps.rotation, 90f) ||
+                                            FTCompare.AlmostEqual(comp.GraphProps.rotation, 270f))
                                         {
                                             // At 90° or 270° the box is swapped around its centre.
                                             // For example, r = (10,10, 40×20) becomes (20,0,
@@ -525,11 +525,11 @@ namespace GalriVia
                                         Color arrow_color = Color.Black;
 
                                         Pen arrow_pen = SharedResources.GetPen(
-                                            !FTCompare._f2fca_(layer_color, Color.Transparent) ? layer_color : arrow_color,
+                                            !FTCompare.ColorEqual(layer_color, Color.Transparent) ? layer_color : arrow_color,
                                             SharedResources._f252d_ * zoom);
 
                                         FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawLine(g, arrow_pen, arrow_line[0], arrow_line[1]);
-                                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive.FillPolygon(g, SharedResources._f25c0_(!FTCompare._f2fca_(layer_color, Color.Transparent) ? layer_color : arrow_color), arrow_head);
+                                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive.FillPolygon(g, SharedResources._f25c0_(!FTCompare.ColorEqual(layer_color, Color.Transparent) ? layer_color : arrow_color), arrow_head);
                                     }
 
 
@@ -568,7 +568,7 @@ namespace GalriVia
                                                     // the line's own colour.
                                                     if (Layers[line_layer]._f393_ >= 0)
                                                         thickness = Layers[line_layer]._f393_;
-                                                    if (!FTCompare._f2fca_(Layers[line_layer].color, Color.Transparent))
+                                                    if (!FTCompare.ColorEqual(Layers[line_layer].color, Color.Transparent))
                                                         line_color = Layers[line_layer].color;
                                                 }
 

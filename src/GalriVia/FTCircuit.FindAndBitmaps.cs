@@ -41,8 +41,8 @@ namespace GalriVia
                 }
             // With project scope, designations from all circuits in the project index also count
             // as taken, so new ones are unique project-wide.
-            if (consider_project && prj != null && prj._f3290_ != null && prj._f3290_._f18f1_(this) != null) {
-                FTComponent[] comps = prj._f3290_._f22af_();
+            if (consider_project && prj != null && prj.ProjectTree != null && prj.ProjectTree._f18f1_(this) != null) {
+                FTComponent[] comps = prj.ProjectTree._f22af_();
                 if (comps != null) {
                     foreach (FTComponent comp in comps)
                         if (!comp.is_designation_fixed && !comp.is_without_designation && !comp.is_excluded && comp.AutoDesignation._f2a67_ && !designations.ContainsKey(comp.designation))

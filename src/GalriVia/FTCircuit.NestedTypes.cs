@@ -1110,14 +1110,14 @@ namespace GalriVia
             {
                 // When the page belongs to the project list, parameters from every project page
                 // are gathered. Otherwise only this page's parameters are gathered.
-                if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(page))
+                if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(page))
                 {
                     List<FTCircuit> prj_circs = new List<FTCircuit>();
-                    foreach (FTCircuit circ in prj._f3290_)
+                    foreach (FTCircuit circ in prj.ProjectTree)
                         prj_circs.Add(circ);
                     long grafcet_plc_id = _f24c4_(prj_circs);
 
-                    foreach (FTCircuit circ in prj._f3290_)
+                    foreach (FTCircuit circ in prj.ProjectTree)
                         _fe78_(circ, list, false, grafcet_plc_id, _f111c_, verbose_output);
                 }
                 else
@@ -1200,14 +1200,14 @@ namespace GalriVia
             try
             {
                 Dictionary<string, string> list_unsorted = new Dictionary<string, string>();
-                if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(page))
+                if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(page))
                 {
                     List<FTCircuit> prj_circs = new List<FTCircuit>();
-                    foreach (FTCircuit circ in prj._f3290_)
+                    foreach (FTCircuit circ in prj.ProjectTree)
                         prj_circs.Add(circ);
                     long grafcet_plc_id = _f24c4_(prj_circs);
 
-                    foreach (FTCircuit circ in prj._f3290_)
+                    foreach (FTCircuit circ in prj.ProjectTree)
                         _fe78_(circ, list_unsorted, true, grafcet_plc_id, _f111c_, verbose_output);
                 }
                 else

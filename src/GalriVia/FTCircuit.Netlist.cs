@@ -24,7 +24,7 @@ namespace GalriVia
 			{
 				#region Compute cable designations
 				if(_f1389_ == null)
-					if(prj != null && prj._f3290_ != null)
+					if(prj != null && prj.ProjectTree != null)
 						_f1389_ = prj._f211c_(ref_circ);
 					else
 						_f1389_ = ref_circ._f211c_();
@@ -34,9 +34,9 @@ namespace GalriVia
 				// sources.
 				Dictionary<FTComponent, object[]> source_comps = new Dictionary<FTComponent, object[]>();
 
-				if(prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(ref_circ))
+				if(prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(ref_circ))
 				{
-					foreach(FTCircuit mfc in prj._f3290_)
+					foreach(FTCircuit mfc in prj.ProjectTree)
 						if(!mfc._f2009_)
 						{
 							if(_f2380_ != null && _f2380_.CancellationPending)
@@ -275,8 +275,8 @@ namespace GalriVia
 
 				// Potential Groups
 				Dictionary<string, List<FTComponent>> potential_groups = null;
-				if(prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(ref_circ))
-					potential_groups = prj._f3290_.GetPotentialComps();
+				if(prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(ref_circ))
+					potential_groups = prj.ProjectTree.GetPotentialComps();
 				else
 					potential_groups = ref_circ.GetPotentialComps();
 
@@ -439,7 +439,7 @@ namespace GalriVia
 			try
 			{
 				#region Link netlist information to [TABLE] components
-				if(prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(ref_circ))
+				if(prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(ref_circ))
 				{
 					// In project mode, the supplied lookup table and references are reused only
 					// when both are given. Otherwise both are collected again.
@@ -464,9 +464,9 @@ namespace GalriVia
 
 				Hashtable source_comps = new Hashtable();
 
-				if(prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(ref_circ))
+				if(prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(ref_circ))
 				{
-					foreach(FTCircuit mfc in prj._f3290_)
+					foreach(FTCircuit mfc in prj.ProjectTree)
 						if(!mfc._f2009_)
 						{
 							if(_f2380_ != null && _f2380_.CancellationPending)
@@ -571,10 +571,10 @@ namespace GalriVia
 							sections.Add(sec_pl);
 
 							double rotation = comp.GraphProps.rotation;
-							double cx1 = comp.GraphProps.center.X + FTObject._f26b1_(1, rotation, sec_pl.x1, sec_pl.y1);
-							double cy1 = comp.GraphProps.center.Y + FTObject._f26b1_(0, rotation, sec_pl.x1, sec_pl.y1);
-							double cx2 = comp.GraphProps.center.X + FTObject._f26b1_(1, rotation, sec_pl.x2, sec_pl.y2);
-							double cy2 = comp.GraphProps.center.Y + FTObject._f26b1_(0, rotation, sec_pl.x2, sec_pl.y2);
+							double cx1 = comp.GraphProps.center.X + FTObject.RotateCoordinate(1, rotation, sec_pl.x1, sec_pl.y1);
+							double cy1 = comp.GraphProps.center.Y + FTObject.RotateCoordinate(0, rotation, sec_pl.x1, sec_pl.y1);
+							double cx2 = comp.GraphProps.center.X + FTObject.RotateCoordinate(1, rotation, sec_pl.x2, sec_pl.y2);
+							double cy2 = comp.GraphProps.center.Y + FTObject.RotateCoordinate(0, rotation, sec_pl.x2, sec_pl.y2);
 							Segment cable_seg = new Segment(cx1, cy1, cx2, cy2);
 							RectangleD extent = comp.GraphProps.GetRealExtent();
 
@@ -603,20 +603,20 @@ namespace GalriVia
 											// is stored in the cable's own frame.
 											cross.Offset(-comp.GraphProps.center.X, -comp.GraphProps.center.Y);
 
-											double rx = FTObject._f26b1_(1, -rotation, cross.X, cross.Y);
-											double ry = FTObject._f26b1_(0, -rotation, cross.X, cross.Y);
+											double rx = FTObject.RotateCoordinate(1, -rotation, cross.X, cross.Y);
+											double ry = FTObject.RotateCoordinate(0, -rotation, cross.X, cross.Y);
 
 											FTComponent.ComponentGraphics.GraphicsLayer.Primitive mark = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
 											// Half the size of the diagonal slash drawn at each
 											// crossing.
 											double half = 5.56777;
-											double dx1 = FTObject._f26b1_(1, -rotation, -half, -half);
-											double dy1 = FTObject._f26b1_(0, -rotation, -half, -half);
-											double dx2 = FTObject._f26b1_(1, -rotation, half, half);
-											double dy2 = FTObject._f26b1_(0, -rotation, half, half);
+											double dx1 = FTObject.RotateCoordinate(1, -rotation, -half, -half);
+											double dy1 = FTObject.RotateCoordinate(0, -rotation, -half, -half);
+											double dx2 = FTObject.RotateCoordinate(1, -rotation, half, half);
+											double dy2 = FTObject.RotateCoordinate(0, -rotation, half, half);
 											mark.AddLine(rx + dx1, ry + dy1, rx + dx2, ry + dy2,
 												sec_pl.thickness, sec_pl.color,
-												LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+												LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
 
 											sections.Add(mark);
 

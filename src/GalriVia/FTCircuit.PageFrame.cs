@@ -384,10 +384,10 @@ namespace GalriVia
                                 inner_top = r.Top;
                             if (r.Bottom < outer_bottom - 5 && r.Bottom > inner_bottom)
                                 inner_bottom = r.Bottom;
-                            if (FTCompare._f2fc8_(c.GraphProps.rotation) && FTCompare._f2fc7_(c.GraphProps._f0_, 1) && FTCompare._f2fc7_(c.GraphProps._f1_, 1))
+                            if (FTCompare.IsZero(c.GraphProps.rotation) && FTCompare.NearlyEqual(c.GraphProps._f0_, 1) && FTCompare.NearlyEqual(c.GraphProps._f1_, 1))
                                 foreach (FTComponent.ComponentGraphics.GraphicsLayer pr in c.GraphProps.Layers)
                                     foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive pr2 in pr.Primitives)
-                                        if (pr2.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && FTCompare._f2fc7_(pr2.y1, pr2.y2))
+                                        if (pr2.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && FTCompare.NearlyEqual(pr2.y1, pr2.y2))
                                         {
                                             // Page Y is origin plus half the extent (the part
                                             // centre), plus the layer reference, plus the
@@ -408,10 +408,10 @@ namespace GalriVia
                                 inner_left = r.Left;
                             if (r.Right < outer_right - 5 && r.Right > inner_right)
                                 inner_right = r.Right;
-                            if (FTCompare._f2fc8_(c.GraphProps.rotation) && FTCompare._f2fc7_(c.GraphProps._f0_, 1) && FTCompare._f2fc7_(c.GraphProps._f1_, 1))
+                            if (FTCompare.IsZero(c.GraphProps.rotation) && FTCompare.NearlyEqual(c.GraphProps._f0_, 1) && FTCompare.NearlyEqual(c.GraphProps._f1_, 1))
                                 foreach (FTComponent.ComponentGraphics.GraphicsLayer pr in c.GraphProps.Layers)
                                     foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive pr2 in pr.Primitives)
-                                        if (pr2.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && FTCompare._f2fc7_(pr2.x1, pr2.x2))
+                                        if (pr2.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && FTCompare.NearlyEqual(pr2.x1, pr2.x2))
                                         {
                                             double line_x = c.GraphProps.origin.X + c.GraphProps.extent.Width / 2 + pr.reference_x + pr2.x1;
                                             if (line_x > outer_left + 5 && line_x < inner_left)
@@ -462,7 +462,7 @@ namespace GalriVia
                                         else if (has_bottom && r.Top + r.Height / 2 >= inner_bottom)
                                             del_comps.Add(c);
                                     }
-                                    else if (FTCompare._f2fc8_(c.GraphProps.rotation) && FTCompare._f2fc7_(c.GraphProps._f0_, 1) && FTCompare._f2fc7_(c.GraphProps._f1_, 1))
+                                    else if (FTCompare.IsZero(c.GraphProps.rotation) && FTCompare.NearlyEqual(c.GraphProps._f0_, 1) && FTCompare.NearlyEqual(c.GraphProps._f1_, 1))
                                     {
                                         foreach (FTComponent.ComponentGraphics.GraphicsLayer pr in c.GraphProps.Layers)
                                             if (pr.get_prim_count > 0)
@@ -707,7 +707,7 @@ namespace GalriVia
                     {
                         FTComponent.ComponentGraphics.GraphicsLayer.Primitive line;
                         line = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
-                        line.AddLine(x, y1, x + (ext2 - ext1), y1, SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                        line.AddLine(x, y1, x + (ext2 - ext1), y1, SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                         prims.Add(line);
                     }
 
@@ -739,7 +739,7 @@ namespace GalriVia
                     {
                         FTComponent.ComponentGraphics.GraphicsLayer.Primitive line;
                         line = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
-                        line.AddLine(x1, y, x1, y + (ext2 - ext1), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                        line.AddLine(x1, y, x1, y + (ext2 - ext1), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                         prims.Add(line);
                     }
 
@@ -823,8 +823,8 @@ namespace GalriVia
         {
             double scaled_x = x * comp.GraphProps._f0_;
             double scaled_y = y * comp.GraphProps._f1_;
-            double rot_x = FTObject._f26b1_(1, comp.GraphProps.rotation, scaled_x, scaled_y);
-            double rot_y = FTObject._f26b1_(0, comp.GraphProps.rotation, scaled_x, scaled_y);
+            double rot_x = FTObject.RotateCoordinate(1, comp.GraphProps.rotation, scaled_x, scaled_y);
+            double rot_y = FTObject.RotateCoordinate(0, comp.GraphProps.rotation, scaled_x, scaled_y);
             PointD new_c = comp.GraphProps.UndoOrigin + new SizeD(comp.GraphProps.UndoExtent.Width / 2 + ref_x + rot_x,
                 comp.GraphProps.UndoExtent.Height / 2 + ref_y + rot_y);
             bool aligned = false;

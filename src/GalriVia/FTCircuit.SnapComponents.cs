@@ -34,8 +34,8 @@ namespace GalriVia
 			double ys = y * comp.GraphProps._f2716_;
 
 			// apply rotation
-			double xr = FTObject._f26b1_(1, comp.GraphProps.rotation, xs, ys);
-			double yr = FTObject._f26b1_(0, comp.GraphProps.rotation, xs, ys);
+			double xr = FTObject.RotateCoordinate(1, comp.GraphProps.rotation, xs, ys);
+			double yr = FTObject.RotateCoordinate(0, comp.GraphProps.rotation, xs, ys);
 
 			// apply translation
 			PointD	p = comp.GraphProps.UndoOrigin;
@@ -59,8 +59,8 @@ namespace GalriVia
 			double ys = y * comp.GraphProps._f1_;
 
 			// apply rotation
-			double xr = FTObject._f26b1_(1, comp.GraphProps.rotation, xs, ys);
-			double yr = FTObject._f26b1_(0, comp.GraphProps.rotation, xs, ys);
+			double xr = FTObject.RotateCoordinate(1, comp.GraphProps.rotation, xs, ys);
+			double yr = FTObject.RotateCoordinate(0, comp.GraphProps.rotation, xs, ys);
 
 			// apply translation
 			PointD	p = comp.GraphProps.origin;
@@ -103,7 +103,7 @@ namespace GalriVia
 			FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
 			PointD	p1 = _f21a2_(c, x1, y1, -5);
 			PointD	p2 = _f21a2_(c, x2, y2, -5);
-			prim.AddLine( p1, p2, 1, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+			prim.AddLine( p1, p2, 1, Color.Black, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
 			segments.Add(prim);
 		}
 
@@ -221,12 +221,12 @@ namespace GalriVia
 							_f21a2_( c, x1, y1, -5);
 							// Arc end points are added only for a partial sweep. A full 360 sweep
 							// or a zero sweep has no distinct ends.
-							if( !FTCompare._f2c3b_( prim.end-prim.StartAngle, 360f) &&
-								!FTCompare._f2c3b_( prim.end, prim.StartAngle))
+							if( !FTCompare.AlmostEqual( prim.end-prim.StartAngle, 360f) &&
+								!FTCompare.AlmostEqual( prim.end, prim.StartAngle))
 							{
 								// Equal scaled radii mean the shape is drawn as a circular arc.
 								// Otherwise the end points come from the elliptical form.
-								if( FTCompare._f2c3b_( prim.r1*c.GraphProps._f0_,
+								if( FTCompare.AlmostEqual( prim.r1*c.GraphProps._f0_,
 									prim._f2797_*c.GraphProps._f1_))
 								{
 									PointD	arc_start, arc_end;
@@ -268,10 +268,10 @@ namespace GalriVia
 							// scaling, so add an offset to the origin
 							PointD	origin = _f21a2_(c, x1, y1, -5);
 
-							if( FTCompare._f2c3b_( prim.r1 * c.GraphProps._f0_, prim._f2797_ * c.GraphProps._f1_))
+							if( FTCompare.AlmostEqual( prim.r1 * c.GraphProps._f0_, prim._f2797_ * c.GraphProps._f1_))
 							{
-								if( FTCompare._f2c3b_( prim.end - prim.StartAngle, 360) ||
-									FTCompare._f2c3b_( prim.end, prim.StartAngle))
+								if( FTCompare.AlmostEqual( prim.end - prim.StartAngle, 360) ||
+									FTCompare.AlmostEqual( prim.end, prim.StartAngle))
 								{
 									prim2._f27b2_( origin, prim.r1 * c.GraphProps._f0_, 1,
 										Color.Black, Color.Black,
@@ -281,13 +281,13 @@ namespace GalriVia
 								{
 									prim2._f27b4_( origin, prim.r1 * c.GraphProps._f0_,
 										prim.StartAngle, prim.end, 1, Color.Black, Color.Black,
-										LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
+										LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE, true);
 								}
 							}
 							else
 							{
-								if( FTCompare._f2c3b_( prim.end - prim.StartAngle, 360) ||
-									FTCompare._f2c3b_( prim.end, prim.StartAngle))
+								if( FTCompare.AlmostEqual( prim.end - prim.StartAngle, 360) ||
+									FTCompare.AlmostEqual( prim.end, prim.StartAngle))
 								{
 									prim2._f27b3_( origin, prim.r1*c.GraphProps._f0_, prim._f2797_*c.GraphProps._f1_,
 										prim.Rotation+c.GraphProps.rotation, 1, Color.Black, Color.Black,
@@ -302,7 +302,7 @@ namespace GalriVia
 									prim2._f27b5_( origin, prim.r1*c.GraphProps._f0_, prim._f2797_*c.GraphProps._f1_,
 										start_angle, end_angle,
 										prim.Rotation+c.GraphProps.rotation, 1, Color.Black, Color.Black,
-										LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
+										LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE, true);
 								}
 							}
 							segments.Add( prim2);
@@ -468,7 +468,7 @@ namespace GalriVia
 													// A wire segment with equal x ends is vertical and
 													// contributes its x coordinate. Any other segment
 													// contributes its y coordinate.
-													if( FTCompare._f2c3b_( p1_x, p_tmp.X))
+													if( FTCompare.AlmostEqual( p1_x, p_tmp.X))
 													{
 														p_tmp = seg.p1;
 														if( conn.line._f267b_( p_tmp.X + 5))

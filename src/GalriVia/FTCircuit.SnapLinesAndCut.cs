@@ -61,7 +61,7 @@ namespace GalriVia
 			double range=snapDistance;
 			if ((snapMode&SnapPointType.Grid)==SnapPointType.Grid) range=gridSize;
 			double dx1=range,dy1=range,dx=0.0,dy=0.0;
-			if (FTCompare._f2c3b_(line.p1.X,line.p2.X))
+			if (FTCompare.AlmostEqual(line.p1.X,line.p2.X))
 			{
 				Dictionary<double,double> verticalStart=new Dictionary<double,double>(),verticalEnd=new Dictionary<double,double>();
 				// Coordinates are shifted by -5 here because connector origins and segments are
@@ -80,7 +80,7 @@ namespace GalriVia
 							// into circuit space (plus 5) before testing, then shifted by -5 into
 							// the comparison frame.
 							el.Offset(_c.Origin+new SizeD(5.0,5.0));
-							if (FTCompare._f2c3b_(el.p1.X,el.p2.X)) if (_c.line._f267b_(el.p1.X))
+							if (FTCompare.AlmostEqual(el.p1.X,el.p2.X)) if (_c.line._f267b_(el.p1.X))
 							{
 								el.Offset(-5.0,-5.0);
 								if ((d=Math.Abs(el.p1.X-x))<=dx1) dx1=d;
@@ -131,7 +131,7 @@ namespace GalriVia
 								foreach (Segment el in _c.line)
 								{
 									el.Offset(_c.Origin+new SizeD(5.0,5.0));
-									if (FTCompare._f2c3b_(el.p1.X,el.p2.X)) if (_c.line._f267b_(el.p1.X))
+									if (FTCompare.AlmostEqual(el.p1.X,el.p2.X)) if (_c.line._f267b_(el.p1.X))
 									{
 										el.Offset(-5.0,-5.0);
 										lx=Math.Round(el.p1.X,15);
@@ -163,7 +163,7 @@ namespace GalriVia
 				}
 			}
 			// Repeats the vertical logic with X and Y swapped for horizontal lines.
-			if (FTCompare._f2c3b_(line.p1.Y,line.p2.Y))
+			if (FTCompare.AlmostEqual(line.p1.Y,line.p2.Y))
 			{
 				Dictionary<double,double> horizontalStart=new Dictionary<double, double>(),horizontalEnd=new Dictionary<double, double>();
 				double y=line.p1.Y+offsetY-5.0,minx=Math.Min(line.p1.X,line.p2.X)-5.0,maxx=Math.Max(line.p1.X,line.p2.X)-5.0;
@@ -177,7 +177,7 @@ namespace GalriVia
 						foreach (FTConnector _c in comp) if (_c.line!=null) foreach (Segment el in _c.line)
 						{
 							el.Offset(_c.Origin+new SizeD(5.0,5.0));
-							if (FTCompare._f2c3b_(el.p1.Y,el.p2.Y)) if (_c.line._f267c_(el.p1.Y))
+							if (FTCompare.AlmostEqual(el.p1.Y,el.p2.Y)) if (_c.line._f267c_(el.p1.Y))
 							{
 								el.Offset(-5.0,-5.0);
 								if ((d=Math.Abs(el.p1.Y-y))<=dy1) dy1=d;
@@ -217,7 +217,7 @@ namespace GalriVia
 								foreach (Segment el in _c.line)
 								{
 									el.Offset(_c.Origin+new SizeD(5.0,5.0));
-									if (FTCompare._f2c3b_(el.p1.Y,el.p2.Y)) if (_c.line._f267c_(el.p1.Y))
+									if (FTCompare.AlmostEqual(el.p1.Y,el.p2.Y)) if (_c.line._f267c_(el.p1.Y))
 									{
 										el.Offset(-5.0,-5.0);
 										ly=Math.Round(el.p1.Y,15);

@@ -563,7 +563,7 @@ namespace GalriVia
 												MatchCollection mc = Regex.Matches(line, @"(~\w*)");
 
 												foreach (Match m in mc)
-													if (m.Success && m.Groups.Count > 1) line = line.Replace(m.Groups[1].ToString(), SharedResources._f259f_(m.Groups[1].ToString(), lttl));
+													if (m.Success && m.Groups.Count > 1) line = line.Replace(m.Groups[1].ToString(), SharedResources.TranslateTo(m.Groups[1].ToString(), lttl));
 											}
 
 											if (line.Contains("<section type=\"tables\""))

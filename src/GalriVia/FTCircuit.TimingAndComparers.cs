@@ -24,7 +24,7 @@ namespace GalriVia {
       public bool _f20a1_(FTCircuit circ, FTProject prj) { /// throw();
         try {
           // A null selection list returns false, so an unset selection matches no circuit.
-          if (SelectedCircuitIds == null || prj == null || prj._f3290_ == null) return false;
+          if (SelectedCircuitIds == null || prj == null || prj.ProjectTree == null) return false;
           // Any exception, for example a null circuit, also makes this return false.
           if (SelectedCircuitIds.Contains(circ.ID)) return true;
         } catch { }
@@ -383,9 +383,9 @@ namespace GalriVia {
           // values of all selected circuits are combined with XOR, so the order of the circuits
           // does not change the result.
           if (CircuitSelection == CircuitSelectionType.CurrentCircuit) return ref_circ._f2118_;
-          if (prj != null && prj._f3290_ != null) {
+          if (prj != null && prj.ProjectTree != null) {
             long hash = 0;
-            foreach (FTCircuit circuit in prj._f3290_) {
+            foreach (FTCircuit circuit in prj.ProjectTree) {
               if (CircuitSelection == CircuitSelectionType.AllCircuits || (SelectedCircuitIds != null && SelectedCircuitIds.Contains(circuit.ID))) {
                 // XOR cancels pairs. Two selected circuits with the same value add 0, and an empty
                 // selection gives 0.
@@ -403,7 +403,7 @@ namespace GalriVia {
         try {
           // Only the ID list is checked. The project is only required to be non-null and to have a
           // circuit tree.
-          if (SelectedCircuitIds == null || prj == null || prj._f3290_ == null) return false;
+          if (SelectedCircuitIds == null || prj == null || prj.ProjectTree == null) return false;
           if (SelectedCircuitIds.Contains(circ.ID)) return true;
         } catch { }
         return false;
@@ -418,10 +418,10 @@ namespace GalriVia {
         if (SelectedAttributes.Contains(name)) return true;
         if (user_attribs_override_catalog_data) { // attirbutes specified in catalog are also accepted as selected attributes
           foreach (string attrib in SelectedAttributes) {
-            // Each selected attribute is also passed through _f259f_ with the language, and the
+            // Each selected attribute is also passed through TranslateTo with the language, and the
             // result is compared with the name. This lets a name in one language match a selection
             // stored in another.
-            if (SharedResources._f259f_(attrib, lang) == name) return true;
+            if (SharedResources.TranslateTo(attrib, lang) == name) return true;
           }
         }
         return false;
@@ -439,16 +439,16 @@ namespace GalriVia {
         // collected into a single cross reference with information about the circuit
         // listed there 
         var circuit_list = ((CircuitSelection == CircuitSelectionType.AllCircuits || CircuitSelection == CircuitSelectionType.SelectedCircuits) && 
-          project != null && project._f3290_ != null);
+          project != null && project.ProjectTree != null);
         // The capacity is only a size hint. The list holds just the circuits that were examined
         // and that have attributes.
-        used_circuits = new List<FTCircuit>(project != null && project._f3290_ != null ? project._f3290_.AllCircuits.Count : 1);
+        used_circuits = new List<FTCircuit>(project != null && project.ProjectTree != null ? project.ProjectTree.AllCircuits.Count : 1);
 
         // Once an attribute is taken, both its translated name and its raw text are recorded here.
         // A later attribute that matches either name is not added as a second column.
         var check_disallowed = new Hashtable();
         if (circuit_list) {
-          foreach (FTCircuit circuit in project._f3290_) {
+          foreach (FTCircuit circuit in project.ProjectTree) {
             if (CircuitSelection == CircuitSelectionType.AllCircuits || _f20a1_(circuit, project)) { // current circuit shall be examined
               if (circuit._f210a_._f2087_ != null) {
                 used_circuits.Add(circuit);
@@ -514,9 +514,9 @@ namespace GalriVia {
               categories.Remove(attrib);
               sorted.Add(attrib);
             } else {
-              // If the selected name is not a column, the name returned by _f259f_ for the given
+              // If the selected name is not a column, the name returned by TranslateTo for the given
               // language is tried instead.
-              string native_name = SharedResources._f259f_(attrib, lang); // Get native name from other language name
+              string native_name = SharedResources.TranslateTo(attrib, lang); // Get native name from other language name
               if (categories.Contains(native_name)) {
                 sorted.Add(native_name);
                 categories.Remove(native_name);
@@ -544,7 +544,7 @@ namespace GalriVia {
         _f2140_ = comps;
         _f2141_ = description;
         // Only the project's circuit tree is kept here. It is null when no project is given.
-        _f2142_ = prj != null ? prj._f3290_ : null;
+        _f2142_ = prj != null ? prj.ProjectTree : null;
         UndoLevel = level;
         _f1381_ = scale;
       }

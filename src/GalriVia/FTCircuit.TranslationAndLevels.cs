@@ -69,7 +69,7 @@ namespace GalriVia
 					{
 						try
 						{
-							c.DKI.description = SharedResources._f259f_(c.DKI.description.Trim(), lang);
+							c.DKI.description = SharedResources.TranslateTo(c.DKI.description.Trim(), lang);
 							// Replace values in attributes 'part_description' and '_part_description'
 							c.SetAttribute(FTConst._f2f60_, c.DKI.description, c._f2650_(FTConst._f2f60_));
 						}
@@ -87,7 +87,7 @@ namespace GalriVia
 								attrib._f2a15_ = null;
 								if (!string.IsNullOrEmpty(attrib.name) && attrib.name.StartsWith("~"))
 								{
-									string n = SharedResources._f259f_(attrib.name, lang);
+									string n = SharedResources.TranslateTo(attrib.name, lang);
 									if (!n.StartsWith("~"))
 										attrib._f2a15_ = n;
 								}
@@ -114,30 +114,30 @@ namespace GalriVia
 								FTFileIO.CatalogArticle part = parts[c.DKI.part_nr];
 								// DKI fields	
 								// DKI_PART_ID 
-								c.DKI.SetAttribute(FTConst._f2f5b_, SharedResources._f259f_(FTConst._f2f5b_, lang), part.partno, "");
+								c.DKI.SetAttribute(FTConst._f2f5b_, SharedResources.TranslateTo(FTConst._f2f5b_, lang), part.partno, "");
 								// DKI_SYMBOL
 								if (!string.IsNullOrEmpty(c.DKI.sym_name))
-									c.DKI.SetAttribute(FTConst._f2f5a_, SharedResources._f259f_(FTConst._f2f5a_, lang), c.DKI.sym_name, "");
+									c.DKI.SetAttribute(FTConst._f2f5a_, SharedResources.TranslateTo(FTConst._f2f5a_, lang), c.DKI.sym_name, "");
 								else
-									c.DKI.SetAttribute(FTConst._f2f5a_, SharedResources._f259f_(FTConst._f2f5a_, lang), part.sym, "");
+									c.DKI.SetAttribute(FTConst._f2f5a_, SharedResources.TranslateTo(FTConst._f2f5a_, lang), part.sym, "");
 								// DKI_PRICE
 								if (c.DKI.GetAttribute(FTConst._f2f7d_) != null)
-									c.DKI.SetAttribute(FTConst._f2f7d_, SharedResources._f259f_(FTConst._f2f7d_, lang), _c1a8_.Price(part._f37e3_, SharedResources._f259f_("~DKIOnRequest", lang)), "");
+									c.DKI.SetAttribute(FTConst._f2f7d_, SharedResources.TranslateTo(FTConst._f2f7d_, lang), _c1a8_.Price(part._f37e3_, SharedResources.TranslateTo("~DKIOnRequest", lang)), "");
 								// DKI_FEATURE
-								c.DKI.SetAttribute(FTConst._f2f5d_, SharedResources._f259f_(FTConst._f2f5d_, lang), part.type, "");
+								c.DKI.SetAttribute(FTConst._f2f5d_, SharedResources.TranslateTo(FTConst._f2f5d_, lang), part.type, "");
 								// DKI_INFO
-								c.DKI.SetAttribute(FTConst._f2f61_, SharedResources._f259f_(FTConst._f2f61_, lang), part._f37f1_, "");
+								c.DKI.SetAttribute(FTConst._f2f61_, SharedResources.TranslateTo(FTConst._f2f61_, lang), part._f37f1_, "");
 								// DKI_LABEL
-								c.DKI.SetAttribute(FTConst._f2f62_, SharedResources._f259f_(FTConst._f2f62_, lang), part._f14c1_, "");
+								c.DKI.SetAttribute(FTConst._f2f62_, SharedResources.TranslateTo(FTConst._f2f62_, lang), part._f14c1_, "");
 								// DKI_TRADENAME
-								c.DKI.SetAttribute(FTConst._f2f63_, SharedResources._f259f_(FTConst._f2f63_, lang), part._f14c2_, "");
+								c.DKI.SetAttribute(FTConst._f2f63_, SharedResources.TranslateTo(FTConst._f2f63_, lang), part._f14c2_, "");
 								// DKI_SYMBOL_MARKING
-								c.DKI.SetAttribute(FTConst._f2f64_, SharedResources._f259f_(FTConst._f2f64_, lang), part._f14c4_, "");
+								c.DKI.SetAttribute(FTConst._f2f64_, SharedResources.TranslateTo(FTConst._f2f64_, lang), part._f14c4_, "");
 								// Additional information - this is not currently supported in the UI
 								// DKI_MISC
-								c.DKI.RenameAttribute(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang));
+								c.DKI.RenameAttribute(FTConst._f2f65_, SharedResources.TranslateTo(FTConst._f2f65_, lang));
 								// DKI_ACCESSORY
-								c.DKI.RenameAttribute(FTConst._f2f66_, SharedResources._f259f_(FTConst._f2f66_, lang));
+								c.DKI.RenameAttribute(FTConst._f2f66_, SharedResources.TranslateTo(FTConst._f2f66_, lang));
 								if (!FTCompare._f2fd1_(c, ph))
 									changed = true;
 							}
@@ -151,27 +151,27 @@ namespace GalriVia
 							FTComponent ph = c.Clone(false, false, true);
 							// DKI fields	
 							// DKI_PART_ID 
-							c.DKI.RenameAttribute(FTConst._f2f5b_, SharedResources._f259f_(FTConst._f2f5b_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f5b_, SharedResources.TranslateTo(FTConst._f2f5b_, lang));
 							// DKI_SYMBOL
-							c.DKI.RenameAttribute(FTConst._f2f5a_, SharedResources._f259f_(FTConst._f2f5a_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f5a_, SharedResources.TranslateTo(FTConst._f2f5a_, lang));
 							// DKI_PRICE
 							if (c.DKI.GetAttribute(FTConst._f2f7d_) != null)
-								c.DKI.RenameAttribute(FTConst._f2f7d_, SharedResources._f259f_(FTConst._f2f7d_, lang));
+								c.DKI.RenameAttribute(FTConst._f2f7d_, SharedResources.TranslateTo(FTConst._f2f7d_, lang));
 							// DKI_FEATURE
-							c.DKI.RenameAttribute(FTConst._f2f5d_, SharedResources._f259f_(FTConst._f2f5d_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f5d_, SharedResources.TranslateTo(FTConst._f2f5d_, lang));
 							// DKI_INFO
-							c.DKI.RenameAttribute(FTConst._f2f61_, SharedResources._f259f_(FTConst._f2f61_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f61_, SharedResources.TranslateTo(FTConst._f2f61_, lang));
 							// DKI_LABEL
-							c.DKI.RenameAttribute(FTConst._f2f62_, SharedResources._f259f_(FTConst._f2f62_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f62_, SharedResources.TranslateTo(FTConst._f2f62_, lang));
 							// DKI_TRADENAME
-							c.DKI.RenameAttribute(FTConst._f2f63_, SharedResources._f259f_(FTConst._f2f63_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f63_, SharedResources.TranslateTo(FTConst._f2f63_, lang));
 							// DKI_SYMBOL_MARKING
-							c.DKI.RenameAttribute(FTConst._f2f64_, SharedResources._f259f_(FTConst._f2f64_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f64_, SharedResources.TranslateTo(FTConst._f2f64_, lang));
 							// Additional information - this is not currently supported in the UI
 							// DKI_MISC
-							c.DKI.RenameAttribute(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f65_, SharedResources.TranslateTo(FTConst._f2f65_, lang));
 							// DKI_ACCESSORY
-							c.DKI.RenameAttribute(FTConst._f2f66_, SharedResources._f259f_(FTConst._f2f66_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f66_, SharedResources.TranslateTo(FTConst._f2f66_, lang));
 							if (!FTCompare._f2fd1_(c, ph))
 								changed = true;
 						}
@@ -205,7 +205,7 @@ namespace GalriVia
 								val = "";
 							string current = val;
 							if (current.StartsWith("~"))
-								current = SharedResources._f259f_(current, lang);
+								current = SharedResources.TranslateTo(current, lang);
 							values[i] = current;
 							// The current lines are indexed by the position in the original lines,
 							// which assumes both arrays have the same length.
@@ -262,7 +262,7 @@ namespace GalriVia
 							SharedResources.LanguageColumn translation = designations;
 							// Component specific text-box companies (according to the designation format management) - name is formated
 							if (c.GraphProps.text_box._f110d_ != null)
-								translation = SharedResources._f2595_(c, ref_circ, prj);
+								translation = SharedResources.GetLanguageColumn(c, ref_circ, prj);
 							// Replace the difinition variable that is embedded in the text of graphical elements!
 							if (translation == null)
 							{	// Remove added lines
@@ -288,8 +288,8 @@ namespace GalriVia
 									if (val == null)
 										val = "";
 									string current = val;
-									if (translation._f190f_.ContainsKey(val))
-										current = translation._f190f_[val];
+									if (translation.Translations.ContainsKey(val))
+										current = translation.Translations[val];
 									values[i] = current;
 									if (c.GraphProps.text_box.Lines[i] != current)
 										set = true;
@@ -345,10 +345,10 @@ namespace GalriVia
 			{
 				// Name and value are matched separately, so either may be replaced on its own; a
 				// missing key leaves the old replacement in place.
-				if(designations._f190f_.ContainsKey(attrib.name))
-					attrib._f2a17_ = designations._f190f_[attrib.name];
-				if(attrib.value != null && designations._f190f_.ContainsKey(attrib.value))
-					attrib._f2a16_ = designations._f190f_[attrib.value];
+				if(designations.Translations.ContainsKey(attrib.name))
+					attrib._f2a17_ = designations.Translations[attrib.name];
+				if(attrib.value != null && designations.Translations.ContainsKey(attrib.value))
+					attrib._f2a16_ = designations.Translations[attrib.value];
 			}
 		}
 
@@ -455,10 +455,10 @@ namespace GalriVia
 						FTProject proj = new FTFileIO(_f808_) { _f3704_ = true }._f385c_(path, (FTCircuit[])null);
 						if(proj != null)
 						{
-							if(proj._f3290_ != null)
+							if(proj.ProjectTree != null)
 							{
-								proj._f3290_._f324a_ = false;
-								foreach(FTCircuit circ in proj._f3290_)
+								proj.ProjectTree._f324a_ = false;
+								foreach(FTCircuit circ in proj.ProjectTree)
 								{
 									// Circuit files are moved into the given folder when they do
 									// not already start with it; a circuit whose file is still not
@@ -732,7 +732,7 @@ namespace GalriVia
 					{
 						foreach(FTComponent c in Components)
 							foreach(FTConnector conn in c)
-								if(conn.line != null && (conn.line.GraphProps._f265c_ != _f2e83_.CAP_NONE || conn.line.GraphProps._f265d_ != _f2e83_.CAP_NONE))
+								if(conn.line != null && (conn.line.GraphProps._f265c_ != LineCapStyle.CAP_NONE || conn.line.GraphProps._f265d_ != LineCapStyle.CAP_NONE))
 									return true;
 					}
 				}

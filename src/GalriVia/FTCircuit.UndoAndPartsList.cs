@@ -551,14 +551,14 @@ namespace GalriVia
                                 comp.GraphProps.text_box.PartsListSettings._f209e_ = new List<string>();
                             else
                                 comp.GraphProps.text_box.PartsListSettings._f209e_.Clear();
-                            if (prj != null && prj._f3290_ != null)
+                            if (prj != null && prj.ProjectTree != null)
                             {
-                                foreach (FTCircuit circuit in prj._f3290_)
+                                foreach (FTCircuit circuit in prj.ProjectTree)
                                 {
                                     try
                                     {
                                         if (comp.GraphProps.text_box.PartsListSettings.SelectedCircuitIds.Contains(circuit.ID))
-                                            comp.GraphProps.text_box.PartsListSettings._f209e_.Add(prj._f3290_._f3279_(circuit));
+                                            comp.GraphProps.text_box.PartsListSettings._f209e_.Add(prj.ProjectTree._f3279_(circuit));
                                     }
                                     catch
                                     {
@@ -569,7 +569,7 @@ namespace GalriVia
                             {
                                 // The reference circuit is added separately when the project's
                                 // circuit list does not contain it.
-                                if ((prj == null || prj._f3290_ == null || !prj._f3290_._f20a1_(ref_circ)) && comp.GraphProps.text_box.PartsListSettings.SelectedCircuitIds.Contains(ref_circ.ID))
+                                if ((prj == null || prj.ProjectTree == null || !prj.ProjectTree._f20a1_(ref_circ)) && comp.GraphProps.text_box.PartsListSettings.SelectedCircuitIds.Contains(ref_circ.ID))
                                     comp.GraphProps.text_box.PartsListSettings._f209e_.Add(ref_circ._f2105_);
                             }
                             catch
@@ -579,15 +579,15 @@ namespace GalriVia
                         else if (comp.GraphProps.text_box.PartsListSettings._f209e_ != null)
                         {
                             comp.GraphProps.text_box.PartsListSettings.SelectedCircuitIds = new List<long>();
-                            if (prj != null && prj._f3290_ != null)
+                            if (prj != null && prj.ProjectTree != null)
                             {
-                                foreach (FTCircuit circuit in prj._f3290_)
+                                foreach (FTCircuit circuit in prj.ProjectTree)
                                 {
                                     try
                                     {
-                                        if (comp.GraphProps.text_box.PartsListSettings._f209e_.Contains(prj._f3290_._f3279_(circuit)))
+                                        if (comp.GraphProps.text_box.PartsListSettings._f209e_.Contains(prj.ProjectTree._f3279_(circuit)))
                                             comp.GraphProps.text_box.PartsListSettings.SelectedCircuitIds.Add(circuit.ID);
-                                        else if (comp.GraphProps.text_box.PartsListSettings._f209e_.Contains(prj._f3290_._f327a_(circuit)))
+                                        else if (comp.GraphProps.text_box.PartsListSettings._f209e_.Contains(prj.ProjectTree._f327a_(circuit)))
                                             comp.GraphProps.text_box.PartsListSettings.SelectedCircuitIds.Add(circuit.ID);
                                     }
                                     catch
@@ -597,7 +597,7 @@ namespace GalriVia
                             }
                             try
                             {
-                                if ((prj == null || prj._f3290_ == null || !prj._f3290_._f20a1_(ref_circ)) && (comp.GraphProps.text_box.PartsListSettings._f209e_.Contains(ref_circ._f2105_) || comp.GraphProps.text_box.PartsListSettings._f209e_.Contains(ref_circ.description)))
+                                if ((prj == null || prj.ProjectTree == null || !prj.ProjectTree._f20a1_(ref_circ)) && (comp.GraphProps.text_box.PartsListSettings._f209e_.Contains(ref_circ._f2105_) || comp.GraphProps.text_box.PartsListSettings._f209e_.Contains(ref_circ.description)))
                                     comp.GraphProps.text_box.PartsListSettings.SelectedCircuitIds.Add(ref_circ.ID);
                             }
                             catch
@@ -637,9 +637,9 @@ namespace GalriVia
                             {
                                 if (!dictionary1.ContainsKey(key))
                                 {
-                                    header = SharedResources._f259f_(key, language);
-                                    if (_ff96_ != null && _ff96_._f190f_.ContainsKey(key))
-                                        header = _ff96_._f190f_[key].Trim('\t');
+                                    header = SharedResources.TranslateTo(key, language);
+                                    if (_ff96_ != null && _ff96_.Translations.ContainsKey(key))
+                                        header = _ff96_.Translations[key].Trim('\t');
                                     if (flag && headerColumns.ContainsKey(header) && (!unmergedHeaders.ContainsKey(key) && !unmergedHeaders.ContainsKey(header)))
                                         dictionary1[key] = headerColumns[header];
                                     else
@@ -824,7 +824,7 @@ namespace GalriVia
                         FTComponent component = circ._f1596_(comp.Terminal._f2a81_, prj);
                         // The owning component is searched in the whole project only when this
                         // circuit belongs to it.
-                        if (component == null && prj != null && (prj._f3290_ != null && prj._f3290_._f20a1_(circ)))
+                        if (component == null && prj != null && (prj.ProjectTree != null && prj.ProjectTree._f20a1_(circ)))
                             component = prj._f1596_(comp.Terminal._f2a81_, out owner);
                         if (component != null && owner != null)
                         {
@@ -853,7 +853,7 @@ namespace GalriVia
         {
             _f69_ = false;
             if (_f1389_ == null)
-                _f1389_ = prj == null || prj._f3290_ == null ? ref_circ._f211c_() : prj._f211c_(ref_circ);
+                _f1389_ = prj == null || prj.ProjectTree == null ? ref_circ._f211c_() : prj._f211c_(ref_circ);
             int num = comps.Count;
             try
             {
@@ -965,9 +965,9 @@ namespace GalriVia
 
 				// A transparent source takes its text colour for the table, unless that colour is
 				// black.
-				if (FTCompare._f2fca_(comp.GraphProps.color, Color.Transparent)
+				if (FTCompare.ColorEqual(comp.GraphProps.color, Color.Transparent)
                     && comp.GraphProps.text_box != null
-                    && !FTCompare._f2fca_(comp.GraphProps.text_box.color, Color.Black))
+                    && !FTCompare.ColorEqual(comp.GraphProps.text_box.color, Color.Black))
 					comp1.GraphProps.color = comp.GraphProps.text_box.color;
 
 				new_comps.AddRange((IEnumerable<FTComponent>)table_circ.Components);

@@ -67,7 +67,7 @@ namespace GalriVia
                                         // An unattached connector always ends up with a zero
                                         // offset. The component is only marked changed if it
                                         // previously had a non-zero offset.
-                                        if (!FTCompare._f2c3b_(offset, conn.GraphProps._f2af3_))
+                                        if (!FTCompare.AlmostEqual(offset, conn.GraphProps._f2af3_))
                                         {
                                             comp.changed = bChanged = true;
                                         }
@@ -221,11 +221,11 @@ namespace GalriVia
                                         // The stub coordinates are set only by the direction
                                         // branches above. If none was set, only the INT directions
                                         // draw anything, as an arrow.
-                                        if (!FTCompare._f2fc8_(x1) || !FTCompare._f2fc8_(y1) || !FTCompare._f2fc8_(x2) || !FTCompare._f2fc8_(y2))
+                                        if (!FTCompare.IsZero(x1) || !FTCompare.IsZero(y1) || !FTCompare.IsZero(x2) || !FTCompare.IsZero(y2))
                                         {
                                             // regular symbol outside of component border
                                             FTComponent.ComponentGraphics.GraphicsLayer.Primitive p = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
-                                            p.AddLine(x1, y1, x2, y2, SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                                            p.AddLine(x1, y1, x2, y2, SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                                             prims.Add(p);
                                         }
                                         else
@@ -245,7 +245,7 @@ namespace GalriVia
                                                     if (direction == FTComponent.ComponentGraphics.ConnectorStyle.INTT) { y1 = 6; y2 = -6; }
                                                     if (direction == FTComponent.ComponentGraphics.ConnectorStyle.INTB) { y1 = -6; y2 = 6; }
                                                     FTComponent.ComponentGraphics.GraphicsLayer.Primitive p = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
-                                                    p.AddLine(x1, y1, x2, y2, SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_ARROW3);
+                                                    p.AddLine(x1, y1, x2, y2, SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_ARROW3);
                                                     prims.Add(p);
                                                     break;
                                                 default:
@@ -254,7 +254,7 @@ namespace GalriVia
                                         }
                                     }
 
-                                    if (!FTCompare._f2c3b_(offset, conn.GraphProps._f2af3_)) // Offset has changed
+                                    if (!FTCompare.AlmostEqual(offset, conn.GraphProps._f2af3_)) // Offset has changed
                                     {
                                         // The delta is old minus new. For example, an old offset
                                         // of (0,0) and a new one of (6,0) give a delta of (-6,0).

@@ -32,8 +32,8 @@ namespace GalriVia
 				try
 				{
 					// Получаем жилы кабелей из этой схемы.
-					if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(ref_circ))
-						cable_comps = prj._f3290_._f2283_();
+					if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(ref_circ))
+						cable_comps = prj.ProjectTree._f2283_();
 					else
 						cable_comps = ref_circ._f2283_();
 					if (cable_comps != null && cable_comps.Length > 0)
@@ -50,10 +50,10 @@ namespace GalriVia
 				catch { }
 				// When ref_circ belongs to the project, the other pages are scanned first and
 				// ref_circ is scanned by the loop below, so each page is visited once.
-				if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(ref_circ))
+				if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(ref_circ))
 				{
 					// Составляем список кабелей и соединений.
-					foreach (FTCircuit circ in prj._f3290_)
+					foreach (FTCircuit circ in prj.ProjectTree)
 						if (!object.ReferenceEquals(circ, ref_circ))
 						{
 							foreach (FTComponent circ_cable_comp in circ.Components)
@@ -165,14 +165,14 @@ namespace GalriVia
 										if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_ == null)
 											comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_ = new List<string>();
 										else comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_.Clear();
-                                        if (prj != null && prj._f3290_ != null)
+                                        if (prj != null && prj.ProjectTree != null)
                                         {
-                                            foreach (FTCircuit cur_circuit in prj._f3290_)
+                                            foreach (FTCircuit cur_circuit in prj.ProjectTree)
                                             {
                                                 try
                                                 {
                                                     if (comp.GraphProps.text_box.ConnectionList._f20d5_.SelectedCircuitIds.Contains(cur_circuit.ID))
-                                                        comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_.Add(prj._f3290_._f3279_(cur_circuit));
+                                                        comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_.Add(prj.ProjectTree._f3279_(cur_circuit));
                                                 }
                                                 catch { }
                                             }
@@ -182,7 +182,7 @@ namespace GalriVia
                                             // When ref_circ is not part of the project (or there
                                             // is no project), it is matched separately by its own
                                             // name or description.
-                                            if (prj == null || prj._f3290_ == null || !prj._f3290_._f20a1_(ref_circ))
+                                            if (prj == null || prj.ProjectTree == null || !prj.ProjectTree._f20a1_(ref_circ))
                                                 if (comp.GraphProps.text_box.ConnectionList._f20d5_.SelectedCircuitIds.Contains(ref_circ.ID))
                                                     comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_.Add(ref_circ._f2105_);
                                         }
@@ -191,15 +191,15 @@ namespace GalriVia
 									else if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_ != null)
 									{
 										comp.GraphProps.text_box.ConnectionList._f20d5_.SelectedCircuitIds = new List<long>();
-                                        if (prj != null && prj._f3290_ != null)
+                                        if (prj != null && prj.ProjectTree != null)
                                         {
-                                            foreach (FTCircuit cur_circuit in prj._f3290_)
+                                            foreach (FTCircuit cur_circuit in prj.ProjectTree)
                                             {
                                                 try
                                                 {
-                                                    if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_.Contains(prj._f3290_._f3279_(cur_circuit)))
+                                                    if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_.Contains(prj.ProjectTree._f3279_(cur_circuit)))
                                                         comp.GraphProps.text_box.ConnectionList._f20d5_.SelectedCircuitIds.Add(cur_circuit.ID);
-                                                    else if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_.Contains(prj._f3290_._f327a_(cur_circuit)))
+                                                    else if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_.Contains(prj.ProjectTree._f327a_(cur_circuit)))
                                                         comp.GraphProps.text_box.ConnectionList._f20d5_.SelectedCircuitIds.Add(cur_circuit.ID);
                                                 }
                                                 catch { }
@@ -207,7 +207,7 @@ namespace GalriVia
                                         }
                                         try
                                         {
-                                            if (prj == null || prj._f3290_ == null || !prj._f3290_._f20a1_(ref_circ))
+                                            if (prj == null || prj.ProjectTree == null || !prj.ProjectTree._f20a1_(ref_circ))
                                                 if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_.Contains(ref_circ._f2105_) || comp.GraphProps.text_box.ConnectionList._f20d5_._f209e_.Contains(ref_circ.description))
                                                     comp.GraphProps.text_box.ConnectionList._f20d5_.SelectedCircuitIds.Add(ref_circ.ID);
                                         }
@@ -561,7 +561,7 @@ namespace GalriVia
 													Match mm = Regex.Match(line, @"(~\w*)");
 													if (mm.Success && mm.Groups.Count > 1)
 													{
-														string var_str = SharedResources._f259f_(mm.Groups[1].ToString(), loc_num);
+														string var_str = SharedResources.TranslateTo(mm.Groups[1].ToString(), loc_num);
 														line = line.Replace(mm.Groups[1].ToString(), var_str);
 														// Подстановка переменных в заголовок таблицы.
 														int row_span = 1, col_span = 1;

@@ -632,7 +632,7 @@ namespace GalriVia
                 // The old strip is looked up in this circuit first, then project-wide, which can
                 // switch the circuit that is locked.
                 FTComponent oldStrip = terminalCircuit._f21d7_(term.ID);
-                if (oldStrip == null && prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(terminalCircuit))
+                if (oldStrip == null && prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(terminalCircuit))
                     oldStrip = prj._f21d7_(term.ID, out terminalCircuit);
 
                 if (oldStrip != null && terminalCircuit != null)
@@ -660,7 +660,7 @@ namespace GalriVia
 
                 FTCircuit stripCircuit = this;
                 FTComponent strip = stripCircuit._f1596_(stripId, prj);
-                if (strip == null && prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(stripCircuit))
+                if (strip == null && prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(stripCircuit))
                     strip = prj._f1596_(stripId, out stripCircuit);
                 if (strip != null && stripCircuit != null)
                 {
@@ -983,11 +983,11 @@ namespace GalriVia
 				
 				// term connector to positive side
                 lines[1].AddLine(0, 4, 0, 12, lineWidth, Color.Black, LineStyle.STY_STDLINE,
-					_f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+					LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
 
 				// term connector to negative side
                 lines[2].AddLine(0, -4, 0, -12, lineWidth, Color.Black, LineStyle.STY_STDLINE,
-					_f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+					LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
 
 				comp.GraphProps.AddPrimitives(lines, 0);
 				comp.GraphProps.extent = new SizeD(12,24);

@@ -20,8 +20,8 @@ namespace GalriVia {
 				if (filename != null) {
 					output = XmlWriter.Create(filename, settings);
 					output.WriteStartDocument();
-					_f3754_(fluiddraw5); // begin root element
-						_f3754_(TagSection); // begin element export configurations
+					TryWriteStartElement(fluiddraw5); // begin root element
+						TryWriteStartElement(TagSection); // begin element export configurations
 						WriteStringAttribute(type, _f361d_);
 
 						// A preset built with an empty description supplies the default values. An
@@ -32,7 +32,7 @@ namespace GalriVia {
 
 						// write all the export configurations
 						foreach (ExportConfiguration export_conf in export_conf_list) {
-							_f3754_(_f361c_);
+							TryWriteStartElement(_f361c_);
 
 							WriteStringAttribute(TagIdent, export_conf.description);
 							if (export_conf.aspect != def_conf.aspect) WriteBoolAttribute(_f3696_, export_conf.aspect);
@@ -48,10 +48,10 @@ namespace GalriVia {
 							if (export_conf._f24e4_ != def_conf._f24e4_) WriteBoolAttribute(_f36a0_, export_conf._f24e4_);
 							if (export_conf._f24e5_ != def_conf._f24e5_) WriteBoolAttribute(_f36a1_, export_conf._f24e5_);
 							if (export_conf.transparent != def_conf.transparent) WriteBoolAttribute(_f36a2_, export_conf.transparent);
-							// The pen width is a double, so it is compared with FTCompare._f2c3b_
+							// The pen width is a double, so it is compared with FTCompare.AlmostEqual
 							// rather than with != to avoid writing values that differ only by
 							// rounding noise.
-							if (!FTCompare._f2c3b_(export_conf._f393_, def_conf._f393_)) WriteDoubleAttribute(_f352e_, export_conf._f393_);
+							if (!FTCompare.AlmostEqual(export_conf._f393_, def_conf._f393_)) WriteDoubleAttribute(_f352e_, export_conf._f393_);
 							if (export_conf._f24ea_ != def_conf._f24ea_) WriteIntAttribute(_f3698_, export_conf._f24ea_);
 							if (export_conf._f0_ != def_conf._f0_) WriteIntAttribute(_f356f_, export_conf._f0_);
 							if (export_conf._f1_ != def_conf._f1_) WriteIntAttribute(_f3570_, export_conf._f1_);
@@ -68,9 +68,9 @@ namespace GalriVia {
 							if (export_conf.export_con_m != def_conf.export_con_m) WriteBoolAttribute(_f36ad_, export_conf.export_con_m);
 							if (export_conf.export_con_el != def_conf.export_con_el) WriteBoolAttribute(_f36ae_, export_conf.export_con_el);
 							if (export_conf._f24e8_ != def_conf._f24e8_) WriteBoolAttribute(_f36af_, export_conf._f24e8_);
-							// Colors are compared with FTCompare._f2fca_ rather than reference
+							// Colors are compared with FTCompare.ColorEqual rather than reference
 							// or operator equality.
-							if (!FTCompare._f2fca_(export_conf.color, def_conf.color)) WriteColorAttribute(TagColor, export_conf.color);
+							if (!FTCompare.ColorEqual(export_conf.color, def_conf.color)) WriteColorAttribute(TagColor, export_conf.color);
 
 							// Font face, style and size are written for every preset that has a
 							// font, regardless of the font defaults above. A null font writes none

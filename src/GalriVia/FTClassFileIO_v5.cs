@@ -26,11 +26,11 @@ namespace GalriVia {
 				if (filename != null) {
 					output = XmlWriter.Create(filename, settings);
 					output.WriteStartDocument();
-					_f3754_(fluiddraw5);
-					_f3754_(sets); // begin element user variables
+					TryWriteStartElement(fluiddraw5);
+					TryWriteStartElement(sets); // begin element user variables
 					WriteStringAttribute(type, user_vars_set);
 					foreach (string var in user_vars.Keys) {
-						_f3754_(symbol);
+						TryWriteStartElement(symbol);
 						WriteStringAttribute(varname, var);
 						// The values in user_vars must be strings, or the cast throws and the save
 						// returns false.
@@ -39,7 +39,7 @@ namespace GalriVia {
 					}
 					output.WriteEndElement();
 
-					_f3754_(sets);
+					TryWriteStartElement(sets);
 					WriteStringAttribute(type, observed_gates_set);
 					// Copies the keys into a fresh array sized from the current key count. The
 					// table must not change while this runs.
@@ -48,28 +48,28 @@ namespace GalriVia {
 					WriteStringCollectionElement(observed_gate, gate_names);
 					output.WriteEndElement();
 
-					_f3754_(sets);
+					TryWriteStartElement(sets);
 					WriteStringAttribute(type, observed_signals_set);
 					gate_names = new string[observed_signals.Keys.Count];
 					observed_signals.Keys.CopyTo(gate_names, 0);
 					WriteStringCollectionElement(observed_signal, gate_names);
 					output.WriteEndElement();
 
-					_f3754_(sets);
+					TryWriteStartElement(sets);
 					WriteStringAttribute(type, disabled_gates_set);
 					gate_names = new string[disabled_gates.Keys.Count];
 					disabled_gates.Keys.CopyTo(gate_names, 0);
 					WriteStringCollectionElement(disabled_gate, gate_names);
 					output.WriteEndElement();
 
-					_f3754_(sets);
+					TryWriteStartElement(sets);
 					WriteStringAttribute(type, hilighted_gates_set);
 					gate_names = new string[hilighted_gates.Keys.Count];
 					hilighted_gates.Keys.CopyTo(gate_names, 0);
 					WriteStringCollectionElement(hilighted_gate, gate_names);
 					output.WriteEndElement();
 
-					_f3754_(sets);
+					TryWriteStartElement(sets);
 					WriteStringAttribute(type, controller_slots_set);
 					gate_names = new string[controller_slots.Keys.Count];
 					controller_slots.Keys.CopyTo(gate_names, 0);

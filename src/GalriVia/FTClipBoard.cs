@@ -17,7 +17,7 @@ namespace GalriVia {
         #region Write
 
         private void _f388b_(bool only_symbol_graphics, bool save_selection_flag, Dictionary<string, int> bin_ref, Dictionary<long, int> sel_conn_ref,  FTComponent.ComponentGraphics.GraphicsLayer layer) {
-            _f3754_(_f3573_);
+            TryWriteStartElement(_f3573_);
             WriteStringAttribute(TagIdent, layer.name);
             if (!String.IsNullOrEmpty(layer.description)) {
                 WriteStringAttribute(_f35f9_, layer.description);
@@ -31,19 +31,19 @@ namespace GalriVia {
                 // only the values that differ are written. This keeps the files small, so a reader
                 // must apply the same defaults.
                 FTComponent.ComponentGraphics.GraphicsLayer._c12e_ refH = new FTComponent.ComponentGraphics.GraphicsLayer._c12e_();
-                if (!FTCompare._f2c3b_(refH.angle, layer.Hatching.angle)) {
+                if (!FTCompare.AlmostEqual(refH.angle, layer.Hatching.angle)) {
                     WriteDoubleAttribute(_f36c5_, layer.Hatching.angle);
                 }
-                if (!FTCompare._f2fca_(refH.col, layer.Hatching.col)) {
+                if (!FTCompare.ColorEqual(refH.col, layer.Hatching.col)) {
                     WriteColorAttribute(_f36c6_, layer.Hatching.col);
                 }
-                if (!FTCompare._f2c3b_(refH.spacing, layer.Hatching.spacing)) {
+                if (!FTCompare.AlmostEqual(refH.spacing, layer.Hatching.spacing)) {
                     WriteDoubleAttribute(_f36c7_, layer.Hatching.spacing);
                 }
                 if (refH.style != layer.Hatching.style) {
                     _f3730_(_f36c8_, layer.Hatching.style);
                 }
-                if (!FTCompare._f2c3b_(refH.thickness, layer.Hatching.thickness)) {
+                if (!FTCompare.AlmostEqual(refH.thickness, layer.Hatching.thickness)) {
                     WriteDoubleAttribute(_f36c9_, layer.Hatching.thickness);
                 }
             }
@@ -51,31 +51,31 @@ namespace GalriVia {
                 // An animation channel is written only if it has a variable name and a non-zero
                 // multiplier. A channel with a zero multiplier is dropped entirely, together with
                 // its variable.
-                if (!String.IsNullOrEmpty(layer.Animations.ScaleX._f279a_) && !FTCompare._f2fc8_(layer.Animations.ScaleX.Multiplier)) {
+                if (!String.IsNullOrEmpty(layer.Animations.ScaleX._f279a_) && !FTCompare.IsZero(layer.Animations.ScaleX.Multiplier)) {
                     WriteStringAttribute("pic-var-sx", layer.Animations.ScaleX._f279a_);
                     WriteDoubleAttribute("multiplier-sx", layer.Animations.ScaleX.Multiplier);
                 }
-                if (!String.IsNullOrEmpty(layer.Animations.ScaleY._f279a_) && !FTCompare._f2fc8_(layer.Animations.ScaleY.Multiplier)) {
+                if (!String.IsNullOrEmpty(layer.Animations.ScaleY._f279a_) && !FTCompare.IsZero(layer.Animations.ScaleY.Multiplier)) {
                     WriteStringAttribute("pic-var-sy", layer.Animations.ScaleY._f279a_);
                     WriteDoubleAttribute("multiplier-sy", layer.Animations.ScaleY.Multiplier);
                 }
-                if (!String.IsNullOrEmpty(layer.Animations.Rotation._f279a_) && !FTCompare._f2fc8_(layer.Animations.Rotation.Multiplier)) {
+                if (!String.IsNullOrEmpty(layer.Animations.Rotation._f279a_) && !FTCompare.IsZero(layer.Animations.Rotation.Multiplier)) {
                     WriteStringAttribute("pic-var-rot", layer.Animations.Rotation._f279a_);
                     WriteDoubleAttribute("multiplier-rot", layer.Animations.Rotation.Multiplier);
                 }
-                if (!String.IsNullOrEmpty(layer.Animations._f279b_._f279a_) && !FTCompare._f2fc8_(layer.Animations._f279b_.Multiplier)) {
+                if (!String.IsNullOrEmpty(layer.Animations._f279b_._f279a_) && !FTCompare.IsZero(layer.Animations._f279b_.Multiplier)) {
                     WriteStringAttribute("pic-var-ox", layer.Animations._f279b_._f279a_);
                     WriteDoubleAttribute("multiplier-ox", layer.Animations._f279b_.Multiplier);
                 }
-                if (!String.IsNullOrEmpty(layer.Animations._f279c_._f279a_) && !FTCompare._f2fc8_(layer.Animations._f279c_.Multiplier)) {
+                if (!String.IsNullOrEmpty(layer.Animations._f279c_._f279a_) && !FTCompare.IsZero(layer.Animations._f279c_.Multiplier)) {
                     WriteStringAttribute("pic-var-oy", layer.Animations._f279c_._f279a_);
                     WriteDoubleAttribute("multiplier-oy", layer.Animations._f279c_.Multiplier);
                 }
             }
-            if (!FTCompare._f2fc8_(layer.reference_x)) {
+            if (!FTCompare.IsZero(layer.reference_x)) {
                 WriteDoubleAttribute(_f356d_, layer.reference_x);
             }
-            if (!FTCompare._f2fc8_(layer.reference_y)) {
+            if (!FTCompare.IsZero(layer.reference_y)) {
                 WriteDoubleAttribute(_f356e_, layer.reference_y);
             }
             if (!layer.visible) {
@@ -92,10 +92,10 @@ namespace GalriVia {
             if (!only_symbol_graphics) {
                 // Scale values are only stored for full documents, and only when they differ from
                 // 1. A reader must therefore default missing values to 1.
-                if (!FTCompare._f2c3b_(layer._f0_, 1f)) {
+                if (!FTCompare.AlmostEqual(layer._f0_, 1f)) {
                     WriteDoubleAttribute(_f356f_, layer._f0_);
                 }
-                if (!FTCompare._f2c3b_(layer._f1_, 1f)) {
+                if (!FTCompare.AlmostEqual(layer._f1_, 1f)) {
                     WriteDoubleAttribute(_f3570_, layer._f1_);
                 }
             } else if (layer.Connectors != null) {
@@ -148,7 +148,7 @@ namespace GalriVia {
             // flag are always written once the element exists, while the other flags are written
             // only when they differ from their defaults.
             if (!format.Equals(new DesignationFormat())) {
-                _f3754_(_f351b_);
+                TryWriteStartElement(_f351b_);
                 WriteBoolAttribute(_f360d_, format.inherit);
                 if (!String.IsNullOrEmpty(format.fluidic)) WriteStringAttribute(_f3512_, format.fluidic);
                 if (!String.IsNullOrEmpty(format.electric)) WriteStringAttribute(_f3513_, format.electric);
@@ -171,12 +171,12 @@ namespace GalriVia {
             bool result = true;
             try {
                 _f3700_ = compress_file;
-                _f3754_(TagSection);
+                TryWriteStartElement(TagSection);
                 WriteStringAttribute(TagType, _f35fa_);
                 if(tree.Circuits != null) output.WriteAttributeString(_f35fe_, tree.Circuits.Count.ToString());
                 if(tree.AllCircuits != null) output.WriteAttributeString(_f35ff_, tree.AllCircuits.Count.ToString());
                 output.WriteAttributeString(TagName, tree.text);
-                _f3754_(_f3693_);
+                TryWriteStartElement(_f3693_);
                 // The stored value is 1.5 times the tree scale, converted according to the tree's
                 // unit. Readers are expected to divide by the same 1.5 factor.
                 WriteDoubleAttribute(_f3695_, FTConvert._f2fe8_(1.5 * tree._f1dc5_, tree._f211a_));
@@ -190,42 +190,42 @@ namespace GalriVia {
                 output.WriteComment(String.Format(_f3a_, "Unit conversion: 1 = {0} M = {1} mm = {2} in", 0.25 / (1.5 * tree._f1dc5_), 0.25, 0.0098425197));
 
                 if (tree._f210e_ != null) if (!String.IsNullOrEmpty(tree._f210e_.file_name) || tree._f210e_._f25da_) {
-                    _f3754_(_f3600_);
+                    TryWriteStartElement(_f3600_);
                     if (!String.IsNullOrEmpty(tree._f210e_.file_name)) WriteStringAttribute(_f3584_, _f385a_(tree._f210e_.file_name, pagerealpath));
                     if (tree._f210e_._f25da_) WriteBoolAttribute(_f360d_, true);
                     output.WriteEndElement();
                 }
                 _f3890_(tree._f2025_);
                 if (tree._f667_ != null || tree._f669_ != null || tree._f668_ != null) {
-                    _f3754_(_f35ea_);
+                    TryWriteStartElement(_f35ea_);
                     if (tree._f667_ != null) WriteStringAttribute(_f35eb_, tree._f667_);
                     if (tree._f669_ != null) WriteStringAttribute(_f35ec_, tree._f669_);
                     if (tree._f668_ != null) WriteStringAttribute(_f35ee_, tree._f668_);
                     output.WriteEndElement();
                 }
                 if (tree._f1108_ != null) {
-                    _f3754_(_f351c_);
+                    TryWriteStartElement(_f351c_);
                     WriteStringAttribute(_f351d_, tree._f1108_);
                     if (tree._f1109_) WriteBoolAttribute(_f35e9_, tree._f1109_);
                     output.WriteEndElement();
                 }
                 if (!String.IsNullOrEmpty(tree._f110c_)) {
-                    _f3754_(_f3677_);
+                    TryWriteStartElement(_f3677_);
                     WriteStringAttribute(TagIdent, tree._f110c_);
                     output.WriteEndElement();
                 }
                 if (!String.IsNullOrEmpty(tree._f110d_)) {
-                    _f3754_(_f3678_);
+                    TryWriteStartElement(_f3678_);
                     WriteStringAttribute(TagIdent, tree._f110d_);
                     output.WriteEndElement();
                 }
                 if (!String.IsNullOrEmpty(tree._f110e_)) {
-                    _f3754_(_f3679_);
+                    TryWriteStartElement(_f3679_);
                     WriteStringAttribute(_f3584_, _f385a_(tree._f110e_, pagerealpath));
                     output.WriteEndElement();
                 }
                 if (tree._f2ad1_ != null) {
-                    _f3754_(_f35e2_);
+                    TryWriteStartElement(_f35e2_);
                     foreach (FTComponent.ComponentAttribute attribute in tree._f2ad1_) if (!attribute.inherited) _f386e_(attribute, false);
                     output.WriteEndElement();
                 }
@@ -248,7 +248,7 @@ namespace GalriVia {
                             }
                         }
                         if (write_circuits) {
-                            _f3754_(_f35fb_);
+                            TryWriteStartElement(_f35fb_);
                             if (circuit.file_name != null && circuit.file_name.Length > 0) {
                                 if (_f370b_) {
                                     string pagenameonly = Path.GetFileName(circuit.file_name);
@@ -273,7 +273,7 @@ namespace GalriVia {
                             // written. A page with no file name is then left out of the saved
                             // project entirely.
                             if (circuit.file_name != null) {
-                                _f3754_(_f35fd_);
+                                TryWriteStartElement(_f35fd_);
                                 output.WriteAttributeString(_f3584_, _f385a_(circuit.file_name, pagerealpath));
                                 output.WriteEndElement();
                             }
@@ -299,12 +299,12 @@ namespace GalriVia {
             if (prj == null) return false;
             bool result = true;
             try {
-                bool write_circuits = prj._f14e7_;
+                bool write_circuits = prj.project_is_directory;
                 bool password_compression = false;
                 // A non-empty project password always forces compression, whatever the caller
                 // passed. The encrypted stream wraps the gzip output, so a password-protected file
                 // is never written as plain XML.
-                if (filename != null && prj._f3290_.password != null && prj._f3290_.password.Length > 0) password_compression = compress_file = true;
+                if (filename != null && prj.ProjectTree.password != null && prj.ProjectTree.password.Length > 0) password_compression = compress_file = true;
                 _f3700_ = compress_file;
                 XmlWriterSettings tmp_settings = new XmlWriterSettings();
                 tmp_settings.Indent = true;
@@ -329,7 +329,7 @@ namespace GalriVia {
                                 // crypto stream is created, so they stay unencrypted ahead of the
                                 // encrypted payload.
                                 fileStream.Write(SharedResources._f2531_, 0, SharedResources._f2531_.Length);
-                                crypto = _f1fff_(fileStream, prj._f3290_.password);
+                                crypto = _f1fff_(fileStream, prj.ProjectTree.password);
                                 // leaveOpen is true, so closing the gzip stream does not close the
                                 // stream beneath it. The underlying streams are closed explicitly
                                 // further down, in order: gzip first, so its final block is
@@ -350,17 +350,17 @@ namespace GalriVia {
                         int prj_mw_rel = prj._f2156_(_f808_);
                         if (prj_mw_rel > filewriteID) filewriteID = prj_mw_rel;
 
-                        _f3754_(_f357a_ + filewriteID.ToString());
+                        TryWriteStartElement(_f357a_ + filewriteID.ToString());
                         if (_f2532_ != null) WriteStringAttribute(_f357d_, _f2532_);
                         if (_f13b6_ != null) WriteStringAttribute(_f357e_, _f13b6_);
                         _f374e_(filename);
-                        if (prj._f3290_ != null) {
-                            int n_max = prj._f3290_.AllCircuits == null ? 0 : prj._f3290_.AllCircuits.Count;
+                        if (prj.ProjectTree != null) {
+                            int n_max = prj.ProjectTree.AllCircuits == null ? 0 : prj.ProjectTree.AllCircuits.Count;
                             int count = 0;
                             // Relative page paths are resolved against the directory of the
                             // project file. For this reason filename must be non-null here, which
                             // the enclosing check guarantees.
-                            if (!WriteTreeNodeChapter(prj._f3290_, Path.GetDirectoryName(filename), write_circuits, compress_file, set_progress_val, n_max, ref count)) result = false;
+                            if (!WriteTreeNodeChapter(prj.ProjectTree, Path.GetDirectoryName(filename), write_circuits, compress_file, set_progress_val, n_max, ref count)) result = false;
                         }
                         output.WriteEndElement();
                         output.WriteEndDocument();
@@ -403,12 +403,12 @@ namespace GalriVia {
 
                 output.WriteStartDocument();
 
-                _f3754_(_f357a_);
+                TryWriteStartElement(_f357a_);
                 if (_f2532_ != null) WriteStringAttribute(_f357d_, _f2532_);
                 if (_f13b6_ != null) WriteStringAttribute(_f357e_, _f13b6_);
                 _f374e_("Clipboard");
 
-                _f3754_(TagSection);
+                TryWriteStartElement(TagSection);
                 WriteStringAttribute(TagType, _f36ff_);
                 WriteIntAttribute(_f3569_, SharedResources._f2562_);
 
@@ -426,7 +426,7 @@ namespace GalriVia {
                     // Only the first single layer in the selection gives its name and reference
                     // point. The break ignores any further layers.
                     foreach (object sel_obj in selection) if (sel_obj is FTComponent.ComponentGraphics.GraphicsLayer) {
-                        _f3754_(_f35d6_);
+                        TryWriteStartElement(_f35d6_);
                         WriteStringAttribute(TagName, ((FTComponent.ComponentGraphics.GraphicsLayer)sel_obj).name);
                         WriteStringAttribute(_f35f9_, ((FTComponent.ComponentGraphics.GraphicsLayer)sel_obj).description);
                         WriteDoubleAttribute(_f356d_, ((FTComponent.ComponentGraphics.GraphicsLayer)sel_obj).reference_x);
@@ -509,22 +509,22 @@ namespace GalriVia {
                     output = XmlWriter.Create(filename, tmp_settings);
                     output.WriteStartDocument();
 
-                    _f3754_("html");
-                    _f3754_("head");
-                    _f3754_("title");
+                    TryWriteStartElement("html");
+                    TryWriteStartElement("head");
+                    TryWriteStartElement("title");
                     output.WriteRaw(FTConst.Zallevia);
                     output.WriteEndElement();
-                    _f3754_("style");
+                    TryWriteStartElement("style");
                     output.WriteRaw("td {font-family: Arial; font-size: 8pt}");
                     output.WriteEndElement();
                     output.WriteEndElement();
 
-                    _f3754_("body");
-                    _f3754_("form");
+                    TryWriteStartElement("body");
+                    TryWriteStartElement("form");
                     WriteStringAttribute("name", "Export");
                     WriteStringAttribute("method", "post");
                     WriteStringAttribute("action", "https://shop.example/addtobasket/wrap");
-                    _f3754_("table");
+                    TryWriteStartElement("table");
                     WriteStringAttribute("border", "0");
 
                     int cnt = 0;
@@ -532,7 +532,7 @@ namespace GalriVia {
                     int xm_column_index = -1;
                     foreach (string[] words in lines) {
                         int j = 0;
-                        _f3754_("tr");
+                        TryWriteStartElement("tr");
                         if (c == 0) WriteStringAttribute("bgcolor", "#CCCCCC");
                         else if (c % 2 == 1) WriteStringAttribute("bgcolor", "#DCEBF6");
                         foreach (string word in words) {
@@ -540,7 +540,7 @@ namespace GalriVia {
                             // keeps its grid. That text starts with "&", which is why the
                             // input-field branches test StartsWith("&") to skip empty cells.
                             string text = (word != null && word.Length >= 1) ? word : "&nbsp;";
-                            _f3754_("td");
+                            TryWriteStartElement("td");
                             // Row 0 is the header. Any header cell containing "x-" or "X-" marks
                             // that column as the xm field. If several headers match, the last one
                             // wins.
@@ -554,25 +554,25 @@ namespace GalriVia {
                             // ident code 1 column equals the apparatus key column, no m_ field is
                             // written for it.
                             if (c > 0 && j == ident_code_1_index && ! text.StartsWith("&")) {
-                                _f3754_("input");
+                                TryWriteStartElement("input");
                                 WriteStringAttribute("type", "text");
                                 WriteStringAttribute("name", "ic1_" + cnt);
                                 WriteStringAttribute("value", text);
                                 output.WriteEndElement();
                             } else if (c > 0 && j == ident_code_2_index && ! text.StartsWith("&")) {
-                                _f3754_("input");
+                                TryWriteStartElement("input");
                                 WriteStringAttribute("type", "text");
                                 WriteStringAttribute("name", "ic2_" + cnt);
                                 WriteStringAttribute("value", text);
                                 output.WriteEndElement();
                             } else if (c > 0 && j == xm_column_index && ! text.StartsWith("&")) {
-                                _f3754_("input");
+                                TryWriteStartElement("input");
                                 WriteStringAttribute("type", "text");
                                 WriteStringAttribute("name", "xm_" + cnt);
                                 WriteStringAttribute("value", text);
                                 output.WriteEndElement();
                             } else if (c > 0 && j == apparatuskey_columnindex && !text.StartsWith("&")) {
-                                _f3754_("input");
+                                TryWriteStartElement("input");
                                 WriteStringAttribute("type", "text");
                                 WriteStringAttribute("name", "m_" + cnt);
                                 WriteStringAttribute("value", text);
@@ -581,14 +581,14 @@ namespace GalriVia {
                                 // When there is no quantity column, every apparatus key gets a
                                 // hidden quantity of 1 with the same row suffix.
                                 if (quantity_columnindex < 0) {
-                                    _f3754_("input");
+                                    TryWriteStartElement("input");
                                     WriteStringAttribute("type", "hidden");
                                     WriteStringAttribute("name", "q_" + cnt);
                                     WriteStringAttribute("value", "1");
                                     output.WriteEndElement();
                                 }
                             } else if (c > 0 && j == quantity_columnindex && ! text.StartsWith("&")) {
-                                _f3754_("input");
+                                TryWriteStartElement("input");
                                 WriteStringAttribute("type", "text");
                                 WriteStringAttribute("name", "q_" + cnt);
                                 WriteStringAttribute("value", text);
@@ -606,13 +606,13 @@ namespace GalriVia {
                     }
                     output.WriteEndElement();
 
-                    _f3754_("input");
+                    TryWriteStartElement("input");
                     WriteStringAttribute("type", "hidden");
                     WriteStringAttribute("name", "callerid");
                     WriteStringAttribute("value", "fluiddraw");
                     output.WriteEndElement();
 
-                    _f3754_("input");
+                    TryWriteStartElement("input");
                     WriteStringAttribute("type", "button");
                     WriteStringAttribute("value", SharedResources.TransProg("~UploadButton"));
                     WriteStringAttribute("onclick", "javascript: document.forms['Export'].submit();");
@@ -654,8 +654,8 @@ namespace GalriVia {
                                                 _c11d_ timp = new _c11d_(id);
                                                 timp.style = ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE);
                                                 timp.thickness = ReadDoubleAttribute(_f353b_, _f252d_);
-                                                timp._f10f8_ = _f3770_(_f3538_, _f2e83_.CAP_NONE);
-                                                timp._f10f9_ = _f3770_(_f3539_, _f2e83_.CAP_NONE);
+                                                timp._f10f8_ = _f3770_(_f3538_, LineCapStyle.CAP_NONE);
+                                                timp._f10f9_ = _f3770_(_f3539_, LineCapStyle.CAP_NONE);
                                                 timp._f24eb_ = ReadColorAttribute(TagColor, Color.Black);
                                                 timp._f20b0_ = ReadColorAttribute(_f353d_, Color.Transparent);
                                                 result.Add(timp);
@@ -683,12 +683,12 @@ namespace GalriVia {
                     output = XmlWriter.Create(filename, tmp_settings);
                     output.WriteStartDocument();
 
-                    _f3754_(_f357a_);
-                    _f3754_(TagSection);
+                    TryWriteStartElement(_f357a_);
+                    TryWriteStartElement(TagSection);
                     WriteStringAttribute(TagType, _f361b_);
 
                     foreach (_c11d_ current in line_configs) {
-                        _f3754_(_f361a_);
+                        TryWriteStartElement(_f361a_);
                         WriteStringAttribute(TagIdent, current.description);
                         if (current.style != LineStyle.STY_STDLINE)
                             _f3730_(TagStyle, current.style);
@@ -697,9 +697,9 @@ namespace GalriVia {
                         // is not stored, so on reading it becomes the default thickness.
                         if (current.thickness != 0)
                             WriteDoubleAttribute(_f353b_, current.thickness);
-                        if (current._f10f8_ != _f2e83_.CAP_NONE)
+                        if (current._f10f8_ != LineCapStyle.CAP_NONE)
                             _f374d_(_f3538_, current._f10f8_);
-                        if (current._f10f9_ != _f2e83_.CAP_NONE)
+                        if (current._f10f9_ != LineCapStyle.CAP_NONE)
                             _f374d_(_f3539_, current._f10f9_);
                         // Colors are compared by ARGB value, so a named color and an equal unnamed
                         // color count as the same.

@@ -143,7 +143,7 @@ namespace GalriVia
                     return false;
                 if (v1.MediumType != v2.MediumType || v1._f28e9_ != v2._f28e9_)
                     return false;
-                if (!_f2fc7_(v1._f28ea_, v2._f28ea_))
+                if (!NearlyEqual(v1._f28ea_, v2._f28ea_))
                     return false;
                 if (v1._f2abe_ != v2._f2abe_ || v1.ShowUnit != v2.ShowUnit || v1._f2abf_ != v2._f2abf_)
                     return false;
@@ -167,11 +167,11 @@ namespace GalriVia
             if (a == null || b == null) return false;
             try
             {
-                if (!_f2fc7_(a.angle, b.angle)) { return false; }
-                if (!_f2fca_(a.col, b.col)) { return false; }
-                if (!_f2fc7_(a.spacing, b.spacing)) { return false; }
+                if (!NearlyEqual(a.angle, b.angle)) { return false; }
+                if (!ColorEqual(a.col, b.col)) { return false; }
+                if (!NearlyEqual(a.spacing, b.spacing)) { return false; }
                 if (a.style != b.style) { return false; }
-                if (!_f2fc7_(a.thickness, b.thickness)) { return false; }
+                if (!NearlyEqual(a.thickness, b.thickness)) { return false; }
                 return true;
             }
             catch { }
@@ -186,17 +186,17 @@ namespace GalriVia
                 if (p1.ShapeKind != p2.ShapeKind) return false;
                 if (p1._f27a2_ != p2._f27a2_) return false;
                 if (p1._f27a3_ != p2._f27a3_) return false;
-                if (!_f2fca_(p1.color, p2.color)) return false;
-                if (!_f2fca_(p1._f20b0_, p2._f20b0_)) return false;
-                if (!_f2fca_(p1.bg_color2, p2.bg_color2)) return false;
-                if (!_f2fc7_(p1.x1, p2.x1)) return false;
-                if (!_f2fc7_(p1.y1, p2.y1)) return false;
-                if (!_f2fc7_(p1.x2, p2.x2)) return false;
-                if (!_f2fc7_(p1.y2, p2.y2)) return false;
-                if (!_f2fc7_(p1.r1, p2.r1)) return false;
-                if (!_f2fc7_(p1._f2797_, p2._f2797_)) return false;
-                if (!_f2fc7_(p1._f2785_, p2._f2785_)) return false;
-                if (!_f2fc7_(p1.Rotation, p2.Rotation)) return false;
+                if (!ColorEqual(p1.color, p2.color)) return false;
+                if (!ColorEqual(p1._f20b0_, p2._f20b0_)) return false;
+                if (!ColorEqual(p1.bg_color2, p2.bg_color2)) return false;
+                if (!NearlyEqual(p1.x1, p2.x1)) return false;
+                if (!NearlyEqual(p1.y1, p2.y1)) return false;
+                if (!NearlyEqual(p1.x2, p2.x2)) return false;
+                if (!NearlyEqual(p1.y2, p2.y2)) return false;
+                if (!NearlyEqual(p1.r1, p2.r1)) return false;
+                if (!NearlyEqual(p1._f2797_, p2._f2797_)) return false;
+                if (!NearlyEqual(p1._f2785_, p2._f2785_)) return false;
+                if (!NearlyEqual(p1.Rotation, p2.Rotation)) return false;
                 if (p1._f27a8_ != p2._f27a8_) return false;
                 // Arrays must be both null or both present; present arrays are compared element by
                 // element with the epsilon.
@@ -206,7 +206,7 @@ namespace GalriVia
                 {
                     if ((p1.PointsX.Length != p2.PointsX.Length)) return false;
                     for (int i = 0; i < p1.PointsX.Length; i++)
-                        if (!_f2fc7_(p1.PointsX[i], p2.PointsX[i])) return false;
+                        if (!NearlyEqual(p1.PointsX[i], p2.PointsX[i])) return false;
                 }
                 if (p1.PointsY != null && p2.PointsY == null) return false;
                 if (p1.PointsY == null && p2.PointsY != null) return false;
@@ -215,7 +215,7 @@ namespace GalriVia
                     if ((p1.PointsY.Length != p2.PointsY.Length)) return false;
                     for (int i = 0; i < p1.PointsY.Length; i++)
                     {
-                        if (!_f2fc7_(p1.PointsY[i], p2.PointsY[i])) return false;
+                        if (!NearlyEqual(p1.PointsY[i], p2.PointsY[i])) return false;
                     }
                 }
                 if (p1.Lines != null && p2.Lines == null) return false;
@@ -278,13 +278,13 @@ namespace GalriVia
                 {
                     if (pd1._f25c8_.Length != pd2._f25c8_.Length) return false;
                     for (int i = 0; i < pd1._f25c8_.Length; i++)
-                        if (!_f2fc7_(pd1._f25c8_[i], pd2._f25c8_[i])) return false;
+                        if (!NearlyEqual(pd1._f25c8_[i], pd2._f25c8_[i])) return false;
                 }
                 if (pd1._f25c6_ != null && pd2._f25c6_ != null)
                 {
                     if (pd1._f25c6_.Length != pd2._f25c6_.Length) return false;
                     for (int i = 0; i < pd1._f25c6_.Length; i++)
-                        if (!_f2fc7_(pd1._f25c6_[i], pd2._f25c6_[i])) return false;
+                        if (!NearlyEqual(pd1._f25c6_[i], pd2._f25c6_[i])) return false;
                 }
                 return true;
             }
@@ -377,29 +377,29 @@ namespace GalriVia
             // Compares magnitudes only, so 2 and -2 count as equal.
             return (Math.Abs(Math.Abs(x) - Math.Abs(y)) < 0.0001);
         }
-        public static bool _f2fc7_(float x, float y)
+        public static bool NearlyEqual(float x, float y)
         {
             return (Math.Abs(x - y) < 0.0001);
         }
-        public static bool _f2fc7_(double x, double y)
+        public static bool NearlyEqual(double x, double y)
         {
             return (Math.Abs(x - y) < 0.0001);
         }
-        public static bool _f2fc7_(float x, double y)
+        public static bool NearlyEqual(float x, double y)
         {
             return (Math.Abs(x - y) < 0.0001);
         }
-        public static bool _f2fc7_(double x, float y)
+        public static bool NearlyEqual(double x, float y)
         {
             return (Math.Abs(x - y) < 0.0001);
         }
-        public static bool _f2fc7_(PointD a, PointD b)
+        public static bool NearlyEqual(PointD a, PointD b)
         {
             if (Math.Abs(a.X - b.X) < 0.0001)
                 return Math.Abs(a.Y - b.Y) < 0.0001;
             return false;
         }
-        public static bool _f2fc7_(SizeD a, SizeD b)
+        public static bool NearlyEqual(SizeD a, SizeD b)
         {
             if (Math.Abs(a.Width - b.Width) < 0.0001)
                 return (Math.Abs(a.Height - b.Height) < 0.0001);
@@ -415,37 +415,37 @@ namespace GalriVia
             return sb.ToString();
         }
 
-        /// <summary> Are two coordinates the same, within the tolerance of _f2fc7_? </summary>
-        public static bool _f2c3b_(double x, double y)
+        /// <summary> Are two coordinates the same, within the tolerance of NearlyEqual? </summary>
+        public static bool AlmostEqual(double x, double y)
         {
             return (Math.Abs(x - y) < 0.0001);
         }
-        public static bool _f2c3b_(PointD a, PointD b)
+        public static bool AlmostEqual(PointD a, PointD b)
         {
-            return _f2c3b_(a.X, b.X) && _f2c3b_(a.Y, b.Y);
+            return AlmostEqual(a.X, b.X) && AlmostEqual(a.Y, b.Y);
         }
 
         /// <summary> Near-equal sizes: width and height both nearly equal. </summary>
-        public static bool _f2c3b_(SizeD a, SizeD b)
+        public static bool AlmostEqual(SizeD a, SizeD b)
         {
-            return _f2c3b_(a.Width, b.Width) && _f2c3b_(a.Height, b.Height);
+            return AlmostEqual(a.Width, b.Width) && AlmostEqual(a.Height, b.Height);
         }
-        public static bool _f2fc8_(double x)
+        public static bool IsZero(double x)
         {
             // Zero uses a tighter tolerance (1e-6) than equality (1e-4).
             return (Math.Abs(x) < 0.000001);
         }
-        public static bool _f2fc8_(float x)
+        public static bool IsZero(float x)
         {
             return (Math.Abs(x) < 0.000001);
         }
-        public static bool _f2fc8_(SizeD s)
+        public static bool IsZero(SizeD s)
         {
             if (Math.Abs(s.Width) < 0.000001)
                 return (Math.Abs(s.Height) < 0.000001);
             return false;
         }
-        public static bool _f2fc8_(PointD p)
+        public static bool IsZero(PointD p)
         {
             if (Math.Abs(p.X) < 0.000001)
                 return (Math.Abs(p.Y) < 0.000001);
@@ -460,7 +460,7 @@ namespace GalriVia
         public static bool IsNear(PointD a, PointD b, double tolerance)
         {
             // Euclidean distance, so the tolerance is a radius, inclusive at the edge.
-            return _f2fd3_(a, b) <= tolerance;
+            return Distance(a, b) <= tolerance;
         }
         public static bool IsNear(SizeD a, SizeD b, double tolerance)
         {
@@ -471,7 +471,7 @@ namespace GalriVia
         }
 
         /// <summary> Sind die ARGB values der Farben gleich? </summary>
-        public static bool _f2fca_(Color col1, Color col2)
+        public static bool ColorEqual(Color col1, Color col2)
         {
             // Color's == also compares name and kind, so a named and an ARGB colour with the same
             // value differ; the ARGB fallback treats them as equal.
@@ -500,9 +500,9 @@ namespace GalriVia
         /// <summary> Vergleich der Schaltplan-Einstellungen. </summary>
         public static bool _f2fcd_(FTCircuit._c100_ s1, FTCircuit._c100_ s2)
         {
-            if (!_f2fca_(s1._f1b14_, s2._f1b14_)) return false;
-            if (!_f2fca_(s1.header_bg_color, s2.header_bg_color)) return false;
-            if (!_f2fca_(s1._fadf_, s2._fadf_)) return false;
+            if (!ColorEqual(s1._f1b14_, s2._f1b14_)) return false;
+            if (!ColorEqual(s1.header_bg_color, s2.header_bg_color)) return false;
+            if (!ColorEqual(s1._fadf_, s2._fadf_)) return false;
             if (s1._f20de_ != s2._f20de_) return false;
             if (s1._f1b13_ != s2._f1b13_) return false;
             if (s1._f1b12_ != s2._f1b12_) return false;
@@ -578,8 +578,8 @@ namespace GalriVia
                 if (c1._f2bff_ != c2._f2bff_) return false;
                 if (c1._f2c05_ != c2._f2c05_) return false;
                 if (c1._f2c06_ != c2._f2c06_) return false;
-                if (!_f2fca_(c1._f2c02_, c2._f2c02_)) return false;
-                if (!_f2fca_(c1._f2c01_, c2._f2c01_)) return false;
+                if (!ColorEqual(c1._f2c02_, c2._f2c02_)) return false;
+                if (!ColorEqual(c1._f2c01_, c2._f2c01_)) return false;
                 // Cross-references are compared by position, so the same set in another order
                 // counts as different.
                 if (c1._f2c0c_.Count != c2._f2c0c_.Count) return false; // unequal number of cross-references
@@ -694,21 +694,21 @@ namespace GalriVia
         }
 
         /// <summary> berechnet den Abstand von p1 nach p2 </summary>
-        public static double _f2fd3_(PointD p1, PointD p2)
+        public static double Distance(PointD p1, PointD p2)
         {
             return Math.Sqrt((p1.X - p2.X) * (p1.X - p2.X) + (p1.Y - p2.Y) * (p1.Y - p2.Y));
         }
-        public static double _f2fd3_(Point p1, Point p2)
+        public static double Distance(Point p1, Point p2)
         {
             return Math.Sqrt((p1.X - p2.X) * (p1.X - p2.X) + (p1.Y - p2.Y) * (p1.Y - p2.Y));
         }
-        public static double _f2fd3_(PointF p1, PointF p2)
+        public static double Distance(PointF p1, PointF p2)
         {
             return Math.Sqrt((p1.X - p2.X) * (p1.X - p2.X) + (p1.Y - p2.Y) * (p1.Y - p2.Y));
         }
 
         /// <summary> Berechnet den Abstand vom Punkt zur geraden Linie. </summary>
-        public static double _f2fd3_(PointD p, Segment l)
+        public static double Distance(PointD p, Segment l)
         {
             double x1 = l.p1.X, y1 = l.p1.Y, x2 = l.p2.X, y2 = l.p2.Y,
                x3 = p.X, y3 = p.Y;
@@ -724,11 +724,11 @@ namespace GalriVia
         /// <summary> Berechnet den Abstand vom Punkt zur Strecke. </summary>
         public static double DistanceToSegment(PointD p, Segment l)
         {
-            double a = _f2fd3_(p, l.p1);
-            double b = _f2fd3_(p, l.p2);
+            double a = Distance(p, l.p1);
+            double b = Distance(p, l.p2);
             double c;
             if (a < b) { c = a; a = b; b = c; }
-            double e = _f2fd3_(l.p1, l.p2);
+            double e = Distance(l.p1, l.p2);
             if (a * a > e * e + b * b)
                 return Math.Min(a, b);
             double x1 = l.p1.X, y1 = l.p1.Y, x2 = l.p2.X, y2 = l.p2.Y,
@@ -749,7 +749,7 @@ namespace GalriVia
             double m1 = (p1a.Y - p1b.Y) / (p1a.X - p1b.X);
             double n1 = p1a.Y - m1 * p1a.X;
             double y;
-            if (_f2fc7_(p2a.X, p2b.X)) // p2 eine senkrechte --> Spezialfall
+            if (NearlyEqual(p2a.X, p2b.X)) // p2 eine senkrechte --> Spezialfall
             {
                 y = p2a.X * m1 + n1; //L1 in x=p2 Wert L1 einsetzen
                 if ((Math.Min(p1a.X, p1b.X) <= p2a.X && Math.Max(p1a.X, p1b.X) >= p2a.X) && (y >= Math.Min(p2a.Y, p2b.Y) && y <= Math.Max(p2a.Y, p2b.Y)))
@@ -760,7 +760,7 @@ namespace GalriVia
             double m2 = (p2a.Y - p2b.Y) / (p2a.X - p2b.X);
             double n2 = p2a.Y - m2 * p2a.X;
             double x;
-            if (_f2fc7_(p1a.X, p1b.X)) // p1 eine senkrechte --> Spezialfall
+            if (NearlyEqual(p1a.X, p1b.X)) // p1 eine senkrechte --> Spezialfall
             {
                 // Despite the name, x holds the y value of line 2 at the vertical's x position.
                 x = p1a.X * m2 + n2; //L2 in x=p1 Wert L2 einsetzen
@@ -769,9 +769,9 @@ namespace GalriVia
                 else
                     return false;
             }
-            if (_f2fc7_(m1, m2)) // aber L1=L2?
+            if (NearlyEqual(m1, m2)) // aber L1=L2?
             {
-                if (_f2fc7_(n1, n2))
+                if (NearlyEqual(n1, n2))
                 {
                     // Collinear segments count as touching only if an end point of the first lies
                     // in the x-range of the second.
@@ -797,7 +797,7 @@ namespace GalriVia
         public static bool _f2fd6_(PointD p1a, PointD p1b, double m1, double n1, PointD p2a, PointD p2b, double m2, double n2)
         {
             double y;
-            if (_f2fc7_(p2a.X, p2b.X)) // p2 eine senkrechte --> Spezialfall
+            if (NearlyEqual(p2a.X, p2b.X)) // p2 eine senkrechte --> Spezialfall
             {
                 y = p2a.X * m1 + n1; //L1 in x=p2 Wert L1 einsetzen
                 if ((Math.Min(p1a.X, p1b.X) <= p2a.X && Math.Max(p1a.X, p1b.X) >= p2a.X) && (y >= Math.Min(p2a.Y, p2b.Y) && y <= Math.Max(p2a.Y, p2b.Y)))
@@ -806,7 +806,7 @@ namespace GalriVia
                     return false;
             }
             double x;
-            if (_f2fc7_(p1a.X, p1b.X)) // p1 eine senkrechte --> Spezialfall
+            if (NearlyEqual(p1a.X, p1b.X)) // p1 eine senkrechte --> Spezialfall
             {
                 x = p1a.X * m2 + n2; //L2 in x=p1 Wert L2 einsetzen
                 if ((Math.Min(p2a.X, p2b.X) <= p1a.X && Math.Max(p2a.X, p2b.X) >= p1a.X) && (x >= Math.Min(p1a.Y, p1b.Y) && x <= Math.Max(p1a.Y, p1b.Y)))
@@ -814,9 +814,9 @@ namespace GalriVia
                 else
                     return false;
             }
-            if (_f2fc7_(m1, m2)) // aber L1=L2?
+            if (NearlyEqual(m1, m2)) // aber L1=L2?
             {
-                if (_f2fc7_(n1, n2))
+                if (NearlyEqual(n1, n2))
                 {
                     if (p1a.X >= Math.Min(p2a.X, p2b.X) && p1a.X <= Math.Max(p2a.X, p2b.X) || p1b.X >= Math.Min(p2a.X, p2b.X) && p1b.X <= Math.Max(p2a.X, p2b.X)) // einzelne Strecke aus der ganzen Geraden
                         return true;
@@ -838,7 +838,7 @@ namespace GalriVia
         public static bool _f2fd6_(PointD p1a, PointD p1b, double m1, double n1, PointD p2a, PointD p2b)
         {
             double y;
-            if (_f2fc7_(p2a.X, p2b.X)) // p2 eine senkrechte --> Spezialfall
+            if (NearlyEqual(p2a.X, p2b.X)) // p2 eine senkrechte --> Spezialfall
             {
                 y = p2a.X * m1 + n1; //L1 in x=p2 Wert L1 einsetzen
                 if ((Math.Min(p1a.X, p1b.X) <= p2a.X && Math.Max(p1a.X, p1b.X) >= p2a.X) && (y >= Math.Min(p2a.Y, p2b.Y) && y <= Math.Max(p2a.Y, p2b.Y)))
@@ -846,7 +846,7 @@ namespace GalriVia
                 else
                     return false;
             }
-            if (_f2fc7_(p1a.X, p1b.X)) // p1 eine senkrechte --> Spezialfall
+            if (NearlyEqual(p1a.X, p1b.X)) // p1 eine senkrechte --> Spezialfall
             {
                 // p1 vertical and p2 horizontal: they meet if the x of p1 lies in p2's x-range and
                 // p2's height lies in p1's y-range.
@@ -857,9 +857,9 @@ namespace GalriVia
             }
             // A horizontal second line (m1 near 0) is parallel to it; they overlap only if their
             // heights match.
-            if (_f2fc7_(m1, 0)) // aber L1=L2?
+            if (NearlyEqual(m1, 0)) // aber L1=L2?
             {
-                if (_f2fc7_(n1, p2a.Y))
+                if (NearlyEqual(n1, p2a.Y))
                 {
                     if (p1a.X >= Math.Min(p2a.X, p2b.X) && p1a.X <= Math.Max(p2a.X, p2b.X) || p1b.X >= Math.Min(p2a.X, p2b.X) && p1b.X <= Math.Max(p2a.X, p2b.X)) // einzelne Strecke aus der ganzen Geraden
                         return true;
@@ -882,7 +882,7 @@ namespace GalriVia
         {
             // A vertical edge yields m = b = 0; callers still detect it via equal X of the end
             // points, so the zero values are never used as a real slope.
-            if (!_f2fc7_(pa.X, pb.X))
+            if (!NearlyEqual(pa.X, pb.X))
             {
                 m = (pa.Y - pb.Y) / (pa.X - pb.X);
                 b = pa.Y - m * pa.X;
@@ -999,8 +999,8 @@ namespace GalriVia
 
             // Degenerate quads collapsed to a line have no interior, so with no edge crossing they
             // cannot contain the rectangle.
-            if (_f2fc7_(p[0], p[1]) && _f2fc7_(p[2], p[3])) return false;
-            if (_f2fc7_(p[0], p[3]) && _f2fc7_(p[1], p[2])) return false;
+            if (NearlyEqual(p[0], p[1]) && NearlyEqual(p[2], p[3])) return false;
+            if (NearlyEqual(p[0], p[3]) && NearlyEqual(p[1], p[2])) return false;
 
             // Checks whether topLeft lies inside the quad: a segment from topLeft to a corner that
             // crosses a far edge means it is outside. Only one rectangle corner is tested, enough

@@ -85,7 +85,7 @@ namespace GalriVia
 								// The radius is recomputed as the distance from the centre to the
 								// end of the first leader, so the arc still meets the rescaled
 								// lines.
-								primitives[last].r1 = primitives[last]._f2797_ = FTCompare._f2fd3_(center, new PointD((double)primitives[0].x2, (double)primitives[0].y2));
+								primitives[last].r1 = primitives[last]._f2797_ = FTCompare.Distance(center, new PointD((double)primitives[0].x2, (double)primitives[0].y2));
 								primitives[last].x1 = center.X;
 								primitives[last].y1 = center.Y;
 							}
@@ -174,7 +174,7 @@ namespace GalriVia
 						// Only when the stored extent differs from the measured one are the layers
 						// shifted and the extent replaced, keeping the visible centre where it
 						// was.
-						if (!FTCompare._f2fc8_(diffWidth) || !FTCompare._f2fc8_(diffHeight))
+						if (!FTCompare.IsZero(diffWidth) || !FTCompare.IsZero(diffHeight))
 						{
 							double offsetX = GraphProps.origin.X - realExtent.X;
 							double offsetY = GraphProps.origin.Y - realExtent.Y;

@@ -595,7 +595,7 @@ namespace GalriVia
                 string text = descriptionText;
                 try
                 {
-                    if (!string.IsNullOrEmpty(text) && resources != null && resources._f190f_.ContainsKey(text)) text = resources._f190f_[text];
+                    if (!string.IsNullOrEmpty(text) && resources != null && resources.Translations.ContainsKey(text)) text = resources.Translations[text];
                 }
                 catch { }
                 return text;

@@ -214,17 +214,17 @@ namespace GalriVia
 					}
 					// With no rotation, the anchor offset is applied directly. Otherwise both
 					// anchors are first rotated about their own centres.
-					if (FTCompare._f2fc8_(this.rotation))
+					if (FTCompare.IsZero(this.rotation))
 					{
 						this.origin.X = this.origin.X - (tb_x - symbol_x);
 						this.origin.Y = this.origin.Y - (tb_y - symbol_y);
 					}
 					else
 					{
-						double orig_symbol_x = FTObject._f26b1_(1, this.rotation, symbol_x - cx, symbol_y - cy) + cx;
-						double orig_symbol_y = FTObject._f26b1_(0, this.rotation, symbol_x - cx, symbol_y - cy) + cy;
-						double orig_tb_x = FTObject._f26b1_(1, this.rotation, tb_x - text_cx, tb_y - text_cy) + text_cx;
-						double orig_tb_y = FTObject._f26b1_(0, this.rotation, tb_x - text_cx, tb_y - text_cy) + text_cy;
+						double orig_symbol_x = FTObject.RotateCoordinate(1, this.rotation, symbol_x - cx, symbol_y - cy) + cx;
+						double orig_symbol_y = FTObject.RotateCoordinate(0, this.rotation, symbol_x - cx, symbol_y - cy) + cy;
+						double orig_tb_x = FTObject.RotateCoordinate(1, this.rotation, tb_x - text_cx, tb_y - text_cy) + text_cx;
+						double orig_tb_y = FTObject.RotateCoordinate(0, this.rotation, tb_x - text_cx, tb_y - text_cy) + text_cy;
 
 						this.origin.X = this.origin.X - (orig_tb_x - orig_symbol_x);
 						this.origin.Y = this.origin.Y - (orig_tb_y - orig_symbol_y);
@@ -313,17 +313,17 @@ namespace GalriVia
 					tb_x = x + text_cx - (text_rect.Width / 2.0) * sx;
 				}
 
-				if (FTCompare._f2fc8_(this.rotation))
+				if (FTCompare.IsZero(this.rotation))
 				{
 					this.origin.X = this.origin.X - (tb_x - symbol_x);
 					this.origin.Y = this.origin.Y - (tb_y - symbol_y);
 				}
 				else
 				{
-					double orig_symbol_x = FTObject._f26b1_(1, this.rotation, symbol_x - cx, symbol_y - cy) + cx;
-					double orig_symbol_y = FTObject._f26b1_(0, this.rotation, symbol_x - cx, symbol_y - cy) + cy;
-					double orig_tb_x = FTObject._f26b1_(1, this.rotation, tb_x - text_cx, tb_y - text_cy) + text_cx;
-					double orig_tb_y = FTObject._f26b1_(0, this.rotation, tb_x - text_cx, tb_y - text_cy) + text_cy;
+					double orig_symbol_x = FTObject.RotateCoordinate(1, this.rotation, symbol_x - cx, symbol_y - cy) + cx;
+					double orig_symbol_y = FTObject.RotateCoordinate(0, this.rotation, symbol_x - cx, symbol_y - cy) + cy;
+					double orig_tb_x = FTObject.RotateCoordinate(1, this.rotation, tb_x - text_cx, tb_y - text_cy) + text_cx;
+					double orig_tb_y = FTObject.RotateCoordinate(0, this.rotation, tb_x - text_cx, tb_y - text_cy) + text_cy;
 
 					this.origin.X = this.origin.X - (orig_tb_x - orig_symbol_x);
 					this.origin.Y = this.origin.Y - (orig_tb_y - orig_symbol_y);
@@ -414,7 +414,7 @@ namespace GalriVia
 						ComponentGraphics.GraphicsLayer.Primitive prim = this.Layers[0].Primitives[i];
 						if (prim.ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
 						{
-							if (prim._f265d_ == _f2e83_.CAP_BLIND_PLUG0 || prim._f265d_ == _f2e83_.CAP_BLIND_PLUG1)
+							if (prim._f265d_ == LineCapStyle.CAP_BLIND_PLUG0 || prim._f265d_ == LineCapStyle.CAP_BLIND_PLUG1)
 							if (Math.Abs(prim.x1 - con_pt.X) < 0.0001 && Math.Abs(prim.y1 - con_pt.Y) < 0.0001)
 							{
 								// A line is queued only when its other end lies nearer zero than
@@ -424,7 +424,7 @@ namespace GalriVia
 								if ((con_pt.X < 0 && con_pt.X > prim.x2) || (con_pt.X > 0 && con_pt.X < prim.x2)) delete_arr.Add(this.Layers[0].Primitives[i]);
 								if ((con_pt.Y < 0 && con_pt.Y > prim.y2) || (con_pt.Y > 0 && con_pt.Y < prim.y2)) delete_arr.Add(this.Layers[0].Primitives[i]);
 							}
-							if (prim._f265c_ == _f2e83_.CAP_BLIND_PLUG0 || prim._f265d_ == _f2e83_.CAP_BLIND_PLUG1)
+							if (prim._f265c_ == LineCapStyle.CAP_BLIND_PLUG0 || prim._f265d_ == LineCapStyle.CAP_BLIND_PLUG1)
 							if (Math.Abs(prim.x2 - con_pt.X) < 0.0001 && Math.Abs(prim.y2 - con_pt.Y) < 0.0001)
 								if ((con_pt.X < 0 && con_pt.X > prim.x1) || (con_pt.X > 0 && con_pt.X < prim.x1)) delete_arr.Add(this.Layers[0].Primitives[i]);
 						}
@@ -841,7 +841,7 @@ namespace GalriVia
 			public RectangleD _f274e_(double dx, double dy, double zoom)
 			{
 				// With both scales at 1, the centring correction is skipped.
-				if (FTCompare._f2c3b_(this._f0_, 1f) && FTCompare._f2c3b_(this._f1_, 1f))
+				if (FTCompare.AlmostEqual(this._f0_, 1f) && FTCompare.AlmostEqual(this._f1_, 1f))
 					return new RectangleD((this.origin.X * zoom) + dx, (this.origin.Y * zoom) + dy, this.extent.Width * zoom, this.extent.Height * zoom);
 				double sx = Math.Abs(this._f0_);
 				double sy = Math.Abs(this._f1_);

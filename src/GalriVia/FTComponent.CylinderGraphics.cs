@@ -619,15 +619,15 @@ namespace GalriVia
                     RectangleD actual = GraphProps.GetRealExtent();
                     // If the port did not move, the origin only compensates for the change in
                     // size, keeping the symbol centred where it was.
-                    if (FTCompare._f2fc8_(connectXOffs))
+                    if (FTCompare.IsZero(connectXOffs))
                         GraphProps.origin = new PointD(
                             GraphProps.origin.X + GraphProps.extent.Width / 2.0 - actual.Width / 2.0,
                             GraphProps.origin.Y + GraphProps.extent.Height / 2.0 - actual.Height / 2.0);
                     else
                     {
                         // kell egy origin eltolás
-                        double xoffs = _f26b1_(1, oldr, (connectXOffs) * oldzoom, 0.0);
-                        double yoffs = _f26b1_(0, oldr, (connectXOffs) * oldzoom, 0.0);
+                        double xoffs = RotateCoordinate(1, oldr, (connectXOffs) * oldzoom, 0.0);
+                        double yoffs = RotateCoordinate(0, oldr, (connectXOffs) * oldzoom, 0.0);
                         GraphProps.origin = new PointD(
                             GraphProps.origin.X - xoffs + GraphProps.extent.Width / 2.0 - actual.Width / 2.0,
                             GraphProps.origin.Y - yoffs + GraphProps.extent.Height / 2.0 - actual.Height / 2.0);

@@ -72,14 +72,14 @@ namespace GalriVia
             horizontal = ComponentGraphics.HorizontalAlign.Center;
             vertical = ComponentGraphics.VerticalAlign.Center;
 
-            FTConnector.Pos conpos = con._f2b1f_();
+            FTConnector.Pos conpos = con.GetSide();
             var origin = con.Origin;
             var x = origin.X;
             var y = origin.Y;
             // The connector vector is rotated by the negative component rotation, so the sign of
             // rotx/roty is measured in the symbol's own frame.
-            var rotx = FTObject._f26b1_(1, -comp.GraphProps.rotation, con.GraphProps._f2af3_.X, con.GraphProps._f2af3_.Y);
-            var roty = FTObject._f26b1_(0, -comp.GraphProps.rotation, con.GraphProps._f2af3_.X, con.GraphProps._f2af3_.Y);
+            var rotx = FTObject.RotateCoordinate(1, -comp.GraphProps.rotation, con.GraphProps._f2af3_.X, con.GraphProps._f2af3_.Y);
+            var roty = FTObject.RotateCoordinate(0, -comp.GraphProps.rotation, con.GraphProps._f2af3_.X, con.GraphProps._f2af3_.Y);
 
             if (conpos == FTConnector.Pos.Left)
             {
@@ -527,7 +527,7 @@ namespace GalriVia
                     foreach (ComponentGraphics.GraphicsLayer.Primitive l in lines)
                     {
                         if (l.ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line &&
-                            l._f265c_ == _f2e83_.CAP_NONE && l._f265d_ == _f2e83_.CAP_NONE)
+                            l._f265c_ == LineCapStyle.CAP_NONE && l._f265d_ == LineCapStyle.CAP_NONE)
                         {
                             long raw_x1 = (long)Math.Round(l.x1 * precision);
                             long raw_y1 = (long)Math.Round(l.y1 * precision);
@@ -569,7 +569,7 @@ namespace GalriVia
                                         // apart.
                                         if ((long)Math.Round(l.thickness * precision) == segment._f29b5_ &&
                                             l.style == segment.style &&
-                                            FTCompare._f2fca_(l.color, segment.color))
+                                            FTCompare.ColorEqual(l.color, segment.color))
                                         {
                                             // The new line lies fully inside an existing segment,
                                             // so it adds nothing and is dropped.
@@ -632,7 +632,7 @@ namespace GalriVia
                                     {
                                         if ((long)Math.Round(l.thickness * precision) == segment._f29b5_ &&
                                             l.style == segment.style &&
-                                            FTCompare._f2fca_(l.color, segment.color))
+                                            FTCompare.ColorEqual(l.color, segment.color))
                                         {
                                             if (x1 >= segment.StartAngle && x2 <= segment.end)
                                             {
@@ -681,7 +681,7 @@ namespace GalriVia
                         {
                             ComponentGraphics.GraphicsLayer.Primitive line = new ComponentGraphics.GraphicsLayer.Primitive();
                             line.AddLine(x / precision, segment.StartAngle / precision, x / precision, segment.end / precision,
-                                segment._f29b5_ / precision, segment.color, segment.style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                                segment._f29b5_ / precision, segment.color, segment.style, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                             rsp.Add(line);
                         }
                     }
@@ -693,7 +693,7 @@ namespace GalriVia
                         {
                             ComponentGraphics.GraphicsLayer.Primitive line = new ComponentGraphics.GraphicsLayer.Primitive();
                             line.AddLine(segment.StartAngle / precision, y / precision, segment.end / precision, y / precision,
-                                segment._f29b5_ / precision, segment.color, segment.style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                                segment._f29b5_ / precision, segment.color, segment.style, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                             rsp.Add(line);
                         }
                     }
@@ -832,10 +832,10 @@ namespace GalriVia
         {
             //Drehung
             double new_x, new_y;
-            new_x = FTObject._f26b1_(1, deg,
+            new_x = FTObject.RotateCoordinate(1, deg,
                                        GraphProps.origin.X + (GraphProps.extent.Width / 2) - cx,
                                        GraphProps.origin.Y + (GraphProps.extent.Height / 2) - cy) + cx - (GraphProps.extent.Width / 2);
-            new_y = FTObject._f26b1_(0, deg,
+            new_y = FTObject.RotateCoordinate(0, deg,
                                        GraphProps.origin.X + (GraphProps.extent.Width / 2) - cx,
                                        GraphProps.origin.Y + (GraphProps.extent.Height / 2) - cy) + cy - (GraphProps.extent.Height / 2);
             GraphProps.origin.X = new_x;
@@ -871,25 +871,25 @@ namespace GalriVia
             comp.DKI._f133c_ = dbs._f2a93_;
             comp.DKI.part_nr = dbs.partno;
             //синхронизация с базой
-            comp.DKI.SetAttribute(FTConst._f2f5b_, SharedResources._f259f_(FTConst._f2f5b_, lang), dbs.partno, "");
+            comp.DKI.SetAttribute(FTConst._f2f5b_, SharedResources.TranslateTo(FTConst._f2f5b_, lang), dbs.partno, "");
             // Weight is set only when exactly one value is present.
             if (dbs._fbf7_ != null && dbs._fbf7_.Count == 1)
-                comp.DKI.SetAttribute(FTConst._f2f5c_, SharedResources._f259f_(FTConst._f2f5c_, lang), dbs._fbf7_[0].ToString(), "");
+                comp.DKI.SetAttribute(FTConst._f2f5c_, SharedResources.TranslateTo(FTConst._f2f5c_, lang), dbs._fbf7_[0].ToString(), "");
             if (dbs.sym != null && dbs.sym.Length > 0)
-                comp.DKI.SetAttribute(FTConst._f2f5a_, SharedResources._f259f_(FTConst._f2f5a_, lang), dbs.sym, "");
+                comp.DKI.SetAttribute(FTConst._f2f5a_, SharedResources.TranslateTo(FTConst._f2f5a_, lang), dbs.sym, "");
             if (!dbs._f14bc_)
-                comp.DKI.SetAttribute("~DKIAmountOfItems", SharedResources._f259f_("~DKIAmountOfItems", lang), dbs.count.ToString(), "");
+                comp.DKI.SetAttribute("~DKIAmountOfItems", SharedResources.TranslateTo("~DKIAmountOfItems", lang), dbs.count.ToString(), "");
             if (dbs._f940_ != null && dbs._f940_.Length > 0)
-                comp.DKI.SetAttribute(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang), dbs._f940_, "");
+                comp.DKI.SetAttribute(FTConst._f2f65_, SharedResources.TranslateTo(FTConst._f2f65_, lang), dbs._f940_, "");
             if (with_price)
-                comp.DKI.SetAttribute(FTConst._f2f7d_, SharedResources._f259f_(FTConst._f2f7d_, lang), _c1a8_.Price(dbs._f37e3_, SharedResources._f259f_("~DKIOnRequest", lang)), "");
-            comp.DKI.SetAttribute(FTConst._f2f5d_, SharedResources._f259f_(FTConst._f2f5d_, lang), dbs.type, "");
-            comp.DKI.SetAttribute(FTConst._f2f61_, SharedResources._f259f_(FTConst._f2f61_, lang), dbs._f37f1_, "");
-            comp.DKI.SetAttribute(FTConst._f2f62_, SharedResources._f259f_(FTConst._f2f62_, lang), dbs._f14c1_, "");
-            comp.DKI.SetAttribute(FTConst._f2f63_, SharedResources._f259f_(FTConst._f2f63_, lang), dbs._f14c2_, "");
-            comp.DKI.SetAttribute(FTConst._f2f64_, SharedResources._f259f_(FTConst._f2f64_, lang), dbs._f14c4_, "");
+                comp.DKI.SetAttribute(FTConst._f2f7d_, SharedResources.TranslateTo(FTConst._f2f7d_, lang), _c1a8_.Price(dbs._f37e3_, SharedResources.TranslateTo("~DKIOnRequest", lang)), "");
+            comp.DKI.SetAttribute(FTConst._f2f5d_, SharedResources.TranslateTo(FTConst._f2f5d_, lang), dbs.type, "");
+            comp.DKI.SetAttribute(FTConst._f2f61_, SharedResources.TranslateTo(FTConst._f2f61_, lang), dbs._f37f1_, "");
+            comp.DKI.SetAttribute(FTConst._f2f62_, SharedResources.TranslateTo(FTConst._f2f62_, lang), dbs._f14c1_, "");
+            comp.DKI.SetAttribute(FTConst._f2f63_, SharedResources.TranslateTo(FTConst._f2f63_, lang), dbs._f14c2_, "");
+            comp.DKI.SetAttribute(FTConst._f2f64_, SharedResources.TranslateTo(FTConst._f2f64_, lang), dbs._f14c4_, "");
             if (dbs._ffd1_ != null && dbs._ffd1_.Length > 0)
-                comp.DKI.SetAttribute(FTConst._f2f67_, SharedResources._f259f_(FTConst._f2f67_, lang), dbs._ffd1_, "");
+                comp.DKI.SetAttribute(FTConst._f2f67_, SharedResources.TranslateTo(FTConst._f2f67_, lang), dbs._ffd1_, "");
             if (comp.DKI._f133c_ == null)
                 comp.SetAttribute(FTConst._f2f58_, "Zallevia", "");
             // Extra entries need at least a name and a value; the last argument is false only for

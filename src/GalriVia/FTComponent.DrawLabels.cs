@@ -159,7 +159,7 @@ namespace GalriVia
 				Matrix matrix = new Matrix();
 				// A matrix is built only when the angle is not a multiple of 360; the GDI branch
 				// checks IsIdentity to decide whether to save and restore the transform.
-				if (!FTCompare._f2fc8_(adjustAngle % 360.0))
+				if (!FTCompare.IsZero(adjustAngle % 360.0))
 					matrix.RotateAt(-(float)adjustAngle, label_location._f24ca_(), MatrixOrder.Append);
 
 				SizeF textSize;
@@ -197,7 +197,7 @@ namespace GalriVia
 					// The background box is drawn only when the foreground colour passes the
 					// IsTransparent check; Color.Transparent is what all the callers in this file pass.
 					if (!FTCompare.IsTransparent(foreground_color))
-						if (!FTCompare._f2fc8_(textAngle % 360))
+						if (!FTCompare.IsZero(textAngle % 360))
 						{
 							// For a rotated label the cutout rectangle is turned into a polygon
 							// about the label point, so the box follows the text angle.
@@ -222,7 +222,7 @@ namespace GalriVia
 				else
 				{
 					if (!FTCompare.IsTransparent(foreground_color))
-						if (!FTCompare._f2fc8_(textAngle % 360))
+						if (!FTCompare.IsZero(textAngle % 360))
 						{
 							Point[] cutout_poly = FTObject._f26b5_(cutout, label_location, textAngle);
 							g.FillPolygon(SharedResources._f25c0_(foreground_color), cutout_poly);
@@ -288,7 +288,7 @@ namespace GalriVia
 			double x1 = rect.Center.X;
 			double y1 = rect.Center.Y;
 
-			bool is_rotated = !FTCompare._f2fc8_(angle);
+			bool is_rotated = !FTCompare.IsZero(angle);
 
 			Pen pen = SharedResources.GetPen(Color.Black, SharedResources._f252d_ * zoom);
 			SolidBrush brush = SharedResources._f25c0_(Color.Black);
@@ -339,7 +339,7 @@ namespace GalriVia
 			double x1 = rect.Center.X;
 			double y1 = rect.Center.Y;
 
-			bool is_rotated = !FTCompare._f2fc8_(angle);
+			bool is_rotated = !FTCompare.IsZero(angle);
 
 			SolidBrush brush = SharedResources._f25c0_(Color.Black);
 
@@ -384,7 +384,7 @@ namespace GalriVia
 						double x1 = ereal.Center.X;
 						double y1 = ereal.Center.Y;
 
-						bool is_rotated = !FTCompare._f2fc8_(angle);
+						bool is_rotated = !FTCompare.IsZero(angle);
 
 						// Action type 6 adds a frame 4 units larger than the extent, divided by
 						// the axis factor so the gap stays the same after scaling.
@@ -503,7 +503,7 @@ namespace GalriVia
 						double x1 = ereal.Center.X;
 						double y1 = ereal.Center.Y;
 
-						bool is_rotated = !FTCompare._f2fc8_(angle);
+						bool is_rotated = !FTCompare.IsZero(angle);
 
 						string xname = _f261a_.GetStringParameter("name");
 						if (xname == null) xname = "";
@@ -761,7 +761,7 @@ namespace GalriVia
 							{
 								var gr = library._f17b4_[image.ToUpper()].Clone(true, true, false);
 
-								if (!FTCompare._f2c3b_(zoom, 1))
+								if (!FTCompare.AlmostEqual(zoom, 1))
 									gr.GraphProps._f2748_(zoom, true, false);
 
 								var dx = (gr.GraphProps.extent.Width - GraphProps.extent.Width) / 2;

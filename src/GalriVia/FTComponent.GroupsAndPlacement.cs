@@ -452,8 +452,8 @@ public partial class FTComponent : FTObject, IEnumerable
 		double x = centerX - childCenterX;
 		double childCenterY = c.GraphProps.origin.Y + c.GraphProps.extent.Height / 2.0;
 		double y = centerY - childCenterY;
-		double rotatedX = FTObject._f26b1_(1, 0.0 - GraphProps.rotation, x, y);
-		double rotatedY = FTObject._f26b1_(0, 0.0 - GraphProps.rotation, x, y);
+		double rotatedX = FTObject.RotateCoordinate(1, 0.0 - GraphProps.rotation, x, y);
+		double rotatedY = FTObject.RotateCoordinate(0, 0.0 - GraphProps.rotation, x, y);
 		// The rotation only changes here, and the origin is recomputed from the centres and
 		// extent, so the size stays the same during the move.
 		c.GraphProps.rotation += angle;
@@ -481,14 +481,14 @@ public partial class FTComponent : FTObject, IEnumerable
 		double x = _f445_ - oldCenterX;
 		double oldCenterY = GraphProps.UndoOrigin.Y + GraphProps.extent.Height / 2.0;
 		double y = _f446_ - oldCenterY;
-		double offsetX = FTObject._f26b1_(1, 0.0 - comp.GraphProps._f2718_, x, y);
-		double offsetY = FTObject._f26b1_(0, 0.0 - comp.GraphProps._f2718_, x, y);
+		double offsetX = FTObject.RotateCoordinate(1, 0.0 - comp.GraphProps._f2718_, x, y);
+		double offsetY = FTObject.RotateCoordinate(0, 0.0 - comp.GraphProps._f2718_, x, y);
 		double unscaledX = offsetX / comp.GraphProps._f2715_;
 		double unscaledY = offsetY / comp.GraphProps._f2716_;
 		double scaledX = unscaledX * comp.GraphProps._f0_;
 		double scaledY = unscaledY * comp.GraphProps._f1_;
-		offsetX = FTObject._f26b1_(1, comp.GraphProps.rotation, scaledX, scaledY);
-		offsetY = FTObject._f26b1_(0, comp.GraphProps.rotation, scaledX, scaledY);
+		offsetX = FTObject.RotateCoordinate(1, comp.GraphProps.rotation, scaledX, scaledY);
+		offsetY = FTObject.RotateCoordinate(0, comp.GraphProps.rotation, scaledX, scaledY);
 		if (scale_object)
 		{
 			GraphProps._f0_ = GraphProps._f2715_ * _f443_;
@@ -537,7 +537,7 @@ public partial class FTComponent : FTObject, IEnumerable
 		double rotation = GraphProps.rotation;
 		// The rotation is removed first because the real extent is measured axis-aligned. The same
 		// angle is applied back at the end, about the same centre captured before the resize.
-		if (!FTCompare._f2c3b_(rotation, 0f))
+		if (!FTCompare.AlmostEqual(rotation, 0f))
 		{
 			_f29c6_(0.0 - rotation, centerX, centerY, true);
 		}
@@ -553,7 +553,7 @@ public partial class FTComponent : FTObject, IEnumerable
 				// A zero stored width or height is skipped, since it would be a divisor below.
 				// Connectors are only touched when the size changed or a scale sign differs from
 				// the stored one.
-				if (!FTCompare._f2fc8_(oldExtent.Width) && !FTCompare._f2fc8_(oldExtent.Height) && GraphProps.Layers[0].Connectors != null && (!FTCompare._f2c3b_(GraphProps.UndoExtent, GraphProps.extent) || Math.Sign(GraphProps._f0_) != Math.Sign(GraphProps._f2715_) || Math.Sign(GraphProps._f1_) != Math.Sign(GraphProps._f2716_)))
+				if (!FTCompare.IsZero(oldExtent.Width) && !FTCompare.IsZero(oldExtent.Height) && GraphProps.Layers[0].Connectors != null && (!FTCompare.AlmostEqual(GraphProps.UndoExtent, GraphProps.extent) || Math.Sign(GraphProps._f0_) != Math.Sign(GraphProps._f2715_) || Math.Sign(GraphProps._f1_) != Math.Sign(GraphProps._f2716_)))
 				{
 					foreach (FTConnector item in (IEnumerable<FTConnector>)GraphProps.Layers[0].Connectors)
 					{
@@ -568,7 +568,7 @@ public partial class FTComponent : FTObject, IEnumerable
 		catch
 		{
 		}
-		if (!FTCompare._f2c3b_(rotation, 0f))
+		if (!FTCompare.AlmostEqual(rotation, 0f))
 		{
 			_f29c6_(rotation, centerX, centerY, true);
 		}
@@ -1123,7 +1123,7 @@ public partial class FTComponent : FTObject, IEnumerable
 							{
 								posRight = pos;
 							}
-							if (FTCompare._f2c3b_(posLeft, posRight) && pos >= 0.0)
+							if (FTCompare.AlmostEqual(posLeft, posRight) && pos >= 0.0)
 							{
 								posLeft = posRight = pos;
 							}

@@ -235,14 +235,14 @@ namespace GalriVia
 							double forcedThickness = options._f2886_;
 							// A non-transparent override colour in the options takes precedence
 							// over the colour passed in.
-							if(!FTCompare._f2fca_(options._f10f5_, Color.Transparent))
+							if(!FTCompare.ColorEqual(options._f10f5_, Color.Transparent))
 								_f10f5_ = options._f10f5_;
 							for(int i = 0 ; i < primitives.Length ; i++)
 							{
 								bool res = false;
 								if(options._f2881_ || primitives[i].ShapeKind != Primitive.ShapeType.Marker)
 								{
-									if(!FTCompare._f2fca_(_f10f5_, Color.Transparent) || forcedThickness >= 0 || options._f36c_)
+									if(!FTCompare.ColorEqual(_f10f5_, Color.Transparent) || forcedThickness >= 0 || options._f36c_)
 									{
 										Color forecolor = primitives[i].color;
 										Color backcolor = primitives[i]._f20b0_;
@@ -252,17 +252,17 @@ namespace GalriVia
 										// still applied on top.
 										if(options._f36c_)
 										{
-											if(FTCompare._f2fca_(forecolor, Color.Black))
+											if(FTCompare.ColorEqual(forecolor, Color.Black))
 												newForecolor = Color.White;
-											if(FTCompare._f2fca_(backcolor, Color.Black))
+											if(FTCompare.ColorEqual(backcolor, Color.Black))
 												newBackcolor = Color.White;
 										}
 										// Shape colours and thickness are overridden only for this
 										// draw call and are restored after it. A transparent
 										// override, or a transparent shape colour, keeps the
 										// shape's own colour.
-										primitives[i].color = (FTCompare._f2fca_(_f10f5_, Color.Transparent) || FTCompare._f2fca_(forecolor, Color.Transparent)) ? newForecolor : _f10f5_;
-										primitives[i]._f20b0_ = (FTCompare._f2fca_(newBackcolor, Color.Transparent) || FTCompare._f2fca_(_f10f5_, Color.Transparent)) ? newBackcolor : _f10f5_;
+										primitives[i].color = (FTCompare.ColorEqual(_f10f5_, Color.Transparent) || FTCompare.ColorEqual(forecolor, Color.Transparent)) ? newForecolor : _f10f5_;
+										primitives[i]._f20b0_ = (FTCompare.ColorEqual(newBackcolor, Color.Transparent) || FTCompare.ColorEqual(_f10f5_, Color.Transparent)) ? newBackcolor : _f10f5_;
 										double oldThickness = primitives[i].thickness;
 										primitives[i].thickness = forcedThickness >= 0 ? forcedThickness : oldThickness;
 										if (options._f2880_)
@@ -428,7 +428,7 @@ namespace GalriVia
 				{
 					// A scale of 1 is a no-op and returns false without touching the cached
 					// extent.
-					if(FTCompare._f2c3b_(scale, 1.0F))
+					if(FTCompare.AlmostEqual(scale, 1.0F))
 						return(false);
 					reference_x *= scale;
 					reference_y *= scale;
@@ -458,7 +458,7 @@ namespace GalriVia
 
 				public bool _f289b_(double _f0_, double _f1_, bool scale_reference, bool scale_line_segments)
 				{
-					if(FTCompare._f2c3b_(_f0_, 1.0F) && FTCompare._f2c3b_(_f1_, 1.0F))
+					if(FTCompare.AlmostEqual(_f0_, 1.0F) && FTCompare.AlmostEqual(_f1_, 1.0F))
 						return(false);
 					if(scale_reference)
 					{
@@ -484,7 +484,7 @@ namespace GalriVia
 				public bool _f289c_(double rotation)
 				{
 					// Rotations of 0 and 360 are treated as no-ops.
-					if(FTCompare._f2c3b_(rotation, 0.0F) || FTCompare._f2c3b_(rotation, 360.0F))
+					if(FTCompare.AlmostEqual(rotation, 0.0F) || FTCompare.AlmostEqual(rotation, 360.0F))
 						return(false);
 					for(int i = 0 ; i < get_prim_count ; i++)
 						primitives[i]._f2850_(rotation);
@@ -492,10 +492,10 @@ namespace GalriVia
 					{
 						foreach(FTConnector con in Connectors)
 						{
-							// _f26b1_ returns X for selector 1 and Y for selector 0. Both are
+							// RotateCoordinate returns X for selector 1 and Y for selector 0. Both are
 							// computed from the old coordinates before either one is written back.
-							double sx = _f26b1_(1, rotation, con.GraphProps._f2af3_.X, con.GraphProps._f2af3_.Y);
-							double sy = _f26b1_(0, rotation, con.GraphProps._f2af3_.X, con.GraphProps._f2af3_.Y);
+							double sx = RotateCoordinate(1, rotation, con.GraphProps._f2af3_.X, con.GraphProps._f2af3_.Y);
+							double sy = RotateCoordinate(0, rotation, con.GraphProps._f2af3_.X, con.GraphProps._f2af3_.Y);
 							con.GraphProps._f2af3_.X = sx;
 							con.GraphProps._f2af3_.Y = sy;
 						}
@@ -689,7 +689,7 @@ namespace GalriVia
 							if(prim._f2828_(point, new PointD(o.X + reference_x, o.Y + reference_y), this.rotation, 
 								_f3dc_, _f3dd_, _f0_, _f1_, consider_bounding_box, out hit_point, out hit_inside_box, out index, _f2197_, options))
 							{
-								double dist = FTCompare._f2fd3_(point, hit_point);
+								double dist = FTCompare.Distance(point, hit_point);
 								if(dist < mindist)
 								{
 									mindist = dist;
@@ -765,9 +765,9 @@ namespace GalriVia
 												// Two straight lines with the same angle never cross
 												// at a single point, so they are skipped.
 												if(prim1.ShapeKind == Primitive.ShapeType.Line && prim1.ShapeKind == prim2.ShapeKind)
-													if(FTCompare._f2c3b_(Math.Atan2(prim1.y1 - prim1.y2, prim1.x1 - prim1.x2), Math.Atan2(prim2.y1 - prim2.y2, prim2.x1 - prim2.x2)))
+													if(FTCompare.AlmostEqual(Math.Atan2(prim1.y1 - prim1.y2, prim1.x1 - prim1.x2), Math.Atan2(prim2.y1 - prim2.y2, prim2.x1 - prim2.x2)))
 														continue;
-												double dist = FTCompare._f2fd3_(hit_point, hit_point2);
+												double dist = FTCompare.Distance(hit_point, hit_point2);
 												double hp_x = hit_point.X;
 												// Each of p0/q0, p1/q1 and p2/q2 is a Y seed kept
 												// between iterations for a different sample X: the
@@ -800,23 +800,23 @@ namespace GalriVia
 													// The two shapes can report different X for the same
 													// Y query. Re-project once onto prim2, and give up
 													// if the X values still disagree.
-													if(!FTCompare._f2c3b_(hit_point.X, hit_point2.X))
+													if(!FTCompare.AlmostEqual(hit_point.X, hit_point2.X))
 													{
 														rhp.X = hit_point2.X;
 														prim2.GetYPoint(hit_point2, new PointD(o.X + reference_x, o.Y + reference_y), this.rotation, 
 															this._f3dc_, this._f3dd_, this._f0_, this._f1_, false, out hit_point, wrk_index, options);
-														if(!FTCompare._f2c3b_(hit_point.X, hit_point2.X))	// crossing points common X don't match - break
+														if(!FTCompare.AlmostEqual(hit_point.X, hit_point2.X))	// crossing points common X don't match - break
 															break;
 														p0 = hit_point.Y;
 														hit_point2.X = rhp.X = hit_point.X;
 													}
 													double ydiff0 = hit_point.Y - hit_point2.Y;
-													double dist0 = FTCompare._f2fd3_(hit_point, hit_point2);
+													double dist0 = FTCompare.Distance(hit_point, hit_point2);
 													// Stop once both shapes give the same point. Also
 													// stop when they are within tolerance but farther
 													// from the query point than the best crossing
 													// already found.
-													if(FTCompare._f2c3b_(hit_point, hit_point2) || (dist0 < _f2197_ && FTCompare._f2fd3_(point, hit_point) > mindist)) // if both crossing points come to 1 point - break
+													if(FTCompare.AlmostEqual(hit_point, hit_point2) || (dist0 < _f2197_ && FTCompare.Distance(point, hit_point) > mindist)) // if both crossing points come to 1 point - break
 														break;
 													rhp.X += delta;
 													rhp.Y = p1;
@@ -869,7 +869,7 @@ namespace GalriVia
 													this._f3dc_, this._f3dd_, this._f0_, this._f1_, false, out hit_point2, out hit_inside_box, out index, _f2197_, options)
 													&& prim1._f2828_(hit_point, new PointD(o.X + reference_x, o.Y + reference_y), this.rotation, 
 													this._f3dc_, this._f3dd_, this._f0_, this._f1_, false, out hit_point, out hit_inside_box, out index, _f2197_, options)
-													&& FTCompare._f2c3b_(hit_point, hit_point2))
+													&& FTCompare.AlmostEqual(hit_point, hit_point2))
 												{
 													// Probe one step of _f2703_ to the right of the
 													// found point. The point is kept only if the probe
@@ -880,9 +880,9 @@ namespace GalriVia
 														this._f3dc_, this._f3dd_, this._f0_, this._f1_, false, out rIntsctn, wrk_index, options);
 													prim1.GetYPoint(rIntsctn, new PointD(o.X + reference_x, o.Y + reference_y), this.rotation,
 														this._f3dc_, this._f3dd_, this._f0_, this._f1_, false, out intsctn, index, options);
-													if(FTCompare._f2c3b_(intsctn, hit_point) || FTCompare._f2c3b_(rIntsctn, hit_point) || !FTCompare._f2c3b_(intsctn, rIntsctn))
+													if(FTCompare.AlmostEqual(intsctn, hit_point) || FTCompare.AlmostEqual(rIntsctn, hit_point) || !FTCompare.AlmostEqual(intsctn, rIntsctn))
 													{
-														dist = FTCompare._f2fd3_(point, hit_point);
+														dist = FTCompare.Distance(point, hit_point);
 														if(dist < mindist)
 														{
 															mindist = dist;

@@ -195,7 +195,7 @@ namespace GalriVia
 			  dy2 = cy - (cy - dy2) * _f1_;
 			  h *= _f1_;
 			}
-			eb = SharedResources._f25c0_(FTCompare._f2fca_(_f10f5_, Color.Transparent) ? color : _f10f5_);
+			eb = SharedResources._f25c0_(FTCompare.ColorEqual(_f10f5_, Color.Transparent) ? color : _f10f5_);
 
             double width = (dx2 - dx1);
             double height = (dy2 - dy1);
@@ -210,7 +210,7 @@ namespace GalriVia
             bool transformation_needed = false;
             GraphicsState gstate = null;
             Matrix m = null;
-            if (!FTCompare._f2c3b_(rotation, 0.0f) || width < 0 || height < 0)
+            if (!FTCompare.AlmostEqual(rotation, 0.0f) || width < 0 || height < 0)
             {
               m = new Matrix();
               transformation_needed = true;
@@ -255,7 +255,7 @@ namespace GalriVia
               {
                 if (transformation_needed)
                 {
-                  if (!FTCompare._f2fc8_(rotation)) m.RotateAt((float)(-rotation), new PointF((float)((dx1 + width / 2) * zoom + _f2f2_.X), (float)((dy1 + height / 2) * zoom + _f2f2_.Y)), MatrixOrder.Append);
+                  if (!FTCompare.IsZero(rotation)) m.RotateAt((float)(-rotation), new PointF((float)((dx1 + width / 2) * zoom + _f2f2_.X), (float)((dy1 + height / 2) * zoom + _f2f2_.Y)), MatrixOrder.Append);
                   m.Translate((float)(-SharedResources._f2516_.X), (float)(-SharedResources._f2516_.Y), MatrixOrder.Append);									
                   gstate = g.Save();
                   g.Transform = m;
@@ -378,14 +378,14 @@ namespace GalriVia
                 }
 									
               }
-              if(_f651_ || (_f2776_ && !FTCompare._f2fca_(PartsListSettings._f1b14_, Color.Transparent)))
+              if(_f651_ || (_f2776_ && !FTCompare.ColorEqual(PartsListSettings._f1b14_, Color.Transparent)))
               {
                 double rr = SharedResources._f252d_ * zoom;
                 Pen mb;
                 if(_f2776_)
-                  mb = SharedResources.GetPen(zoom, FTCompare._f2fca_(_f10f5_, Color.Transparent) ? PartsListSettings._f1b14_ : _f10f5_, rr, LineStyle.STY_STDLINE);
+                  mb = SharedResources.GetPen(zoom, FTCompare.ColorEqual(_f10f5_, Color.Transparent) ? PartsListSettings._f1b14_ : _f10f5_, rr, LineStyle.STY_STDLINE);
                 else
-                  mb = SharedResources.GetPen(zoom, FTCompare._f2fca_(_f10f5_, Color.Transparent) ? color : _f10f5_, rr, LineStyle.STY_STDLINE);
+                  mb = SharedResources.GetPen(zoom, FTCompare.ColorEqual(_f10f5_, Color.Transparent) ? color : _f10f5_, rr, LineStyle.STY_STDLINE);
                 if(!use_high_definition) SharedResources._f2515_ = SharedResources._f250d_ ? _f33e_ : null;
                 double width2 = box_size.Width * _f0_;
                 double height2 = box_size.Height * _f1_;
@@ -393,7 +393,7 @@ namespace GalriVia
                                   , (ori_point.Y + box_size.Height / 2 - height2 / 2) * zoom + _f2f2_.Y, width2 * zoom, height2 * zoom);
                 if (_f277e_)
                 {
-                  if (FTCompare._f2c3b_(rotation, 0.0f)) GraphicsLayer.Primitive.DrawEllipse(g, mb, hlr.X, hlr.Y,hlr.Width,hlr.Height);
+                  if (FTCompare.AlmostEqual(rotation, 0.0f)) GraphicsLayer.Primitive.DrawEllipse(g, mb, hlr.X, hlr.Y,hlr.Width,hlr.Height);
                   else
                   {
                     double ae = hlr.Width / 2;
@@ -424,7 +424,7 @@ namespace GalriVia
                 }
                 else
                 {
-                  if (FTCompare._f2c3b_(rotation, 0.0f)) GraphicsLayer.Primitive.DrawRectangle(g, mb, hlr);
+                  if (FTCompare.AlmostEqual(rotation, 0.0f)) GraphicsLayer.Primitive.DrawRectangle(g, mb, hlr);
                   else
                   {
                     var kk = FTObject._f26b5_(hlr, rotation);
@@ -503,9 +503,9 @@ namespace GalriVia
 		  }
 		  public bool _f2766_(double zoom, double _f860_, double _f861_, double _f85f_)
 		  {
-		    if(_f33e_ != null && SharedResources._f250d_ && FTCompare._f2c3b_(_f33e_.zoom, zoom) && FTCompare._f2c3b_(_f33e_._f2b6c_, _f0_)
-		        && FTCompare._f2c3b_(_f33e_.l_scale_y, _f1_) && FTCompare._f2c3b_(_f33e_._f860_, _f860_) && FTCompare._f2c3b_(_f33e_._f861_, _f861_)
-		        && FTCompare._f2c3b_(_f33e_.l_rot, rotation)) return FTCompare._f2c3b_(_f33e_._f85f_,_f85f_);
+		    if(_f33e_ != null && SharedResources._f250d_ && FTCompare.AlmostEqual(_f33e_.zoom, zoom) && FTCompare.AlmostEqual(_f33e_._f2b6c_, _f0_)
+		        && FTCompare.AlmostEqual(_f33e_.l_scale_y, _f1_) && FTCompare.AlmostEqual(_f33e_._f860_, _f860_) && FTCompare.AlmostEqual(_f33e_._f861_, _f861_)
+		        && FTCompare.AlmostEqual(_f33e_.l_rot, rotation)) return FTCompare.AlmostEqual(_f33e_._f85f_,_f85f_);
 		    return false; 
 		  }
 		  public void _f2765_()
@@ -536,7 +536,7 @@ namespace GalriVia
 		     {
 		       ff[i] = new Primitive();
 		       ff[i].AddLine(cc[i].p1.X,cc[i].p1.Y, cc[i].p2.X ,cc[i].p2.Y,
-		                     Hatching.thickness, Hatching.col, Hatching.style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
+		                     Hatching.thickness, Hatching.col, Hatching.style, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE, true);
 		     }
 		     AddPrimitives(ff);
 		    } 

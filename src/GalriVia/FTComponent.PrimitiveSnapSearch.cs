@@ -53,7 +53,7 @@ namespace GalriVia
 								// Snap points are added to the caller's list for every primitive
 								// that is hit, not only the one finally chosen.
 								prim._f283a_(hit_point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, snap_points, segment, tolerance, options);
-								double distance = FTCompare._f2fd3_(point, hit_point);
+								double distance = FTCompare.Distance(point, hit_point);
 								if (distance < best_distance)
 								{
 									best_distance = distance;
@@ -101,7 +101,7 @@ namespace GalriVia
 								if (!on_prim)
 									hit_point = point;
 								prim._f283c_(hit_point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, out hit_point, tolerance, options);
-								double distance = FTCompare._f2fd3_(point, hit_point);
+								double distance = FTCompare.Distance(point, hit_point);
 								if (distance < best_distance)
 								{
 									best_distance = distance;
@@ -159,7 +159,7 @@ namespace GalriVia
 									best_points.AddRange(prim_points);
 									has_points = true;
 								}
-								double distance = FTCompare._f2fd3_(point, hit_point);
+								double distance = FTCompare.Distance(point, hit_point);
 								if (distance < best_distance)
 								{
 									best_points.Clear();
@@ -217,7 +217,7 @@ namespace GalriVia
 									best_points.AddRange(prim_points);
 									has_points = true;
 								}
-								double distance = FTCompare._f2fd3_(point, hit_point);
+								double distance = FTCompare.Distance(point, hit_point);
 								if (distance < best_distance)
 								{
 									best_points.Clear();
@@ -268,9 +268,9 @@ namespace GalriVia
 								// returns must equal the projected point, so the projected point
 								// has to be a fixed point of the hit test and not merely within
 								// tolerance of it.
-								if (prim._f2828_(hit_point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out check_point, out inside, out segment, tolerance, options) && FTCompare._f2c3b_(hit_point, check_point))
+								if (prim._f2828_(hit_point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out check_point, out inside, out segment, tolerance, options) && FTCompare.AlmostEqual(hit_point, check_point))
 								{
-									double distance = FTCompare._f2fd3_(point, hit_point);
+									double distance = FTCompare.Distance(point, hit_point);
 									if (distance < best_distance)
 									{
 										best_distance = distance;
@@ -311,9 +311,9 @@ namespace GalriVia
 							{
 								prim._f2846_(hit_point, target, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, snap_points, segment, tolerance, options);
 								PointD check_point;
-								if (prim._f2828_(hit_point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out check_point, out inside, out segment, tolerance, options) && FTCompare._f2c3b_(hit_point, check_point))
+								if (prim._f2828_(hit_point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out check_point, out inside, out segment, tolerance, options) && FTCompare.AlmostEqual(hit_point, check_point))
 								{
-									double distance = FTCompare._f2fd3_(point, hit_point);
+									double distance = FTCompare.Distance(point, hit_point);
 									if (distance < best_distance)
 									{
 										best_distance = distance;
@@ -451,8 +451,8 @@ namespace GalriVia
 					public Color bg_color2;
 					private ShapeType type;
 					public LineStyle style;
-					public _f2e83_ _f265c_;
-					public _f2e83_ _f265d_;
+					public LineCapStyle _f265c_;
+					public LineCapStyle _f265d_;
 					public ComponentGraphics.HorizontalAlign _f2773_;
 					public ComponentGraphics.VerticalAlign _f2774_;
 					public string[] Lines;
@@ -696,7 +696,7 @@ namespace GalriVia
 					/// </summary>
 					public bool _f90e_
 					{
-						get { return !FTCompare._f2fc8_(f6); }
+						get { return !FTCompare.IsZero(f6); }
 						set { f6 = value ? 1 : 0; }
 					}
 
@@ -762,7 +762,7 @@ namespace GalriVia
 
 					public bool _f27a8_
 					{
-						get { return !FTCompare._f2fc8_(f8); }
+						get { return !FTCompare.IsZero(f8); }
 						set { f8 = value ? 1 : 0; }
 					}
 
@@ -816,15 +816,15 @@ namespace GalriVia
 					public static PointD _f27ac_(double rx, double ry, double start_angle, double end_angle)
 					{
 						double start = 0.0;
-						if (FTCompare._f2c3b_(start_angle, 0f))
+						if (FTCompare.AlmostEqual(start_angle, 0f))
 							start = 0.0;
 						// This is a separate if, not an else if, so an angle of 0 also falls
 						// through to the tan branch. That branch still yields 0 there.
-						if (FTCompare._f2c3b_(start_angle, 90f))
+						if (FTCompare.AlmostEqual(start_angle, 90f))
 							start = Math.PI / 2;
-						else if (FTCompare._f2c3b_(start_angle, 180f))
+						else if (FTCompare.AlmostEqual(start_angle, 180f))
 							start = Math.PI;
-						else if (FTCompare._f2c3b_(start_angle, 270f))
+						else if (FTCompare.AlmostEqual(start_angle, 270f))
 							start = 1.5 * Math.PI;
 						else
 						{
@@ -843,13 +843,13 @@ namespace GalriVia
 						}
 
 						double stop = 0.0;
-						if (FTCompare._f2c3b_(end_angle, 0f))
+						if (FTCompare.AlmostEqual(end_angle, 0f))
 							stop = 0.0;
-						if (FTCompare._f2c3b_(end_angle, 90f))
+						if (FTCompare.AlmostEqual(end_angle, 90f))
 							stop = Math.PI / 2;
-						else if (FTCompare._f2c3b_(end_angle, 180f))
+						else if (FTCompare.AlmostEqual(end_angle, 180f))
 							stop = Math.PI;
-						else if (FTCompare._f2c3b_(end_angle, 270f))
+						else if (FTCompare.AlmostEqual(end_angle, 270f))
 							stop = 1.5 * Math.PI;
 						else
 						{
@@ -866,7 +866,7 @@ namespace GalriVia
 						return new PointD(start, stop);
 					}
 
-					public bool AddLine(PointD p1, PointD p2, double line_width, Color col, LineStyle sty, _f2e83_ start, _f2e83_ end, bool hatch_line)
+					public bool AddLine(PointD p1, PointD p2, double line_width, Color col, LineStyle sty, LineCapStyle start, LineCapStyle end, bool hatch_line)
 					{
 						type = ShapeType.Line;
 						x1 = p1.X;
@@ -885,12 +885,12 @@ namespace GalriVia
 						return true;
 					}
 
-					public bool AddLine(PointD p1, PointD p2, double line_width, Color col, LineStyle sty, _f2e83_ start, _f2e83_ end)
+					public bool AddLine(PointD p1, PointD p2, double line_width, Color col, LineStyle sty, LineCapStyle start, LineCapStyle end)
 					{
 						return AddLine(p1, p2, line_width, col, sty, start, end, false);
 					}
 
-					public bool AddLine(double start_x, double start_y, double end_x, double end_y, double line_width, Color col, LineStyle sty, _f2e83_ start, _f2e83_ end, bool hatch_line)
+					public bool AddLine(double start_x, double start_y, double end_x, double end_y, double line_width, Color col, LineStyle sty, LineCapStyle start, LineCapStyle end, bool hatch_line)
 					{
 						type = ShapeType.Line;
 						x1 = start_x;
@@ -908,12 +908,12 @@ namespace GalriVia
 						return true;
 					}
 
-					public bool AddLine(double start_x, double start_y, double end_x, double end_y, double line_width, Color col, LineStyle sty, _f2e83_ start, _f2e83_ end)
+					public bool AddLine(double start_x, double start_y, double end_x, double end_y, double line_width, Color col, LineStyle sty, LineCapStyle start, LineCapStyle end)
 					{
 						return AddLine(start_x, start_y, end_x, end_y, line_width, col, sty, start, end, false);
 					}
 
-					public bool _f27af_(PointD[] points, double line_width, Color pen_color, Color fill_color, LineStyle sty, _f2e83_ start, _f2e83_ end)
+					public bool _f27af_(PointD[] points, double line_width, Color pen_color, Color fill_color, LineStyle sty, LineCapStyle start, LineCapStyle end)
 					{
 						type = ShapeType._e15e_;
 						int count = points.Length;
@@ -936,7 +936,7 @@ namespace GalriVia
 						return true;
 					}
 
-					public bool _f27af_(double[] x, double[] y, double line_width, Color pen_color, Color fill_color, LineStyle sty, _f2e83_ start, _f2e83_ end)
+					public bool _f27af_(double[] x, double[] y, double line_width, Color pen_color, Color fill_color, LineStyle sty, LineCapStyle start, LineCapStyle end)
 					{
 						type = ShapeType._e15e_;
 						PointsX = x;

@@ -94,7 +94,7 @@ namespace GalriVia
                         _f24eb_ = fill_col;
                         _f20b0_ = SharedResources._f25bb_(line_col);
                         style = sty;
-                        _f265d_ = _f265c_ = _f2e83_.CAP_NONE;
+                        _f265d_ = _f265c_ = LineCapStyle.CAP_NONE;
                         _f27a6_ = !hide_mark;
                         return (true);
                     }
@@ -110,13 +110,13 @@ namespace GalriVia
                         y1 = p.Y;
                         r1 = Math.Abs(rad1);
                         _f2797_ = Math.Abs(rad2);
-                        if (FTCompare._f2fc7_(r1, _f2797_)) type = ShapeType.Circle;
+                        if (FTCompare.NearlyEqual(r1, _f2797_)) type = ShapeType.Circle;
                         Rotation = rot_ang;
                         thickness = thick;
                         _f24eb_ = fill_col;
                         _f20b0_ = SharedResources._f25bb_(line_col);
                         style = sty;
-                        _f265d_ = _f265c_ = _f2e83_.CAP_NONE;
+                        _f265d_ = _f265c_ = LineCapStyle.CAP_NONE;
                         _f27a6_ = !hide_mark;
                         return (true);
                     }
@@ -126,7 +126,7 @@ namespace GalriVia
                     /// For example, 30 to 90 becomes 210 to 270. These angles are not wrapped back
                     /// below 360.
                     /// </summary>
-                    public bool _f27b4_(PointD p, double rad, double start_ang, double end_ang, double thick, Color fill_col, Color line_col, LineStyle sty, _f2e83_ start, _f2e83_ end_c, bool hide_mark = true)
+                    public bool _f27b4_(PointD p, double rad, double start_ang, double end_ang, double thick, Color fill_col, Color line_col, LineStyle sty, LineCapStyle start, LineCapStyle end_c, bool hide_mark = true)
                     {
                         type = ShapeType.Arc;
                         x1 = p.X;
@@ -158,7 +158,7 @@ namespace GalriVia
                     /// direction. A negative second radius then mirrors it across the horizontal
                     /// axis: start and end become 360 minus end and 360 minus start.
                     /// </summary>
-                    public bool _f27b5_(PointD p, double rad1, double rad2, double start_ang, double end_ang, double rot_ang, double thick, Color fill_col, Color line_col, LineStyle sty, _f2e83_ start, _f2e83_ end_c, bool hide_mark = true)
+                    public bool _f27b5_(PointD p, double rad1, double rad2, double start_ang, double end_ang, double rot_ang, double thick, Color fill_col, Color line_col, LineStyle sty, LineCapStyle start, LineCapStyle end_c, bool hide_mark = true)
                     {
                         type = ShapeType._e160_;
                         x1 = p.X;
@@ -186,9 +186,9 @@ namespace GalriVia
 
                         // When the two radii are equal the shape is stored as a plain arc. Its
                         // rotation is added into the angles first, because arcs store no rotation.
-                        if (FTCompare._f2c3b_(r1, _f2797_))
+                        if (FTCompare.AlmostEqual(r1, _f2797_))
                         {
-                            if (!FTCompare._f2fc8_(rot_ang))
+                            if (!FTCompare.IsZero(rot_ang))
                             {
                                 StartAngle += rot_ang;
                                 while (StartAngle >= 360) StartAngle -= 360;
@@ -260,7 +260,7 @@ namespace GalriVia
                     /// l_scale_x and l_scale_y, then turned by l_rot and scaled by scale_x and
                     /// scale_y, and last turned by rot and moved to point.
                     /// </summary>
-                    public static void _f15bd_(Graphics e, Pen ori_pen, Color color, PointD point, _f2e83_ cap, double scale_x, double scale_y, double l_scale_x, double l_scale_y, double thickness, double zoom, double arrow_rot, double rot, double l_rot, bool reverse, bool keep_scale, double size_factor)
+                    public static void _f15bd_(Graphics e, Pen ori_pen, Color color, PointD point, LineCapStyle cap, double scale_x, double scale_y, double l_scale_x, double l_scale_y, double thickness, double zoom, double arrow_rot, double rot, double l_rot, bool reverse, bool keep_scale, double size_factor)
                     {
                         
                         // Unless keep_scale is set, both scales take the larger magnitude and keep
@@ -298,19 +298,19 @@ namespace GalriVia
                         // point and the base lies across point.
                         if (SharedResources._f24ff_(SharedResources._f24f9_.FluidDrawV6))
                         {
-                            if (cap == _f2e83_.CAP_ARROW1R)
+                            if (cap == LineCapStyle.CAP_ARROW1R)
                             {
-                                cap = _f2e83_.CAP_ARROW1;
+                                cap = LineCapStyle.CAP_ARROW1;
                                 swap_args = true;
                             }
-                            if (cap == _f2e83_.CAP_ARROW2R)
+                            if (cap == LineCapStyle.CAP_ARROW2R)
                             {
-                                cap = _f2e83_.CAP_ARROW2;
+                                cap = LineCapStyle.CAP_ARROW2;
                                 swap_args = true;
                             }
-                            if (cap == _f2e83_.CAP_ARROW3R)
+                            if (cap == LineCapStyle.CAP_ARROW3R)
                             {
-                                cap = _f2e83_.CAP_ARROW3;
+                                cap = LineCapStyle.CAP_ARROW3;
                                 swap_args = true;
                             }
 
@@ -318,9 +318,9 @@ namespace GalriVia
 
                         switch (cap)
                         {
-                            case _f2e83_.CAP_ARROW1:
-                            case _f2e83_.CAP_ARROW2:
-                            case _f2e83_.CAP_ARROW3:
+                            case LineCapStyle.CAP_ARROW1:
+                            case LineCapStyle.CAP_ARROW2:
+                            case LineCapStyle.CAP_ARROW3:
                                 // reverse flips the sign of both offsets, so the arrowhead points
                                 // the other way along the line.
                                 double k2 = zoom * (reverse ? -1 : 1);
@@ -329,7 +329,7 @@ namespace GalriVia
                                 double a2 = _f27b7_;  // arrow length
                                 // Arrow lengths over 10 are never drawn.
                                 if (Math.Abs(_f27b7_) > 10) return;
-                                if (cap == _f2e83_.CAP_ARROW1)
+                                if (cap == LineCapStyle.CAP_ARROW1)
                                 {
                                     a1 = _f27b8_;
                                     a2 = _f27b9_;
@@ -337,8 +337,8 @@ namespace GalriVia
                                     // 0.20 so it stays visible.
                                     if (zoom < 2) a2 += 0.20;
                                 }
-                                if (cap == _f2e83_.CAP_ARROW2) a1 = _f27ba_;
-                                if (cap == _f2e83_.CAP_ARROW3)
+                                if (cap == LineCapStyle.CAP_ARROW2) a1 = _f27ba_;
+                                if (cap == LineCapStyle.CAP_ARROW3)
                                 {
                                     a1 = _f27bb_;
                                     a2 = _f27bc_;
@@ -368,19 +368,19 @@ namespace GalriVia
                                         // origin (the tip) unless it is set here.
                                         if (swap_args)
                                         {
-                                            br_points[0].X = FTObject._f26b1_(1, arrow_rot, 0, -a2 * k) * l_scale_x;
-                                            br_points[0].Y = FTObject._f26b1_(0, arrow_rot, 0, -a2 * k) * l_scale_y;
-                                            br_points[1].X = FTObject._f26b1_(1, arrow_rot, -a1 * k2, 0) * l_scale_x;
-                                            br_points[1].Y = FTObject._f26b1_(0, arrow_rot, -a1 * k2, 0) * l_scale_y;
-                                            br_points[2].X = FTObject._f26b1_(1, arrow_rot, 0, a2 * k) * l_scale_x;
-                                            br_points[2].Y = FTObject._f26b1_(0, arrow_rot, 0, a2 * k) * l_scale_y;
+                                            br_points[0].X = FTObject.RotateCoordinate(1, arrow_rot, 0, -a2 * k) * l_scale_x;
+                                            br_points[0].Y = FTObject.RotateCoordinate(0, arrow_rot, 0, -a2 * k) * l_scale_y;
+                                            br_points[1].X = FTObject.RotateCoordinate(1, arrow_rot, -a1 * k2, 0) * l_scale_x;
+                                            br_points[1].Y = FTObject.RotateCoordinate(0, arrow_rot, -a1 * k2, 0) * l_scale_y;
+                                            br_points[2].X = FTObject.RotateCoordinate(1, arrow_rot, 0, a2 * k) * l_scale_x;
+                                            br_points[2].Y = FTObject.RotateCoordinate(0, arrow_rot, 0, a2 * k) * l_scale_y;
                                         }
                                         else
                                         {
-                                            br_points[0].X = FTObject._f26b1_(1, arrow_rot, -a1 * k2, -a2 * k) * l_scale_x;
-                                            br_points[0].Y = FTObject._f26b1_(0, arrow_rot, -a1 * k2, -a2 * k) * l_scale_y;
-                                            br_points[2].X = FTObject._f26b1_(1, arrow_rot, -a1 * k2, a2 * k) * l_scale_x;
-                                            br_points[2].Y = FTObject._f26b1_(0, arrow_rot, -a1 * k2, a2 * k) * l_scale_y;
+                                            br_points[0].X = FTObject.RotateCoordinate(1, arrow_rot, -a1 * k2, -a2 * k) * l_scale_x;
+                                            br_points[0].Y = FTObject.RotateCoordinate(0, arrow_rot, -a1 * k2, -a2 * k) * l_scale_y;
+                                            br_points[2].X = FTObject.RotateCoordinate(1, arrow_rot, -a1 * k2, a2 * k) * l_scale_x;
+                                            br_points[2].Y = FTObject.RotateCoordinate(0, arrow_rot, -a1 * k2, a2 * k) * l_scale_y;
                                         }
                                     }
                                     else
@@ -406,12 +406,12 @@ namespace GalriVia
                                     arrow_points = new PointD[4];
                                     if ((int)(l_rot * _f2704_) != 0)
                                     {
-                                        arrow_points[0].X = FTObject._f26b1_(1, l_rot, br_points[0].X, br_points[0].Y) * scale_x;
-                                        arrow_points[0].Y = FTObject._f26b1_(0, l_rot, br_points[0].X, br_points[0].Y) * scale_y;
-                                        arrow_points[1].X = FTObject._f26b1_(1, l_rot, br_points[1].X, br_points[1].Y) * scale_x;
-                                        arrow_points[1].Y = FTObject._f26b1_(0, l_rot, br_points[1].X, br_points[1].Y) * scale_y;
-                                        arrow_points[2].X = FTObject._f26b1_(1, l_rot, br_points[2].X, br_points[2].Y) * scale_x;
-                                        arrow_points[2].Y = FTObject._f26b1_(0, l_rot, br_points[2].X, br_points[2].Y) * scale_y;
+                                        arrow_points[0].X = FTObject.RotateCoordinate(1, l_rot, br_points[0].X, br_points[0].Y) * scale_x;
+                                        arrow_points[0].Y = FTObject.RotateCoordinate(0, l_rot, br_points[0].X, br_points[0].Y) * scale_y;
+                                        arrow_points[1].X = FTObject.RotateCoordinate(1, l_rot, br_points[1].X, br_points[1].Y) * scale_x;
+                                        arrow_points[1].Y = FTObject.RotateCoordinate(0, l_rot, br_points[1].X, br_points[1].Y) * scale_y;
+                                        arrow_points[2].X = FTObject.RotateCoordinate(1, l_rot, br_points[2].X, br_points[2].Y) * scale_x;
+                                        arrow_points[2].Y = FTObject.RotateCoordinate(0, l_rot, br_points[2].X, br_points[2].Y) * scale_y;
                                     }
                                     else
                                     {
@@ -425,12 +425,12 @@ namespace GalriVia
                                     PointF[] tri_points = new PointF[4];
                                     if ((int)(rot * _f2704_) != 0)
                                     {
-                                        tri_points[0].X = (float)(px + FTObject._f26b1_(1, rot, arrow_points[0].X, arrow_points[0].Y));
-                                        tri_points[0].Y = (float)(py + FTObject._f26b1_(0, rot, arrow_points[0].X, arrow_points[0].Y));
-                                        tri_points[1].X = (float)(px + FTObject._f26b1_(1, rot, arrow_points[1].X, arrow_points[1].Y));
-                                        tri_points[1].Y = (float)(py + FTObject._f26b1_(0, rot, arrow_points[1].X, arrow_points[1].Y));
-                                        tri_points[2].X = (float)(px + FTObject._f26b1_(1, rot, arrow_points[2].X, arrow_points[2].Y));
-                                        tri_points[2].Y = (float)(py + FTObject._f26b1_(0, rot, arrow_points[2].X, arrow_points[2].Y));
+                                        tri_points[0].X = (float)(px + FTObject.RotateCoordinate(1, rot, arrow_points[0].X, arrow_points[0].Y));
+                                        tri_points[0].Y = (float)(py + FTObject.RotateCoordinate(0, rot, arrow_points[0].X, arrow_points[0].Y));
+                                        tri_points[1].X = (float)(px + FTObject.RotateCoordinate(1, rot, arrow_points[1].X, arrow_points[1].Y));
+                                        tri_points[1].Y = (float)(py + FTObject.RotateCoordinate(0, rot, arrow_points[1].X, arrow_points[1].Y));
+                                        tri_points[2].X = (float)(px + FTObject.RotateCoordinate(1, rot, arrow_points[2].X, arrow_points[2].Y));
+                                        tri_points[2].Y = (float)(py + FTObject.RotateCoordinate(0, rot, arrow_points[2].X, arrow_points[2].Y));
                                     }
                                     else
                                     {
@@ -455,27 +455,27 @@ namespace GalriVia
                                 {
                                     if (swap_args)
                                     {
-                                        poly_base[0].X = FTObject._f26b1_(1, arrow_rot, 0, -a2 * k) * l_scale_x;
-                                        poly_base[0].Y = FTObject._f26b1_(0, arrow_rot, 0, -a2 * k) * l_scale_y;
+                                        poly_base[0].X = FTObject.RotateCoordinate(1, arrow_rot, 0, -a2 * k) * l_scale_x;
+                                        poly_base[0].Y = FTObject.RotateCoordinate(0, arrow_rot, 0, -a2 * k) * l_scale_y;
                                         // The half-width here is divided by the signed scale_x,
                                         // while the lengths above use its magnitude.
-                                        poly_base[1].X = FTObject._f26b1_(1, arrow_rot, -a1 * k2, -(thickness / scale_x) / 2 * k) * l_scale_x;
-                                        poly_base[1].Y = FTObject._f26b1_(0, arrow_rot, -a1 * k2, -(thickness / scale_x) / 2 * k) * l_scale_y;
-                                        poly_base[2].X = FTObject._f26b1_(1, arrow_rot, -a1 * k2, (thickness / scale_x) / 2 * k) * l_scale_x;
-                                        poly_base[2].Y = FTObject._f26b1_(0, arrow_rot, -a1 * k2, (thickness / scale_x) / 2 * k) * l_scale_y;
-                                        poly_base[3].X = FTObject._f26b1_(1, arrow_rot, 0, a2 * k) * l_scale_x;
-                                        poly_base[3].Y = FTObject._f26b1_(0, arrow_rot, 0, a2 * k) * l_scale_y;
+                                        poly_base[1].X = FTObject.RotateCoordinate(1, arrow_rot, -a1 * k2, -(thickness / scale_x) / 2 * k) * l_scale_x;
+                                        poly_base[1].Y = FTObject.RotateCoordinate(0, arrow_rot, -a1 * k2, -(thickness / scale_x) / 2 * k) * l_scale_y;
+                                        poly_base[2].X = FTObject.RotateCoordinate(1, arrow_rot, -a1 * k2, (thickness / scale_x) / 2 * k) * l_scale_x;
+                                        poly_base[2].Y = FTObject.RotateCoordinate(0, arrow_rot, -a1 * k2, (thickness / scale_x) / 2 * k) * l_scale_y;
+                                        poly_base[3].X = FTObject.RotateCoordinate(1, arrow_rot, 0, a2 * k) * l_scale_x;
+                                        poly_base[3].Y = FTObject.RotateCoordinate(0, arrow_rot, 0, a2 * k) * l_scale_y;
                                     }
                                     else
                                     {
-                                        poly_base[0].X = FTObject._f26b1_(1, arrow_rot, -a1 * k2, -a2 * k) * l_scale_x;
-                                        poly_base[0].Y = FTObject._f26b1_(0, arrow_rot, -a1 * k2, -a2 * k) * l_scale_y;
-                                        poly_base[1].X = FTObject._f26b1_(1, arrow_rot, 0, -(thickness / scale_x) / 2 * k) * l_scale_x;
-                                        poly_base[1].Y = FTObject._f26b1_(0, arrow_rot, 0, -(thickness / scale_x) / 2 * k) * l_scale_y;
-                                        poly_base[2].X = FTObject._f26b1_(1, arrow_rot, 0, (thickness / scale_x) / 2 * k) * l_scale_x;
-                                        poly_base[2].Y = FTObject._f26b1_(0, arrow_rot, 0, (thickness / scale_x) / 2 * k) * l_scale_y;
-                                        poly_base[3].X = FTObject._f26b1_(1, arrow_rot, -a1 * k2, a2 * k) * l_scale_x;
-                                        poly_base[3].Y = FTObject._f26b1_(0, arrow_rot, -a1 * k2, a2 * k) * l_scale_y;
+                                        poly_base[0].X = FTObject.RotateCoordinate(1, arrow_rot, -a1 * k2, -a2 * k) * l_scale_x;
+                                        poly_base[0].Y = FTObject.RotateCoordinate(0, arrow_rot, -a1 * k2, -a2 * k) * l_scale_y;
+                                        poly_base[1].X = FTObject.RotateCoordinate(1, arrow_rot, 0, -(thickness / scale_x) / 2 * k) * l_scale_x;
+                                        poly_base[1].Y = FTObject.RotateCoordinate(0, arrow_rot, 0, -(thickness / scale_x) / 2 * k) * l_scale_y;
+                                        poly_base[2].X = FTObject.RotateCoordinate(1, arrow_rot, 0, (thickness / scale_x) / 2 * k) * l_scale_x;
+                                        poly_base[2].Y = FTObject.RotateCoordinate(0, arrow_rot, 0, (thickness / scale_x) / 2 * k) * l_scale_y;
+                                        poly_base[3].X = FTObject.RotateCoordinate(1, arrow_rot, -a1 * k2, a2 * k) * l_scale_x;
+                                        poly_base[3].Y = FTObject.RotateCoordinate(0, arrow_rot, -a1 * k2, a2 * k) * l_scale_y;
                                     }
                                 }
                                 else
@@ -506,14 +506,14 @@ namespace GalriVia
                                 PointD[] poly_scaled = new PointD[5];
                                 if ((int)(l_rot * _f2704_) != 0)
                                 {
-                                    poly_scaled[0].X = FTObject._f26b1_(1, l_rot, poly_base[0].X, poly_base[0].Y) * scale_x;
-                                    poly_scaled[0].Y = FTObject._f26b1_(0, l_rot, poly_base[0].X, poly_base[0].Y) * scale_y;
-                                    poly_scaled[1].X = FTObject._f26b1_(1, l_rot, poly_base[1].X, poly_base[1].Y) * scale_x;
-                                    poly_scaled[1].Y = FTObject._f26b1_(0, l_rot, poly_base[1].X, poly_base[1].Y) * scale_y;
-                                    poly_scaled[2].X = FTObject._f26b1_(1, l_rot, poly_base[2].X, poly_base[2].Y) * scale_x;
-                                    poly_scaled[2].Y = FTObject._f26b1_(0, l_rot, poly_base[2].X, poly_base[2].Y) * scale_y;
-                                    poly_scaled[3].X = FTObject._f26b1_(1, l_rot, poly_base[3].X, poly_base[3].Y) * scale_x;
-                                    poly_scaled[3].Y = FTObject._f26b1_(0, l_rot, poly_base[3].X, poly_base[3].Y) * scale_y;
+                                    poly_scaled[0].X = FTObject.RotateCoordinate(1, l_rot, poly_base[0].X, poly_base[0].Y) * scale_x;
+                                    poly_scaled[0].Y = FTObject.RotateCoordinate(0, l_rot, poly_base[0].X, poly_base[0].Y) * scale_y;
+                                    poly_scaled[1].X = FTObject.RotateCoordinate(1, l_rot, poly_base[1].X, poly_base[1].Y) * scale_x;
+                                    poly_scaled[1].Y = FTObject.RotateCoordinate(0, l_rot, poly_base[1].X, poly_base[1].Y) * scale_y;
+                                    poly_scaled[2].X = FTObject.RotateCoordinate(1, l_rot, poly_base[2].X, poly_base[2].Y) * scale_x;
+                                    poly_scaled[2].Y = FTObject.RotateCoordinate(0, l_rot, poly_base[2].X, poly_base[2].Y) * scale_y;
+                                    poly_scaled[3].X = FTObject.RotateCoordinate(1, l_rot, poly_base[3].X, poly_base[3].Y) * scale_x;
+                                    poly_scaled[3].Y = FTObject.RotateCoordinate(0, l_rot, poly_base[3].X, poly_base[3].Y) * scale_y;
 
                                 }
                                 else
@@ -531,14 +531,14 @@ namespace GalriVia
                                 PointF[] poly_points = new PointF[5];
                                 if ((int)(rot * _f2704_) != 0)
                                 {
-                                    poly_points[0].X = (float)(px + FTObject._f26b1_(1, rot, poly_scaled[0].X, poly_scaled[0].Y));
-                                    poly_points[0].Y = (float)(py + FTObject._f26b1_(0, rot, poly_scaled[0].X, poly_scaled[0].Y));
-                                    poly_points[1].X = (float)(px + FTObject._f26b1_(1, rot, poly_scaled[1].X, poly_scaled[1].Y));
-                                    poly_points[1].Y = (float)(py + FTObject._f26b1_(0, rot, poly_scaled[1].X, poly_scaled[1].Y));
-                                    poly_points[2].X = (float)(px + FTObject._f26b1_(1, rot, poly_scaled[2].X, poly_scaled[2].Y));
-                                    poly_points[2].Y = (float)(py + FTObject._f26b1_(0, rot, poly_scaled[2].X, poly_scaled[2].Y));
-                                    poly_points[3].X = (float)(px + FTObject._f26b1_(1, rot, poly_scaled[3].X, poly_scaled[3].Y));
-                                    poly_points[3].Y = (float)(py + FTObject._f26b1_(0, rot, poly_scaled[3].X, poly_scaled[3].Y));
+                                    poly_points[0].X = (float)(px + FTObject.RotateCoordinate(1, rot, poly_scaled[0].X, poly_scaled[0].Y));
+                                    poly_points[0].Y = (float)(py + FTObject.RotateCoordinate(0, rot, poly_scaled[0].X, poly_scaled[0].Y));
+                                    poly_points[1].X = (float)(px + FTObject.RotateCoordinate(1, rot, poly_scaled[1].X, poly_scaled[1].Y));
+                                    poly_points[1].Y = (float)(py + FTObject.RotateCoordinate(0, rot, poly_scaled[1].X, poly_scaled[1].Y));
+                                    poly_points[2].X = (float)(px + FTObject.RotateCoordinate(1, rot, poly_scaled[2].X, poly_scaled[2].Y));
+                                    poly_points[2].Y = (float)(py + FTObject.RotateCoordinate(0, rot, poly_scaled[2].X, poly_scaled[2].Y));
+                                    poly_points[3].X = (float)(px + FTObject.RotateCoordinate(1, rot, poly_scaled[3].X, poly_scaled[3].Y));
+                                    poly_points[3].Y = (float)(py + FTObject.RotateCoordinate(0, rot, poly_scaled[3].X, poly_scaled[3].Y));
                                 }
                                 else
                                 {
@@ -556,28 +556,28 @@ namespace GalriVia
 
                                 FillPolygon(e, SharedResources._f25c0_(color), poly_points);
                                 return;
-                            case _f2e83_.CAP_BLIND_PLUG0:
-                            case _f2e83_.CAP_BLIND_PLUG1:
-                            case _f2e83_.CAP_BLIND_PLUG2:
+                            case LineCapStyle.CAP_BLIND_PLUG0:
+                            case LineCapStyle.CAP_BLIND_PLUG1:
+                            case LineCapStyle.CAP_BLIND_PLUG2:
                                 // The plug bar's half-length is 2.5 by default, 1.875 for the
                                 // first form and 3.75 for the third, before size_factor and zoom
                                 // are applied.
                                 double plug_len = 2.5;
-                                if (cap == _f2e83_.CAP_BLIND_PLUG0) plug_len = 1.875;
-                                else if (cap == _f2e83_.CAP_BLIND_PLUG2) plug_len = 3.75;
+                                if (cap == LineCapStyle.CAP_BLIND_PLUG0) plug_len = 1.875;
+                                else if (cap == LineCapStyle.CAP_BLIND_PLUG2) plug_len = 3.75;
                                 plug_len *= size_factor;
                                 // Only when the shared setting equals 1.0 does the bar grow by
                                 // half the scaled line width, so it covers the line's edges.
-                                if (FTCompare._f2c3b_(SharedResources._f2527_, 1.0f)) plug_len += thickness / xs / 2.0;
+                                if (FTCompare.AlmostEqual(SharedResources._f2527_, 1.0f)) plug_len += thickness / xs / 2.0;
                                 PointD[] plug_base = new PointD[2];
                                 if ((int)(arrow_rot * _f2704_) != 0)
                                 {
                                     // The bar is centred on point and lies across the line,
                                     // running from -plug_len to +plug_len on the local Y axis.
-                                    plug_base[0].X = FTObject._f26b1_(1, arrow_rot, 0, -plug_len * zoom) * l_scale_x;
-                                    plug_base[0].Y = FTObject._f26b1_(0, arrow_rot, 0, -plug_len * zoom) * l_scale_y;
-                                    plug_base[1].X = FTObject._f26b1_(1, arrow_rot, 0, plug_len * zoom) * l_scale_x;
-                                    plug_base[1].Y = FTObject._f26b1_(0, arrow_rot, 0, plug_len * zoom) * l_scale_y;
+                                    plug_base[0].X = FTObject.RotateCoordinate(1, arrow_rot, 0, -plug_len * zoom) * l_scale_x;
+                                    plug_base[0].Y = FTObject.RotateCoordinate(0, arrow_rot, 0, -plug_len * zoom) * l_scale_y;
+                                    plug_base[1].X = FTObject.RotateCoordinate(1, arrow_rot, 0, plug_len * zoom) * l_scale_x;
+                                    plug_base[1].Y = FTObject.RotateCoordinate(0, arrow_rot, 0, plug_len * zoom) * l_scale_y;
                                 }
                                 else
                                 {
@@ -589,10 +589,10 @@ namespace GalriVia
                                 PointD[] plug_scaled = new PointD[2];
                                 if ((int)(l_rot * _f2704_) != 0)
                                 {
-                                    plug_scaled[0].X = FTObject._f26b1_(1, l_rot, plug_base[0].X, plug_base[0].Y) * scale_x;
-                                    plug_scaled[0].Y = FTObject._f26b1_(0, l_rot, plug_base[0].X, plug_base[0].Y) * scale_y;
-                                    plug_scaled[1].X = FTObject._f26b1_(1, l_rot, plug_base[1].X, plug_base[1].Y) * scale_x;
-                                    plug_scaled[1].Y = FTObject._f26b1_(0, l_rot, plug_base[1].X, plug_base[1].Y) * scale_y;
+                                    plug_scaled[0].X = FTObject.RotateCoordinate(1, l_rot, plug_base[0].X, plug_base[0].Y) * scale_x;
+                                    plug_scaled[0].Y = FTObject.RotateCoordinate(0, l_rot, plug_base[0].X, plug_base[0].Y) * scale_y;
+                                    plug_scaled[1].X = FTObject.RotateCoordinate(1, l_rot, plug_base[1].X, plug_base[1].Y) * scale_x;
+                                    plug_scaled[1].Y = FTObject.RotateCoordinate(0, l_rot, plug_base[1].X, plug_base[1].Y) * scale_y;
                                 }
                                 else
                                 {
@@ -604,10 +604,10 @@ namespace GalriVia
                                 PointF[] plug_points = new PointF[2];
                                 if ((int)(rot * _f2704_) != 0)
                                 {
-                                    plug_points[0].X = (float)(px + FTObject._f26b1_(1, rot, plug_scaled[0].X, plug_scaled[0].Y));
-                                    plug_points[0].Y = (float)(py + FTObject._f26b1_(0, rot, plug_scaled[0].X, plug_scaled[0].Y));
-                                    plug_points[1].X = (float)(px + FTObject._f26b1_(1, rot, plug_scaled[1].X, plug_scaled[1].Y));
-                                    plug_points[1].Y = (float)(py + FTObject._f26b1_(0, rot, plug_scaled[1].X, plug_scaled[1].Y));
+                                    plug_points[0].X = (float)(px + FTObject.RotateCoordinate(1, rot, plug_scaled[0].X, plug_scaled[0].Y));
+                                    plug_points[0].Y = (float)(py + FTObject.RotateCoordinate(0, rot, plug_scaled[0].X, plug_scaled[0].Y));
+                                    plug_points[1].X = (float)(px + FTObject.RotateCoordinate(1, rot, plug_scaled[1].X, plug_scaled[1].Y));
+                                    plug_points[1].Y = (float)(py + FTObject.RotateCoordinate(0, rot, plug_scaled[1].X, plug_scaled[1].Y));
                                 }
                                 else
                                 {
@@ -627,7 +627,7 @@ namespace GalriVia
                     /// Draws a cap with unit scales, no rotation, thickness 1, zoom 1.5 and size
                     /// factor 1.
                     /// </summary>
-                    public static void _f15bd_(Graphics e, Pen pen, Color color, PointD point, _f2e83_ cap, bool reverse, bool keep_scale) { _f15bd_(e, pen, color, point, cap, 1.0, 1.0, 1.0, 1.0, 1.0, 1.5, 0.0, 0.0, 0.0, reverse, keep_scale, 1.0); }
+                    public static void _f15bd_(Graphics e, Pen pen, Color color, PointD point, LineCapStyle cap, bool reverse, bool keep_scale) { _f15bd_(e, pen, color, point, cap, 1.0, 1.0, 1.0, 1.0, 1.0, 1.5, 0.0, 0.0, 0.0, reverse, keep_scale, 1.0); }
 
                     /// <summary>
                     /// While an export recorder is set, lines go to the recorder and nothing is

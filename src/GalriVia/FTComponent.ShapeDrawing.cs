@@ -103,8 +103,8 @@ namespace GalriVia
 						System.Drawing.Color fill_color,
 						double thickness,
 						LineStyle style,
-						_f2e83_ start_cap,
-						_f2e83_ end_cap,
+						LineCapStyle start_cap,
+						LineCapStyle end_cap,
 						double tilt
 						)			
 					{
@@ -140,10 +140,10 @@ namespace GalriVia
 							double[] y_copy = (double[])y_cloned.Clone() ;
 							for( i = 0 ; i < x_copy.Length ; i ++ )
 							{
-								// _f26b1_ is called with 1 for the X result and 0 for the Y result
+								// RotateCoordinate is called with 1 for the X result and 0 for the Y result
 								// of the same transform.
-								x_cloned[i] = _f26b1_( 1 , l_deflection , x_copy[i] , y_copy[i] );
-								y_cloned[i] = _f26b1_( 0 , l_deflection , x_copy[i] , y_copy[i] );
+								x_cloned[i] = RotateCoordinate( 1 , l_deflection , x_copy[i] , y_copy[i] );
+								y_cloned[i] = RotateCoordinate( 0 , l_deflection , x_copy[i] , y_copy[i] );
 							}
 						}
                         // traitement de dilatation X
@@ -176,8 +176,8 @@ namespace GalriVia
 							{
 								// Rotation is applied about the pivot by shifting the point by the
 								// pivot before the transform and shifting it back after.
-								x_cloned[i] = _f26b1_( 1 , c_rotation , x_copy[i] + pivot.X , y_copy[i] + pivot.Y ) - pivot.X ;
-								y_cloned[i] = _f26b1_( 0 , c_rotation , x_copy[i] + pivot.X , y_copy[i] + pivot.Y ) - pivot.Y ;
+								x_cloned[i] = RotateCoordinate( 1 , c_rotation , x_copy[i] + pivot.X , y_copy[i] + pivot.Y ) - pivot.X ;
+								y_cloned[i] = RotateCoordinate( 0 , c_rotation , x_copy[i] + pivot.X , y_copy[i] + pivot.Y ) - pivot.Y ;
 							}
 						}
                         // calcul effectif du tracé à afficher, en fonction du zoom, etc...
@@ -192,7 +192,7 @@ namespace GalriVia
 							y_points[j] = ( y_cloned[j] + ori_point.Y + ref_point.Y + pivot.Y ) * zoom + offset.Y;
 						}
                         // calcul des options de tracé effectives (en fonction de la couleur, de l'épaisseur, et du style de ligne)
-						if (!FTCompare._f2fca_ (fill_color, System.Drawing.Color.Transparent) && x_cloned.Length > 2)
+						if (!FTCompare.ColorEqual (fill_color, System.Drawing.Color.Transparent) && x_cloned.Length > 2)
 						{
 							SolidBrush b = SharedResources._f25c0_(fill_color);
 							FillPolygon(g, b, x_points, y_points);
@@ -200,7 +200,7 @@ namespace GalriVia
 						// The outline is drawn when its colour differs from the fill, or when it
 						// has a positive thickness; a zero-thickness outline in the fill colour
 						// would be invisible.
-						if (!FTCompare._f2fca_ (fill_color, color) || thickness > 0)					
+						if (!FTCompare.ColorEqual (fill_color, color) || thickness > 0)					
 						{
                             // The dash style is honoured only when option _f287c_ is set;
                             // otherwise the line is drawn plain.
@@ -234,7 +234,7 @@ namespace GalriVia
 						}
 						if (options._f287d_)
 						{
-							if (start_cap != _f2e83_.CAP_NONE || end_cap != _f2e83_.CAP_NONE)
+							if (start_cap != LineCapStyle.CAP_NONE || end_cap != LineCapStyle.CAP_NONE)
 							{
                                 Pen p = SharedResources.GetPen(zoom, color, thickness, options._f287c_ ? style : LineStyle.STY_STDLINE);										
 								// The caps need at least two points; with a single point,
@@ -248,12 +248,12 @@ namespace GalriVia
 								// The cap angles come from the caller's original coordinates, not
 								// the transformed ones. Compression, deflection and rotation are
 								// passed to _f15bd_ separately so it can apply them itself.
-								if (FTCompare._f2c3b_( x_coords[last_point - 1] , x_coords[last_point] ))
+								if (FTCompare.AlmostEqual( x_coords[last_point - 1] , x_coords[last_point] ))
 									start_angle = y_coords[last_point - 1] < y_coords[last_point] ? -90 : 90;
 								else
 									start_angle = -Math.Atan2(y_coords[last_point] - y_coords[last_point - 1], x_coords[last_point] - x_coords[last_point - 1]) * 180 / Math.PI;									
 								double end_angle = 0;								
-								if (FTCompare._f2c3b_( x_coords[0] , x_coords[1] ))
+								if (FTCompare.AlmostEqual( x_coords[0] , x_coords[1] ))
 									end_angle = y_coords[0] < y_coords[1] ? -90 : 90;
 								else
 									end_angle = -Math.Atan2(y_coords[1] - y_coords[0], x_coords[1] - x_coords[0]) * 180 / Math.PI;									
@@ -261,9 +261,9 @@ namespace GalriVia
 								double scalex = compress_x;							
 								double scaley = compress_y;
 								double lzoom = zoom;									
-								if (start_cap != _f2e83_.CAP_NONE)
+								if (start_cap != LineCapStyle.CAP_NONE)
 									_f15bd_(g, p, color, new PointD(x_ori, y_ori), start_cap, dilate_x, dilate_y, scalex, scaley, options._f287b_ ? Math.Max(0, thickness / lzoom) : 0, lzoom, end_angle, c_rotation, l_deflection, true, options._f2882_, options._f1dc5_);
-								if (end_cap != _f2e83_.CAP_NONE)
+								if (end_cap != LineCapStyle.CAP_NONE)
 									_f15bd_(g, p, color, new PointD(x_end, y_end), end_cap, dilate_x, dilate_y, scalex, scaley, options._f287b_ ? Math.Max(0, thickness / lzoom) : 0, lzoom, start_angle, c_rotation, l_deflection, false, options._f2882_, options._f1dc5_);
 							}
 						}
@@ -297,18 +297,18 @@ namespace GalriVia
 					{
 						// Segments of three units or less are left as they are; this also keeps x2
 						// - x1 away from zero in the slope case.
-						if( FTCompare._f2fd3_( new PointD( x1 , y1 ) , new PointD( x2 , y2 ) ) > 3 )
+						if( FTCompare.Distance( new PointD( x1 , y1 ) , new PointD( x2 , y2 ) ) > 3 )
 						{
 							double new_x = 0.0 ;
 							double new_y = 0.0 ;
                             // cas de la droite verticale
-							if( FTCompare._f2c3b_( x2 , x1 ) )
+							if( FTCompare.AlmostEqual( x2 , x1 ) )
 							{
 								new_x = x2 ;
 								new_y = y2 + ( y1 < y2 ? -3 : 3 ) ;
 							}
                             // cas autre que la droite verticale
-							else if( ! FTCompare._f2c3b_( y2 , y1 ) )
+							else if( ! FTCompare.AlmostEqual( y2 , y1 ) )
 							{
 								// The point three units back along the segment from (x2, y2) is
 								// found using dx = 3 / sqrt(1 + slope²). For a slope of 1 that
@@ -963,7 +963,7 @@ namespace GalriVia
 						}
 						total_width = total_width + end_width;
 						double inner_width = total_width - end_width;
-						if (FTCompare._f2fc8_(inner_width))
+						if (FTCompare.IsZero(inner_width))
 							return Math.Abs(x_scale);
 						else
 							return (Math.Abs(w) - end_width) / inner_width / Math.Abs(x_scale);
@@ -1101,7 +1101,7 @@ namespace GalriVia
 						if( _f250c_ )
 							return ;
 						// A zero height, width or box height draws nothing.
-						if ( FTCompare._f2c3b_( height , 0 ) || FTCompare._f2c3b_( w , 0 ) || FTCompare._f2c3b_( h , 0 ) )
+						if ( FTCompare.AlmostEqual( height , 0 ) || FTCompare.AlmostEqual( w , 0 ) || FTCompare.AlmostEqual( h , 0 ) )
 							return ;
 						if ( text == null ) return ;
 						float y_sign = 1 ;
@@ -1200,10 +1200,10 @@ namespace GalriVia
 								// negative width; the global factor _f2527_ then widens or narrows
 								// it.
 								double x_scale = Math.Sign(w / text_size.Width);
-								if (!FTCompare._f2c3b_(SharedResources._f2527_, 1))
+								if (!FTCompare.AlmostEqual(SharedResources._f2527_, 1))
 									x_scale *= SharedResources._f2527_;
                                 // application d'un gain de zoom X en fonction de la taille du texte
-								if (!FTCompare._f2c3b_(x_scale, 1) || !FTCompare._f2c3b_( y_sign , 1 ) )
+								if (!FTCompare.AlmostEqual(x_scale, 1) || !FTCompare.AlmostEqual( y_sign , 1 ) )
 								{
                                     // gestion de la matrice de transformation
 									Matrix matrix;
@@ -1215,7 +1215,7 @@ namespace GalriVia
 									else
 										matrix = myMatrix.Clone();
 									x_scale = Math.Sign(w / text_size.Width);
-									if (!FTCompare._f2c3b_(SharedResources._f2527_, 1))
+									if (!FTCompare.AlmostEqual(SharedResources._f2527_, 1))
 									{
 										x_scale *= SharedResources._f2527_;
 									}
@@ -1237,7 +1237,7 @@ namespace GalriVia
 									double[] char_widths;
 									double scale = _f27cf_(e, w, h_align, text, drawFont, stringFormat, s, x_scale, out char_widths);
                                     // application d'un gain de zoom X en fonction de la taille du texte
-									if (!FTCompare._f2c3b_(SharedResources._f2527_, 1))
+									if (!FTCompare.AlmostEqual(SharedResources._f2527_, 1))
 									{
 										// With a global X factor in effect, the widths are divided
 										// by it to return to the unscaled space, and the centring

@@ -42,22 +42,22 @@ namespace GalriVia
                         // 90 and 270 the slope would be infinite, and near 0/180 this avoids
                         // rounding. Angles outside the listed cardinal values, including ones of
                         // 360 or above, take the formula path.
-                        if (FTCompare._f2c3b_(_f3c0_, 0f))
+                        if (FTCompare.AlmostEqual(_f3c0_, 0f))
                         {
                             x = radiusX;
                             y = 0.0;
                         }
-                        else if (FTCompare._f2c3b_(_f3c0_, 90f))
+                        else if (FTCompare.AlmostEqual(_f3c0_, 90f))
                         {
                             x = 0.0;
                             y = -radiusY;
                         }
-                        else if (FTCompare._f2c3b_(_f3c0_, 180f))
+                        else if (FTCompare.AlmostEqual(_f3c0_, 180f))
                         {
                             x = -radiusX;
                             y = 0.0;
                         }
-                        else if (FTCompare._f2c3b_(_f3c0_, 270f))
+                        else if (FTCompare.AlmostEqual(_f3c0_, 270f))
                         {
                             x = 0.0;
                             y = radiusY;
@@ -103,10 +103,10 @@ namespace GalriVia
                         // The axis rotation is applied after the outline point is found, around
                         // the ellipse's own centre (the origin here). It is skipped when Rotation
                         // compares equal to zero.
-                        if (consider_axis_rot && !FTCompare._f2c3b_(Rotation, 0f))
+                        if (consider_axis_rot && !FTCompare.AlmostEqual(Rotation, 0f))
                         {
-                            double rotatedX = _f26b1_(1, Rotation, x, y);
-                            double rotatedY = _f26b1_(0, Rotation, x, y);
+                            double rotatedX = RotateCoordinate(1, Rotation, x, y);
+                            double rotatedY = RotateCoordinate(0, Rotation, x, y);
                             x = rotatedX;
                             y = rotatedY;
                         }
@@ -126,22 +126,22 @@ namespace GalriVia
                         double y;
 
 
-                        if (FTCompare._f2c3b_(_f3c0_, 0f))
+                        if (FTCompare.AlmostEqual(_f3c0_, 0f))
                         {
                             x = radiusX;
                             y = 0.0;
                         }
-                        else if (FTCompare._f2c3b_(_f3c0_, 90f))
+                        else if (FTCompare.AlmostEqual(_f3c0_, 90f))
                         {
                             x = 0.0;
                             y = -radiusY;
                         }
-                        else if (FTCompare._f2c3b_(_f3c0_, 180f))
+                        else if (FTCompare.AlmostEqual(_f3c0_, 180f))
                         {
                             x = -radiusX;
                             y = 0.0;
                         }
-                        else if (FTCompare._f2c3b_(_f3c0_, 270f))
+                        else if (FTCompare.AlmostEqual(_f3c0_, 270f))
                         {
                             x = 0.0;
                             y = radiusY;
@@ -204,10 +204,10 @@ namespace GalriVia
                                     // This rotates the line endpoints by -rot around (x+offsetX,
                                     // y+offsetY), undoing the placement rotation. The shape can
                                     // then be tested with only scale and offset applied.
-                                    rotX1 = (_f26b1_(1, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + x) + offsetX;
-                                    rotY1 = (_f26b1_(0, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + y) + offsetY;
-                                    rotX2 = (_f26b1_(1, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + x) + offsetX;
-                                    rotY2 = (_f26b1_(0, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + y) + offsetY;
+                                    rotX1 = (RotateCoordinate(1, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + x) + offsetX;
+                                    rotY1 = (RotateCoordinate(0, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + y) + offsetY;
+                                    rotX2 = (RotateCoordinate(1, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + x) + offsetX;
+                                    rotY2 = (RotateCoordinate(0, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + y) + offsetY;
                                     lineX1 = rotX1;
                                     lineY1 = rotY1;
                                     lineX2 = rotX2;
@@ -238,10 +238,10 @@ namespace GalriVia
                                 double rotY2;
                                 if ((((int)(rot * _f2704_)) != 0))
                                 {
-                                    rotX1 = (_f26b1_(1, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + x) + offsetX;
-                                    rotY1 = (_f26b1_(0, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + y) + offsetY;
-                                    rotX2 = (_f26b1_(1, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + x) + offsetX;
-                                    rotY2 = (_f26b1_(0, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + y) + offsetY;
+                                    rotX1 = (RotateCoordinate(1, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + x) + offsetX;
+                                    rotY1 = (RotateCoordinate(0, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + y) + offsetY;
+                                    rotX2 = (RotateCoordinate(1, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + x) + offsetX;
+                                    rotY2 = (RotateCoordinate(0, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + y) + offsetY;
                                     lineX1 = rotX1;
                                     lineY1 = rotY1;
                                     lineX2 = rotX2;
@@ -338,10 +338,10 @@ namespace GalriVia
                                 // gives a different line whenever both are non-zero.
                                 if ((((int)(Rotation * _f2704_)) != 0))
                                 {
-                                    axisX1 = ((_f26b1_(1, -Rotation, (lineX1 - x) - _f5db_ - offsetX, (lineY1 - y) - _f5ea_ - offsetY) + x) + _f5db_) + offsetX;
-                                    axisY1 = ((_f26b1_(0, -Rotation, (lineX1 - x) - _f5db_ - offsetX, (lineY1 - y) - _f5ea_ - offsetY) + y) + _f5ea_) + offsetY;
-                                    axisX2 = ((_f26b1_(1, -Rotation, (lineX2 - x) - _f5db_ - offsetX, (lineY2 - y) - _f5ea_ - offsetY) + x) + _f5db_) + offsetX;
-                                    axisY2 = ((_f26b1_(0, -Rotation, (lineX2 - x) - _f5db_ - offsetX, (lineY2 - y) - _f5ea_ - offsetY) + y) + _f5ea_) + offsetY;
+                                    axisX1 = ((RotateCoordinate(1, -Rotation, (lineX1 - x) - _f5db_ - offsetX, (lineY1 - y) - _f5ea_ - offsetY) + x) + _f5db_) + offsetX;
+                                    axisY1 = ((RotateCoordinate(0, -Rotation, (lineX1 - x) - _f5db_ - offsetX, (lineY1 - y) - _f5ea_ - offsetY) + y) + _f5ea_) + offsetY;
+                                    axisX2 = ((RotateCoordinate(1, -Rotation, (lineX2 - x) - _f5db_ - offsetX, (lineY2 - y) - _f5ea_ - offsetY) + x) + _f5db_) + offsetX;
+                                    axisY2 = ((RotateCoordinate(0, -Rotation, (lineX2 - x) - _f5db_ - offsetX, (lineY2 - y) - _f5ea_ - offsetY) + y) + _f5ea_) + offsetY;
                                     lineX1 = axisX1;
                                     lineY1 = axisY1;
                                     lineX2 = axisX2;
@@ -353,10 +353,10 @@ namespace GalriVia
                                 double rotY2;
                                 if ((((int)(rot * _f2704_)) != 0))
                                 {
-                                    rotX1 = (_f26b1_(1, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + x) + offsetX;
-                                    rotY1 = (_f26b1_(0, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + y) + offsetY;
-                                    rotX2 = (_f26b1_(1, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + x) + offsetX;
-                                    rotY2 = (_f26b1_(0, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + y) + offsetY;
+                                    rotX1 = (RotateCoordinate(1, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + x) + offsetX;
+                                    rotY1 = (RotateCoordinate(0, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + y) + offsetY;
+                                    rotX2 = (RotateCoordinate(1, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + x) + offsetX;
+                                    rotY2 = (RotateCoordinate(0, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + y) + offsetY;
                                     lineX1 = rotX1;
                                     lineY1 = rotY1;
                                     lineX2 = rotX2;
@@ -414,10 +414,10 @@ namespace GalriVia
                                 double rotY2;
                                 if ((((int)(rot * _f2704_)) != 0))
                                 {
-                                    rotX1 = (_f26b1_(1, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + x) + offsetX;
-                                    rotY1 = (_f26b1_(0, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + y) + offsetY;
-                                    rotX2 = (_f26b1_(1, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + x) + offsetX;
-                                    rotY2 = (_f26b1_(0, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + y) + offsetY;
+                                    rotX1 = (RotateCoordinate(1, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + x) + offsetX;
+                                    rotY1 = (RotateCoordinate(0, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + y) + offsetY;
+                                    rotX2 = (RotateCoordinate(1, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + x) + offsetX;
+                                    rotY2 = (RotateCoordinate(0, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + y) + offsetY;
                                     lineX1 = rotX1;
                                     lineY1 = rotY1;
                                     lineX2 = rotX2;
@@ -448,8 +448,8 @@ namespace GalriVia
                                     // rotation, which reverses the order used on the line.
                                     if((((int)(Rotation * _f2704_)) != 0))
                                     {
-                                        double axisX = ((_f26b1_(1, Rotation, (firstPoint.X - x) - x1 - offsetX, (firstPoint.Y - y) - y1 - offsetY) + x) + x1) + offsetX;
-                                        double axisY = ((_f26b1_(0, Rotation, (firstPoint.X - x) - x1 - offsetX, (firstPoint.Y - y) - y1 - offsetY) + y) + y1) + offsetY;
+                                        double axisX = ((RotateCoordinate(1, Rotation, (firstPoint.X - x) - x1 - offsetX, (firstPoint.Y - y) - y1 - offsetY) + x) + x1) + offsetX;
+                                        double axisY = ((RotateCoordinate(0, Rotation, (firstPoint.X - x) - x1 - offsetX, (firstPoint.Y - y) - y1 - offsetY) + y) + y1) + offsetY;
 
                                         firstPoint.X = axisX;
                                         firstPoint.Y = axisY;
@@ -457,8 +457,8 @@ namespace GalriVia
 
                                     if((((int)(rot * _f2704_)) != 0))
                                     {
-                                        double turnedX = (_f26b1_(1, rot, (firstPoint.X - x) - offsetX, (firstPoint.Y - y) - offsetY) + x) + offsetX;
-                                        double turnedY = (_f26b1_(0, rot, (firstPoint.X - x) - offsetX, (firstPoint.Y - y) - offsetY) + y) + offsetY;
+                                        double turnedX = (RotateCoordinate(1, rot, (firstPoint.X - x) - offsetX, (firstPoint.Y - y) - offsetY) + x) + offsetX;
+                                        double turnedY = (RotateCoordinate(0, rot, (firstPoint.X - x) - offsetX, (firstPoint.Y - y) - offsetY) + y) + offsetY;
                                         firstPoint.X = turnedX;
                                         firstPoint.Y = turnedY;
                                     }
@@ -479,16 +479,16 @@ namespace GalriVia
 
                                         if((((int)(Rotation * _f2704_)) != 0))
                                         {
-                                            double axisX = ((_f26b1_(1, Rotation, (secondPoint.X - x) - x1 - offsetX, (secondPoint.Y - y) - y1 - offsetY) + x) + x1) + offsetX;
-                                            double axisY = ((_f26b1_(0, Rotation, (secondPoint.X - x) - x1 - offsetX, (secondPoint.Y - y) - y1 - offsetY) + y) + y1) + offsetY;
+                                            double axisX = ((RotateCoordinate(1, Rotation, (secondPoint.X - x) - x1 - offsetX, (secondPoint.Y - y) - y1 - offsetY) + x) + x1) + offsetX;
+                                            double axisY = ((RotateCoordinate(0, Rotation, (secondPoint.X - x) - x1 - offsetX, (secondPoint.Y - y) - y1 - offsetY) + y) + y1) + offsetY;
                                             secondPoint.X = axisX;
                                             secondPoint.Y = axisY;
                                         }
 
                                         if((((int)(rot * _f2704_)) != 0))
                                         {
-                                            double turnedX = (_f26b1_(1, rot, (secondPoint.X - x) - offsetX, (secondPoint.Y - y) - offsetY) + x) + offsetX;
-                                            double turnedY = (_f26b1_(0, rot, (secondPoint.X - x) - offsetX, (secondPoint.Y - y) - offsetY) + y) + offsetY;
+                                            double turnedX = (RotateCoordinate(1, rot, (secondPoint.X - x) - offsetX, (secondPoint.Y - y) - offsetY) + x) + offsetX;
+                                            double turnedY = (RotateCoordinate(0, rot, (secondPoint.X - x) - offsetX, (secondPoint.Y - y) - offsetY) + y) + offsetY;
                                             secondPoint.X = turnedX;
                                             secondPoint.Y = turnedY;
                                         }
@@ -514,10 +514,10 @@ namespace GalriVia
                                     // For ellipses, the axis rotation is undone about the centre
                                     // (x+x1, y+y1) before the placement rotation, mirroring the
                                     // rectangle case.
-                                    axisX1 = ((_f26b1_(1, -Rotation, lineX1 - x - x1 - offsetX, lineY1 - y - y1 - offsetY) + x) + x1) + offsetX;
-                                    axisY1 = ((_f26b1_(0, -Rotation, lineX1 - x - x1 - offsetX, lineY1 - y - y1 - offsetY) + y) + y1) + offsetY;
-                                    axisX2 = ((_f26b1_(1, -Rotation, lineX2 - x - x1 - offsetX, lineY2 - y - y1 - offsetY) + x) + x1) + offsetX;
-                                    axisY2 = ((_f26b1_(0, -Rotation, lineX2 - x - x1 - offsetX, lineY2 - y - y1 - offsetY) + y) + y1) + offsetY;
+                                    axisX1 = ((RotateCoordinate(1, -Rotation, lineX1 - x - x1 - offsetX, lineY1 - y - y1 - offsetY) + x) + x1) + offsetX;
+                                    axisY1 = ((RotateCoordinate(0, -Rotation, lineX1 - x - x1 - offsetX, lineY1 - y - y1 - offsetY) + y) + y1) + offsetY;
+                                    axisX2 = ((RotateCoordinate(1, -Rotation, lineX2 - x - x1 - offsetX, lineY2 - y - y1 - offsetY) + x) + x1) + offsetX;
+                                    axisY2 = ((RotateCoordinate(0, -Rotation, lineX2 - x - x1 - offsetX, lineY2 - y - y1 - offsetY) + y) + y1) + offsetY;
                                     lineX1 = axisX1;
                                     lineY1 = axisY1;
                                     lineX2 = axisX2;
@@ -531,10 +531,10 @@ namespace GalriVia
 
                                 if ((((int)(rot * _f2704_)) != 0))
                                 {
-                                    rotX1 = (_f26b1_(1, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + x) + offsetX;
-                                    rotY1 = (_f26b1_(0, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + y) + offsetY;
-                                    rotX2 = (_f26b1_(1, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + x) + offsetX;
-                                    rotY2 = (_f26b1_(0, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + y) + offsetY;
+                                    rotX1 = (RotateCoordinate(1, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + x) + offsetX;
+                                    rotY1 = (RotateCoordinate(0, -rot, lineX1 - x - offsetX, lineY1 - y - offsetY) + y) + offsetY;
+                                    rotX2 = (RotateCoordinate(1, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + x) + offsetX;
+                                    rotY2 = (RotateCoordinate(0, -rot, lineX2 - x - offsetX, lineY2 - y - offsetY) + y) + offsetY;
                                     lineX1 = rotX1;
                                     lineY1 = rotY1;
                                     lineX2 = rotX2;
@@ -559,8 +559,8 @@ namespace GalriVia
 
                                     if((((int)(Rotation * _f2704_)) != 0))
                                     {
-                                        double axisX = ((_f26b1_(1, Rotation, (firstPoint.X - x) - x1 - offsetX, (firstPoint.Y - y) - y1 - offsetY) + x) + x1) + offsetX;
-                                        double axisY = ((_f26b1_(0, Rotation, (firstPoint.X - x) - x1 - offsetX, (firstPoint.Y - y) - y1 - offsetY) + y) + y1) + offsetY;
+                                        double axisX = ((RotateCoordinate(1, Rotation, (firstPoint.X - x) - x1 - offsetX, (firstPoint.Y - y) - y1 - offsetY) + x) + x1) + offsetX;
+                                        double axisY = ((RotateCoordinate(0, Rotation, (firstPoint.X - x) - x1 - offsetX, (firstPoint.Y - y) - y1 - offsetY) + y) + y1) + offsetY;
 
                                         firstPoint.X = axisX;
                                         firstPoint.Y = axisY;
@@ -568,8 +568,8 @@ namespace GalriVia
 
                                     if((((int)(rot * _f2704_)) != 0))
                                     {
-                                        double turnedX = (_f26b1_(1, rot, (firstPoint.X - x) - offsetX, (firstPoint.Y - y) - offsetY) + x) + offsetX;
-                                        double turnedY = (_f26b1_(0, rot, (firstPoint.X - x) - offsetX, (firstPoint.Y - y) - offsetY) + y) + offsetY;
+                                        double turnedX = (RotateCoordinate(1, rot, (firstPoint.X - x) - offsetX, (firstPoint.Y - y) - offsetY) + x) + offsetX;
+                                        double turnedY = (RotateCoordinate(0, rot, (firstPoint.X - x) - offsetX, (firstPoint.Y - y) - offsetY) + y) + offsetY;
 
                                         firstPoint.X = turnedX;
                                         firstPoint.Y = turnedY;
@@ -586,8 +586,8 @@ namespace GalriVia
                                         // The second point goes through the same forward mapping
                                         // as the first, so both are compared in the same frame.
                                         if((((int)(Rotation * _f2704_)) != 0) ){
-                                            double axisX = ((_f26b1_(1, Rotation, (secondPoint.X - x) - x1 - offsetX, (secondPoint.Y - y) - y1 - offsetY) + x) + x1) + offsetX;
-                                            double axisY = ((_f26b1_(0, Rotation, (secondPoint.X - x) - x1 - offsetX, (secondPoint.Y - y) - y1 - offsetY) + y) + y1) + offsetY;
+                                            double axisX = ((RotateCoordinate(1, Rotation, (secondPoint.X - x) - x1 - offsetX, (secondPoint.Y - y) - y1 - offsetY) + x) + x1) + offsetX;
+                                            double axisY = ((RotateCoordinate(0, Rotation, (secondPoint.X - x) - x1 - offsetX, (secondPoint.Y - y) - y1 - offsetY) + y) + y1) + offsetY;
 
                                             secondPoint.X = axisX;
                                             secondPoint.Y = axisY;
@@ -595,8 +595,8 @@ namespace GalriVia
 
                                         if((((int)(rot * _f2704_)) != 0))
                                         {
-                                            double turnedX = (_f26b1_(1, rot, (secondPoint.X - x) - offsetX, (secondPoint.Y - y) - offsetY) + x) + offsetX;
-                                            double turnedY = (_f26b1_(0, rot, (secondPoint.X - x) - offsetX, (secondPoint.Y - y) - offsetY) + y) + offsetY;
+                                            double turnedX = (RotateCoordinate(1, rot, (secondPoint.X - x) - offsetX, (secondPoint.Y - y) - offsetY) + x) + offsetX;
+                                            double turnedY = (RotateCoordinate(0, rot, (secondPoint.X - x) - offsetX, (secondPoint.Y - y) - offsetY) + y) + offsetY;
 
                                             secondPoint.X = turnedX;
                                             secondPoint.Y = turnedY;

@@ -24,9 +24,9 @@ public partial class FTComponent
 							// reference point plus offset, so the shape can be tested unrotated.
 							// The angle times _f2704_ is truncated to int, so very small rotations
 							// count as none.
-							if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
+							if ((int)(rot * _f2704_) != 0) { double x_ = FTObject.RotateCoordinate(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject.RotateCoordinate(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 							double xm = x0 + x1 * sx + x_offset, ym = y0 + y1 * sy + y_offset;
-							if (FTCompare._f2fd3_(new PointD(x, y), new PointD(xm, ym)) < tolerance)
+							if (FTCompare.Distance(new PointD(x, y), new PointD(xm, ym)) < tolerance)
 							{
 								hit_point = new(xm, ym);
 								return true;
@@ -35,7 +35,7 @@ public partial class FTComponent
 
 						case Primitive.ShapeType.Line:
 						case Primitive.ShapeType._e15e_:
-							if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
+							if ((int)(rot * _f2704_) != 0) { double x_ = FTObject.RotateCoordinate(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject.RotateCoordinate(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 							index = 1;
 							int index_min = 0;
 							PointD hit_point_min = new();
@@ -72,7 +72,7 @@ public partial class FTComponent
 								{
 									// A vertical or horizontal segment is handled separately
 									// because the slope formulas below would divide by zero.
-									if (FTCompare._f2c3b_(x1d, x2d))
+									if (FTCompare.AlmostEqual(x1d, x2d))
 									{
 										if (FTCompare.IsNear(x, x1d, tolerance))
 										{
@@ -80,7 +80,7 @@ public partial class FTComponent
 											return true;
 										}
 									}
-									else if (FTCompare._f2c3b_(y1d, y2d))
+									else if (FTCompare.AlmostEqual(y1d, y2d))
 									{
 										if (FTCompare.IsNear(y, y1d, tolerance))
 										{
@@ -101,7 +101,7 @@ public partial class FTComponent
 										// segment's x range, so the snap never lands beyond an end
 										// point.
 										if (!check_outside) { if (x_ < Math.Min(x1d, x2d)) x_ = Math.Min(x1d, x2d); if (x_ > Math.Max(x1d, x2d)) x_ = Math.Max(x1d, x2d); }
-										double y_ = b + a * x_, d = FTCompare._f2fd3_(new PointD(x, y), new PointD(x_, y_));
+										double y_ = b + a * x_, d = FTCompare.Distance(new PointD(x, y), new PointD(x_, y_));
 										// Keeps the nearest segment seen so far. For polylines
 										// every segment is tested before the best one is chosen.
 										if (d < min_dist) { hit_point_min = new(x_, y_); index_min = index; min_dist = d; }
@@ -134,8 +134,8 @@ public partial class FTComponent
 							// The rectangle's own rotation Rotation turns around the anchor
 							// (_f5db_, _f5ea_) and is undone before the outer rotation. The order
 							// is the reverse of how the shape is placed.
-							if ((int)(Rotation * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -Rotation, x - x0 - _f5db_ - x_offset, y - y0 - _f5ea_ - y_offset) + x0 + _f5db_ + x_offset, y_ = FTObject._f26b1_(0, -Rotation, x - x0 - _f5db_ - x_offset, y - y0 - _f5ea_ - y_offset) + y0 + _f5ea_ + y_offset; x = x_; y = y_; }
-							if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
+							if ((int)(Rotation * _f2704_) != 0) { double x_ = FTObject.RotateCoordinate(1, -Rotation, x - x0 - _f5db_ - x_offset, y - y0 - _f5ea_ - y_offset) + x0 + _f5db_ + x_offset, y_ = FTObject.RotateCoordinate(0, -Rotation, x - x0 - _f5db_ - x_offset, y - y0 - _f5ea_ - y_offset) + y0 + _f5ea_ + y_offset; x = x_; y = y_; }
+							if ((int)(rot * _f2704_) != 0) { double x_ = FTObject.RotateCoordinate(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject.RotateCoordinate(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 
 							double x1r = x0 + x1 * sx + x_offset, y1r = y0 + y1 * sy + y_offset;
 							double x2r = x1r + w * sx, y2r = y1r + h * sy;
@@ -147,25 +147,25 @@ public partial class FTComponent
 							{
 								// A pointer lying exactly on a vertical edge inside the box snaps
 								// to itself. Otherwise it snaps to the nearer horizontal edge.
-								if ((FTCompare._f2c3b_(x, x1r) || FTCompare._f2c3b_(x, x2r)) && y >= y1r && y <= y2r) hit_point = new(x, y);
+								if ((FTCompare.AlmostEqual(x, x1r) || FTCompare.AlmostEqual(x, x2r)) && y >= y1r && y <= y2r) hit_point = new(x, y);
 								else hit_point = new(x, Math.Abs(y - y1r) < Math.Abs(y - y2r) ? y1r : y2r);
 								found = true;
 							}
 							else if (FTCompare.IsNear(y, y2r, tolerance) && x >= x1r - tolerance && x <= x2r + tolerance)
 							{
-								if ((FTCompare._f2c3b_(x, x1r) || FTCompare._f2c3b_(x, x2r)) && y >= y1r && y <= y2r) hit_point = new(x, y);
+								if ((FTCompare.AlmostEqual(x, x1r) || FTCompare.AlmostEqual(x, x2r)) && y >= y1r && y <= y2r) hit_point = new(x, y);
 								else hit_point = new(x, Math.Abs(y - y1r) < Math.Abs(y - y2r) ? y1r : y2r);
 								found = true;
 							}
 							else if (FTCompare.IsNear(x, x1r, tolerance) && y >= y1r - tolerance && y <= y2r + tolerance)
 							{
-								if ((FTCompare._f2c3b_(y, y1r) || FTCompare._f2c3b_(y, y2r)) && x >= x1r && x <= x2r) hit_point = new(x, y);
+								if ((FTCompare.AlmostEqual(y, y1r) || FTCompare.AlmostEqual(y, y2r)) && x >= x1r && x <= x2r) hit_point = new(x, y);
 								else hit_point = new(Math.Abs(x - x1r) < Math.Abs(x - x2r) ? x1r : x2r, y);
 								found = true;
 							}
 							else if (FTCompare.IsNear(x, x2r, tolerance) && y >= y1r - tolerance && y <= y2r + tolerance)
 							{
-								if ((FTCompare._f2c3b_(y, y1r) || FTCompare._f2c3b_(y, y2r)) && x >= x1r && x <= x2r) hit_point = new(x, y);
+								if ((FTCompare.AlmostEqual(y, y1r) || FTCompare.AlmostEqual(y, y2r)) && x >= x1r && x <= x2r) hit_point = new(x, y);
 								else hit_point = new(Math.Abs(x - x1r) < Math.Abs(x - x2r) ? x1r : x2r, y);
 								found = true;
 							}
@@ -186,7 +186,7 @@ public partial class FTComponent
 								// The hit point is rotated back by Rotation around the text anchor
 								// so it is returned in drawn coordinates.
 								double x_ = hit_point.X - x1t, y_ = hit_point.Y - y1t;
-								if ((int)(Rotation * _f2704_) != 0) { double x__ = FTObject._f26b1_(1, Rotation, x_, y_), y__ = FTObject._f26b1_(0, Rotation, x_, y_); x_ = x__; y_ = y__; }
+								if ((int)(Rotation * _f2704_) != 0) { double x__ = FTObject.RotateCoordinate(1, Rotation, x_, y_), y__ = FTObject.RotateCoordinate(0, Rotation, x_, y_); x_ = x__; y_ = y__; }
 								hit_point = new(x_ + x1t, y_ + y1t);
 								return true;
 							}
@@ -195,14 +195,14 @@ public partial class FTComponent
 
 						case Primitive.ShapeType.Circle:
 						case Primitive.ShapeType.Arc:
-							if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
+							if ((int)(rot * _f2704_) != 0) { double x_ = FTObject.RotateCoordinate(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject.RotateCoordinate(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 
 							double xc = x0 + x1 * sx + x_offset, yc = y0 + y1 * sy + y_offset;
 							// The radius is scaled only by sx, so a circle stays round under
 							// unequal scaling.
 							double rd = r1 * sx;
 							double rd1 = r1 * sx, rd2 = r1 * sx;
-							if (FTCompare.IsNear(FTCompare._f2fd3_(new PointD(x, y), new PointD(xc, yc)), rd, tolerance))
+							if (FTCompare.IsNear(FTCompare.Distance(new PointD(x, y), new PointD(xc, yc)), rd, tolerance))
 							{
 								// The angle is negated from Atan2, so it grows as y decreases. It
 								// is then brought into 0..360 to compare with the start and end
@@ -224,8 +224,8 @@ public partial class FTComponent
 								if (inside || check_outside)
 								{
 									double x__, y__;
-									if (FTCompare._f2c3b_(x, xc)) { x__ = 0; y__ = y < yc ? -rd2 : rd2; }
-									else if (FTCompare._f2c3b_(y, yc)) { x__ = x < xc ? -rd1 : rd1; y__ = 0; }
+									if (FTCompare.AlmostEqual(x, xc)) { x__ = 0; y__ = y < yc ? -rd2 : rd2; }
+									else if (FTCompare.AlmostEqual(y, yc)) { x__ = x < xc ? -rd1 : rd1; y__ = 0; }
 									else
 									{
 										double k__ = (y - yc) / (x - xc);
@@ -245,7 +245,7 @@ public partial class FTComponent
 											{
 												double x1_ = Math.Cos(StartAngle * Math.PI / 180) * rd1, y1_ = -Math.Sin(StartAngle * Math.PI / 180) * rd1;
 												double x2_ = Math.Cos(end * Math.PI / 180) * rd1, y2_ = -Math.Sin(end * Math.PI / 180) * rd1;
-												if (FTCompare._f2fd3_(new PointD(x1_ + xc, y1_ + yc), new PointD(x, y)) < FTCompare._f2fd3_(new PointD(x2_ + xc, y2_ + yc), new PointD(x, y))) { x__ = x1_; y__ = y1_; }
+												if (FTCompare.Distance(new PointD(x1_ + xc, y1_ + yc), new PointD(x, y)) < FTCompare.Distance(new PointD(x2_ + xc, y2_ + yc), new PointD(x, y))) { x__ = x1_; y__ = y1_; }
 												else { x__ = x2_; y__ = y2_; }
 											}
 									hit_point = new(x__ + xc, y__ + yc);
@@ -268,8 +268,8 @@ public partial class FTComponent
 
 						case Primitive.ShapeType.Ellipse:
 						case Primitive.ShapeType._e160_:
-							if ((int)(Rotation * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -Rotation, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + x0 + x1 + x_offset, y_ = FTObject._f26b1_(0, -Rotation, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + y0 + y1 + y_offset; x = x_; y = y_; }
-							if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
+							if ((int)(Rotation * _f2704_) != 0) { double x_ = FTObject.RotateCoordinate(1, -Rotation, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + x0 + x1 + x_offset, y_ = FTObject.RotateCoordinate(0, -Rotation, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + y0 + y1 + y_offset; x = x_; y = y_; }
+							if ((int)(rot * _f2704_) != 0) { double x_ = FTObject.RotateCoordinate(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject.RotateCoordinate(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 
 							double xe = x0 + x1 * sx + x_offset, ye = y0 + y1 * sy + y_offset;
 							double rxe = r1 * sx, rye = _f2797_ * sy;
@@ -282,7 +282,7 @@ public partial class FTComponent
 							double yei = rxe >= rye ? ye : ye + k;
 							// A point is on the ellipse when the sum of its distances to both foci
 							// equals twice the major radius, here within tolerance.
-							if (FTCompare.IsNear(2 * Math.Max(rxe, rye), FTCompare._f2fd3_(new PointD(x, y), new PointD(xef, yef)) + FTCompare._f2fd3_(new PointD(x, y), new PointD(xei, yei)), tolerance))
+							if (FTCompare.IsNear(2 * Math.Max(rxe, rye), FTCompare.Distance(new PointD(x, y), new PointD(xef, yef)) + FTCompare.Distance(new PointD(x, y), new PointD(xei, yei)), tolerance))
 							{
 								double a1 = StartAngle, a2 = end, angle = -Math.Atan2(y - ye, x - xe) * 180 / Math.PI;
 								if (type == Primitive.ShapeType.Ellipse)
@@ -298,8 +298,8 @@ public partial class FTComponent
 								if (inside || check_outside)
 								{
 									double x__, y__;
-									if (FTCompare._f2c3b_(x, xe)) { x__ = 0; y__ = y < ye ? -rye : rye; }
-									else if (FTCompare._f2c3b_(y, ye)) { x__ = x < xe ? -rxe : rxe; y__ = 0; }
+									if (FTCompare.AlmostEqual(x, xe)) { x__ = 0; y__ = y < ye ? -rye : rye; }
+									else if (FTCompare.AlmostEqual(y, ye)) { x__ = x < xe ? -rxe : rxe; y__ = 0; }
 									else
 									{
 										double k__ = (y - ye) / (x - xe);
@@ -318,12 +318,12 @@ public partial class FTComponent
 												// pointer.
 												PointD rp1 = _f280e_(StartAngle, sx, sy, false), rp2 = _f280e_(end, sx, sy, false);
 												double x1 = rp1.X * sx, y1 = rp1.Y * sy, x2 = rp2.X * sx, y2 = rp2.Y * sy;
-												if (FTCompare._f2fd3_(new PointD(x1 + xe, y1 + ye), new PointD(x, y)) < FTCompare._f2fd3_(new PointD(x2 + xe, y2 + ye), new PointD(x, y))) { x__ = x1; y__ = y1; }
+												if (FTCompare.Distance(new PointD(x1 + xe, y1 + ye), new PointD(x, y)) < FTCompare.Distance(new PointD(x2 + xe, y2 + ye), new PointD(x, y))) { x__ = x1; y__ = y1; }
 												else { x__ = x2; y__ = y2; }
 											}
 									// The hit is rotated back by Rotation around the ellipse
 									// centre.
-									if ((int)(Rotation * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, Rotation, x__, y__), y_ = FTObject._f26b1_(0, Rotation, x__, y__); x__ = x_; y__ = y_; }
+									if ((int)(Rotation * _f2704_) != 0) { double x_ = FTObject.RotateCoordinate(1, Rotation, x__, y__), y_ = FTObject.RotateCoordinate(0, Rotation, x__, y__); x__ = x_; y__ = y_; }
 									hit_point = new(x__ + xe, y__ + ye);
 									return true;
 								}
@@ -367,7 +367,7 @@ public partial class FTComponent
 								if (type == Primitive.ShapeType._e15e_)
 									if (index < 1 || index >= PointsX.Length)
 									{ hit_point = new(); return false; }
-								if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
+								if ((int)(rot * _f2704_) != 0) { double x_ = FTObject.RotateCoordinate(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject.RotateCoordinate(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 								if (type == Primitive.ShapeType._e15e_)
 								{
 									x1 = PointsX[index - 1];
@@ -394,7 +394,7 @@ public partial class FTComponent
 								double yl;
 								// For a vertical segment x is fixed and y is clamped between the
 								// end points.
-								if (FTCompare._f2c3b_(x1d, x2d)) { xl = x1d; if (y <= Math.Min(y1d, y2d)) yl = Math.Min(y1d, y2d); else if (y >= Math.Max(y1d, y2d)) yl = Math.Max(y1d, y2d); else yl = y; }
+								if (FTCompare.AlmostEqual(x1d, x2d)) { xl = x1d; if (y <= Math.Min(y1d, y2d)) yl = Math.Min(y1d, y2d); else if (y >= Math.Max(y1d, y2d)) yl = Math.Max(y1d, y2d); else yl = y; }
 								else { double a = (y2d - y1d) / (x2d - x1d), b = y1d - a * x1d; yl = b + a * xl; }
 
 								hit_point = new(xl, yl);
@@ -403,7 +403,7 @@ public partial class FTComponent
 							case Primitive.ShapeType.Rectangle:
 							case Primitive.ShapeType._e15f_:
 							case Primitive.ShapeType.Text:
-								if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
+								if ((int)(rot * _f2704_) != 0) { double x_ = FTObject.RotateCoordinate(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject.RotateCoordinate(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 
 								double x1r = x0 + x1 * sx + x_offset, y1r = y0 + y1 * sy + y_offset;
 								double x2r = x1r + w * sx, y2r = y1r + h * sy;
@@ -416,9 +416,9 @@ public partial class FTComponent
 								// If the clamped x lies on a side edge, y is clamped along that
 								// edge. Otherwise the snap goes to the nearer of the top and
 								// bottom edges.
-								if (FTCompare._f2c3b_(x__, x1r)) { x__ = x1r; if (y <= y1r) y__ = y1r; else if (y >= y2r) y__ = y2r; else y__ = y; }
-								else if (FTCompare._f2c3b_(x__, x2r)) { x__ = x2r; if (y <= y1r) y__ = y1r; else if (y >= y2r) y__ = y2r; else y__ = y; }
-								else if (FTCompare._f2fd3_(point, new PointD(x__, y1r)) < FTCompare._f2fd3_(point, new PointD(x__, y2r))) y__ = y1r;
+								if (FTCompare.AlmostEqual(x__, x1r)) { x__ = x1r; if (y <= y1r) y__ = y1r; else if (y >= y2r) y__ = y2r; else y__ = y; }
+								else if (FTCompare.AlmostEqual(x__, x2r)) { x__ = x2r; if (y <= y1r) y__ = y1r; else if (y >= y2r) y__ = y2r; else y__ = y; }
+								else if (FTCompare.Distance(point, new PointD(x__, y1r)) < FTCompare.Distance(point, new PointD(x__, y2r))) y__ = y1r;
 								else y__ = y2r;
 
 								hit_point = new(x__, y__);
@@ -426,13 +426,13 @@ public partial class FTComponent
 
 							case Primitive.ShapeType.Circle:
 							case Primitive.ShapeType.Arc:
-								if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
+								if ((int)(rot * _f2704_) != 0) { double x_ = FTObject.RotateCoordinate(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject.RotateCoordinate(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 
 								double xc = x0 + x1 * sx + x_offset, yc = y0 + y1 * sy + y_offset;
 								double rd = r1 * sx;
 								double rd2 = r1 * sx;
 								double x_hit, y_hit;
-								if (FTCompare._f2c3b_(x, xc)) { x_hit = 0; y_hit = y < yc ? -rd2 : rd2; }
+								if (FTCompare.AlmostEqual(x, xc)) { x_hit = 0; y_hit = y < yc ? -rd2 : rd2; }
 								else if (x <= xc - rd) { x_hit = -rd; y_hit = 0; }
 								else if (x >= xc + rd) { x_hit = rd; y_hit = 0; }
 								else
@@ -441,20 +441,20 @@ public partial class FTComponent
 									// it is closer to the original point.
 									x_hit = x - xc; y_hit = Math.Sqrt(rd * rd * (1 - x_hit * x_hit / (rd * rd)));
 									double x_hitp = x_hit - point.X + xc, y_hitp = y_hit - point.Y + yc, x_hitd = x_hit - point.X + xc, y_hitd = -y_hit - point.Y + yc;
-									if (FTCompare._f2fd3_(new(x_hitd + xc, y_hitd + yc), point) < FTCompare._f2fd3_(new(x_hitp + xc, y_hitp + yc), point)) y_hit = -y_hit;
+									if (FTCompare.Distance(new(x_hitd + xc, y_hitd + yc), point) < FTCompare.Distance(new(x_hitp + xc, y_hitp + yc), point)) y_hit = -y_hit;
 								}
 								hit_point = new(x_hit + xc, y_hit + yc);
 								return true;
 
 							case Primitive.ShapeType.Ellipse:
 							case Primitive.ShapeType._e160_:
-								if ((int)(Rotation * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -Rotation, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + x0 + x1 + x_offset, y_ = FTObject._f26b1_(0, -Rotation, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + y0 + y1 + y_offset; x = x_; y = y_; }
-								if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
+								if ((int)(Rotation * _f2704_) != 0) { double x_ = FTObject.RotateCoordinate(1, -Rotation, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + x0 + x1 + x_offset, y_ = FTObject.RotateCoordinate(0, -Rotation, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + y0 + y1 + y_offset; x = x_; y = y_; }
+								if ((int)(rot * _f2704_) != 0) { double x_ = FTObject.RotateCoordinate(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject.RotateCoordinate(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 
 								double xe = x0 + x1 * sx + x_offset, ye = y0 + y1 * sy + y_offset;
 								double rxe = r1 * sx, rye = _f2797_ * sy;
 								double x_hite, y_hite;
-								if (FTCompare._f2c3b_(x, xe)) { x_hite = 0; y_hite = y < ye ? -rye : rye; }
+								if (FTCompare.AlmostEqual(x, xe)) { x_hite = 0; y_hite = y < ye ? -rye : rye; }
 								else if (x <= xe - rxe) { x_hite = -rxe; y_hite = 0; }
 								else if (x >= xe + rxe) { x_hite = rxe; y_hite = 0; }
 								else
@@ -469,9 +469,9 @@ public partial class FTComponent
 									while (true)
 									{
 										y_hite = Math.Sqrt(rye * rye * (1 - x_hite * x_hite / (rxe * rxe)));
-										double dx_pos = FTObject._f26b1_(1, Rotation, x_hite, y_hite) - point.X + xe, dy_pos = FTObject._f26b1_(0, Rotation, x_hite, y_hite) - point.Y + ye;
-										double x_hited = FTObject._f26b1_(1, Rotation, x_hite, -y_hite) - point.X + xe, y_hited = FTObject._f26b1_(0, Rotation, x_hite, -y_hite) - point.Y + ye;
-										if (FTCompare._f2fd3_(new(x_hited + xe, y_hited + ye), point) < FTCompare._f2fd3_(new(dx_pos + xe, dy_pos + ye), point))
+										double dx_pos = FTObject.RotateCoordinate(1, Rotation, x_hite, y_hite) - point.X + xe, dy_pos = FTObject.RotateCoordinate(0, Rotation, x_hite, y_hite) - point.Y + ye;
+										double x_hited = FTObject.RotateCoordinate(1, Rotation, x_hite, -y_hite) - point.X + xe, y_hited = FTObject.RotateCoordinate(0, Rotation, x_hite, -y_hite) - point.Y + ye;
+										if (FTCompare.Distance(new(x_hited + xe, y_hited + ye), point) < FTCompare.Distance(new(dx_pos + xe, dy_pos + ye), point))
 										{ dx_pos = x_hited; y_hite = -y_hite; }
 
 										// Stops once the horizontal gap is below 1E-08.
@@ -486,10 +486,10 @@ public partial class FTComponent
 										{ x_hite = Math.Sign(x_hite) * Math.Abs(rxe); y_hite = 0; break; }
 
 										double y_hite1 = Math.Sqrt(rye * rye * (1 - x_hite1 * x_hite1 / (rxe * rxe)));
-										double x_hite1d = FTObject._f26b1_(1, Rotation, x_hite1, y_hite1) - point.X + xe, y_hite1d = FTObject._f26b1_(0, Rotation, x_hite1, y_hite1) - point.Y + ye;
-										double x_hite1m = FTObject._f26b1_(1, Rotation, x_hite1, -y_hite1) - point.X + xe, y_hite1m = FTObject._f26b1_(0, Rotation, x_hite1, -y_hite1) - point.Y + ye;
+										double x_hite1d = FTObject.RotateCoordinate(1, Rotation, x_hite1, y_hite1) - point.X + xe, y_hite1d = FTObject.RotateCoordinate(0, Rotation, x_hite1, y_hite1) - point.Y + ye;
+										double x_hite1m = FTObject.RotateCoordinate(1, Rotation, x_hite1, -y_hite1) - point.X + xe, y_hite1m = FTObject.RotateCoordinate(0, Rotation, x_hite1, -y_hite1) - point.Y + ye;
 
-										if (FTCompare._f2fd3_(new(x_hite1m + xe, y_hite1m + ye), point) < FTCompare._f2fd3_(new(x_hite1d + xe, y_hite1d + ye), point))
+										if (FTCompare.Distance(new(x_hite1m + xe, y_hite1m + ye), point) < FTCompare.Distance(new(x_hite1d + xe, y_hite1d + ye), point))
 										{ x_hite1d = x_hite1m; y_hite1 = -y_hite1; }
 
 										x_hite -= dx_pos / ((x_hite1d - dx_pos) / step) / 2;
@@ -502,7 +502,7 @@ public partial class FTComponent
 										if (iteration++ > 100) { break; }
 									}
 								}
-								if ((int)(Rotation * _f2704_) != 0) { double x_rot = FTObject._f26b1_(1, Rotation, x_hite, y_hite), y_rot = FTObject._f26b1_(0, Rotation, x_hite, y_hite); x_hite = x_rot; y_hite = y_rot; }
+								if ((int)(Rotation * _f2704_) != 0) { double x_rot = FTObject.RotateCoordinate(1, Rotation, x_hite, y_hite), y_rot = FTObject.RotateCoordinate(0, Rotation, x_hite, y_hite); x_hite = x_rot; y_hite = y_rot; }
 								hit_point = new(x_hite + xe, y_hite + ye);
 								return true;
 						}

@@ -375,7 +375,7 @@ namespace GalriVia
                         // or the box height is zero.
                         if (text == null || text.Length < 1) return;
 
-                        if (FTCompare._f2c3b_(height, 0) || FTCompare._f2c3b_(w, 0) || FTCompare._f2c3b_(h, 0)) return;
+                        if (FTCompare.AlmostEqual(height, 0) || FTCompare.AlmostEqual(w, 0) || FTCompare.AlmostEqual(h, 0)) return;
 
                         if (do_wrap)
                         {
@@ -574,7 +574,7 @@ namespace GalriVia
                             // ffx is -1 when w is negative. The three prepended steps mirror about
                             // (x1, y1): translate there, scale, then translate back.
                             double ffx = Math.Sign(w / winsize.Width);
-                            if (!FTCompare._f2c3b_(ffx, 1) || !FTCompare._f2c3b_(text_rotation, 1))
+                            if (!FTCompare.AlmostEqual(ffx, 1) || !FTCompare.AlmostEqual(text_rotation, 1))
                             {
                                 Matrix tmpM;
                                 if (myMatrix == null)
@@ -601,7 +601,7 @@ namespace GalriVia
                                 // The fill is skipped for a transparent colour and for tall rows
                                 // (row height at least 4 font heights). Only the first row's strip
                                 // is filled.
-                                if (!FTCompare._f2fca_(_f1b15_, Color.Transparent) && Math.Abs(h / line_count) < height * 4)
+                                if (!FTCompare.ColorEqual(_f1b15_, Color.Transparent) && Math.Abs(h / line_count) < height * 4)
                                 {
                                     brush = SharedResources._f25c0_(_f1b15_);
                                     FillRectangle(e, brush, (float)x1, (float)y1, (float)Math.Abs(w), (float)Math.Abs(h / line_count));
@@ -609,7 +609,7 @@ namespace GalriVia
 
                                 Pen grid_pen;
 
-                                if (!FTCompare._f2fca_(_f1b14_, Color.Transparent))
+                                if (!FTCompare.ColorEqual(_f1b14_, Color.Transparent))
                                 {
                                     grid_pen = SharedResources.GetPen(_f1b14_);
 
@@ -642,7 +642,7 @@ namespace GalriVia
                                 // The text offsets are given in half-character units. Each unit is
                                 // half the width or height of "Wg", so an offset of 2 with "Wg" 20
                                 // wide moves the text by 20.
-                                if (!FTCompare._f2fc8_(_f2789_) || !FTCompare._f2fc8_(_f2c70_))
+                                if (!FTCompare.IsZero(_f2789_) || !FTCompare.IsZero(_f2c70_))
                                 {
                                     SizeF char_size = e.MeasureString("Wg", string_font);
                                     _f2789_ *= char_size.Width / 2;
@@ -984,8 +984,8 @@ namespace GalriVia
                                 for (int i = 0; i < xs.Length; i++)
                                 {
                                     double dx = xs[i] - _f5db_, dy = ys[i] - _f5ea_;
-                                    xs[i] = _f5db_ + FTObject._f26b1_(1, Rotation, dx, dy);
-                                    ys[i] = _f5ea_ + FTObject._f26b1_(0, Rotation, dx, dy);
+                                    xs[i] = _f5db_ + FTObject.RotateCoordinate(1, Rotation, dx, dy);
+                                    ys[i] = _f5ea_ + FTObject.RotateCoordinate(0, Rotation, dx, dy);
                                 }
                                 closed = true;
                                 break;
@@ -995,7 +995,7 @@ namespace GalriVia
                             case ShapeType._e160_:
                                 {
                                     double rx = r1;
-                                    double ry = type == ShapeType.Circle || FTCompare._f2fc8_(_f2797_) ? r1 : _f2797_;
+                                    double ry = type == ShapeType.Circle || FTCompare.IsZero(_f2797_) ? r1 : _f2797_;
                                     double rot = type == ShapeType.Circle ? 0.0 : Rotation;
                                     double start = 0.0, sweep = 360.0;
                                     if (type == ShapeType.Arc || type == ShapeType._e160_)
@@ -1012,8 +1012,8 @@ namespace GalriVia
                                     {
                                         double a = (start + sweep * i / steps) * Math.PI / 180.0;
                                         double dx = rx * Math.Cos(a), dy = -ry * Math.Sin(a);
-                                        xs[i] = x1 + FTObject._f26b1_(1, rot, dx, dy);
-                                        ys[i] = y1 + FTObject._f26b1_(0, rot, dx, dy);
+                                        xs[i] = x1 + FTObject.RotateCoordinate(1, rot, dx, dy);
+                                        ys[i] = y1 + FTObject.RotateCoordinate(0, rot, dx, dy);
                                     }
                                 }
                                 break;
@@ -1022,7 +1022,7 @@ namespace GalriVia
                         }
                         DrawPolyLine(g, ori_point, ref_point, pivot, dilate_x, dilate_y, c_rotation, zoom, _f2f2_, options, compress_x, compress_y, l_deflection,
                             xs, ys, _f24eb_, closed ? _f20b0_ : Color.Transparent, zoom * thickness, style,
-                            closed ? _f2e83_.CAP_NONE : _f265c_, closed ? _f2e83_.CAP_NONE : _f265d_, 0.0);
+                            closed ? LineCapStyle.CAP_NONE : _f265c_, closed ? LineCapStyle.CAP_NONE : _f265d_, 0.0);
                         return true;
                     }
                     #endregion

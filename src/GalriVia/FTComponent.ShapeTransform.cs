@@ -43,8 +43,8 @@ namespace GalriVia {
                                         // point. The segment can then be tested in its unrotated
                                         // frame. In the calls here, a first argument of 1 yields x
                                         // and 0 yields y.
-                                        double p_x = FTObject._f26b1_(1, -rot, x - cx - xoffset, y - cy - yoffset) + cx + xoffset;
-                                        double p_y = FTObject._f26b1_(0, -rot, x - cx - xoffset, y - cy - yoffset) + cy + yoffset;
+                                        double p_x = FTObject.RotateCoordinate(1, -rot, x - cx - xoffset, y - cy - yoffset) + cx + xoffset;
+                                        double p_y = FTObject.RotateCoordinate(0, -rot, x - cx - xoffset, y - cy - yoffset) + cy + yoffset;
                                         x = p_x;
                                         y = p_y;
                                     }
@@ -75,10 +75,10 @@ namespace GalriVia {
                                     double s_x, s_y;
                                     // Vertical segment: the point kept is the one on the segment's
                                     // x at the guide origin's height.
-                                    if (FTCompare._f2c3b_(x1_, x2_)) {
+                                    if (FTCompare.AlmostEqual(x1_, x2_)) {
                                         s_x = x1_;
                                         s_y = w_y;
-                                    } else if (FTCompare._f2c3b_(y1_, y2_)) {
+                                    } else if (FTCompare.AlmostEqual(y1_, y2_)) {
                                         s_x = w_x;
                                         s_y = y1_;
                                     } else {
@@ -118,19 +118,19 @@ namespace GalriVia {
                                     // guide origin, so edges become axis-aligned. Candidates are
                                     // rotated back about _cp_ before they are stored.
                                     if ((int)(Rotation * _f2704_) != 0) {
-                                        double p_x = FTObject._f26b1_(1, -Rotation, x - cx - _f5db_ - xoffset, y - cy - _f5ea_ - yoffset) + cx + _f5db_ + xoffset;
-                                        double p_y = FTObject._f26b1_(0, -Rotation, x - cx - _f5db_ - xoffset, y - cy - _f5ea_ - yoffset) + cy + _f5ea_ + yoffset;
+                                        double p_x = FTObject.RotateCoordinate(1, -Rotation, x - cx - _f5db_ - xoffset, y - cy - _f5ea_ - yoffset) + cx + _f5db_ + xoffset;
+                                        double p_y = FTObject.RotateCoordinate(0, -Rotation, x - cx - _f5db_ - xoffset, y - cy - _f5ea_ - yoffset) + cy + _f5ea_ + yoffset;
                                         x = p_x;
                                         y = p_y;
 
-                                        double lt_x = FTObject._f26b1_(1, -Rotation, o_x - cx - _f5db_ - xoffset, o_y - cy - _f5ea_ - yoffset) + cx + _f5db_ + xoffset;
-                                        double lt_y = FTObject._f26b1_(0, -Rotation, o_x - cx - _f5db_ - xoffset, o_y - cy - _f5ea_ - yoffset) + cy + _f5ea_ + yoffset;
+                                        double lt_x = FTObject.RotateCoordinate(1, -Rotation, o_x - cx - _f5db_ - xoffset, o_y - cy - _f5ea_ - yoffset) + cx + _f5db_ + xoffset;
+                                        double lt_y = FTObject.RotateCoordinate(0, -Rotation, o_x - cx - _f5db_ - xoffset, o_y - cy - _f5ea_ - yoffset) + cy + _f5ea_ + yoffset;
                                         o_x = lt_x;
                                         o_y = lt_y;
                                     }
                                     if ((int)(rot * _f2704_) != 0) {
-                                        double p_x = FTObject._f26b1_(1, -rot, x - cx - xoffset, y - cy - yoffset) + cx + xoffset;
-                                        double p_y = FTObject._f26b1_(0, -rot, x - cx - xoffset, y - cy - yoffset) + cy + yoffset;
+                                        double p_x = FTObject.RotateCoordinate(1, -rot, x - cx - xoffset, y - cy - yoffset) + cx + xoffset;
+                                        double p_y = FTObject.RotateCoordinate(0, -rot, x - cx - xoffset, y - cy - yoffset) + cy + yoffset;
                                         x = p_x;
                                         y = p_y;
                                     }
@@ -161,12 +161,12 @@ namespace GalriVia {
                                     if (_x_ >= System.Math.Min(x1_, x2_) && _x_ <= System.Math.Max(x1_, x2_) &&
                                         _y_ >= System.Math.Min(y1_, y2_) && _y_ <= System.Math.Max(y1_, y2_)) {
                                         if ((int)(Rotation * _f2704_) != 0) {
-                                            o_x1 = FTObject._f26b1_(1, Rotation, _x_ - _cp_x, _y_ - _cp_y);
-                                            o_y1 = FTObject._f26b1_(0, Rotation, _x_ - _cp_x, _y_ - _cp_y);
+                                            o_x1 = FTObject.RotateCoordinate(1, Rotation, _x_ - _cp_x, _y_ - _cp_y);
+                                            o_y1 = FTObject.RotateCoordinate(0, Rotation, _x_ - _cp_x, _y_ - _cp_y);
                                             _f21af_.Add(new PointD(o_x1 + _cp_x, o_y1 + _cp_y));
                                         } else _f21af_.Add(new PointD(_x_, _y_));
 
-                                        double dist = FTCompare._f2fd3_(new PointD(x, y), new PointD(_x_, _y_));
+                                        double dist = FTCompare.Distance(new PointD(x, y), new PointD(_x_, _y_));
                                         if (dist < Dist) {
                                             ht_x = _x_;
                                             ht_y = _y_;
@@ -180,12 +180,12 @@ namespace GalriVia {
                                     if (_x_ >= System.Math.Min(x1_, x2_) && _x_ <= System.Math.Max(x1_, x2_) &&
                                         _y_ >= System.Math.Min(y1_, y2_) && _y_ <= System.Math.Max(y1_, y2_)) {
                                         if ((int)(Rotation * _f2704_) != 0) {
-                                            o_x1 = FTObject._f26b1_(1, Rotation, _x_ - _cp_x, _y_ - _cp_y);
-                                            o_y1 = FTObject._f26b1_(0, Rotation, _x_ - _cp_x, _y_ - _cp_y);
+                                            o_x1 = FTObject.RotateCoordinate(1, Rotation, _x_ - _cp_x, _y_ - _cp_y);
+                                            o_y1 = FTObject.RotateCoordinate(0, Rotation, _x_ - _cp_x, _y_ - _cp_y);
                                             _f21af_.Add(new PointD(o_x1 + _cp_x, o_y1 + _cp_y));
                                         } else _f21af_.Add(new PointD(_x_, _y_));
 
-                                        double dist = FTCompare._f2fd3_(new PointD(x, y), new PointD(_x_, _y_));
+                                        double dist = FTCompare.Distance(new PointD(x, y), new PointD(_x_, _y_));
                                         if (dist < Dist) {
                                             ht_x = _x_;
                                             ht_y = _y_;
@@ -199,12 +199,12 @@ namespace GalriVia {
                                     if (_x_ >= System.Math.Min(x1_, x2_) && _x_ <= System.Math.Max(x1_, x2_) &&
                                         _y_ >= System.Math.Min(y1_, y2_) && _y_ <= System.Math.Max(y1_, y2_)) {
                                         if ((int)(Rotation * _f2704_) != 0) {
-                                            o_x1 = FTObject._f26b1_(1, Rotation, _x_ - _cp_x, _y_ - _cp_y);
-                                            o_y1 = FTObject._f26b1_(0, Rotation, _x_ - _cp_x, _y_ - _cp_y);
+                                            o_x1 = FTObject.RotateCoordinate(1, Rotation, _x_ - _cp_x, _y_ - _cp_y);
+                                            o_y1 = FTObject.RotateCoordinate(0, Rotation, _x_ - _cp_x, _y_ - _cp_y);
                                             _f21af_.Add(new PointD(o_x1 + _cp_x, o_y1 + _cp_y));
                                         } else _f21af_.Add(new PointD(_x_, _y_));
 
-                                        double dist = FTCompare._f2fd3_(new PointD(x, y), new PointD(_x_, _y_));
+                                        double dist = FTCompare.Distance(new PointD(x, y), new PointD(_x_, _y_));
                                         if (dist < Dist) {
                                             ht_x = _x_;
                                             ht_y = _y_;
@@ -218,12 +218,12 @@ namespace GalriVia {
                                     if (_x_ >= System.Math.Min(x1_, x2_) && _x_ <= System.Math.Max(x1_, x2_) &&
                                         _y_ >= System.Math.Min(y1_, y2_) && _y_ <= System.Math.Max(y1_, y2_)) {
                                         if ((int)(Rotation * _f2704_) != 0) {
-                                            o_x1 = FTObject._f26b1_(1, Rotation, _x_ - _cp_x, _y_ - _cp_y);
-                                            o_y1 = FTObject._f26b1_(0, Rotation, _x_ - _cp_x, _y_ - _cp_y);
+                                            o_x1 = FTObject.RotateCoordinate(1, Rotation, _x_ - _cp_x, _y_ - _cp_y);
+                                            o_y1 = FTObject.RotateCoordinate(0, Rotation, _x_ - _cp_x, _y_ - _cp_y);
                                             _f21af_.Add(new PointD(o_x1 + _cp_x, o_y1 + _cp_y));
                                         } else _f21af_.Add(new PointD(_x_, _y_));
 
-                                        double dist = FTCompare._f2fd3_(new PointD(x, y), new PointD(_x_, _y_));
+                                        double dist = FTCompare.Distance(new PointD(x, y), new PointD(_x_, _y_));
                                         if (dist < Dist) {
                                             ht_x = _x_;
                                             ht_y = _y_;
@@ -236,8 +236,8 @@ namespace GalriVia {
                                     // shape's rotation reapplied here.
                                     if (ht) {
                                         if ((int)(Rotation * _f2704_) != 0) {
-                                            double p_x = FTObject._f26b1_(1, Rotation, ht_x - _cp_x, ht_y - _cp_y);
-                                            double p_y = FTObject._f26b1_(0, Rotation, ht_x - _cp_x, ht_y - _cp_y);
+                                            double p_x = FTObject.RotateCoordinate(1, Rotation, ht_x - _cp_x, ht_y - _cp_y);
+                                            double p_y = FTObject.RotateCoordinate(0, Rotation, ht_x - _cp_x, ht_y - _cp_y);
                                             hit_point = new PointD(p_x + _cp_x, p_y + _cp_y);
                                         } else hit_point = new PointD(ht_x, ht_y);
                                         return true;
@@ -250,8 +250,8 @@ namespace GalriVia {
                                     // Circle and arc undo only the symbol rotation. These shapes
                                     // carry no rotation of their own in this test.
                                     if ((int)(rot * _f2704_) != 0) {
-                                        double p_x = FTObject._f26b1_(1, -rot, x - cx - xoffset, y - cy - yoffset) + cx + xoffset;
-                                        double p_y = FTObject._f26b1_(0, -rot, x - cx - xoffset, y - cy - yoffset) + cy + yoffset;
+                                        double p_x = FTObject.RotateCoordinate(1, -rot, x - cx - xoffset, y - cy - yoffset) + cx + xoffset;
+                                        double p_y = FTObject.RotateCoordinate(0, -rot, x - cx - xoffset, y - cy - yoffset) + cy + yoffset;
                                         x = p_x;
                                         y = p_y;
                                     }
@@ -274,7 +274,7 @@ namespace GalriVia {
                                     // When the guide origin is straight above or below the centre,
                                     // the candidates are the top and bottom of the outline. Both
                                     // are tried, and the one nearer the cursor wins.
-                                    if (FTCompare._f2c3b_(o_x, 0)) {
+                                    if (FTCompare.AlmostEqual(o_x, 0)) {
                                         _x_ = 0;
                                         _y_ = y < y1_ ? -ry_ : ry_;
                                         PointD r_ = new PointD(_x_ + x1_, _y_ + y1_);
@@ -286,9 +286,9 @@ namespace GalriVia {
                                         // overwritten by each call, so the final value is set
                                         // below.
                                         if (_f2828_(r_, pref, rotation, _f3dc_, _f3dd_, _f0_, _f1_, check_outside, out hit_point,
-                                            out flag, out _out, _f2197_, options) && (FTCompare._f2c3b_(hit_point, r_))) {
+                                            out flag, out _out, _f2197_, options) && (FTCompare.AlmostEqual(hit_point, r_))) {
                                             _f21af_.Add(r_);
-                                            double dist = FTCompare._f2fd3_(point, r_);
+                                            double dist = FTCompare.Distance(point, r_);
                                             if (dist < Dist) {
                                                 Dist = dist;
                                                 ht = r_;
@@ -298,9 +298,9 @@ namespace GalriVia {
 
                                         r_ = new PointD(_x_ + x1_, -_y_ + y1_);
                                         if (_f2828_(r_, pref, rotation, _f3dc_, _f3dd_, _f0_, _f1_, check_outside, out hit_point,
-                                            out flag, out _out, _f2197_, options) && (FTCompare._f2c3b_(hit_point, r_))) {
+                                            out flag, out _out, _f2197_, options) && (FTCompare.AlmostEqual(hit_point, r_))) {
                                             _f21af_.Add(r_);
-                                            double dist = FTCompare._f2fd3_(point, r_);
+                                            double dist = FTCompare.Distance(point, r_);
                                             if (dist < Dist) {
                                                 Dist = dist;
                                                 ht = r_;
@@ -311,16 +311,16 @@ namespace GalriVia {
 
                                     // When the guide origin is level with the centre, the
                                     // candidates are the left and right ends of the outline.
-                                    if (FTCompare._f2c3b_(o_y, 0)) {
+                                    if (FTCompare.AlmostEqual(o_y, 0)) {
                                         _x_ = x < x1_ ? -rx_ : rx_;
                                         _y_ = 0;
                                         PointD r_ = new PointD(_x_ + x1_, _y_ + y1_);
                                         bool flag;
                                         int _out;
                                         if (_f2828_(r_, pref, rotation, _f3dc_, _f3dd_, _f0_, _f1_, check_outside, out hit_point,
-                                            out flag, out _out, _f2197_, options) && (FTCompare._f2c3b_(hit_point, r_))) {
+                                            out flag, out _out, _f2197_, options) && (FTCompare.AlmostEqual(hit_point, r_))) {
                                             _f21af_.Add(r_);
-                                            double dist = FTCompare._f2fd3_(point, r_);
+                                            double dist = FTCompare.Distance(point, r_);
                                             if (dist < Dist) {
                                                 Dist = dist;
                                                 ht = r_;
@@ -330,9 +330,9 @@ namespace GalriVia {
 
                                         r_ = new PointD(-_x_ + x1_, _y_ + y1_);
                                         if (_f2828_(r_, pref, rotation, _f3dc_, _f3dd_, _f0_, _f1_, check_outside, out hit_point,
-                                            out flag, out _out, _f2197_, options) && (FTCompare._f2c3b_(hit_point, r_))) {
+                                            out flag, out _out, _f2197_, options) && (FTCompare.AlmostEqual(hit_point, r_))) {
                                             _f21af_.Add(r_);
-                                            double dist = FTCompare._f2fd3_(point, r_);
+                                            double dist = FTCompare.Distance(point, r_);
                                             if (dist < Dist) {
                                                 Dist = dist;
                                                 ht = r_;
@@ -349,7 +349,7 @@ namespace GalriVia {
                                     }
 
                                     // ищем точки на эллипсе
-                                    if (!FTCompare._f2c3b_(o_x, 0) && !FTCompare._f2c3b_(o_y, 0)) {
+                                    if (!FTCompare.AlmostEqual(o_x, 0) && !FTCompare.AlmostEqual(o_y, 0)) {
                                         // Point at distance rx_ from the centre along the
                                         // direction of the guide origin: x = rx_/sqrt(1+k²), y =
                                         // k·x. For example, rx_=5 with o_=(3,4) gives k=4/3 and
@@ -368,9 +368,9 @@ namespace GalriVia {
                                         bool flag;
                                         int _out;
                                         if (_f2828_(r_, pref, rotation, _f3dc_, _f3dd_, _f0_, _f1_, check_outside, out hit_point,
-                                            out flag, out _out, _f2197_, options) && (FTCompare._f2c3b_(hit_point, r_))) {
+                                            out flag, out _out, _f2197_, options) && (FTCompare.AlmostEqual(hit_point, r_))) {
                                             _f21af_.Add(r_);
-                                            double dist = FTCompare._f2fd3_(point, r_);
+                                            double dist = FTCompare.Distance(point, r_);
                                             if (dist < Dist) {
                                                 Dist = dist;
                                                 ht = r_;
@@ -380,9 +380,9 @@ namespace GalriVia {
 
                                         r_ = new PointD(-_x_ + x1_, -_y_ + y1_);
                                         if (_f2828_(r_, pref, rotation, _f3dc_, _f3dd_, _f0_, _f1_, check_outside, out hit_point,
-                                            out flag, out _out, _f2197_, options) && (FTCompare._f2c3b_(hit_point, r_))) {
+                                            out flag, out _out, _f2197_, options) && (FTCompare.AlmostEqual(hit_point, r_))) {
                                             _f21af_.Add(r_);
-                                            double dist = FTCompare._f2fd3_(point, r_);
+                                            double dist = FTCompare.Distance(point, r_);
                                             if (dist < Dist) {
                                                 Dist = dist;
                                                 ht = r_;
@@ -406,19 +406,19 @@ namespace GalriVia {
                                     // rotated too, so both sit in the ellipse's axis-aligned
                                     // frame.
                                     if ((int)(rot * _f2704_) != 0) {
-                                        double p_x = FTObject._f26b1_(1, -rot, x - cx - xoffset, y - cy - yoffset) + cx + xoffset;
-                                        double p_y = FTObject._f26b1_(0, -rot, x - cx - xoffset, y - cy - yoffset) + cy + yoffset;
+                                        double p_x = FTObject.RotateCoordinate(1, -rot, x - cx - xoffset, y - cy - yoffset) + cx + xoffset;
+                                        double p_y = FTObject.RotateCoordinate(0, -rot, x - cx - xoffset, y - cy - yoffset) + cy + yoffset;
                                         x = p_x;
                                         y = p_y;
                                     }
                                     if ((int)(Rotation * _f2704_) != 0) {
-                                        double p_x = FTObject._f26b1_(1, -Rotation, x - cx - x1 - xoffset, y - cy - y1 - yoffset) + cx + x1 + xoffset;
-                                        double p_y = FTObject._f26b1_(0, -Rotation, x - cx - x1 - xoffset, y - cy - y1 - yoffset) + cy + y1 + yoffset;
+                                        double p_x = FTObject.RotateCoordinate(1, -Rotation, x - cx - x1 - xoffset, y - cy - y1 - yoffset) + cx + x1 + xoffset;
+                                        double p_y = FTObject.RotateCoordinate(0, -Rotation, x - cx - x1 - xoffset, y - cy - y1 - yoffset) + cy + y1 + yoffset;
                                         x = p_x;
                                         y = p_y;
 
-                                        double _p_x = FTObject._f26b1_(1, -Rotation, _f1859_.X - cx - x1 - xoffset, _f1859_.Y - cy - y1 - yoffset) + cx + x1 + xoffset;
-                                        double _p_y = FTObject._f26b1_(0, -Rotation, _f1859_.X - cx - x1 - xoffset, _f1859_.Y - cy - y1 - yoffset) + cy + y1 + yoffset;
+                                        double _p_x = FTObject.RotateCoordinate(1, -Rotation, _f1859_.X - cx - x1 - xoffset, _f1859_.Y - cy - y1 - yoffset) + cx + x1 + xoffset;
+                                        double _p_y = FTObject.RotateCoordinate(0, -Rotation, _f1859_.X - cx - x1 - xoffset, _f1859_.Y - cy - y1 - yoffset) + cy + y1 + yoffset;
                                         _f1859_.X = _p_x;
                                         _f1859_.Y = _p_y;
                                     }
@@ -439,14 +439,14 @@ namespace GalriVia {
                                     // Axis-aligned guide: the candidates are the ends of the
                                     // vertical axis, at ±Ry. They are rotated back by Rotation
                                     // before being offset to the centre.
-                                    if (FTCompare._f2c3b_(o_x, 0)) {
+                                    if (FTCompare.AlmostEqual(o_x, 0)) {
                                         double t1 = 0;
                                         double t2 = -Ry;
                                         double t3 = Ry;
                                         double _x_ = t1, _y_ = t2, xc = t1, yc = t3;
                                         if ((int)(Rotation * _f2704_) != 0) {
-                                            double p_x = FTObject._f26b1_(1, Rotation, _x_, _y_);
-                                            double p_y = FTObject._f26b1_(0, Rotation, _x_, _y_);
+                                            double p_x = FTObject.RotateCoordinate(1, Rotation, _x_, _y_);
+                                            double p_y = FTObject.RotateCoordinate(0, Rotation, _x_, _y_);
                                             _x_ = p_x;
                                             _y_ = p_y;
                                         }
@@ -454,9 +454,9 @@ namespace GalriVia {
                                         bool flag;
                                         int _out;
                                         if (_f2828_(r_, pref, rotation, _f3dc_, _f3dd_, _f0_, _f1_, check_outside, out hit_point,
-                                            out flag, out _out, _f2197_, options) && (FTCompare._f2c3b_(hit_point, r_))) {
+                                            out flag, out _out, _f2197_, options) && (FTCompare.AlmostEqual(hit_point, r_))) {
                                             _f21af_.Add(r_);
-                                            double dist = FTCompare._f2fd3_(point, r_);
+                                            double dist = FTCompare.Distance(point, r_);
                                             if (dist < Dist) {
                                                 Dist = dist;
                                                 ht = r_;
@@ -465,16 +465,16 @@ namespace GalriVia {
                                         }
 
                                         if ((int)(Rotation * _f2704_) != 0) {
-                                            double p_x = FTObject._f26b1_(1, Rotation, xc, yc);
-                                            double p_y = FTObject._f26b1_(0, Rotation, xc, yc);
+                                            double p_x = FTObject.RotateCoordinate(1, Rotation, xc, yc);
+                                            double p_y = FTObject.RotateCoordinate(0, Rotation, xc, yc);
                                             xc = p_x;
                                             yc = p_y;
                                         }
                                         r_ = new PointD(xc + x1_, yc + y1_);
                                         if (_f2828_(r_, pref, rotation, _f3dc_, _f3dd_, _f0_, _f1_, check_outside, out hit_point,
-                                            out flag, out _out, _f2197_, options) && (FTCompare._f2c3b_(hit_point, r_))) {
+                                            out flag, out _out, _f2197_, options) && (FTCompare.AlmostEqual(hit_point, r_))) {
                                             _f21af_.Add(r_);
-                                            double dist = FTCompare._f2fd3_(point, r_);
+                                            double dist = FTCompare.Distance(point, r_);
                                             if (dist < Dist) {
                                                 Dist = dist;
                                                 ht = r_;
@@ -484,14 +484,14 @@ namespace GalriVia {
                                     }
                                     // Guide level with the centre: the candidates are the ends of
                                     // the horizontal axis, at ±Rx.
-                                    if (FTCompare._f2c3b_(o_y, 0)) {
+                                    if (FTCompare.AlmostEqual(o_y, 0)) {
                                         double t1 = -Rx;
                                         double t2 = Rx;
                                         double t3 = 0;
                                         double _x_ = t1, _y_ = t3, xc = t2, yc = t3;
                                         if ((int)(Rotation * _f2704_) != 0) {
-                                            double p_x = FTObject._f26b1_(1, Rotation, _x_, _y_);
-                                            double p_y = FTObject._f26b1_(0, Rotation, _x_, _y_);
+                                            double p_x = FTObject.RotateCoordinate(1, Rotation, _x_, _y_);
+                                            double p_y = FTObject.RotateCoordinate(0, Rotation, _x_, _y_);
                                             _x_ = p_x;
                                             _y_ = p_y;
                                         }
@@ -499,9 +499,9 @@ namespace GalriVia {
                                         bool flag;
                                         int _out;
                                         if (_f2828_(r_, pref, rotation, _f3dc_, _f3dd_, _f0_, _f1_, check_outside, out hit_point,
-                                            out flag, out _out, _f2197_, options) && (FTCompare._f2c3b_(hit_point, r_))) {
+                                            out flag, out _out, _f2197_, options) && (FTCompare.AlmostEqual(hit_point, r_))) {
                                             _f21af_.Add(r_);
-                                            double dist = FTCompare._f2fd3_(point, r_);
+                                            double dist = FTCompare.Distance(point, r_);
                                             if (dist < Dist) {
                                                 Dist = dist;
                                                 ht = r_;
@@ -510,16 +510,16 @@ namespace GalriVia {
                                         }
 
                                         if ((int)(Rotation * _f2704_) != 0) {
-                                            double p_x = FTObject._f26b1_(1, Rotation, xc, yc);
-                                            double p_y = FTObject._f26b1_(0, Rotation, xc, yc);
+                                            double p_x = FTObject.RotateCoordinate(1, Rotation, xc, yc);
+                                            double p_y = FTObject.RotateCoordinate(0, Rotation, xc, yc);
                                             xc = p_x;
                                             yc = p_y;
                                         }
                                         r_ = new PointD(xc + x1_, yc + y1_);
                                         if (_f2828_(r_, pref, rotation, _f3dc_, _f3dd_, _f0_, _f1_, check_outside, out hit_point,
-                                            out flag, out _out, _f2197_, options) && (FTCompare._f2c3b_(hit_point, r_))) {
+                                            out flag, out _out, _f2197_, options) && (FTCompare.AlmostEqual(hit_point, r_))) {
                                             _f21af_.Add(r_);
-                                            double dist = FTCompare._f2fd3_(point, r_);
+                                            double dist = FTCompare.Distance(point, r_);
                                             if (dist < Dist) {
                                                 Dist = dist;
                                                 ht = r_;
@@ -534,7 +534,7 @@ namespace GalriVia {
                                     }
 
                                     // ищем точки на эллипсе
-                                    if (!FTCompare._f2c3b_(o_x, 0) && !FTCompare._f2c3b_(o_y, 0)) {
+                                    if (!FTCompare.AlmostEqual(o_x, 0) && !FTCompare.AlmostEqual(o_y, 0)) {
                                         // General case: the ellipse points whose normal passes
                                         // through the guide origin are the roots of a quartic in
                                         // x/Rx. Its coefficients come from Rx, Ry and o_.
@@ -563,12 +563,12 @@ namespace GalriVia {
                                             // Only roots whose _suma entry compares equal to zero
                                             // are used. Roots already stored in h are skipped, so
                                             // each x is tried once, at most four times.
-                                            if (FTCompare._f2c3b_(_suma[i], 0)) {
+                                            if (FTCompare.AlmostEqual(_suma[i], 0)) {
                                                 double _x_ = Rx * _r[i];
-                                                if (!FTCompare._f2c3b_(dh, _x_)) {
+                                                if (!FTCompare.AlmostEqual(dh, _x_)) {
                                                     int j;
                                                     for (j = 0; j < h_r; j++)
-                                                        if (FTCompare._f2c3b_(_x_, h[j]))
+                                                        if (FTCompare.AlmostEqual(_x_, h[j]))
                                                             break;
                                                     if (j >= h_r) {
                                                         dh = _x_;
@@ -579,8 +579,8 @@ namespace GalriVia {
                                                         double _y_ = o_y / (1 + (Rx * Rx) * (o_x - _x_) / (Ry * Ry * _x_));
                                                         double xc = _x_, yc = _y_;
                                                         if ((int)(Rotation * _f2704_) != 0) {
-                                                            double p_x = FTObject._f26b1_(1, Rotation, xc, yc);
-                                                            double p_y = FTObject._f26b1_(0, Rotation, xc, yc);
+                                                            double p_x = FTObject.RotateCoordinate(1, Rotation, xc, yc);
+                                                            double p_y = FTObject.RotateCoordinate(0, Rotation, xc, yc);
                                                             xc = p_x;
                                                             yc = p_y;
                                                         }
@@ -588,9 +588,9 @@ namespace GalriVia {
                                                         bool flag;
                                                         int _out;
                                                         if (_f2828_(r_, pref, rotation, _f3dc_, _f3dd_, _f0_, _f1_, check_outside, out hit_point,
-                                                            out flag, out _out, _f2197_, options) && (FTCompare._f2c3b_(hit_point, r_))) {
+                                                            out flag, out _out, _f2197_, options) && (FTCompare.AlmostEqual(hit_point, r_))) {
                                                             _f21af_.Add(r_);
-                                                            double dist = FTCompare._f2fd3_(point, r_);
+                                                            double dist = FTCompare.Distance(point, r_);
                                                             if (dist < Dist) {
                                                                 Dist = dist;
                                                                 ht = r_;
@@ -628,11 +628,11 @@ namespace GalriVia {
                             // The centre is rotated, and the shape's own angle is combined with
                             // _f3c0_ below. Equal radii draw a plain circle, because rotating one
                             // changes nothing.
-                            double xc = FTObject._f26b1_(1, _f3c0_, x1, y1);
-                            double yc = FTObject._f26b1_(0, _f3c0_, x1, y1);
+                            double xc = FTObject.RotateCoordinate(1, _f3c0_, x1, y1);
+                            double yc = FTObject.RotateCoordinate(0, _f3c0_, x1, y1);
 
                             if (type == ShapeType.Circle || type == ShapeType.Ellipse) {
-                                if (FTCompare._f2c3b_(r1, _f2797_))
+                                if (FTCompare.AlmostEqual(r1, _f2797_))
                                     _f27b2_(
                                         new PointD(xc, yc), r1,
                                         thickness, _f24eb_, _f20b0_, style, true);
@@ -649,7 +649,7 @@ namespace GalriVia {
                             }
 
                             if (type == ShapeType.Arc || type == ShapeType._e160_) {
-                                if (FTCompare._f2c3b_(r1, _f2797_)) {
+                                if (FTCompare.AlmostEqual(r1, _f2797_)) {
                                     // For a circular arc, the turn is applied to the start and end
                                     // angles instead of to an own rotation.
                                     double rot1 = StartAngle + _f3c0_;
@@ -672,16 +672,16 @@ namespace GalriVia {
 
                         }
                         if (type == ShapeType.Marker) {
-                            double xc = FTObject._f26b1_(1, _f3c0_, x1, y1);
-                            double yc = FTObject._f26b1_(0, _f3c0_, x1, y1);
+                            double xc = FTObject.RotateCoordinate(1, _f3c0_, x1, y1);
+                            double yc = FTObject.RotateCoordinate(0, _f3c0_, x1, y1);
                             _f27b6_(
                                 new PointD(xc, yc), color, comment);
                         }
                         if (type == ShapeType.Line) {
-                            double x1_ = FTObject._f26b1_(1, _f3c0_, x1, y1);
-                            double y1_ = FTObject._f26b1_(0, _f3c0_, x1, y1);
-                            double x2_ = FTObject._f26b1_(1, _f3c0_, x2, y2);
-                            double y2_ = FTObject._f26b1_(0, _f3c0_, x2, y2);
+                            double x1_ = FTObject.RotateCoordinate(1, _f3c0_, x1, y1);
+                            double y1_ = FTObject.RotateCoordinate(0, _f3c0_, x1, y1);
+                            double x2_ = FTObject.RotateCoordinate(1, _f3c0_, x2, y2);
+                            double y2_ = FTObject.RotateCoordinate(0, _f3c0_, x2, y2);
                             AddLine(new PointD(x1_, y1_), new PointD(x2_, y2_),
                             thickness, _f24eb_, style, _f265c_, _f265d_);
                         }
@@ -691,8 +691,8 @@ namespace GalriVia {
                             for (int i = 0; i < num; i++) {
                                 double xp = PointsX[i];
                                 double yp = PointsY[i];
-                                points[i].X = FTObject._f26b1_(1, _f3c0_, xp, yp);
-                                points[i].Y = FTObject._f26b1_(0, _f3c0_, xp, yp);
+                                points[i].X = FTObject.RotateCoordinate(1, _f3c0_, xp, yp);
+                                points[i].Y = FTObject.RotateCoordinate(0, _f3c0_, xp, yp);
                             }
                             _f27af_(points,
                                 thickness, _f24eb_, _f20b0_, style, _f265c_, _f265d_);
@@ -702,26 +702,26 @@ namespace GalriVia {
                             // close the outline. A rotated rectangle is therefore drawn as a
                             // closed polyline, not an axis-aligned box.
                             PointD[] points = new PointD[5];
-                            points[0].X = FTObject._f26b1_(1, _f3c0_, x1, y1);
-                            points[0].Y = FTObject._f26b1_(0, _f3c0_, x1, y1);
-                            points[1].X = FTObject._f26b1_(1, _f3c0_, x1, y2);
-                            points[1].Y = FTObject._f26b1_(0, _f3c0_, x1, y2);
-                            points[2].X = FTObject._f26b1_(1, _f3c0_, x2, y2);
-                            points[2].Y = FTObject._f26b1_(0, _f3c0_, x2, y2);
-                            points[3].X = FTObject._f26b1_(1, _f3c0_, x2, y1);
-                            points[3].Y = FTObject._f26b1_(0, _f3c0_, x2, y1);
+                            points[0].X = FTObject.RotateCoordinate(1, _f3c0_, x1, y1);
+                            points[0].Y = FTObject.RotateCoordinate(0, _f3c0_, x1, y1);
+                            points[1].X = FTObject.RotateCoordinate(1, _f3c0_, x1, y2);
+                            points[1].Y = FTObject.RotateCoordinate(0, _f3c0_, x1, y2);
+                            points[2].X = FTObject.RotateCoordinate(1, _f3c0_, x2, y2);
+                            points[2].Y = FTObject.RotateCoordinate(0, _f3c0_, x2, y2);
+                            points[3].X = FTObject.RotateCoordinate(1, _f3c0_, x2, y1);
+                            points[3].Y = FTObject.RotateCoordinate(0, _f3c0_, x2, y1);
                             points[4].X = points[0].X;
                             points[4].Y = points[0].Y;
 
                             _f27af_(points,
-                            thickness, _f24eb_, _f20b0_, style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                            thickness, _f24eb_, _f20b0_, style, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                         }
                         if (type == ShapeType.Text) {
                             // Text is placed at its rotated anchor (_f5db_, _f5ea_), and its angle
                             // gains _f3c0_.
                             double xt = _f5db_, yt = _f5ea_;
-                            double xp = FTObject._f26b1_(1, _f3c0_, xt, yt);
-                            double yp = FTObject._f26b1_(0, _f3c0_, xt, yt);
+                            double xp = FTObject.RotateCoordinate(1, _f3c0_, xt, yt);
+                            double yp = FTObject.RotateCoordinate(0, _f3c0_, xt, yt);
                             double rot = Rotation + _f3c0_;
                             while (rot >= 360) rot -= 360;
                             AddText(new PointD(xp, yp), font_name, _fade_,
@@ -736,7 +736,7 @@ namespace GalriVia {
                     /// not listed.
                     /// </summary>
                     public bool _f2854_(double _f0_, double _f1_) {
-                        if (FTCompare._f2c3b_(_f0_, 1) && FTCompare._f2c3b_(_f1_, 1)) return false;
+                        if (FTCompare.AlmostEqual(_f0_, 1) && FTCompare.AlmostEqual(_f1_, 1)) return false;
                         switch (type) {
                             case ShapeType.Marker: {
                                     x1 *= _f0_;
@@ -779,7 +779,7 @@ namespace GalriVia {
                                     _f2797_ = System.Math.Abs(_f2797_ * _f1_);
                                     // Unequal radii after scaling turn the circle into an ellipse.
                                     // Equal radii turn an ellipse back into a circle.
-                                    if (!FTCompare._f2fc7_(r1, _f2797_))
+                                    if (!FTCompare.NearlyEqual(r1, _f2797_))
                                         type = ShapeType.Ellipse;
                                     return true;
                                 }
@@ -788,7 +788,7 @@ namespace GalriVia {
                                     y1 *= _f1_;
                                     r1 = System.Math.Abs(r1 * _f0_);
                                     _f2797_ = System.Math.Abs(_f2797_ * _f1_);
-                                    if (FTCompare._f2fc7_(r1, _f2797_))
+                                    if (FTCompare.NearlyEqual(r1, _f2797_))
                                         type = ShapeType.Circle;
                                     return true;
                                 }
@@ -799,7 +799,7 @@ namespace GalriVia {
                                     r1 = System.Math.Abs(r1 * _f0_);
                                     _f2797_ = System.Math.Abs(_f2797_ * _f1_);
                                     // Unequal radii turn the arc into the elliptic-arc type.
-                                    if (!FTCompare._f2c3b_(r1, _f2797_))
+                                    if (!FTCompare.AlmostEqual(r1, _f2797_))
                                         type = ShapeType._e160_;
 
                                     return true;
@@ -813,8 +813,8 @@ namespace GalriVia {
                                     // into its start and end angles before becoming an Arc. The
                                     // rotation is then reset to 0, because Arc has no own
                                     // rotation.
-                                    if (FTCompare._f2c3b_(r1, _f2797_)) {
-                                        if (!FTCompare._f2fc8_(Rotation)) {
+                                    if (FTCompare.AlmostEqual(r1, _f2797_)) {
+                                        if (!FTCompare.IsZero(Rotation)) {
                                             StartAngle = StartAngle + Rotation;
                                             while (StartAngle >= 360) StartAngle -= 360;
                                             end = end + Rotation;

@@ -44,7 +44,7 @@ namespace GalriVia {
                     // The cached rendering is reused only when it exists, is still marked valid,
                     // and every drawing parameter matches the one it was made with: zoom, both
                     // offsets, the extra value and the color.
-                    if (_f33e_ != null && _f277f_._f2086_ && FTCompare._f2c3b_(_f33e_.zoom, zoom) && FTCompare._f2c3b_(_f33e_._f860_, _f860_) && FTCompare._f2c3b_(_f33e_._f861_, _f861_) && FTCompare._f2fca_(_f33e_.color, color)) return FTCompare._f2c3b_(_f33e_._f85f_, _f85f_);
+                    if (_f33e_ != null && _f277f_._f2086_ && FTCompare.AlmostEqual(_f33e_.zoom, zoom) && FTCompare.AlmostEqual(_f33e_._f860_, _f860_) && FTCompare.AlmostEqual(_f33e_._f861_, _f861_) && FTCompare.ColorEqual(_f33e_.color, color)) return FTCompare.AlmostEqual(_f33e_._f85f_, _f85f_);
                     return false;
                 }
                 private string[] _f2768_;
@@ -356,7 +356,7 @@ namespace GalriVia {
             /// by 25 before zoom.
             /// </summary>
             public RectangleD _f2750_(double _f3dc_,double _f3dd_,double zoom) {
-                if(FTCompare._f2c3b_(_f2715_,1) && FTCompare._f2c3b_(_f2716_, 1))
+                if(FTCompare.AlmostEqual(_f2715_,1) && FTCompare.AlmostEqual(_f2716_, 1))
                     return new RectangleD((UndoOrigin.X) * zoom + _f3dc_,(UndoOrigin.Y) * zoom + _f3dd_,UndoExtent.Width * zoom,UndoExtent.Height * zoom);
                 double scaleX = Math.Abs(_f2715_);
                 double scaleY = Math.Abs(_f2716_);
@@ -436,13 +436,13 @@ namespace GalriVia {
                     // When rotated, changing the extent moves the rotation center; the origin is
                     // corrected by the rotated shift of the center minus the plain shift so the
                     // drawing does not jump.
-                    if (!FTCompare._f2fc8_(this.rotation) && !FTCompare._f2c3b_(oldCenter,this.center)) {
+                    if (!FTCompare.IsZero(this.rotation) && !FTCompare.AlmostEqual(oldCenter,this.center)) {
                         PointD newCenterX = this.center;
                         double deltaX = newCenterX.X - oldCenter.X;
                         PointD newCenterY = this.center;
                         double deltaY = newCenterY.Y - oldCenter.Y;
-                        double rotatedX = FTObject._f26b1_(1,this.rotation,deltaX,deltaY);
-                        double rotatedY = FTObject._f26b1_(0,this.rotation,deltaX,deltaY);
+                        double rotatedX = FTObject.RotateCoordinate(1,this.rotation,deltaX,deltaY);
+                        double rotatedY = FTObject.RotateCoordinate(0,this.rotation,deltaX,deltaY);
                         origin.Offset(-deltaX + rotatedX,-deltaY + rotatedY);
                     }
                 } catch { }
@@ -584,14 +584,14 @@ namespace GalriVia {
                 Color drawColor = this.color;
                 // A color set on that object overrides the component color unless it is
                 // transparent.
-                if (_f2706_ != null && !FTCompare._f2fca_(_f2706_.color,Color.Transparent))
+                if (_f2706_ != null && !FTCompare.ColorEqual(_f2706_.color,Color.Transparent))
                     drawColor = _f270f_().color;
                 if (text_box != null) {
                     // An explicit override color wins; otherwise black text turns white when that
                     // option is set, so it stays readable.
-                    if(!FTCompare._f2fca_(options._f10f5_, Color.Transparent))
+                    if(!FTCompare.ColorEqual(options._f10f5_, Color.Transparent))
                         drawColor = options._f10f5_;
-                    else if (options._f36c_ && FTCompare._f2fca_(text_box.color, Color.Black))
+                    else if (options._f36c_ && FTCompare.ColorEqual(text_box.color, Color.Black))
                         drawColor = Color.White;
                     text_box.Draw(g,origin,new SizeD(extent.Width,extent.Height),_f0_,_f1_,rotation,zoom,_f2f2_,drawColor,options._f2888_);
                 } else if (Layers != null) {
@@ -650,7 +650,7 @@ namespace GalriVia {
                         RectangleD realExtent = ((ComponentGraphics)item).GetRealExtent(options);
                         // The first area with both width and height zero is replaced rather than
                         // combined, so an empty start does not pull the union toward 0,0.
-                        if (FTCompare._f2fc8_(rectangleD.Width) && FTCompare._f2fc8_(rectangleD.Height))
+                        if (FTCompare.IsZero(rectangleD.Width) && FTCompare.IsZero(rectangleD.Height))
                             rectangleD = realExtent;
                         else
                             rectangleD.Combine(realExtent);
@@ -668,7 +668,7 @@ namespace GalriVia {
                     // vertical factor and the width divided by the horizontal one, then pins the
                     // side given by the alignment. For example, a box 100 wide with text 60 wide
                     // and centered alignment gives left -30 and right 30.
-                    if (options._f2879_ && !FTCompare._f2fc8_(_f0_)) {
+                    if (options._f2879_ && !FTCompare.IsZero(_f0_)) {
                         double savedHeight = text_box.height;
                         text_box.height *= Math.Abs(_f1_);
                         RectangleD textExtent = text_box._f2781_(new PointD(left,top));
@@ -723,14 +723,14 @@ namespace GalriVia {
                 // are rotated and their bounds taken, since a rotated box's corners can land in
                 // any order.
                 if ((int)(rotation * 100) != 0) {
-                    double topLeftX = FTObject._f26b1_(1,rotation,left,top);
-                    double topLeftY = FTObject._f26b1_(0,rotation,left,top);
-                    double bottomRightX = FTObject._f26b1_(1,rotation,right,bottom);
-                    double bottomRightY = FTObject._f26b1_(0,rotation,right,bottom);
-                    double topRightX = FTObject._f26b1_(1,rotation,right,top);
-                    double topRightY = FTObject._f26b1_(0,rotation,right,top);
-                    double bottomLeftX = FTObject._f26b1_(1,rotation,left,bottom);
-                    double bottomLeftY = FTObject._f26b1_(0,rotation,left,bottom);
+                    double topLeftX = FTObject.RotateCoordinate(1,rotation,left,top);
+                    double topLeftY = FTObject.RotateCoordinate(0,rotation,left,top);
+                    double bottomRightX = FTObject.RotateCoordinate(1,rotation,right,bottom);
+                    double bottomRightY = FTObject.RotateCoordinate(0,rotation,right,bottom);
+                    double topRightX = FTObject.RotateCoordinate(1,rotation,right,top);
+                    double topRightY = FTObject.RotateCoordinate(0,rotation,right,top);
+                    double bottomLeftX = FTObject.RotateCoordinate(1,rotation,left,bottom);
+                    double bottomLeftY = FTObject.RotateCoordinate(0,rotation,left,bottom);
                     left = Math.Min(Math.Min(topLeftX,bottomRightX),Math.Min(topRightX,bottomLeftX));
                     right = Math.Max(Math.Max(topLeftX,bottomRightX),Math.Max(topRightX,bottomLeftX));
                     top = Math.Min(Math.Min(topLeftY,bottomRightY),Math.Min(topRightY,bottomLeftY));

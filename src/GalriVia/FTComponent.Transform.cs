@@ -123,7 +123,7 @@ namespace GalriVia
                 compo.GraphProps.origin = compo.GraphProps.UndoOrigin;
                 compo.GraphProps.extent = compo.GraphProps.UndoExtent;
             }
-            if (!FTCompare._f2fc8_(angle)) _f2a1e_._f29c6_(angle, center_x, center_y, false);
+            if (!FTCompare.IsZero(angle)) _f2a1e_._f29c6_(angle, center_x, center_y, false);
         }
 
         public void _f2a4e_(double scale_x, double scale_y)
@@ -136,7 +136,7 @@ namespace GalriVia
             {
                 // Only members whose current scale differs from the requested one are
                 // repositioned. Members already at that scale keep their origin.
-                if (!FTCompare._f2c3b_(scale_x, orgazinme_comp.GraphProps._f0_) || !FTCompare._f2c3b_(scale_y, orgazinme_comp.GraphProps._f1_))
+                if (!FTCompare.AlmostEqual(scale_x, orgazinme_comp.GraphProps._f0_) || !FTCompare.AlmostEqual(scale_y, orgazinme_comp.GraphProps._f1_))
                 {
                     // Multiplying by the sign of the stored scale keeps a mirrored member mirrored
                     // after rescaling.
@@ -151,15 +151,15 @@ namespace GalriVia
                     // The offset is turned back by -rot into the unrotated frame, scaled there,
                     // and turned forward by rot again. Scaling along the component's own axes
                     // keeps a rotated group from skewing.
-                    double X1 = FTComponent._f26b1_(1, -rot, rel_x, rel_y) * scale_x;
-                    double Y1 = FTComponent._f26b1_(0, -rot, rel_x, rel_y) * scale_y;
+                    double X1 = FTComponent.RotateCoordinate(1, -rot, rel_x, rel_y) * scale_x;
+                    double Y1 = FTComponent.RotateCoordinate(0, -rot, rel_x, rel_y) * scale_y;
                     // The scaled offset gives the member's center, so half of its extent is
                     // subtracted to get its origin.
                     orgazinme_comp.GraphProps.origin.X = this.GraphProps.center.X
-                                                         + FTComponent._f26b1_(1, rot, X1, Y1)
+                                                         + FTComponent.RotateCoordinate(1, rot, X1, Y1)
                                                          - orgazinme_comp.GraphProps.extent.Width / 2.0;
                     orgazinme_comp.GraphProps.origin.Y = this.GraphProps.center.Y + 
-                                                         FTComponent._f26b1_(0, rot, X1, Y1)
+                                                         FTComponent.RotateCoordinate(0, rot, X1, Y1)
                                                          - orgazinme_comp.GraphProps.extent.Height / 2.0;
                     orgazinme_comp._f208a_();
                 }
@@ -254,7 +254,7 @@ namespace GalriVia
                     if (conn1.GraphProps.visible)
                         foreach (FTConnector conn2 in comp)
                             if (conn2.GraphProps.visible)
-                                if (FTCompare._f2fd3_(conn1.Origin, conn2.Origin) < 1.0) return true;
+                                if (FTCompare.Distance(conn1.Origin, conn2.Origin) < 1.0) return true;
             }
             return false;
         }
@@ -885,7 +885,7 @@ namespace GalriVia
                             double _t_sc_x_ = Math.Abs(GraphProps._f0_);
                             double _t_sc_y_ = Math.Abs(GraphProps._f1_);
                             ComponentGraphics.GraphicsLayer.Primitive _t_graph_obj1_ = GraphProps.Layers[0].Primitives[0];
-                            _t_px_ = FTCompare._f2fd3_(new PointD(_t_graph_obj1_.x1 * _t_sc_x_, _t_graph_obj1_.y1 * _t_sc_y_),
+                            _t_px_ = FTCompare.Distance(new PointD(_t_graph_obj1_.x1 * _t_sc_x_, _t_graph_obj1_.y1 * _t_sc_y_),
                                         new PointD(_t_graph_obj1_.x2 * _t_sc_x_, _t_graph_obj1_.y2 * _t_sc_y_));
                         }
                     }

@@ -519,7 +519,7 @@ namespace GalriVia
                                     // Attachments are handed over only when the replacement
                                     // connector has the same pos. Otherwise the old attachments
                                     // are removed.
-                                    if (out_pneuhyd2 != null && out_pneuhyd2._f2b1f_() == pt._f2b1f_())
+                                    if (out_pneuhyd2 != null && out_pneuhyd2.GetSide() == pt.GetSide())
                                     {
                                         out_pneuhyd2.designation = pt.designation;
                                         if (pt.connection != null)
@@ -658,12 +658,12 @@ namespace GalriVia
                     // was. Otherwise the origin is moved back by that drift, rotated by the
                     // original angle and scaled by the original horizontal scale, so the main
                     // connector stays put on the sheet.
-                    if (FTCompare._f2fc8_(lay_diff))
+                    if (FTCompare.IsZero(lay_diff))
                         GraphProps.origin = new PointD(GraphProps.origin.X + GraphProps.extent.Width / 2.0 - new_extent.Width / 2.0, GraphProps.origin.Y + GraphProps.extent.Height / 2.0 - new_extent.Height / 2.0);
                     else
                     {
-                        double x_diff3 = FTObject._f26b1_(1, orig_rotation, lay_diff * orig_hscale, 0.0);
-                        double y_diff3 = FTObject._f26b1_(0, orig_rotation, lay_diff * orig_hscale, 0.0);
+                        double x_diff3 = FTObject.RotateCoordinate(1, orig_rotation, lay_diff * orig_hscale, 0.0);
+                        double y_diff3 = FTObject.RotateCoordinate(0, orig_rotation, lay_diff * orig_hscale, 0.0);
                         GraphProps.origin = new PointD(GraphProps.origin.X - x_diff3 + GraphProps.extent.Width / 2.0 - new_extent.Width / 2.0, GraphProps.origin.Y - y_diff3 + GraphProps.extent.Height / 2.0 - new_extent.Height / 2.0);
                     }
                     GraphProps.extent = new SizeD(new_extent.Width, new_extent.Height);
@@ -832,7 +832,7 @@ namespace GalriVia
         {
             mirr_act._f0_ = act_xy_scal;
             mirr_act._f1_ = act_xy_scal;
-            if (!FTCompare._f2fc7_(act_xy_scal, 1.0))
+            if (!FTCompare.NearlyEqual(act_xy_scal, 1.0))
             {
                 ComponentGraphics.GraphicsLayer.Primitive[] prims = new ComponentGraphics.GraphicsLayer.Primitive[mirr_act.get_prim_count];
                 int pri_count = 0;
@@ -843,9 +843,9 @@ namespace GalriVia
                     // scale. It therefore keeps its unscaled length after scaling. For example, 30
                     // / 0.75 = 40 is drawn as 30, so it still reaches the same point.
                     if (prim.ShapeKind == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line
-                        && FTCompare._f2fc7_(prims[pri_count].x1, prims[pri_count].x2)
-                        && FTCompare._f2fc8_(prims[pri_count].x1)
-                        && FTCompare._f2fc8_(prims[pri_count].y1))
+                        && FTCompare.NearlyEqual(prims[pri_count].x1, prims[pri_count].x2)
+                        && FTCompare.IsZero(prims[pri_count].x1)
+                        && FTCompare.IsZero(prims[pri_count].y1))
                         prims[pri_count].y2 /= act_xy_scal;
                     pri_count++;
                 }

@@ -383,11 +383,11 @@ namespace GalriVia
                     // segment stays horizontal or vertical. If the previous point shares last's X,
                     // the path is still vertical, so the corner keeps that X: last (0,0) after
                     // (0,-10), with first at (30,40), adds (0,40).
-                    if (!FTCompare._f2c3b_(last.X, first.X) && !FTCompare._f2c3b_(last.Y, first.Y))
+                    if (!FTCompare.AlmostEqual(last.X, first.X) && !FTCompare.AlmostEqual(last.Y, first.Y))
                     {
                         if (point.Count > 1)
                         {
-                            if (FTCompare._f2c3b_(point[point.Count - 2].X, last.X))
+                            if (FTCompare.AlmostEqual(point[point.Count - 2].X, last.X))
                                 point.Add(new PointD(last.X, first.Y));
                             else
                                 point.Add(new PointD(first.X, last.Y));

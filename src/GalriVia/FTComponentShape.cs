@@ -49,8 +49,8 @@ namespace GalriVia
 									// The cursor is turned by the negative angle about the shape
 									// reference plus offset, which moves it into the unrotated
 									// frame where the shape coordinates are laid out.
-									double rotX = FTObject._f26b1_(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
-									double rotY = FTObject._f26b1_(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
+									double rotX = FTObject.RotateCoordinate(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
+									double rotY = FTObject.RotateCoordinate(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
 									px = rotX;
 									py = rotY;
 								}
@@ -94,7 +94,7 @@ namespace GalriVia
 								// This picks the nearer endpoint. On a tie it falls to the end
 								// point, and no tolerance is checked, so a line always reports a
 								// hit.
-								if (FTCompare._f2fd3_(cursor, new PointD(startX, startY)) < FTCompare._f2fd3_(cursor, new PointD(endX, endY)))
+								if (FTCompare.Distance(cursor, new PointD(startX, startY)) < FTCompare.Distance(cursor, new PointD(endX, endY)))
 								{ nearX = startX; nearY = startY; }
 								else { nearX = endX; nearY = endY; }
 
@@ -115,15 +115,15 @@ namespace GalriVia
 								// of how the shape is drawn, so keep this order.
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double rotX = FTObject._f26b1_(1, -Rotation, px - refX - _f5db_ - ox, py - refY - _f5ea_ - oy) + refX + _f5db_ + ox;
-									double rotY = FTObject._f26b1_(0, -Rotation, px - refX - _f5db_ - ox, py - refY - _f5ea_ - oy) + refY + _f5ea_ + oy;
+									double rotX = FTObject.RotateCoordinate(1, -Rotation, px - refX - _f5db_ - ox, py - refY - _f5ea_ - oy) + refX + _f5db_ + ox;
+									double rotY = FTObject.RotateCoordinate(0, -Rotation, px - refX - _f5db_ - ox, py - refY - _f5ea_ - oy) + refY + _f5ea_ + oy;
 									px = rotX;
 									py = rotY;
 								}
 								if ((int)(angle * _f2704_) != 0)
 								{
-									double rotX = FTObject._f26b1_(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
-									double rotY = FTObject._f26b1_(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
+									double rotX = FTObject.RotateCoordinate(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
+									double rotY = FTObject.RotateCoordinate(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
 									px = rotX;
 									py = rotY;
 								}
@@ -143,11 +143,11 @@ namespace GalriVia
 								// unrotated frame, and the code lets it be re-mapped after the
 								// corners are turned.
 								int corner = 1;
-								if (FTCompare._f2fd3_(cursor, new PointD(right, bottom)) < FTCompare._f2fd3_(cursor, new PointD(nearX, nearY)))
+								if (FTCompare.Distance(cursor, new PointD(right, bottom)) < FTCompare.Distance(cursor, new PointD(nearX, nearY)))
 								{ nearX = right; nearY = bottom; corner = 2; }
-								if (FTCompare._f2fd3_(cursor, new PointD(left, bottom)) < FTCompare._f2fd3_(cursor, new PointD(nearX, nearY)))
+								if (FTCompare.Distance(cursor, new PointD(left, bottom)) < FTCompare.Distance(cursor, new PointD(nearX, nearY)))
 								{ nearX = left; nearY = bottom; corner = 3; }
-								if (FTCompare._f2fd3_(cursor, new PointD(right, top)) < FTCompare._f2fd3_(cursor, new PointD(nearX, nearY)))
+								if (FTCompare.Distance(cursor, new PointD(right, top)) < FTCompare.Distance(cursor, new PointD(nearX, nearY)))
 								{ nearX = right; nearY = top; corner = 4; }
 
 								double x3 = left, y3 = bottom;
@@ -157,17 +157,17 @@ namespace GalriVia
 								// is drawn. The outer rotation is not applied to them.
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, Rotation, left - centerX, top - centerY);
-									double turnY = FTObject._f26b1_(0, Rotation, left - centerX, top - centerY);
+									double turnX = FTObject.RotateCoordinate(1, Rotation, left - centerX, top - centerY);
+									double turnY = FTObject.RotateCoordinate(0, Rotation, left - centerX, top - centerY);
 									left = turnX + centerX; top = turnY + centerY;
-									turnX = FTObject._f26b1_(1, Rotation, right - centerX, bottom - centerY);
-									turnY = FTObject._f26b1_(0, Rotation, right - centerX, bottom - centerY);
+									turnX = FTObject.RotateCoordinate(1, Rotation, right - centerX, bottom - centerY);
+									turnY = FTObject.RotateCoordinate(0, Rotation, right - centerX, bottom - centerY);
 									right = turnX + centerX; bottom = turnY + centerY;
-									turnX = FTObject._f26b1_(1, Rotation, x3 - centerX, y3 - centerY);
-									turnY = FTObject._f26b1_(0, Rotation, x3 - centerX, y3 - centerY);
+									turnX = FTObject.RotateCoordinate(1, Rotation, x3 - centerX, y3 - centerY);
+									turnY = FTObject.RotateCoordinate(0, Rotation, x3 - centerX, y3 - centerY);
 									x3 = turnX + centerX; y3 = turnY + centerY;
-									turnX = FTObject._f26b1_(1, Rotation, x4 - centerX, y4 - centerY);
-									turnY = FTObject._f26b1_(0, Rotation, x4 - centerX, y4 - centerY);
+									turnX = FTObject.RotateCoordinate(1, Rotation, x4 - centerX, y4 - centerY);
+									turnY = FTObject.RotateCoordinate(0, Rotation, x4 - centerX, y4 - centerY);
 									x4 = turnX + centerX; y4 = turnY + centerY;
 								}
 
@@ -189,8 +189,8 @@ namespace GalriVia
 							{
 								if ((int)(angle * _f2704_) != 0)
 								{
-									double rotX = FTObject._f26b1_(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
-									double rotY = FTObject._f26b1_(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
+									double rotX = FTObject.RotateCoordinate(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
+									double rotY = FTObject.RotateCoordinate(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
 									px = rotX;
 									py = rotY;
 								}
@@ -211,10 +211,10 @@ namespace GalriVia
 								// The nearer end is kept in startPoint. A hit needs it to lie
 								// strictly within tolerance, and otherwise the method falls
 								// through to return false.
-								if (FTCompare._f2fd3_(cursor, endPoint) < FTCompare._f2fd3_(cursor, startPoint))
+								if (FTCompare.Distance(cursor, endPoint) < FTCompare.Distance(cursor, startPoint))
 									startPoint = endPoint;
 
-								if (FTCompare._f2fd3_(cursor, startPoint) < tolerance)
+								if (FTCompare.Distance(cursor, startPoint) < tolerance)
 								{
 									hit_point = new PointD(startPoint.X, startPoint.Y);
 									return true;
@@ -228,15 +228,15 @@ namespace GalriVia
 									// The shape's own rotation is undone about x1,y1 without
 									// scale, while the centre below uses scaled x1,y1. The two
 									// agree only when the scale is 1.
-									double rotX = FTObject._f26b1_(1, -Rotation, px - refX - x1 - ox, py - refY - y1 - oy) + refX + x1 + ox;
-									double rotY = FTObject._f26b1_(0, -Rotation, px - refX - x1 - ox, py - refY - y1 - oy) + refY + y1 + oy;
+									double rotX = FTObject.RotateCoordinate(1, -Rotation, px - refX - x1 - ox, py - refY - y1 - oy) + refX + x1 + ox;
+									double rotY = FTObject.RotateCoordinate(0, -Rotation, px - refX - x1 - ox, py - refY - y1 - oy) + refY + y1 + oy;
 									px = rotX;
 									py = rotY;
 								}
 								if ((int)(angle * _f2704_) != 0)
 								{
-									double rotX = FTObject._f26b1_(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
-									double rotY = FTObject._f26b1_(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
+									double rotX = FTObject.RotateCoordinate(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
+									double rotY = FTObject.RotateCoordinate(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
 									px = rotX;
 									py = rotY;
 								}
@@ -255,12 +255,12 @@ namespace GalriVia
 								// centre is added.
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, Rotation, startX, startY);
-									double turnY = FTObject._f26b1_(0, Rotation, startX, startY);
+									double turnX = FTObject.RotateCoordinate(1, Rotation, startX, startY);
+									double turnY = FTObject.RotateCoordinate(0, Rotation, startX, startY);
 									startX = turnX; startY = turnY;
 
-									turnX = FTObject._f26b1_(1, Rotation, endX, endY);
-									turnY = FTObject._f26b1_(0, Rotation, endX, endY);
+									turnX = FTObject.RotateCoordinate(1, Rotation, endX, endY);
+									turnY = FTObject.RotateCoordinate(0, Rotation, endX, endY);
 									endX = turnX; endY = turnY;
 								}
 
@@ -271,9 +271,9 @@ namespace GalriVia
 								// The choice of nearer end and the tolerance test use the unturned
 								// end points. The returned hit uses the turned coordinates of the
 								// same end.
-								if (FTCompare._f2fd3_(cursor, new PointD(endPoint.X + centerX, endPoint.Y + centerY)) < FTCompare._f2fd3_(cursor, new PointD(startPoint.X + centerX, startPoint.Y + centerY)))
+								if (FTCompare.Distance(cursor, new PointD(endPoint.X + centerX, endPoint.Y + centerY)) < FTCompare.Distance(cursor, new PointD(startPoint.X + centerX, startPoint.Y + centerY)))
 								{ startPoint = endPoint; startX = endX; startY = endY; }
-								if (FTCompare._f2fd3_(cursor, new PointD(startPoint.X + centerX, startPoint.Y + centerY)) < tolerance)
+								if (FTCompare.Distance(cursor, new PointD(startPoint.X + centerX, startPoint.Y + centerY)) < tolerance)
 								{
 									hit_point = new PointD(startX + centerX, startY + centerY);
 									return true;
@@ -306,8 +306,8 @@ namespace GalriVia
 						{
 							if ((int)(angle * _f2704_) != 0)
 							{
-								double rotX = FTObject._f26b1_(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
-								double rotY = FTObject._f26b1_(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
+								double rotX = FTObject.RotateCoordinate(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
+								double rotY = FTObject.RotateCoordinate(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
 								px = rotX;
 								py = rotY;
 							}
@@ -315,7 +315,7 @@ namespace GalriVia
 							double markerX = refX + x1 * sx + ox;
 							double markerY = refY + y1 * sy + oy;
 
-							if (FTCompare._f2fd3_(new PointD(px, py), new PointD(markerX, markerY)) < tolerance)
+							if (FTCompare.Distance(new PointD(px, py), new PointD(markerX, markerY)) < tolerance)
 							{ hit_point = new PointD(markerX, markerY); return true; }
 						}
 						hit_point = new PointD();
@@ -347,8 +347,8 @@ namespace GalriVia
 							{
 								if ((int)(angle * _f2704_) != 0)
 								{
-									double rotX = FTObject._f26b1_(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
-									double rotY = FTObject._f26b1_(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
+									double rotX = FTObject.RotateCoordinate(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
+									double rotY = FTObject.RotateCoordinate(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
 									px = rotX;
 									py = rotY;
 								}
@@ -374,7 +374,7 @@ namespace GalriVia
 								points.Add(new PointD(midX, midY));
 								// A midpoint counts only within tolerance, so unlike the endpoint
 								// snap a line can miss.
-								if (FTCompare._f2fd3_(new PointD(px, py), new PointD(midX, midY)) < tolerance)
+								if (FTCompare.Distance(new PointD(px, py), new PointD(midX, midY)) < tolerance)
 								{ hit_point = new PointD(midX, midY); return true; }
 								break;
 							}
@@ -384,15 +384,15 @@ namespace GalriVia
 							{
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double rotX = FTObject._f26b1_(1, -Rotation, px - refX - _f5db_ - ox, py - refY - _f5ea_ - oy) + refX + _f5db_ + ox;
-									double rotY = FTObject._f26b1_(0, -Rotation, px - refX - _f5db_ - ox, py - refY - _f5ea_ - oy) + refY + _f5ea_ + oy;
+									double rotX = FTObject.RotateCoordinate(1, -Rotation, px - refX - _f5db_ - ox, py - refY - _f5ea_ - oy) + refX + _f5db_ + ox;
+									double rotY = FTObject.RotateCoordinate(0, -Rotation, px - refX - _f5db_ - ox, py - refY - _f5ea_ - oy) + refY + _f5ea_ + oy;
 									px = rotX;
 									py = rotY;
 								}
 								if ((int)(angle * _f2704_) != 0)
 								{
-									double rotX = FTObject._f26b1_(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
-									double rotY = FTObject._f26b1_(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
+									double rotX = FTObject.RotateCoordinate(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
+									double rotY = FTObject.RotateCoordinate(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
 									px = rotX;
 									py = rotY;
 								}
@@ -415,56 +415,56 @@ namespace GalriVia
 								// they are drawn.
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, Rotation, mid.X - centerX, mid.Y - centerY);
-									double turnY = FTObject._f26b1_(0, Rotation, mid.X - centerX, mid.Y - centerY);
+									double turnX = FTObject.RotateCoordinate(1, Rotation, mid.X - centerX, mid.Y - centerY);
+									double turnY = FTObject.RotateCoordinate(0, Rotation, mid.X - centerX, mid.Y - centerY);
 									points.Add(new PointD(turnX + centerX, turnY + centerY));
 								}
 								else points.Add(mid);
-								if (FTCompare._f2fd3_(cursor, mid) < tolerance)
+								if (FTCompare.Distance(cursor, mid) < tolerance)
 								{ hit_point = mid; found = true; }
 
 								mid = new PointD((left + right) / 2, top);
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, Rotation, mid.X - centerX, mid.Y - centerY);
-									double turnY = FTObject._f26b1_(0, Rotation, mid.X - centerX, mid.Y - centerY);
+									double turnX = FTObject.RotateCoordinate(1, Rotation, mid.X - centerX, mid.Y - centerY);
+									double turnY = FTObject.RotateCoordinate(0, Rotation, mid.X - centerX, mid.Y - centerY);
 									points.Add(new PointD(turnX + centerX, turnY + centerY));
 								}
 								else points.Add(mid);
-								if (FTCompare._f2fd3_(cursor, mid) < tolerance)
+								if (FTCompare.Distance(cursor, mid) < tolerance)
 								{ hit_point = mid; found = true; }
 
 								mid = new PointD((left + right) / 2, bottom);
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, Rotation, mid.X - centerX, mid.Y - centerY);
-									double turnY = FTObject._f26b1_(0, Rotation, mid.X - centerX, mid.Y - centerY);
+									double turnX = FTObject.RotateCoordinate(1, Rotation, mid.X - centerX, mid.Y - centerY);
+									double turnY = FTObject.RotateCoordinate(0, Rotation, mid.X - centerX, mid.Y - centerY);
 									points.Add(new PointD(turnX + centerX, turnY + centerY));
 								}
 								else points.Add(mid);
-								if (FTCompare._f2fd3_(cursor, mid) < tolerance)
+								if (FTCompare.Distance(cursor, mid) < tolerance)
 								{ hit_point = mid; found = true; }
 
 								mid = new PointD(left, (top + bottom) / 2);
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, Rotation, mid.X - centerX, mid.Y - centerY);
-									double turnY = FTObject._f26b1_(0, Rotation, mid.X - centerX, mid.Y - centerY);
+									double turnX = FTObject.RotateCoordinate(1, Rotation, mid.X - centerX, mid.Y - centerY);
+									double turnY = FTObject.RotateCoordinate(0, Rotation, mid.X - centerX, mid.Y - centerY);
 									points.Add(new PointD(turnX + centerX, turnY + centerY));
 								}
 								else points.Add(mid);
-								if (FTCompare._f2fd3_(cursor, mid) < tolerance)
+								if (FTCompare.Distance(cursor, mid) < tolerance)
 								{ hit_point = mid; found = true; }
 
 								mid = new PointD(right, (top + bottom) / 2);
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, Rotation, mid.X - centerX, mid.Y - centerY);
-									double turnY = FTObject._f26b1_(0, Rotation, mid.X - centerX, mid.Y - centerY);
+									double turnX = FTObject.RotateCoordinate(1, Rotation, mid.X - centerX, mid.Y - centerY);
+									double turnY = FTObject.RotateCoordinate(0, Rotation, mid.X - centerX, mid.Y - centerY);
 									points.Add(new PointD(turnX + centerX, turnY + centerY));
 								}
 								else points.Add(mid);
-								if (FTCompare._f2fd3_(cursor, mid) < tolerance)
+								if (FTCompare.Distance(cursor, mid) < tolerance)
 								{ hit_point = mid; found = true; }
 
 								// The winning midpoint is still unrotated here, so it is turned
@@ -475,8 +475,8 @@ namespace GalriVia
 									double hitY = hit_point.Y - centerY;
 									if ((int)(Rotation * _f2704_) != 0)
 									{
-										double turnX = FTObject._f26b1_(1, Rotation, hitX, hitY);
-										double turnY = FTObject._f26b1_(0, Rotation, hitX, hitY);
+										double turnX = FTObject.RotateCoordinate(1, Rotation, hitX, hitY);
+										double turnY = FTObject.RotateCoordinate(0, Rotation, hitX, hitY);
 										hitX = turnX; hitY = turnY;
 									}
 									hit_point = new PointD(hitX + centerX, hitY + centerY);
@@ -493,15 +493,15 @@ namespace GalriVia
 								// own, which is the reverse of the order used for rectangles.
 								if ((int)(angle * _f2704_) != 0)
 								{
-									double rotX = FTObject._f26b1_(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
-									double rotY = FTObject._f26b1_(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
+									double rotX = FTObject.RotateCoordinate(1, -angle, px - refX - ox, py - refY - oy) + refX + ox;
+									double rotY = FTObject.RotateCoordinate(0, -angle, px - refX - ox, py - refY - oy) + refY + oy;
 									px = rotX;
 									py = rotY;
 								}
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double rotX = FTObject._f26b1_(1, -Rotation, px - refX - x1 - ox, py - refY - y1 - oy) + refX + x1 + ox;
-									double rotY = FTObject._f26b1_(0, -Rotation, px - refX - x1 - ox, py - refY - y1 - oy) + refY + y1 + oy;
+									double rotX = FTObject.RotateCoordinate(1, -Rotation, px - refX - x1 - ox, py - refY - y1 - oy) + refX + x1 + ox;
+									double rotY = FTObject.RotateCoordinate(0, -Rotation, px - refX - x1 - ox, py - refY - y1 - oy) + refY + y1 + oy;
 									px = rotX;
 									py = rotY;
 								}
@@ -521,7 +521,7 @@ namespace GalriVia
 								points.Add(new PointD(centerX, centerY));
 								// The centre hit stores the offset 0,0, so the final result is the
 								// centre itself.
-								if (FTCompare._f2fd3_(cursor, new PointD(centerX, centerY)) < tolerance)
+								if (FTCompare.Distance(cursor, new PointD(centerX, centerY)) < tolerance)
 								{
 									foundX = 0; foundY = 0; found = true;
 								}
@@ -530,8 +530,8 @@ namespace GalriVia
 								double pointY = 0.0;
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, Rotation, pointX, pointY);
-									double turnY = FTObject._f26b1_(0, Rotation, pointX, pointY);
+									double turnX = FTObject.RotateCoordinate(1, Rotation, pointX, pointY);
+									double turnY = FTObject.RotateCoordinate(0, Rotation, pointX, pointY);
 									pointX = turnX; pointY = turnY;
 								}
 								var candidate = new PointD(pointX + centerX, pointY + centerY);
@@ -543,13 +543,13 @@ namespace GalriVia
 								// out of the results. The call overwrites hit_point, and the
 								// return paths below reset it.
 								if (_f2828_(candidate, pref, rotation, offsetX, offsetY, scaleX, scaleY, check_outside, out hit_point, out isOutside, out hitIndex, tolerance, options)
-									&& FTCompare._f2c3b_(hit_point, candidate))
+									&& FTCompare.AlmostEqual(hit_point, candidate))
 								{
 									points.Add(candidate);
 									// This test uses the original point, not the cursor after
 									// rotation was undone, because the candidate is already in
 									// drawn coordinates.
-									if (FTCompare._f2fd3_(point, candidate) < tolerance)
+									if (FTCompare.Distance(point, candidate) < tolerance)
 									{
 										foundX = pointX; foundY = pointY; found = true;
 									}
@@ -559,17 +559,17 @@ namespace GalriVia
 								pointY = 0;
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, Rotation, pointX, pointY);
-									double turnY = FTObject._f26b1_(0, Rotation, pointX, pointY);
+									double turnX = FTObject.RotateCoordinate(1, Rotation, pointX, pointY);
+									double turnY = FTObject.RotateCoordinate(0, Rotation, pointX, pointY);
 									pointX = turnX; pointY = turnY;
 								}
 								candidate = new PointD(pointX + centerX, pointY + centerY);
 
 								if (_f2828_(candidate, pref, rotation, offsetX, offsetY, scaleX, scaleY, check_outside, out hit_point, out isOutside, out hitIndex, tolerance, options)
-									&& FTCompare._f2c3b_(hit_point, candidate))
+									&& FTCompare.AlmostEqual(hit_point, candidate))
 								{
 									points.Add(candidate);
-									if (FTCompare._f2fd3_(point, candidate) < tolerance)
+									if (FTCompare.Distance(point, candidate) < tolerance)
 									{
 										foundX = pointX; foundY = pointY; found = true;
 									}
@@ -579,17 +579,17 @@ namespace GalriVia
 								pointY = -radiusY;
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, Rotation, pointX, pointY);
-									double turnY = FTObject._f26b1_(0, Rotation, pointX, pointY);
+									double turnX = FTObject.RotateCoordinate(1, Rotation, pointX, pointY);
+									double turnY = FTObject.RotateCoordinate(0, Rotation, pointX, pointY);
 									pointX = turnX; pointY = turnY;
 								}
 								candidate = new PointD(pointX + centerX, pointY + centerY);
 
 								if (_f2828_(candidate, pref, rotation, offsetX, offsetY, scaleX, scaleY, check_outside, out hit_point, out isOutside, out hitIndex, tolerance, options)
-									&& FTCompare._f2c3b_(hit_point, candidate))
+									&& FTCompare.AlmostEqual(hit_point, candidate))
 								{
 									points.Add(candidate);
-									if (FTCompare._f2fd3_(point, candidate) < tolerance)
+									if (FTCompare.Distance(point, candidate) < tolerance)
 									{
 										foundX = pointX; foundY = pointY; found = true;
 									}
@@ -599,17 +599,17 @@ namespace GalriVia
 								pointY = radiusY;
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, Rotation, pointX, pointY);
-									double turnY = FTObject._f26b1_(0, Rotation, pointX, pointY);
+									double turnX = FTObject.RotateCoordinate(1, Rotation, pointX, pointY);
+									double turnY = FTObject.RotateCoordinate(0, Rotation, pointX, pointY);
 									pointX = turnX; pointY = turnY;
 								}
 								candidate = new PointD(pointX + centerX, pointY + centerY);
 
 								if (_f2828_(candidate, pref, rotation, offsetX, offsetY, scaleX, scaleY, check_outside, out hit_point, out isOutside, out hitIndex, tolerance, options) &&
-									FTCompare._f2c3b_(hit_point, candidate))
+									FTCompare.AlmostEqual(hit_point, candidate))
 								{
 									points.Add(candidate);
-									if (FTCompare._f2fd3_(point, candidate) < tolerance)
+									if (FTCompare.Distance(point, candidate) < tolerance)
 									{
 										foundX = pointX; foundY = pointY; found = true;
 									}
@@ -662,50 +662,50 @@ namespace GalriVia
 								double cornerY = radiusY;
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, Rotation, cornerX, cornerY);
-									double turnY = FTObject._f26b1_(0, Rotation, cornerX, cornerY);
+									double turnX = FTObject.RotateCoordinate(1, Rotation, cornerX, cornerY);
+									double turnY = FTObject.RotateCoordinate(0, Rotation, cornerX, cornerY);
 									cornerX = turnX; cornerY = turnY;
 								}
 								points.Add(new PointD(centerX + cornerX, centerY + cornerY));
 								// The test is against the unturned corner, but the returned offset
 								// is the turned one. With no own rotation, both are the same.
-								if (FTCompare._f2fd3_(point, new PointD(centerX + radiusX, centerY + radiusY)) < tolerance)
+								if (FTCompare.Distance(point, new PointD(centerX + radiusX, centerY + radiusY)) < tolerance)
 								{ foundX = cornerX; foundY = cornerY; found = true; }
 
 								cornerX = radiusX;
 								cornerY = -radiusY;
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, Rotation, cornerX, cornerY);
-									double turnY = FTObject._f26b1_(0, Rotation, cornerX, cornerY);
+									double turnX = FTObject.RotateCoordinate(1, Rotation, cornerX, cornerY);
+									double turnY = FTObject.RotateCoordinate(0, Rotation, cornerX, cornerY);
 									cornerX = turnX; cornerY = turnY;
 								}
 								points.Add(new PointD(centerX + cornerX, centerY + cornerY));
-								if (FTCompare._f2fd3_(point, new PointD(centerX + radiusX, centerY - radiusY)) < tolerance)
+								if (FTCompare.Distance(point, new PointD(centerX + radiusX, centerY - radiusY)) < tolerance)
 								{ foundX = cornerX; foundY = cornerY; found = true; }
 
 								cornerX = -radiusX;
 								cornerY = radiusY;
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, Rotation, cornerX, cornerY);
-									double turnY = FTObject._f26b1_(0, Rotation, cornerX, cornerY);
+									double turnX = FTObject.RotateCoordinate(1, Rotation, cornerX, cornerY);
+									double turnY = FTObject.RotateCoordinate(0, Rotation, cornerX, cornerY);
 									cornerX = turnX; cornerY = turnY;
 								}
 								points.Add(new PointD(centerX + cornerX, centerY + cornerY));
-								if (FTCompare._f2fd3_(point, new PointD(centerX - radiusX, centerY + radiusY)) < tolerance)
+								if (FTCompare.Distance(point, new PointD(centerX - radiusX, centerY + radiusY)) < tolerance)
 								{ foundX = cornerX; foundY = cornerY; found = true; }
 
 								cornerX = -radiusX;
 								cornerY = -radiusY;
 								if ((int)(Rotation * _f2704_) != 0)
 								{
-									double turnX = FTObject._f26b1_(1, Rotation, cornerX, cornerY);
-									double turnY = FTObject._f26b1_(0, Rotation, cornerX, cornerY);
+									double turnX = FTObject.RotateCoordinate(1, Rotation, cornerX, cornerY);
+									double turnY = FTObject.RotateCoordinate(0, Rotation, cornerX, cornerY);
 									cornerX = turnX; cornerY = turnY;
 								}
 								points.Add(new PointD(centerX + cornerX, centerY + cornerY));
-								if (FTCompare._f2fd3_(point, new PointD(centerX - radiusX, centerY - radiusY)) < tolerance)
+								if (FTCompare.Distance(point, new PointD(centerX - radiusX, centerY - radiusY)) < tolerance)
 								{ foundX = cornerX; foundY = cornerY; found = true; }
 
 								// Corner order is +x+y, +x-y, -x+y, -x-y, and the last corner

@@ -177,42 +177,42 @@ namespace GalriVia {
 				if (p.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
 					PointD end = GraphProps._f2af3_;
           if(System.Math.Abs(p.x1-p.x2) < 15*bus && System.Math.Abs(p.y1-p.y2) < 15*bus) {
-  					if (FTCompare._f2c3b_(p.x1, p.x2) && FTCompare._f2c3b_(p.x1, end.X)) {
+  					if (FTCompare.AlmostEqual(p.x1, p.x2) && FTCompare.AlmostEqual(p.x1, end.X)) {
   						vertical = true;
   						bx = p.x1;
-  						if (FTCompare._f2c3b_(p.y2, end.Y) && p.y1 < p.y2) {
+  						if (FTCompare.AlmostEqual(p.y2, end.Y) && p.y1 < p.y2) {
   							y = 6*bus;
   							by = p.y1;
   							return true;
-  						} else if (FTCompare._f2c3b_(p.y2, end.Y) && p.y1 > p.y2) {
+  						} else if (FTCompare.AlmostEqual(p.y2, end.Y) && p.y1 > p.y2) {
   							y = -6*bus;
   							by = p.y1;
   							return true;
-  						} else if (FTCompare._f2c3b_(p.y1, end.Y) && p.y1 < p.y2) {
+  						} else if (FTCompare.AlmostEqual(p.y1, end.Y) && p.y1 < p.y2) {
   							y = -6*bus;
   							by = p.y2;
   							return true;
-  						} else if (FTCompare._f2c3b_(p.y1, end.Y) && p.y1 > p.y2) {
+  						} else if (FTCompare.AlmostEqual(p.y1, end.Y) && p.y1 > p.y2) {
   							y = 6*bus;
   							by = p.y2;
   							return true;
   						}
   					}
-  					if (FTCompare._f2c3b_(p.y1, p.y2) && FTCompare._f2c3b_(p.y1, end.Y)) {
+  					if (FTCompare.AlmostEqual(p.y1, p.y2) && FTCompare.AlmostEqual(p.y1, end.Y)) {
   						by = p.y1;
-  						if (FTCompare._f2c3b_(p.x2, end.X) && p.x1 < p.x2) {
+  						if (FTCompare.AlmostEqual(p.x2, end.X) && p.x1 < p.x2) {
   							x = 6*bus;
   							bx = p.x1;
   							return true;
-  						} else if (FTCompare._f2c3b_(p.x2, end.X) && p.x1 > p.x2) {
+  						} else if (FTCompare.AlmostEqual(p.x2, end.X) && p.x1 > p.x2) {
   							x = -6*bus;
   							bx = p.x1;
   							return true;
-  						} else if (FTCompare._f2c3b_(p.x1, end.X) && p.x1 < p.x2) {
+  						} else if (FTCompare.AlmostEqual(p.x1, end.X) && p.x1 < p.x2) {
   							x = -6*bus;
   							bx = p.x2;
   							return true;
-  						} else if (FTCompare._f2c3b_(p.x1, end.X) && p.x1 > p.x2) {
+  						} else if (FTCompare.AlmostEqual(p.x1, end.X) && p.x1 > p.x2) {
   							x = 6*bus;
   							bx = p.x2;
   							return true;
@@ -236,7 +236,7 @@ namespace GalriVia {
 				double tol_len = bus * 1;
 				double tol = bus * 0.2;
 				if (p.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
-					if (vertical && FTCompare._f2c3b_(p.y1, p.y2) && System.Math.Abs(p.y1 - pt.Y) < tol &&
+					if (vertical && FTCompare.AlmostEqual(p.y1, p.y2) && System.Math.Abs(p.y1 - pt.Y) < tol &&
 						((p.x1 <= pt.X - tol_len && p.x2 >= pt.X + tol_len) || (p.x2 <= pt.X - tol_len && p.x1 >= pt.X + tol_len)) && System.Math.Abs(p.x1-p.x2) > 15*bus) {
 						return true;
 					}
@@ -250,7 +250,7 @@ namespace GalriVia {
 				}
 				if(!vertical) {
 					if (p.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
-						if (FTCompare._f2c3b_(p.x1, p.x2) && System.Math.Abs(p.x1 - pt.X) < tol &&
+						if (FTCompare.AlmostEqual(p.x1, p.x2) && System.Math.Abs(p.x1 - pt.X) < tol &&
 							((p.x1 <= pt.X - tol_len && p.x2 >= pt.X + tol_len) || (p.x2 <= pt.X - tol_len && p.x1 >= pt.X + tol_len)) && System.Math.Abs(p.x1-p.x2) > 15*bus) {
 							return true;
 						}
@@ -269,8 +269,8 @@ namespace GalriVia {
 		private bool EndsAt(FTComponent.ComponentGraphics.GraphicsLayer.Primitive p, PointD pt) {
 			try {
 				if (p.ShapeKind == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
-					if (FTCompare._f2c3b_(p.x1, pt.X) && FTCompare._f2c3b_(p.y1, pt.Y)) return true;
-					if (FTCompare._f2c3b_(p.x2, pt.X) && FTCompare._f2c3b_(p.y2, pt.Y)) return true;
+					if (FTCompare.AlmostEqual(p.x1, pt.X) && FTCompare.AlmostEqual(p.y1, pt.Y)) return true;
+					if (FTCompare.AlmostEqual(p.x2, pt.X) && FTCompare.AlmostEqual(p.y2, pt.Y)) return true;
 				}
 			} catch {
 			}
@@ -331,16 +331,16 @@ namespace GalriVia {
 															_f2b04_ = _f2b03_.None;
 															_f2b05_ = true;
 															// _f2af4_ must be taken before offset moves,
-															// because _f2aff_ and _f2b1f_ rely on it.
+															// because _f2aff_ and GetSide rely on it.
 															GraphProps._f2af4_ = GraphProps._f2af3_;
 															result = true;
 															if(System.Math.Abs(y) > 1) {
                                 new_prim.AddLine(prim.x1-3*scale, by, prim.x1, by+y, prim.thickness,
-                                  prim.color, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                                  prim.color, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                                 new_prim._f27a4_ = true;
                                 new_prims.Add(new_prim);
                                 new_prim.AddLine(prim.x1+3*scale, by, prim.x1, by+y, prim.thickness,
-                                  prim.color, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                                  prim.color, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                                 new_prim._f27a4_ = true;
                                 new_prims.Add(new_prim);
 																new_prim = prim.Clone();
@@ -349,11 +349,11 @@ namespace GalriVia {
   															GraphProps._f2af3_.Y = by + y;
 															} else {
 																new_prim.AddLine(bx, prim.y1-3*scale, bx+x, prim.y1, prim.thickness,
-																	prim.color, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+																	prim.color, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                                 new_prim._f27a4_ = true;
 																new_prims.Add(new_prim);
                                 new_prim.AddLine(bx, prim.y1+3*scale, bx+x, prim.y1, prim.thickness,
-                                  prim.color, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                                  prim.color, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                                 new_prim._f27a4_ = true;
                                 new_prims.Add(new_prim);
                                 new_prim = prim.Clone();
@@ -402,7 +402,7 @@ namespace GalriVia {
 							if (prim._f27a4_ && EndsAt(prim, GraphProps._f2af3_)
 							 || EndsAt(prim, GraphProps._f2af4_)) {
 								result = true;
-								if(FTCompare._f2fca_(prim.color, System.Drawing.Color.Transparent)) {
+								if(FTCompare.ColorEqual(prim.color, System.Drawing.Color.Transparent)) {
     							new_prim = prim.Clone();
                   new_prim._f27a4_ = false;
   								new_prim.color = System.Drawing.Color.Black;
@@ -607,7 +607,7 @@ namespace GalriVia {
 					foreach (FTComponent comp in comps) {
 						if(comp != component && component._f2a23_ == comp._f2a23_) {
 							foreach (FTConnector con in comp) {
-								if(con.GraphProps.visible && FTCompare._f2fd3_(pos, con.Origin) < 1) {
+								if(con.GraphProps.visible && FTCompare.Distance(pos, con.Origin) < 1) {
 									if (term_list == null) term_list = new List<FTConnector>();
 									term_list.Add(con);
 								}
@@ -632,7 +632,7 @@ namespace GalriVia {
 				try {
 					foreach(FTConnector con in con_map.Keys) {
 						if(con.GraphProps.visible && con.component != component && component._f2a23_ == con.component._f2a23_) {
-							if(FTCompare._f2fd3_(pos, origins_list[con]) < 1) {
+							if(FTCompare.Distance(pos, origins_list[con]) < 1) {
 								if (term_list == null) term_list = new List<FTConnector>();
 								term_list.Add(con);
 							}
@@ -655,7 +655,7 @@ namespace GalriVia {
 							if (comp != component && comp.objectType != default(ObjectType)) {
 								if(component._f2a23_ == comp._f2a23_) {
 									foreach (FTConnector con in comp) {
-										if(con.GraphProps.visible && FTCompare._f2fd3_(pos, con.Origin) < 1) {
+										if(con.GraphProps.visible && FTCompare.Distance(pos, con.Origin) < 1) {
 											return true;
 										}
 									}
@@ -679,7 +679,7 @@ namespace GalriVia {
 						foreach(FTConnector con in con_map.Keys) {
 							if(con.GraphProps.visible && con.component != component && con.component.objectType != default(ObjectType)) {
 								if(component._f2a23_ == con.component._f2a23_) {
-									if(FTCompare._f2fd3_(pos, origins_list[con]) < 1) {
+									if(FTCompare.Distance(pos, origins_list[con]) < 1) {
 										return true;
 									}
 								}
@@ -697,7 +697,7 @@ namespace GalriVia {
 		public bool IsAt(FTConnector c_con) {
 			try {
 				return c_con.GraphProps.visible && component._f2a23_ == c_con.component._f2a23_ 
-				&& FTCompare._f2fd3_(this.Origin, c_con.Origin) < 1;
+				&& FTCompare.Distance(this.Origin, c_con.Origin) < 1;
 			}
 			catch {
 			}
@@ -716,7 +716,7 @@ namespace GalriVia {
 					if(this.line != null) {
 						int i;
 						for(i = 1; i < this.line.GraphProps.point.Count-1; i++) {
-							if(FTCompare._f2c3b_(this.line._f2678_(i), this.line._f2678_(i-1))) continue;
+							if(FTCompare.AlmostEqual(this.line._f2678_(i), this.line._f2678_(i-1))) continue;
 							break;
 						}
 						con_pos = this.line._f2678_(i);
@@ -724,7 +724,7 @@ namespace GalriVia {
 					} else if(this.connection.line != null) {
 						int i;
 						for(i = this.connection.line.GraphProps.point.Count-1;i > 1; i--) {
-							if(FTCompare._f2c3b_(this.connection.line._f2678_(i), this.connection.line._f2678_(i-1))) continue;
+							if(FTCompare.AlmostEqual(this.connection.line._f2678_(i), this.connection.line._f2678_(i-1))) continue;
 							break;
 						}
 						con_pos = this.connection.line._f2678_(i-1);
@@ -824,9 +824,9 @@ namespace GalriVia {
 				double x = offs.X * comp.GraphProps._f0_;
 				double y = offs.Y * comp.GraphProps._f1_;
 				double dx = 
-					FTObject._f26b1_(1, rot, x, y);
+					FTObject.RotateCoordinate(1, rot, x, y);
 				double dy = 
-					FTObject._f26b1_(0, rot, x, y);
+					FTObject.RotateCoordinate(0, rot, x, y);
 				term.GraphProps._f0_ = comp.GraphProps._f0_;
 				term.GraphProps._f1_ = comp.GraphProps._f1_;
 				// The terminal origin is its top-left corner. Its connector centre sits at the
@@ -893,9 +893,9 @@ namespace GalriVia {
   					rot -= 360;
   				}
   				double dx = 
-  					FTObject._f26b1_(1, rot, x, y);
+  					FTObject.RotateCoordinate(1, rot, x, y);
   				double dy = 
-  					FTObject._f26b1_(0, rot, x, y);
+  					FTObject.RotateCoordinate(0, rot, x, y);
   				term.GraphProps._f0_ = comp.GraphProps._f0_;
   				term.GraphProps._f1_ = comp.GraphProps._f1_;
   				term.GraphProps.origin = this.Origin + new SizeD(
@@ -930,7 +930,7 @@ namespace GalriVia {
 		/// cheaper rotate path is taken.
 		/// </summary>
 		private static void TransformPoints(PointD center, double rotation, double scale_x, double scale_y, PointD[] pts) {
-			bool scaled = !FTCompare._f2fc8_(rotation) || !FTCompare._f2c3b_(scale_x, 1f) || !FTCompare._f2c3b_(scale_y, 1f);
+			bool scaled = !FTCompare.IsZero(rotation) || !FTCompare.AlmostEqual(scale_x, 1f) || !FTCompare.AlmostEqual(scale_y, 1f);
 			for(int i = 0; i < pts.Length; i++) {
 				if(scaled) pts[i]._f24cb_(center, rotation, scale_x, scale_y);
 				else pts[i].RotateAt(center, rotation);
@@ -1031,12 +1031,12 @@ namespace GalriVia {
 				double l_ref_x, double l_ref_y, double l_offs_x, double l_offs_y, RectangleD bounds) {
 			double x = (GraphProps._f2af3_.X + l_offs_x) * l_scale_x;
 			double y = (GraphProps._f2af3_.Y + l_offs_y) * l_scale_y;
-			double lx = FTObject._f26b1_(1, l_rot, x, y);
-			double ly = FTObject._f26b1_(0, l_rot, x, y);
+			double lx = FTObject.RotateCoordinate(1, l_rot, x, y);
+			double ly = FTObject.RotateCoordinate(0, l_rot, x, y);
 			double cx = (lx + l_ref_x) * c_scale_x;
 			double cy = (ly + l_ref_y) * c_scale_y;
-			double rx = FTObject._f26b1_(1, c_rot, cx, cy);
-			double ry = FTObject._f26b1_(0, c_rot, cx, cy);
+			double rx = FTObject.RotateCoordinate(1, c_rot, cx, cy);
+			double ry = FTObject.RotateCoordinate(0, c_rot, cx, cy);
 			// The 5 turns the centre into the top-left corner of the connector's 10x10 extent.
 			// Connector offsets are relative to the bounds centre, so with bounds (0,0,100,60) and
 			// no transform, offset (50,0) gives Origin (95,25).
@@ -1075,7 +1075,7 @@ namespace GalriVia {
 		/// side that is farther from its opposite edge. With exact_edge, a point more than 5 units
 		/// from every edge counts as Center.
 		/// </summary>
-		public Pos _f2b1f_(bool exact_edge, bool consider_macro_parent) {
+		public Pos GetSide(bool exact_edge, bool consider_macro_parent) {
 			if(component.objectType == default(ObjectType)) return Pos.Center;
 			if(component.objectType == ObjectType._e133_) return Pos.Center;
 			FTComponent.ComponentGraphics.GraphicsLayer._c12f_ opts = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
@@ -1117,13 +1117,13 @@ namespace GalriVia {
 			return Pos.Bottom;
 		}
 
-		public Pos _f2b1f_() {
-			return _f2b1f_(false, true);
+		public Pos GetSide() {
+			return GetSide(false, true);
 		}
 
 		/// <summary>
 		/// Classifies the side as if the component were unrotated and unscaled. Rotation and scale
-		/// are set to identity just for the _f2b1f_ call and then put back.
+		/// are set to identity just for the GetSide call and then put back.
 		/// </summary>
 		public Pos _f2b27_(bool consider_macro_parent) {
 			double rot = component.GraphProps.rotation;
@@ -1132,7 +1132,7 @@ namespace GalriVia {
 			component.GraphProps.rotation = 0;
 			component.GraphProps._f0_ = 1;
 			component.GraphProps._f1_ = 1;
-			Pos pos = _f2b1f_(false, consider_macro_parent);
+			Pos pos = GetSide(false, consider_macro_parent);
 			component.GraphProps.rotation = rot;
 			component.GraphProps._f0_ = scale_x;
 			component.GraphProps._f1_ = scale_y;
@@ -1196,7 +1196,7 @@ namespace GalriVia {
 		/// this. It returns false only when an exception occurs.
 		/// </summary>
 		public bool Connect(SetStatusTextDelegate set_status, FTCircuit circ, FTConnector drop_con, bool drop_preview, FTLine line1, int sindex1,
-				FTLine line2, int sindex2, System.Drawing.Color color, double thickness, LineStyle style, _f2e83_ start_cap, _f2e83_ end_cap,
+				FTLine line2, int sindex2, System.Drawing.Color color, double thickness, LineStyle style, LineCapStyle start_cap, LineCapStyle end_cap,
 				int layer_no, double extra_dist_grid) {
 			try {
 				bool retry = false;
@@ -1230,8 +1230,8 @@ namespace GalriVia {
 								sindex2 = 0;
 							}
 						}
-						Pos pos1 = _f2b1f_();
-						Pos pos2 = drop_con._f2b1f_();
+						Pos pos1 = GetSide();
+						Pos pos2 = drop_con.GetSide();
 						bool top1 = true, bottom1 = true, left1 = true, right1 = true;
 						bool top2 = true, bottom2 = true, left2 = true, right2 = true;
 						// A connector that does not lie on an edge may leave on any side not
@@ -1512,7 +1512,7 @@ namespace GalriVia {
 								pts.Add(new PointD(dx + ex, ey));
 								pts.Add(new PointD(dx + ex, dy));
 								pts.Add(new PointD(dx, dy));
-							} else if(!FTCompare._f2c3b_(x1, x2)) {
+							} else if(!FTCompare.AlmostEqual(x1, x2)) {
 								pts = new List<PointD>(4);
 								pts.Add(new PointD(0, 0));
 								if(pos1 == Pos.Top && y2 > y1) {
@@ -1630,7 +1630,7 @@ namespace GalriVia {
 								if(dx != 0) {
 									bool found = false;
 									for(int i = 1; i < n; i++) {
-										if(FTCompare._f2c3b_(pts[i-1].Y, pts[i].Y)) found = true;
+										if(FTCompare.AlmostEqual(pts[i-1].Y, pts[i].Y)) found = true;
 										if(found) pts[i].X -= dx;
 									}
 									// No horizontal segment exists to absorb the sideways move, so
@@ -1659,7 +1659,7 @@ namespace GalriVia {
 								if(dy != 0) {
 									bool found = false;
 									for(int i = 1; i < n; i++) {
-										if(FTCompare._f2c3b_(pts[i-1].X, pts[i].X)) found = true;
+										if(FTCompare.AlmostEqual(pts[i-1].X, pts[i].X)) found = true;
 										if(found) pts[i].Y -= dy;
 									}
 									if(!found) {
@@ -1690,7 +1690,7 @@ namespace GalriVia {
 									// the moved axis. Only the points after it move, so earlier
 									// bends stay put.
 									for(int i = n-1; i > 0; i--) {
-										if(FTCompare._f2c3b_(pts[i-1].Y, pts[i].Y)) {
+										if(FTCompare.AlmostEqual(pts[i-1].Y, pts[i].Y)) {
 											found = true;
 											index = i;
 											break;
@@ -1719,7 +1719,7 @@ namespace GalriVia {
 									bool found = false;
 									int index = -1;
 									for(int i = n-1; i > 0; i--) {
-										if(FTCompare._f2c3b_(pts[i-1].X, pts[i].X)) {
+										if(FTCompare.AlmostEqual(pts[i-1].X, pts[i].X)) {
 											found = true;
 											index = i;
 											break;
@@ -1793,7 +1793,7 @@ namespace GalriVia {
 		}
 		
 		private unsafe static double LineCost(Segment line, RectangleD* rects, int rect_count) {
-      double t = FTCompare._f2c3b_(line.p1.Y, line.p2.Y) ? System.Math.Abs(line.p1.X - line.p2.X) : System.Math.Abs(line.p1.Y - line.p2.Y);
+      double t = FTCompare.AlmostEqual(line.p1.Y, line.p2.Y) ? System.Math.Abs(line.p1.X - line.p2.X) : System.Math.Abs(line.p1.Y - line.p2.Y);
       for(int j = 0; j < rect_count; j++) {
         RectangleD rect = rects[j];
         t += IntersectsWith(rect, line) * 1000;
@@ -1809,7 +1809,7 @@ namespace GalriVia {
         double pxx2 = p_array[i].X;
         double pyy2 = p_array[i].Y;
         Segment line = new Segment(new PointD(pxx, pyy), new PointD(pxx2, pyy2));
-        double t = FTCompare._f2c3b_(pyy, pyy2) ? System.Math.Abs(pxx - pxx2) : System.Math.Abs(pyy - pyy2);
+        double t = FTCompare.AlmostEqual(pyy, pyy2) ? System.Math.Abs(pxx - pxx2) : System.Math.Abs(pyy - pyy2);
         r += t;
         // test for collision with rectangles:
         for(int j = 0; j < rect_count; j++) {
@@ -1835,7 +1835,7 @@ namespace GalriVia {
         double pxx2 = offset.X + p_array[i].X;
         double pyy2 = offset.Y + p_array[i].Y;
         Segment line = new Segment(new PointD(pxx, pyy), new PointD(pxx2, pyy2));
-        double t = FTCompare._f2c3b_(pyy, pyy2) ? System.Math.Abs(pxx - pxx2) : System.Math.Abs(pyy - pyy2);
+        double t = FTCompare.AlmostEqual(pyy, pyy2) ? System.Math.Abs(pxx - pxx2) : System.Math.Abs(pyy - pyy2);
         r += t;
         // test for collision with rectangles:
         for(int j = 0; j < rects.Count; j++) {
@@ -1866,8 +1866,8 @@ namespace GalriVia {
 		/// inside yields 1.
 		/// </summary>
 		private static double IntersectsWith(RectangleD rect, double x1, double y1, double x2, double y2) {
-			if(FTCompare._f2c3b_(x1, x2)) { // vertical:
-        if(FTCompare._f2c3b_(y1, y2) && x1-0 > rect.X && x1+0 < rect.X + rect.Width &&
+			if(FTCompare.AlmostEqual(x1, x2)) { // vertical:
+        if(FTCompare.AlmostEqual(y1, y2) && x1-0 > rect.X && x1+0 < rect.X + rect.Width &&
           y1-0 > rect.Y && y1+0 < rect.Y + rect.Height) return 1;
         if(x1-0 > rect.X && x1+0 < rect.X + rect.Width) { double low = System.Math.Min(y1, y2);
           double deeplen = System.Math.Max(y1, y2);

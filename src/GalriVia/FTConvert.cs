@@ -475,7 +475,7 @@ namespace GalriVia
             {
                 // A rotation of zero leaves the point exactly as given, so the out values already
                 // hold px and py.
-                if (!FTCompare._f2fc7_(rot, 0f))
+                if (!FTCompare.NearlyEqual(rot, 0f))
                 {
                     // center
                     double cntX = center.X;
@@ -484,8 +484,8 @@ namespace GalriVia
                     x = x - cntX;
                     y = y - cntY;
                     // perform rotation
-                    double nx = FTObject._f26b1_(1, -rot, x, y) + cntX;
-                    double ny = FTObject._f26b1_(0, -rot, x, y) + cntY;
+                    double nx = FTObject.RotateCoordinate(1, -rot, x, y) + cntX;
+                    double ny = FTObject.RotateCoordinate(0, -rot, x, y) + cntY;
                     x = (nx);
                     y = (ny);
                 }

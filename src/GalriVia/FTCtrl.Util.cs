@@ -43,7 +43,7 @@ namespace GalriVia
     /// Returns false instead of throwing, so callers must check the result to know whether the
     /// element was opened.
     /// </summary>
-    private bool _f3754_(string internal_name)
+    private bool TryWriteStartElement(string internal_name)
     {
       try {
         output.WriteStartElement(internal_name);
@@ -311,20 +311,20 @@ namespace GalriVia
       if (attr != null) return FTConvert._f3011_(attr);
       return default_value;
     }
-    private _f2e83_ _f3770_(string internal_name, _f2e83_ default_value)
+    private LineCapStyle _f3770_(string internal_name, LineCapStyle default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
-        if (attr == _f351e_) return _f2e83_.CAP_NONE;
-        else if (attr == _f3522_) return _f2e83_.CAP_ARROW1;
-        else if (attr == _f3523_) return _f2e83_.CAP_ARROW2;
-        else if (attr == _f3524_) return _f2e83_.CAP_ARROW3;
-        else if (attr == _f36f6_) return _f2e83_.CAP_ARROW1R;
-        else if (attr == _f36f7_) return _f2e83_.CAP_ARROW2R;
-        else if (attr == _f36f8_) return _f2e83_.CAP_ARROW3R;
-        else if (attr == _f3525_) return _f2e83_.CAP_BLIND_PLUG0;
-        else if (attr == _f3526_) return _f2e83_.CAP_BLIND_PLUG1;
-        else if (attr == _f3527_) return _f2e83_.CAP_BLIND_PLUG2;
+        if (attr == _f351e_) return LineCapStyle.CAP_NONE;
+        else if (attr == _f3522_) return LineCapStyle.CAP_ARROW1;
+        else if (attr == _f3523_) return LineCapStyle.CAP_ARROW2;
+        else if (attr == _f3524_) return LineCapStyle.CAP_ARROW3;
+        else if (attr == _f36f6_) return LineCapStyle.CAP_ARROW1R;
+        else if (attr == _f36f7_) return LineCapStyle.CAP_ARROW2R;
+        else if (attr == _f36f8_) return LineCapStyle.CAP_ARROW3R;
+        else if (attr == _f3525_) return LineCapStyle.CAP_BLIND_PLUG0;
+        else if (attr == _f3526_) return LineCapStyle.CAP_BLIND_PLUG1;
+        else if (attr == _f3527_) return LineCapStyle.CAP_BLIND_PLUG2;
       }
       return default_value;
     }
@@ -619,15 +619,15 @@ namespace GalriVia
             double linewidth = _f252d_;
             Color color = Color.Black;
             LineStyle style = LineStyle.STY_STDLINE;
-            _f2e83_ caption1 = _f2e83_.CAP_NONE;
-            _f2e83_ caption2 = _f2e83_.CAP_NONE;
+            LineCapStyle caption1 = LineCapStyle.CAP_NONE;
+            LineCapStyle caption2 = LineCapStyle.CAP_NONE;
             bool direction_bar = false;
             if (input.HasAttributes) {
               linewidth = ReadDoubleAttribute(_f352e_, _f252d_);
               color = ReadColorAttribute(TagColor, Color.Black);
               style = ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE);
-              caption1 = _f3770_(_f3538_, _f2e83_.CAP_NONE);
-              caption2 = _f3770_(_f3539_, _f2e83_.CAP_NONE);
+              caption1 = _f3770_(_f3538_, LineCapStyle.CAP_NONE);
+              caption2 = _f3770_(_f3539_, LineCapStyle.CAP_NONE);
               direction_bar = ReadBoolAttribute(_f36c3_, false);
 
             }
@@ -642,7 +642,7 @@ namespace GalriVia
                 if (len == size) {
                   double[] data = _f3865_(data_b, num, 0);
                   // A zero-length line, with both ends equal, is not added.
-                  if (!FTCompare._f2c3b_(data[0], data[1]) || !FTCompare._f2c3b_(data[2], data[3])) {
+                  if (!FTCompare.AlmostEqual(data[0], data[1]) || !FTCompare.AlmostEqual(data[2], data[3])) {
                     prim.AddLine(data[0], data[2], data[1], data[3], linewidth, color, style, caption1, caption2, direction_bar);
                   }
                 }
@@ -656,7 +656,7 @@ namespace GalriVia
                 double y2 = ReadDoubleAttribute(_f352d_, y1);
                 PointD p1 = new PointD(x1, y1);
                 PointD p2 = new PointD(x2, y2);
-                if (!FTCompare._f2c3b_(p1, p2)) {
+                if (!FTCompare.AlmostEqual(p1, p2)) {
                   prim.AddLine(p1, p2, linewidth, color, style, caption1, caption2, direction_bar);
                 }
               }
@@ -669,7 +669,7 @@ namespace GalriVia
               var size = ReadSizeAttributes(_f353b_, 0, TagHeight, 0);
               // A box with zero width or height is not added. The second fill colour defaults to
               // the first, which gives a plain fill unless a gradient is set.
-              if (!FTCompare._f2fc8_(size.Width) && !FTCompare._f2fc8_(size.Height)) {
+              if (!FTCompare.IsZero(size.Width) && !FTCompare.IsZero(size.Height)) {
                 var color = ReadColorAttribute(TagColor, Color.Black);
                 var color_fill = ReadColorAttribute(_f353d_, Color.Transparent);
                 var color_fill2 = ReadColorAttribute(_f36e3_, color_fill);
@@ -681,7 +681,7 @@ namespace GalriVia
             if (input.HasAttributes) {
               var pos = ReadPointAttributes(_f352a_, 0, _f352b_, 0);
               var size = ReadSizeAttributes(_f353b_, 0, TagHeight, 0);
-              if (!FTCompare._f2fc8_(size.Width) && !FTCompare._f2fc8_(size.Height)) {
+              if (!FTCompare.IsZero(size.Width) && !FTCompare.IsZero(size.Height)) {
                 // A non-empty file path means the image is linked rather than embedded. Otherwise
                 // the old path is looked up in labels, and the image is marked embedded.
                 bool no_embedded = true;
@@ -701,7 +701,7 @@ namespace GalriVia
             if (input.HasAttributes) {
               var pos = ReadPointAttributes(_f3542_, 0, _f3543_, 0);
               var diameter = ReadDoubleAttribute(_f3544_, 0);
-              if (!FTCompare._f2fc8_(diameter))
+              if (!FTCompare.IsZero(diameter))
                 prim._f27b2_(pos, diameter, ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(TagColor, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE), ReadBoolAttribute(_f36ca_, true));
             }
           }
@@ -716,8 +716,8 @@ namespace GalriVia
               var angle2 = ReadDoubleAttribute(_f3547_, 0);
               while (angle1 > 360) angle1 -= 360;
               while (angle2 > 360) angle2 -= 360;
-              if (!FTCompare._f2fc8_(diameter) && !FTCompare._f2c3b_(angle1, angle2))
-                prim._f27b4_(pos, diameter, angle1, angle2, ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(TagColor, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE), _f3770_(_f3538_, _f2e83_.CAP_NONE), _f3770_(_f3539_, _f2e83_.CAP_NONE), ReadBoolAttribute(_f36ca_, true));
+              if (!FTCompare.IsZero(diameter) && !FTCompare.AlmostEqual(angle1, angle2))
+                prim._f27b4_(pos, diameter, angle1, angle2, ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(TagColor, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE), _f3770_(_f3538_, LineCapStyle.CAP_NONE), _f3770_(_f3539_, LineCapStyle.CAP_NONE), ReadBoolAttribute(_f36ca_, true));
             }
           }
           else if (name == _f3548_) {
@@ -725,7 +725,7 @@ namespace GalriVia
               var pos = ReadPointAttributes(_f3542_, 0, _f3543_, 0);
               var width = ReadDoubleAttribute(_f3549_, 0);
               var height = ReadDoubleAttribute(_f354a_, 0);
-              if (!FTCompare._f2fc8_(width) && !FTCompare._f2fc8_(height))
+              if (!FTCompare.IsZero(width) && !FTCompare.IsZero(height))
                 prim._f27b3_(pos, width, height, ReadDoubleAttribute(_f354b_, 0), ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(TagColor, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE), ReadBoolAttribute(_f36ca_, true));
             }
           }
@@ -738,8 +738,8 @@ namespace GalriVia
               var angle_end = ReadDoubleAttribute(_f3547_, 0);
               while (angle_begin > 360) angle_begin -= 360;
               while (angle_end > 360) angle_end -= 360;
-              if (!FTCompare._f2fc8_(width) && !FTCompare._f2fc8_(height) && !FTCompare._f2c3b_(angle_begin, angle_end))
-                prim._f27b5_(pos, width, height, angle_begin, angle_end, ReadDoubleAttribute(_f354b_, 0), ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(TagColor, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE), _f3770_(_f3538_, _f2e83_.CAP_NONE), _f3770_(_f3539_, _f2e83_.CAP_NONE), ReadBoolAttribute(_f36ca_, true));
+              if (!FTCompare.IsZero(width) && !FTCompare.IsZero(height) && !FTCompare.AlmostEqual(angle_begin, angle_end))
+                prim._f27b5_(pos, width, height, angle_begin, angle_end, ReadDoubleAttribute(_f354b_, 0), ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(TagColor, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE), _f3770_(_f3538_, LineCapStyle.CAP_NONE), _f3770_(_f3539_, LineCapStyle.CAP_NONE), ReadBoolAttribute(_f36ca_, true));
             }
           }
           else if (name == _f354d_) {
@@ -748,8 +748,8 @@ namespace GalriVia
               var color = ReadColorAttribute(TagColor, Color.Black);
               var color_fill = ReadColorAttribute(_f353d_, Color.Transparent);
               var style = ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE);
-              var caption1 = _f3770_(_f3538_, _f2e83_.CAP_NONE);
-              var caption2 = _f3770_(_f3539_, _f2e83_.CAP_NONE);
+              var caption1 = _f3770_(_f3538_, LineCapStyle.CAP_NONE);
+              var caption2 = _f3770_(_f3539_, LineCapStyle.CAP_NONE);
               // The binhex form stores all x values and then all y values, each 8 bytes, so 3
               // points need 3 * 2 * 8 = 48 bytes, with y starting at index size. Two identical
               // points make no path, but three or more points are always kept.
@@ -763,7 +763,7 @@ namespace GalriVia
                     if (size > 1) {
                       var xarr = _f3865_(data_b, size, 0);
                       var yarr = _f3865_(data_b, size, size);
-                      if (size > 2 || !FTCompare._f2c3b_(xarr[0], xarr[1]) || !FTCompare._f2c3b_(yarr[0], yarr[1]))
+                      if (size > 2 || !FTCompare.AlmostEqual(xarr[0], xarr[1]) || !FTCompare.AlmostEqual(yarr[0], yarr[1]))
                         prim._f27af_(xarr, yarr, linewidth, color, color_fill, style, caption1, caption2);
                     }
                   }
@@ -786,7 +786,7 @@ namespace GalriVia
                         array[i].Y = double.Parse(fields[1], _f3a_);
                       }
                     }
-                    if (num > 2 || !FTCompare._f2c3b_(array[0], array[1]))
+                    if (num > 2 || !FTCompare.AlmostEqual(array[0], array[1]))
                       prim._f27af_(array, linewidth, color, color_fill, style, caption1, caption2);
                   }
                   catch { }

@@ -563,7 +563,7 @@ namespace GalriVia
 										// The node count stored in the file replaces the default
 										// of 100 as the basis for the progress percentage.
 										total_count = ReadIntAttribute(_f35ff_, total_count);
-										project._f3290_ = _f3857_(null, Path.GetDirectoryName(filename), currently_opened_cts, sym_lib_graphics, set_progress_val, total_count, ref count, ref has_doc_refs, restricted);
+										project.ProjectTree = _f3857_(null, Path.GetDirectoryName(filename), currently_opened_cts, sym_lib_graphics, set_progress_val, total_count, ref count, ref has_doc_refs, restricted);
 									}
 									else if(!_f3711_())
 										_f3856_();						
@@ -576,26 +576,26 @@ namespace GalriVia
 							break;
 					}
 
-					project._f14e7_ = has_doc_refs;
+					project.project_is_directory = has_doc_refs;
 
 					// The second pass turns the stored circuit references into IDs. It has to run
 					// after the whole tree is loaded, because any circuit can point to any other
 					// one, and it matches each reference by either of two keys.
 					try
 					{
-						if(project._f3290_ != null)
-							foreach(FTCircuit ct in project._f3290_)
+						if(project.ProjectTree != null)
+							foreach(FTCircuit ct in project.ProjectTree)
 							{
 								if(ct.PartsListSettings._f209e_ != null)
 								{
 									ct.PartsListSettings.SelectedCircuitIds = new List<long>();
-									foreach(FTCircuit ct_in_prj in project._f3290_)
+									foreach(FTCircuit ct_in_prj in project.ProjectTree)
 									{
 										try
 										{
-											if(ct.PartsListSettings._f209e_.Contains(project._f3290_._f3279_(ct_in_prj)))
+											if(ct.PartsListSettings._f209e_.Contains(project.ProjectTree._f3279_(ct_in_prj)))
 												ct.PartsListSettings.SelectedCircuitIds.Add(ct_in_prj.ID);
-											else if(ct.PartsListSettings._f209e_.Contains(project._f3290_._f327a_(ct_in_prj)))
+											else if(ct.PartsListSettings._f209e_.Contains(project.ProjectTree._f327a_(ct_in_prj)))
 												ct.PartsListSettings.SelectedCircuitIds.Add(ct_in_prj.ID);
 										}
 										catch {}
@@ -921,7 +921,7 @@ namespace GalriVia
 			MemoryStream ms = new MemoryStream();
 			output = XmlWriter.Create(ms, settings);
 			output.WriteStartDocument();
-			_f3754_(_f357a_); // graphical_templates
+			TryWriteStartElement(_f357a_); // graphical_templates
 			foreach(FTComponent comp in all_label_comps)
 			{	
 				if(worker != null && worker.CancellationPending)
@@ -933,7 +933,7 @@ namespace GalriVia
 						graphic_template = new FTComponent._c134_();
 					if(graphic_template != null)
 					{
-						_f3754_(_f3557_);
+						TryWriteStartElement(_f3557_);
 						_f3744_(_f35b7_, comp.ID);
 						if(graphic_template._f2a0d_)
 							WriteStringAttribute(TagType, "solenoid-coil");
@@ -951,7 +951,7 @@ namespace GalriVia
 						{
 							if(con._f2b00_ != null)
 							{
-								_f3754_(_f3556_); // conn
+								TryWriteStartElement(_f3556_); // conn
 								_f3744_(_f35b7_, con.ID);
 								if(!con._f2b00_._f2ae9_ || con._f2b00_._f8e1_ == "rotational-drive")
 								{
@@ -1000,7 +1000,7 @@ namespace GalriVia
 				var comp_h_2 = comp.GraphProps.extent.Height/2e0;
 			}
 			double con_w_2 = con.GraphProps.extent.Width/2e0;            
-			_f3754_(_f3556_);
+			TryWriteStartElement(_f3556_);
 			_f374c_(TagType, con._f1d51_);
 			if(_f2532_ == "Symbol Editor" && con._f2b00_ != null && !String.IsNullOrEmpty(con._f2b00_._f8e1_))
 				WriteStringAttribute(_f35dc_, con._f2b00_._f8e1_);

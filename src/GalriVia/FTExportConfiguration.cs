@@ -119,7 +119,7 @@ namespace GalriVia
         if (this.transparent != e.transparent) return false;
         if (this.grayscale != e.grayscale) return false;
         if (this.monochrome != e.monochrome) return false;
-        if (!FTCompare._f2c3b_(this._f393_, e._f393_)) return false;
+        if (!FTCompare.AlmostEqual(this._f393_, e._f393_)) return false;
         if (this.useScale && (this.scale != e.scale)) return false;
         if (this.useSize && (this._fd8a_ != e._fd8a_)) return false;
         if (this.useSize && (this._fd8b_ != e._fd8b_)) return false;
@@ -129,12 +129,12 @@ namespace GalriVia
         if (this.useMargin && (this.marginY != e.marginY)) return false;
         if (this.res != e.res) return false;
         if (this._fd96_ != e._fd96_) return false;
-        if (!FTCompare._f2fca_(this.color, e.color)) return false;
+        if (!FTCompare.ColorEqual(this.color, e.color)) return false;
         if (this.font == null && e.font != null || this.font != null && e.font == null) return false;
         if (this.font != null && e.font != null)
         {
           // Fonts are compared by size, style and name rather than by reference.
-          if (!FTCompare._f2c3b_(this.font.Size, e.font.Size)) return false;
+          if (!FTCompare.AlmostEqual(this.font.Size, e.font.Size)) return false;
           if (this.font.Style != e.font.Style) return false;
           if (this.font.Name != e.font.Name) return false;
         }
@@ -165,8 +165,8 @@ namespace GalriVia
     public Color bg_color2 = System.Drawing.Color.Transparent;
     public double thickness = SharedResources._f252d_;
     public LineStyle style = LineStyle.STY_STDLINE;
-    public _f2e83_ _f10f8_ = _f2e83_.CAP_NONE;
-    public _f2e83_ _f10f9_ = _f2e83_.CAP_NONE;
+    public LineCapStyle _f10f8_ = LineCapStyle.CAP_NONE;
+    public LineCapStyle _f10f9_ = LineCapStyle.CAP_NONE;
 
     public _c11d_(string descr)
     {

@@ -1189,29 +1189,29 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f374d_(string internal_name, _f2e83_ value)
+		private bool _f374d_(string internal_name, LineCapStyle value)
 		{
 			try
 			{
-				if (value == _f2e83_.CAP_NONE)
+				if (value == LineCapStyle.CAP_NONE)
 					output.WriteAttributeString(internal_name, _f351e_);
-				else if (value == _f2e83_.CAP_ARROW1)
+				else if (value == LineCapStyle.CAP_ARROW1)
 					output.WriteAttributeString(internal_name, _f3522_);
-				else if (value == _f2e83_.CAP_ARROW2)
+				else if (value == LineCapStyle.CAP_ARROW2)
 					output.WriteAttributeString(internal_name, _f3523_);
-				else if (value == _f2e83_.CAP_ARROW3)
+				else if (value == LineCapStyle.CAP_ARROW3)
 					output.WriteAttributeString(internal_name, _f3524_);
-				else if (value == _f2e83_.CAP_ARROW1R)
+				else if (value == LineCapStyle.CAP_ARROW1R)
 					output.WriteAttributeString(internal_name, _f36f6_);
-				else if (value == _f2e83_.CAP_ARROW2R)
+				else if (value == LineCapStyle.CAP_ARROW2R)
 					output.WriteAttributeString(internal_name, _f36f7_);
-				else if (value == _f2e83_.CAP_ARROW3R)
+				else if (value == LineCapStyle.CAP_ARROW3R)
 					output.WriteAttributeString(internal_name, _f36f8_);
-				else if (value == _f2e83_.CAP_BLIND_PLUG0)
+				else if (value == LineCapStyle.CAP_BLIND_PLUG0)
 					output.WriteAttributeString(internal_name, _f3525_);
-				else if (value == _f2e83_.CAP_BLIND_PLUG1)
+				else if (value == LineCapStyle.CAP_BLIND_PLUG1)
 					output.WriteAttributeString(internal_name, _f3526_);
-				else if (value == _f2e83_.CAP_BLIND_PLUG2)
+				else if (value == LineCapStyle.CAP_BLIND_PLUG2)
 					output.WriteAttributeString(internal_name, _f3527_);
 			}
 			catch

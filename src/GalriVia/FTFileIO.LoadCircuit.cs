@@ -1019,8 +1019,8 @@ namespace GalriVia
                                                                         line.GraphProps.thickness = ReadDoubleAttribute(_f353b_, _f252d_);
                                                                         line.GraphProps.style = ReadLineStyleAttribute(TagStyle, LineStyle.STY_STDLINE);
                                                                         line.GraphProps.layer = ReadIntAttribute(_f3614_, 1);
-                                                                        line.GraphProps._f265c_ = _f3770_(_f3538_, _f2e83_.CAP_NONE);
-                                                                        line.GraphProps._f265d_ = _f3770_(_f3539_, _f2e83_.CAP_NONE);
+                                                                        line.GraphProps._f265c_ = _f3770_(_f3538_, LineCapStyle.CAP_NONE);
+                                                                        line.GraphProps._f265d_ = _f3770_(_f3539_, LineCapStyle.CAP_NONE);
                                                                         if (ReadBoolAttribute(_f3617_, false))
                                                                         {
                                                                             line.GraphProps.state = FTLine._c124_.State.Selected;
@@ -1818,9 +1818,9 @@ namespace GalriVia
 
             foreach (FTComponent comp in circuit.Components)
             {
-                // A component of type _e134_ that matches _f2fc8_ on its extent, and whose
+                // A component of type _e134_ that matches IsZero on its extent, and whose
                 // children all have no drawing primitives, is removed along with those children.
-                if (comp.objectType == FTObject.ObjectType._e134_ && FTCompare._f2fc8_(comp.GraphProps.extent))
+                if (comp.objectType == FTObject.ObjectType._e134_ && FTCompare.IsZero(comp.GraphProps.extent))
                 {
                     bool all_empty_socket = true;
                     foreach (FTComponent comp2 in comp._f2a3e_)

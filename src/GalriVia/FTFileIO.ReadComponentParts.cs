@@ -75,7 +75,7 @@ namespace GalriVia
                         // A multiplier that the comparer treats as zero disables this animation,
                         // even when a variable name is given. The other animations follow the same
                         // rule.
-                        if (!FTCompare._f2fc8_(sx_val))
+                        if (!FTCompare.IsZero(sx_val))
                         {
                             // The animation container is created lazily, so a path with no usable
                             // animation keeps Animations null.
@@ -92,7 +92,7 @@ namespace GalriVia
                     if (!string.IsNullOrEmpty(sy_key))
                     {
                         double sy_val = ReadDoubleAttribute("multiplier-sy", 0);
-                        if (!FTCompare._f2fc8_(sy_val))
+                        if (!FTCompare.IsZero(sy_val))
                         {
                             if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics.GraphicsLayer._c12d_();
                             path.Animations.ScaleY._f279a_ = sy_key;
@@ -105,7 +105,7 @@ namespace GalriVia
                     if (!string.IsNullOrEmpty(rot_key))
                     {
                         double rot_val = ReadDoubleAttribute("multiplier-rot", 0);
-                        if (!FTCompare._f2fc8_(rot_val))
+                        if (!FTCompare.IsZero(rot_val))
                         {
                             if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics.GraphicsLayer._c12d_();
                             path.Animations.Rotation._f279a_ = rot_key;
@@ -118,7 +118,7 @@ namespace GalriVia
                     if (!string.IsNullOrEmpty(ox_key))
                     {
                         double ox_val = ReadDoubleAttribute("multiplier-ox", 0);
-                        if (!FTCompare._f2fc8_(ox_val))
+                        if (!FTCompare.IsZero(ox_val))
                         {
                             if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics.GraphicsLayer._c12d_();
                             path.Animations._f279b_._f279a_ = ox_key;
@@ -131,7 +131,7 @@ namespace GalriVia
                     if (!string.IsNullOrEmpty(oy_key))
                     {
                         double oy_val = ReadDoubleAttribute("multiplier-oy", 0);
-                        if (!FTCompare._f2fc8_(oy_val))
+                        if (!FTCompare.IsZero(oy_val))
                         {
                             if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics.GraphicsLayer._c12d_();
                             path.Animations._f279c_._f279a_ = oy_key;

@@ -29,7 +29,7 @@ namespace GalriVia
         /// <summary> One element holding the strings as lines of its text. </summary>
         private void WriteStringCollectionElement(string internal_name, string[] values)
         {
-            _f3754_(internal_name);
+            TryWriteStartElement(internal_name);
             WriteStringArray(internal_name, values);
             output.WriteEndElement();
         }

@@ -125,7 +125,7 @@ namespace GalriVia
 					// The root element is opened here and closed just before WriteEndDocument at
 					// the end. Every section in between must balance its own start and end
 					// elements.
-					this._f3754_(FTFileIO._f357a_ + fileVersion.ToString());
+					this.TryWriteStartElement(FTFileIO._f357a_ + fileVersion.ToString());
 					if (this._f2532_ != null)
 					{
 						this.WriteStringAttribute(FTFileIO._f357d_, this._f2532_);
@@ -140,7 +140,7 @@ namespace GalriVia
 				{
 					if (writePreview)
 					{
-						this._f3754_(FTFileIO.TagSection);
+						this.TryWriteStartElement(FTFileIO.TagSection);
 						this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f356a_);
 						// Any failure while rendering or encoding the preview is swallowed so that
 						// the rest of the file is still written.
@@ -155,7 +155,7 @@ namespace GalriVia
 								byte[] metafileBytes = GalriVia._c164_._f2cc2_(bitmap);
 								if (metafileBytes != null && metafileBytes.Length > 0)
 								{
-									this._f3754_(FTFileIO._f3665_);
+									this.TryWriteStartElement(FTFileIO._f3665_);
 									this.WriteIntAttribute(FTFileIO._f353b_, bitmap.Width);
 									this.WriteIntAttribute(FTFileIO.TagHeight, bitmap.Height);
 									if (GalriVia.SharedResources._f259b_(bitmap.PixelFormat) != 16)
@@ -180,7 +180,7 @@ namespace GalriVia
 									{
 										bitmap.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Png);
 										byte[] buffer = memoryStream.ToArray();
-										this._f3754_(FTFileIO._f3666_);
+										this.TryWriteStartElement(FTFileIO._f3666_);
 										this.WriteIntAttribute(FTFileIO._f353b_, bitmap.Width);
 										this.WriteIntAttribute(FTFileIO.TagHeight, bitmap.Height);
 										this.WriteIntAttribute(FTFileIO._f3668_, buffer.Length);
@@ -285,7 +285,7 @@ namespace GalriVia
 				}
 				if (!this._f370f_)
 				{
-					this._f3754_(FTFileIO.TagSection);
+					this.TryWriteStartElement(FTFileIO.TagSection);
 					this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f3606_);
 					if (!string.IsNullOrEmpty(circuit._f2007_))
 					{
@@ -312,19 +312,19 @@ namespace GalriVia
 					}
 					if (circuit._f110c_ != null && circuit._f110c_.Length > 0)
 					{
-						this._f3754_(FTFileIO._f3677_);
+						this.TryWriteStartElement(FTFileIO._f3677_);
 						this.WriteStringAttribute(FTFileIO.TagIdent, circuit._f110c_);
 						this.output.WriteEndElement();
 					}
 					if (circuit._f110d_ != null && circuit._f110d_.Length > 0)
 					{
-						this._f3754_(FTFileIO._f3678_);
+						this.TryWriteStartElement(FTFileIO._f3678_);
 						this.WriteStringAttribute(FTFileIO.TagIdent, circuit._f110d_);
 						this.output.WriteEndElement();
 					}
 					if (!string.IsNullOrEmpty(circuit._f110e_))
 					{
-						this._f3754_(FTFileIO._f3679_);
+						this.TryWriteStartElement(FTFileIO._f3679_);
 						// Relative paths are resolved against the explicit base directory when one
 						// is given, otherwise against the circuit's current file folder.
 						this.WriteStringAttribute(FTFileIO._f3584_, _f385a_(circuit._f110e_, (_f138f_ != null) ? _f138f_ : System.IO.Path.GetDirectoryName(circuit.file_name)));
@@ -332,7 +332,7 @@ namespace GalriVia
 					}
 					if (circuit.PageFormat._f1407_ > 0.0 && circuit.PageFormat._f25ff_ > 0.0)
 					{
-						this._f3754_(FTFileIO._f366b_);
+						this.TryWriteStartElement(FTFileIO._f366b_);
 						this.WriteDoubleAttribute(FTFileIO._f353b_, circuit.PageFormat._f1407_);
 						this.WriteDoubleAttribute(FTFileIO.TagHeight, circuit.PageFormat._f25ff_);
 						this._f3736_(FTFileIO._f366c_, circuit.PageFormat.unit);
@@ -348,9 +348,9 @@ namespace GalriVia
 					}
 					// Margins are written only when at least one of them is non-zero according to
 					// FTCompare.
-					if (!GalriVia.FTCompare._f2fc8_(circuit._f2015_.left) || !GalriVia.FTCompare._f2fc8_(circuit._f2015_.top) || !GalriVia.FTCompare._f2fc8_(circuit._f2015_.right) || !GalriVia.FTCompare._f2fc8_(circuit._f2015_.bottom))
+					if (!GalriVia.FTCompare.IsZero(circuit._f2015_.left) || !GalriVia.FTCompare.IsZero(circuit._f2015_.top) || !GalriVia.FTCompare.IsZero(circuit._f2015_.right) || !GalriVia.FTCompare.IsZero(circuit._f2015_.bottom))
 					{
-						this._f3754_(FTFileIO._f36d2_);
+						this.TryWriteStartElement(FTFileIO._f36d2_);
 						this.WriteDoubleAttribute(FTFileIO._f350a_, circuit._f2015_.left);
 						this.WriteDoubleAttribute(FTFileIO._f350d_, circuit._f2015_.top);
 						this.WriteDoubleAttribute(FTFileIO.TagRight, circuit._f2015_.right);
@@ -358,7 +358,7 @@ namespace GalriVia
 						this._f3736_(FTFileIO._f366c_, circuit._f2015_.unit);
 						this.output.WriteEndElement();
 					}
-					this._f3754_(FTFileIO._f3693_);
+					this.TryWriteStartElement(FTFileIO._f3693_);
 					// The stored scale is 1.5 times _f1dc5_, converted to the circuit's unit. The
 					// comment written below records the same factor, for example 0.25 / 1.5 per mm
 					// when _f1dc5_ is 1.
@@ -379,7 +379,7 @@ namespace GalriVia
 					// attribute inside it is also written only when it is not at its default.
 					if (circuit._f210d_ != default(GalriVia.FTCircuit._f210c_) || circuit._f200b_ || circuit._f200d_ || !circuit._f200f_ || circuit._f2011_ != GalriVia.FTCircuit._f2010_.Individual || circuit._f2014_ != default(GalriVia.FTCircuit._f2013_))
 					{
-						this._f3754_(FTFileIO._f364e_);
+						this.TryWriteStartElement(FTFileIO._f364e_);
 						if (circuit._f210d_ == GalriVia.FTCircuit._f210c_._ea6_)
 						{
 							this.WriteStringAttribute(FTFileIO._f364f_, FTFileIO._f362c_);
@@ -404,7 +404,7 @@ namespace GalriVia
 					}
 					if (circuit._f210e_ != null && (!string.IsNullOrEmpty(circuit._f210e_.file_name) || circuit._f210e_._f25da_))
 					{
-						this._f3754_(FTFileIO._f3600_);
+						this.TryWriteStartElement(FTFileIO._f3600_);
 						if (!string.IsNullOrEmpty(circuit._f210e_.file_name))
 						{
 							this.WriteStringAttribute(FTFileIO._f3584_, _f385a_(circuit._f210e_.file_name, (_f138f_ != null) ? _f138f_ : System.IO.Path.GetDirectoryName(circuit.file_name)));
@@ -421,7 +421,7 @@ namespace GalriVia
 						// freshly constructed default. Errors in this section are swallowed.
 						if (!save_selection_flag && !this._f3708_ && circuit.PageDivision != null && !GalriVia.FTCompare._f2fbe_(circuit.PageDivision, new GalriVia.PageDivisionData()))
 						{
-							this._f3754_(FTFileIO._f3601_);
+							this.TryWriteStartElement(FTFileIO._f3601_);
 							if (circuit.PageDivision._f25c6_ != null)
 							{
 								this._f372c_(FTFileIO._f3604_, circuit.PageDivision._f25c6_);
@@ -444,13 +444,13 @@ namespace GalriVia
 							}
 							if (circuit.PageDivision._f25c7_ != null)
 							{
-								this._f3754_(FTFileIO._f3605_);
+								this.TryWriteStartElement(FTFileIO._f3605_);
 								this.WriteStringArray(FTFileIO.TagValue, circuit.PageDivision._f25c7_);
 								this.output.WriteEndElement();
 							}
 							if (circuit.PageDivision._f25c9_ != null)
 							{
-								this._f3754_(FTFileIO._f3603_);
+								this.TryWriteStartElement(FTFileIO._f3603_);
 								this.WriteStringArray(FTFileIO.TagValue, circuit.PageDivision._f25c9_);
 								this.output.WriteEndElement();
 							}
@@ -463,7 +463,7 @@ namespace GalriVia
 					this._f3890_(circuit._f2025_);
 					if (circuit._f667_ != null || circuit._f669_ != null || circuit._f668_ != null)
 					{
-						this._f3754_(FTFileIO._f35ea_);
+						this.TryWriteStartElement(FTFileIO._f35ea_);
 						if (circuit._f667_ != null)
 						{
 							this.WriteStringAttribute(FTFileIO._f35eb_, circuit._f667_);
@@ -480,7 +480,7 @@ namespace GalriVia
 					}
 					if (circuit._f1108_ != null)
 					{
-						this._f3754_(FTFileIO._f351c_);
+						this.TryWriteStartElement(FTFileIO._f351c_);
 						this.WriteStringAttribute(FTFileIO._f351d_, circuit._f1108_);
 						if (circuit._f1109_)
 						{
@@ -490,7 +490,7 @@ namespace GalriVia
 					}
 					if (circuit._f2ad1_ != null)
 					{
-						this._f3754_(FTFileIO._f35e2_);
+						this.TryWriteStartElement(FTFileIO._f35e2_);
 						foreach (GalriVia.FTComponent.ComponentAttribute attribute in circuit._f2ad1_)
 						{
 							// Attributes marked as inherited are left out when the
@@ -511,7 +511,7 @@ namespace GalriVia
 				// empty file is skipped.
 				if (imageCount > 0)
 				{
-					this._f3754_(FTFileIO.TagSection);
+					this.TryWriteStartElement(FTFileIO.TagSection);
 					this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f3663_);
 					foreach (string resourcePath in imageRefs.bin_ref.Keys)
 					{
@@ -522,7 +522,7 @@ namespace GalriVia
 								byte[] resourceBytes = System.IO.File.ReadAllBytes(resourcePath);
 								if (resourceBytes.Length > 0)
 								{
-									this._f3754_(FTFileIO._f3665_);
+									this.TryWriteStartElement(FTFileIO._f3665_);
 									this.WriteStringAttribute(FTFileIO.TagIdent, FTFileIO._f3667_ + imageRefs.bin_ref[resourcePath].ToString());
 									this.WriteIntAttribute(FTFileIO._f3668_, resourceBytes.Length);
 									if (!this._f3700_)
@@ -546,7 +546,7 @@ namespace GalriVia
 				}
 				if (!this._f370f_)
 				{
-					this._f3754_(FTFileIO.TagSection);
+					this.TryWriteStartElement(FTFileIO.TagSection);
 					this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f3574_);
 					int symbolCount = 0;
 					System.Collections.Generic.Dictionary<GalriVia.FTComponent, string> symbolNames = new System.Collections.Generic.Dictionary<GalriVia.FTComponent, string>();
@@ -559,7 +559,7 @@ namespace GalriVia
 						if (symbolComponent.objectType != GalriVia.FTObject.ObjectType._e134_ || symbolComponent._f2ad8_ > 0)
 						{
 							symbolCount++;
-							this._f3754_(FTFileIO._f3582_);
+							this.TryWriteStartElement(FTFileIO._f3582_);
 							string symbolName = "sym" + symbolCount.ToString();
 							symbolNames[symbolComponent] = symbolName;
 							this.WriteStringAttribute(FTFileIO.TagIdent, symbolName);
@@ -568,7 +568,7 @@ namespace GalriVia
 							if (symbolComponent.GraphProps.text_box != null)
 							{
 								GalriVia.FTComponent.ComponentGraphics.FTTextBox textBox = symbolComponent.GraphProps.text_box;
-								this._f3754_(FTFileIO._f3573_);
+								this.TryWriteStartElement(FTFileIO._f3573_);
 								GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive textElement = default(GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
 								string[] lines = textBox.Lines;
 								if (textBox._f2775_)
@@ -621,7 +621,7 @@ namespace GalriVia
 										for (int l = 0; l < variants.Length; l++)
 										{
 											GalriVia.FTComponent.ComponentGraphics._c129_ variant = variants[l];
-											this._f3754_("variant");
+											this.TryWriteStartElement("variant");
 											if (!string.IsNullOrEmpty(variant.id))
 											{
 												this.WriteStringAttribute(FTFileIO.TagIdent, variant.id);
@@ -640,7 +640,7 @@ namespace GalriVia
 												for (int m = 0; m < options.Length; m++)
 												{
 													GalriVia.FTComponent.ComponentGraphics._c129_._c12a_ option = options[m];
-													this._f3754_("option");
+													this.TryWriteStartElement("option");
 													if (!string.IsNullOrEmpty(option.id))
 													{
 														this.WriteStringAttribute(FTFileIO.TagIdent, option.id);
@@ -683,7 +683,7 @@ namespace GalriVia
 					System.Collections.Generic.Dictionary<GalriVia.FTComponent, string> bomListNames = new System.Collections.Generic.Dictionary<GalriVia.FTComponent, string>();
 					if (circuit._f214e_)
 					{
-						this._f3754_(FTFileIO.TagSection);
+						this.TryWriteStartElement(FTFileIO.TagSection);
 						this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f36e5_);
 						int bomListCount = 0;
 						foreach (GalriVia.FTComponent bomComponent in circuit.Components)
@@ -703,7 +703,7 @@ namespace GalriVia
 					System.Collections.Generic.Dictionary<GalriVia.FTComponent, string> staticTableNames = new System.Collections.Generic.Dictionary<GalriVia.FTComponent, string>();
 					if (circuit._f214f_)
 					{
-						this._f3754_(FTFileIO.TagSection);
+						this.TryWriteStartElement(FTFileIO.TagSection);
 						this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f36ee_);
 						int staticTableCount = 0;
 						foreach (GalriVia.FTComponent tableComponent in circuit.Components)
@@ -721,7 +721,7 @@ namespace GalriVia
 					System.Collections.Generic.Dictionary<GalriVia.FTComponent, string> modelNames = new System.Collections.Generic.Dictionary<GalriVia.FTComponent, string>();
 					if (circuit._f214d_)
 					{
-						this._f3754_(FTFileIO.TagSection);
+						this.TryWriteStartElement(FTFileIO.TagSection);
 						this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f36da_);
 						int modelCount = 0;
 						System.Collections.Generic.List<byte[]> modelBinaries = new System.Collections.Generic.List<byte[]>();
@@ -746,7 +746,7 @@ namespace GalriVia
 								{
 									modelCount++;
 									modelBinaries.Add(modelComponent._f261a_._f29e2_.binary);
-									this._f3754_(FTFileIO._f36db_);
+									this.TryWriteStartElement(FTFileIO._f36db_);
 									string modelName = "mod" + modelCount.ToString();
 									modelNames[modelComponent] = modelName;
 									this.WriteStringAttribute(FTFileIO.TagIdent, modelName);
@@ -769,13 +769,13 @@ namespace GalriVia
 					}
 					if (circuit._f207e_ != null)
 					{
-						this._f3754_(FTFileIO.TagSection);
+						this.TryWriteStartElement(FTFileIO.TagSection);
 						this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f361e_);
 						foreach (GalriVia.FTCircuit._cf2_ partsList in circuit._f207e_)
 						{
 							if (partsList._f207d_ != null)
 							{
-								this._f3754_(FTFileIO._f3627_);
+								this.TryWriteStartElement(FTFileIO._f3627_);
 								this.WriteStringAttribute(FTFileIO.TagIdent, partsList.description);
 								if (!string.IsNullOrEmpty(partsList.comment))
 								{
@@ -798,25 +798,25 @@ namespace GalriVia
 								}
 								foreach (GalriVia.FTCircuit._cf2_._cf3_ symbolEntry in partsList._f207d_)
 								{
-									this._f3754_(FTFileIO._f3628_);
+									this.TryWriteStartElement(FTFileIO._f3628_);
 									this.WriteStringAttribute(FTFileIO.TagName, symbolEntry._f207a_);
-									if (!GalriVia.FTCompare._f2c3b_(symbolEntry._f0_, 1f))
+									if (!GalriVia.FTCompare.AlmostEqual(symbolEntry._f0_, 1f))
 									{
 										this.WriteDoubleAttribute(FTFileIO._f356f_, symbolEntry._f0_);
 									}
-									if (!GalriVia.FTCompare._f2c3b_(symbolEntry._f1_, 1f))
+									if (!GalriVia.FTCompare.AlmostEqual(symbolEntry._f1_, 1f))
 									{
 										this.WriteDoubleAttribute(FTFileIO._f3570_, symbolEntry._f1_);
 									}
-									if (!GalriVia.FTCompare._f2c3b_(symbolEntry.rotation, 0f))
+									if (!GalriVia.FTCompare.AlmostEqual(symbolEntry.rotation, 0f))
 									{
 										this.WriteDoubleAttribute(FTFileIO._f354b_, symbolEntry.rotation);
 									}
-									if (!GalriVia.FTCompare._f2c3b_(symbolEntry._f3dc_, 0f))
+									if (!GalriVia.FTCompare.AlmostEqual(symbolEntry._f3dc_, 0f))
 									{
 										this.WriteDoubleAttribute(FTFileIO._f3571_, symbolEntry._f3dc_);
 									}
-									if (!GalriVia.FTCompare._f2c3b_(symbolEntry._f3dd_, 0f))
+									if (!GalriVia.FTCompare.AlmostEqual(symbolEntry._f3dd_, 0f))
 									{
 										this.WriteDoubleAttribute(FTFileIO._f3572_, symbolEntry._f3dd_);
 									}
@@ -824,7 +824,7 @@ namespace GalriVia
 									{
 										foreach (string key in symbolEntry._f207b_.Keys)
 										{
-											this._f3754_(FTFileIO._f362b_);
+											this.TryWriteStartElement(FTFileIO._f362b_);
 											this.WriteStringAttribute(FTFileIO._f3584_, key);
 											this.WriteStringAttribute(FTFileIO._f3585_, (string)symbolEntry._f207b_[key]);
 											this.output.WriteEndElement();
@@ -841,14 +841,14 @@ namespace GalriVia
 					// symbol-only saves.
 					if (circuit._f2016_ != null && only_symbol_graphics)
 					{
-						this._f3754_(FTFileIO.TagSection);
+						this.TryWriteStartElement(FTFileIO.TagSection);
 						this.WriteStringAttribute(FTFileIO.TagType, "evaluation");
 						this.output.WriteRaw(circuit._f2016_);
 						this.output.WriteEndElement();
 					}
 					if (!only_symbol_graphics)
 					{
-						this._f3754_(FTFileIO.TagSection);
+						this.TryWriteStartElement(FTFileIO.TagSection);
 						this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f3612_);
 						if (circuit.ActiveLayer != 1)
 						{
@@ -867,9 +867,9 @@ namespace GalriVia
 						for (int k2 = 0; k2 < 256; k2++)
 						{
 							GalriVia.FTCircuit.DrawingLayer layerInfo = (circuit.Layers == null) ? null : circuit.Layers[k2];
-							if (layerInfo != null && (layerInfo.description != null || !layerInfo.editable || !layerInfo.visible || layerInfo._f393_ > -1.0 || layerInfo._f102e_ != GalriVia.LineStyle.STY_STDLINE || !GalriVia.FTCompare._f2fca_(layerInfo.color, System.Drawing.Color.Transparent)))
+							if (layerInfo != null && (layerInfo.description != null || !layerInfo.editable || !layerInfo.visible || layerInfo._f393_ > -1.0 || layerInfo._f102e_ != GalriVia.LineStyle.STY_STDLINE || !GalriVia.FTCompare.ColorEqual(layerInfo.color, System.Drawing.Color.Transparent)))
 							{
-								this._f3754_(FTFileIO._f3613_);
+								this.TryWriteStartElement(FTFileIO._f3613_);
 								this.WriteStringAttribute(FTFileIO.TagIdent, k2.ToString());
 								if (layerInfo.description != null && layerInfo.description.Length > 0)
 								{
@@ -883,7 +883,7 @@ namespace GalriVia
 								{
 									this.WriteBoolAttribute(FTFileIO._f3616_, layerInfo.visible);
 								}
-								if (!GalriVia.FTCompare._f2c3b_(layerInfo._f393_, -1f))
+								if (!GalriVia.FTCompare.AlmostEqual(layerInfo._f393_, -1f))
 								{
 									this.WriteDoubleAttribute(FTFileIO._f352e_, layerInfo._f393_);
 								}
@@ -891,7 +891,7 @@ namespace GalriVia
 								{
 									this._f3730_(FTFileIO.TagStyle, layerInfo._f102e_);
 								}
-								if (!GalriVia.FTCompare._f2fca_(layerInfo.color, System.Drawing.Color.Transparent))
+								if (!GalriVia.FTCompare.ColorEqual(layerInfo.color, System.Drawing.Color.Transparent))
 								{
 									this.WriteColorAttribute(FTFileIO.TagColor, layerInfo.color);
 								}
@@ -899,7 +899,7 @@ namespace GalriVia
 							}
 						}
 						this.output.WriteEndElement();
-						this._f3754_(FTFileIO.TagSection);
+						this.TryWriteStartElement(FTFileIO.TagSection);
 						this.WriteStringAttribute(FTFileIO.TagType, FTFileIO._f3578_);
 						foreach (GalriVia.FTComponent circuitComponent in circuit.Components)
 						{

@@ -20,37 +20,37 @@ namespace GalriVia
             // name even when they carry a text box.
             if (component.objectType == FTObject.ObjectType._ea6_)
             {
-                this._f3754_(_f362c_);
+                this.TryWriteStartElement(_f362c_);
             }
             else if (component.objectType == FTObject.ObjectType.Table)
             {
-                this._f3754_(_f362d_);
+                this.TryWriteStartElement(_f362d_);
             }
             else if (component.objectType == FTObject.ObjectType.Terminal)
             {
-                this._f3754_(_f3633_);
+                this.TryWriteStartElement(_f3633_);
             }
             else if (component.objectType == FTObject.ObjectType.TerminalStrip)
             {
-                this._f3754_(_f3637_);
+                this.TryWriteStartElement(_f3637_);
             }
             else if (component.objectType == FTObject.ObjectType._e139_)
             {
-                this._f3754_(_f3639_);
+                this.TryWriteStartElement(_f3639_);
             }
             else if (component.objectType == FTObject.ObjectType.Cable)
             {
-                this._f3754_(_f3591_);
+                this.TryWriteStartElement(_f3591_);
             }
             else if (component.GraphProps.text_box != null)
             {
-                this._f3754_(_f355a_);
+                this.TryWriteStartElement(_f355a_);
             }
             else if (component.objectType == FTObject.ObjectType._e134_)
             {
                 // Which of two element names is used depends on _f2a33_; the same flag later
                 // decides whether chapter, mod and text data are written for this type.
-                this._f3754_(component._f2a33_ ? _f355c_ : _f355b_);
+                this.TryWriteStartElement(component._f2a33_ ? _f355c_ : _f355b_);
                 if (component._f2a36_)
                 {
                     this.WriteBoolAttribute(_f362e_, true);
@@ -58,23 +58,23 @@ namespace GalriVia
             }
             else if (component.objectType == FTObject.ObjectType._e13a_)
             {
-                this._f3754_(_f3632_);
+                this.TryWriteStartElement(_f3632_);
             }
             else if (component.objectType == FTObject.ObjectType.FunctionalDiagram)
             {
-                this._f3754_(_f3630_);
+                this.TryWriteStartElement(_f3630_);
             }
             else if (component.objectType == FTObject.ObjectType._e13b_)
             {
-                this._f3754_(_f3631_);
+                this.TryWriteStartElement(_f3631_);
             }
             else if (component.objectType == FTObject.ObjectType._e13c_)
             {
-                this._f3754_(_f36dc_);
+                this.TryWriteStartElement(_f36dc_);
             }
             else
             {
-                this._f3754_(_f3557_);
+                this.TryWriteStartElement(_f3557_);
             }
             // IDs are written with an "O" prefix, e.g. ID 42 becomes "O42"; the same prefix is
             // used for every object reference below, so readers must strip it consistently.
@@ -170,15 +170,15 @@ namespace GalriVia
             }
             // Floats are compared through FTCompare rather than with ==, so a value that differs
             // from 1 or 0 only by tolerance counts as default and is not written.
-            if (!FTCompare._f2c3b_(component.GraphProps._f0_, 1f))
+            if (!FTCompare.AlmostEqual(component.GraphProps._f0_, 1f))
             {
                 this.WriteDoubleAttribute(_f356f_, component.GraphProps._f0_);
             }
-            if (!FTCompare._f2c3b_(component.GraphProps._f1_, 1f))
+            if (!FTCompare.AlmostEqual(component.GraphProps._f1_, 1f))
             {
                 this.WriteDoubleAttribute(_f3570_, component.GraphProps._f1_);
             }
-            if (!FTCompare._f2c3b_(component.GraphProps.rotation, 0f))
+            if (!FTCompare.AlmostEqual(component.GraphProps.rotation, 0f))
             {
                 this.WriteDoubleAttribute(_f354b_, component.GraphProps.rotation);
             }
@@ -186,7 +186,7 @@ namespace GalriVia
             {
                 this._f3744_(_f3599_, component._f2a23_.ID);
             }
-            if (!FTCompare._f2fca_(component.GraphProps.color, Color.Transparent))
+            if (!FTCompare.ColorEqual(component.GraphProps.color, Color.Transparent))
             {
                 this.WriteColorAttribute(TagColor, component.GraphProps.color);
             }
@@ -319,7 +319,7 @@ namespace GalriVia
                 // check, and the Parameter access after this block does too.
                 if (component._f261a_ != null) if (component._f261a_._f91d_ || !component._f261a_._f29dd_ || !component._f261a_._f91f_)
                     {
-                        this._f3754_(_f364e_);
+                        this.TryWriteStartElement(_f364e_);
                         if (component._f261a_._f91d_)
                         {
                             this.WriteBoolAttribute(TagName, component._f261a_._f91d_);
@@ -345,13 +345,13 @@ namespace GalriVia
                 // unchanged text is not duplicated in the file.
                 if (((component.GraphProps.text_box != null) && (component.GraphProps.text_box._f2767_ != null)) && !FTCompare._f2fbf_(component.GraphProps.text_box.Lines, component.GraphProps.text_box._f2767_))
                 {
-                    this._f3754_(_f3550_);
+                    this.TryWriteStartElement(_f3550_);
                     this.WriteStringArray(_f354f_, component.GraphProps.text_box._f2767_);
                     this.output.WriteEndElement();
                 }
                 if ((component.GraphProps.text_box != null) && (component.GraphProps.text_box._f110d_ != null))
                 {
-                    this._f3754_(_f3678_);
+                    this.TryWriteStartElement(_f3678_);
                     this.WriteStringAttribute(TagIdent, component.GraphProps.text_box._f110d_);
                     this.output.WriteEndElement();
                 }
@@ -361,7 +361,7 @@ namespace GalriVia
                 // elements.
                 if (((component.designation != null) || (component.DKI.sym_name != null)) || ((component.DKI.part_nr != null) || (component.DKI.description != null)) || ((component.DKI._f2a95_ > 0) || (component.objectType == FTObject.ObjectType._e13a_)) || (((component.objectType == FTObject.ObjectType.Terminal) || (component.objectType == FTObject.ObjectType.TerminalStrip)) || ((component.objectType == FTObject.ObjectType.Cable) || (component.objectType == FTObject.ObjectType._e139_))))
                 {
-                    this._f3754_(_f35e1_);
+                    this.TryWriteStartElement(_f35e1_);
                     if ((component.DKI.sym_name != null) && (component.DKI.sym_name.Length > 0))
                     {
                         this.output.WriteStartElement(_f35e4_);
@@ -481,7 +481,7 @@ namespace GalriVia
                 }
                 if (component._f2ac6_ != null)
                 {
-                    this._f3754_(_f35f2_);
+                    this.TryWriteStartElement(_f35f2_);
                     if (component._f2ac6_._fe85_ != null)
                     {
                         this.output.WriteStartElement(TagType);
@@ -507,7 +507,7 @@ namespace GalriVia
                 // parameter.
                 if (((component._e13c_ != null) && (component._e13c_.param != null)) && FTComponent._c143_.MeasuringStringMapping.ContainsKey(component._e13c_._f28e9_))
                 {
-                    this._f3754_(_f36dd_);
+                    this.TryWriteStartElement(_f36dd_);
                     this.WriteBoolAttribute(_f3533_, component._e13c_._f2abe_);
                     this.WriteBoolAttribute(_f36de_, component._e13c_.ShowUnit);
                     this.WriteBoolAttribute(_f36df_, component._e13c_._f2abf_);
@@ -591,7 +591,7 @@ namespace GalriVia
                 }
                 if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null))
                 {
-                    this._f3754_(_f3636_);
+                    this.TryWriteStartElement(_f3636_);
                     if (component.Terminal._f1d71_)
                     {
                         this.output.WriteStartElement(_f36b4_);
@@ -639,7 +639,7 @@ namespace GalriVia
                 }
                 if ((component.objectType == FTObject.ObjectType.TerminalStrip) && (component.TerminalStrip != null))
                 {
-                    this._f3754_(_f3638_);
+                    this.TryWriteStartElement(_f3638_);
                     if (component.TerminalStrip.terminals != null)
                     {
                         // Each strip entry becomes a terminal element whose attributes are all
@@ -667,7 +667,7 @@ namespace GalriVia
                 }
                 if ((component.objectType == FTObject.ObjectType._e139_) && (component._e139_ != null))
                 {
-                    this._f3754_(_f363a_);
+                    this.TryWriteStartElement(_f363a_);
                     // Counts of 1 or less are not written; readers should assume 1.
                     if (component._e139_._f18f7_ > 1)
                     {
@@ -693,7 +693,7 @@ namespace GalriVia
                 }
                 if ((component.objectType == FTObject.ObjectType.Cable) && (component.Cable != null))
                 {
-                    this._f3754_(_f363c_);
+                    this.TryWriteStartElement(_f363c_);
                     if (!component.Cable._f2a8f_)
                     {
                         this.WriteBoolAttribute(_f36b9_, component.Cable._f2a8f_);
@@ -722,7 +722,7 @@ namespace GalriVia
                 }
                 if ((component.objectType == FTObject.ObjectType._e13b_) && (component.GraphProps._e13b_ != null))
                 {
-                    this._f3754_(_f363d_);
+                    this.TryWriteStartElement(_f363d_);
                     // Color, start, end and the two following values are always written for
                     // circuit lines; only the flags and _f20b0_ are skipped when they hold their
                     // defaults.
@@ -767,7 +767,7 @@ namespace GalriVia
                     {
                         foreach (FTCircuit._cfa_._cfb_ circuitComponent in component.GraphProps._e13b_.components)
                         {
-                            this._f3754_(_f3557_);
+                            this.TryWriteStartElement(_f3557_);
                             this.WriteStringAttribute(TagValue, circuitComponent._fca7_);
                             this.WriteStringAttribute(_f35b9_, "O" + circuitComponent._f5a_);
                             if (circuitComponent._f20af_ != null)
@@ -778,11 +778,11 @@ namespace GalriVia
                                     // since the name is what identifies them.
                                     if ((circuitLine != null) && ((circuitLine._fe88_ != null) && (circuitLine._fe88_.Length > 0)))
                                     {
-                                        this._f3754_(_f35c2_);
+                                        this.TryWriteStartElement(_f35c2_);
                                         this.WriteStringAttribute(TagIdent, circuitLine._fe88_);
                                         // Defaults for a single line are black, active, default
                                         // thickness and the standard line style.
-                                        if (!FTCompare._f2fca_(circuitLine.color, Color.Black))
+                                        if (!FTCompare.ColorEqual(circuitLine.color, Color.Black))
                                         {
                                             this.WriteColorAttribute(TagColor, circuitLine.color);
                                         }
@@ -790,7 +790,7 @@ namespace GalriVia
                                         {
                                             this.WriteBoolAttribute(_f3616_, circuitLine.active);
                                         }
-                                        if (!FTCompare._f2fc8_(circuitLine.thickness))
+                                        if (!FTCompare.IsZero(circuitLine.thickness))
                                         {
                                             this.WriteDoubleAttribute(_f352e_, circuitLine.thickness);
                                         }
@@ -809,7 +809,7 @@ namespace GalriVia
                 }
                 if (component._f2ad1_ != null)
                 {
-                    this._f3754_(_f35e2_);
+                    this.TryWriteStartElement(_f35e2_);
                     foreach (FTComponent.ComponentAttribute extraAttribute in component._f2ad1_)
                     {
                         this._f386e_(extraAttribute, save_selection_flag);
@@ -818,7 +818,7 @@ namespace GalriVia
                 }
                 if ((component._f3911_ != null) && (component._f3911_.Count > 0))
                 {
-                    this._f3754_(_f3650_);
+                    this.TryWriteStartElement(_f3650_);
                     foreach (FTComponent.Hyperlink subComponent in component._f3911_)
                     {
                         this._f386d_(subComponent);
@@ -827,7 +827,7 @@ namespace GalriVia
                 }
                 if ((component.GraphProps._f2714_ != null) && (component.GraphProps._f2714_.Count > 0))
                 {
-                    this._f3754_(_f3662_);
+                    this.TryWriteStartElement(_f3662_);
                     // The lines are joined with line breaks into a single CDATA block, so a line
                     // that contains "]]>" would need escaping by the writer.
                     StringBuilder builder = new StringBuilder();

@@ -27,7 +27,7 @@ namespace GalriVia
 				FTComponent.ComponentGraphics.GraphicsLayer layer = con.layer;
 				if ( layer != null )
 				{
-					_f3754_ ( _f3556_ );
+					TryWriteStartElement ( _f3556_ );
 					// A connector without a name gets one built from the layer name and the id.
 					// The suffix counts up from the id until the name is not yet in mo_mappings.
 					// For example, with layer "A" and id 3, if "A.3" is taken the name becomes
@@ -65,7 +65,7 @@ namespace GalriVia
 					// _f85_) are written only in that case.
 					if ( con._f2b00_ != null && ( con._f2b00_._f8e1_ != null || con._f2b00_.editable || con._f2b00_._f2ae9_ ) )
 					{
-						_f3754_ ( _f35f7_ );
+						TryWriteStartElement ( _f35f7_ );
 						if ( con._f2b00_._f8e1_ != null )
 						{
 							output.WriteStartElement ( TagType );
@@ -119,7 +119,7 @@ namespace GalriVia
 								WriteStringAttribute ( _f36b3_, "O" + con._f2b00_._f2aea_.ToString ( ) );
 							output.WriteEndElement ( );
 						}
-						// This closes the element opened by _f3754_(_f35f7_). The next line closes
+						// This closes the element opened by TryWriteStartElement(_f35f7_). The next line closes
 						// the connector element opened at the top.
 						output.WriteEndElement ( );
 					}
@@ -146,7 +146,7 @@ namespace GalriVia
 					if ( con.line != null )
 					{
 						FTLine line = con.line;
-						_f3754_ ( _f3528_ );
+						TryWriteStartElement ( _f3528_ );
 						WriteStringAttribute ( TagIdent, "O" + line.ID.ToString ( ) );
 						if ( line._f261a_ != null && !string.IsNullOrEmpty ( line._f261a_.MoName ) )
 							WriteStringAttribute ( _f35b9_, line._f261a_.MoName );
@@ -155,7 +155,7 @@ namespace GalriVia
 						// that differ are written.
 						if ( line._f261a_ != null && ( line._f261a_._f91d_ || !line._f261a_._f29dd_ || !line._f261a_._f91f_ ) )
 						{
-							_f3754_ ( _f364e_ );
+							TryWriteStartElement ( _f364e_ );
 							if ( line._f261a_._f91d_ )
 								WriteBoolAttribute ( TagName, line._f261a_._f91d_ );
 							if ( !line._f261a_._f29dd_ )
@@ -166,7 +166,7 @@ namespace GalriVia
 						}
 						if ( line.DKI != null )
 						{
-							_f3754_ ( _f35e1_ );
+							TryWriteStartElement ( _f35e1_ );
 							if ( !string.IsNullOrEmpty ( line.DKI.part_nr ) )
 							{
 								output.WriteStartElement ( _f35e3_ );
@@ -204,14 +204,14 @@ namespace GalriVia
 						// one read back the same.
 						if ( line._f2ad1_ != null && line._f2ad1_.Count > 0 )
 						{
-							_f3754_ ( _f35e2_ );
+							TryWriteStartElement ( _f35e2_ );
 							foreach ( FTComponent.ComponentAttribute attribute in line._f2ad1_ )
 								_f386e_ ( attribute, save_selection_flag );
 							output.WriteEndElement ( );
 						}
 						if ( line._f266e_ != null )
 						{
-							_f3754_ ( _f3590_ );
+							TryWriteStartElement ( _f3590_ );
 							// Wire type writes a fixed value. Any other type writes its level only
 							// when that level is not 1.
 							if ( line._f266e_.type == FTLine._c125_._f266c_.Wire )
@@ -224,7 +224,7 @@ namespace GalriVia
 						// positive. Each child element is written only for its own positive ID.
 						if ( line.Wire != null && ( line.Wire._f2630_ > 0L || line.Wire._f2636_ > 0L ) )
 						{
-							_f3754_ ( _f3645_ );
+							TryWriteStartElement ( _f3645_ );
 							if ( line.Wire._f1d71_ )
 							{
 								output.WriteStartElement ( _f36b4_ );
@@ -253,7 +253,7 @@ namespace GalriVia
 						output.WriteEndElement ( );
 					}
 
-					_f3754_ ( _f35bc_ );
+					TryWriteStartElement ( _f35bc_ );
 					// Endpoint names have the form "O<componentID>.<connectorName>". The
 					// connection id is from_name_to_name, for example "O5.A.1_O7.B.2". This
 					// depends on both connectors already having names.
@@ -293,15 +293,15 @@ namespace GalriVia
 							WriteColorAttribute ( TagColor, line.GraphProps.color );
 						if ( line.GraphProps.style != LineStyle.STY_STDLINE )
 							_f3730_ ( TagStyle, line.GraphProps.style );
-						if ( !FTCompare._f2c3b_ ( line.GraphProps.thickness, _f252d_ ) )
+						if ( !FTCompare.AlmostEqual ( line.GraphProps.thickness, _f252d_ ) )
 							WriteDoubleAttribute ( _f353b_, line.GraphProps.thickness );
 						if ( line.GraphProps.layer != 1 )
 							WriteIntAttribute ( _f3614_, line.GraphProps.layer );
 						if ( line.GraphProps._f2654_ )
 							WriteBoolAttribute ( _f36b4_, line.GraphProps._f2654_ );
-						if ( line.GraphProps._f265c_ != _f2e83_.CAP_NONE )
+						if ( line.GraphProps._f265c_ != LineCapStyle.CAP_NONE )
 							_f374d_ ( _f3538_, line.GraphProps._f265c_ );
-						if ( line.GraphProps._f265d_ != _f2e83_.CAP_NONE )
+						if ( line.GraphProps._f265d_ != LineCapStyle.CAP_NONE )
 							_f374d_ ( _f3539_, line.GraphProps._f265d_ );
 						if ( save_selection_flag && line.GraphProps.state == FTLine._c124_.State.Selected )
 						{
@@ -330,7 +330,7 @@ namespace GalriVia
 					return;
 
 				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line:
-					_f3754_ ( _f3528_ );
+					TryWriteStartElement ( _f3528_ );
 					// Coordinates are written as attributes only when the compact binary mode
 					// (both _f3700_ and _f3702_) is off. Otherwise they go into the element
 					// content as BinHex further below.
@@ -338,20 +338,20 @@ namespace GalriVia
 					{
 						WriteDoubleAttribute ( _f352a_, prim.x1 );
 						WriteDoubleAttribute ( _f352b_, prim.y1 );
-						if ( !FTCompare._f2c3b_ ( prim.x1, prim.x2 ) )
+						if ( !FTCompare.AlmostEqual ( prim.x1, prim.x2 ) )
 							WriteDoubleAttribute ( _f352c_, prim.x2 );
-						if ( !FTCompare._f2c3b_ ( prim.y1, prim.y2 ) )
+						if ( !FTCompare.AlmostEqual ( prim.y1, prim.y2 ) )
 							WriteDoubleAttribute ( _f352d_, prim.y2 );
 					}
-					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
+					if ( !FTCompare.AlmostEqual ( prim.thickness, _f252d_ ) )
 						WriteDoubleAttribute ( _f352e_, prim.thickness );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
 						WriteColorAttribute ( TagColor, prim._f24eb_ );
 					if ( prim.style != LineStyle.STY_STDLINE )
 						_f3730_ ( TagStyle, prim.style );
-					if ( prim._f265c_ != _f2e83_.CAP_NONE )
+					if ( prim._f265c_ != LineCapStyle.CAP_NONE )
 						_f374d_ ( _f3538_, prim._f265c_ );
-					if ( prim._f265d_ != _f2e83_.CAP_NONE )
+					if ( prim._f265d_ != LineCapStyle.CAP_NONE )
 						_f374d_ ( _f3539_, prim._f265d_ );
 					if ( prim._f27a2_ )
 						WriteBoolAttribute ( _f36c3_, true );
@@ -371,7 +371,7 @@ namespace GalriVia
 					return;
 
 				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Marker:
-					_f3754_ ( _f3541_ );
+					TryWriteStartElement ( _f3541_ );
 					WriteDoubleAttribute ( _f352a_, prim.x1 );
 					WriteDoubleAttribute ( _f352b_, prim.y1 );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
@@ -382,12 +382,12 @@ namespace GalriVia
 					return;
 
 				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle:
-					_f3754_ ( _f353a_ );
+					TryWriteStartElement ( _f353a_ );
 					WriteDoubleAttribute ( _f352a_, prim.x1 );
 					WriteDoubleAttribute ( _f352b_, prim.y1 );
 					WriteDoubleAttribute ( _f353b_, prim.w );
 					WriteDoubleAttribute ( TagHeight, prim.h );
-					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
+					if ( !FTCompare.AlmostEqual ( prim.thickness, _f252d_ ) )
 						WriteDoubleAttribute ( _f352e_, prim.thickness );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
 						WriteColorAttribute ( TagColor, prim._f24eb_ );
@@ -406,7 +406,7 @@ namespace GalriVia
 					return;
 
 				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e15f_:
-					_f3754_ ( _f3583_ );
+					TryWriteStartElement ( _f3583_ );
 					WriteDoubleAttribute ( _f352a_, prim.x1 );
 					WriteDoubleAttribute ( _f352b_, prim.y1 );
 					WriteDoubleAttribute ( _f353b_, prim.w );
@@ -424,7 +424,7 @@ namespace GalriVia
 					// same length.
 					if ( prim.PointsX.Length > 1 && prim.PointsY.Length > 1 )
 					{
-						_f3754_ ( _f354d_ );
+						TryWriteStartElement ( _f354d_ );
 						if ( !_f3700_ || !_f3702_ )
 						{
 							StringBuilder points = new StringBuilder ( prim.PointsX.Length * 20 );
@@ -436,7 +436,7 @@ namespace GalriVia
 							}
 							WriteStringAttribute ( _f354e_, points.ToString ( ) );
 						}
-						if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
+						if ( !FTCompare.AlmostEqual ( prim.thickness, _f252d_ ) )
 							WriteDoubleAttribute ( _f352e_, prim.thickness );
 						if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
 							WriteColorAttribute ( TagColor, prim._f24eb_ );
@@ -444,9 +444,9 @@ namespace GalriVia
 							WriteColorAttribute ( _f353d_, prim._f20b0_ );
 						if ( prim.style != LineStyle.STY_STDLINE )
 							_f3730_ ( TagStyle, prim.style );
-						if ( prim._f265c_ != _f2e83_.CAP_NONE )
+						if ( prim._f265c_ != LineCapStyle.CAP_NONE )
 							_f374d_ ( _f3538_, prim._f265c_ );
-						if ( prim._f265d_ != _f2e83_.CAP_NONE )
+						if ( prim._f265d_ != LineCapStyle.CAP_NONE )
 							_f374d_ ( _f3539_, prim._f265d_ );
 						// The point count is written first, so a reader knows the size of each
 						// block. Then all x values follow as one BinHex block and all y values as
@@ -464,11 +464,11 @@ namespace GalriVia
 					break;
 
 				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Circle:
-					_f3754_ ( _f3540_ );
+					TryWriteStartElement ( _f3540_ );
 					WriteDoubleAttribute ( _f3542_, prim.x1 );
 					WriteDoubleAttribute ( _f3543_, prim.y1 );
 					WriteDoubleAttribute ( _f3544_, prim.r1 );
-					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
+					if ( !FTCompare.AlmostEqual ( prim.thickness, _f252d_ ) )
 						WriteDoubleAttribute ( _f352e_, prim.thickness );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
 						WriteColorAttribute ( TagColor, prim._f24eb_ );
@@ -483,13 +483,13 @@ namespace GalriVia
 					return;
 
 				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc:
-					_f3754_ ( _f3545_ );
+					TryWriteStartElement ( _f3545_ );
 					WriteDoubleAttribute ( _f3542_, prim.x1 );
 					WriteDoubleAttribute ( _f3543_, prim.y1 );
 					WriteDoubleAttribute ( _f3544_, prim.r1 );
 					WriteDoubleAttribute ( _f3546_, prim.StartAngle );
 					WriteDoubleAttribute ( _f3547_, prim.end );
-					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
+					if ( !FTCompare.AlmostEqual ( prim.thickness, _f252d_ ) )
 						WriteDoubleAttribute ( _f352e_, prim.thickness );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
 						WriteColorAttribute ( TagColor, prim._f24eb_ );
@@ -497,9 +497,9 @@ namespace GalriVia
 						WriteColorAttribute ( _f353d_, prim._f20b0_ );
 					if ( prim.style != LineStyle.STY_STDLINE )
 						_f3730_ ( TagStyle, prim.style );
-					if ( prim._f265c_ != _f2e83_.CAP_NONE )
+					if ( prim._f265c_ != LineCapStyle.CAP_NONE )
 						_f374d_ ( _f3538_, prim._f265c_ );
-					if ( prim._f265d_ != _f2e83_.CAP_NONE )
+					if ( prim._f265d_ != LineCapStyle.CAP_NONE )
 						_f374d_ ( _f3539_, prim._f265d_ );
 					if ( prim._f27a6_ )
 						WriteBoolAttribute ( _f36ca_, false );
@@ -507,14 +507,14 @@ namespace GalriVia
 					return;
 
 				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Ellipse:
-					_f3754_ ( _f3548_ );
+					TryWriteStartElement ( _f3548_ );
 					WriteDoubleAttribute ( _f3542_, prim.x1 );
 					WriteDoubleAttribute ( _f3543_, prim.y1 );
 					WriteDoubleAttribute ( _f3549_, prim.r1 );
 					WriteDoubleAttribute ( _f354a_, prim._f2797_ );
-					if ( !FTCompare._f2c3b_ ( prim.Rotation, 0f ) )
+					if ( !FTCompare.AlmostEqual ( prim.Rotation, 0f ) )
 						WriteDoubleAttribute ( _f354b_, prim.Rotation );
-					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
+					if ( !FTCompare.AlmostEqual ( prim.thickness, _f252d_ ) )
 						WriteDoubleAttribute ( _f352e_, prim.thickness );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
 						WriteColorAttribute ( TagColor, prim._f24eb_ );
@@ -528,16 +528,16 @@ namespace GalriVia
 					return;
 
 				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e160_:
-					_f3754_ ( _f354c_ );
+					TryWriteStartElement ( _f354c_ );
 					WriteDoubleAttribute ( _f3542_, prim.x1 );
 					WriteDoubleAttribute ( _f3543_, prim.y1 );
 					WriteDoubleAttribute ( _f3549_, prim.r1 );
 					WriteDoubleAttribute ( _f354a_, prim._f2797_ );
 					WriteDoubleAttribute ( _f3546_, prim.StartAngle );
 					WriteDoubleAttribute ( _f3547_, prim.end );
-					if ( !FTCompare._f2c3b_ ( prim.Rotation, 0f ) )
+					if ( !FTCompare.AlmostEqual ( prim.Rotation, 0f ) )
 						WriteDoubleAttribute ( _f354b_, prim.Rotation );
-					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
+					if ( !FTCompare.AlmostEqual ( prim.thickness, _f252d_ ) )
 						WriteDoubleAttribute ( _f352e_, prim.thickness );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
 						WriteColorAttribute ( TagColor, prim._f24eb_ );
@@ -545,9 +545,9 @@ namespace GalriVia
 						WriteColorAttribute ( _f353d_, prim._f20b0_ );
 					if ( prim.style != LineStyle.STY_STDLINE )
 						_f3730_ ( TagStyle, prim.style );
-					if ( prim._f265c_ != _f2e83_.CAP_NONE )
+					if ( prim._f265c_ != LineCapStyle.CAP_NONE )
 						_f374d_ ( _f3538_, prim._f265c_ );
-					if ( prim._f265d_ != _f2e83_.CAP_NONE )
+					if ( prim._f265d_ != LineCapStyle.CAP_NONE )
 						_f374d_ ( _f3539_, prim._f265d_ );
 					if ( prim._f27a6_ )
 						WriteBoolAttribute ( _f36ca_, false );
@@ -555,7 +555,7 @@ namespace GalriVia
 					return;
 
 				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text:
-					_f3754_ ( _f354f_ );
+					TryWriteStartElement ( _f354f_ );
 					WriteDoubleAttribute ( _f352a_, prim._f5db_ );
 					WriteDoubleAttribute ( _f352b_, prim._f5ea_ );
 					WriteDoubleAttribute ( TagHeight, prim._f97_ );
@@ -566,11 +566,11 @@ namespace GalriVia
 						_f3749_ ( _f3553_, prim._f2773_ );
 					if ( prim._f2774_ != FTComponent.ComponentGraphics.VerticalAlign.Center )
 						_f374a_ ( _f3554_, prim._f2774_ );
-					if ( !FTCompare._f2c3b_ ( prim.Rotation, 0f ) )
+					if ( !FTCompare.AlmostEqual ( prim.Rotation, 0f ) )
 						WriteDoubleAttribute ( _f354b_, prim.Rotation );
-					if ( !FTCompare._f2c3b_ ( prim._f2785_, 1f ) )
+					if ( !FTCompare.AlmostEqual ( prim._f2785_, 1f ) )
 						WriteDoubleAttribute ( _f3555_, prim._f2785_ );
-					if ( !FTCompare._f2c3b_ ( prim._f27a9_, 1f ) )
+					if ( !FTCompare.AlmostEqual ( prim._f27a9_, 1f ) )
 						WriteDoubleAttribute ( _f36eb_, prim._f27a9_ );
 					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
 						WriteColorAttribute ( TagColor, prim._f24eb_ );

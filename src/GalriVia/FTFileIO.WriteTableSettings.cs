@@ -18,7 +18,7 @@ namespace GalriVia
 			// element.
 			if (!FTCompare._f2fcd_(_defaults, attrib_set_data))
 			{
-				_f3754_(TagSection);
+				TryWriteStartElement(TagSection);
 				WriteStringAttribute(TagType, element_name);
 				if (attrib_set_data._f20de_)
 					WriteBoolAttribute(_f3684_, attrib_set_data._f20de_);
@@ -41,16 +41,16 @@ namespace GalriVia
 				{
 					if (attrib_set_data.CircuitSelection == FTCircuit._c100_.CircuitSelectionType.AllCircuits)
 					{
-						_f3754_(_f35fa_);
+						TryWriteStartElement(_f35fa_);
 						WriteStringAttribute(_f3646_, _f3647_);
 						output.WriteEndElement();
 					}
 					else if ((attrib_set_data._f20a0_() > 0) && (attrib_set_data._f209e_ != null))
 					{
-						_f3754_(_f35fa_);
+						TryWriteStartElement(_f35fa_);
 						foreach (string project_name in attrib_set_data._f209e_)
 						{
-							_f3754_(_f35fd_);
+							TryWriteStartElement(_f35fd_);
 							WriteStringAttribute(_f3584_, project_name);
 							output.WriteEndElement();
 						}
@@ -59,25 +59,25 @@ namespace GalriVia
 				}
 				// The format child is always opened and closed, even when every value inside it
 				// equals its default.
-				_f3754_(_f3606_);
+				TryWriteStartElement(_f3606_);
 				// The font and colour defaults here are literals, not values taken from the
 				// defaults instance. This differs from the other report kinds below, so changing
 				// the class defaults does not change what counts as default here.
 				if (attrib_set_data.font_name != "Arial")
 					WriteStringAttribute(_f3551_, attrib_set_data.font_name);
-				if (!FTCompare._f2c3b_(attrib_set_data._fadd_, 10f))
+				if (!FTCompare.AlmostEqual(attrib_set_data._fadd_, 10f))
 					WriteDoubleAttribute(TagHeight, attrib_set_data._fadd_);
 				if (attrib_set_data._fade_ != FontStyle.Regular)
 					_f3747_(TagStyle, attrib_set_data._fade_);
-				if (!FTCompare._f2fca_(attrib_set_data._fadf_, Color.Black))
+				if (!FTCompare.ColorEqual(attrib_set_data._fadf_, Color.Black))
 					WriteColorAttribute(TagColor, attrib_set_data._fadf_);
-				if (!FTCompare._f2fc8_(attrib_set_data._f1b12_))
+				if (!FTCompare.IsZero(attrib_set_data._f1b12_))
 					WriteDoubleAttribute(_f368f_, attrib_set_data._f1b12_);
-				if (!FTCompare._f2fc8_(attrib_set_data._f1b13_))
+				if (!FTCompare.IsZero(attrib_set_data._f1b13_))
 					WriteDoubleAttribute(_f3690_, attrib_set_data._f1b13_);
-				if (!FTCompare._f2fca_(attrib_set_data._f1b14_, Color.Black))
+				if (!FTCompare.ColorEqual(attrib_set_data._f1b14_, Color.Black))
 					WriteColorAttribute(_f3536_, attrib_set_data._f1b14_);
-				if (!FTCompare._f2fca_(attrib_set_data.header_bg_color, Color.LightGray))
+				if (!FTCompare.ColorEqual(attrib_set_data.header_bg_color, Color.LightGray))
 					WriteColorAttribute(_f353f_, attrib_set_data.header_bg_color);
 				if (!attrib_set_data._f1b16_)
 					WriteBoolAttribute(_f3691_, attrib_set_data._f1b16_);
@@ -99,7 +99,7 @@ namespace GalriVia
 				// selected columns exist. Widths alone, with the default mode, do not trigger it.
 				if ((attrib_set_data._f20d8_ != FTCircuit._c100_._f20d7_._ea3_) || (attrib_set_data._f20e1_() > 0))
 				{
-					_f3754_(_f35c6_);
+					TryWriteStartElement(_f35c6_);
 					// This branch runs only when the mode is the default but columns are selected.
 					// In that case the default mode is still written explicitly.
 					if (attrib_set_data._f20d8_ == FTCircuit._c100_._f20d7_._ea3_)
@@ -119,7 +119,7 @@ namespace GalriVia
 						{
 							foreach (string column_name in attrib_set_data.SelectedAttributes)
 							{
-								_f3754_(_f35c5_);
+								TryWriteStartElement(_f35c5_);
 								WriteStringAttribute(TagName, column_name);
 								// Widths are optional per column. A missing key, a null map, or a
 								// width of zero or less leaves the width attribute off.
@@ -148,7 +148,7 @@ namespace GalriVia
 									int column_width = attrib_set_data.parts_list_column_width[column_name];
 									if (column_width > 0)
 									{
-										_f3754_(_f35c5_);
+										TryWriteStartElement(_f35c5_);
 										WriteStringAttribute(TagName, column_name);
 										WriteIntAttribute(_f353b_, column_width);
 										WriteBoolAttribute(_f3616_, false);
@@ -162,7 +162,7 @@ namespace GalriVia
 				}
 				if (attrib_set_data._f1b17_ != null)
 				{
-					_f3754_(_f368e_);
+					TryWriteStartElement(_f368e_);
 					WriteStringArray(_f354f_, attrib_set_data._f1b17_);
 					output.WriteEndElement();
 				}
@@ -176,7 +176,7 @@ namespace GalriVia
 		/// </summary>
 		private void _f3873_(_c15a_._c15b_ fm)
 		{
-			_f3754_(TagSection);
+			TryWriteStartElement(TagSection);
 			WriteStringAttribute(TagType, _f3831_);
 			if (fm.ReadOnly)
 				WriteBoolAttribute(_f360c_, fm.ReadOnly);
@@ -192,7 +192,7 @@ namespace GalriVia
 				WriteStringAttribute(_f356c_, fm._f17d9_);
 			foreach (_c15a_._c15b_._c15c_ page in fm._f2c0e_)
 			{
-				_f3754_(_f3813_);
+				TryWriteStartElement(_f3813_);
 				WriteStringAttribute(_f3815_, page.Title);
 				if (!string.IsNullOrEmpty(page._f2bfe_))
 					WriteStringAttribute(_f35f9_, page._f2bfe_);
@@ -214,7 +214,7 @@ namespace GalriVia
 					WriteIntAttribute(_f381c_, page._f2c06_);
 				foreach (_c15a_._c15b_._c15c_._c15d_ item in page._f2c0c_)
 				{
-					_f3754_(_f3816_);
+					TryWriteStartElement(_f3816_);
 					// Item IDs are prefixed with "O" so the stored identifier is not purely
 					// numeric. A reader must strip that prefix.
 					WriteStringAttribute(TagIdent, "O" + item.ID.ToString());
@@ -244,41 +244,41 @@ namespace GalriVia
 		private void _f3875_(FTCircuit._cf7_ term_assign_data, string element_name)
 		{
 			FTCircuit._cf7_ _defaults = new FTCircuit._cf7_();
-			_f3754_(TagSection);
+			TryWriteStartElement(TagSection);
 			WriteStringAttribute(TagType, element_name);
 			// The child is written only when the name is set. The accompanying numeric value is
 			// then always written, with no range check.
 			if (!string.IsNullOrEmpty(term_assign_data._f65a_))
 			{
-				_f3754_(_f3637_);
+				TryWriteStartElement(_f3637_);
 				WriteStringAttribute(TagValue, term_assign_data._f65a_);
 				_f3744_(_f3577_, term_assign_data._f2098_);
 				output.WriteEndElement();
 			}
 			if (!string.IsNullOrEmpty(term_assign_data.template))
 			{
-				_f3754_(_f35fc_);
+				TryWriteStartElement(_f35fc_);
 				WriteStringAttribute(_f35fb_, term_assign_data.template);
 				output.WriteEndElement();
 			}
-			_f3754_(_f3606_);
+			TryWriteStartElement(_f3606_);
 			if (term_assign_data.font_name != _defaults.font_name)
 				WriteStringAttribute(_f3551_, term_assign_data.font_name);
-			if (!FTCompare._f2c3b_(term_assign_data._fadd_, _defaults._fadd_))
+			if (!FTCompare.AlmostEqual(term_assign_data._fadd_, _defaults._fadd_))
 				WriteDoubleAttribute(TagHeight, term_assign_data._fadd_);
 			if (term_assign_data._fade_ != _defaults._fade_)
 				_f3747_(TagStyle, term_assign_data._fade_);
-			if (!FTCompare._f2fca_(term_assign_data._fadf_, _defaults._fadf_))
+			if (!FTCompare.ColorEqual(term_assign_data._fadf_, _defaults._fadf_))
 				WriteColorAttribute(TagColor, term_assign_data._fadf_);
 			// These two sizes are compared by a single-argument check with no defaults instance,
 			// so their default is fixed inside that check rather than in the data class.
-			if (!FTCompare._f2fc8_(term_assign_data._f1b12_))
+			if (!FTCompare.IsZero(term_assign_data._f1b12_))
 				WriteDoubleAttribute(_f368f_, term_assign_data._f1b12_);
-			if (!FTCompare._f2fc8_(term_assign_data._f1b13_))
+			if (!FTCompare.IsZero(term_assign_data._f1b13_))
 				WriteDoubleAttribute(_f3690_, term_assign_data._f1b13_);
-			if (!FTCompare._f2fca_(term_assign_data._f1b14_, _defaults._f1b14_))
+			if (!FTCompare.ColorEqual(term_assign_data._f1b14_, _defaults._f1b14_))
 				WriteColorAttribute(_f3536_, term_assign_data._f1b14_);
-			if (!FTCompare._f2fca_(term_assign_data.header_bg_color, _defaults.header_bg_color))
+			if (!FTCompare.ColorEqual(term_assign_data.header_bg_color, _defaults.header_bg_color))
 				WriteColorAttribute(_f353f_, term_assign_data.header_bg_color);
 			if (!term_assign_data._f1b16_)
 				WriteBoolAttribute(_f3691_, term_assign_data._f1b16_);
@@ -300,11 +300,11 @@ namespace GalriVia
 		private void _f3876_(FTCircuit._cf8_ cable_map_data, string element_name)
 		{
 			FTCircuit._cf8_ _defaults = new FTCircuit._cf8_();
-			_f3754_(TagSection);
+			TryWriteStartElement(TagSection);
 			WriteStringAttribute(TagType, element_name);
 			if (!string.IsNullOrEmpty(cable_map_data._f2099_))
 			{
-				_f3754_(_f3591_);
+				TryWriteStartElement(_f3591_);
 				WriteStringAttribute(TagValue, cable_map_data._f2099_);
 				// Here, unlike the terminal table, the number is written only when positive. Zero
 				// or negative is omitted even when the name is set.
@@ -312,22 +312,22 @@ namespace GalriVia
 					_f3744_(_f3577_, cable_map_data._f209a_);
 				output.WriteEndElement();
 			}
-			_f3754_(_f3606_);
+			TryWriteStartElement(_f3606_);
 			if (cable_map_data.font_name != _defaults.font_name)
 				WriteStringAttribute(_f3551_, cable_map_data.font_name);
-			if (!FTCompare._f2c3b_(cable_map_data._fadd_, _defaults._fadd_))
+			if (!FTCompare.AlmostEqual(cable_map_data._fadd_, _defaults._fadd_))
 				WriteDoubleAttribute(TagHeight, cable_map_data._fadd_);
 			if (cable_map_data._fade_ != _defaults._fade_)
 				_f3747_(TagStyle, cable_map_data._fade_);
-			if (!FTCompare._f2fca_(cable_map_data._fadf_, _defaults._fadf_))
+			if (!FTCompare.ColorEqual(cable_map_data._fadf_, _defaults._fadf_))
 				WriteColorAttribute(TagColor, cable_map_data._fadf_);
-			if (!FTCompare._f2fc8_(cable_map_data._f1b12_))
+			if (!FTCompare.IsZero(cable_map_data._f1b12_))
 				WriteDoubleAttribute(_f368f_, cable_map_data._f1b12_);
-			if (!FTCompare._f2fc8_(cable_map_data._f1b13_))
+			if (!FTCompare.IsZero(cable_map_data._f1b13_))
 				WriteDoubleAttribute(_f3690_, cable_map_data._f1b13_);
-			if (!FTCompare._f2fca_(cable_map_data._f1b14_, _defaults._f1b14_))
+			if (!FTCompare.ColorEqual(cable_map_data._f1b14_, _defaults._f1b14_))
 				WriteColorAttribute(_f3536_, cable_map_data._f1b14_);
-			if (!FTCompare._f2fca_(cable_map_data.header_bg_color, _defaults.header_bg_color))
+			if (!FTCompare.ColorEqual(cable_map_data.header_bg_color, _defaults.header_bg_color))
 				WriteColorAttribute(_f353f_, cable_map_data.header_bg_color);
 			if (!cable_map_data._f1b16_)
 				WriteBoolAttribute(_f3691_, cable_map_data._f1b16_);
@@ -350,44 +350,44 @@ namespace GalriVia
 		private void _f3877_(FTCircuit._cfd_ cable_list_data, string element_name)
 		{
 			FTCircuit._cfd_ _defaults = new FTCircuit._cfd_();
-			_f3754_(TagSection);
+			TryWriteStartElement(TagSection);
 			WriteStringAttribute(TagType, element_name);
 			if (cable_list_data._f20d4_.CircuitSelection != FTCircuit.TableSettings.CircuitSelectionType.CurrentCircuit)
 			{
 				if (cable_list_data._f20d4_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.AllCircuits)
 				{
-					_f3754_(_f35fa_);
+					TryWriteStartElement(_f35fa_);
 					WriteStringAttribute(_f3646_, _f3647_);
 					output.WriteEndElement();
 				}
 				else if (cable_list_data._f20d4_._f20a0_() > 0)
 				{
-					_f3754_(_f35fa_);
+					TryWriteStartElement(_f35fa_);
 					foreach (string project_name in cable_list_data._f20d4_._f209e_)
 					{
-						_f3754_(_f35fd_);
+						TryWriteStartElement(_f35fd_);
 						WriteStringAttribute(_f3584_, project_name);
 						output.WriteEndElement();
 					}
 					output.WriteEndElement();
 				}
 			}
-			_f3754_(_f3606_);
+			TryWriteStartElement(_f3606_);
 			if (cable_list_data.font_name != _defaults.font_name)
 				WriteStringAttribute(_f3551_, cable_list_data.font_name);
-			if (!FTCompare._f2c3b_(cable_list_data._fadd_, _defaults._fadd_))
+			if (!FTCompare.AlmostEqual(cable_list_data._fadd_, _defaults._fadd_))
 				WriteDoubleAttribute(TagHeight, cable_list_data._fadd_);
 			if (cable_list_data._fade_ != _defaults._fade_)
 				_f3747_(TagStyle, cable_list_data._fade_);
-			if (!FTCompare._f2fca_(cable_list_data._fadf_, _defaults._fadf_))
+			if (!FTCompare.ColorEqual(cable_list_data._fadf_, _defaults._fadf_))
 				WriteColorAttribute(TagColor, cable_list_data._fadf_);
-			if (!FTCompare._f2fc8_(cable_list_data._f1b12_))
+			if (!FTCompare.IsZero(cable_list_data._f1b12_))
 				WriteDoubleAttribute(_f368f_, cable_list_data._f1b12_);
-			if (!FTCompare._f2fc8_(cable_list_data._f1b13_))
+			if (!FTCompare.IsZero(cable_list_data._f1b13_))
 				WriteDoubleAttribute(_f3690_, cable_list_data._f1b13_);
-			if (!FTCompare._f2fca_(cable_list_data._f1b14_, _defaults._f1b14_))
+			if (!FTCompare.ColorEqual(cable_list_data._f1b14_, _defaults._f1b14_))
 				WriteColorAttribute(_f3536_, cable_list_data._f1b14_);
-			if (!FTCompare._f2fca_(cable_list_data.header_bg_color, _defaults.header_bg_color))
+			if (!FTCompare.ColorEqual(cable_list_data.header_bg_color, _defaults.header_bg_color))
 				WriteColorAttribute(_f353f_, cable_list_data.header_bg_color);
 			if (!cable_list_data._f1b16_)
 				WriteBoolAttribute(_f3691_, cable_list_data._f1b16_);
@@ -410,11 +410,11 @@ namespace GalriVia
 		private void _f3878_(FTCircuit._cfe_ connection_list_data, string element_name)
 		{
 			FTCircuit._cfe_ _defaults = new FTCircuit._cfe_();
-			_f3754_(TagSection);
+			TryWriteStartElement(TagSection);
 			WriteStringAttribute(TagType, element_name);
 			if (!string.IsNullOrEmpty(connection_list_data.template))
 			{
-				_f3754_(_f35fc_);
+				TryWriteStartElement(_f35fc_);
 				WriteStringAttribute(_f35fb_, connection_list_data.template);
 				output.WriteEndElement();
 			}
@@ -422,38 +422,38 @@ namespace GalriVia
 			{
 				if (connection_list_data._f20d5_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.AllCircuits)
 				{
-					_f3754_(_f35fa_);
+					TryWriteStartElement(_f35fa_);
 					WriteStringAttribute(_f3646_, _f3647_);
 					output.WriteEndElement();
 				}
 				else if (connection_list_data._f20d5_._f20a0_() > 0)
 				{
-					_f3754_(_f35fa_);
+					TryWriteStartElement(_f35fa_);
 					foreach (string project_name in connection_list_data._f20d5_._f209e_)
 					{
-						_f3754_(_f35fd_);
+						TryWriteStartElement(_f35fd_);
 						WriteStringAttribute(_f3584_, project_name);
 						output.WriteEndElement();
 					}
 					output.WriteEndElement();
 				}
 			}
-			_f3754_(_f3606_);
+			TryWriteStartElement(_f3606_);
 			if (connection_list_data.font_name != _defaults.font_name)
 				WriteStringAttribute(_f3551_, connection_list_data.font_name);
-			if (!FTCompare._f2c3b_(connection_list_data._fadd_, _defaults._fadd_))
+			if (!FTCompare.AlmostEqual(connection_list_data._fadd_, _defaults._fadd_))
 				WriteDoubleAttribute(TagHeight, connection_list_data._fadd_);
 			if (connection_list_data._fade_ != _defaults._fade_)
 				_f3747_(TagStyle, connection_list_data._fade_);
-			if (!FTCompare._f2fca_(connection_list_data._fadf_, _defaults._fadf_))
+			if (!FTCompare.ColorEqual(connection_list_data._fadf_, _defaults._fadf_))
 				WriteColorAttribute(TagColor, connection_list_data._fadf_);
-			if (!FTCompare._f2fc8_(connection_list_data._f1b12_))
+			if (!FTCompare.IsZero(connection_list_data._f1b12_))
 				WriteDoubleAttribute(_f368f_, connection_list_data._f1b12_);
-			if (!FTCompare._f2fc8_(connection_list_data._f1b13_))
+			if (!FTCompare.IsZero(connection_list_data._f1b13_))
 				WriteDoubleAttribute(_f3690_, connection_list_data._f1b13_);
-			if (!FTCompare._f2fca_(connection_list_data._f1b14_, _defaults._f1b14_))
+			if (!FTCompare.ColorEqual(connection_list_data._f1b14_, _defaults._f1b14_))
 				WriteColorAttribute(_f3536_, connection_list_data._f1b14_);
-			if (!FTCompare._f2fca_(connection_list_data.header_bg_color, _defaults.header_bg_color))
+			if (!FTCompare.ColorEqual(connection_list_data.header_bg_color, _defaults.header_bg_color))
 				WriteColorAttribute(_f353f_, connection_list_data.header_bg_color);
 			if (!connection_list_data._f1b16_)
 				WriteBoolAttribute(_f3691_, connection_list_data._f1b16_);
@@ -476,20 +476,20 @@ namespace GalriVia
 		private void _f3879_(FTCircuit._cff_ switching_table_data, string element_name)
 		{
 			FTCircuit._cff_ _defaults = new FTCircuit._cff_();
-			_f3754_(TagSection);
+			TryWriteStartElement(TagSection);
 			WriteStringAttribute(TagType, element_name);
-			_f3754_(_f3606_);
+			TryWriteStartElement(_f3606_);
 			if (switching_table_data.font_name != _defaults.font_name)
 				WriteStringAttribute(_f3551_, switching_table_data.font_name);
-			if (!FTCompare._f2c3b_(switching_table_data._fadd_, _defaults._fadd_))
+			if (!FTCompare.AlmostEqual(switching_table_data._fadd_, _defaults._fadd_))
 				WriteDoubleAttribute(TagHeight, switching_table_data._fadd_);
 			if (switching_table_data._fade_ != _defaults._fade_)
 				_f3747_(TagStyle, switching_table_data._fade_);
-			if (!FTCompare._f2fca_(switching_table_data._fadf_, _defaults._fadf_))
+			if (!FTCompare.ColorEqual(switching_table_data._fadf_, _defaults._fadf_))
 				WriteColorAttribute(TagColor, switching_table_data._fadf_);
 			// This colour uses a literal black default rather than the defaults instance, and it
 			// is stored under the same attribute name other reports use for their header colour.
-			if (!FTCompare._f2fca_(switching_table_data._fae0_, Color.Black))
+			if (!FTCompare.ColorEqual(switching_table_data._fae0_, Color.Black))
 				WriteColorAttribute(_f3536_, switching_table_data._fae0_);
 			if ((switching_table_data._f517_) && (switching_table_data._f518_))
 				WriteStringAttribute(TagAnchor, TagRight + ", " + TagBottom);
@@ -508,47 +508,47 @@ namespace GalriVia
 		private void _f387a_(FTCircuit._cf6_ flex_list_data, string type_name, string element_name)
 		{
 			FTCircuit._cf6_ _defaults = new FTCircuit._cf6_();
-			_f3754_(TagSection);
+			TryWriteStartElement(TagSection);
 			WriteStringAttribute(TagType, element_name);
 			WriteStringAttribute(_f36e7_, type_name);
 			if (flex_list_data._f2096_.CircuitSelection != FTCircuit.TableSettings.CircuitSelectionType.CurrentCircuit)
 			{
 				if (flex_list_data._f2096_.CircuitSelection == FTCircuit.TableSettings.CircuitSelectionType.AllCircuits)
 				{
-					_f3754_(_f35fa_);
+					TryWriteStartElement(_f35fa_);
 					WriteStringAttribute(_f3646_, _f3647_);
 					output.WriteEndElement();
 				}
 				else if (flex_list_data._f2096_._f20a0_() > 0)
 				{
-					_f3754_(_f35fa_);
+					TryWriteStartElement(_f35fa_);
 					foreach (string project_name in flex_list_data._f2096_._f209e_)
 					{
-						_f3754_(_f35fd_);
+						TryWriteStartElement(_f35fd_);
 						WriteStringAttribute(_f3584_, project_name);
 						output.WriteEndElement();
 					}
 					output.WriteEndElement();
 				}
 			}
-			_f3754_(_f3606_);
+			TryWriteStartElement(_f3606_);
 			if (flex_list_data.font_name != _defaults.font_name)
 				WriteStringAttribute(_f3551_, flex_list_data.font_name);
-			if (!FTCompare._f2c3b_(flex_list_data._fadd_, _defaults._fadd_))
+			if (!FTCompare.AlmostEqual(flex_list_data._fadd_, _defaults._fadd_))
 				WriteDoubleAttribute(TagHeight, flex_list_data._fadd_);
 			if (flex_list_data._fade_ != _defaults._fade_)
 				_f3747_(TagStyle, flex_list_data._fade_);
-			if (!FTCompare._f2fca_(flex_list_data._fadf_, _defaults._fadf_))
+			if (!FTCompare.ColorEqual(flex_list_data._fadf_, _defaults._fadf_))
 				WriteColorAttribute(TagColor, flex_list_data._fadf_);
-			if (!FTCompare._f2c3b_(flex_list_data._f2094_, _defaults._f2094_))
+			if (!FTCompare.AlmostEqual(flex_list_data._f2094_, _defaults._f2094_))
 				WriteDoubleAttribute(_f36e9_, flex_list_data._f2094_);
-			if (!FTCompare._f2fc8_(flex_list_data._f1b12_))
+			if (!FTCompare.IsZero(flex_list_data._f1b12_))
 				WriteDoubleAttribute(_f368f_, flex_list_data._f1b12_);
-			if (!FTCompare._f2fc8_(flex_list_data._f1b13_))
+			if (!FTCompare.IsZero(flex_list_data._f1b13_))
 				WriteDoubleAttribute(_f3690_, flex_list_data._f1b13_);
-			if (!FTCompare._f2fca_(flex_list_data._f1b14_, _defaults._f1b14_))
+			if (!FTCompare.ColorEqual(flex_list_data._f1b14_, _defaults._f1b14_))
 				WriteColorAttribute(_f3536_, flex_list_data._f1b14_);
-			if (!FTCompare._f2fca_(flex_list_data.header_bg_color, _defaults.header_bg_color))
+			if (!FTCompare.ColorEqual(flex_list_data.header_bg_color, _defaults.header_bg_color))
 				WriteColorAttribute(_f353f_, flex_list_data.header_bg_color);
 			if (!flex_list_data._f1b16_)
 				WriteBoolAttribute(_f3691_, flex_list_data._f1b16_);
@@ -571,27 +571,27 @@ namespace GalriVia
 		private void _f387b_(FTCircuit._cf5_ atatic_table_data, string type_name, string element_name)
 		{
 			FTCircuit._cf5_ _defaults = new FTCircuit._cf5_();
-			_f3754_(TagSection);
+			TryWriteStartElement(TagSection);
 			WriteStringAttribute(TagType, element_name);
 			WriteStringAttribute(_f36e7_, type_name);
-			_f3754_(_f3606_);
+			TryWriteStartElement(_f3606_);
 			if (atatic_table_data.font_name != _defaults.font_name)
 				WriteStringAttribute(_f3551_, atatic_table_data.font_name);
-			if (!FTCompare._f2c3b_(atatic_table_data._fadd_, _defaults._fadd_))
+			if (!FTCompare.AlmostEqual(atatic_table_data._fadd_, _defaults._fadd_))
 				WriteDoubleAttribute(TagHeight, atatic_table_data._fadd_);
 			if (atatic_table_data._fade_ != _defaults._fade_)
 				_f3747_(TagStyle, atatic_table_data._fade_);
-			if (!FTCompare._f2fca_(atatic_table_data._fadf_, _defaults._fadf_))
+			if (!FTCompare.ColorEqual(atatic_table_data._fadf_, _defaults._fadf_))
 				WriteColorAttribute(TagColor, atatic_table_data._fadf_);
-			if (!FTCompare._f2c3b_(atatic_table_data._f2094_, _defaults._f2094_))
+			if (!FTCompare.AlmostEqual(atatic_table_data._f2094_, _defaults._f2094_))
 				WriteDoubleAttribute(_f36e9_, atatic_table_data._f2094_);
-			if (!FTCompare._f2fc8_(atatic_table_data._f1b12_))
+			if (!FTCompare.IsZero(atatic_table_data._f1b12_))
 				WriteDoubleAttribute(_f368f_, atatic_table_data._f1b12_);
-			if (!FTCompare._f2fc8_(atatic_table_data._f1b13_))
+			if (!FTCompare.IsZero(atatic_table_data._f1b13_))
 				WriteDoubleAttribute(_f3690_, atatic_table_data._f1b13_);
-			if (!FTCompare._f2fca_(atatic_table_data._f1b14_, _defaults._f1b14_))
+			if (!FTCompare.ColorEqual(atatic_table_data._f1b14_, _defaults._f1b14_))
 				WriteColorAttribute(_f3536_, atatic_table_data._f1b14_);
-			if (!FTCompare._f2fca_(atatic_table_data.header_bg_color, _defaults.header_bg_color))
+			if (!FTCompare.ColorEqual(atatic_table_data.header_bg_color, _defaults.header_bg_color))
 				WriteColorAttribute(_f353f_, atatic_table_data.header_bg_color);
 			if (!atatic_table_data._f1b16_)
 				WriteBoolAttribute(_f3691_, atatic_table_data._f1b16_);

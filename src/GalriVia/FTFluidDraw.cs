@@ -141,11 +141,11 @@ namespace GalriVia
                             // axis that depends on the rotation. The ext_sgn sign keeps the nudge
                             // pointing the right way when the symbol is mirrored. A rotation that
                             // is not 90, 180 or 270 takes the last branch.
-                            if (FTCompare._f2fc7_(comp.GraphProps.rotation, 90f))
+                            if (FTCompare.NearlyEqual(comp.GraphProps.rotation, 90f))
                                 comp.GraphProps.origin.X -= 6 * Math.Sign(comp.GraphProps._f0_);
-                            else if (FTCompare._f2fc7_(comp.GraphProps.rotation, 180f))
+                            else if (FTCompare.NearlyEqual(comp.GraphProps.rotation, 180f))
                                 comp.GraphProps.origin.Y += 6 * Math.Sign(comp.GraphProps._f1_);
-                            else if (FTCompare._f2fc7_(comp.GraphProps.rotation, 270f))
+                            else if (FTCompare.NearlyEqual(comp.GraphProps.rotation, 270f))
                                 comp.GraphProps.origin.X += 6 * Math.Sign(comp.GraphProps._f0_);
                             else
                                 comp.GraphProps.origin.Y -= 6 * Math.Sign(comp.GraphProps._f1_);

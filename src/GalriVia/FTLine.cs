@@ -79,22 +79,22 @@ namespace GalriVia
         {
             DKI._f133c_ = dbs._f2a93_;
             DKI.part_nr = dbs.partno;
-            DKI.SetAttribute(FTConst._f2f5b_, SharedResources._f259f_(FTConst._f2f5b_, lang), dbs.partno, "");
+            DKI.SetAttribute(FTConst._f2f5b_, SharedResources.TranslateTo(FTConst._f2f5b_, lang), dbs.partno, "");
             if (dbs._fbf7_ != null && dbs._fbf7_.Count == 1)
-                DKI.SetAttribute(FTConst._f2f5c_, SharedResources._f259f_(FTConst._f2f5c_, lang), dbs._fbf7_[0].ToString(), "");
+                DKI.SetAttribute(FTConst._f2f5c_, SharedResources.TranslateTo(FTConst._f2f5c_, lang), dbs._fbf7_[0].ToString(), "");
             if (!dbs._f14bc_)
-                DKI.SetAttribute("~DKIAmountOfItems", SharedResources._f259f_("~DKIAmountOfItems", lang), dbs.count.ToString(), "");
+                DKI.SetAttribute("~DKIAmountOfItems", SharedResources.TranslateTo("~DKIAmountOfItems", lang), dbs.count.ToString(), "");
             if (dbs._f940_ != null && dbs._f940_.Length > 0)
-                DKI.SetAttribute(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang), dbs._f940_, "");
+                DKI.SetAttribute(FTConst._f2f65_, SharedResources.TranslateTo(FTConst._f2f65_, lang), dbs._f940_, "");
             if (_f110f_)
-                DKI.SetAttribute(FTConst._f2f7d_, SharedResources._f259f_(FTConst._f2f7d_, lang), _c1a8_.Price(dbs._f37e3_, SharedResources._f259f_("~DKIOnRequest", lang)), "");
-            DKI.SetAttribute(FTConst._f2f5d_, SharedResources._f259f_(FTConst._f2f5d_, lang), dbs.type, "");
-            DKI.SetAttribute(FTConst._f2f61_, SharedResources._f259f_(FTConst._f2f61_, lang), dbs._f37f1_, "");
-            DKI.SetAttribute(FTConst._f2f62_, SharedResources._f259f_(FTConst._f2f62_, lang), dbs._f14c1_, "");
-            DKI.SetAttribute(FTConst._f2f63_, SharedResources._f259f_(FTConst._f2f63_, lang), dbs._f14c2_, "");
-            DKI.SetAttribute(FTConst._f2f64_, SharedResources._f259f_(FTConst._f2f64_, lang), dbs._f14c4_, "");
+                DKI.SetAttribute(FTConst._f2f7d_, SharedResources.TranslateTo(FTConst._f2f7d_, lang), _c1a8_.Price(dbs._f37e3_, SharedResources.TranslateTo("~DKIOnRequest", lang)), "");
+            DKI.SetAttribute(FTConst._f2f5d_, SharedResources.TranslateTo(FTConst._f2f5d_, lang), dbs.type, "");
+            DKI.SetAttribute(FTConst._f2f61_, SharedResources.TranslateTo(FTConst._f2f61_, lang), dbs._f37f1_, "");
+            DKI.SetAttribute(FTConst._f2f62_, SharedResources.TranslateTo(FTConst._f2f62_, lang), dbs._f14c1_, "");
+            DKI.SetAttribute(FTConst._f2f63_, SharedResources.TranslateTo(FTConst._f2f63_, lang), dbs._f14c2_, "");
+            DKI.SetAttribute(FTConst._f2f64_, SharedResources.TranslateTo(FTConst._f2f64_, lang), dbs._f14c4_, "");
             if (dbs._ffd1_ != null && dbs._ffd1_.Length > 0)
-                DKI.SetAttribute(FTConst._f2f67_, SharedResources._f259f_(FTConst._f2f67_, lang), dbs._ffd1_, "");
+                DKI.SetAttribute(FTConst._f2f67_, SharedResources.TranslateTo(FTConst._f2f67_, lang), dbs._ffd1_, "");
             if (DKI._f133c_ == null)
                 SetAttribute(FTConst._f2f58_, "Zallevia", "");
             if (dbs._f14c5_ != null && dbs._f14c5_.Count > 0)
@@ -349,7 +349,7 @@ namespace GalriVia
             public System.Drawing.Color color = System.Drawing.Color.Black;
             public double thickness = SharedResources._f252d_;
 
-            public _f2e83_ _f265c_ = _f2e83_.CAP_NONE, _f265d_ = _f2e83_.CAP_NONE;
+            public LineCapStyle _f265c_ = LineCapStyle.CAP_NONE, _f265d_ = LineCapStyle.CAP_NONE;
 
             public List<PointD> point;
             public PointD[] _f265b_;
@@ -1038,11 +1038,11 @@ namespace GalriVia
                         Segment line_seg = new Segment(point1, point2);
                         double length;
                         if (line_seg.IsVertical && obj_center.Y >= Math.Min(point1.Y, point2.Y) && obj_center.Y <= Math.Max(point1.Y, point2.Y))
-                            length = FTCompare._f2fd3_(obj_center, line_seg);
+                            length = FTCompare.Distance(obj_center, line_seg);
                         else if (line_seg.IsHorizontal && obj_center.X >= Math.Min(point1.X, point2.X) && obj_center.X <= Math.Max(point1.X, point2.X))
-                            length = FTCompare._f2fd3_(obj_center, line_seg);
+                            length = FTCompare.Distance(obj_center, line_seg);
                         else
-                            length = Math.Min(FTCompare._f2fd3_(point1, obj_center), FTCompare._f2fd3_(point2, obj_center));
+                            length = Math.Min(FTCompare.Distance(point1, obj_center), FTCompare.Distance(point2, obj_center));
                         if (segment_length < 0 || length < segment_length)
                         {
                             segment_length = length;
@@ -1109,7 +1109,7 @@ namespace GalriVia
                 PointD point1, point2;
                 point1 = _f267a_(i - 1);
                 point2 = _f267a_(i);
-                if (FTCompare._f2c3b_(x, point1.X) && FTCompare._f2c3b_(x, point2.X))
+                if (FTCompare.AlmostEqual(x, point1.X) && FTCompare.AlmostEqual(x, point2.X))
                     return true;
             }
             return false;
@@ -1124,7 +1124,7 @@ namespace GalriVia
                 PointD point1, point2;
                 point1 = _f267a_(i - 1);
                 point2 = _f267a_(i);
-                if (FTCompare._f2c3b_(y, point1.Y) && FTCompare._f2c3b_(y, point2.Y))
+                if (FTCompare.AlmostEqual(y, point1.Y) && FTCompare.AlmostEqual(y, point2.Y))
                     return true;
             }
             return false;
@@ -1161,8 +1161,8 @@ namespace GalriVia
             foreach (PointD point in GraphProps.point)
             {
                 double nX, nY;
-                nX = _f26b1_(1, deg, point.X, point.Y);
-                nY = _f26b1_(0, deg, point.X, point.Y);
+                nX = RotateCoordinate(1, deg, point.X, point.Y);
+                nY = RotateCoordinate(0, deg, point.X, point.Y);
                 points.Add(new PointD(nX, nY));
             }
             GraphProps.point = points;
@@ -1233,7 +1233,7 @@ namespace GalriVia
             if (GraphProps.point.Count != GraphProps._f265b_.Length)
                 return true;
             for (int i = 0; i < GraphProps._f265b_.Length; i++)
-                if (!FTCompare._f2c3b_(Point(i), GraphProps._f265b_[i]))
+                if (!FTCompare.AlmostEqual(Point(i), GraphProps._f265b_[i]))
                     return true;
             return false;
         }
@@ -1246,7 +1246,7 @@ namespace GalriVia
         bool SegmentsCross(PointD pn0, PointD pn1, PointD pm0, PointD pm1)
         {
             double tolerance = 8;
-            if (FTCompare._f2c3b_(pn0.X, pn1.X) && FTCompare._f2c3b_(pm0.Y, pm1.Y))
+            if (FTCompare.AlmostEqual(pn0.X, pn1.X) && FTCompare.AlmostEqual(pm0.Y, pm1.Y))
                 if ((pm0.X - tolerance <= pn0.X && pm1.X >= pn0.X - tolerance)
                         || (pm0.X >= pn0.X - tolerance && pm1.X - tolerance <= pn0.X))
                     if ((pn0.Y - tolerance <= pm0.Y && pn1.Y >= pm0.Y - tolerance)
@@ -1353,13 +1353,13 @@ namespace GalriVia
 
                     if (SharedResources._f24ff_(SharedResources._f24f9_.FluidDrawV6) && points.Length > 1)
                     {
-                        if (GraphProps._f265c_ != _f2e83_.CAP_NONE)
+                        if (GraphProps._f265c_ != LineCapStyle.CAP_NONE)
                         {
                             int last = points.Length - 1;
                             double angle = -Math.Atan2(points[0].Y - points[last].Y, points[0].X - points[last].X) * 180.0 / Math.PI;
                             FTComponent.ComponentGraphics.GraphicsLayer.Primitive._f15bd_(g, pen, pen.Color, new PointD(points[0]), GraphProps._f265c_, 1, 1, 1, 1, pen.Width, zoom, angle, 0, 0, false, false, _f1381_);
                         }
-                        if (GraphProps._f265d_ != _f2e83_.CAP_NONE)
+                        if (GraphProps._f265d_ != LineCapStyle.CAP_NONE)
                         {
                             int last = points.Length - 1;
                             double angle = -Math.Atan2(points[last].Y - points[0].Y, points[last].X - points[0].X) * 180.0 / Math.PI;
@@ -1409,7 +1409,7 @@ namespace GalriVia
                                 PointD pt1 = Point(i);
                                 // Arrows go only on vertical segments that run the same way as the
                                 // flow. With direction 1, pt0.Y must be greater than pt1.Y.
-                                if (FTCompare._f2c3b_(pt0.X, pt1.X) && pt0.Y * direction > pt1.Y * direction)
+                                if (FTCompare.AlmostEqual(pt0.X, pt1.X) && pt0.Y * direction > pt1.Y * direction)
                                 {
                                     float x = (float)Math.Round(pt0.X, 1);
                                     x = (float)((offset.Width + x) * _f2742_ * zoom + _f2f2_.Width);
@@ -1433,12 +1433,12 @@ namespace GalriVia
                 }
                 if (SharedResources._f24ff_(SharedResources._f24f9_.FluidDrawV6) && points.Length > 1)
                 {
-                    if (GraphProps._f265c_ != _f2e83_.CAP_NONE)
+                    if (GraphProps._f265c_ != LineCapStyle.CAP_NONE)
                     {
                         double angle = -Math.Atan2(points[0].Y - points[1].Y, points[0].X - points[1].X) * 180.0 / Math.PI;
                         FTComponent.ComponentGraphics.GraphicsLayer.Primitive._f15bd_(g, pen, pen.Color, new PointD(points[0]), GraphProps._f265c_, 1, 1, 1, 1, pen.Width, zoom, angle, 0, 0, false, false, _f1381_);
                     }
-                    if (GraphProps._f265d_ != _f2e83_.CAP_NONE)
+                    if (GraphProps._f265d_ != LineCapStyle.CAP_NONE)
                     {
                         int last = points.Length - 1;
                         double angle = -Math.Atan2(points[last].Y - points[last - 1].Y, points[last].X - points[last - 1].X) * 180.0 / Math.PI;
@@ -1598,7 +1598,7 @@ namespace GalriVia
                     // one that keeps X and moves to the target's Y offset, then one that moves to
                     // the target's X. This closes the gap with an L-shaped tail.
                     if (connector.connection != null
-                            && !FTCompare._f2c3b_(connector.Center + new SizeD(last), connector.connection.Center))
+                            && !FTCompare.AlmostEqual(connector.Center + new SizeD(last), connector.connection.Center))
                     {
                         double dy = connector.connection.Center.Y - connector.Center.Y;
                         points.Add(new PointD(last.X, dy));
@@ -1659,8 +1659,8 @@ namespace GalriVia
                     // since the end segments may now leave on another side.
                     if (connector.connection != null)
                     {
-                        connector._f2b1f_();
-                        connector.connection._f2b1f_();
+                        connector.GetSide();
+                        connector.connection.GetSide();
                     }
                     if (error_iter++ > 100)
                         return ret;
@@ -1859,7 +1859,7 @@ namespace GalriVia
                 if (GraphProps.point.Count > 3)
                 {
                     double sign = 0;
-                    switch (in_con._f2b1f_())
+                    switch (in_con.GetSide())
                     {
                         case FTConnector.Pos.Top:
                         case FTConnector.Pos.Left:
@@ -1870,7 +1870,7 @@ namespace GalriVia
                             break;
                     }
                     Int32 last = GraphProps.point.Count - 1;
-                    if (FTCompare._f2c3b_(GraphProps.point[last].X, GraphProps.point[last - 1].X))
+                    if (FTCompare.AlmostEqual(GraphProps.point[last].X, GraphProps.point[last - 1].X))
                         if (sign * GraphProps.point[last].Y < sign * GraphProps.point[last - 1].Y)
                             if (GraphProps.point[last - 1].Y == GraphProps.point[last - 2].Y)
                             {
@@ -1881,7 +1881,7 @@ namespace GalriVia
                                 GraphProps.point.Add(p1);
                                 GraphProps.point.Add(end_point);
                             }
-                    if (FTCompare._f2c3b_(GraphProps.point[last].Y, GraphProps.point[last - 1].Y))
+                    if (FTCompare.AlmostEqual(GraphProps.point[last].Y, GraphProps.point[last - 1].Y))
                         if (sign * GraphProps.point[last].X < sign * GraphProps.point[last - 1].X)
                             if (GraphProps.point[last - 1].X == GraphProps.point[last - 2].X)
                             {
@@ -1912,7 +1912,7 @@ namespace GalriVia
                 if (out_con.line.GraphProps.point.Count > 3)
                 {
                     double sign = 0;
-                    switch (out_con._f2b1f_())
+                    switch (out_con.GetSide())
                     {
                         case FTConnector.Pos.Top:
                         case FTConnector.Pos.Left:
@@ -1922,7 +1922,7 @@ namespace GalriVia
                             sign = -1;
                             break;
                     }
-                    if (FTCompare._f2c3b_(out_con.line.GraphProps.point[0].X, out_con.line.GraphProps.point[1].X))
+                    if (FTCompare.AlmostEqual(out_con.line.GraphProps.point[0].X, out_con.line.GraphProps.point[1].X))
                     {
                         if (sign * out_con.line.GraphProps.point[0].Y < sign * out_con.line.GraphProps.point[1].Y)
                             if (out_con.line.GraphProps.point[1].Y == out_con.line.GraphProps.point[2].Y)
@@ -1934,7 +1934,7 @@ namespace GalriVia
                                 out_con.line.GraphProps.point.Insert(2, p2);
                             }
                     }
-                    if (FTCompare._f2c3b_(out_con.line.GraphProps.point[0].Y, out_con.line.GraphProps.point[1].Y))
+                    if (FTCompare.AlmostEqual(out_con.line.GraphProps.point[0].Y, out_con.line.GraphProps.point[1].Y))
                     {
                         if (sign * out_con.line.GraphProps.point[0].X < sign * out_con.line.GraphProps.point[1].X)
                             if (out_con.line.GraphProps.point[1].X == out_con.line.GraphProps.point[2].X)

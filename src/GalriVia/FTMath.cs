@@ -443,9 +443,9 @@ namespace GalriVia
 			{
 				// Vertical segments are handled separately to avoid an infinite slope. Two
 				// vertical segments give the default point.
-				if (FTCompare._f2c3b_(l1.p2.X, l1.p1.X))
+				if (FTCompare.AlmostEqual(l1.p2.X, l1.p1.X))
 				{
-					if (FTCompare._f2c3b_(l2.p2.X, l2.p1.X))
+					if (FTCompare.AlmostEqual(l2.p2.X, l2.p1.X))
 						return new PointD();
 
 					double x1, y1, x2, y2;
@@ -458,7 +458,7 @@ namespace GalriVia
 					y2 = x1 * m2 + c2;
 					return new PointD(x2, y2);
 				}
-				else if (FTCompare._f2c3b_(l2.p2.X, l2.p1.X))
+				else if (FTCompare.AlmostEqual(l2.p2.X, l2.p1.X))
 				{
 					double x1, y1, x2, y2;
 					double m1, m2, c1, c2;
@@ -748,7 +748,7 @@ namespace GalriVia
 		{
 			try
 			{
-				if (!FTCompare._f2fc8_(rx))
+				if (!FTCompare.IsZero(rx))
 				{
 					while (angle < 0) angle += 360.0;
 

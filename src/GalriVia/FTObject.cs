@@ -155,7 +155,7 @@ namespace GalriVia {
         /// Rotates (x,y) by angle degrees and returns X when which is 1 and Y otherwise. A positive
         /// angle maps (1,0) to (cos,-sin), so 90 turns (1,0) into (0,-1).
         /// </summary>
-        public static double _f26b1_(int which, double angle, double x, double y) {
+        public static double RotateCoordinate(int which, double angle, double x, double y) {
             // Multiples of 90 are caught through the angle in thousandths and return exact values,
             // avoiding sin/cos rounding such as 6e-17 in place of 0. Angles like 450 use the
             // general formula.
@@ -202,7 +202,7 @@ namespace GalriVia {
         }
 
         public static PointD _f26b3_(double angle, PointD p) {
-            return new PointD(FTObject._f26b1_(1, angle, p.X, p.Y), FTObject._f26b1_(0, angle, p.X, p.Y));
+            return new PointD(FTObject.RotateCoordinate(1, angle, p.X, p.Y), FTObject.RotateCoordinate(0, angle, p.X, p.Y));
         }
 
         /// <summary>
@@ -213,7 +213,7 @@ namespace GalriVia {
             double y0 = center_point.Y;
             double dx = p.X - x0;
             double dy = p.Y - y0;
-            return new PointD(FTObject._f26b1_(1, angle, dx, dy) + x0, FTObject._f26b1_(0, angle, dx, dy) + y0);
+            return new PointD(FTObject.RotateCoordinate(1, angle, dx, dy) + x0, FTObject.RotateCoordinate(0, angle, dx, dy) + y0);
         }
 
         public static PointD[] _f26b4_(PointD[] points, PointD center_point, double rot) {
@@ -224,7 +224,7 @@ namespace GalriVia {
             foreach (PointD p in points) {
                 double dx = p.X - x0;
                 double dy = p.Y - y0;
-                pts[i++] = new PointD(FTObject._f26b1_(1, rot, dx, dy) + x0, FTObject._f26b1_(0, rot, dx, dy) + y0);
+                pts[i++] = new PointD(FTObject.RotateCoordinate(1, rot, dx, dy) + x0, FTObject.RotateCoordinate(0, rot, dx, dy) + y0);
             }
             return pts;
         }
@@ -241,10 +241,10 @@ namespace GalriVia {
             double bEx = rect.Y - y0;
             double tEx = bEx + rect.Height;
             return new PointD[] {
-                new PointD(FTObject._f26b1_(1, rot, rEx, bEx) + x0, FTObject._f26b1_(0, rot, rEx, bEx) + y0),
-                new PointD(FTObject._f26b1_(1, rot, rEx, tEx) + x0, FTObject._f26b1_(0, rot, rEx, tEx) + y0),
-                new PointD(FTObject._f26b1_(1, rot, lEx, tEx) + x0, FTObject._f26b1_(0, rot, lEx, tEx) + y0),
-                new PointD(FTObject._f26b1_(1, rot, lEx, bEx) + x0, FTObject._f26b1_(0, rot, lEx, bEx) + y0)
+                new PointD(FTObject.RotateCoordinate(1, rot, rEx, bEx) + x0, FTObject.RotateCoordinate(0, rot, rEx, bEx) + y0),
+                new PointD(FTObject.RotateCoordinate(1, rot, rEx, tEx) + x0, FTObject.RotateCoordinate(0, rot, rEx, tEx) + y0),
+                new PointD(FTObject.RotateCoordinate(1, rot, lEx, tEx) + x0, FTObject.RotateCoordinate(0, rot, lEx, tEx) + y0),
+                new PointD(FTObject.RotateCoordinate(1, rot, lEx, bEx) + x0, FTObject.RotateCoordinate(0, rot, lEx, bEx) + y0)
             };
         }
 
@@ -264,10 +264,10 @@ namespace GalriVia {
             double bEx = rect.Y - cy;
             double tEx = bEx + rect.Height;
             return new Point[] {
-                new Point((int)(FTObject._f26b1_(1, rot, rEx, bEx) + cx), (int)(FTObject._f26b1_(0, rot, rEx, bEx) + cy)),
-                new Point((int)(FTObject._f26b1_(1, rot, rEx, tEx) + cx), (int)(FTObject._f26b1_(0, rot, rEx, tEx) + cy)),
-                new Point((int)(FTObject._f26b1_(1, rot, lEx, tEx) + cx), (int)(FTObject._f26b1_(0, rot, lEx, tEx) + cy)),
-                new Point((int)(FTObject._f26b1_(1, rot, lEx, bEx) + cx), (int)(FTObject._f26b1_(0, rot, lEx, bEx) + cy))
+                new Point((int)(FTObject.RotateCoordinate(1, rot, rEx, bEx) + cx), (int)(FTObject.RotateCoordinate(0, rot, rEx, bEx) + cy)),
+                new Point((int)(FTObject.RotateCoordinate(1, rot, rEx, tEx) + cx), (int)(FTObject.RotateCoordinate(0, rot, rEx, tEx) + cy)),
+                new Point((int)(FTObject.RotateCoordinate(1, rot, lEx, tEx) + cx), (int)(FTObject.RotateCoordinate(0, rot, lEx, tEx) + cy)),
+                new Point((int)(FTObject.RotateCoordinate(1, rot, lEx, bEx) + cx), (int)(FTObject.RotateCoordinate(0, rot, lEx, bEx) + cy))
             };
         }
 
@@ -279,10 +279,10 @@ namespace GalriVia {
             double bEx = rect.Y - cy;
             double tEx = bEx + rect.Height;
             return new PointD[] {
-                new PointD(FTObject._f26b1_(1, rot, rEx, bEx) + cx, FTObject._f26b1_(0, rot, rEx, bEx) + cy),
-                new PointD(FTObject._f26b1_(1, rot, rEx, tEx) + cx, FTObject._f26b1_(0, rot, rEx, tEx) + cy),
-                new PointD(FTObject._f26b1_(1, rot, lEx, tEx) + cx, FTObject._f26b1_(0, rot, lEx, tEx) + cy),
-                new PointD(FTObject._f26b1_(1, rot, lEx, bEx) + cx, FTObject._f26b1_(0, rot, lEx, bEx) + cy)
+                new PointD(FTObject.RotateCoordinate(1, rot, rEx, bEx) + cx, FTObject.RotateCoordinate(0, rot, rEx, bEx) + cy),
+                new PointD(FTObject.RotateCoordinate(1, rot, rEx, tEx) + cx, FTObject.RotateCoordinate(0, rot, rEx, tEx) + cy),
+                new PointD(FTObject.RotateCoordinate(1, rot, lEx, tEx) + cx, FTObject.RotateCoordinate(0, rot, lEx, tEx) + cy),
+                new PointD(FTObject.RotateCoordinate(1, rot, lEx, bEx) + cx, FTObject.RotateCoordinate(0, rot, lEx, bEx) + cy)
             };
         }
 
@@ -313,8 +313,8 @@ namespace GalriVia {
             double dy1 = p1.Y - y0;
             double dy2 = p2.Y - y0;
             return new PointD[] {
-                new PointD(FTObject._f26b1_(1, rot, dx1, dy1) + x0, FTObject._f26b1_(0, rot, dx1, dy1) + y0),
-                new PointD(FTObject._f26b1_(1, rot, dx2, dy2) + x0, FTObject._f26b1_(0, rot, dx2, dy2) + y0)
+                new PointD(FTObject.RotateCoordinate(1, rot, dx1, dy1) + x0, FTObject.RotateCoordinate(0, rot, dx1, dy1) + y0),
+                new PointD(FTObject.RotateCoordinate(1, rot, dx2, dy2) + x0, FTObject.RotateCoordinate(0, rot, dx2, dy2) + y0)
             };
         }
 

@@ -7,7 +7,7 @@ using System.IO;
 namespace GalriVia
 {
 	/// <summary>
-	/// Central type for a drawing project: a tree of circuit sheets rooted at _f3290_, plus
+	/// Central type for a drawing project: a tree of circuit sheets rooted at ProjectTree, plus
 	/// project-wide lookups, dependency tracking and drawing-frame handling.
 	/// </summary>
 	public class FTProject
@@ -81,11 +81,11 @@ namespace GalriVia
 
 		public string file_name;
 		public bool modified;// modified
-		public FTTreeNode _f3290_;
+		public FTTreeNode ProjectTree;
 		bool project_mode;
 		public bool _f201d_ = false;
 		public bool _f2093_ = false;
-		public bool _f14e7_ = false;//project_is_directory
+		public bool project_is_directory = false;//project_is_directory
 		public List<FTCircuit._cef_> print_collection = null;
 		public bool locked = false;// locked
 		public string _f13b6_ = null;
@@ -105,9 +105,9 @@ namespace GalriVia
 				project_mode = value;
 				try
 				{
-					if (!project_mode && _f14e7_ && _f3290_ != null)
+					if (!project_mode && project_is_directory && ProjectTree != null)
 					{
-						foreach (FTCircuit circ in _f3290_)
+						foreach (FTCircuit circ in ProjectTree)
 							circ._f215d_ = false;
 					}
 				}
@@ -122,7 +122,7 @@ namespace GalriVia
 
 		public FTProject(FTTreeNode tree)
 		{
-			_f3290_ = tree;
+			ProjectTree = tree;
 		}
 
 		public FTProject(string file)
@@ -140,8 +140,8 @@ namespace GalriVia
 			// MemberwiseClone is shallow, so reference fields such as print_collection stay shared
 			// with the original. Only the tree is replaced, by its own Clone.
 			FTProject proj = (FTProject)this.MemberwiseClone();
-			if (_f3290_ != null)
-				proj._f3290_ = _f3290_.Clone(new_id);
+			if (ProjectTree != null)
+				proj.ProjectTree = ProjectTree.Clone(new_id);
 
 			return proj;
 		}
@@ -154,7 +154,7 @@ namespace GalriVia
 		public string _f1398_()//Create new circuit file name
 		{
 			int num=1;
-			for (; _f3290_._f20a1_("noname" + num.ToString() + ".circ"); num++) ;
+			for (; ProjectTree._f20a1_("noname" + num.ToString() + ".circ"); num++) ;
 			return "noname" + num.ToString() + ".circ";
 		}
 
@@ -168,13 +168,13 @@ namespace GalriVia
 		{
 			try
 			{
-				if (_f3290_ != null)
+				if (ProjectTree != null)
 				{
 					Hashtable components_hash = null;
 
 					// This runs before CollectReferences and the hash build, so both see the tree
 					// as it stands after this call.
-					_f3290_._f324f_(this);
+					ProjectTree._f324f_(this);
 
 					CollectReferences(new FTCircuit(_f808_),
 						out _c1cd_ ref_tree, out FTObject._c127_ references, true, true, true, true, true, false, false);
@@ -183,7 +183,7 @@ namespace GalriVia
 
 					Dictionary<long, FTCircuit> all_components = GetComponetCircuits();
 					// Update components:
-					foreach (FTCircuit circ in _f3290_)
+					foreach (FTCircuit circ in ProjectTree)
 					{
 						bool changed = false;
 						bool script_changed = false;
@@ -262,9 +262,9 @@ namespace GalriVia
 			{
 				try
 				{
-					if (_f3290_ != null)
+					if (ProjectTree != null)
 					{
-						foreach (FTCircuit circ in _f3290_)
+						foreach (FTCircuit circ in ProjectTree)
 						{
 							if (circ._f214a_)
 								return true;
@@ -285,9 +285,9 @@ namespace GalriVia
 			{
 				try
 				{
-					if (_f3290_ != null)
+					if (ProjectTree != null)
 					{
-						foreach (FTCircuit circ in _f3290_)
+						foreach (FTCircuit circ in ProjectTree)
 						{
 							if (circ._f214b_)
 								return true;
@@ -308,9 +308,9 @@ namespace GalriVia
 			{
 				try
 				{
-					if (_f3290_ != null)
+					if (ProjectTree != null)
 					{
-						foreach (FTCircuit circ in _f3290_)
+						foreach (FTCircuit circ in ProjectTree)
 						{
 							if (circ._f2150_)
 								return true;
@@ -333,9 +333,9 @@ namespace GalriVia
 			int num=2;//Extension and circuit ID.
 			try
 			{
-				if (_f3290_ != null)
+				if (ProjectTree != null)
 				{
-					foreach (FTCircuit circ in _f3290_)
+					foreach (FTCircuit circ in ProjectTree)
 					{
 						int num_chd = circ._f2156_(kb);
 						if (num_chd > num)
@@ -353,9 +353,9 @@ namespace GalriVia
 		/// <returns>True - an empty circuit exists or false - not</returns>
 		public bool _f3299_()
 		{
-			if (_f3290_ != null)
+			if (ProjectTree != null)
 			{
-				foreach (FTCircuit circ in _f3290_)
+				foreach (FTCircuit circ in ProjectTree)
 				{
 					if (circ._f2103_)
 						return true;
@@ -376,8 +376,8 @@ namespace GalriVia
 				Hashtable hash = new Hashtable(10000);
 				try
 				{
-					if (_f3290_ != null)
-						_f3290_._f211c_(hash);
+					if (ProjectTree != null)
+						ProjectTree._f211c_(hash);
 					if (!hash.Contains(ref_circ.ID))
 						ref_circ._f211c_(hash);
 				}
@@ -400,12 +400,12 @@ namespace GalriVia
 				{
 					references = new FTObject._c127_();
 					ref_tree = new _c1cd_(SharedResources.TransProg("~AttributeTree"), 0, null, null);
-					if (_f3290_ != null)
+					if (ProjectTree != null)
 					{
 						bool found;
-						ref_tree._f3297_.Add(_f3290_._f3256_(circ, this, _f3290_.text, references, out found, _f3cab_, _f3cac_, _f3cad_, _f3cae_, add_attrib_links, add_labels, hierarchial_component_view));
+						ref_tree._f3297_.Add(ProjectTree._f3256_(circ, this, ProjectTree.text, references, out found, _f3cab_, _f3cac_, _f3cad_, _f3cae_, add_attrib_links, add_labels, hierarchial_component_view));
 					}
-					if (_f3290_ == null || !_f3290_._f20a1_(circ))
+					if (ProjectTree == null || !ProjectTree._f20a1_(circ))
 						ref_tree = FTTreeNode.AddCircuitReferences(circ, this, "", references, ref_tree, true, _f3cab_, _f3cac_, _f3cad_, _f3cae_, add_attrib_links, add_labels, hierarchial_component_view, null);
 					return;
 				}
@@ -419,9 +419,9 @@ namespace GalriVia
 		{
 			try
 			{
-				if (_f3290_ != null)
+				if (ProjectTree != null)
 				{
-					foreach (FTCircuit circ in _f3290_)
+					foreach (FTCircuit circ in ProjectTree)
 					{
 						bool processed = true;
 						bool changed, script_changed, script_redirect_layers;
@@ -439,12 +439,12 @@ namespace GalriVia
 		{
 			try
 			{
-				if (_f3290_ != null)
+				if (ProjectTree != null)
 				{
 					//find double file names in independent files
 					Hashtable circ_names = new Hashtable();
 					string name;
-					foreach (FTCircuit circ in _f3290_)
+					foreach (FTCircuit circ in ProjectTree)
 					{
 						name = circ.file_name.ToLowerInvariant();
 						if (!circ_names.ContainsKey(name))
@@ -453,7 +453,7 @@ namespace GalriVia
 
 					//set unique file names
 					Hashtable names = new Hashtable();
-					foreach (FTCircuit circ in _f3290_)
+					foreach (FTCircuit circ in ProjectTree)
 					{
 						string f_name = circ.file_name.ToLowerInvariant();
 						if (!names.ContainsKey(f_name))
@@ -489,10 +489,10 @@ namespace GalriVia
 		/// <returns>Success or failure</returns>
 		public bool _ff6e_(FTCircuit circ, string file_name, ComponentLibrary _f808_)
 		{
-			if (_f3290_ != null)
+			if (ProjectTree != null)
 			{
 				int index;
-				FTTreeNode node = _f3290_._f18f1_(circ, out index);
+				FTTreeNode node = ProjectTree._f18f1_(circ, out index);
 				if (node != null)
 				{
 					node.Circuits.Remove(circ);
@@ -514,7 +514,7 @@ namespace GalriVia
 		{
 
 			int index;
-			FTTreeNode node = _f3290_._f18f1_(old_circ, out index);
+			FTTreeNode node = ProjectTree._f18f1_(old_circ, out index);
 			if (node != null)
 			{
 				node.Circuits.Remove(old_circ);
@@ -534,12 +534,12 @@ namespace GalriVia
 
 		public bool _ff6e_(string _f1492_, string _fcb9_, ComponentLibrary _f808_)
 		{
-			foreach (FTCircuit circ in _f3290_)
+			foreach (FTCircuit circ in ProjectTree)
 			{
 				if (_f1492_.ToUpperInvariant() == circ.file_name.ToUpperInvariant())
 				{
 					int index;
-					FTTreeNode node = _f3290_._f18f1_(circ, out index);
+					FTTreeNode node = ProjectTree._f18f1_(circ, out index);
 					if (node != null)
 					{
 						node.Circuits.Remove(circ);
@@ -574,13 +574,13 @@ namespace GalriVia
         /// <returns>Success or failure</returns>
 		public bool _f329e_(string file_name)
 		{
-			if (_f3290_ != null)
+			if (ProjectTree != null)
 			{
-				foreach (FTCircuit circ in _f3290_)
+				foreach (FTCircuit circ in ProjectTree)
 				{
 					if (file_name.ToUpperInvariant() == circ.file_name.ToUpperInvariant())
 					{
-						_f3290_._f3285_(circ);
+						ProjectTree._f3285_(circ);
 						return true;
 					}
 				}
@@ -594,29 +594,29 @@ namespace GalriVia
 		/// </summary>
 		public bool _f3285_(FTCircuit circ)
 		{
-			if (_f3290_ != null && _f3290_._f20a1_(circ))
-				return _f3290_._f3285_(circ);
+			if (ProjectTree != null && ProjectTree._f20a1_(circ))
+				return ProjectTree._f3285_(circ);
 			return false;
 		}
 
 		public bool _f3289_(FTCircuit circ)
 		{
-			if (_f3290_ != null && !_f3290_._f20a1_(circ))
-				return _f3290_._f3289_(circ);
+			if (ProjectTree != null && !ProjectTree._f20a1_(circ))
+				return ProjectTree._f3289_(circ);
 			return false;
 		}
 
 		public bool _f3286_(FTTreeNode node)
 		{
-			if (_f3290_ != null && _f3290_._f3282_(node, true))
-				return _f3290_._f3286_(node);
+			if (ProjectTree != null && ProjectTree._f3282_(node, true))
+				return ProjectTree._f3286_(node);
 			return false;
 		}
 
 		public bool _f328b_(FTTreeNode node)
 		{
-			if (_f3290_ != null && !_f3290_._f3282_(node, true))
-				return _f3290_._f328b_(node);
+			if (ProjectTree != null && !ProjectTree._f3282_(node, true))
+				return ProjectTree._f328b_(node);
 			return false;
 		}
 
@@ -631,9 +631,9 @@ namespace GalriVia
 			{
 				try
 				{
-					if (_f3290_ != null)
+					if (ProjectTree != null)
 					{
-						foreach (FTCircuit circ in _f3290_)
+						foreach (FTCircuit circ in ProjectTree)
 						{
 							foreach (FTComponent comp in circ.Components)
 								key_circs[comp.ID] = circ;
@@ -658,10 +658,10 @@ namespace GalriVia
 			{
 				try
 				{
-					if (_f3290_ != null)
+					if (ProjectTree != null)
 					{
 						Dictionary<long, long> id_map = new Dictionary<long, long>();
-						foreach (FTCircuit circ in _f3290_)
+						foreach (FTCircuit circ in ProjectTree)
 						{
 							if (changed_circ == null || changed_circ == circ || circ.Changed)
 							{
@@ -703,14 +703,14 @@ namespace GalriVia
 		/// </summary>
 		public void SetChangedFlag(FTCircuit changed_circ)
 		{
-			if (_f3290_ != null)
+			if (ProjectTree != null)
 			{
 				if (changed_circ != null)
 				{
 					Dictionary<long, bool> dep_circs = GetDependentCircs(changed_circ);
 					if (dep_circs != null)
 					{
-						foreach (FTCircuit circ in _f3290_)
+						foreach (FTCircuit circ in ProjectTree)
 						{
 							if (dep_circs.ContainsKey(circ.ID))
 								circ.SetChangedFlag();
@@ -719,7 +719,7 @@ namespace GalriVia
 					}
 				}
 				else
-					_f3290_.SetChangedFlag();
+					ProjectTree.SetChangedFlag();
 			}
 		}
 
@@ -750,7 +750,7 @@ namespace GalriVia
 			{
 				try
 				{
-					if (_f3290_ != null)
+					if (ProjectTree != null)
 					{
 						Dictionary<long, FTCircuit> key_circs = GetChangedIDCircuits(changed_circ);
 						Dictionary<string, FTCircuit.ComponentList<long>> designations = new Dictionary<string, FTCircuit.ComponentList<long>>();
@@ -758,7 +758,7 @@ namespace GalriVia
 						// Collect all remote cross-references:
 						string designation;
 						FTCircuit.ComponentList<long> IDs;
-						foreach (FTCircuit circ in _f3290_)
+						foreach (FTCircuit circ in ProjectTree)
 						{
 							foreach (FTComponent comp in circ.Components)
 							{
@@ -799,7 +799,7 @@ namespace GalriVia
 						}
 
 						// Mark the circuits, that depends on changed components:
-						foreach (FTCircuit circ in _f3290_)
+						foreach (FTCircuit circ in ProjectTree)
 						{
 							if (!dependent_circs.ContainsKey(circ.ID))
 							{
@@ -826,7 +826,7 @@ namespace GalriVia
 
 						// Collect all dependences between components:
 						Dictionary<long, List<long>> comp_deps = new Dictionary<long, List<long>>();
-						foreach (FTCircuit circ in _f3290_)
+						foreach (FTCircuit circ in ProjectTree)
 						{
 							foreach (FTComponent comp in circ.Components)
 							{
@@ -866,7 +866,7 @@ namespace GalriVia
 						}
 
 						// Mark the referring components:
-						foreach (FTCircuit circ in _f3290_)
+						foreach (FTCircuit circ in ProjectTree)
 						{
 							if (!dependent_circs.ContainsKey(circ.ID))
 							{
@@ -1007,9 +1007,9 @@ namespace GalriVia
 		{
 			try
 			{
-				if (_f3290_ != null)
+				if (ProjectTree != null)
 				{
-					foreach (FTCircuit circ in _f3290_)
+					foreach (FTCircuit circ in ProjectTree)
 					{
 						FTComponent comp = circ._f3e2_(id);
 						if (comp != null)
@@ -1027,9 +1027,9 @@ namespace GalriVia
 
 		public FTLine _f3f4_(long id, out FTCircuit ref_circ)
 		{
-			if (_f3290_ != null)
+			if (ProjectTree != null)
 			{
-				foreach (FTCircuit circ in _f3290_)
+				foreach (FTCircuit circ in ProjectTree)
 				{
 					FTLine line = circ._f3f4_(id);
 					if (line != null)
@@ -1045,9 +1045,9 @@ namespace GalriVia
 
 		public FTComponent _f21d7_(long _f7c_, out FTCircuit ref_circ)
 		{
-			if (_f3290_ != null)
+			if (ProjectTree != null)
 			{
-				foreach (FTCircuit circ in _f3290_)
+				foreach (FTCircuit circ in ProjectTree)
 				{
 					FTComponent comp = circ._f21d7_(_f7c_);
 					if (comp != null)
@@ -1063,9 +1063,9 @@ namespace GalriVia
 
 		public FTComponent _f1596_(string designation, out FTCircuit ref_circ)
 		{
-			if (_f3290_ != null)
+			if (ProjectTree != null)
 			{
-				foreach (FTCircuit circ in _f3290_)
+				foreach (FTCircuit circ in ProjectTree)
 				{
 					FTComponent comp = circ._f1596_(designation, this);
 					if (comp != null)
@@ -1086,8 +1086,8 @@ namespace GalriVia
 			try
 			{
 				FTComponent[] terminal_strip = null;
-				if (_f3290_ != null)
-					terminal_strip = _f3290_._f227f_();
+				if (ProjectTree != null)
+					terminal_strip = ProjectTree._f227f_();
 				if (terminal_strip != null && terminal_strip.Length > 0)
 				{
 					foreach (FTComponent comp in terminal_strip)
@@ -1109,8 +1109,8 @@ namespace GalriVia
 			try
 			{
 				FTComponent[] cable_bundle = null;
-				if (_f3290_ != null)
-					cable_bundle = _f3290_._f2282_();
+				if (ProjectTree != null)
+					cable_bundle = ProjectTree._f2282_();
 				if (cable_bundle != null && cable_bundle.Length > 0)
 				{
 					foreach (FTComponent comp in cable_bundle)
@@ -1129,9 +1129,9 @@ namespace GalriVia
 
 		public FTComponent _f21d8_(long _f7c_, out FTCircuit ref_circ)
 		{
-			if (_f3290_ != null)
+			if (ProjectTree != null)
 			{
-				foreach (FTCircuit circ in _f3290_)
+				foreach (FTCircuit circ in ProjectTree)
 				{
 					FTComponent comp = circ._f21d8_(_f7c_);
 					if (comp != null)
@@ -1147,9 +1147,9 @@ namespace GalriVia
 
 		public FTComponent _f1597_(string designation, out FTCircuit ref_circ)
 		{
-			if (_f3290_ != null)
+			if (ProjectTree != null)
 			{
-				foreach (FTCircuit circ in _f3290_)
+				foreach (FTCircuit circ in ProjectTree)
 				{
 					FTComponent comp = circ._f1597_(designation, this);
 					if (comp != null)
@@ -1173,9 +1173,9 @@ namespace GalriVia
 			try
 			{
 				List<FTComponent> found_comps = new List<FTComponent>();
-				if (_f3290_ != null)
+				if (ProjectTree != null)
 				{
-					foreach (FTCircuit circ in _f3290_)
+					foreach (FTCircuit circ in ProjectTree)
 					{
 						FTComponent[] comps = circ._f1598_(designation);
 						if (comps != null && comps.Length > 0)
@@ -1194,9 +1194,9 @@ namespace GalriVia
 
 		public FTObject _f21dc_(long id, out FTCircuit ref_circ)
 		{
-			if (_f3290_ != null)
+			if (ProjectTree != null)
 			{
-				foreach (FTCircuit circ in _f3290_)
+				foreach (FTCircuit circ in ProjectTree)
 				{
 					FTObject obj = circ._f21dc_(id);
 					if (obj != null)
@@ -1212,9 +1212,9 @@ namespace GalriVia
 
 		public FTComponent.ComponentAttribute _f903_(long id, out FTObject ref_obj, out FTCircuit ref_circ)
 		{
-			if (_f3290_ != null)
+			if (ProjectTree != null)
 			{
-				foreach (FTCircuit circ in _f3290_)
+				foreach (FTCircuit circ in ProjectTree)
 				{
 					FTComponent.ComponentAttribute par = circ._f903_(id, out ref_obj);
 					if (par != null)
@@ -1238,10 +1238,10 @@ namespace GalriVia
 			ref_circ = null;
 			try
 			{
-				if (_f3290_ != null)
+				if (ProjectTree != null)
 				{
 					List<FTConnector> list = new List<FTConnector>();
-					foreach (FTCircuit circ in _f3290_)
+					foreach (FTCircuit circ in ProjectTree)
 					{
 						FTConnector[] connectors = circ._f21db_(id);
 						if (connectors != null)
@@ -1259,9 +1259,9 @@ namespace GalriVia
 
 		public FTConnector _f3f8_(long id)
 		{
-			if (_f3290_ != null)
+			if (ProjectTree != null)
 			{
-				foreach (FTCircuit circ in _f3290_)
+				foreach (FTCircuit circ in ProjectTree)
 				{
 					FTConnector line = circ._f3f8_(id);
 					if (line != null)
@@ -1273,9 +1273,9 @@ namespace GalriVia
 
 		public FTConnector _f3f8_(long id, out FTCircuit ref_circ)
 		{
-			if (_f3290_ != null)
+			if (ProjectTree != null)
 			{
-				foreach (FTCircuit circ in _f3290_)
+				foreach (FTCircuit circ in ProjectTree)
 				{
 					FTConnector line = circ._f3f8_(id);
 					if (line != null)
@@ -1298,10 +1298,10 @@ namespace GalriVia
 			ref_circ = null;
 			try
 			{
-				if (_f3290_ != null)
+				if (ProjectTree != null)
 				{
 					List<FTComponent> list = new List<FTComponent>();
-					foreach (FTCircuit circ in _f3290_)
+					foreach (FTCircuit circ in ProjectTree)
 					{
 						FTComponent[] comps = circ._f21d9_(id);
 						if (comps != null)
@@ -1321,10 +1321,10 @@ namespace GalriVia
 		{
 			try
 			{
-				if (_f3290_ != null)
+				if (ProjectTree != null)
 				{
 					List<string> list = new List<string>();
-					foreach (FTCircuit circ in _f3290_)
+					foreach (FTCircuit circ in ProjectTree)
 					{
 						List<string> list2 = circ._f992_();
 						if (list2 != null)
@@ -1339,10 +1339,10 @@ namespace GalriVia
 
 		public FTCircuit[] _f32a5_()
 		{
-			if (_f3290_ != null)
+			if (ProjectTree != null)
 			{
 				List<FTCircuit> circs = new List<FTCircuit>();
-				foreach (FTCircuit circ in _f3290_)
+				foreach (FTCircuit circ in ProjectTree)
 					circs.Add(circ);
 				return circs.ToArray();
 			}
@@ -1351,10 +1351,10 @@ namespace GalriVia
 
 		public string[] _f32a6_()
 		{
-			if (_f3290_ != null)
+			if (ProjectTree != null)
 			{
 				List<string> ids = new List<string>();
-				foreach (FTCircuit circ in _f3290_)
+				foreach (FTCircuit circ in ProjectTree)
 					ids.Add(circ.file_name);
 				return ids.ToArray();
 			}
@@ -1363,9 +1363,9 @@ namespace GalriVia
 
 		public FTCircuit _f32a7_(long id)
 		{
-			if (_f3290_ != null)
+			if (ProjectTree != null)
 			{
-				foreach (FTCircuit circ in _f3290_)
+				foreach (FTCircuit circ in ProjectTree)
 				{
 					if (circ.ID == id)
 						return circ;
@@ -1385,9 +1385,9 @@ namespace GalriVia
 			{
 				if (SharedResources._f24ff_(SharedResources._f24f9_.ObjectBrowser))
 				{
-					if (_f3290_ != null)
+					if (ProjectTree != null)
 					{
-						foreach (FTCircuit circ in _f3290_)
+						foreach (FTCircuit circ in ProjectTree)
 						{
 							if (circ._f200a_)
 								return circ;
@@ -1412,9 +1412,9 @@ namespace GalriVia
 
 		public FTCircuit _f32a9_(string _f588_)
 		{
-			if (_f3290_ != null)
+			if (ProjectTree != null)
 			{
-				foreach (FTCircuit circ in _f3290_)
+				foreach (FTCircuit circ in ProjectTree)
 				{
 					if (circ._f2106_ == _f588_)
 						return circ;
@@ -1432,9 +1432,9 @@ namespace GalriVia
 			int max_id = 0;
 			try
 			{
-				if (_f3290_ != null)
+				if (ProjectTree != null)
 				{
-					foreach (FTCircuit circ in _f3290_)
+					foreach (FTCircuit circ in ProjectTree)
 					{
 						int id;
 						if (!string.IsNullOrEmpty(circ._f2106_) && int.TryParse(circ._f2106_, out id) && id > max_id)
@@ -1448,15 +1448,15 @@ namespace GalriVia
 
 		public FTTreeNode _f3254_(long id)
 		{
-			if (_f3290_ != null)
-				return _f3290_._f3254_(id);
+			if (ProjectTree != null)
+				return ProjectTree._f3254_(id);
 			return null;
 		}
 
 		public FTTreeNode _f3255_(FTCircuit circ)
 		{
-			if (_f3290_ != null)
-				return _f3290_._f3255_(circ);
+			if (ProjectTree != null)
+				return ProjectTree._f3255_(circ);
 			return null;
 		}
 		#endregion
@@ -1471,7 +1471,7 @@ namespace GalriVia
 		/// </summary>
 		public bool _f32ab_(FileSystemEventArgs e, ComponentLibrary ft_KB)
 		{
-			if (_f3290_ == null)
+			if (ProjectTree == null)
 				return false;
 			bool ret = false;
 			string file_path = Path.GetDirectoryName(e.FullPath);
@@ -1485,7 +1485,7 @@ namespace GalriVia
 				ret = _f329e_(e.FullPath);
 				if (!ret)
 				{
-					FTTreeNode node = _f3290_._f328e_(e.FullPath, file_name); //file - directory
+					FTTreeNode node = ProjectTree._f328e_(e.FullPath, file_name); //file - directory
 					if (node != null)
 						ret = node.Parent.Children.Remove(node);
 				}
@@ -1494,7 +1494,7 @@ namespace GalriVia
 			{
 				if (File.Exists(e.FullPath) && file_name != null)
 				{
-					FTTreeNode node = _f3290_._f328e_(file_path, file_name);
+					FTTreeNode node = ProjectTree._f328e_(file_path, file_name);
 					if (node != null)
 						ret = node._f3289_(e.FullPath, ft_KB) != null;
 				}
@@ -1510,7 +1510,7 @@ namespace GalriVia
 		/// </summary>
 		public bool _f32ab_(string old_full_path, string new_full_path, ComponentLibrary ft_KB)
 		{
-			if (_f3290_ == null)
+			if (ProjectTree == null)
 				return false;
 			bool ret = false;
 			string file_path = Path.GetDirectoryName(new_full_path);
@@ -1624,7 +1624,7 @@ namespace GalriVia
 
 		public void _f32ae_(ComponentLibrary _f808_)
 		{
-			UpdateDrawingFrames(_f3290_, _f808_);
+			UpdateDrawingFrames(ProjectTree, _f808_);
 		}
 
 		/// <summary>

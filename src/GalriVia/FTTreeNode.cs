@@ -97,11 +97,11 @@ namespace GalriVia
     {
       // Sets the display tag of each node from the description table for its text. A node with no
       // entry gets null, which makes _f21ff_ fall back to the text.
-      SharedResources.LanguageColumn descriptions = SharedResources._f2595_(this, prj);
+      SharedResources.LanguageColumn descriptions = SharedResources.GetLanguageColumn(this, prj);
       if (descriptions != null) {
         try {
-          if (!string.IsNullOrEmpty(text) && descriptions._f190f_.ContainsKey(text))
-            _f21ff_ = descriptions._f190f_[text];
+          if (!string.IsNullOrEmpty(text) && descriptions.Translations.ContainsKey(text))
+            _f21ff_ = descriptions.Translations[text];
           else
             _f21ff_ = null;
         } catch {
@@ -517,7 +517,7 @@ namespace GalriVia
         }
         // Project-level values are added only for circuits inside the project root tree, and only
         // when the project has a file name.
-        if (prj != null && !string.IsNullOrEmpty(prj.file_name) && prj._f3290_ != null && prj._f3290_._f20a1_(circ)) { // is main circuit
+        if (prj != null && !string.IsNullOrEmpty(prj.file_name) && prj.ProjectTree != null && prj.ProjectTree._f20a1_(circ)) { // is main circuit
           try {
               string prj_fn = name_path + descr_or_file + "." + FTConst._f2fa9_;
               references.Add(prj_fn, new FTObject.ObjectReference(circ.ID, prj.file_name));
@@ -529,7 +529,7 @@ namespace GalriVia
             // Walks up from the folder that holds the circuit. The first level uses
             // FTConst._f2fad_; then for i=2 the key is "%ParentParentDescription", for i=3
             // "%ParentParentParentDescription", and so on.
-            FTTreeNode n = prj._f3290_._f18f1_(circ);
+            FTTreeNode n = prj.ProjectTree._f18f1_(circ);
             string att_name = FTConst._f2fad_;
             int i = 1;
             // Levels whose description is empty are skipped, but the counter still advances, so
@@ -552,10 +552,10 @@ namespace GalriVia
           }
           try {
             string prj_description = name_path + descr_or_file + "." + FTConst._f2fae_;
-            if (!string.IsNullOrEmpty(prj._f3290_._f21ff_)) {
-              references.Add(prj_description, new FTObject.ObjectReference(circ.ID, prj._f3290_._f21ff_));
+            if (!string.IsNullOrEmpty(prj.ProjectTree._f21ff_)) {
+              references.Add(prj_description, new FTObject.ObjectReference(circ.ID, prj.ProjectTree._f21ff_));
               if (includes_ref_circ) // needed for XML template
-                references.Add(FTConst._f2fae_, new FTObject.ObjectReference(circ.ID, prj._f3290_._f21ff_));
+                references.Add(FTConst._f2fae_, new FTObject.ObjectReference(circ.ID, prj.ProjectTree._f21ff_));
             }
           } catch {
           }
@@ -563,9 +563,9 @@ namespace GalriVia
         // The count defaults to 1 for circuits outside the project tree or when the count fails.
         int num_subcircs = 1;
         try {
-          if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(circ)) { // is main circuit
+          if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(circ)) { // is main circuit
             num_subcircs = 0;
-            foreach (FTCircuit c in prj._f3290_) {
+            foreach (FTCircuit c in prj.ProjectTree) {
               // Circuits with _f2009_ set are not counted.
               if (c._f2009_ == false) // do not count the parking lot  
                 ++num_subcircs; // include this circuit
@@ -584,10 +584,10 @@ namespace GalriVia
       try {
         string filename = circ.file_name;
         try {
-          if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(circ)) { // is main circuit
-            // When prj._f14e7_ is set, the date and time values come from the project file rather
+          if (prj != null && prj.ProjectTree != null && prj.ProjectTree._f20a1_(circ)) { // is main circuit
+            // When prj.project_is_directory is set, the date and time values come from the project file rather
             // than the circuit file.
-            if (prj._f14e7_ && prj.file_name != null) // show Project file_name instead
+            if (prj.project_is_directory && prj.file_name != null) // show Project file_name instead
               filename = prj.file_name;
           }
         } catch {

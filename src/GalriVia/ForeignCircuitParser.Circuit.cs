@@ -403,7 +403,7 @@ namespace GalriVia
                           if (partNumber.Length > 0)
                           {
                             current.DKI.part_nr = partNumber;
-                            current.SetAttribute(SharedResources._f259f_(FTConst._f2f5b_, SharedResources._f2584_), partNumber, "");
+                            current.SetAttribute(SharedResources.TranslateTo(FTConst._f2f5b_, SharedResources._f2584_), partNumber, "");
                           }
                         }
                         else if (tokens[2].Equals("dsd_prim_list"))
@@ -698,17 +698,17 @@ namespace GalriVia
                             if (graphType == 3)
                             {
                               graphics[0] = new GraphicsLayer.Primitive();
-                              graphics[0].AddLine(new PointD(0, -current.GraphProps.extent.Height / 2), new PointD(0, current.GraphProps.extent.Height / 2), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                              graphics[0].AddLine(new PointD(0, -current.GraphProps.extent.Height / 2), new PointD(0, current.GraphProps.extent.Height / 2), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                               graphics[1] = new GraphicsLayer.Primitive();
-                              graphics[1].AddLine(new PointD(-current.GraphProps.extent.Width / 2, 0), new PointD(current.GraphProps.extent.Width / 2, 0), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                              graphics[1].AddLine(new PointD(-current.GraphProps.extent.Width / 2, 0), new PointD(current.GraphProps.extent.Width / 2, 0), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                               current.GraphProps.AddPrimitives(graphics, 0, 2);
                             }
                             else if (graphType == 4)
                             {
                               graphics[0] = new GraphicsLayer.Primitive();
-                              graphics[0].AddLine(new PointD(-current.GraphProps.extent.Width / 2, current.GraphProps.extent.Height / 2), new PointD(current.GraphProps.extent.Width / 2, current.GraphProps.extent.Height / 2), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                              graphics[0].AddLine(new PointD(-current.GraphProps.extent.Width / 2, current.GraphProps.extent.Height / 2), new PointD(current.GraphProps.extent.Width / 2, current.GraphProps.extent.Height / 2), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                               graphics[1] = new GraphicsLayer.Primitive();
-                              graphics[1].AddLine(new PointD(-current.GraphProps.extent.Width / 2, -current.GraphProps.extent.Height / 2), new PointD(current.GraphProps.extent.Width / 2, -current.GraphProps.extent.Height / 2), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                              graphics[1].AddLine(new PointD(-current.GraphProps.extent.Width / 2, -current.GraphProps.extent.Height / 2), new PointD(current.GraphProps.extent.Width / 2, -current.GraphProps.extent.Height / 2), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                               current.GraphProps.AddPrimitives(graphics, 0, 2);
                             }
                             else
@@ -934,12 +934,12 @@ namespace GalriVia
                           graphics[0].StartAngle = double.Parse(tokens[4], NumberStyles.Float, enUS) - 90;
                           if (graphics[0].StartAngle < 0)
                             graphics[0].StartAngle += 360;
-                          if (FTCompare._f2fc8_(graphics[0].StartAngle))
+                          if (FTCompare.IsZero(graphics[0].StartAngle))
                             continue;
                           if (graphics[0].ShapeKind == GraphicsLayer.Primitive.ShapeType.Circle)
-                            graphics[0]._f27b4_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0].StartAngle, 0, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
+                            graphics[0]._f27b4_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0].StartAngle, 0, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE, true);
                           else
-                            graphics[0]._f27b5_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0]._f2797_, graphics[0].StartAngle, 0, 0, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
+                            graphics[0]._f27b5_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0]._f2797_, graphics[0].StartAngle, 0, 0, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE, true);
                           current.GraphProps.Layers[0]._f2891_();
                           current.GraphProps.AddPrimitives(graphics, 0, 1);
                         }
@@ -950,12 +950,12 @@ namespace GalriVia
                           graphics[0].end = double.Parse(tokens[4], NumberStyles.Float, enUS) - 90;
                           if (graphics[0].end < 0)
                             graphics[0].end += 360;
-                          if (!FTCompare._f2c3b_(graphics[0].StartAngle, graphics[0].end))
+                          if (!FTCompare.AlmostEqual(graphics[0].StartAngle, graphics[0].end))
                           {
                             if (graphics[0].ShapeKind == GraphicsLayer.Primitive.ShapeType.Arc)
-                              graphics[0]._f27b4_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0].StartAngle, graphics[0].end, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
+                              graphics[0]._f27b4_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0].StartAngle, graphics[0].end, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE, true);
                             else
-                              graphics[0]._f27b5_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0]._f2797_, graphics[0].StartAngle, graphics[0].end, 0, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
+                              graphics[0]._f27b5_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0]._f2797_, graphics[0].StartAngle, graphics[0].end, 0, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE, true);
                             current.GraphProps.Layers[0]._f2891_();
                             current.GraphProps.AddPrimitives(graphics, 0, 1);
                           }
@@ -1475,11 +1475,11 @@ namespace GalriVia
                     newComp.GraphProps.rotation = double.Parse(tokens[6]);
                     newComp.GraphProps.origin = new PointD(long.Parse(tokens[2]) / 1024f, long.Parse(tokens[3]) / 1024f);
                     newComp.GraphProps.extent = new SizeD(long.Parse(tokens[4]) / 1024f, long.Parse(tokens[5]) / 1024f) - new SizeD(newComp.GraphProps.origin);
-                    if (FTCompare._f2fc8_(newComp.GraphProps.extent.Width))
+                    if (FTCompare.IsZero(newComp.GraphProps.extent.Width))
                       newComp.GraphProps.extent.Width = 0.5;
-                    if (FTCompare._f2fc8_(newComp.GraphProps.extent.Height))
+                    if (FTCompare.IsZero(newComp.GraphProps.extent.Height))
                       newComp.GraphProps.extent.Height = 0.5;
-                    if (FTCompare._f2c3b_(newComp.GraphProps.rotation, 90) || FTCompare._f2c3b_(newComp.GraphProps.rotation, 270))
+                    if (FTCompare.AlmostEqual(newComp.GraphProps.rotation, 90) || FTCompare.AlmostEqual(newComp.GraphProps.rotation, 270))
                     {
                       var centerX = newComp.GraphProps.origin.X + newComp.GraphProps.extent.Width / 2;
                       var centerY = newComp.GraphProps.origin.Y + newComp.GraphProps.extent.Height / 2;
@@ -1551,7 +1551,7 @@ namespace GalriVia
                       var radiusX = current.GraphProps.extent.Width / 2;
                       var radiusY = current.GraphProps.extent.Height / 2;
                       graphics[0] = new GraphicsLayer.Primitive();
-                      if (FTCompare._f2c3b_(radiusX, radiusY))
+                      if (FTCompare.AlmostEqual(radiusX, radiusY))
                         graphics[0]._f27b2_(new PointD(0, 0), radiusX, penWidth, Color.Black, Color.Transparent, LineStyle.STY_STDLINE, true);
                       else
                         graphics[0]._f27b3_(new PointD(0, 0), radiusX, radiusY, 0, penWidth, Color.Black, Color.Transparent, LineStyle.STY_STDLINE, true);
@@ -1563,7 +1563,7 @@ namespace GalriVia
                     }
                     if (objectType != FTObject.ObjectType._e13b_)
                       continue;
-                    if (FTCompare._f2c3b_(current.GraphProps.rotation, 90) || FTCompare._f2c3b_(current.GraphProps.rotation, 270))
+                    if (FTCompare.AlmostEqual(current.GraphProps.rotation, 90) || FTCompare.AlmostEqual(current.GraphProps.rotation, 270))
                     {
                       var width = current.GraphProps.extent.Width;
                       var height = current.GraphProps.extent.Height;
@@ -1697,12 +1697,12 @@ namespace GalriVia
                       if (ident != null)
                         gateConn._f2b08_ = ident;
                     }
-                    if (!FTCompare._f2c3b_(gateComp.GraphProps.rotation, 0))
+                    if (!FTCompare.AlmostEqual(gateComp.GraphProps.rotation, 0))
                     {
                       var x = gateConn.GraphProps._f2af3_.X;
                       var y = gateConn.GraphProps._f2af3_.Y;
-                      gateConn.GraphProps._f2af3_.X = FTObject._f26b1_(1, 360 - gateComp.GraphProps.rotation, x, y);
-                      gateConn.GraphProps._f2af3_.Y = FTObject._f26b1_(0, 360 - gateComp.GraphProps.rotation, x, y);
+                      gateConn.GraphProps._f2af3_.X = FTObject.RotateCoordinate(1, 360 - gateComp.GraphProps.rotation, x, y);
+                      gateConn.GraphProps._f2af3_.Y = FTObject.RotateCoordinate(0, 360 - gateComp.GraphProps.rotation, x, y);
                     }
                   }
                   catch
@@ -1776,7 +1776,7 @@ namespace GalriVia
                     var p1 = new PointD(long.Parse(tokens[1]) / 1024f - halfW, long.Parse(tokens[2]) / 1024f - halfH);
                     var p2 = new PointD(long.Parse(tokens[3]) / 1024f - halfW, long.Parse(tokens[4]) / 1024f - halfH);
                     graphics[conn_gr] = new GraphicsLayer.Primitive();
-                    graphics[conn_gr++].AddLine(p1.Round(3), p2.Round(3), penWidth, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                    graphics[conn_gr++].AddLine(p1.Round(3), p2.Round(3), penWidth, Color.Black, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                   }
                   else if (primitive == _f2e8b_.DXF_EXTLINE && tokens.Length >= 8)
                   {
@@ -1791,10 +1791,10 @@ namespace GalriVia
                       lineWidth /= 1024;
                     var color = int.Parse(tokens[6]);
                     var lineStyle = (LineStyle)int.Parse(tokens[7]);
-                    if (lineStyle == LineStyle.STY_DASH && FTCompare._f2fd3_(p1, p2) < 18)
+                    if (lineStyle == LineStyle.STY_DASH && FTCompare.Distance(p1, p2) < 18)
                       lineStyle = LineStyle.STY_DOT;
                     graphics[conn_gr] = new GraphicsLayer.Primitive();
-                    graphics[conn_gr++].AddLine(p1, p2, lineWidth, _f2e8a_(color), lineStyle, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                    graphics[conn_gr++].AddLine(p1, p2, lineWidth, _f2e8a_(color), lineStyle, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                   }
                   else if (primitive == _f2e8b_.DXF_SOLID && tokens.Length >= 9)
                   {
@@ -1819,15 +1819,15 @@ namespace GalriVia
                       fillColor = _f2e8a_(color);
                     }
                     graphics[conn_gr] = new GraphicsLayer.Primitive();
-                    if (FTCompare._f2c3b_(p3, p4))
+                    if (FTCompare.AlmostEqual(p3, p4))
                     {
                       ref var g = ref graphics[conn_gr++];
-                      g._f27af_(new[] { p1, p2, p3 }, penWidth, fillColor, fillColor, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                      g._f27af_(new[] { p1, p2, p3 }, penWidth, fillColor, fillColor, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                     }
                     else
                     {
                       ref var g = ref graphics[conn_gr++];
-                      g._f27af_(new[] { p1, p2, p3, p4 }, penWidth, fillColor, fillColor, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                      g._f27af_(new[] { p1, p2, p3, p4 }, penWidth, fillColor, fillColor, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                     }
                   }
                   else if (primitive == _f2e8b_.DXF_CIRCLE && tokens.Length >= 6)
@@ -1871,7 +1871,7 @@ namespace GalriVia
                     var color = int.Parse(tokens[7]);
                     var lineStyle = (LineStyle)int.Parse(tokens[8]);
                     graphics[conn_gr] = new GraphicsLayer.Primitive();
-                    graphics[conn_gr++]._f27b4_(center, radius, startAngle, endAngle, arcWidth, _f2e8a_(color), Color.Transparent, lineStyle, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
+                    graphics[conn_gr++]._f27b4_(center, radius, startAngle, endAngle, arcWidth, _f2e8a_(color), Color.Transparent, lineStyle, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE, true);
                   }
                   else if (primitive == _f2e8b_.DXF_TEXT && tokens.Length >= 9)
                   {
@@ -2090,7 +2090,7 @@ namespace GalriVia
                   if (flipped == "2" || flipped == "3")
                     comp.GraphProps._f1_ = -comp.GraphProps._f1_;
                   if (comp.objectType != FTObject.ObjectType.Bitmap)
-                    if (!FTCompare._f2c3b_(comp.GraphProps._f0_, 1) || !FTCompare._f2c3b_(comp.GraphProps._f1_, 1))
+                    if (!FTCompare.AlmostEqual(comp.GraphProps._f0_, 1) || !FTCompare.AlmostEqual(comp.GraphProps._f1_, 1))
                       foreach (GraphicsLayer layer in comp.GraphProps.Layers)
                         layer._f289b_(comp.GraphProps._f0_, comp.GraphProps._f1_, true, false);
                 }
@@ -2891,11 +2891,11 @@ namespace GalriVia
                     var o3 = new PointD(-4.5, -4);
                     var cl1 = Color.Transparent;
                     var cl2 = Color.Black;
-                    dp[0]._f27af_(new[] { o1, o2, o3 }, SharedResources._f252d_, cl1, cl2, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                    dp[0]._f27af_(new[] { o1, o2, o3 }, SharedResources._f252d_, cl1, cl2, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                     o1.Offset(0, 18);
                     o2.Offset(0, 18);
                     o3.Offset(0, 18);
-                    dp[1]._f27af_(new[] { o1, o2, o3 }, SharedResources._f252d_, cl1, cl2, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                    dp[1]._f27af_(new[] { o1, o2, o3 }, SharedResources._f252d_, cl1, cl2, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                     mc2.AddPrimitives(dp);
                     reordered.Add(mc2);
                   }
@@ -2916,7 +2916,7 @@ namespace GalriVia
                   var g = new GraphicsLayer.Primitive[1];
                   var x = con.GraphProps._f2af3_.X;
                   var y = con.GraphProps._f2af3_.Y;
-                  g[0].AddLine(x, y, -12, y, SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                  g[0].AddLine(x, y, -12, y, SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                   layer.SetPrimitives(g);
                   if (!string.IsNullOrEmpty(con.label))
                     layer.visible = false;
@@ -2929,7 +2929,7 @@ namespace GalriVia
                   var g = new GraphicsLayer.Primitive[1];
                   var x = con.GraphProps._f2af3_.X;
                   var y = con.GraphProps._f2af3_.Y;
-                  g[0].AddLine(x, y, 12, y, SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                  g[0].AddLine(x, y, 12, y, SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                   layer.SetPrimitives(g);
                   if (!string.IsNullOrEmpty(con.label))
                     layer.visible = false;
@@ -3294,7 +3294,7 @@ namespace GalriVia
                         dy = offsetsY[offsetKey];
                       if (dx == 0 && dy == 0)
                       {
-                        var pos = target._f2b1f_();
+                        var pos = target.GetSide();
                         if (pos == FTConnector.Pos.Top || pos == FTConnector.Pos.Bottom)
                         {
                           dy += (pos == FTConnector.Pos.Top ? -6 : 6);
@@ -3332,8 +3332,8 @@ namespace GalriVia
                           dx = -dx;
                         if (comp.GraphProps._f1_ < 0)
                           dy = -dy;
-                        var offsetX = FTObject._f26b1_(1, rotation, dx, dy);
-                        var offsetY = FTObject._f26b1_(0, rotation, dx, dy);
+                        var offsetX = FTObject.RotateCoordinate(1, rotation, dx, dy);
+                        var offsetY = FTObject.RotateCoordinate(0, rotation, dx, dy);
                         labelComp.GraphProps.origin.Offset(offsetX, offsetY);
                       }
                       if (target._f1d51_ == FTObject.MediumType._e1d6_)
@@ -3382,7 +3382,7 @@ namespace GalriVia
                     foreach (var prim in comp.GraphProps.Layers[0].Primitives)
                       prims.Add(prim);
                     var volumeSymbol = new GraphicsLayer.Primitive();
-                    volumeSymbol._f27af_(new[] { new PointD(-5, 4), new PointD(-5, -4), new PointD(0, 0), new PointD(5, -4), new PointD(5, 4) }, SharedResources._f252d_, Color.Black, Color.Transparent, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                    volumeSymbol._f27af_(new[] { new PointD(-5, 4), new PointD(-5, -4), new PointD(0, 0), new PointD(5, -4), new PointD(5, 4) }, SharedResources._f252d_, Color.Black, Color.Transparent, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                     prims.Add(volumeSymbol);
                     comp.GraphProps.Layers[0].SetPrimitives(prims);
                   }
@@ -3399,7 +3399,7 @@ namespace GalriVia
                     foreach (var prim in comp.GraphProps.Layers[0].Primitives)
                       prims.Add(prim);
                     var volumeSymbol = new GraphicsLayer.Primitive();
-                    volumeSymbol._f27af_(new[] { new PointD(-5, 4), new PointD(-5, -4), new PointD(0, 0), new PointD(5, -4), new PointD(5, 4) }, SharedResources._f252d_, Color.Black, Color.Transparent, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                    volumeSymbol._f27af_(new[] { new PointD(-5, 4), new PointD(-5, -4), new PointD(0, 0), new PointD(5, -4), new PointD(5, 4) }, SharedResources._f252d_, Color.Black, Color.Transparent, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                     prims.Add(volumeSymbol);
                     comp.GraphProps.Layers[0].SetPrimitives(prims);
                   }
@@ -3643,9 +3643,9 @@ namespace GalriVia
                   {
                     var p1 = connectorCenters[conn.ID];
                     var p2 = connectorCenters[mattch.ID];
-                    if (!FTCompare._f2c3b_(conn.Center, p1))
+                    if (!FTCompare.AlmostEqual(conn.Center, p1))
                       conn._f2b39_(conn, conn.Center.X - p1.X, conn.Center.Y - p1.Y);
-                    if (!FTCompare._f2c3b_(conn.Center, p1) || !FTCompare._f2c3b_(mattch.Center, p2))
+                    if (!FTCompare.AlmostEqual(conn.Center, p1) || !FTCompare.AlmostEqual(mattch.Center, p2))
                       conn.line._f2697_();
                   }
                 }

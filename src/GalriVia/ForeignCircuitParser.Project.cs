@@ -38,9 +38,9 @@ namespace GalriVia
                         term.GraphProps.origin.X += diff.X;
                         // The rotation is passed as 360 minus the symbol rotation, so a symbol at
                         // 90 degrees is handled with 270.
-                        FTObject._f26b1_(1, 360.0 - term.GraphProps.rotation, diff.X, diff.Y);
+                        FTObject.RotateCoordinate(1, 360.0 - term.GraphProps.rotation, diff.X, diff.Y);
                         term.GraphProps.origin.Y += diff.Y;
-                        FTObject._f26b1_(0, 360.0 - term.GraphProps.rotation, diff.X, diff.Y);
+                        FTObject.RotateCoordinate(0, 360.0 - term.GraphProps.rotation, diff.X, diff.Y);
                     }
                 }
             }
@@ -213,7 +213,7 @@ namespace GalriVia
                         PointD p1 = new PointD(x1, y1);
                         PointD p2 = new PointD(x2, y2);
                         graphics[count] = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
-                        graphics[count++].AddLine(p1, p2, stroke, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                        graphics[count++].AddLine(p1, p2, stroke, Color.Black, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                     }
                     else if (wrds.Length >= 5 && wrds[0] == "DASHEDLINE")
                     {
@@ -224,7 +224,7 @@ namespace GalriVia
                         PointD p1 = new PointD(x1, y1);
                         PointD p2 = new PointD(x2, y2);
                         graphics[count] = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
-                        graphics[count++].AddLine(p1, p2, stroke, Color.Black, LineStyle.STY_DASH, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                        graphics[count++].AddLine(p1, p2, stroke, Color.Black, LineStyle.STY_DASH, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                     }
                     else if (wrds.Length >= 5 && wrds[0] == "DOTTEDLINE")
                     {
@@ -235,7 +235,7 @@ namespace GalriVia
                         PointD p1 = new PointD(x1, y1);
                         PointD p2 = new PointD(x2, y2);
                         graphics[count] = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
-                        graphics[count++].AddLine(p1, p2, stroke, Color.Black, LineStyle.STY_DOT, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                        graphics[count++].AddLine(p1, p2, stroke, Color.Black, LineStyle.STY_DOT, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                     }
                     else if (wrds.Length >= 5 && wrds[0] == "DASHDOTTEDLINE")
                     {
@@ -246,7 +246,7 @@ namespace GalriVia
                         PointD p1 = new PointD(x1, y1);
                         PointD p2 = new PointD(x2, y2);
                         graphics[count] = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
-                        graphics[count++].AddLine(p1, p2, stroke, Color.Black, LineStyle.STY_DASHDOT, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                        graphics[count++].AddLine(p1, p2, stroke, Color.Black, LineStyle.STY_DASHDOT, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                     }
                     else if (wrds.Length >= 4 && wrds[0] == "CIRCLE")
                     {
@@ -290,10 +290,10 @@ namespace GalriVia
                         graphics[count] = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                         // When the last two polyline points are the same, a three-point polyline
                         // is drawn instead of a four-point one.
-                        if (FTCompare._f2c3b_(p3, p4))
-                            graphics[count++]._f27af_(new PointD[] { p1, p2, p3 }, stroke, c, c, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                        if (FTCompare.AlmostEqual(p3, p4))
+                            graphics[count++]._f27af_(new PointD[] { p1, p2, p3 }, stroke, c, c, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                         else
-                            graphics[count++]._f27af_(new PointD[] { p1, p2, p3, p4 }, stroke, c, c, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                            graphics[count++]._f27af_(new PointD[] { p1, p2, p3, p4 }, stroke, c, c, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
                     }
                     else if (wrds.Length >= 6 && wrds[0] == "ARC")
                     {
@@ -305,7 +305,7 @@ namespace GalriVia
                         PointD p = new PointD(x1, y1);
 
                         graphics[count] = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
-                        graphics[count++]._f27b4_(p, rad, start, sweep, stroke, Color.Black, Color.Transparent, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
+                        graphics[count++]._f27b4_(p, rad, start, sweep, stroke, Color.Black, Color.Transparent, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE, true);
                     }
                 }
 
@@ -466,7 +466,7 @@ namespace GalriVia
                         FTProject proj = new FTProject(header);
                         proj.file_name = path;
 
-                        if (projName != null && projName.Length > 0) proj._f3290_.text = projName;
+                        if (projName != null && projName.Length > 0) proj.ProjectTree.text = projName;
 
                         return proj;
                     }

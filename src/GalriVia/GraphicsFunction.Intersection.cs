@@ -39,8 +39,8 @@ namespace GalriVia
 								// offset, so the distance tests below run in the unrotated frame.
 								// The rotation is skipped when fang times _f2704_ truncates to
 								// zero.
-								var abs_x = _f26b1_(1, -fang, x - cx - offsetX, y - cy - offsetY) + cx + offsetX;
-								var abs_y = _f26b1_(0, -fang, x - cx - offsetX, y - cy - offsetY) + cy + offsetY;
+								var abs_x = RotateCoordinate(1, -fang, x - cx - offsetX, y - cy - offsetY) + cx + offsetX;
+								var abs_y = RotateCoordinate(0, -fang, x - cx - offsetX, y - cy - offsetY) + cy + offsetY;
 								x = abs_x;y = abs_y;
 							}
 
@@ -59,9 +59,9 @@ namespace GalriVia
 							var Yq = v.Y;	//Y1
 
 							// 1.Yq==0 从 "Xp=r*r/Xq" 得出
-							if (FTCompare._f2c3b_(Yq, 0)) {
+							if (FTCompare.AlmostEqual(Yq, 0)) {
 								// A target at the center has no tangent line.
-								if (FTCompare._f2c3b_(Xq, 0))
+								if (FTCompare.AlmostEqual(Xq, 0))
 									break;
 								// Tangent point from a target on the horizontal through the
 								// center: Xp = r*r/Xq. For r=5 and Xq=10, Xp=2.5 and
@@ -71,25 +71,25 @@ namespace GalriVia
 								var f = (r1*r1) - Xp*Xp;
 								if (!(f >= 0))
 									break;
-								var Yp = FTCompare._f2c3b_(f, 0) ? 0.0f : System.Math.Sqrt(f);
+								var Yp = FTCompare.AlmostEqual(f, 0) ? 0.0f : System.Math.Sqrt(f);
 								var yp1 = Yp;
 								var yp2 = -Yp;
 								r = new PointD(Xp + center_x, yp1 + center_y);
 								// _f2828_ overwrites hit_point on each call; it is reassigned
 								// before returning.
 								if (_f2828_(r, pref, rotation, offset_x, offset_y, scale_x, scale_y, check_outside, out hit_point, out on_edge, out part_index, tolerance, options)
-										&& FTCompare._f2c3b_(hit_point, r))
+										&& FTCompare.AlmostEqual(hit_point, r))
 									intersections.Add(r);
 
 								r = new PointD(Xp + center_x, yp2 + center_y);
 								if (_f2828_(r, pref, rotation, offset_x, offset_y, scale_x, scale_y, check_outside, out hit_point, out on_edge, out part_index, tolerance, options)
-										&& FTCompare._f2c3b_(hit_point, r))
+										&& FTCompare.AlmostEqual(hit_point, r))
 										intersections.Add(r);
 
 								// Of the two tangent points, the one nearer the cursor wins; on a
 								// tie the first (yp1) is kept.
-								var d1 = FTCompare._f2fd3_(new PointD(x, y), new PointD(Xp + center_x, yp2 + center_y));
-								var d2 = FTCompare._f2fd3_(new PointD(x, y), new PointD(Xp + center_x, yp1 + center_y));
+								var d1 = FTCompare.Distance(new PointD(x, y), new PointD(Xp + center_x, yp2 + center_y));
+								var d2 = FTCompare.Distance(new PointD(x, y), new PointD(Xp + center_x, yp1 + center_y));
 								if (d1<d2)
 									yp1 = yp2;
 
@@ -102,7 +102,7 @@ namespace GalriVia
 							// A=Yq*Yq+Xq*Xq, B=-2*r*r*Xq, C=r*r*(r*r-Yq*Yq)
 							var d = -r1*r1*Yq*Yq + Yq*Yq*Yq*Yq + Xq*Xq*Yq*Yq;
 							if (d >= 0) {
-								double delta = FTCompare._f2c3b_(d, 0.0f) ? 0.0f : 2 * System.Math.Sqrt(d);
+								double delta = FTCompare.AlmostEqual(d, 0.0f) ? 0.0f : 2 * System.Math.Sqrt(d);
 								var Ps = r1 * (2 * Xq * r1 - delta) / (2 * (Yq * Yq + Xq * Xq));
 								// Division by Yq is allowed here because Yq == 0 was handled
 								// above.
@@ -111,7 +111,7 @@ namespace GalriVia
 								r = new PointD(Ps + center_x, Pt + center_y);
 
 								if (_f2828_(r, pref, rotation, offset_x, offset_y, scale_x, scale_y, check_outside, out hit_point, out on_edge, out part_index, tolerance, options)
-										&& FTCompare._f2c3b_(hit_point, r))
+										&& FTCompare.AlmostEqual(hit_point, r))
 									intersections.Add(r);
 
 								var Ps2 = r1 * (2 * Xq * r1 + delta) / (2 * (Yq * Yq + Xq * Xq));
@@ -120,11 +120,11 @@ namespace GalriVia
 								r = new PointD(Ps2 + center_x, Pt2 + center_y);
 
 								if (_f2828_(r, pref, rotation, offset_x, offset_y, scale_x, scale_y, check_outside, out hit_point, out on_edge, out part_index, tolerance, options)
-										&& FTCompare._f2c3b_(hit_point, r))
+										&& FTCompare.AlmostEqual(hit_point, r))
 									intersections.Add(r);
 
-								var d1 = FTCompare._f2fd3_(new PointD(x, y), new PointD(Ps2 + center_x, Pt2 + center_y));
-								var d2 = FTCompare._f2fd3_(new PointD(x, y), new PointD(Ps + center_x, Pt + center_y));
+								var d1 = FTCompare.Distance(new PointD(x, y), new PointD(Ps2 + center_x, Pt2 + center_y));
+								var d2 = FTCompare.Distance(new PointD(x, y), new PointD(Ps + center_x, Pt + center_y));
 
 								if (d1<d2) {
 									Ps = Ps2;
@@ -138,8 +138,8 @@ namespace GalriVia
 						case ShapeType.Sector:
 							// 逆时针旋转
 							if ((int)(fang * _f2704_) != 0) {
-								var abs_x = _f26b1_(1, -fang, x - cx - offsetX, y - cy - offsetY) + cx + offsetX;
-								var abs_y = _f26b1_(0, -fang, x - cx - offsetX, y - cy - offsetY) + cy + offsetY;
+								var abs_x = RotateCoordinate(1, -fang, x - cx - offsetX, y - cy - offsetY) + cx + offsetX;
+								var abs_y = RotateCoordinate(0, -fang, x - cx - offsetX, y - cy - offsetY) + cy + offsetY;
 								x = abs_x;y = abs_y;
 							}
 
@@ -147,12 +147,12 @@ namespace GalriVia
 							// cursor and target are turned into the ellipse's axis-aligned frame,
 							// and the results are rotated back by +Rotation before use.
 							if ((int)(Rotation * _f2704_) != 0) {
-								var abs_x = _f26b1_(1, -Rotation, x - cx - x1 - offsetX, y - cy - y1 - offsetY) + cx + x1 + offsetX;
-								var abs_y = _f26b1_(0, -Rotation, x - cx - x1 - offsetX, y - cy - y1 - offsetY) + cy + y1 + offsetY;
+								var abs_x = RotateCoordinate(1, -Rotation, x - cx - x1 - offsetX, y - cy - y1 - offsetY) + cx + x1 + offsetX;
+								var abs_y = RotateCoordinate(0, -Rotation, x - cx - x1 - offsetX, y - cy - y1 - offsetY) + cy + y1 + offsetY;
 								x = abs_x;y = abs_y;
 
-								var trel_x = _f26b1_(1, -Rotation, target.X - cx - x1 - offsetX, target.Y - cy - y1 - offsetY) + cx + x1 + offsetX;
-								var trel_y = _f26b1_(0, -Rotation, target.X - cx - x1 - offsetX, target.Y - cy - y1 - offsetY) + cy + y1 + offsetY;
+								var trel_x = RotateCoordinate(1, -Rotation, target.X - cx - x1 - offsetX, target.Y - cy - y1 - offsetY) + cx + x1 + offsetX;
+								var trel_y = RotateCoordinate(0, -Rotation, target.X - cx - x1 - offsetX, target.Y - cy - y1 - offsetY) + cy + y1 + offsetY;
 								target.X = trel_x;target.Y = trel_y;
 							}
 
@@ -167,8 +167,8 @@ namespace GalriVia
 							var Yq1 = v1.Y;	//Y1
 
 							// 1.Yq==0 从 "Xp=r1*r1/Xq" 得出
-							if (FTCompare._f2c3b_(Yq1, 0)) {
-								if (FTCompare._f2c3b_(Xq1, 0))
+							if (FTCompare.AlmostEqual(Yq1, 0)) {
+								if (FTCompare.AlmostEqual(Xq1, 0))
 									break;
 								var Xp = (r11*r11)/Xq1;
 								var f = Xq1*Xq1 - (r11*r11);
@@ -177,7 +177,7 @@ namespace GalriVia
 								// Ellipse form of the horizontal case: Xp = a*a/Xq, Yp =
 								// b*sqrt(Xq*Xq-a*a)/Xq. A target inside the ellipse along this
 								// line gives a negative f.
-								var Yp = FTCompare._f2c3b_(f, 0) ? 0.0f : r22*System.Math.Sqrt(f)/Xq1;
+								var Yp = FTCompare.AlmostEqual(f, 0) ? 0.0f : r22*System.Math.Sqrt(f)/Xq1;
 								var yp1 = Yp;
 								var yp2 = -Yp;
 								var xp = Xp;
@@ -185,34 +185,34 @@ namespace GalriVia
 								var xp2 = xp;
 								var yp2_ = yp2;
 								if ((int)(Rotation * _f2704_) != 0) {
-									var abs_x = _f26b1_(1, Rotation, xp, yp1_);
-									var abs_y = _f26b1_(0, Rotation, xp, yp1_);
+									var abs_x = RotateCoordinate(1, Rotation, xp, yp1_);
+									var abs_y = RotateCoordinate(0, Rotation, xp, yp1_);
 									xp = abs_x;yp1_ = abs_y;
 								}
 								r = new PointD(xp + x11, yp1_ + y11);
 
-								if (_f2828_(r, pref, rotation, offset_x, offset_y, scale_x, scale_y, check_outside, out hit_point, out on_edge, out part_index, tolerance, options) && FTCompare._f2c3b_(hit_point, r)) intersections.Add(r);
+								if (_f2828_(r, pref, rotation, offset_x, offset_y, scale_x, scale_y, check_outside, out hit_point, out on_edge, out part_index, tolerance, options) && FTCompare.AlmostEqual(hit_point, r)) intersections.Add(r);
 
 								if ((int)(Rotation * _f2704_) != 0) {
-									var abs_x = _f26b1_(1, Rotation, xp2, yp2_);
-									var abs_y = _f26b1_(0, Rotation, xp2, yp2_);
+									var abs_x = RotateCoordinate(1, Rotation, xp2, yp2_);
+									var abs_y = RotateCoordinate(0, Rotation, xp2, yp2_);
 									xp2 = abs_x;yp2_ = abs_y;
 								}
 								r = new PointD(xp2 + x11, yp2_ + y11);
-								if (_f2828_(r, pref, rotation, offset_x, offset_y, scale_x, scale_y, check_outside, out hit_point, out on_edge, out part_index, tolerance, options) && FTCompare._f2c3b_(hit_point, r)) intersections.Add(r);
+								if (_f2828_(r, pref, rotation, offset_x, offset_y, scale_x, scale_y, check_outside, out hit_point, out on_edge, out part_index, tolerance, options) && FTCompare.AlmostEqual(hit_point, r)) intersections.Add(r);
 
 								// Distances use the unrotated tangent points, which matches the
 								// cursor already rotated into the ellipse frame.
-								var d1 = FTCompare._f2fd3_(new PointD(x, y), new PointD(Xp + x11, yp2 + y11));
-								var d2 = FTCompare._f2fd3_(new PointD(x, y), new PointD(Xp + x11, yp1 + y11));
+								var d1 = FTCompare.Distance(new PointD(x, y), new PointD(Xp + x11, yp2 + y11));
+								var d2 = FTCompare.Distance(new PointD(x, y), new PointD(Xp + x11, yp1 + y11));
 								if (d1<d2)
 									yp1 = yp2;
 
 								var xr = Xp;
 								var yr = yp1;
 								if ((int)(Rotation * _f2704_) != 0) {
-									var abs_x = _f26b1_(1, Rotation, xr, yr);
-									var abs_y = _f26b1_(0, Rotation, xr, yr);
+									var abs_x = RotateCoordinate(1, Rotation, xr, yr);
+									var abs_y = RotateCoordinate(0, Rotation, xr, yr);
 									xr = abs_x;yr = abs_y;
 								}
 								hit_point = new PointD(xr + x11, yr + y11);
@@ -222,7 +222,7 @@ namespace GalriVia
 							// 2.一般情况
 							var d11 = -r11*r11*Yq1*Yq1*r22*r22 + Yq1*Yq1*r11*r11*Yq1*Yq1 + Xq1*Xq1*r22*r22*Yq1*Yq1;
 							if (d11 >= 0) {
-								double delta = FTCompare._f2c3b_(d11, 0.0f) ? 0.0f : 2 * System.Math.Sqrt(d11);
+								double delta = FTCompare.AlmostEqual(d11, 0.0f) ? 0.0f : 2 * System.Math.Sqrt(d11);
 								var Ps = r11*r11*(2*r22*r22*Xq1-delta)/(2*(Yq1*Yq1*r11*r11+r22*r22*Xq1*Xq1));
 								var Pt = r22*r22*(1-Ps*Xq1/(r11*r11))/Yq1;
 
@@ -235,32 +235,32 @@ namespace GalriVia
 								var xr2 = Ps2;
 								var yr2 = Pt2;
 								if ((int)(Rotation * _f2704_) != 0) {
-									var abs_x = _f26b1_(1, Rotation, xr, yr);
-									var abs_y = _f26b1_(0, Rotation, xr, yr);
+									var abs_x = RotateCoordinate(1, Rotation, xr, yr);
+									var abs_y = RotateCoordinate(0, Rotation, xr, yr);
 									xr = abs_x;yr = abs_y;
 								}
 								r = new PointD(xr + x11, yr + y11);
 
-								if (_f2828_(r, pref, rotation, offset_x, offset_y, scale_x, scale_y, check_outside, out hit_point, out on_edge, out part_index, tolerance, options) && FTCompare._f2c3b_(hit_point, r)) intersections.Add(r);
+								if (_f2828_(r, pref, rotation, offset_x, offset_y, scale_x, scale_y, check_outside, out hit_point, out on_edge, out part_index, tolerance, options) && FTCompare.AlmostEqual(hit_point, r)) intersections.Add(r);
 
 								if ((int)(Rotation * _f2704_) != 0) {
-									var abs_x = _f26b1_(1, Rotation, xr2, yr2);
-									var abs_y = _f26b1_(0, Rotation, xr2, yr2);
+									var abs_x = RotateCoordinate(1, Rotation, xr2, yr2);
+									var abs_y = RotateCoordinate(0, Rotation, xr2, yr2);
 									xr2 = abs_x;yr2 = abs_y;
 								}
 								r = new PointD(xr2 + x11, yr2 + y11);
-								if (_f2828_(r, pref, rotation, offset_x, offset_y, scale_x, scale_y, check_outside, out hit_point, out on_edge, out part_index, tolerance, options) && FTCompare._f2c3b_(hit_point, r)) intersections.Add(r);
+								if (_f2828_(r, pref, rotation, offset_x, offset_y, scale_x, scale_y, check_outside, out hit_point, out on_edge, out part_index, tolerance, options) && FTCompare.AlmostEqual(hit_point, r)) intersections.Add(r);
 
-								var d1 = FTCompare._f2fd3_(new PointD(x, y), new PointD(Ps2 + x11, Pt2 + y11));
-								var d2 = FTCompare._f2fd3_(new PointD(x, y), new PointD(Ps + x11, Pt + y11));
+								var d1 = FTCompare.Distance(new PointD(x, y), new PointD(Ps2 + x11, Pt2 + y11));
+								var d2 = FTCompare.Distance(new PointD(x, y), new PointD(Ps + x11, Pt + y11));
 
 								if (d1<d2) {
 									Ps = Ps2;
 									Pt = Pt2;
 								}
 								if ((int)(Rotation * _f2704_) != 0) {
-									var abs_x = _f26b1_(1, Rotation, Ps, Pt);
-									var abs_y = _f26b1_(0, Rotation, Ps, Pt);
+									var abs_x = RotateCoordinate(1, Rotation, Ps, Pt);
+									var abs_y = RotateCoordinate(0, Rotation, Ps, Pt);
 									Ps = abs_x;Pt = abs_y;
 								}
 								hit_point = new PointD(Ps + x11, Pt + y11);

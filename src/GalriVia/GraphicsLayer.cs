@@ -26,13 +26,13 @@ namespace GalriVia
                     private static double _f27bc_ = 4;
                     /// <summary>
                     /// Moves the shape by (dx, dy) and returns true only if its coordinates
-                    /// changed. A move that FTCompare._f2c3b_ treats as zero on both axes returns
+                    /// changed. A move that FTCompare.AlmostEqual treats as zero on both axes returns
                     /// false, and so does an unlisted kind.
                     /// </summary>
                     public bool _f2855_(double dx, double dy) {
                         // Returning early here lets callers use false to mean "nothing to redraw"
                         // without comparing positions themselves.
-                        if (FTCompare._f2c3b_(dx, 0) && FTCompare._f2c3b_(dy, 0)) return false;
+                        if (FTCompare.AlmostEqual(dx, 0) && FTCompare.AlmostEqual(dy, 0)) return false;
                         switch (type) {
                             case ShapeType.Marker:
                                 x1 += dx;
@@ -86,11 +86,11 @@ namespace GalriVia
                                 // small enough to truncate to 0 is treated as no rotation. The
                                 // same test is used throughout this method.
                                 if ((int)(rotation * _f2704_) != 0) {
-                                    // For FTObject._f26b1_, the first argument selects the
+                                    // For FTObject.RotateCoordinate, the first argument selects the
                                     // coordinate returned: 1 gives x and 0 gives y of the rotated
                                     // point. Both calls must get the same inputs.
-                                    double xx = FTObject._f26b1_(1, rotation, x, y);
-                                    double yy = FTObject._f26b1_(0, rotation, x, y);
+                                    double xx = FTObject.RotateCoordinate(1, rotation, x, y);
+                                    double yy = FTObject.RotateCoordinate(0, rotation, x, y);
                                     return new RectangleD(xx, yy, 1, 1);
                                 }
                                 return new RectangleD(x, y, 1, 1);
@@ -103,10 +103,10 @@ namespace GalriVia
                                 // the rectangle (0, 0, 20, 10). When rotated, both ends are
                                 // rotated and the box is taken around them.
                                 if ((int)(rotation * _f2704_) != 0) {
-                                    double startx = FTObject._f26b1_(1, rotation, xstart, ystart);
-                                    double starty = FTObject._f26b1_(0, rotation, xstart, ystart);
-                                    double endx = FTObject._f26b1_(1, rotation, xend, yend);
-                                    double endy = FTObject._f26b1_(0, rotation, xend, yend);
+                                    double startx = FTObject.RotateCoordinate(1, rotation, xstart, ystart);
+                                    double starty = FTObject.RotateCoordinate(0, rotation, xstart, ystart);
+                                    double endx = FTObject.RotateCoordinate(1, rotation, xend, yend);
+                                    double endy = FTObject.RotateCoordinate(0, rotation, xend, yend);
                                     double left = Math.Min(startx, endx),
                                        right = Math.Max(startx, endx),
                                        top = Math.Min(starty, endy),
@@ -120,16 +120,16 @@ namespace GalriVia
                                 double firstx = PointsX[0] * scale_x;
                                 double firsty = PointsY[0] * scale_y;
                                 if ((int)(rotation * _f2704_) != 0) {
-                                    firstx = FTObject._f26b1_(1, rotation, ((PointsX[0]) * scale_x), ((PointsY[0]) * scale_y));
-                                    firsty = FTObject._f26b1_(0, rotation, ((PointsX[0]) * scale_x), ((PointsY[0]) * scale_y));
+                                    firstx = FTObject.RotateCoordinate(1, rotation, ((PointsX[0]) * scale_x), ((PointsY[0]) * scale_y));
+                                    firsty = FTObject.RotateCoordinate(0, rotation, ((PointsX[0]) * scale_x), ((PointsY[0]) * scale_y));
                                 }
                                 double minx = firstx, maxx = firstx, miny = firsty, maxy = firsty;
                                 for (int i = 1; i < PointsX.Length; i++) {
                                     double xx = (PointsX[i]) * scale_x;
                                     double yy = (PointsY[i]) * scale_y;
                                     if ((int)(rotation * _f2704_) != 0) {
-                                        xx = FTObject._f26b1_(1, rotation, ((PointsX[i]) * scale_x), ((PointsY[i]) * scale_y));
-                                        yy = FTObject._f26b1_(0, rotation, ((PointsX[i]) * scale_x), ((PointsY[i]) * scale_y));
+                                        xx = FTObject.RotateCoordinate(1, rotation, ((PointsX[i]) * scale_x), ((PointsY[i]) * scale_y));
+                                        yy = FTObject.RotateCoordinate(0, rotation, ((PointsX[i]) * scale_x), ((PointsY[i]) * scale_y));
                                     }
                                     // The else-if is correct because min and max start equal to
                                     // the first point. A new value can then only go past one of
@@ -153,14 +153,14 @@ namespace GalriVia
                                 // rotated rectangle's extremes can be at any corner. The min/max
                                 // results are then written back into the same x/y variables.
                                 if ((int)(Rotation * _f2704_) != 0) {
-                                    double r1x = FTObject._f26b1_(1, Rotation, left1 - _f5db_, right1 - _f5ea_) + _f5db_;
-                                    double r1y = FTObject._f26b1_(0, Rotation, left1 - _f5db_, right1 - _f5ea_) + _f5ea_;
-                                    double r2x = FTObject._f26b1_(1, Rotation, top1 - _f5db_, bottom1 - _f5ea_) + _f5db_;
-                                    double r2y = FTObject._f26b1_(0, Rotation, top1 - _f5db_, bottom1 - _f5ea_) + _f5ea_;
-                                    double r3x = FTObject._f26b1_(1, Rotation, top1 - _f5db_, right1 - _f5ea_) + _f5db_;
-                                    double r3y = FTObject._f26b1_(0, Rotation, top1 - _f5db_, right1 - _f5ea_) + _f5ea_;
-                                    double r4x = FTObject._f26b1_(1, Rotation, left1 - _f5db_, bottom1 - _f5ea_) + _f5db_;
-                                    double r4y = FTObject._f26b1_(0, Rotation, left1 - _f5db_, bottom1 - _f5ea_) + _f5ea_;
+                                    double r1x = FTObject.RotateCoordinate(1, Rotation, left1 - _f5db_, right1 - _f5ea_) + _f5db_;
+                                    double r1y = FTObject.RotateCoordinate(0, Rotation, left1 - _f5db_, right1 - _f5ea_) + _f5ea_;
+                                    double r2x = FTObject.RotateCoordinate(1, Rotation, top1 - _f5db_, bottom1 - _f5ea_) + _f5db_;
+                                    double r2y = FTObject.RotateCoordinate(0, Rotation, top1 - _f5db_, bottom1 - _f5ea_) + _f5ea_;
+                                    double r3x = FTObject.RotateCoordinate(1, Rotation, top1 - _f5db_, right1 - _f5ea_) + _f5db_;
+                                    double r3y = FTObject.RotateCoordinate(0, Rotation, top1 - _f5db_, right1 - _f5ea_) + _f5ea_;
+                                    double r4x = FTObject.RotateCoordinate(1, Rotation, left1 - _f5db_, bottom1 - _f5ea_) + _f5db_;
+                                    double r4y = FTObject.RotateCoordinate(0, Rotation, left1 - _f5db_, bottom1 - _f5ea_) + _f5ea_;
                                     left1 = Math.Min(Math.Min(r1x, r2x), Math.Min(r3x, r4x));
                                     top1 = Math.Max(Math.Max(r1x, r2x), Math.Max(r3x, r4x));
                                     right1 = Math.Min(Math.Min(r1y, r2y), Math.Min(r3y, r4y));
@@ -170,14 +170,14 @@ namespace GalriVia
                                 // corners of the box from the previous step. That order keeps the
                                 // inner rotation relative to the shape.
                                 if ((int)(rotation * _f2704_) != 0) {
-                                    double rlx = FTObject._f26b1_(1, rotation, left1, right1);
-                                    double rly = FTObject._f26b1_(0, rotation, left1, right1);
-                                    double rtx = FTObject._f26b1_(1, rotation, top1, bottom1);
-                                    double rty = FTObject._f26b1_(0, rotation, top1, bottom1);
-                                    double rtrlx = FTObject._f26b1_(1, rotation, top1, right1);
-                                    double rtrly = FTObject._f26b1_(0, rotation, top1, right1);
-                                    double rblx = FTObject._f26b1_(1, rotation, left1, bottom1);
-                                    double rbly = FTObject._f26b1_(0, rotation, left1, bottom1);
+                                    double rlx = FTObject.RotateCoordinate(1, rotation, left1, right1);
+                                    double rly = FTObject.RotateCoordinate(0, rotation, left1, right1);
+                                    double rtx = FTObject.RotateCoordinate(1, rotation, top1, bottom1);
+                                    double rty = FTObject.RotateCoordinate(0, rotation, top1, bottom1);
+                                    double rtrlx = FTObject.RotateCoordinate(1, rotation, top1, right1);
+                                    double rtrly = FTObject.RotateCoordinate(0, rotation, top1, right1);
+                                    double rblx = FTObject.RotateCoordinate(1, rotation, left1, bottom1);
+                                    double rbly = FTObject.RotateCoordinate(0, rotation, left1, bottom1);
                                     double nleft = Math.Min(Math.Min(rlx, rtx), Math.Min(rtrlx, rblx));
                                     double nright = Math.Max(Math.Max(rlx, rtx), Math.Max(rtrlx, rblx));
                                     double ntop = Math.Min(Math.Min(rly, rty), Math.Min(rtrly, rbly));
@@ -194,8 +194,8 @@ namespace GalriVia
                                 // simple closed-form box. The centre seeds the bounds, which is
                                 // harmless because the centre is inside the outline.
                                 if ((int)(rotation*_f2704_) != 0 || (int)(Rotation*_f2704_) != 0) {
-                                    left2 = FTObject._f26b1_(1, rotation, xc, yc);
-                                    top2 = FTObject._f26b1_(0, rotation, xc, yc);
+                                    left2 = FTObject.RotateCoordinate(1, rotation, xc, yc);
+                                    top2 = FTObject.RotateCoordinate(0, rotation, xc, yc);
                                     left3 = left2;
                                     top3 = top2;
                                     for (angle = 0; angle < 2*Math.PI; angle += (Math.PI/1000)) {
@@ -203,10 +203,10 @@ namespace GalriVia
                                         // Y is negated so that positive angles run upward on a
                                         // y-down screen.
                                         pointy = -_f2797_*Math.Sin(angle);
-                                        left4 = xc + FTObject._f26b1_(1, Rotation, pointx, pointy)*scale_x;
-                                        top4 = yc + FTObject._f26b1_(0, Rotation, pointx, pointy)*scale_y;
-                                        right2 = FTObject._f26b1_(1, rotation, left4, top4);
-                                        bottom2 = FTObject._f26b1_(0, rotation, left4, top4);
+                                        left4 = xc + FTObject.RotateCoordinate(1, Rotation, pointx, pointy)*scale_x;
+                                        top4 = yc + FTObject.RotateCoordinate(0, Rotation, pointx, pointy)*scale_y;
+                                        right2 = FTObject.RotateCoordinate(1, rotation, left4, top4);
+                                        bottom2 = FTObject.RotateCoordinate(0, rotation, left4, top4);
                                         if (right2 < left2) left2 = right2; else if (right2 > left3) left3 = right2;
                                         if (bottom2 < top2) top2 = bottom2; else if (bottom2 > top3) top3 = bottom2;
                                     }
@@ -227,8 +227,8 @@ namespace GalriVia
                                 // The start and end points are taken from the angles at scale 1.
                                 // Equal scaled radii choose _f2817_ and unequal ones choose
                                 // _f280e_.
-                                PointD ll = (FTCompare._f2c3b_(rx, ry)) ? _f2817_(StartAngle, 1, 1) : _f280e_(StartAngle, 1, 1, false);
-                                PointD lll = FTCompare._f2c3b_(rx, ry) ? _f2817_(end, 1, 1) : _f280e_(end, 1, 1, false);
+                                PointD ll = (FTCompare.AlmostEqual(rx, ry)) ? _f2817_(StartAngle, 1, 1) : _f280e_(StartAngle, 1, 1, false);
+                                PointD lll = FTCompare.AlmostEqual(rx, ry) ? _f2817_(end, 1, 1) : _f280e_(end, 1, 1, false);
                                 // A negative scale mirrors the arc, so the quadrant shortcut below
                                 // no longer applies and the sampled path is used as well.
                                 if ((int)(rotation * _f2704_) != 0 || (int)(Rotation * _f2704_) != 0 || scale_x < 0 || scale_y < 0) {
@@ -246,15 +246,15 @@ namespace GalriVia
                                     // the centre is part of the drawn area, so it seeds the box.
                                     // Otherwise the bounds start at ±100000 so the first sample
                                     // replaces them.
-                                    if ((!FTCompare._f2fca_(_f20b0_, Color.Transparent)) || hatching) {
+                                    if ((!FTCompare.ColorEqual(_f20b0_, Color.Transparent)) || hatching) {
                                         if (_f27a6_) {
                                             left2 = 100000;
                                             top2 = 100000;
                                             right2 = -100000;
                                             bottom2 = -100000;
                                         } else {
-                                            left2 = FTObject._f26b1_(1, rotation, xx2, yy1);
-                                            top2 = FTObject._f26b1_(0, rotation, xx2, yy1);
+                                            left2 = FTObject.RotateCoordinate(1, rotation, xx2, yy1);
+                                            top2 = FTObject.RotateCoordinate(0, rotation, xx2, yy1);
                                             right2 = left2;
                                             bottom2 = top2;
                                         }
@@ -267,10 +267,10 @@ namespace GalriVia
                                     for (angle = s; angle <= e; angle += (Math.PI / 1000)) {
                                         pointx = r1 * Math.Cos(angle);
                                         pointy = -_f2797_ * Math.Sin(angle);
-                                        double x11 = xx2 + FTObject._f26b1_(1, Rotation, pointx, pointy) * scale_x;
-                                        double y11 = yy1 + FTObject._f26b1_(0, Rotation, pointx, pointy) * scale_y;
-                                        double newx = FTObject._f26b1_(1, rotation, x11, y11);
-                                        double newy = FTObject._f26b1_(0, rotation, x11, y11);
+                                        double x11 = xx2 + FTObject.RotateCoordinate(1, Rotation, pointx, pointy) * scale_x;
+                                        double y11 = yy1 + FTObject.RotateCoordinate(0, Rotation, pointx, pointy) * scale_y;
+                                        double newx = FTObject.RotateCoordinate(1, rotation, x11, y11);
+                                        double newy = FTObject.RotateCoordinate(0, rotation, x11, y11);
                                         if (newx < left2) left2 = newx;
                                         if (newx > right2) right2 = newx;
                                         if (newy < top2) top2 = newy;
@@ -305,7 +305,7 @@ namespace GalriVia
                                     }
                                     // Filled or hatched arcs also take in the centre, as in the
                                     // rotated branch.
-                                    if ((!FTCompare._f2fca_(_f20b0_, Color.Transparent)) || hatching) {
+                                    if ((!FTCompare.ColorEqual(_f20b0_, Color.Transparent)) || hatching) {
                                         if (!_f27a6_) {
                                             left2 = Math.Min(left2, xx2);
                                             top2 = Math.Min(top2, yy1);

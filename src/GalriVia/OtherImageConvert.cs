@@ -476,25 +476,25 @@ namespace GalriVia
                Point from = new Point(x, curr_line.p1.Y);
                Point to = new Point(x_max, curr_line.p2.Y);
                List<Point> polygon = _FindLast(from, shape_polygons, null);
-               if (polygon != null && FTCompare._f2fd3_(polygon[polygon.Count - 2], to) > FTCompare._f2fd3_(polygon[polygon.Count - 2], from))
+               if (polygon != null && FTCompare.Distance(polygon[polygon.Count - 2], to) > FTCompare.Distance(polygon[polygon.Count - 2], from))
                {
                    polygon.Add(from);
                    polygon.Add(to);
                }
                polygon = _FindFirst(from, shape_polygons, null);
-               if (polygon != null && FTCompare._f2fd3_(polygon[1], to) > FTCompare._f2fd3_(polygon[1], from))
+               if (polygon != null && FTCompare.Distance(polygon[1], to) > FTCompare.Distance(polygon[1], from))
                {
                    polygon.Insert(0, from);
                    polygon.Insert(0, to);
                }
                polygon = _FindLast(to, shape_polygons, null);
-               if (polygon != null && FTCompare._f2fd3_(polygon[polygon.Count - 2], from) > FTCompare._f2fd3_(polygon[polygon.Count - 2], to))
+               if (polygon != null && FTCompare.Distance(polygon[polygon.Count - 2], from) > FTCompare.Distance(polygon[polygon.Count - 2], to))
                {
                    polygon.Add(to);
                    polygon.Add(from);
                }
                polygon = _FindFirst(to, shape_polygons, null);
-               if (polygon != null && FTCompare._f2fd3_(polygon[1], from) > FTCompare._f2fd3_(polygon[1], to))
+               if (polygon != null && FTCompare.Distance(polygon[1], from) > FTCompare.Distance(polygon[1], to))
                {
                    polygon.Insert(0, to);
                    polygon.Insert(0, from);
@@ -714,7 +714,7 @@ namespace GalriVia
        {
            if (srcImage == null) return null;
            // Equal colours leave nothing to swap, so a copy is returned.
-           if (FTCompare._f2fca_(col1, col2)) return (Bitmap)srcImage.Clone();
+           if (FTCompare.ColorEqual(col1, col2)) return (Bitmap)srcImage.Clone();
 
            if (srcImage.PixelFormat != System.Drawing.Imaging.PixelFormat.Format24bppRgb &&
                srcImage.PixelFormat != System.Drawing.Imaging.PixelFormat.Format32bppArgb)

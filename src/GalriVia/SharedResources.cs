@@ -486,7 +486,7 @@ namespace GalriVia
         {
             public string source_file;
             public string lang;
-            public Dictionary<string, string> _f190f_;
+            public Dictionary<string, string> Translations;
 
             /// <summary> Name of the table: its file name without folder and extension. </summary>
             public string _f258d_
@@ -496,12 +496,12 @@ namespace GalriVia
 
             public LanguageColumn()
             {
-                this._f190f_ = new Dictionary<string, string>();
+                this.Translations = new Dictionary<string, string>();
             }
 
             public LanguageColumn(int count)
             {
-                this._f190f_ = new Dictionary<string, string>(count);
+                this.Translations = new Dictionary<string, string>(count);
             }
         }
 
@@ -766,7 +766,7 @@ namespace GalriVia
                 // Matches by name, style and a tolerant height compare. The same font object is
                 // shared by all callers and stays alive until DisposeResources.
                 foreach (FontRecord fd in fontCache)
-                    if (fd.name == font_name && fd.style == style && FTCompare._f2c3b_(fd.height, fheight))
+                    if (fd.name == font_name && fd.style == style && FTCompare.AlmostEqual(fd.height, fheight))
                         return fd.font;
 
                 try
@@ -1618,7 +1618,7 @@ namespace GalriVia
                                     text = row[key_col].ToString() + "\t";
 
                                 // Rows with the same key overwrite each other; the last row wins.
-                                table._f190f_[row[key_col].ToString()] = text;
+                                table.Translations[row[key_col].ToString()] = text;
                             }
                         }
                     }
@@ -1809,7 +1809,7 @@ namespace GalriVia
             return null;
         }
 
-        public static LanguageColumn _f2595_(FTComponent comp, FTCircuit circ, FTProject prj)
+        public static LanguageColumn GetLanguageColumn(FTComponent comp, FTCircuit circ, FTProject prj)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
@@ -1827,10 +1827,10 @@ namespace GalriVia
 
                 // When the project holds this circuit, relative table names are resolved next to
                 // the project file rather than the circuit file.
-                if (prj != null && prj._f3290_ != null && prj._f14e7_ && prj._f3290_._f20a1_(circ))
+                if (prj != null && prj.ProjectTree != null && prj.project_is_directory && prj.ProjectTree._f20a1_(circ))
                     local_path = prj.file_name;
 
-                return _f2595_(table_file, lang, local_path);
+                return GetLanguageColumn(table_file, lang, local_path);
             }
             catch
             {
@@ -1838,7 +1838,7 @@ namespace GalriVia
             }
         }
 
-        public static LanguageColumn _f2595_(FTCircuit circ, FTProject prj)
+        public static LanguageColumn GetLanguageColumn(FTCircuit circ, FTProject prj)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
@@ -1848,10 +1848,10 @@ namespace GalriVia
                 string lang = circ._f2129_(prj);
                 string local_path = circ.file_name;
 
-                if (prj != null && prj._f3290_ != null && prj._f14e7_ && prj._f3290_._f20a1_(circ))
+                if (prj != null && prj.ProjectTree != null && prj.project_is_directory && prj.ProjectTree._f20a1_(circ))
                     local_path = prj.file_name;
 
-                return _f2595_(table_file, lang, local_path);
+                return GetLanguageColumn(table_file, lang, local_path);
             }
             catch
             {
@@ -1859,7 +1859,7 @@ namespace GalriVia
             }
         }
 
-        public static LanguageColumn _f2595_(FTTreeNode node, FTProject prj)
+        public static LanguageColumn GetLanguageColumn(FTTreeNode node, FTProject prj)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
@@ -1871,10 +1871,10 @@ namespace GalriVia
 
                 // Unlike the circuit overloads, any project whose member is non-null moves the
                 // lookup folder to the project file.
-                if (prj != null && prj._f3290_ != null)
+                if (prj != null && prj.ProjectTree != null)
                     local_path = prj.file_name;
 
-                return _f2595_(table_file, lang, local_path);
+                return GetLanguageColumn(table_file, lang, local_path);
             }
             catch
             {
@@ -1891,7 +1891,7 @@ namespace GalriVia
 
         /// <summary>
         /// The translation table file named by the circuit or its project, when there is one; a
-        /// file that gives no table for the language (_f2595_) is written to the log as a warning.
+        /// file that gives no table for the language (GetLanguageColumn) is written to the log as a warning.
         /// Null when custom languages are off or no table file is named.
         /// </summary>
         public static TranslationFileInformation SearchForTranslationTableFileForProjectSetWarning(FTCircuit circ, FTProject prj)
@@ -1903,7 +1903,7 @@ namespace GalriVia
                 info.table_file = circ._f2128_(prj);
                 info.lang = circ._f2129_(prj);
                 if (string.IsNullOrEmpty(info.table_file)) return null;
-                if (_f2595_(circ, prj) == null)
+                if (GetLanguageColumn(circ, prj) == null)
                     WriteLogLine("Translation table " + info.table_file + " (" + info.lang + ") could not be loaded.");
                 return info;
             }
@@ -1913,7 +1913,7 @@ namespace GalriVia
             }
         }
 
-        public static LanguageColumn _f2595_(string table_file, string lang, string local_path)
+        public static LanguageColumn GetLanguageColumn(string table_file, string lang, string local_path)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
@@ -1947,7 +1947,7 @@ namespace GalriVia
                 string table_file = circ._f2128_(prj);
                 string local_path = circ.file_name;
 
-                if (prj != null && prj._f3290_ != null && prj._f14e7_ && prj._f3290_._f20a1_(circ))
+                if (prj != null && prj.ProjectTree != null && prj.project_is_directory && prj.ProjectTree._f20a1_(circ))
                     local_path = prj.file_name;
 
                 return _f2596_(table_file, local_path);
@@ -1967,7 +1967,7 @@ namespace GalriVia
                 string table_file = node._f326b_();
                 string local_path = node.file_name;
 
-                if (prj != null && prj._f3290_ != null)
+                if (prj != null && prj.ProjectTree != null)
                     local_path = prj.file_name;
 
                 return _f2596_(table_file, local_path);
@@ -2001,7 +2001,7 @@ namespace GalriVia
                             // after one pass.
                             result.source_file = tables[lang].source_file;
 
-                            foreach (string id in tables[lang]._f190f_.Keys)
+                            foreach (string id in tables[lang].Translations.Keys)
                                 result.ids.Add(id);
 
                             break;
@@ -2834,7 +2834,7 @@ namespace GalriVia
         {
             return "FluidDraw" + _f110a_ + ".chm";
         }
-        public static string _f259f_(String text, string lang)
+        public static string TranslateTo(String text, string lang)
         {
             return TranslateText(text, lang);
         }

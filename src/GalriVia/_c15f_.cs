@@ -408,7 +408,7 @@ namespace GalriVia
         case "LINE":
           if (pts.Count < 2) return null;
           Box(pts, 0, out left, out top, out right, out bottom);
-          prim.AddLine(Rel(pts[0], left, top, right, bottom), Rel(pts[1], left, top, right, bottom), width, color, style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+          prim.AddLine(Rel(pts[0], left, top, right, bottom), Rel(pts[1], left, top, right, bottom), width, color, style, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
           obj_type = FTObject.ObjectType._e138_;
           break;
         case "POINT":
@@ -424,7 +424,7 @@ namespace GalriVia
         case "ARC":
           Box(pts, r, out left, out top, out right, out bottom);
           // turning the drawing upright mirrors the angles
-          prim._f27b4_(Rel(pts[0], left, top, right, bottom), r, Norm(360 - e.a2), Norm(360 - e.a1), width, color, Color.Transparent, style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
+          prim._f27b4_(Rel(pts[0], left, top, right, bottom), r, Norm(360 - e.a2), Norm(360 - e.a1), width, color, Color.Transparent, style, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE, true);
           obj_type = FTObject.ObjectType._e137_;
           break;
         case "ELLIPSE":
@@ -436,7 +436,7 @@ namespace GalriVia
             if (full < 1e-6 || Math.Abs(full - 2 * Math.PI) < 1e-6)
               prim._f27b3_(c, r, r * e.ratio, rot, width, color, Color.Transparent, style, true);
             else
-              prim._f27b5_(c, r, r * e.ratio, Norm(360 - e.a2 * 180 / Math.PI), Norm(360 - e.a1 * 180 / Math.PI), rot, width, color, Color.Transparent, style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
+              prim._f27b5_(c, r, r * e.ratio, Norm(360 - e.a2 * 180 / Math.PI), Norm(360 - e.a1 * 180 / Math.PI), rot, width, color, Color.Transparent, style, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE, true);
             obj_type = FTObject.ObjectType._e137_;
           }
           break;
@@ -451,7 +451,7 @@ namespace GalriVia
             Box(pts, 0, out left, out top, out right, out bottom);
             PointD[] rel = new PointD[pts.Count];
             for (int k = 0; k < pts.Count; k++) rel[k] = Rel(pts[k], left, top, right, bottom);
-            prim._f27af_(rel, width, color, solid ? color : Color.Transparent, style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+            prim._f27af_(rel, width, color, solid ? color : Color.Transparent, style, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE);
             obj_type = FTObject.ObjectType._e136_;
           }
           break;

@@ -58,7 +58,7 @@ namespace GalriVia
                                 foreach (FTConnector conA in c._f2ae1_(false, false))
                                     if (conA.connection != null && connector_y.ContainsKey(conA.connection))
                                     {
-                                        bool dirX = conA._f2b1f_() == FTConnector.Pos.Top || conA._f2b1f_() == FTConnector.Pos.Bottom;
+                                        bool dirX = conA.GetSide() == FTConnector.Pos.Top || conA.GetSide() == FTConnector.Pos.Bottom;
                                         if (!dirX)
                                         {
                                             break;
@@ -66,7 +66,7 @@ namespace GalriVia
                                         bool canMove = true;
                                         // Connectors on the same side, such as top to top, are
                                         // never pulled into line.
-                                        if (conA.connection != null && conA._f2b1f_() == conA.connection._f2b1f_())
+                                        if (conA.connection != null && conA.GetSide() == conA.connection.GetSide())
                                             canMove = false;
                                         RectangleD r = c.GraphProps.GetRealExtent();
                                         // Both columns sit at X 0 with width 10, so intersecting
@@ -164,7 +164,7 @@ namespace GalriVia
                                 if (conA.connection != null && conA.component != null)
                                 {
                                     FTConnector connection = conA.connection;
-                                    if (c.GraphProps.origin.X > connection.component.GraphProps.origin.X && conA._f2b1f_() == FTConnector.Pos.Left && connection._f2b1f_() == FTConnector.Pos.Right)
+                                    if (c.GraphProps.origin.X > connection.component.GraphProps.origin.X && conA.GetSide() == FTConnector.Pos.Left && connection.GetSide() == FTConnector.Pos.Right)
                                     {
                                         if (multiConnected.ContainsKey(conA) || multiConnected.ContainsKey(connection))
                                         {
@@ -218,7 +218,7 @@ namespace GalriVia
                                 if (conA.connection != null && conA.component != null)
                                 {
                                     FTConnector connection = conA.connection;
-                                    if (c.GraphProps.origin.Y > connection.component.GraphProps.origin.Y && conA._f2b1f_() == FTConnector.Pos.Top && connection._f2b1f_() == FTConnector.Pos.Bottom)
+                                    if (c.GraphProps.origin.Y > connection.component.GraphProps.origin.Y && conA.GetSide() == FTConnector.Pos.Top && connection.GetSide() == FTConnector.Pos.Bottom)
                                     {
                                         if (source != null && (source != connection.component || Math.Abs(offset.Width - conA.Center.X + connection.Center.X) > 1 || Math.Abs(offset.Height - conA.Center.Y + connection.Center.Y) > 1))
                                         {
@@ -250,7 +250,7 @@ namespace GalriVia
                         bool moved = false;
                         foreach (FTComponent comp in shifts.Keys)
                         {
-                            if (!FTCompare._f2fc8_(shifts[comp].X) || !FTCompare._f2fc8_(shifts[comp].Y))
+                            if (!FTCompare.IsZero(shifts[comp].X) || !FTCompare.IsZero(shifts[comp].Y))
                             {
                                 moved = true;
                                 comp.GetTopGroupParent()._f2a50_(shifts[comp].X, shifts[comp].Y);
@@ -335,8 +335,8 @@ namespace GalriVia
                                 partner.connection = null;
                                 conA.connection = null;
                                 conA.line = null;
-                                FTConnector.Pos pos = conA._f2b1f_();
-                                FTConnector.Pos pos2 = partner._f2b1f_();
+                                FTConnector.Pos pos = conA.GetSide();
+                                FTConnector.Pos pos2 = partner.GetSide();
                                 int tries = 0;
                                 bool routed = false;
                                 // For a top-to-bottom link the bend height is tried from 24 above
@@ -449,7 +449,7 @@ namespace GalriVia
                                             usedBands.Add(new RectangleD(partner.Center.X, bendY - 6, conA.Center.X - partner.Center.X, 12));
                                         }
                                     }
-                                    else if (conA._f2b1f_() == FTConnector.Pos.Right && partner._f2b1f_() == FTConnector.Pos.Top && Math.Abs(conA.Center.X - partner.Center.X) < 1)
+                                    else if (conA.GetSide() == FTConnector.Pos.Right && partner.GetSide() == FTConnector.Pos.Top && Math.Abs(conA.Center.X - partner.Center.X) < 1)
                                     {
                                         List<PointD> route = new List<PointD>();
                                         route.Add(new PointD(0, 0));
@@ -458,7 +458,7 @@ namespace GalriVia
                                         route.Add(new PointD(partner.Center.X - conA.Center.X, partner.Center.Y - conA.Center.Y));
                                         conA.Connect(partner, route.ToArray(), true, false);
                                     }
-                                    else if (conA._f2b1f_() == FTConnector.Pos.Bottom && partner._f2b1f_() == FTConnector.Pos.Left && conA.Center.X < partner.Center.X && conA.Center.Y >= partner.Center.Y)
+                                    else if (conA.GetSide() == FTConnector.Pos.Bottom && partner.GetSide() == FTConnector.Pos.Left && conA.Center.X < partner.Center.X && conA.Center.Y >= partner.Center.Y)
                                     {
                                         double bendY = partner.Center.Y + 12;
                                         int bandTries = 0;
@@ -491,7 +491,7 @@ namespace GalriVia
                                     {
                                         // Every other side combination uses the general Connect
                                         // routing.
-                                        conA.Connect(null, circuit, partner, false, null, -1, null, -1, Color.Black, SharedResources._f252d_, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, 1, 12);
+                                        conA.Connect(null, circuit, partner, false, null, -1, null, -1, Color.Black, SharedResources._f252d_, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE, 1, 12);
                                     }
                                 }
                                 // The new line takes over the attributes and flags of the line it
@@ -794,7 +794,7 @@ namespace GalriVia
                                     }
                                     // A top hub on a horizontal target above the split gets its
                                     // junction X placed 12 to the right of the hub's component.
-                                    if (hub._f2b1f_() == FTConnector.Pos.Top && horizontal && hub.Center.Y < splitY)
+                                    if (hub.GetSide() == FTConnector.Pos.Top && horizontal && hub.Center.Y < splitY)
                                         splitX = hub.component.GraphProps.GetRealExtent().Right + 12;
                                     bool shifted;
                                     // The split point is nudged by 6 until it no longer sits on a
@@ -840,11 +840,11 @@ namespace GalriVia
                                     if (junction != null)
                                     {
                                         FTConnector junctionCon = junction.GraphProps.Layers[0].Connectors[0];
-                                        free.Connect(null, circuit, junctionCon, false, null, -1, null, -1, Color.Black, SharedResources._f252d_, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, 1, 12);
+                                        free.Connect(null, circuit, junctionCon, false, null, -1, null, -1, Color.Black, SharedResources._f252d_, LineStyle.STY_STDLINE, LineCapStyle.CAP_NONE, LineCapStyle.CAP_NONE, 1, 12);
                                         // On a vertical split the free line leaves sideways first.
                                         // The offset grows by 12 for each sibling connector in the
                                         // same column below it, so parallel lines do not overlap.
-                                        if (free._f2b1f_() == FTConnector.Pos.Right && splitVertical && free.Center.X > junctionCon.Center.X == free.Center.Y < junctionCon.Center.Y)
+                                        if (free.GetSide() == FTConnector.Pos.Right && splitVertical && free.Center.X > junctionCon.Center.X == free.Center.Y < junctionCon.Center.Y)
                                         {
                                             double sideX = 12.0;
                                             foreach (FTConnector sibling in free.component)
@@ -858,7 +858,7 @@ namespace GalriVia
                                             free.line.GraphProps.point.Add(new PointD(sideX, junctionCon.Center.Y - free.Center.Y));
                                             free.line.GraphProps.point.Add(new PointD(junctionCon.Center.X - free.Center.X, junctionCon.Center.Y - free.Center.Y));
                                         }
-                                        if (free._f2b1f_() == FTConnector.Pos.Left && splitVertical && free.Center.X < junctionCon.Center.X == free.Center.Y < junctionCon.Center.Y)
+                                        if (free.GetSide() == FTConnector.Pos.Left && splitVertical && free.Center.X < junctionCon.Center.X == free.Center.Y < junctionCon.Center.Y)
                                         {
                                             double sideX = -12.0;
                                             foreach (FTConnector sibling in free.component)
@@ -872,7 +872,7 @@ namespace GalriVia
                                             free.line.GraphProps.point.Add(new PointD(sideX, junctionCon.Center.Y - free.Center.Y));
                                             free.line.GraphProps.point.Add(new PointD(junctionCon.Center.X - free.Center.X, junctionCon.Center.Y - free.Center.Y));
                                         }
-                                        if (free._f2b1f_() == FTConnector.Pos.Left && splitVertical && free.Center.X > junctionCon.Center.X == free.Center.Y < junctionCon.Center.Y)
+                                        if (free.GetSide() == FTConnector.Pos.Left && splitVertical && free.Center.X > junctionCon.Center.X == free.Center.Y < junctionCon.Center.Y)
                                         {
                                             double sideX = -12.0;
                                             foreach (FTConnector sibling in free.component)
@@ -886,7 +886,7 @@ namespace GalriVia
                                             free.line.GraphProps.point.Add(new PointD(sideX, junctionCon.Center.Y - free.Center.Y));
                                             free.line.GraphProps.point.Add(new PointD(junctionCon.Center.X - free.Center.X, junctionCon.Center.Y - free.Center.Y));
                                         }
-                                        if (free._f2b1f_() == FTConnector.Pos.Bottom && splitVertical && free.Center.X > junctionCon.Center.X == free.Center.Y < junctionCon.Center.Y)
+                                        if (free.GetSide() == FTConnector.Pos.Bottom && splitVertical && free.Center.X > junctionCon.Center.X == free.Center.Y < junctionCon.Center.Y)
                                         {
                                             free.line.GraphProps.point.Clear();
                                             free.line.GraphProps.point.Add(new PointD(0, 0));
@@ -1333,7 +1333,7 @@ namespace GalriVia
                         bool hasVertical = false;
                         foreach (FTConnector n in c)
                             if (n.connection != null && n.component != null)
-                                if (n._f2b1f_() == FTConnector.Pos.Top || n._f2b1f_() == FTConnector.Pos.Bottom)
+                                if (n.GetSide() == FTConnector.Pos.Top || n.GetSide() == FTConnector.Pos.Bottom)
                                 {
                                     hasVertical = true;
                                     break;
@@ -1344,7 +1344,7 @@ namespace GalriVia
                                 if (n.connection != null && n.component != null)
                                 {
                                     FTConnector connection = n.connection;
-                                    if (c.GraphProps.origin.X > connection.component.GraphProps.origin.X && n._f2b1f_() == FTConnector.Pos.Left && connection._f2b1f_() == FTConnector.Pos.Right && c.GraphProps.dock == ADJUSTMENTTYPE.ADJ_SMART_LEFT && Math.Abs(connection.Center.Y - n.Center.Y) < 1)
+                                    if (c.GraphProps.origin.X > connection.component.GraphProps.origin.X && n.GetSide() == FTConnector.Pos.Left && connection.GetSide() == FTConnector.Pos.Right && c.GraphProps.dock == ADJUSTMENTTYPE.ADJ_SMART_LEFT && Math.Abs(connection.Center.Y - n.Center.Y) < 1)
                                     {
                                         double dx = connection.Center.X - n.Center.X;
                                         List<FTComponent> group = CollectConnected(c, components);
@@ -1490,7 +1490,7 @@ namespace GalriVia
                                             {
                                                 foreach (FTConnector n in thirdPartner.component._f2ade_())
                                                 {
-                                                    if (n.connection.component.objectType != FTObject.ObjectType._e133_ && n.connection._f2b1f_() == FTConnector.Pos.Left)
+                                                    if (n.connection.component.objectType != FTObject.ObjectType._e133_ && n.connection.GetSide() == FTConnector.Pos.Left)
                                                     {
                                                         thirdPartner = n.connection;
                                                         break;
@@ -1498,15 +1498,15 @@ namespace GalriVia
                                                 }
                                             }
                                             FTLine firstLine = (first.line != null) ? first.line : first.connection.line;
-                                            double dist12 = FTCompare._f2fd3_(firstPartner.Center, secondPartner.Center);
-                                            double dist13 = FTCompare._f2fd3_(firstPartner.Center, thirdPartner.Center);
-                                            double dist23 = FTCompare._f2fd3_(secondPartner.Center, thirdPartner.Center);
+                                            double dist12 = FTCompare.Distance(firstPartner.Center, secondPartner.Center);
+                                            double dist13 = FTCompare.Distance(firstPartner.Center, thirdPartner.Center);
+                                            double dist23 = FTCompare.Distance(secondPartner.Center, thirdPartner.Center);
                                             // When the third partner is the first partner's
                                             // nearest neighbor on the same row and to its right,
                                             // it is rewired to a new junction on the first line 12
                                             // below the first partner. A two-pin component left
                                             // behind is merged away.
-                                            if (thirdPartner._f2b1f_() == FTConnector.Pos.Left && dist13 < dist12 && dist13 < dist23 && firstPartner.Center.X < thirdPartner.Center.X && Math.Abs(firstPartner.Center.Y - thirdPartner.Center.Y) < 2 && firstLine.GraphProps.point.Count > 1)
+                                            if (thirdPartner.GetSide() == FTConnector.Pos.Left && dist13 < dist12 && dist13 < dist23 && firstPartner.Center.X < thirdPartner.Center.X && Math.Abs(firstPartner.Center.Y - thirdPartner.Center.Y) < 2 && firstLine.GraphProps.point.Count > 1)
                                             {
                                                 for (int k = 1; k < firstLine.GraphProps.point.Count; k++)
                                                 {
@@ -1567,7 +1567,7 @@ namespace GalriVia
                             c._f26c1_(circuit, followers);
                             double dx = 0;
                             foreach (FTConnector n in c)
-                                if (n.connection != null && n.Center.X < n.connection.Center.X && n._f2b1f_() == FTConnector.Pos.Right && n.connection._f2b1f_() == FTConnector.Pos.Left && Math.Abs(n.Center.Y - n.connection.Center.Y) < 1)
+                                if (n.connection != null && n.Center.X < n.connection.Center.X && n.GetSide() == FTConnector.Pos.Right && n.connection.GetSide() == FTConnector.Pos.Left && Math.Abs(n.Center.Y - n.connection.Center.Y) < 1)
                                 {
                                     dx = n.connection.Center.X - n.Center.X;
                                     break;
@@ -1603,7 +1603,7 @@ namespace GalriVia
                                 FTConnector connection = con.connection;
                                 if (connection != null)
                                 {
-                                    if (con.Center.Y > connection.Center.Y && con._f2b1f_() == FTConnector.Pos.Top && connection._f2b1f_() == FTConnector.Pos.Bottom)
+                                    if (con.Center.Y > connection.Center.Y && con.GetSide() == FTConnector.Pos.Top && connection.GetSide() == FTConnector.Pos.Bottom)
                                     {
                                         con.line = null;
                                         connection.line = null;
@@ -1739,7 +1739,7 @@ namespace GalriVia
                     // Rotated line labels move to the center of the first free area they overlap.
                     foreach (FTComponent textComp in circuit.Components)
                     {
-                        if (textComp.objectType == FTObject.ObjectType.Text && textComp.OwnerObject != null && textComp.OwnerObject is FTLine && !FTCompare._f2fc8_(textComp.GraphProps.rotation))
+                        if (textComp.objectType == FTObject.ObjectType.Text && textComp.OwnerObject != null && textComp.OwnerObject is FTLine && !FTCompare.IsZero(textComp.GraphProps.rotation))
                         {
                             RectangleD realExtent = textComp.GraphProps.GetRealExtent();
                             double newY = textComp.GraphProps.origin.Y;
@@ -1859,7 +1859,7 @@ namespace GalriVia
                 {
                     PointD A = points[i - 1];
                     PointD B = points[i];
-                    num += FTCompare._f2fd3_(A, B);
+                    num += FTCompare.Distance(A, B);
                 }
             }
             catch

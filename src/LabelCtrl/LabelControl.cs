@@ -111,7 +111,7 @@ namespace LabelCtrl
 		{
 			out_circ = this.circ;
 			FTConnector con = null;
-			if (this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ))
+			if (this.prj != null && this.prj.ProjectTree != null && this.prj.ProjectTree._f20a1_(this.circ))
 			{
 				FTObject obj = this.prj._f21dc_(id, out out_circ);
 				if (obj is FTConnector) con = (FTConnector)obj;
@@ -127,7 +127,7 @@ namespace LabelCtrl
 		{
 			out_circ = this.circ;
 			FTComponent comp = null;
-			if (this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ))
+			if (this.prj != null && this.prj.ProjectTree != null && this.prj.ProjectTree._f20a1_(this.circ))
 			{
 				FTObject obj = this.prj._f21dc_(id, out out_circ);
 				if (obj is FTComponent) comp = (FTComponent)obj;
@@ -183,8 +183,8 @@ namespace LabelCtrl
 			try
 			{
 				FTConnector[] cons = null;
-				if (this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ))
-					cons = this.prj._f3290_._f2053_(con, tools);
+				if (this.prj != null && this.prj.ProjectTree != null && this.prj.ProjectTree._f20a1_(this.circ))
+					cons = this.prj.ProjectTree._f2053_(con, tools);
 				else
 					cons = this.circ._f2053_(con, tools);
 
@@ -231,7 +231,7 @@ namespace LabelCtrl
 		{
 			dist_rule_comps = null;
 			not_copied_grafcet = null;
-			bool use_project = this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ);
+			bool use_project = this.prj != null && this.prj.ProjectTree != null && this.prj.ProjectTree._f20a1_(this.circ);
 			try
 			{
 				// Distribution-rule and grafcet labels are only collected for components whose
@@ -240,8 +240,8 @@ namespace LabelCtrl
 				{
 					if (use_project)
 					{
-						dist_rule_comps = this.prj._f3290_._f22ae_();
-						not_copied_grafcet = this.prj._f3290_._f22af_();
+						dist_rule_comps = this.prj.ProjectTree._f22ae_();
+						not_copied_grafcet = this.prj.ProjectTree._f22af_();
 					}
 					else
 					{
@@ -350,7 +350,7 @@ namespace LabelCtrl
 			try
 			{
 				FTComponent comp = this.circ._f3e2_(label_id);
-				if (comp == null && this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ))
+				if (comp == null && this.prj != null && this.prj.ProjectTree != null && this.prj.ProjectTree._f20a1_(this.circ))
 				{
 					FTCircuit dummy;
 					comp = this.prj._f3e2_(label_id, out dummy);
@@ -372,7 +372,7 @@ namespace LabelCtrl
 			try
 			{
 				FTConnector con = this.circ._f3f8_(label_id);
-				if (con == null && this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ))
+				if (con == null && this.prj != null && this.prj.ProjectTree != null && this.prj.ProjectTree._f20a1_(this.circ))
 				{
 					FTCircuit dummy;
 					con = this.prj._f3f8_(label_id, out dummy);
@@ -407,7 +407,7 @@ namespace LabelCtrl
 						FTConnector target = null;
 						if (this.curr_lbl_target_id > 0 && this.checkBox_link.Checked)
 						{
-							if (this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ))
+							if (this.prj != null && this.prj.ProjectTree != null && this.prj.ProjectTree._f20a1_(this.circ))
 								target = this.prj._f3f8_(configured_con._f2b00_._f82_);
 							else
 								target = this.circ._f3f8_(configured_con._f2b00_._f82_);
@@ -571,10 +571,10 @@ namespace LabelCtrl
 				{
 					FTProject prj = null;
 					FTConnector[] cons;
-					if (this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ))
+					if (this.prj != null && this.prj.ProjectTree != null && this.prj.ProjectTree._f20a1_(this.circ))
 					{
 						prj = this.prj;
-						cons = this.prj._f3290_._f2053_(configured_con, this.tools);
+						cons = this.prj.ProjectTree._f2053_(configured_con, this.tools);
 					}
 					else
 					{
@@ -625,11 +625,11 @@ namespace LabelCtrl
 					{
 						configured_label = GetComboItemFromLabel(this.comboBox_label.Text);
 						if (configured_label != null)
-							if (this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ))
+							if (this.prj != null && this.prj.ProjectTree != null && this.prj.ProjectTree._f20a1_(this.circ))
 							{
 								obj = this.prj._f21dc_(configured_label.id, out found_circ);
 								if (obj != null && obj is FTConnector)
-									name = this.prj._f3290_._f327a_(found_circ) + "." + name;
+									name = this.prj.ProjectTree._f327a_(found_circ) + "." + name;
 								obj = this.prj._f21dc_(configured_label.comp_id, out found_circ);
 								if (obj != null && obj is FTComponent)
 								{
@@ -638,7 +638,7 @@ namespace LabelCtrl
 									// supplies the designation.
 									if (lbl.AutoDesignation != null && lbl.AutoDesignation._f2a67_)
 										lbl = this.prj._f3e2_(lbl.AutoDesignation._f801_, out found_circ);
-									name = this.prj._f3290_._f327a_(found_circ) + "." + lbl.designation + "." + name;
+									name = this.prj.ProjectTree._f327a_(found_circ) + "." + lbl.designation + "." + name;
 								}
 							}
 							else if (configured_label.comp_id > 0)

@@ -7,7 +7,7 @@ namespace LineCtrls {
     public class CapSelector : UserControl {
         public CapSelector() { InitializeComponent();}
 
-        public delegate void LineEndCapCallBackDelegate(GalriVia._f2e83_ cap);
+        public delegate void LineEndCapCallBackDelegate(GalriVia.LineCapStyle cap);
 
         /// <summary>
         /// When true, the cap is drawn at the left end of the preview line and flipped.
@@ -19,8 +19,8 @@ namespace LineCtrls {
         private IContainer components;
         private ComboBox capComboBox;
 
-        public GalriVia._f2e83_ m_cap = GalriVia._f2e83_.CAP_NONE;
-        public GalriVia._f2e83_ cap {
+        public GalriVia.LineCapStyle m_cap = GalriVia.LineCapStyle.CAP_NONE;
+        public GalriVia.LineCapStyle cap {
             get { return m_cap; }
             // Setting the value also moves the combo box. That in turn raises SelectedIndexChanged
             // and the callback.
@@ -35,7 +35,7 @@ namespace LineCtrls {
                 // An index of -1 is drawn for an empty edit area. Only the background is drawn for
                 // it.
                 if (e.Index < 0) return;
-                GalriVia._f2e83_ item = (GalriVia._f2e83_)capComboBox.Items[e.Index];
+                GalriVia.LineCapStyle item = (GalriVia.LineCapStyle)capComboBox.Items[e.Index];
                 // The preview line is inset d=4 pixels from each side of the item.
                 int d = 4;
                 Color c = e.ForeColor;
@@ -49,20 +49,20 @@ namespace LineCtrls {
 
         private void CapSelector_Load(object sender, EventArgs e) {
             capComboBox.SuspendLayout();
-            capComboBox.Items.Add(GalriVia._f2e83_.CAP_NONE);
-            capComboBox.Items.Add(GalriVia._f2e83_.CAP_ARROW1);
-            capComboBox.Items.Add(GalriVia._f2e83_.CAP_ARROW2);
-            capComboBox.Items.Add(GalriVia._f2e83_.CAP_ARROW3);
+            capComboBox.Items.Add(GalriVia.LineCapStyle.CAP_NONE);
+            capComboBox.Items.Add(GalriVia.LineCapStyle.CAP_ARROW1);
+            capComboBox.Items.Add(GalriVia.LineCapStyle.CAP_ARROW2);
+            capComboBox.Items.Add(GalriVia.LineCapStyle.CAP_ARROW3);
             // The reversed arrows are listed only when this feature is available, so item indices
             // shift by three.
             if (GalriVia.SharedResources._f24ff_ (GalriVia.SharedResources._f24f9_.FluidDrawV6)){
-                capComboBox.Items.Add(GalriVia._f2e83_.CAP_ARROW1R);
-                capComboBox.Items.Add(GalriVia._f2e83_.CAP_ARROW2R);
-                capComboBox.Items.Add(GalriVia._f2e83_.CAP_ARROW3R);
+                capComboBox.Items.Add(GalriVia.LineCapStyle.CAP_ARROW1R);
+                capComboBox.Items.Add(GalriVia.LineCapStyle.CAP_ARROW2R);
+                capComboBox.Items.Add(GalriVia.LineCapStyle.CAP_ARROW3R);
             }
-            capComboBox.Items.Add(GalriVia._f2e83_.CAP_BLIND_PLUG0);
-            capComboBox.Items.Add(GalriVia._f2e83_.CAP_BLIND_PLUG1);
-            capComboBox.Items.Add(GalriVia._f2e83_.CAP_BLIND_PLUG2);
+            capComboBox.Items.Add(GalriVia.LineCapStyle.CAP_BLIND_PLUG0);
+            capComboBox.Items.Add(GalriVia.LineCapStyle.CAP_BLIND_PLUG1);
+            capComboBox.Items.Add(GalriVia.LineCapStyle.CAP_BLIND_PLUG2);
             UpdateSelection();
             capComboBox.ResumeLayout();
         }
@@ -77,25 +77,25 @@ namespace LineCtrls {
                 // later.
                 if (capComboBox.Items.Count > 0)
                     if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6)) {
-                        if (m_cap == GalriVia._f2e83_.CAP_NONE) capComboBox.SelectedIndex = 0;
-                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW1) capComboBox.SelectedIndex = 1;
-                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW2) capComboBox.SelectedIndex = 2;
-                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW3) capComboBox.SelectedIndex = 3;
-                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW1R) capComboBox.SelectedIndex = 4;
-                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW2R) capComboBox.SelectedIndex = 5;
-                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW3R) capComboBox.SelectedIndex = 6;
-                        else if (m_cap == GalriVia._f2e83_.CAP_BLIND_PLUG0) capComboBox.SelectedIndex = 7;
-                        else if (m_cap == GalriVia._f2e83_.CAP_BLIND_PLUG1) capComboBox.SelectedIndex = 8;
-                        else if (m_cap == GalriVia._f2e83_.CAP_BLIND_PLUG2) capComboBox.SelectedIndex = 9;
+                        if (m_cap == GalriVia.LineCapStyle.CAP_NONE) capComboBox.SelectedIndex = 0;
+                        else if (m_cap == GalriVia.LineCapStyle.CAP_ARROW1) capComboBox.SelectedIndex = 1;
+                        else if (m_cap == GalriVia.LineCapStyle.CAP_ARROW2) capComboBox.SelectedIndex = 2;
+                        else if (m_cap == GalriVia.LineCapStyle.CAP_ARROW3) capComboBox.SelectedIndex = 3;
+                        else if (m_cap == GalriVia.LineCapStyle.CAP_ARROW1R) capComboBox.SelectedIndex = 4;
+                        else if (m_cap == GalriVia.LineCapStyle.CAP_ARROW2R) capComboBox.SelectedIndex = 5;
+                        else if (m_cap == GalriVia.LineCapStyle.CAP_ARROW3R) capComboBox.SelectedIndex = 6;
+                        else if (m_cap == GalriVia.LineCapStyle.CAP_BLIND_PLUG0) capComboBox.SelectedIndex = 7;
+                        else if (m_cap == GalriVia.LineCapStyle.CAP_BLIND_PLUG1) capComboBox.SelectedIndex = 8;
+                        else if (m_cap == GalriVia.LineCapStyle.CAP_BLIND_PLUG2) capComboBox.SelectedIndex = 9;
                         else capComboBox.SelectedIndex = -1;
                     } else {
-                        if (m_cap == GalriVia._f2e83_.CAP_NONE) capComboBox.SelectedIndex = 0;
-                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW1) capComboBox.SelectedIndex = 1;
-                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW2) capComboBox.SelectedIndex = 2;
-                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW3) capComboBox.SelectedIndex = 3;
-                        else if (m_cap == GalriVia._f2e83_.CAP_BLIND_PLUG0) capComboBox.SelectedIndex = 4;
-                        else if (m_cap == GalriVia._f2e83_.CAP_BLIND_PLUG1) capComboBox.SelectedIndex = 5;
-                        else if (m_cap == GalriVia._f2e83_.CAP_BLIND_PLUG2) capComboBox.SelectedIndex = 6;
+                        if (m_cap == GalriVia.LineCapStyle.CAP_NONE) capComboBox.SelectedIndex = 0;
+                        else if (m_cap == GalriVia.LineCapStyle.CAP_ARROW1) capComboBox.SelectedIndex = 1;
+                        else if (m_cap == GalriVia.LineCapStyle.CAP_ARROW2) capComboBox.SelectedIndex = 2;
+                        else if (m_cap == GalriVia.LineCapStyle.CAP_ARROW3) capComboBox.SelectedIndex = 3;
+                        else if (m_cap == GalriVia.LineCapStyle.CAP_BLIND_PLUG0) capComboBox.SelectedIndex = 4;
+                        else if (m_cap == GalriVia.LineCapStyle.CAP_BLIND_PLUG1) capComboBox.SelectedIndex = 5;
+                        else if (m_cap == GalriVia.LineCapStyle.CAP_BLIND_PLUG2) capComboBox.SelectedIndex = 6;
                         else capComboBox.SelectedIndex = -1;
                     }
             } catch { }
@@ -103,8 +103,8 @@ namespace LineCtrls {
         private void capComboBox_SelectedIndexChanged(object sender, EventArgs e) {
             try {
                 // No selection maps to CAP_NO_VALUE, not CAP_NONE.
-                if (capComboBox.SelectedIndex < 0) m_cap = GalriVia._f2e83_.CAP_NO_VALUE;
-                else m_cap = (GalriVia._f2e83_)capComboBox.SelectedItem;
+                if (capComboBox.SelectedIndex < 0) m_cap = GalriVia.LineCapStyle.CAP_NO_VALUE;
+                else m_cap = (GalriVia.LineCapStyle)capComboBox.SelectedItem;
                 if (CapCallBack != null) CapCallBack(m_cap);
             } catch { }
         }

@@ -80,7 +80,7 @@ namespace LineCtrls
                     int actIndex = -1;
                     // A colour not in the palette leaves actIndex at -1 and clears the selection.
                     for (int i = 0; i < m_colors.Length; i++ )
-                        if (FTCompare._f2fca_(m_color, m_colors[i]))
+                        if (FTCompare.ColorEqual(m_color, m_colors[i]))
                         {
                             actIndex = i;
                             break;

@@ -52,13 +52,13 @@ namespace ManageDataBase
 					a.circ = circuit;
 					try
 					{
-						if (translation != null && translation._f190f_ != null && !string.IsNullOrEmpty(circuit._f2109_) && translation._f190f_.ContainsKey(circuit._f2109_))
+						if (translation != null && translation.Translations != null && !string.IsNullOrEmpty(circuit._f2109_) && translation.Translations.ContainsKey(circuit._f2109_))
 						{
 							// The untranslated description is kept here so that FormClosingHandler
 							// can write it back. The circuit objects belong to the caller, and the
 							// translated text is only meant to last while the dialog is open.
 							translated_descriptions [circuit] = circuit.description;
-							circuit.description = translation._f190f_[circuit._f2109_];
+							circuit.description = translation.Translations[circuit._f2109_];
 						}
 					}
 					catch{}

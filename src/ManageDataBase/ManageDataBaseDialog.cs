@@ -982,7 +982,7 @@ namespace ManageDataBase
 						}
 					}
 					List<FTTreeNode> list = new List<FTTreeNode>();
-					list.Add(this.standardSymbolTree._f3290_);
+					list.Add(this.standardSymbolTree.ProjectTree);
 					FTProject ftproject = null;
 					try
 					{
@@ -992,9 +992,9 @@ namespace ManageDataBase
 						if (text2 != null)
 						{
 							ftproject = this.getCompLibByFileName(text2);
-							if (ftproject != null && ftproject._f3290_ != null)
+							if (ftproject != null && ftproject.ProjectTree != null)
 							{
-								list.Add(ftproject._f3290_);
+								list.Add(ftproject.ProjectTree);
 							}
 						}
 					}
@@ -1012,9 +1012,9 @@ namespace ManageDataBase
 							list = new List<FTTreeNode>(array.Length);
 							foreach (FTProject ftproject2 in array)
 							{
-								if (ftproject2._f3290_ != null && !ftproject2.modified)
+								if (ftproject2.ProjectTree != null && !ftproject2.modified)
 								{
-									list.Add(ftproject2._f3290_);
+									list.Add(ftproject2.ProjectTree);
 								}
 							}
 						}
@@ -1023,9 +1023,9 @@ namespace ManageDataBase
 					{
 					}
 					string text3 = null;
-					if (ftproject != null && ftproject._f3290_ != null)
+					if (ftproject != null && ftproject.ProjectTree != null)
 					{
-						text3 = ftproject._f3290_.text;
+						text3 = ftproject.ProjectTree.text;
 					}
 					FindSymbolDialog searchDialog = new FindSymbolDialog(list, this.fuzzySearch, this.searchWindowMinimized, this.searchWindowMaximized, this.searchWindowPosition, this.searchWindowSize, name, text3, null, null, false);
 					if (searchDialog.ShowDialog() == DialogResult.OK)
@@ -1058,9 +1058,9 @@ namespace ManageDataBase
 										ftproject = new FTProject(text4);
 										if (ftproject != null)
 										{
-											ftproject._f3290_ = new FTTreeNode(null);
-											ftproject._f3290_.text = Path.GetFileNameWithoutExtension(text4);
-											ftproject._f14e7_ = true;
+											ftproject.ProjectTree = new FTTreeNode(null);
+											ftproject.ProjectTree.text = Path.GetFileNameWithoutExtension(text4);
+											ftproject.project_is_directory = true;
 											FTFileIO projectWriter = new FTFileIO(this.ftKb)
 											{
 												_f2532_ = this.appName,
@@ -1080,7 +1080,7 @@ namespace ManageDataBase
 								// The symbol is copied into the side library only if it isn't
 								// already there by file name; it is marked changed so it gets
 								// saved.
-								if (ftproject != null && !ftproject._f3290_._f20a1_(ftcircuit.file_name))
+								if (ftproject != null && !ftproject.ProjectTree._f20a1_(ftcircuit.file_name))
 								{
 									FTCircuit ftcircuit2 = new FTCircuit(this.ftKb, ftcircuit.Clone(true, true, true))
 									{
@@ -1165,15 +1165,15 @@ namespace ManageDataBase
 			}
 			try
 			{
-				if (translations != null && translations._f190f_.ContainsKey(text))
+				if (translations != null && translations.Translations.ContainsKey(text))
 				{
 					if (!all_trans.ContainsKey(text))
 					{
 						all_trans.Add(text, new SharedResources.LanguageColumn());
 					}
-					if (!all_trans[text]._f190f_.ContainsKey(lang))
+					if (!all_trans[text].Translations.ContainsKey(lang))
 					{
-						all_trans[text]._f190f_.Add(lang, translations._f190f_[text]);
+						all_trans[text].Translations.Add(lang, translations.Translations[text]);
 					}
 				}
 			}
@@ -1185,9 +1185,9 @@ namespace ManageDataBase
 		{
 			try
 			{
-				if (all_trans.ContainsKey(text) && all_trans[text]._f190f_.ContainsKey(lang))
+				if (all_trans.ContainsKey(text) && all_trans[text].Translations.ContainsKey(lang))
 				{
-					return all_trans[text]._f190f_[lang];
+					return all_trans[text].Translations[lang];
 				}
 			}
 			catch
@@ -1200,7 +1200,7 @@ namespace ManageDataBase
 			try
 			{
 				string lang = node._f326c_();
-				SharedResources.LanguageColumn translations = SharedResources._f2595_(node, this.prj);
+				SharedResources.LanguageColumn translations = SharedResources.GetLanguageColumn(node, this.prj);
 				if (node._f2ad1_ != null)
 				{
 					foreach (FTComponent.ComponentAttribute componentAttribute in node._f2ad1_)
@@ -1257,13 +1257,13 @@ namespace ManageDataBase
 					Dictionary<string, SharedResources.LanguageColumn> all_trans = new Dictionary<string, SharedResources.LanguageColumn>();
 					List<string> list = new List<string>();
 					List<FTCircuit> list2 = new List<FTCircuit>();
-					if (entire_project && this.prj != null && this.prj._f3290_ != null)
+					if (entire_project && this.prj != null && this.prj.ProjectTree != null)
 					{
-						foreach (FTCircuit item in this.prj._f3290_)
+						foreach (FTCircuit item in this.prj.ProjectTree)
 						{
 							list2.Add(item);
 						}
-						this.CollectTreeNodeTexts(this.prj._f3290_, dictionary, all_trans);
+						this.CollectTreeNodeTexts(this.prj.ProjectTree, dictionary, all_trans);
 					}
 					else if (this.circuitRef != null)
 					{
@@ -1274,7 +1274,7 @@ namespace ManageDataBase
 						if (!ftcircuit._f2009_)
 						{
 							string text = ftcircuit._f212a_(this.prj);
-							SharedResources.LanguageColumn translations = SharedResources._f2595_(ftcircuit, this.prj);
+							SharedResources.LanguageColumn translations = SharedResources.GetLanguageColumn(ftcircuit, this.prj);
 							// A second call with the same arguments; the result is the same unless
 							// _f212a_ has side effects.
 							if (string.IsNullOrEmpty(text))

@@ -48,15 +48,15 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 // Description is checked before Attribute; because both use prefix matching, a
                 // name that starts with both would resolve as Description.
                 if (propertyName.StartsWith(Properties.Description.Name, StringComparison.OrdinalIgnoreCase))
-                    return Project._f3290_ != null ? new FlexListPropertyValue(Project._f3290_.text) : FlexListPropertyValue.Empty;
+                    return Project.ProjectTree != null ? new FlexListPropertyValue(Project.ProjectTree.text) : FlexListPropertyValue.Empty;
                 if (propertyName.StartsWith(Properties.Attribute.Name, StringComparison.OrdinalIgnoreCase))
                 {
-                    if (Project._f3290_ != null)
+                    if (Project.ProjectTree != null)
                     {
                         // The attribute key is taken from the dynamic property name built in
                         // GetSupportedProperties.
                         var attributeName = GetAttributeName(propertyName);
-                        var attributeValue = Project._f3290_.GetAttributeValue(attributeName);
+                        var attributeValue = Project.ProjectTree.GetAttributeValue(attributeName);
                         return attributeValue != null ? new FlexListPropertyValue(attributeValue) : FlexListPropertyValue.Empty;
                     }
                 }
@@ -72,9 +72,9 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         {
             yield return Properties.Description;
 
-            if (Project?._f3290_?._f2ad1_ != null)
+            if (Project?.ProjectTree?._f2ad1_ != null)
             {
-                foreach (var attribute in Project._f3290_._f2ad1_)
+                foreach (var attribute in Project.ProjectTree._f2ad1_)
                 {
                     // Attributes without an id are keyed by their name, so lookups must accept
                     // either form.

@@ -24,7 +24,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             {
                 TreeNode node = this.SelectedNode;
                 if (node != null && node.Tag != null && node.Tag.GetType() == typeof(FTProject))
-                    return ((FTProject)node.Tag)._f3290_;
+                    return ((FTProject)node.Tag).ProjectTree;
                 else if (node != null && node.Tag != null && node.Tag.GetType() == typeof(FTTreeNode))
                     return (FTTreeNode)node.Tag;
                 else
@@ -343,7 +343,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
         {
             try
             {
-                if (project.file_name != null && project._f3290_ != null)
+                if (project.file_name != null && project.ProjectTree != null)
                 {
                     // The Tags are kept instead of the nodes themselves, because the nodes are
                     // removed when the tree is rebuilt.
@@ -363,10 +363,10 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                     if (_imageList != null)
                         ImageList = _imageList;
 
-                    TreeNode[] childs = GetTreeChilds(project._f3290_, project.file_name);
+                    TreeNode[] childs = GetTreeChilds(project.ProjectTree, project.file_name);
 
-                    string sPrgName = (project._f3290_.text != null && project._f3290_.text.Length > 0)
-                        ? project._f3290_.text : Path.GetFileName(project.file_name);
+                    string sPrgName = (project.ProjectTree.text != null && project.ProjectTree.text.Length > 0)
+                        ? project.ProjectTree.text : Path.GetFileName(project.file_name);
                     //add all nodes to tree
                     TreeNode node;
                     if (childs != null)

@@ -85,9 +85,9 @@ namespace ValdeVan.EvviVan.Table.Base {
       }
 
       try {
-        if (m_TranslationTable != null && m_TranslationTable._f190f_ != null) {
-          if (m_TranslationTable._f190f_.ContainsKey(textId)) {
-            return m_TranslationTable._f190f_[textId];
+        if (m_TranslationTable != null && m_TranslationTable.Translations != null) {
+          if (m_TranslationTable.Translations.ContainsKey(textId)) {
+            return m_TranslationTable.Translations[textId];
           }
         }
       } catch (Exception) {}
@@ -100,7 +100,7 @@ namespace ValdeVan.EvviVan.Table.Base {
         // The table is cleared first, so if the search throws, ResolveTextId returns null
         // afterwards. The flag keeps its value from construction.
         m_TranslationTable = null;
-        m_TranslationTable = SharedResources._f2595_(m_CurrentCircuit, m_CurrentProject);
+        m_TranslationTable = SharedResources.GetLanguageColumn(m_CurrentCircuit, m_CurrentProject);
       } catch (Exception) {}
     }
 
@@ -128,7 +128,7 @@ namespace ValdeVan.EvviVan.Table.Base {
         m_HasLoadedTranslationTable = false;
 
         // Attempt to load the translation table
-        SharedResources.LanguageColumn translationTable = SharedResources._f2595_(m_CurrentCircuit, m_CurrentProject);
+        SharedResources.LanguageColumn translationTable = SharedResources.GetLanguageColumn(m_CurrentCircuit, m_CurrentProject);
 
         if (translationTable != null) {
           // A valid translation table was loaded

@@ -577,7 +577,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 				String strTextID = null;
 				FTSearchListCtrl.TranslationIdDialog searchInTransDialog = null;
 				SharedResources.LanguageColumn localBridge = 
-					SharedResources._f2595_(_currentCircuit, _currentProject);
+					SharedResources.GetLanguageColumn(_currentCircuit, _currentProject);
 				// The local database is preferred. The public database is used only when there is
 				// no local one, and it is opened without the custom language.
 				if (localBridge != null)
