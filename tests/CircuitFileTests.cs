@@ -113,7 +113,7 @@ namespace EvviVan.Tests
             page.file_name = Path.Combine(dir, "page1.ct");
             FTTreeNode tree = new FTTreeNode(null);
             tree.text = "Project";
-            tree._f3289_(page);
+            tree.AddComponent(page);
             FTProject project = new FTProject(tree);
             project.file_name = Path.Combine(dir, "project.prj");
             project.project_is_directory = true;   // pages embedded, as the main window saves projects
@@ -145,7 +145,7 @@ namespace EvviVan.Tests
                 FTCircuit page = DrawnCircuit(kb);
                 page.file_name = Path.Combine(dir, name);
                 Assert.True(new FTFileIO(kb)._f387d_(page.file_name, page, null, false, false));
-                tree._f3289_(page);
+                tree.AddComponent(page);
             }
             FTProject project = new FTProject(tree);
             project.file_name = Path.Combine(dir, "project.prj");

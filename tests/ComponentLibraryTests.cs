@@ -27,7 +27,7 @@ namespace EvviVan.Tests
             FTTreeNode root = new FTTreeNode(null) { text = "sym" };
             FTTreeNode folder = new FTTreeNode(root) { text = "Shapes" };
             root.Children = new List<FTTreeNode> { folder };
-            folder._f3289_(symbol);
+            folder.AddComponent(symbol);
             FTProject written = new FTProject(root) { file_name = file, project_is_directory = true };
             Directory.CreateDirectory(dir);
             try

@@ -225,7 +225,7 @@ namespace EvviVan.Tests
             {
                 FTCircuit circuit = new FTCircuit((ComponentLibrary)null);
                 circuit.description = d;
-                tree._f3289_(circuit);
+                tree.AddComponent(circuit);
             }
             return new FTProject(tree);
         }

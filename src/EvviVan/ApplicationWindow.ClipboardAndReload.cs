@@ -547,7 +547,7 @@ namespace EvviVan
 						if (FindOwningProject(wnd._f288_) == null)
 						{
 							if (lone_prj == null) { lone_prj = new FTProject(new FTTreeNode(null)); prj.Add(lone_prj); }
-							lone_prj._f3289_(wnd._f288_);
+							lone_prj.AddComponent(wnd._f288_);
 						}
 					}
 			}

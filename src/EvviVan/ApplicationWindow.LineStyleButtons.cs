@@ -22,7 +22,7 @@ namespace EvviVan
             {
                 result = LineStyle.STY_NO_VALUE;
                 sel_lines = new List<GalriVia.FTLine>();
-                sel_comps = ActiveSheet._f288_._f24b2_(-1);
+                sel_comps = ActiveSheet._f288_.SelectedCircuitComponents(-1);
                 if (sel_comps.Count > 0)
                 {
                     foreach (GalriVia.FTComponent elem in sel_comps)
@@ -397,7 +397,7 @@ namespace EvviVan
             {
                 result = GalriVia.LineCapStyle.CAP_NO_VALUE;
                 sel_lines = new List<GalriVia.FTLine>();
-                sel_comps = ActiveSheet._f288_._f24b2_(-1);
+                sel_comps = ActiveSheet._f288_.SelectedCircuitComponents(-1);
                 if (sel_comps.Count > 0)
                 {
                     foreach (GalriVia.FTComponent elem in sel_comps)

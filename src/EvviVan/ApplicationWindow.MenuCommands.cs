@@ -41,7 +41,7 @@ namespace EvviVan
                 MenuItemPrintFile.Enabled = ToolStripButtonPrint.Enabled = MenuItemPagePreview.Enabled = has_circuit;
                 MenuItemExportCircuit.Enabled = MenuItemCircuitProps.Enabled = has_circuit;
                 // Cut, copy, delete and properties need a selection (FormMain.cs:233-256, 735-736).
-                bool selected = has_circuit && sheet._f288_._f24b2_(1).Count > 0;
+                bool selected = has_circuit && sheet._f288_.SelectedCircuitComponents(1).Count > 0;
                 MenuItemCut.Enabled = ToolStripButtonCut.Enabled = MenuItemDelete.Enabled = editable && selected;
                 MenuItemCopy.Enabled = ToolStripButtonCopy.Enabled = editable && selected;
                 MenuItemProperties.Enabled = selected;

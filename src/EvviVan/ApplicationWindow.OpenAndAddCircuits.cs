@@ -706,7 +706,7 @@ namespace EvviVan
                     // tree and the window share one object. Only the first window is used.
                     if (wins != null && wins[0]._f288_ != null)
                     { // already being displayed, get circuit from display window
-                        if (Node._f3289_(wins[0]._f288_))
+                        if (Node.AddComponent(wins[0]._f288_))
                         {
                             Project._f32ac_(Node, _f808_); // real circuit
                             return true;
@@ -717,7 +717,7 @@ namespace EvviVan
                     { // circuit as *.circ file? then open a new circuit document
                         if (!CheckLockFile(file_name)) return false;
                         FTCircuit circ;
-                        if ((circ = Node._f3289_(file_name, _f808_, new GalriVia.FTFileIO.AskForPasswordDelegate(_f13d0_), new GalriVia.FTFileIO.ShowValidationMessagesDelegate(_f13d1_))) != null)
+                        if ((circ = Node.AddComponent(file_name, _f808_, new GalriVia.FTFileIO.AskForPasswordDelegate(_f13d0_), new GalriVia.FTFileIO.ShowValidationMessagesDelegate(_f13d1_))) != null)
                         {
                             // Referenced circuits do not trigger the _f14e2_ call.
                             if (Project.project_is_directory && !circ._f2103_)
@@ -815,7 +815,7 @@ namespace EvviVan
                 if (_f18e7_.Circuits == null || !_f18e7_.Circuits.Contains(circ))
                 {
                     Project._f3285_(circ);
-                    _f18e7_._f3289_(circ);
+                    _f18e7_.AddComponent(circ);
                 }
                 // A value of -1 becomes 0, so the circuit goes to the first position. The test on
                 // the next line is then always true.
@@ -957,7 +957,7 @@ namespace EvviVan
 
                         // An archive project calls _f14e2_ and other projects call WriteLockFile, never
                         // both.
-                        if (node._f3289_(circ))
+                        if (node.AddComponent(circ))
                         { // first circ branch (cir files) or
                           // duplicate circ in various inspection Node
                           // 2.4.7: don't touch existing direct file

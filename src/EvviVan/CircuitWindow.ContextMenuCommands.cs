@@ -214,7 +214,7 @@ namespace EvviVan
 
           // The list is fetched again after rotating, and its result is used for both the line
           // fix-up and the refresh below.
-          list_comp = _f288_._f24b2_();
+          list_comp = _f288_.SelectedCircuitComponents();
           foreach (FTComponent comp in list_comp)
           {
             // A line is turned only when both ends sit on parts of the same group, since those
@@ -276,7 +276,7 @@ namespace EvviVan
                 comp._f2a4c_(scale_x, scale_y, 0, center_x, center_y, _f288_.Components);
             }
 
-          list_comp = _f288_._f24b2_();
+          list_comp = _f288_.SelectedCircuitComponents();
           foreach (FTComponent comp in list_comp)
           {
             foreach (FTConnector conn in comp)

@@ -665,7 +665,7 @@ namespace EvviVan
 						// state.
 						if (temp_object != null && comp.ID == temp_object.ID && comp.objectType == GalriVia.FTObject.ObjectType.Text)
 						{
-							if (DateTime.Now.Subtract(_f46b_).TotalMilliseconds < 400 || _f288_._f24b2_(2).Count != 1 || ParentWnd.SharedSettings._f1105_)
+							if (DateTime.Now.Subtract(_f46b_).TotalMilliseconds < 400 || _f288_.SelectedCircuitComponents(2).Count != 1 || ParentWnd.SharedSettings._f1105_)
 							{
 								GalriVia.FTComponent.ComponentGraphics.State state = comp.GraphProps.state;
 								if (comp.OwnerObject is GalriVia.FTConnector)
@@ -698,7 +698,7 @@ namespace EvviVan
 			{
 				// just_check counts with filter 2, otherwise -1; connectors are always counted
 				// with 2.
-				GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> comps1_ = _f288_._f24b2_(just_check ? 2 : -1);
+				GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> comps1_ = _f288_.SelectedCircuitComponents(just_check ? 2 : -1);
 				num += comps1_.Count;
 				System.Collections.Generic.List<GalriVia.FTLine> lines_ = _f288_._f24af_(just_check ? 2 : -1);
 				num += lines_.Count;
@@ -1030,7 +1030,7 @@ namespace EvviVan
 						}
 					}
 
-					comps = _f288_._f24b2_();
+					comps = _f288_.SelectedCircuitComponents();
 
 					foreach (GalriVia.FTComponent comp in comps)
 						_f288_._f211d_(null, ParentWnd._f134c_, comp);

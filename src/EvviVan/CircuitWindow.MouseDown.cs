@@ -47,7 +47,7 @@ namespace EvviVan
 				{
 					var selConn = _f288_._f24af_(1);
 					var selLines = _f288_._f24b1_(1);
-					var selComps = _f288_._f24b2_();
+					var selComps = _f288_.SelectedCircuitComponents();
 					if (selConn.Count == 1 && selLines.Count < 1)
 					{
 						bLine = true;

@@ -792,7 +792,7 @@ namespace EvviVan
                             }
                             else
                             {
-                                cuiCompArray = this._f288_._f24b2_();
+                                cuiCompArray = this._f288_.SelectedCircuitComponents();
 
                                 try
                                 {
@@ -809,7 +809,7 @@ namespace EvviVan
                                                         connector.component.GetTopGroupParent()._f2a4b_(component.GraphProps.state, ParentWnd.TypeFilter, ParentWnd._f10b3_, this._f288_.ActiveLayer);
                                                     }
 
-                                                    cuiCompArray = this._f288_._f24b2_();
+                                                    cuiCompArray = this._f288_.SelectedCircuitComponents();
                                                 }
                                         }
                                 }
@@ -1319,7 +1319,7 @@ namespace EvviVan
                     {
                         try
                         {
-                            FTCircuit.ComponentList<FTComponent> components = this._f288_._f24b2_();
+                            FTCircuit.ComponentList<FTComponent> components = this._f288_.SelectedCircuitComponents();
 
                             if (components.Count == 1)
                             {
@@ -1453,7 +1453,7 @@ namespace EvviVan
                     {
                         try
                         {
-                            FTCircuit.ComponentList<FTComponent> components = this._f288_._f24b2_();
+                            FTCircuit.ComponentList<FTComponent> components = this._f288_.SelectedCircuitComponents();
 
                             if (components.Count == 1)
                             {
@@ -1524,7 +1524,7 @@ namespace EvviVan
                             double distance_x = (double)x / zoom - this._f291_.X;
                             double distance_y = (double)y / zoom - this._f291_.Y;
 
-                            FTCircuit.ComponentList<FTComponent> components = this._f288_._f24b2_();
+                            FTCircuit.ComponentList<FTComponent> components = this._f288_.SelectedCircuitComponents();
                             if (components.Count == 1)
                             {
                                 FTComponent component = components[0];
@@ -1975,7 +1975,7 @@ namespace EvviVan
                     {
                         List<RectangleD> aryRects = new List<RectangleD>();
 
-                        FTCircuit.ComponentList<FTComponent> components = this._f288_._f24b2_();
+                        FTCircuit.ComponentList<FTComponent> components = this._f288_.SelectedCircuitComponents();
                         if (components.Count == 1)
                         {
                             if ((ModifierKeys & Keys.Shift) != Keys.Shift)

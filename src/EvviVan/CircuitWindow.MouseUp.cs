@@ -603,7 +603,7 @@ namespace EvviVan
 		{
 			if (_f288_ == null)
 				return false;
-			FTCircuit.ComponentList<FTComponent> sel = _f288_._f24b2_(2);
+			FTCircuit.ComponentList<FTComponent> sel = _f288_.SelectedCircuitComponents(2);
 			if (sel.Count != 1 || string.IsNullOrEmpty(sel[0].designation))
 				return false;
 			foreach (FTComponent c in _f288_.Components)
@@ -625,7 +625,7 @@ namespace EvviVan
 				return;
 			List<FTConnector> cons = _f288_._f24b1_(2);
 			List<FTLine> lines = _f288_._f24af_(2);
-			FTCircuit.ComponentList<FTComponent> comps = _f288_._f24b2_(2);
+			FTCircuit.ComponentList<FTComponent> comps = _f288_.SelectedCircuitComponents(2);
 			if (sender == ConnectorContextMenuProperties && cons.Count == 1)
 				_f4ee_(cons[0]);
 			else if (sender == ContextMenuPropertiesLine && lines.Count == 1)
@@ -643,7 +643,7 @@ namespace EvviVan
 		{
 			if (_f288_ == null)
 				return;
-			FTCircuit.ComponentList<FTComponent> comps = _f288_._f24b2_(2);
+			FTCircuit.ComponentList<FTComponent> comps = _f288_.SelectedCircuitComponents(2);
 			if (comps.Count == 1)
 				_f4ed_(comps[0]);
 		}
@@ -675,7 +675,7 @@ namespace EvviVan
 			FTCircuit virtual_circ = prj != null ? prj._f32a8_(true) : null;
 			if (virtual_circ == null || virtual_circ == _f288_)
 				return;
-			FTCircuit.ComponentList<FTComponent> comps = _f288_._f24b2_();
+			FTCircuit.ComponentList<FTComponent> comps = _f288_.SelectedCircuitComponents();
 			if (comps.Count < 1)
 				return;
 			_f288_.TakeUndoSnapshot();

@@ -34,7 +34,7 @@ namespace EvviVan
                     if (!_f2ee_) { _f288_.TakeUndoSnapshot(); _f2ee_ = true; }
 
                     _f288_._f21c0_();
-                    FTCircuit.ComponentList<FTComponent> movable_objects = _f288_._f24b2_();
+                    FTCircuit.ComponentList<FTComponent> movable_objects = _f288_.SelectedCircuitComponents();
                     FTCircuit.ComponentList<FTComponent> snap_objects = _f288_._f24bc_(-1);
                     if (movable_objects.Count > 0)
                     {
@@ -251,7 +251,7 @@ namespace EvviVan
                     }
                     // The movable set is read again after the move so the follow-up update per
                     // component sees the new positions.
-                    movable_objects = _f288_._f24b2_();
+                    movable_objects = _f288_.SelectedCircuitComponents();
 
                     foreach (FTComponent comp in movable_objects)
                     {

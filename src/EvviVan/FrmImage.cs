@@ -173,7 +173,7 @@ namespace EvviVan
                         if (project == null)
                         {
                             FTTreeNode node = new FTTreeNode(null);
-                            node._f3289_(_f288_);
+                            node.AddComponent(_f288_);
                             project = new FTProject(node);
                         }
                         Dictionary<string, List<FTComponent>> dict_desig = new Dictionary<string, List<FTComponent>>();

@@ -61,7 +61,7 @@ namespace EvviVan
 				return null;
 			if (tree.Circuits != null)
 				foreach (FTCircuit circuit in tree.Circuits)
-					if (circuit._f2083_.visible && !(skip_selected && circuit._f2083_.state == Selected) && circuit._f2083_.draw_rect.Contains(point))
+					if (circuit.CircuitGraphics.visible && !(skip_selected && circuit.CircuitGraphics.state == Selected) && circuit.CircuitGraphics.draw_rect.Contains(point))
 						return circuit;
 			if (tree.Children != null)
 				foreach (FTTreeNode t in tree.Children)
@@ -83,7 +83,7 @@ namespace EvviVan
 			if (tree == null)
 				return list;
 			foreach (FTCircuit circuit in (System.Collections.IEnumerable)tree)
-				if (circuit._f2083_.state == Selected)
+				if (circuit.CircuitGraphics.state == Selected)
 					list.Add(circuit);
 			return list;
 		}

@@ -50,13 +50,13 @@ namespace EvviVan
 
 		/// <summary>
 		/// Removes the symbol named name from the library tree; with a folder path only from that
-		/// folder (the node texts from the root's on, as Path.Combine builds it; FTTreeNode._f328e_).
+		/// folder (the node texts from the root's on, as Path.Combine builds it; FTTreeNode.FindFolder).
 		/// </summary>
 		private static void _f74b_(string name, FTTreeNode tree, string folder)
 		{
 			if (tree == null || string.IsNullOrEmpty(name))
 				return;
-			FTTreeNode node = folder == null ? tree : tree._f328e_(folder, tree.text);
+			FTTreeNode node = folder == null ? tree : tree.FindFolder(folder, tree.text);
 			if (node == null)
 				return;
 			FTCircuit circ = FindSymbol(name, node);
@@ -69,8 +69,8 @@ namespace EvviVan
 		{
 			if (circ == null)
 				return;
-			FTTreeNode node = tree._f328e_(folder, tree.text) ?? tree;
-			node._f3289_(circ);
+			FTTreeNode node = tree.FindFolder(folder, tree.text) ?? tree;
+			node.AddComponent(circ);
 		}
 
 		/// <summary>Puts the symbol circuit in the place of the symbol named name, else adds it to the root.</summary>
@@ -86,7 +86,7 @@ namespace EvviVan
 				node.Circuits[index] = circ;
 			}
 			else
-				tree._f3289_(circ);
+				tree.AddComponent(circ);
 		}
 
 		/// <summary>
@@ -99,10 +99,10 @@ namespace EvviVan
 				return;
 			foreach (FTCircuit circ in (IEnumerable)tree)
 			{
-				if (circ == null || circ._f2083_ == null || circ._f2083_.bmp == null)
+				if (circ == null || circ.CircuitGraphics == null || circ.CircuitGraphics.bmp == null)
 					continue;
-				circ._f2083_.bmp.Dispose();
-				circ._f2083_.bmp = null;
+				circ.CircuitGraphics.bmp.Dispose();
+				circ.CircuitGraphics.bmp = null;
 			}
 			_f7f0_.Invalidate();
 		}

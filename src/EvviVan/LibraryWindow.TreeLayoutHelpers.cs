@@ -37,8 +37,8 @@ namespace EvviVan
 				return null;
 			foreach (FTCircuit circuit in (IEnumerable)tree)
 			{
-				Rectangle r = circuit._f2083_.draw_rect;
-				if (circuit._f2083_.visible && circuit._f2083_.state != Selected &&
+				Rectangle r = circuit.CircuitGraphics.draw_rect;
+				if (circuit.CircuitGraphics.visible && circuit.CircuitGraphics.state != Selected &&
 					point.Y >= r.Top && point.Y < r.Bottom && r.Left >= point.X)
 					return circuit;
 			}

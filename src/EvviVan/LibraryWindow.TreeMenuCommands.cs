@@ -355,12 +355,12 @@ namespace EvviVan
                                 circuit = node._f3280_(file);
                                 if (circuit != null) node.Circuits.Remove(circuit);
                             }
-                            circuit = node._f3289_(file, _f6c8_._f808_, null, null);
+                            circuit = node.AddComponent(file, _f6c8_._f808_, null, null);
                             if (circuit != null)
                             {
                                 // New circuits are added to the current selection. The existing
                                 // selection is not cleared.
-                                circuit._f2083_.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
+                                circuit.CircuitGraphics.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
                                 this.SelectedCircuits.Add(circuit);
                             }
                         }
@@ -446,7 +446,7 @@ namespace EvviVan
                         {
                             foreach (GalriVia.FTCircuit circuit in _f4f1_)
                             {
-                                circuit._f2083_.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
+                                circuit.CircuitGraphics.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
                                 this.SelectedCircuits.Add(circuit);
                             }
                         }

@@ -112,7 +112,7 @@ namespace EvviVan
                                         // drag or selection began, so hit tests keep using a
                                         // stable layout.
                                         if (_f296_ == EditMode.NormalMode || _f296_ == EditMode.DragSymbolMode)
-                                            circuit._f2083_.draw_rect = cellRect;
+                                            circuit.CircuitGraphics.draw_rect = cellRect;
                                         FTComponent.ComponentGraphics.GraphicsLayer._c12f_ bounds_calculator = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
                                         RectangleD r = circuit.GetRealExtent(bounds_calculator);
                                         // Every preview is scaled to fit innerSize, the cell edge
@@ -122,10 +122,10 @@ namespace EvviVan
                                         // division infinite, and the surrounding catch skips the
                                         // cell.
                                         double scale = (innerSize) / Math.Max(r.Width, r.Height);
-                                        if (R.IntersectsWith(cellRect) && circuit._f2083_.visible)
+                                        if (R.IntersectsWith(cellRect) && circuit.CircuitGraphics.visible)
                                         {
                                             System.Drawing.Bitmap bmp;
-                                            if (circuit._f2083_.bmp == null)
+                                            if (circuit.CircuitGraphics.bmp == null)
                                             {
                                                 // The preview bitmap is built once and cached on the
                                                 // circuit. Later paints reuse it until the cached
@@ -133,23 +133,23 @@ namespace EvviVan
                                                 // becomes 0 when the fit scale is below the DPI
                                                 // scale, so small symbols render with the
                                                 // size-dependent value instead of the fixed one.
-                                                circuit._f2083_.bmp = circuit.GetBitmap(g, (int)(_f6d3_ * dpiScale), (int)(_f6d3_ * dpiScale), scale < SharedResources.dpi_scale ? 0 : SharedResources.dpi_scale);
-                                                if (circuit._f2083_.bmp != null)
+                                                circuit.CircuitGraphics.bmp = circuit.GetBitmap(g, (int)(_f6d3_ * dpiScale), (int)(_f6d3_ * dpiScale), scale < SharedResources.dpi_scale ? 0 : SharedResources.dpi_scale);
+                                                if (circuit.CircuitGraphics.bmp != null)
                                                 {
                                                     // White is made transparent so the cell fill shows
                                                     // through the preview. On a dark background the dark
                                                     // lines are then recoloured, and the old bitmap is
                                                     // disposed only after a replacement was produced.
-                                                    circuit._f2083_.bmp.MakeTransparent(Color.White);
+                                                    circuit.CircuitGraphics.bmp.MakeTransparent(Color.White);
                                                     if (darkBackground)
                                                     {
                                                         try
                                                         {
-                                                            bmp = _c164_._f2ce9_(circuit._f2083_.bmp, Color.Black, Color.White);
+                                                            bmp = _c164_._f2ce9_(circuit.CircuitGraphics.bmp, Color.Black, Color.White);
                                                             if (bmp != null)
                                                             {
-                                                                circuit._f2083_.bmp.Dispose();
-                                                                circuit._f2083_.bmp = bmp;
+                                                                circuit.CircuitGraphics.bmp.Dispose();
+                                                                circuit.CircuitGraphics.bmp = bmp;
                                                             }
                                                         }
                                                         catch
@@ -158,10 +158,10 @@ namespace EvviVan
                                                     }
                                                 }
                                             }
-                                            if (circuit._f2083_.bmp != null)
-                                                g.DrawImage(circuit._f2083_.bmp, cellRect);
+                                            if (circuit.CircuitGraphics.bmp != null)
+                                                g.DrawImage(circuit.CircuitGraphics.bmp, cellRect);
                                             g.FillRectangle(labelBrush, new Rectangle(cellRect.X, cellRect.Y + cellRect.Height - 12, cellRect.Width, 12));
-                                            if (circuit._f2083_.state == this.Selected || circuit._f2083_.state == _f6c4_)
+                                            if (circuit.CircuitGraphics.state == this.Selected || circuit.CircuitGraphics.state == _f6c4_)
                                             {
                                                 g.FillRectangle(selectionBrush, cellRect);
                                                 g.DrawRectangle(selectionPen, cellRect);
@@ -283,15 +283,15 @@ namespace EvviVan
                                     {
                                         try
                                         {
-                                            System.Drawing.Bitmap bmp = circuit._f2083_.bmp;
+                                            System.Drawing.Bitmap bmp = circuit.CircuitGraphics.bmp;
                                             if (bmp == null)
                                             {
                                                 // A bitmap made here for a circuit being dragged is
                                                 // not stored in the cache.
-                                                bmp = circuit.GetBitmap(e.Graphics, circuit._f2083_.draw_rect.Width, circuit._f2083_.draw_rect.Height, 0);
+                                                bmp = circuit.GetBitmap(e.Graphics, circuit.CircuitGraphics.draw_rect.Width, circuit.CircuitGraphics.draw_rect.Height, 0);
                                                 bmp.MakeTransparent();
                                             }
-                                            e.Graphics.DrawImage(bmp, circuit._f2083_.draw_rect);
+                                            e.Graphics.DrawImage(bmp, circuit.CircuitGraphics.draw_rect);
                                         }
                                         catch
                                         {
@@ -438,7 +438,7 @@ namespace EvviVan
                 if (circ != null)
                 {
                     _f3fb_(currentProject.ProjectTree);
-                    circ._f2083_.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
+                    circ.CircuitGraphics.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
                     SelectedCircuits.Add(circ);
                     _f7f0_.Invalidate();
                     LibraryCircuitDialog dialog = new LibraryCircuitDialog();
@@ -542,7 +542,7 @@ namespace EvviVan
             if (currentProject != null && currentProject.ProjectTree != null)
             {
                 foreach (FTCircuit circuit in currentProject.ProjectTree)
-                    circuit._f2083_.visible = true;
+                    circuit.CircuitGraphics.visible = true;
             }
             if (_f296_ != EditMode.NormalMode)
             {
@@ -749,8 +749,8 @@ namespace EvviVan
                         circ.Components = new_components;
                         circ.SetChangedFlag();
                         _f3fb_(currentProject.ProjectTree);
-                        circ._f2083_.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
-                        currentProject._f3289_(circ);
+                        circ.CircuitGraphics.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
+                        currentProject.AddComponent(circ);
                         SelectedCircuits.Add(circ);
                         currentProject._f215d_ = true;
                         _f7f0_.Invalidate();
@@ -840,8 +840,8 @@ namespace EvviVan
                                     }
                                 }
                             }
-                            newCirc._f2083_.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
-                            prjDest._f3289_(newCirc);
+                            newCirc.CircuitGraphics.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
+                            prjDest.AddComponent(newCirc);
                             SelectedCircuits.Add(newCirc);
                             prjDest._f215d_ = true;
                         }

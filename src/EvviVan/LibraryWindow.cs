@@ -126,14 +126,14 @@ namespace EvviVan
                                 // survives the reload.
                                 List<string> selected = new List<string>();
                                 foreach (FTCircuit ci in prj.ProjectTree)
-                                    if (ci._f2083_.state == FTComponent.ComponentGraphics.State.Selected)
+                                    if (ci.CircuitGraphics.state == FTComponent.ComponentGraphics.State.Selected)
                                         selected.Add(ci.file_name.ToLowerInvariant());
 
                                 prj.ProjectTree = update.ProjectTree; 
                              
                                 foreach (FTCircuit ci in prj.ProjectTree)
                                     if (selected.Contains(ci.file_name.ToLowerInvariant()))
-                                        ci._f2083_.state = FTComponent.ComponentGraphics.State.Selected;
+                                        ci.CircuitGraphics.state = FTComponent.ComponentGraphics.State.Selected;
                                 
                                 prj.ProjectTree._f324a_ = false;
                                 _f7be_(tbls, prj.ProjectTree);
@@ -164,10 +164,10 @@ namespace EvviVan
                         {
                             foreach (FTCircuit ci in prj.ProjectTree)
                             {
-                                if (ci._f2083_.bmp != null)
+                                if (ci.CircuitGraphics.bmp != null)
                                 {
-                                    ci._f2083_.bmp.Dispose();
-                                    ci._f2083_.bmp = null;
+                                    ci.CircuitGraphics.bmp.Dispose();
+                                    ci.CircuitGraphics.bmp = null;
                                 }
                             }
                         }

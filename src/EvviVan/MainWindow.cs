@@ -553,7 +553,7 @@ namespace EvviVan
 						// New sheets are attached to the project tree only after all their content
 						// is in place.
 						foreach (FTCircuit circ3 in split_prj_dic.Keys) {
-							split_prj_dic[circ3]._f3289_(circ3);
+							split_prj_dic[circ3].AddComponent(circ3);
 						}
 
 						circ.AddUndoStep("~ActionDistributeObjects", true);

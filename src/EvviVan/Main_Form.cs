@@ -738,7 +738,7 @@ namespace EvviVan
 			{
 				double thickness = -1;
 				sel_lines = new List<FTLine>();
-				sel_comps = ActiveSheet._f288_._f24b2_(-1);
+				sel_comps = ActiveSheet._f288_.SelectedCircuitComponents(-1);
 				if (sel_comps.Count > 0)
 				{
 					foreach (FTComponent comp in sel_comps)

@@ -849,7 +849,7 @@ namespace EvviVan
                     ftc = program._f3830_(file, null);
                 if (ftc != null)
                     if (string.Compare(Path.GetFileName(file), "dirinfo.ct", true) != 0) //folder info description?
-                        node._f3289_(ftc);
+                        node.AddComponent(ftc);
                     else
                         if (ftc.description != null && ftc.description.Length > 0)
                             node.text = ftc.description;

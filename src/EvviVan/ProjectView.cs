@@ -497,7 +497,7 @@ namespace EvviVan
 		public bool AnchorTexts(bool do_anchor, bool only_check)
 		{
 			try {
-				FTCircuit.ComponentList<FTComponent> objects = _f288_._f24b2_(-1);
+				FTCircuit.ComponentList<FTComponent> objects = _f288_.SelectedCircuitComponents(-1);
 
 				List<FTComponent> texter = new List<FTComponent>();
 				FTComponent anchorTarget = null;

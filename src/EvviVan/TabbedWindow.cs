@@ -196,7 +196,7 @@ namespace EvviVan
             if (tree == null)
                 return;
             foreach (FTCircuit circuit in (IEnumerable)tree)
-                circuit._f2083_._f2082_ = circuit._f2083_.draw_rect;
+                circuit.CircuitGraphics._f2082_ = circuit.CircuitGraphics.draw_rect;
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace EvviVan
         {
             foreach (FTCircuit circuit in (IEnumerable)tree)
             {
-                circuit._f2083_.state = Normal;
+                circuit.CircuitGraphics.state = Normal;
                 foreach (FTComponent component in circuit.Components)
                     component.GraphProps.state = Normal;
             }
@@ -230,9 +230,9 @@ namespace EvviVan
                 {
                     foreach (FTCircuit circuit in (IEnumerable)currentProject.ProjectTree)
                     {
-                        if (circuit._f2083_.state != FTComponent.ComponentGraphics.State.Normal && circuit._f2083_.visible)
+                        if (circuit.CircuitGraphics.state != FTComponent.ComponentGraphics.State.Normal && circuit.CircuitGraphics.visible)
                         {
-                            circuit._f2083_.visible = false;
+                            circuit.CircuitGraphics.visible = false;
                             flag = true;
                         }
                     }
@@ -241,9 +241,9 @@ namespace EvviVan
                 {
                     foreach (FTCircuit circuit in (IEnumerable)currentProject.ProjectTree)
                     {
-                        if (!circuit._f2083_.visible)
+                        if (!circuit.CircuitGraphics.visible)
                         {
-                            circuit._f2083_.visible = true;
+                            circuit.CircuitGraphics.visible = true;
                             flag = true;
                         }
                     }
@@ -279,7 +279,7 @@ namespace EvviVan
                         List<FTCircuit> ftCircuitList = new List<FTCircuit>();
                         foreach (FTCircuit circuit in (IEnumerable)currentProject.ProjectTree)
                         {
-                            if (circuit._f2083_.state == FTComponent.ComponentGraphics.State.Selected)
+                            if (circuit.CircuitGraphics.state == FTComponent.ComponentGraphics.State.Selected)
                                 ftCircuitList.Add(circuit);
                         }
                         // out_prj is left untouched when nothing is selected, so the caller's
@@ -304,7 +304,7 @@ namespace EvviVan
                     else
                     {
                         foreach (FTCircuit circuit in (IEnumerable)currentProject.ProjectTree)
-                            circuit._f2083_.visible = true;
+                            circuit.CircuitGraphics.visible = true;
                     }
                 }
                 _f7f0_.Invalidate();
@@ -334,7 +334,7 @@ namespace EvviVan
                         {
                             if (circuit._f2006_ == connectionId)
                             {
-                                circuit._f2083_.state = FTComponent.ComponentGraphics.State.Selected;
+                                circuit.CircuitGraphics.state = FTComponent.ComponentGraphics.State.Selected;
                                 _f302_(false);
                                 _f7f0_.Invalidate();
                                 return;
@@ -386,7 +386,7 @@ namespace EvviVan
                 // Clicking a circuit that is already selected keeps the existing selection, so a
                 // group can be dragged together. Holding Ctrl also keeps the selection, for
                 // additive picking.
-                if (objectUnderCursor == null || objectUnderCursor._f2083_.state != Selected)
+                if (objectUnderCursor == null || objectUnderCursor.CircuitGraphics.state != Selected)
                 {
                     if (Control.ModifierKeys != Keys.Control)
                         DeselectAll(currentProject.ProjectTree);
@@ -394,8 +394,8 @@ namespace EvviVan
                 if (objectUnderCursor != null)
                 {
                     // Ctrl-click on a selected circuit toggles it off. Any other click selects it.
-                    objectUnderCursor._f2083_.state = objectUnderCursor._f2083_.state == Normal || Control.ModifierKeys != Keys.Control ? Selected : Normal;
-                    if (objectUnderCursor._f2083_.state == Selected)
+                    objectUnderCursor.CircuitGraphics.state = objectUnderCursor.CircuitGraphics.state == Normal || Control.ModifierKeys != Keys.Control ? Selected : Normal;
+                    if (objectUnderCursor.CircuitGraphics.state == Selected)
                     {
                         _f296_ = TabbedWindow.EditMode.MoveCircuits;
                         if (!SelectedCircuits.Contains(objectUnderCursor))
@@ -459,19 +459,19 @@ namespace EvviVan
                 {
                     foreach (FTCircuit circuit in tree.Circuits)
                     {
-                        if (draw_rect.IntersectsWith(circuit._f2083_.draw_rect))
+                        if (draw_rect.IntersectsWith(circuit.CircuitGraphics.draw_rect))
                         {
-                            if (circuit._f2083_.state == Normal)
-                                circuit._f2083_.state = _f6c4_;
-                            if (circuit._f2083_.state == Selected)
-                                circuit._f2083_.state = _f6c5_;
+                            if (circuit.CircuitGraphics.state == Normal)
+                                circuit.CircuitGraphics.state = _f6c4_;
+                            if (circuit.CircuitGraphics.state == Selected)
+                                circuit.CircuitGraphics.state = _f6c5_;
                         }
                         else
                         {
-                            if (circuit._f2083_.state == _f6c4_)
-                                circuit._f2083_.state = Normal;
-                            if (circuit._f2083_.state == _f6c5_)
-                                circuit._f2083_.state = Selected;
+                            if (circuit.CircuitGraphics.state == _f6c4_)
+                                circuit.CircuitGraphics.state = Normal;
+                            if (circuit.CircuitGraphics.state == _f6c5_)
+                                circuit.CircuitGraphics.state = Selected;
                         }
                     }
                 }
@@ -634,8 +634,8 @@ namespace EvviVan
                             double num2 = (double)(y - _f6d0_.Y) / zoom;
                             foreach (FTCircuit selectedCircuit in _f6cf_)
                             {
-                                selectedCircuit._f2083_.draw_rect.X = selectedCircuit._f2083_._f2082_.X + (int)num1;
-                                selectedCircuit._f2083_.draw_rect.Y = selectedCircuit._f2083_._f2082_.Y + (int)num2;
+                                selectedCircuit.CircuitGraphics.draw_rect.X = selectedCircuit.CircuitGraphics._f2082_.X + (int)num1;
+                                selectedCircuit.CircuitGraphics.draw_rect.Y = selectedCircuit.CircuitGraphics._f2082_.Y + (int)num2;
                             }
                         }
                         _f7f0_.Invalidate();
@@ -681,7 +681,7 @@ namespace EvviVan
             int x = autoScrollPosition.X;
             int y = autoScrollPosition.Y;
             Rectangle rectangle = new Rectangle(_f6d0_.X + x, _f6d0_.Y + y, (int)((double)_f6d3_ * dpiScale), (int)((double)_f6d3_ * dpiScale));
-            ftCircuit._f2083_._f2082_ = ftCircuit._f2083_.draw_rect = rectangle;
+            ftCircuit.CircuitGraphics._f2082_ = ftCircuit.CircuitGraphics.draw_rect = rectangle;
             if (currentProject != null && currentProject.ProjectTree != null && currentProject._f201d_)
             {
                 foreach (FTComponent ftComponent in ftCircuit.Components)
@@ -697,7 +697,7 @@ namespace EvviVan
                     }
                 }
                 foreach (FTCircuit circuit in (IEnumerable)currentProject.ProjectTree)
-                    circuit._f2083_.visible = true;
+                    circuit.CircuitGraphics.visible = true;
             }
         }
 
@@ -729,7 +729,7 @@ namespace EvviVan
                             if (ftComponent.OwnerObject == null)
                             {
                                 ftComponent.GraphProps.state = Selected;
-                                ftComponent.GraphProps.origin = new PointD(ftComponent.GraphProps.origin.X - realExtent.X + (double)circuit._f2083_._f2082_.X + (double)(circuit._f2083_.draw_rect.Width / 2) - realExtent.Width / 2.0 - x1, ftComponent.GraphProps.origin.Y - realExtent.Y + (double)circuit._f2083_._f2082_.Y + (double)(circuit._f2083_.draw_rect.Height / 2) - realExtent.Height / 2.0 - y);
+                                ftComponent.GraphProps.origin = new PointD(ftComponent.GraphProps.origin.X - realExtent.X + (double)circuit.CircuitGraphics._f2082_.X + (double)(circuit.CircuitGraphics.draw_rect.Width / 2) - realExtent.Width / 2.0 - x1, ftComponent.GraphProps.origin.Y - realExtent.Y + (double)circuit.CircuitGraphics._f2082_.Y + (double)(circuit.CircuitGraphics.draw_rect.Height / 2) - realExtent.Height / 2.0 - y);
                             }
                             ftComponent.GraphProps.UndoOrigin = ftComponent.GraphProps.origin;
                             ftComponent.GraphProps.UndoExtent = ftComponent.GraphProps.extent;
@@ -769,19 +769,19 @@ namespace EvviVan
             bool flag = false;
             foreach (FTCircuit circuit in (IEnumerable)tree)
             {
-                if (circuit._f2083_.state == _f6c4_)
+                if (circuit.CircuitGraphics.state == _f6c4_)
                 {
-                    if (circuit._f2083_.state != Selected)
+                    if (circuit.CircuitGraphics.state != Selected)
                     {
-                        circuit._f2083_.state = Selected;
+                        circuit.CircuitGraphics.state = Selected;
                         if (!SelectedCircuits.Contains(circuit))
                             SelectedCircuits.Add(circuit);
                         flag = true;
                     }
                 }
-                else if (circuit._f2083_.state == _f6c5_ && circuit._f2083_.state != Normal)
+                else if (circuit.CircuitGraphics.state == _f6c5_ && circuit.CircuitGraphics.state != Normal)
                 {
-                    circuit._f2083_.state = Normal;
+                    circuit.CircuitGraphics.state = Normal;
                     if (SelectedCircuits.Contains(circuit))
                         SelectedCircuits.Remove(circuit);
                     flag = true;
@@ -891,8 +891,8 @@ namespace EvviVan
                                                 foreach (FTCircuit circuit2 in circuits)
                                                 {
                                                     if (circuit2 == circutAtPos)
-                                                        treeFromCircuits._f3289_(circuit1);
-                                                    treeFromCircuits._f3289_(circuit2);
+                                                        treeFromCircuits.AddComponent(circuit1);
+                                                    treeFromCircuits.AddComponent(circuit2);
                                                 }
                                             }
                                         }
@@ -901,11 +901,11 @@ namespace EvviVan
                                     {
                                         currentProject._f215d_ = true;
                                         FTTreeNode parentNode = FindHitNode(e.Location, currentProject.ProjectTree) ?? FindOwnerNode(e.Location, currentProject.ProjectTree) ?? currentProject.ProjectTree;
-                                        parentNode._f3289_(circuit1);
+                                        parentNode.AddComponent(circuit1);
                                         parentNode._f324a_ = false;
                                     }
                                     DeselectAll(currentProject.ProjectTree);
-                                    circuit1._f2083_.state = FTComponent.ComponentGraphics.State.Selected;
+                                    circuit1.CircuitGraphics.state = FTComponent.ComponentGraphics.State.Selected;
                                     SelectedCircuits.Add(circuit1);
                                     ParentWnd._f10e6_.InvalidateAllViews(true);
                                     ParentWnd._f10e6_ = null;
@@ -1029,7 +1029,7 @@ namespace EvviVan
                                                             treeFromCircuits.Circuits = new List<FTCircuit>(SelectedCircuits.Count);
                                                         treeFromCircuits.Circuits.AddRange((IEnumerable<FTCircuit>)SelectedCircuits);
                                                     }
-                                                    treeFromCircuits._f3289_(circuit1);
+                                                    treeFromCircuits.AddComponent(circuit1);
                                                 }
                                             }
                                         }

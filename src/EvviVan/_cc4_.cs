@@ -333,7 +333,7 @@ namespace EvviVan
                 // appended, and the project is marked modified only if the append succeeds.
                 if (userProject.ProjectTree._f20a1_(ffn))
                     userProject._ff6e_(ffn, null);
-                else if (userProject.ProjectTree._f3289_(selectedCircuit))
+                else if (userProject.ProjectTree.AddComponent(selectedCircuit))
                     userProject._f215d_ = true;
 
                 // The tree is rebuilt and the added file is selected, which raises AfterSelect and
@@ -761,7 +761,7 @@ namespace EvviVan
                 if (targetNode.Circuits == null || !targetNode.Circuits.Contains(circ))
                 {
                     userProject._f3285_(circ);   // cutoff from old place
-                    targetNode._f3289_(circ);
+                    targetNode.AddComponent(circ);
                 }
                 if (insert_before >= 0)
                     targetNode._f3287_(circ, insert_before);
@@ -789,7 +789,7 @@ namespace EvviVan
                 foreach (string file in files)
                     if (File.Exists(file))
                     {
-                        if (node._f3289_(file, kb, null, null) != null)
+                        if (node.AddComponent(file, kb, null, null) != null)
                             added = true;
                         // A file already in the node is repositioned even if it was not newly
                         // added.

@@ -223,7 +223,7 @@ namespace GalriVia
 											// untouched.
 											FTCircuit ref_circ2 = (FTCircuit)ref_circ.MemberwiseClone();
 											ref_circ2.undoLevels = null;
-											ref_circ2._f2083_.bmp = null;
+											ref_circ2.CircuitGraphics.bmp = null;
 											ref_circ2.Components = new ComponentList<FTComponent>(comps);
 											FTComponent new_comp = FTComponent._f29b0_(ref_circ2, f, f.designation, inserted, _f97_, _f11ab_, _f11ac_);
 											if (new_comp != null)

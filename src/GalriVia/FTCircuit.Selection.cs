@@ -725,7 +725,7 @@ namespace GalriVia
         /// </summary>
         /// <param name="max"></param>
         /// <returns></returns>
-        public ComponentList<FTComponent> _f24b2_(int max)
+        public ComponentList<FTComponent> SelectedCircuitComponents(int max)
         {
             ComponentList<FTComponent> res = new ComponentList<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
@@ -740,9 +740,9 @@ namespace GalriVia
         /// Az eddig kijelölt alkatrészek gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt alkatrész gyűjtemény.</returns>
-        public ComponentList<FTComponent> _f24b2_()
+        public ComponentList<FTComponent> SelectedCircuitComponents()
         {
-            return this._f24b2_(-1);
+            return this.SelectedCircuitComponents(-1);
         }
         /// <summary>
         /// Az eddig kijelölt, nem zárolt és nem rögzített alkatrészek. A max > 0 esetén csak maximum max darab elemből álló listát ad vissza, egyébként az összeset.

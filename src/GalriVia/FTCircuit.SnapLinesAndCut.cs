@@ -331,7 +331,7 @@ namespace GalriVia
 	/// </summary>
 	public	FTCircuit.ComponentList<FTComponent> _f21c2_(bool combine_tri_lines,bool include_logo_box_comps)
 	{
-		FTCircuit.ComponentList<FTComponent> selected=_f24b2_();
+		FTCircuit.ComponentList<FTComponent> selected=SelectedCircuitComponents();
 		if (selected.Count<1) return null;
 		// Holds every selected component, connector and line, so membership tests below decide
 		// what stays linked.

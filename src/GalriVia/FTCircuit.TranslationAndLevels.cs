@@ -24,7 +24,7 @@ namespace GalriVia
 		public DrawingLayer[] Layers = new DrawingLayer[256];
 		public int ActiveLayer = 1;
 		public bool KeepOwnLayer = true;
-		public _cf4_ _f2083_ = new _cf4_();
+		public _cf4_ CircuitGraphics = new _cf4_();
 		public string _f2106_ = "1";
 		public _c100_ PartsListSettings = new _c100_();
 		public _c122_ _f210e_ = new _c122_();
@@ -961,8 +961,8 @@ namespace GalriVia
 		}
 		~FTCircuit()
 		{
-			if(_f2083_.bmp != null)
-				_f2083_.bmp.Dispose();
+			if(CircuitGraphics.bmp != null)
+				CircuitGraphics.bmp.Dispose();
 			// Make sure that there are no temporary files in the wild, should the circuit die in unexpected ways!
 			if(undoLevels != null)
 				for(int i = 0 ; i < _f213c_ ; i++)

@@ -376,7 +376,7 @@ namespace GalriVia
 									}									
 								}
 								if(!is_opened)
-									tree._f3289_(file, _f808_, _f370d_, _f370e_);
+									tree.AddComponent(file, _f808_, _f370d_, _f370e_);
 							}
 						}
 						else if(input.Name == _f35fb_) // FTNodeDocRef
@@ -417,7 +417,7 @@ namespace GalriVia
 										}
 									}
 									catch {}
-									tree._f3289_(ct);
+									tree.AddComponent(ct);
 								}
 							}
 						}
@@ -681,7 +681,7 @@ namespace GalriVia
 					else
 					{
 						ct._f212f_(1e0);
-						folder._f3289_(ct);
+						folder.AddComponent(ct);
 					}
 				}
 			}

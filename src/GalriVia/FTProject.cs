@@ -589,7 +589,7 @@ namespace GalriVia
 		}
 
 		/// <summary>
-		/// This only removes a circuit that is in the tree. _f3289_ only adds one that is not, so
+		/// This only removes a circuit that is in the tree. AddComponent only adds one that is not, so
 		/// neither call can double-add or remove a missing circuit.
 		/// </summary>
 		public bool _f3285_(FTCircuit circ)
@@ -599,10 +599,10 @@ namespace GalriVia
 			return false;
 		}
 
-		public bool _f3289_(FTCircuit circ)
+		public bool AddComponent(FTCircuit circ)
 		{
 			if (ProjectTree != null && !ProjectTree._f20a1_(circ))
-				return ProjectTree._f3289_(circ);
+				return ProjectTree.AddComponent(circ);
 			return false;
 		}
 
@@ -1400,7 +1400,7 @@ namespace GalriVia
 							FTCircuit circ = new FTCircuit(null as ComponentLibrary);
 							circ.description = FTConst._f2f85_;
 							circ._f2106_ = "";
-							if (_f3289_(circ))
+							if (AddComponent(circ))
 								return circ;
 						}
 					}
@@ -1485,7 +1485,7 @@ namespace GalriVia
 				ret = _f329e_(e.FullPath);
 				if (!ret)
 				{
-					FTTreeNode node = ProjectTree._f328e_(e.FullPath, file_name); //file - directory
+					FTTreeNode node = ProjectTree.FindFolder(e.FullPath, file_name); //file - directory
 					if (node != null)
 						ret = node.Parent.Children.Remove(node);
 				}
@@ -1494,9 +1494,9 @@ namespace GalriVia
 			{
 				if (File.Exists(e.FullPath) && file_name != null)
 				{
-					FTTreeNode node = ProjectTree._f328e_(file_path, file_name);
+					FTTreeNode node = ProjectTree.FindFolder(file_path, file_name);
 					if (node != null)
-						ret = node._f3289_(e.FullPath, ft_KB) != null;
+						ret = node.AddComponent(e.FullPath, ft_KB) != null;
 				}
 				else if (Directory.Exists(e.FullPath) && file_name != null)
 					_f2093_ = true;

@@ -1505,7 +1505,7 @@ namespace GalriVia
         if (this.AllCircuits.Count > 0) {
           FTCircuit.ComponentList<FTComponent> collect = null;
           foreach (FTCircuit circ in this) {
-            // Circuits with _f2009_ set are skipped here; _f3289_ sets that flag for circuits
+            // Circuits with _f2009_ set are skipped here; AddComponent sets that flag for circuits
             // placed under the "objects to be placed" node.
             if (circ._f2009_ == false) {
             lock (circ) {
@@ -1856,7 +1856,7 @@ namespace GalriVia
       return false;
     }
 
-    public bool _f3289_(FTCircuit circ)
+    public bool AddComponent(FTCircuit circ)
     {
       if (Circuits == null)
         Circuits = new List<FTCircuit>(1);
@@ -1878,7 +1878,7 @@ namespace GalriVia
       }
       return true; // assigned
     }
-    public FTCircuit _f3289_(string file_name, ComponentLibrary _f808_, GalriVia.FTFileIO.AskForPasswordDelegate ask_for_password = null, GalriVia.FTFileIO.ShowValidationMessagesDelegate _f370e_ = null)
+    public FTCircuit AddComponent(string file_name, ComponentLibrary _f808_, GalriVia.FTFileIO.AskForPasswordDelegate ask_for_password = null, GalriVia.FTFileIO.ShowValidationMessagesDelegate _f370e_ = null)
     {
       try {
         if (this.Circuits != null) {
@@ -1910,7 +1910,7 @@ namespace GalriVia
           circ._f2103_ = true;
         }
         if (circ != null) {
-          this._f3289_(circ);
+          this.AddComponent(circ);
           if (this._f324b_)
             circ._f2009_ = true; // a circuit located in the parking lot is not counted
           return circ;
@@ -2005,7 +2005,7 @@ namespace GalriVia
     }
 
     // returns TreeNode that is at 'path'
-    public FTTreeNode _f328e_(string path, string start)
+    public FTTreeNode FindFolder(string path, string start)
     {
       try {
         if (start.ToLowerInvariant() == path.ToLowerInvariant())
@@ -2015,12 +2015,12 @@ namespace GalriVia
             if (child.path != null) {
               // Each child is tried under its path first and then under its text, with
               // case-insensitive matching on the combined path.
-              FTTreeNode n = child._f328e_(path, Path.Combine(start, child.path));
+              FTTreeNode n = child.FindFolder(path, Path.Combine(start, child.path));
               if (n != null)
                 return n;
             }
             if (child.text != null) {
-              FTTreeNode n = child._f328e_(path, Path.Combine(start, child.text));
+              FTTreeNode n = child.FindFolder(path, Path.Combine(start, child.text));
               if (n != null)
                 return n;
             }

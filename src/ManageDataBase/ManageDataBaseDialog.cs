@@ -1089,7 +1089,7 @@ namespace ManageDataBase
 										_f1dc5_ = ftcircuit._f1dc5_,
 										_f211a_ = ftcircuit._f211a_
 									};
-									ftproject._f3289_(ftcircuit2);
+									ftproject.AddComponent(ftcircuit2);
 									ftproject.SetChangedFlag(ftcircuit2);
 									ftproject._f215d_ = true;
 								}
