@@ -270,5 +270,32 @@ namespace EvviVan.Tests
         {
             Assert.Equal(sign, Math.Sign(FTCompare._f2fb0_(v1, v2)));
         }
+
+        /// <summary>
+        /// An Add circuits item whose file is neither at its own path nor under the app data
+        /// folder but lies under the circuit folder is found there.
+        /// </summary>
+        [Fact]
+        public void AddCircuitsItem_FindsAFileUnderTheCircuitFolder()
+        {
+            string appData = TempDir(), circuits = TempDir();
+            Directory.CreateDirectory(Path.Combine(circuits, "topics"));
+            string file = Path.Combine(circuits, "topics", "a.shw");
+            File.WriteAllText(file, "");
+            string oldAppData = SharedResources._f2564_, oldCircuits = SharedResources._f2565_;
+            try
+            {
+                SharedResources._f2564_ = appData;
+                SharedResources._f2565_ = circuits;
+                Type itemType = typeof(EvviVan.AddCircuitsForm).GetNestedType("AddCircuitsDialogItem", System.Reflection.BindingFlags.NonPublic);
+                object item = Activator.CreateInstance(itemType, Path.DirectorySeparatorChar + Path.Combine("topics", "a.shw"), "A", null);
+                Assert.Equal(file, itemType.GetProperty("LocalInstallPath").GetValue(item));
+            }
+            finally
+            {
+                SharedResources._f2564_ = oldAppData;
+                SharedResources._f2565_ = oldCircuits;
+            }
+        }
     }
 }

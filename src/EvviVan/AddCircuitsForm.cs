@@ -59,7 +59,7 @@ namespace EvviVan
 					// Tried in order: the path as given, then under the app data folder, then
 					// under the circuit folder. The result is null if none of them exists.
 					if (!File.Exists(filename)) filename = Path.Combine(SharedResources._f2564_, filename.TrimStart(Path.DirectorySeparatorChar));
-					if (!File.Exists(filename)) filename = Path.Combine(SharedResources._f2565_, filename.TrimStart(Path.DirectorySeparatorChar));
+					if (!File.Exists(filename)) filename = Path.Combine(SharedResources._f2565_, this.file.TrimStart(Path.DirectorySeparatorChar));
 					if (File.Exists(filename)) return filename;
 					return null;
 				}
