@@ -310,5 +310,47 @@ namespace EvviVan.Tests
             Assert.True(new Rectangle(17, 12, 166, 126).Contains(ink), "drawn at " + ink);
             Assert.True(ink.Width >= 157 || ink.Height >= 117, "drawn at " + ink);
         }
+
+        /// <summary>
+        /// On the user label tab of the property dialog, Copy leaves the selected row in the grid
+        /// and Cut removes it, as on the DKI tab.
+        /// </summary>
+        [Fact]
+        public void PropertyDialog_UserLabelCopyKeepsTheRowAndCutRemovesIt()
+        {
+            int[] counts = null;
+            UiThread.Run(() =>
+            {
+                var form = StartWithNewSheet();
+                GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
+                var text = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, null);
+                text.GraphProps.AddLayer("default");
+                text.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox();
+                text.GraphProps.extent = new GalriVia.SizeD(20, 20);
+                circ.Components.Add(text);
+                form._f4ed_(circ, text);
+                var dlg = Application.OpenForms.OfType<EvviVan.ComponentPropertiesDialog>().SingleOrDefault();
+                if (dlg != null)
+                {
+                    var grid = Field<DataGridView>(dlg, "_f9eb_");
+                    Field<TabControl>(dlg, "tabControlProperties").SelectedTab = Field<TabPage>(dlg, "_f9ea_");
+                    int row = grid.Rows.Add("Label", "Value");
+                    grid.ClearSelection();
+                    grid.Rows[row].Selected = true;
+                    int before = grid.Rows.Count;
+                    MethodInfo copy = typeof(EvviVan.ComponentPropertiesDialog).GetMethod("_f983_", BindingFlags.NonPublic | BindingFlags.Instance);
+                    MethodInfo cut = typeof(EvviVan.ComponentPropertiesDialog).GetMethod("_f984_", BindingFlags.NonPublic | BindingFlags.Instance);
+                    copy.Invoke(dlg, new object[] { dlg, System.EventArgs.Empty });
+                    int afterCopy = grid.Rows.Count;
+                    cut.Invoke(dlg, new object[] { dlg, System.EventArgs.Empty });
+                    counts = new[] { before, afterCopy, grid.Rows.Count };
+                    dlg.Close();
+                }
+                Close(form);
+            });
+            Assert.NotNull(counts);
+            Assert.Equal(counts[0], counts[1]);
+            Assert.Equal(counts[0] - 1, counts[2]);
+        }
     }
 }

@@ -473,7 +473,7 @@ namespace EvviVan
         private void toolStripButtonUserCut_Click(object sender, EventArgs e)
         {
             if (tabControlLables.SelectedTab == tabPageUserLabels)
-                FTLibrary.FTComponent.ComponentAttribute._f2a1b_(this.dataGridViewUserLab, true, false);
+                FTLibrary.FTComponent.ComponentAttribute._f2a1b_(this.dataGridViewUserLab, true, true);
             setUserLabStatus();
         }
 
@@ -481,7 +481,7 @@ namespace EvviVan
         private void toolStripButtonUserCopy_Click(object sender, EventArgs e)
         {
             if (tabControlLables.SelectedTab == tabPageUserLabels)
-                FTLibrary.FTComponent.ComponentAttribute._f2a1b_(this.dataGridViewUserLab, true, true);
+                FTLibrary.FTComponent.ComponentAttribute._f2a1b_(this.dataGridViewUserLab, true, false);
             setUserLabStatus();
 
         }
