@@ -1000,13 +1000,14 @@ namespace EvviVan
 													double g2 = 0, g3 = 0, g7 = 0, g10 = 0, l15 = 0, l14 = 0, l13 = 0, l12 = 0;
 													int initialPosNo;
 													// initialPosNo, when present, replaces posNo2 with 2
-													// - initialPosNo, and the TAB variant inverts it.
+													// - initialPosNo, and the TAB variant inverts that.
 													// initialPosNo 1 gives posNo2 = 1, and then 0 for
 													// TAB. The result is written back to the model.
-													if( c._f261a_._f2a09_("initialPosNo", out initialPosNo) )
+													if( c._f261a_._f2a09_("initialPosNo", out initialPosNo) ) {
 														posNo2 = 2 - initialPosNo;
-													if( isTAB )
-														posNo2 = 1 - posNo2;
+														if( isTAB )
+															posNo2 = 1 - posNo2;
+													}
 													c._f261a_.SetParameter("posNo2", posNo2);
 													// Picture layers are numbered from 1 in call order.
 													// layer_no ends one past the last picture and is
