@@ -352,5 +352,34 @@ namespace EvviVan.Tests
             Assert.Equal(counts[0], counts[1]);
             Assert.Equal(counts[0] - 1, counts[2]);
         }
+
+        /// <summary>
+        /// The GRAFCET action dialog shows the monitoring box for an on-event action; Apply
+        /// stores the monitoring condition typed there.
+        /// </summary>
+        [Fact]
+        public void GrafcetActionDialog_OnEventActionStoresItsMonitoringCondition()
+        {
+            string stored = null;
+            UiThread.Run(() =>
+            {
+                var form = StartWithNewSheet();
+                GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
+                var action = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Component, null);
+                action._f261a_.Parameter = new Dictionary<string, GalriVia.ComponentLibrary.ComponentClass.ParameterBase>
+                {
+                    { "monitoringCondition", new GalriVia.ComponentLibrary.ComponentClass._c199_("monitoringCondition", null, "") }
+                };
+                var dlg = new EvviVan.GrafcetPropActionDialog(circ, 0, form);
+                Field<GrafcetUserControl.GrafcetActionControl>(dlg, "grafcetActionControl").ActionType = GrafcetUserControl.Actions.ON_EVENT;
+                Field<TextBox>(dlg, "textBoxMonitoringCondition").Text = "B1";
+                typeof(EvviVan.GrafcetPropActionDialog).GetMethod("ApplySettings", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { action });
+                stored = action._f261a_.GetStringParameter("monitoringCondition");
+                form.OpenDialogs.Remove(dlg);
+                dlg.Dispose();
+                Close(form);
+            });
+            Assert.Equal("B1", stored);
+        }
     }
 }

@@ -342,7 +342,7 @@ namespace EvviVan
 					case 0:
 					case 1:
 					case 2:
-					case 3:
+					case 5:
 						comp._f261a_.SetParameter("monitoringCondition", textBoxMonitoringCondition.Text.Trim());
 
 						double toleranceTime;
