@@ -297,5 +297,41 @@ namespace EvviVan.Tests
                 SharedResources._f2565_ = oldCircuits;
             }
         }
+
+        /// <summary>
+        /// Ticking "hidden objects" in the DXF import dialog reloads the file with a circle on a
+        /// hidden layer; the preview's extent (and so its size and fit) is that of the new drawing.
+        /// </summary>
+        [Fact]
+        public void DxfImportDialog_ReloadReadsTheNewDrawingsExtent()
+        {
+            string file = Path.Combine(TempDir(), "hidden.dxf");
+            File.WriteAllText(file, string.Join("\n", new[] {
+                "0", "SECTION", "2", "TABLES",
+                "0", "LAYER", "2", "HID", "70", "0", "62", "-5", "6", "CONTINUOUS",
+                "0", "ENDSEC", "0", "SECTION", "2", "ENTITIES",
+                "0", "LINE", "8", "0", "10", "10.0", "20", "20.0", "30", "0.0", "11", "50.0", "21", "20.0", "31", "0.0",
+                "0", "CIRCLE", "8", "HID", "10", "200.0", "20", "200.0", "30", "0.0", "40", "10.0",
+                "0", "ENDSEC", "0", "EOF", "" }));
+            RectangleD shown = new RectangleD(), drawing = new RectangleD();
+            UiThread.Run(() =>
+            {
+                var kb = new ComponentLibrary();
+                var dxf = new _c15f_(null, null);
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                using (var dlg = new EvviVan.ImportDXFDlg(dxf._f2ca2_(file, kb, 4.0, true, true, false), dxf, kb, 4.0))
+                {
+                    dlg.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    ((System.Windows.Forms.CheckBox)typeof(EvviVan.ImportDXFDlg).GetField("cbIncludeHidden", flags).GetValue(dlg)).Checked = true;
+                    shown = (RectangleD)typeof(EvviVan.ImportDXFDlg).GetField("_Extent", flags).GetValue(dlg);
+                    drawing = ((FTCircuit)typeof(EvviVan.ImportDXFDlg).GetField("circ", flags).GetValue(dlg)).GetRealExtent();
+                    dlg.Close();
+                }
+            });
+            Assert.True(drawing.Width > 500, "drawing " + drawing.Width);
+            Assert.Equal(drawing.Width, shown.Width, 6);
+            Assert.Equal(drawing.Height, shown.Height, 6);
+        }
     }
 }

@@ -308,10 +308,11 @@ namespace EvviVan
             // load again with import options
             //
             string fn = circ.file_name;
-            // The loader returns a new circuit object; the file name and orientation are copied
-            // back onto it from the old circuit and the radio button.
+            // The loader returns a new circuit object; its extent is read again, and the file name
+            // and orientation are copied back onto it from the old circuit and the radio button.
             circ = dxf._f2ca2_(fn, kernel, zoom, use_DXF_paper, use_DXF_modelspace, includeHidden);
             circ.file_name = fn;
+            _Extent = circ.GetRealExtent();
             circ.PageFormat._f2600_ = radioOrientationLandscape.Checked;
             if (cbFitToPaper.Checked) RecalcFitGrid();
             RenderView();
