@@ -381,5 +381,37 @@ namespace EvviVan.Tests
             });
             Assert.Equal("B1", stored);
         }
+
+        /// <summary>
+        /// The property dialog of an undesignated part (its symbol list loses the sub-symbol
+        /// entry) filled again after the part became a designated sub-symbol of another part: the
+        /// sub-symbol entry comes back and is selected, and the fill runs to its end.
+        /// </summary>
+        [Fact]
+        public void PropertyDialog_RefillsAPartThatBecameASubSymbol()
+        {
+            int selected = -1;
+            bool filled = false;
+            UiThread.Run(() =>
+            {
+                var form = StartWithNewSheet();
+                GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
+                AddFourParts(circ);
+                var parent = (GalriVia.FTComponent)circ.Components[circ.Components.Count - 2];
+                var part = (GalriVia.FTComponent)circ.Components[circ.Components.Count - 1];
+                parent.AutoDesignation._f2a67_ = true;
+                part.AutoDesignation._f2a67_ = false;
+                form._f4ed_(circ, part);
+                var dlg = Application.OpenForms.OfType<EvviVan.ComponentPropertiesDialog>().Single();
+                part.AutoDesignation._f2a67_ = true;
+                part.AutoDesignation._f801_ = parent.ID;
+                try { filled = dlg._f72_(); } catch { }
+                selected = Field<ComboBox>(dlg, "_faa9_").SelectedIndex;
+                dlg.Close();
+                Close(form);
+            });
+            Assert.True(filled);
+            Assert.Equal(2, selected);
+        }
     }
 }

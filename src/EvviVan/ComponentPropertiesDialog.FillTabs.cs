@@ -1025,10 +1025,6 @@ namespace EvviVan
                     pageno = 2;
                     _f828_ = true;
                 }
-                // The index is set before the sub-symbol item may be added. If index 2 is set and
-                // the list has only two items, that throws.
-                _faa9_.SelectedIndex = pageno;
-
                 // The third "SubSymbol" entry exists only for components with _f2a67_ set.
                 // Otherwise it is removed and a selection of it falls back to 0.
                 if (component.AutoDesignation._f2a67_)
@@ -1043,6 +1039,8 @@ namespace EvviVan
                     if (_faa9_.Items.Count > 2)
                         _faa9_.Items.RemoveAt(2);
                 }
+                // The index is set after the sub-symbol item may be added, so index 2 exists.
+                _faa9_.SelectedIndex = pageno;
 
                 _f997_(component);
 
