@@ -371,5 +371,25 @@ namespace EvviVan.Tests
                 }
             });
         }
+
+        [Fact]
+        public void FunctionDiagram_ClearingAColumnTextRemovesItsTextbox()
+        {
+            DSD diagram = new DSD(10, 10);
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            object column = typeof(DSD).GetMethod("getColumnAt", flags).Invoke(diagram, new object[] { 0.0 });
+            var subObjects = (System.Collections.IList)column.GetType().GetProperty("Subobjects", flags).GetValue(column);
+            int before = subObjects.Count;
+            foreach (string n in new[] { "1", "2" })
+            {
+                // As the column dialog does: tick the text option, OK, then untick it, OK.
+                column.GetType().GetProperty("ShowText" + n, flags).SetValue(column, true);
+                column.GetType().GetMethod("updateText" + n, flags).Invoke(column, null);
+                Assert.Equal(before + 1, subObjects.Count);
+                column.GetType().GetProperty("ShowText" + n, flags).SetValue(column, false);
+                column.GetType().GetMethod("updateText" + n, flags).Invoke(column, null);
+                Assert.Equal(before, subObjects.Count);
+            }
+        }
     }
 }

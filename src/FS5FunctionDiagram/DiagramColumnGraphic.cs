@@ -1431,7 +1431,7 @@ namespace FS5FunctionDiagram
                     fc.Text = "Text2";                    
                 }                 
             }
-            else subObjects.ForEach(delegate(GraphicObject t1) { 
+            else subObjects.ToList().ForEach(delegate(GraphicObject t1) { 
                 if (t1.GetType() == typeof(TextboxGraphic)) { 
                     TextboxGraphic t = t1 as TextboxGraphic; 
                     if (t.Position == -2 && t.IsDiagramTextbox) { 
@@ -1464,7 +1464,7 @@ namespace FS5FunctionDiagram
                     fc.Text = "Text1";
                 }
             }
-            else subObjects.ForEach(delegate(GraphicObject t1) { 
+            else subObjects.ToList().ForEach(delegate(GraphicObject t1) { 
                 if (t1.GetType() == typeof(TextboxGraphic)) { 
                     TextboxGraphic t = t1 as TextboxGraphic; 
                     if (t.Position == -1 && t.IsDiagramTextbox) { 
