@@ -152,7 +152,7 @@ namespace FS5PropertyControlManual
                                         spanWidth += table.Columns[k].ColumnWidth;
                                     e.Graphics.FillRectangle(PropertyCellTable.ControlBrush, x - this.PaddingLeft, y - this.PaddingTop, spanWidth, table.Rows[i].RowHeight);
                                     j = j + tempCell.ColumnSpan - 1;
-                                    x = x + spanWidth - table.Columns[tempCell.ColumnIndex].ColumnWidth;
+                                    x = x + spanWidth - table.Columns[j].ColumnWidth;
                                 }
                                 else
                                     e.Graphics.FillRectangle(PropertyCellTable.ControlBrush, x - this.PaddingLeft, y - this.PaddingTop, table.Columns[j].ColumnWidth, table.Rows[i].RowHeight);
