@@ -1323,7 +1323,7 @@ namespace FS5PropertyControlManual
             // This returns early when nothing has changed since the last snapshot. The first call,
             // with no snapshot yet, always rebuilds.
             if(valuesBkp != null
-                && this.ListsEqual<string>(Values, valuesBkp)
+                && this.ListsEqual<string>(values, valuesBkp)
             ) return;
             // This dereferences ownerTable before the null-safe checks that follow.
             ownerTable.NeedReformat = false;
@@ -1388,7 +1388,7 @@ namespace FS5PropertyControlManual
         internal void UpdateValueNames()
         {
             if(valueNamesBkp != null
-                && this.ListsEqual<string>(ValueNames, valueNamesBkp)
+                && this.ListsEqual<string>(valueNames, valueNamesBkp)
             ) return;
             ownerTable.NeedReformat = false;
             bool fillingProps = false;
