@@ -47,9 +47,10 @@ namespace FluidDrawP5Demo
 
 		/// <summary>
 		/// Parsed with invariant culture so values like "0.25" read the same in every locale; blank
-		/// or non-numeric text throws.
+		/// text (nothing chosen yet, or the blank last entry) reads as 1, the unscaled speed, and
+		/// non-numeric text throws.
 		/// </summary>
-		public double Scale { get { return Double.Parse(comboBoxSimSpeed.Text, System.Globalization.CultureInfo.InvariantCulture); }}
+		public double Scale { get { return String.IsNullOrWhiteSpace(comboBoxSimSpeed.Text) ? 1 : Double.Parse(comboBoxSimSpeed.Text, System.Globalization.CultureInfo.InvariantCulture); }}
 		public bool SimStart { get { return checkBoxSimStart.Checked; }}
 		public bool MissionControl { get { return checkBoxMissionControl.Checked; }}
 		public bool CalcPressure { get { return checkBoxCalcPressure.Checked; }}
