@@ -332,6 +332,24 @@ namespace EvviVan.Tests
             Assert.True(drawing.Width > 500, "drawing " + drawing.Width);
             Assert.Equal(drawing.Width, shown.Width, 6);
             Assert.Equal(drawing.Height, shown.Height, 6);
+
+            // Unticking model space leaves nothing to import: the last drawing stays shown.
+            FTCircuit kept = null;
+            UiThread.Run(() =>
+            {
+                var kb = new ComponentLibrary();
+                var dxf = new _c15f_(null, null);
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                using (var dlg = new EvviVan.ImportDXFDlg(dxf._f2ca2_(file, kb, 4.0, true, true, false), dxf, kb, 4.0))
+                {
+                    dlg.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    ((System.Windows.Forms.CheckBox)typeof(EvviVan.ImportDXFDlg).GetField("checkBoxUseDXF", flags).GetValue(dlg)).Checked = false;
+                    kept = (FTCircuit)typeof(EvviVan.ImportDXFDlg).GetField("circ", flags).GetValue(dlg);
+                    dlg.Close();
+                }
+            });
+            Assert.NotNull(kept);
         }
     }
 }

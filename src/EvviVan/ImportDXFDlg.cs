@@ -310,7 +310,10 @@ namespace EvviVan
             string fn = circ.file_name;
             // The loader returns a new circuit object; its extent is read again, and the file name
             // and orientation are copied back onto it from the old circuit and the radio button.
-            circ = dxf._f2ca2_(fn, kernel, zoom, use_DXF_paper, use_DXF_modelspace, includeHidden);
+            // With nothing to import under these options it returns null and the last drawing stays.
+            FTCircuit reloaded = dxf._f2ca2_(fn, kernel, zoom, use_DXF_paper, use_DXF_modelspace, includeHidden);
+            if (reloaded == null) return;
+            circ = reloaded;
             circ.file_name = fn;
             _Extent = circ.GetRealExtent();
             circ.PageFormat._f2600_ = radioOrientationLandscape.Checked;
