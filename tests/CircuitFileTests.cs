@@ -260,6 +260,19 @@ namespace EvviVan.Tests
             Assert.False(FTCompare._f2fd1_(comps[0], comps[2]));
         }
 
+        /// <summary>
+        /// The workbench flags a circuit file carries (WBT) are single bits: a page flagged only
+        /// dark background is neither locked against editing nor against simulation.
+        /// </summary>
+        [Fact]
+        public void WorkbenchFlags_DarkBackgroundIsNotNoEditOrNoSimulation()
+        {
+            var page = new FTCircuit((ComponentLibrary)null);
+            page.PageFormat._f2602_ = _f25fd_.WBT_DARK_BACKGROUND;
+            Assert.Equal((_f25fd_)0, page.PageFormat._f2602_ & _f25fd_.WBT_NOEDIT);
+            Assert.Equal((_f25fd_)0, page.PageFormat._f2602_ & _f25fd_.WBT_NOSIM);
+        }
+
         [Theory]
         [InlineData("1.6.20.0", "1.6.21.0", -1)]
         [InlineData("5.1.0.3", "5.1.0.3", 0)]

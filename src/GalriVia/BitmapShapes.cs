@@ -392,8 +392,7 @@ namespace GalriVia
 
     #region Enum: WorkbenchType
     /// <summary>
-    /// The other members are single bits, but 22 is 16 | 4 | 2, so WBT_DARK_BACKGROUND also tests
-    /// true for WBT_NOEDIT and WBT_NOSIM.
+    /// Every member is a single bit, so each can be tested on its own.
     /// </summary>
     public enum _f25fd_
     {
@@ -407,7 +406,7 @@ namespace GalriVia
 
         WBT_SWF_FILE = 8,
 
-        WBT_DARK_BACKGROUND = 22
+        WBT_DARK_BACKGROUND = 16
     }
     #endregion
 }
