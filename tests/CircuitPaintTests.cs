@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using GalriVia;
 using Xunit;
 
@@ -54,6 +55,29 @@ namespace EvviVan.Tests
                 Assert.True(mid.B > 200 && mid.R < 60 && mid.G < 60, "image centre is " + mid);
                 Assert.Equal(Color.White.ToArgb(), sheet.GetPixel(150, 120).ToArgb());
             }
+        }
+
+        /// <summary>
+        /// The circuit's extent (used to fit the page and the bitmap export) reaches exactly to the
+        /// far end of a connection line that runs out beyond its parts.
+        /// </summary>
+        [Fact]
+        public void RealExtent_EndsAtTheFarEndOfAConnectionLine()
+        {
+            FTCircuit circuit = new FTCircuit((ComponentLibrary)null);
+            FTComponent[] parts = new FTComponent[2];
+            for (int i = 0; i < 2; i++)
+            {
+                parts[i] = FTCircuit._f2494_(0, FTConnector._f2b03_._e190_, FTObject.MediumType.Pneumatic, 1, false);
+                parts[i].GraphProps.origin = new PointD(100, 50 + 50 * i);
+                circuit.Components.Add(parts[i]);
+            }
+            FTConnector from = parts[0].Cast<FTConnector>().Single(), to = parts[1].Cast<FTConnector>().Single();
+            from.Connect(to, new[] { new PointD(0, 0), new PointD(300, 0), new PointD(300, 50) }, false, false);
+
+            RectangleD extent = circuit.GetRealExtent();
+
+            Assert.Equal(from.Origin.X + 300, extent.X + extent.Width, 6);
         }
     }
 }

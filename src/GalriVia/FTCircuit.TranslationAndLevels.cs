@@ -1091,9 +1091,8 @@ namespace GalriVia
 								{
 									// Line segments are stored relative to their connector, so
 									// each is shifted by the connector origin before it counts
-									// towards the extent, then moved a further 5 units in X and Y.
+									// towards the extent.
 									segment.Offset(d.Origin);	// Offset to actual position
-									segment.Offset(5, 5);
 									llen = Math.Min(llen, Math.Min(segment.p1.X, segment.p2.X));
 									too = Math.Min(too, Math.Min(segment.p1.Y, segment.p2.Y));
 									ggos = Math.Max(ggos, Math.Max(segment.p1.X, segment.p2.X));
