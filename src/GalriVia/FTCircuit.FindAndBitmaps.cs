@@ -405,8 +405,8 @@ namespace GalriVia
             copy.Components = copy._f21c2_(false, include_logo_box_comps);
             ComponentList<FTComponent> remove_list = new ComponentList<FTComponent>();
             foreach (FTComponent comp in copy.Components) {
-                // Labels owned by cross-reference objects are dropped from the copy; the source
-                // component found in this circuit also loses them from its cross-reference list.
+                // Labels owned by cross-reference objects are dropped from the copy; their source
+                // component in the copy also loses them from its cross-reference list.
                 if (comp.OwnerObject != null && comp.is_cross_reference_object)
                     remove_list.Add(comp);
                 if (comp.GraphProps.Layers != null) foreach (FTComponent.ComponentGraphics.GraphicsLayer l in comp.GraphProps.Layers) l._f2765_();
@@ -414,7 +414,7 @@ namespace GalriVia
             foreach (FTComponent comp in remove_list) {
                 if (comp.GroupParent != null && comp.GroupParent.GroupChildren != null) comp.GroupParent.GroupChildren.Remove(comp);
                 if (comp._f2a20_ > 0) {
-                    FTComponent mo_r = _f3e2_(comp._f2a20_);
+                    FTComponent mo_r = copy._f3e2_(comp._f2a20_);
                     if (mo_r != null && mo_r._f2a1f_ != null)
                         mo_r._f2a1f_.Remove(comp);
                 }
