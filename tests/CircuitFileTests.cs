@@ -273,6 +273,42 @@ namespace EvviVan.Tests
             Assert.Equal((_f25fd_)0, page.PageFormat._f2602_ & _f25fd_.WBT_NOSIM);
         }
 
+        /// <summary>
+        /// Merging the lines at a part's two connectors (as removing a line end does) when both
+        /// are joined straight to their partners without a line (or only the first by a line)
+        /// returns false and changes nothing.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void MergeLines_ConnectorsWithoutLinesReturnFalseAndStayJoined(bool first_has_line)
+        {
+            FTComponent middle = new FTComponent(FTObject.ObjectType.LineEnd);
+            middle.GraphProps.AddLayer("default");
+            FTConnector[] own = new FTConnector[2], partner = new FTConnector[2];
+            for (int i = 0; i < 2; i++)
+            {
+                own[i] = new FTConnector(FTObject.MediumType.Pneumatic);
+                Assert.True(middle.AddConnector(middle.GraphProps.Layers[0], own[i]));
+                FTComponent other = new FTComponent(FTObject.ObjectType.Component);
+                other.GraphProps.AddLayer("default");
+                partner[i] = new FTConnector(FTObject.MediumType.Pneumatic);
+                Assert.True(other.AddConnector(other.GraphProps.Layers[0], partner[i]));
+                own[i].connection = partner[i];
+                partner[i].connection = own[i];
+            }
+            if (first_has_line)
+            {
+                own[0].line = new FTLine();
+                own[0].line.connector = own[0];
+                own[0].line.GraphProps.point = new System.Collections.Generic.List<PointD> { new PointD(0, 0), new PointD(20, 0) };
+            }
+
+            Assert.False(middle._f24ad_(own[0], own[1]));
+            Assert.Same(partner[0], own[0].connection);
+            Assert.Same(partner[1], own[1].connection);
+        }
+
         [Theory]
         [InlineData("1.6.20.0", "1.6.21.0", -1)]
         [InlineData("5.1.0.3", "5.1.0.3", 0)]

@@ -324,6 +324,9 @@ namespace GalriVia
                         line_con = con1c;
                 }
 
+                if (line_con == null)
+                    return false;
+
                 // The first line's designation is kept unless it is empty or starts with "?", the
                 // prefix the constructors give to unnamed components; then the second line's
                 // designation is used.
@@ -340,6 +343,8 @@ namespace GalriVia
                     }
                 }
 
+                if (txt_con == null)
+                    return false;
                 if (String.IsNullOrEmpty(line_txt) || line_txt.StartsWith("?"))
                     line_txt = txt_con.line.designation;
 
