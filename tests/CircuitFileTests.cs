@@ -274,6 +274,35 @@ namespace EvviVan.Tests
         }
 
         /// <summary>
+        /// A text anchored to a part that has no anchored text yet (Anchor text, ProjectView)
+        /// names its part, and keeps the anchor through save and reopen.
+        /// </summary>
+        [Fact]
+        public void AnchoredText_FirstTextKeepsItsAnchorThroughSaveAndReopen()
+        {
+            var kb = new ComponentLibrary();
+            FTCircuit circuit = DrawnCircuit(kb);
+            FTComponent part = (FTComponent)circuit.Components[0];
+            FTComponent text = new FTComponent(FTObject.ObjectType.Text);
+            text.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
+            text.GraphProps.text_box.Lines = new[] { "note" };
+            text.GraphProps.origin = new PointD(150, 50);
+            text.GraphProps.extent = new SizeD(20, 10);
+            circuit.Components.Add(text);
+
+            part._f26bd_(text);
+            Assert.Equal(part.ID, text._f2a20_);
+
+            string file = Path.Combine(TempDir(), "anchored.ct");
+            Assert.True(new FTFileIO(kb)._f387d_(file, circuit, null, false, false));
+            FTCircuit back = new FTFileIO(kb)._f3830_(file, null);
+            FTComponent back_text = back.Components.Cast<FTComponent>().Single(c => c.objectType == FTObject.ObjectType.Text);
+            FTComponent back_part = back.Components.Cast<FTComponent>().Single(c => c._f2a1f_ != null);
+            Assert.Equal(back_part.ID, back_text._f2a20_);
+            Assert.Same(back_text, back_part._f2a1f_.Single());
+        }
+
+        /// <summary>
         /// Merging the lines at a part's two connectors (as removing a line end does) when both
         /// are joined straight to their partners without a line (or only the first by a line)
         /// returns false and changes nothing.

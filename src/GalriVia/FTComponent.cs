@@ -197,7 +197,10 @@ namespace GalriVia
         public void _f26bd_(FTComponent obj)
         {
             if (_f2a1f_ == null)
+            {
                 _f2a1f_ = new FTCircuit.ComponentList<FTComponent>() { obj };
+                obj._f2a20_ = ID;
+            }
             else if (!_f2a1f_.Contains(obj))
             {
                 _f2a1f_.Add(obj);
