@@ -392,6 +392,7 @@ namespace EvviVan.Tests
                 "0", "CIRCLE", "8", "HID", "10", "200.0", "20", "200.0", "30", "0.0", "40", "10.0",
                 "0", "ENDSEC", "0", "EOF", "" }));
             RectangleD shown = new RectangleD(), drawing = new RectangleD();
+            FTCircuit kept = null;
             UiThread.Run(() =>
             {
                 var kb = new ComponentLibrary();
@@ -404,6 +405,9 @@ namespace EvviVan.Tests
                     ((System.Windows.Forms.CheckBox)typeof(EvviVan.ImportDXFDlg).GetField("cbIncludeHidden", flags).GetValue(dlg)).Checked = true;
                     shown = (RectangleD)typeof(EvviVan.ImportDXFDlg).GetField("_Extent", flags).GetValue(dlg);
                     drawing = ((FTCircuit)typeof(EvviVan.ImportDXFDlg).GetField("circ", flags).GetValue(dlg)).GetRealExtent();
+                    // Unticking model space leaves nothing to import: the last drawing stays shown.
+                    ((System.Windows.Forms.CheckBox)typeof(EvviVan.ImportDXFDlg).GetField("checkBoxUseDXF", flags).GetValue(dlg)).Checked = false;
+                    kept = (FTCircuit)typeof(EvviVan.ImportDXFDlg).GetField("circ", flags).GetValue(dlg);
                     dlg.Close();
                 }
             });
@@ -411,22 +415,6 @@ namespace EvviVan.Tests
             Assert.Equal(drawing.Width, shown.Width, 6);
             Assert.Equal(drawing.Height, shown.Height, 6);
 
-            // Unticking model space leaves nothing to import: the last drawing stays shown.
-            FTCircuit kept = null;
-            UiThread.Run(() =>
-            {
-                var kb = new ComponentLibrary();
-                var dxf = new _c15f_(null, null);
-                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-                using (var dlg = new EvviVan.ImportDXFDlg(dxf._f2ca2_(file, kb, 4.0, true, true, false), dxf, kb, 4.0))
-                {
-                    dlg.Show();
-                    System.Windows.Forms.Application.DoEvents();
-                    ((System.Windows.Forms.CheckBox)typeof(EvviVan.ImportDXFDlg).GetField("checkBoxUseDXF", flags).GetValue(dlg)).Checked = false;
-                    kept = (FTCircuit)typeof(EvviVan.ImportDXFDlg).GetField("circ", flags).GetValue(dlg);
-                    dlg.Close();
-                }
-            });
             Assert.NotNull(kept);
         }
     }
