@@ -417,5 +417,25 @@ namespace EvviVan.Tests
 
             Assert.NotNull(kept);
         }
+
+        /// <summary>
+        /// Moving a page or a folder to the last place of its project folder (index = count) keeps
+        /// it in the folder, now last.
+        /// </summary>
+        [Fact]
+        public void ProjectTree_MoveToLastPlaceKeepsPageAndFolder()
+        {
+            var kb = new ComponentLibrary();
+            FTTreeNode tree = new FTTreeNode(null);
+            FTCircuit a = new FTCircuit(kb), b = new FTCircuit(kb);
+            tree.AddComponent(a);
+            tree.AddComponent(b);
+            Assert.True(tree._f3287_(a, 2));
+            Assert.Equal(new[] { b, a }, tree.Circuits);
+            FTTreeNode x = new FTTreeNode(tree), y = new FTTreeNode(tree);
+            tree.Children = new System.Collections.Generic.List<FTTreeNode> { x, y };
+            Assert.True(tree._f3288_(x, 2));
+            Assert.Equal(new[] { y, x }, tree.Children);
+        }
     }
 }

@@ -1835,9 +1835,8 @@ namespace GalriVia
         if (circ == null || Circuits == null || Circuits.Contains(circ) == false || insert_before < 0)
           return false;
         Circuits.Remove(circ);
-        // insert_before is checked only for being negative; an index past the end throws, and
-        // since the circuit is already removed, it is lost from the list.
-        Circuits.Insert(insert_before, circ);
+        // An index past the end of the shortened list puts the circuit last.
+        Circuits.Insert(Math.Min(insert_before, Circuits.Count), circ);
         return true;
       } catch {
       }
@@ -1849,7 +1848,7 @@ namespace GalriVia
         if (node == null || Children == null || Children.Contains(node) == false || insert_before < 0)
           return false;
         Children.Remove(node);
-        Children.Insert(insert_before, node);
+        Children.Insert(Math.Min(insert_before, Children.Count), node);
         return true;
       } catch {
       }
