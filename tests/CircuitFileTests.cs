@@ -437,5 +437,25 @@ namespace EvviVan.Tests
             Assert.True(tree._f3288_(x, 2));
             Assert.Equal(new[] { y, x }, tree.Children);
         }
+
+        /// <summary>
+        /// A pasted part with its own installation (not the circuit's default), in a format
+        /// without %CM%, is designated with its own installation.
+        /// </summary>
+        [Fact]
+        public void Paste_OwnInstallationIsKeptInDesignationWithoutCounter()
+        {
+            FTCircuit circuit = new FTCircuit(new ComponentLibrary());
+            circuit._f2025_ = new DesignationFormat { inherit = false, fluidic = "[%IN%-]Z" };
+            circuit._f667_ = "D";
+            FTComponent comp = new FTComponent(FTObject.ObjectType._e135_, null);
+            comp.designation = "Z";
+            comp.AutoDesignation._f2a67_ = true;
+            comp.AutoDesignation._f2a64_ = false;
+            comp.AutoDesignation._f667_ = "P";
+            comp.AutoDesignation._f2a62_ = "1";
+            circuit._f21c8_(new FTCircuit.ComponentList<FTComponent> { comp }, false, false, false, false, false, null);
+            Assert.Equal("P-Z", comp.designation);
+        }
     }
 }

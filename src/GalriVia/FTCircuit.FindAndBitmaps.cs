@@ -180,7 +180,7 @@ namespace GalriVia
                                 if (comp.AutoDesignation.designating_system == FTComponent.DesignatingSystem.Electric) format = SharedResources._f1101_;
                                 else if (comp.AutoDesignation.designating_system == FTComponent.DesignatingSystem.UserDefined) format = SharedResources._f1102_;
                             }
-                            new_designation = FTComponent._c137_._f2a68_(format, default_manufacturer, default_category, comp.AutoDesignation._f2a60_, comp.AutoDesignation._f2a61_, number, comp.AutoDesignation._f2a63_, default_para, null);
+                            new_designation = FTComponent._c137_._f2a68_(format, comp.AutoDesignation._f667_, comp.AutoDesignation._f668_, comp.AutoDesignation._f2a60_, comp.AutoDesignation._f2a61_, number, comp.AutoDesignation._f2a63_, comp.AutoDesignation._f669_, null);
                             int counter = 2;
                             if (format != null && format.Contains("%CM%")) {
                                 string prefix = null;
