@@ -391,5 +391,18 @@ namespace EvviVan.Tests
                 Assert.Equal(before, subObjects.Count);
             }
         }
+
+        [Fact]
+        public void FlexList_CommentsInALoadedFilterDoNotMatchEveryObject()
+        {
+            var doc = new System.Xml.XmlDocument();
+            doc.LoadXml("<object-selection class=\"page\"><filter><!-- note --><or><!-- note -->" +
+                "<criterion property=\"description\" op1=\"EQ\" value1=\"Page 1\"/></or></filter></object-selection>");
+            var selection = new FlexListObjectSelection("page");
+            Assert.True(selection.Load(doc.DocumentElement));
+
+            var tree = selection.SelectObjects(new FTProjectToFlexListAdapter(ProjectWithPages("Page 1", "Page 2")));
+            Assert.Equal(new[] { "Page 1" }, tree.Children.Select(n => n.Data[0].GetPropertyValue("description").ToString()).ToArray());
+        }
     }
 }

@@ -17,10 +17,11 @@ namespace ValdeVan.EvviVan.FlexList.Base
                 if (string.Equals(node.Name, FlexListFilterCriteriaGroupAND.Tag))
                 {
                     var group = new FlexListFilterCriteriaGroupAND();
-                    // Every child node, including comments and text nodes, becomes an entry; a
+                    // Every child element becomes an entry; comments and text nodes are skipped. A
                     // child that cannot be loaded adds an empty criterion, which always matches.
                     foreach (XmlNode criteriaNode in node.ChildNodes)
-                        group.Criteria.Add(LoadFromXml(criteriaNode));
+                        if (criteriaNode is XmlElement)
+                            group.Criteria.Add(LoadFromXml(criteriaNode));
                     return group;
                 }
 
@@ -28,7 +29,8 @@ namespace ValdeVan.EvviVan.FlexList.Base
                 {
                     var group = new FlexListFilterCriteriaGroupOR();
                     foreach (XmlNode criteriaNode in node.ChildNodes)
-                        group.Criteria.Add(LoadFromXml(criteriaNode));
+                        if (criteriaNode is XmlElement)
+                            group.Criteria.Add(LoadFromXml(criteriaNode));
                     return group;
                 }
 

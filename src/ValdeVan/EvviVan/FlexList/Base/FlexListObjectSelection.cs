@@ -387,7 +387,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
                     XmlNode filter = node.SelectSingleNode(xpath);
                     // Without a "filter" child the current Filter is kept.
                     if (filter != null)
-                        this.Filter = FlexListFilterCriterionFactory.LoadFromXml(filter.FirstChild);
+                        this.Filter = FlexListFilterCriterionFactory.LoadFromXml(filter.SelectSingleNode("*"));
 
                     xpath = SERIALIZATION_TAGS.SUB_SELECTION;
                     XmlNodeList subSelections = node.SelectNodes(xpath);
