@@ -404,5 +404,30 @@ namespace EvviVan.Tests
             var tree = selection.SelectObjects(new FTProjectToFlexListAdapter(ProjectWithPages("Page 1", "Page 2")));
             Assert.Equal(new[] { "Page 1" }, tree.Children.Select(n => n.Data[0].GetPropertyValue("description").ToString()).ToArray());
         }
+
+        /// <summary>
+        /// While a marked object is dragged, its marked child is drawn moved by the drag offset once,
+        /// with its parent; before, it added the offset again and was drawn twice as far.
+        /// </summary>
+        [Fact]
+        public void GraphicObject_MarkedChildOfADraggedObjectIsDrawnMovedOnce()
+        {
+            var parent = new WellaZa.GraphicObject();
+            var child = new WellaZa.GraphicObject();
+            parent.add(child);
+            child.AddRectangle(0, 0, 10, 10, System.Drawing.Drawing2D.DashStyle.Solid, System.Drawing.Color.Blue, System.Drawing.Color.Blue, 1);
+            parent.Marked = child.Marked = true;
+            WellaZa.GraphicObject.CurrentMode = WellaZa.GraphicObject.Mode.Default;
+            parent.SetDraggedObject(0, 0, WellaZa.GraphicObject.Positions.Inside);
+            typeof(WellaZa.GraphicObject).GetField("s_dragOffsetX", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, 20.0);
+            using (var bmp = new System.Drawing.Bitmap(60, 20))
+            {
+                using (var g = System.Drawing.Graphics.FromImage(bmp))
+                    parent.draw(g, 0, 0, 1, 0);
+                WellaZa.GraphicObject.ClearDraggedObject();
+                WellaZa.GraphicObject.CurrentMode = WellaZa.GraphicObject.Mode.Default;
+                Assert.Equal(System.Drawing.Color.Blue.ToArgb(), bmp.GetPixel(25, 5).ToArgb());
+            }
+        }
     }
 }

@@ -17,8 +17,12 @@ namespace WellaZa
 			Positions	pos;
 			GraphicObject	obj = getDraggedObject(out x0, out y0, out pos);
 			// While a drag is active in default mode, marked objects are drawn moved by the
-			// offset, and their children with them.
-			if (obj != null  &&  CurrentMode == Mode.Default  &&  Marked)
+			// offset, and their children with them; a marked object under a marked parent already
+			// has the offset and does not add it again.
+			bool	preMarked = false;
+			for (GraphicObject pre = Pre; pre != null; pre = pre.Pre)
+				preMarked |= pre.Marked;
+			if (obj != null  &&  CurrentMode == Mode.Default  &&  Marked  &&  !preMarked)
 			{
 				offsetX	+= s_dragOffsetX;
 				offsetY	+= s_dragOffsetY;
