@@ -863,9 +863,9 @@ namespace FS5FunctionDiagram
                                 }
                                 catch (System.Exception)
                                 {
+                                    // A failed column lookup leaves the switch as well.
+                                    break;
                                 }
-                                // If the column lookup threw an exception, dcg is still null here,
-                                // and the outer catch handles only DataStructureCorruptedException.
                                 Dsd.Viewport.calculateCoordinatesForGraphicObject(dcg, ref x3, ref y3);
                                 int i, j;
                                 if (dcg.isOnNode(x3, y3, out i, out j) &&
