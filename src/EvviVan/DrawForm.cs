@@ -104,6 +104,7 @@ namespace EvviVan
                     if (uuids.Length > 1)
                     {
                         var circs = new List<_AmbiguityDlg.UnidentifiedObject>();
+                        var circ_uuids = new List<string>();
                         // Entries that do not parse are skipped. Each id is looked up in this
                         // circuit first and then in the whole project, so objects from linked
                         // circuits can also be offered.
@@ -123,6 +124,7 @@ namespace EvviVan
                             {
                                 FTComponent comp = (FTComponent)ftobj;
                                 circs.Add(new _AmbiguityDlg.UnidentifiedObject(comp.GetBitmap(null, 64, 64, 1), comp.designation, comp.DKI.description));
+                                circ_uuids.Add(str);
                             }
                         }
                         // The thumbnails are only needed while the dialog is open and are disposed
@@ -139,7 +141,7 @@ namespace EvviVan
                             }
                             catch { }
                             if (dres == DialogResult.OK)
-                                uuids[0] = uuids[dlg.SelectedIndex];
+                                uuids[0] = circ_uuids[dlg.SelectedIndex];
                             else
                                 return;
                         }
