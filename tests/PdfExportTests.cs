@@ -275,5 +275,39 @@ namespace EvviVan.Tests
             Assert.True(loaded);
             Assert.Equal(2, rows);
         }
+
+        /// <summary>
+        /// Manage translation tables opened for a named table that is first in the list: it stays
+        /// selected although the last-used table comes later in the list.
+        /// </summary>
+        [Fact]
+        public void TranslationTables_RequestedFirstTableStaysSelected()
+        {
+            string first = TempFile("xmldb"), last = TempFile("xmldb");
+            File.WriteAllText(first, "");
+            File.WriteAllText(last, "");
+            var options = new ManageDataBase.DataBaseOptions(null, null, null, null, null, null);
+            options._f11e2_.Add(first);
+            options._f11e2_.Add(last);
+            string saved = SharedResources.CurrentTranslationTable;
+            SharedResources.CurrentTranslationTable = last;
+            int index = -1;
+            try
+            {
+                UiThread.Run(() =>
+                {
+                    using (var dlg = new ManageDataBase.ManageDataBaseDialog(null, options, null, null, null, null, null, null,
+                        true, null, first, "", "", null, false, null, false, false, false, Point.Empty, Size.Empty))
+                    {
+                        dlg.Show();
+                        Application.DoEvents();
+                        index = ((ComboBox)Field(dlg, "comboBoxFiles")).SelectedIndex;
+                        dlg.Close();
+                    }
+                });
+            }
+            finally { SharedResources.CurrentTranslationTable = saved; }
+            Assert.Equal(0, index);
+        }
     }
 }

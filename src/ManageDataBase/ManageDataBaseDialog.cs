@@ -794,7 +794,7 @@ namespace ManageDataBase
 							{
 								selectedIndex = this.comboBoxFiles.Items.Count - 1;
 							}
-							else if (selectedIndex < 1 && !string.IsNullOrEmpty(SharedResources.CurrentTranslationTable) && SharedResources.CurrentTranslationTable.ToLower() == text.ToLower())
+							else if (selectedIndex < 0 && !string.IsNullOrEmpty(SharedResources.CurrentTranslationTable) && SharedResources.CurrentTranslationTable.ToLower() == text.ToLower())
 							{
 								selectedIndex = this.comboBoxFiles.Items.Count - 1;
 							}
