@@ -429,5 +429,17 @@ namespace EvviVan.Tests
                 Assert.Equal(System.Drawing.Color.Blue.ToArgb(), bmp.GetPixel(25, 5).ToArgb());
             }
         }
+
+        [Fact]
+        public void TableExport_HiddenColumnAtTheEndOfAMergedCellIsDroppedOnce()
+        {
+            // Columns 0 to 2 merged in the first row, column 2 hidden: each row keeps 3 cells.
+            var table = new Table2D(2, 4);
+            table.Merge(0, 0, 0, 2);
+            table.Columns[2].Visible = false;
+            var rows = XDocument.Parse(table.WriteToString(false, true, false)).Descendants("row").ToArray();
+            Assert.Equal(new[] { 3, 3 }, rows.Select(r => r.Elements("cell").Count()).ToArray());
+            Assert.Equal("2", (string)rows[0].Elements("cell").First().Attribute("colspan"));
+        }
     }
 }

@@ -2027,8 +2027,8 @@ namespace ValdeVan.EvviVan.Table.Base
                 for (int row = 0; row < rows.Count; row++)
                 {
                     XmlNode tableRow = rows[row];
-                    // Counts how many SubCells after a merged cell in this row still have to be
-                    // dropped because of hidden columns inside its span.
+                    // Counts how many visible SubCells after a merged cell in this row still have
+                    // to be dropped because the merged cell's own column is hidden.
                     int widthCorrection = 0;
                     for (int column = 0; column < this.Columns.Count; column++)
                     {
@@ -2044,25 +2044,25 @@ namespace ValdeVan.EvviVan.Table.Base
                             if (cell.ColSpan > 1)
                             {
                                 // A merged cell keeps its element, but its written span shrinks by
-                                // the hidden columns it covers, and that many following SubCells
-                                // are skipped. Example: a cell spanning columns 2 to 4 with column
-                                // 3 hidden is written with offset -1. Column 3's SubCell is then
-                                // dropped and column 4's is written.
+                                // the hidden columns it covers. The SubCells of hidden columns are
+                                // dropped below; when the cell's own column is hidden, one visible
+                                // SubCell more is dropped, unless the whole span is hidden. Example:
+                                // a cell spanning columns 2 to 4 with column 3 hidden is written with
+                                // offset -1, column 3's SubCell is dropped and column 4's is written.
                                 var hiddenColumnCountWithinCell = Columns.GetNumberOfHiddenColumnsBetween(column,
                                                                                                           column + cell.ColSpan -
                                                                                                           1);
                                 if (hiddenColumnCountWithinCell > 0)
                                 {
                                     widthOffset = -hiddenColumnCountWithinCell;
-                                    widthCorrection += hiddenColumnCountWithinCell;
+                                    if (!Columns[column].Visible && hiddenColumnCountWithinCell < cell.ColSpan) widthCorrection++;
                                 }
                             }
                             else
                             {
-                                // While widthCorrection is positive, SubCells are dropped whether
-                                // or not their own column is hidden. Only after that does a
-                                // column's own visibility decide.
-                                if (cell is SubCell && widthCorrection > 0)
+                                // While widthCorrection is positive, SubCells of visible columns
+                                // are dropped. A hidden column is dropped by its own visibility.
+                                if (cell is SubCell && widthCorrection > 0 && Columns[column].Visible)
                                 {
                                     widthCorrection--;
                                     continue;
