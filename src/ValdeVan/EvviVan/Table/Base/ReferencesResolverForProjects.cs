@@ -98,9 +98,10 @@ namespace ValdeVan.EvviVan.Table.Base {
     public void ReLoadTranslationTable() {
       try {
         // The table is cleared first, so if the search throws, ResolveTextId returns null
-        // afterwards. The flag keeps its value from construction.
+        // afterwards. A loaded table sets the flag; otherwise it keeps its value.
         m_TranslationTable = null;
         m_TranslationTable = SharedResources.GetLanguageColumn(m_CurrentCircuit, m_CurrentProject);
+        if (m_TranslationTable != null) m_HasLoadedTranslationTable = true;
       } catch (Exception) {}
     }
 
