@@ -457,5 +457,30 @@ namespace EvviVan.Tests
             circuit._f21c8_(new FTCircuit.ComponentList<FTComponent> { comp }, false, false, false, false, false, null);
             Assert.Equal("P-Z", comp.designation);
         }
+
+        /// <summary>
+        /// A directional valve whose symbol shows two ports with the same number, or whose reset
+        /// position is a lone "(", is still converted to the configurable valve on import.
+        /// </summary>
+        [Theory]
+        [InlineData("1", "(2)")]
+        [InlineData("2", "(")]
+        public void ValveImport_DuplicatePortNumberOrShortResetStillConverts(string second, string pos_reset)
+        {
+            FTComponent valve = new FTComponent(FTObject.ObjectType.Component);
+            valve._f261a_.MoName = "Pneu.DirectionalValve.ThreePins";
+            valve._f2ac8_("POS_RESET", pos_reset);
+            valve.GraphProps.AddLayer("default");
+            foreach (string number in new[] { "C1", "1", second })
+            {
+                FTConnector con = new FTConnector(FTObject.MediumType.Pneumatic) { _f2b08_ = number };
+                Assert.True(valve.AddConnector(valve.GraphProps.Layers[0], con));
+            }
+            FTComponent template = new FTComponent(FTObject.ObjectType.Component);
+            template.GraphProps.AddLayer("CON3");
+            typeof(ForeignCircuitParser).GetMethod("_f2ef0_", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .Invoke(null, new object[] { valve, template, new FTCircuit.ComponentList<FTComponent> { valve } });
+            Assert.Equal("CONFDV", valve.DKI.sym_name);
+        }
     }
 }

@@ -56,9 +56,8 @@ namespace GalriVia
                 }
                 string pos_str = comp._f2ac7_("POS_RESET");
                 // Takes the single character after the leading '(' as the reset position. A value
-                // shorter than two characters throws, which the empty catch swallows, so the rest
-                // of the conversion is skipped.
-                if (pos_str != null) int.TryParse(pos_str.Substring(1, 1), out pos);
+                // shorter than two characters leaves pos at 0.
+                if (pos_str != null && pos_str.Length > 1) int.TryParse(pos_str.Substring(1, 1), out pos);
 
 
                 Dictionary<string, FTConnector> comp_connectors = new Dictionary<string, FTConnector>();
@@ -84,9 +83,9 @@ namespace GalriVia
                             if (!string.IsNullOrEmpty(con._f2b08_))
                             {
                                 // Only visible numbered connectors can be found later by
-                                // AssignConnectorsToLayer. A duplicate number throws, and the
-                                // empty catch then abandons the whole conversion partway through.
-                                if (con.GraphProps.visible) comp_connectors.Add(con._f2b08_, con);
+                                // AssignConnectorsToLayer. Of several with the same number, the
+                                // first is kept.
+                                if (con.GraphProps.visible && !comp_connectors.ContainsKey(con._f2b08_)) comp_connectors.Add(con._f2b08_, con);
                                 if (con._f1d51_ == FTObject.MediumType.Pneumatic || con._f1d51_ == FTObject.MediumType.Hydraulic)
                                 {
                                     comp_connector_centers.Add(con, con.Center);
