@@ -482,5 +482,24 @@ namespace EvviVan.Tests
                 .Invoke(null, new object[] { valve, template, new FTCircuit.ComponentList<FTComponent> { valve } });
             Assert.Equal("CONFDV", valve.DKI.sym_name);
         }
+
+        /// <summary>
+        /// Two frame text boxes asking for the same variable give the project folder one empty
+        /// attribute of that name, not two.
+        /// </summary>
+        [Fact]
+        public void ProjectTree_FrameVariableUsedTwiceIsAddedOnce()
+        {
+            var frame = new FTCircuit.ComponentList<FTComponent>();
+            for (int i = 0; i < 2; i++)
+            {
+                FTComponent text = new FTComponent(FTObject.ObjectType.Text);
+                text.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox { _f2775_ = true, _f276a_ = new[] { "AUTHOR" } };
+                frame.Add(text);
+            }
+            FTTreeNode node = new FTTreeNode(null);
+            node._f2173_(frame);
+            Assert.Single(node._f2ad1_);
+        }
     }
 }

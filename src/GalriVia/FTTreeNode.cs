@@ -219,11 +219,11 @@ namespace GalriVia
         foreach (FTComponent comp in frame_comps) {
           if (comp.GraphProps.text_box != null && comp.GraphProps.text_box._f2775_ && comp.OwnerObject == null) {
             foreach (string var_name in comp.GraphProps.text_box._f276a_) {
-              // existing_attribs is not updated, so a name used by two text boxes is added twice.
               if (!existing_attribs.ContainsKey(var_name) && !var_name.StartsWith("%")) {
                 if (_f2ad1_ == null)
                   _f2ad1_ = new List<FTComponent.ComponentAttribute>();
                 _f2ad1_.Add(new FTComponent.ComponentAttribute(var_name, "", ""));
+                existing_attribs.Add(var_name, true);
               }
             }
           }
