@@ -535,7 +535,7 @@ namespace FS5FunctionDiagram
                     // any other segment is drawn bold. Node positions are relative to the column,
                     // hence the added offsets.
                     dashedPrimitives.Add(new PrimitiveLine(n.X + NodeGraphic.Radius + this.x, n.Y + NodeGraphic.Radius + this.y, n.NextNode.X + this.x + NodeGraphic.Radius,
-                        n.NextNode.Y + NodeGraphic.Radius + this.y, (n.NextNode.Y == n.Y && getState(n.Y + NodeGraphic.Radius + this.y) == baseState) ? thin : thick));
+                        n.NextNode.Y + NodeGraphic.Radius + this.y, (n.NextNode.Y == n.Y && getState(n.Y + NodeGraphic.Radius) == baseState) ? thin : thick));
                 }
             });
             base.Resize();
