@@ -1160,7 +1160,7 @@ namespace FS5FunctionDiagram
                                         double conSlX, conSlY, conNewSlX, conNewSlY;
                                         conSlX = sl.X;
                                         conSlY = sl.Y;
-                                        double tarX = x - this.x, tarY = y;
+                                        double tarX = x - this.x, tarY = y - this.y;
                                         Dsd.ToViewportCoordinates(ref conSlX, ref conSlY, sl.Parent);
                                         int tarColumn, tarRow;
                                         snapToGrid(tarX, tarY, out conNewSlX, out conNewSlY, out tarColumn, out tarRow);
