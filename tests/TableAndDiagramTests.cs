@@ -441,5 +441,20 @@ namespace EvviVan.Tests
             Assert.Equal(new[] { 3, 3 }, rows.Select(r => r.Elements("cell").Count()).ToArray());
             Assert.Equal("2", (string)rows[0].Elements("cell").First().Attribute("colspan"));
         }
+
+        [Fact]
+        public void FunctionDiagram_LoadedBaseStateAboveTheOldStateCountIsKept()
+        {
+            DSD diagram = new DSD(10, 10);
+            var doc = diagram.serialize();
+            var column = (System.Xml.XmlElement)doc.SelectSingleNode("//*[@base-state]");
+            column.SetAttribute("state-count", "5");
+            column.SetAttribute("base-state", "3");
+            MemoryStream ms = new MemoryStream();
+            doc.Save(ms);
+            ms.Position = 0;
+            DSD loaded = diagram.readXML(ms);
+            Assert.Equal("3", loaded.serialize().SelectSingleNode("//*[@base-state]/@base-state").Value);
+        }
     }
 }

@@ -379,9 +379,6 @@ namespace FS5FunctionDiagram
                 value = element.GetAttribute("base-state");
                 baseState = int.Parse(value);
                 if (baseState < 0) baseState = 0;
-                // numOfStates still holds its earlier value here because "state-count" is read
-                // further down, so this clamp uses the old count and not the one in this element.
-                if (!(baseState < numOfStates)) baseState = numOfStates - 1;
                 value = element.GetAttribute("show-arrows");
                 showArrows = bool.Parse(value);
                 // The single "show-grid" attribute sets both grid directions; when it is absent,
@@ -420,6 +417,7 @@ namespace FS5FunctionDiagram
                 value = element.GetAttribute("state-count");
                 // Unlike the binary and text readers, no lower limit of 2 is enforced here.
                 numOfStates = int.Parse(value);
+                if (!(baseState < numOfStates)) baseState = numOfStates - 1;
                 value = element.GetAttribute("stepwidth");
                 stepwidth = int.Parse(value);
                 GraphicObject newGraphicObject;
