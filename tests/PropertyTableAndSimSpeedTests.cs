@@ -140,5 +140,26 @@ namespace EvviVan.Tests
             });
             Assert.Equal(new[] { 1.0, 1.0, 0.25 }, speeds);
         }
+
+        /// <summary>
+        /// A radio cell whose values have no matching names selects the button captioned with a
+        /// newly set value instead of throwing on the button's empty Tag.
+        /// </summary>
+        [Fact]
+        public void RadioCellWithoutNames_ValueSelectsItsButton()
+        {
+            bool[] checkedStates = null;
+            UiThread.Run(() =>
+            {
+                var owner = new PropertyTable();
+                object cell = New("PropertyCell", 0, 0, Get(owner, "table"));
+                Set(cell, "Values", new List<string> { "a", "b" });
+                Set(cell, "Type", CellType.RadioButtonCell);
+                Set(cell, "Value", "b");
+                checkedStates = ((Control)Get(cell, "Control")).Controls.Cast<RadioButton>().Select(r => r.Checked).ToArray();
+                owner.Dispose();
+            });
+            Assert.Equal(new[] { false, true }, checkedStates);
+        }
     }
 }

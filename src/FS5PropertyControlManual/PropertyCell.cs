@@ -439,7 +439,7 @@ namespace FS5PropertyControlManual
                         if(Values.Contains(value))
                         {
                             foreach(RadioButton radioButton in control.Controls)
-                                if(radioButton.Tag.ToString() == value)
+                                if((radioButton.Tag ?? radioButton.Text).ToString() == value)
                                 {
                                     radioButton.Checked = true;
                                     break;
