@@ -898,7 +898,7 @@ namespace EvviVan
 				}
 				else
 					component.GraphProps.text_box.keyword_names=null;
-				if(no_text_check.Checked)
+				if(lbl_align_left.Checked)
 					component.GraphProps.text_box.horizontal_alignment=FTComponent.ComponentGraphics.HorizontalAlign.Left;
 				if(lbl_align_center.Checked)
 					component.GraphProps.text_box.horizontal_alignment=FTComponent.ComponentGraphics.HorizontalAlign.Center;
