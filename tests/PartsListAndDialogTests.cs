@@ -413,5 +413,33 @@ namespace EvviVan.Tests
             Assert.True(filled);
             Assert.Equal(2, selected);
         }
+
+        /// <summary>
+        /// The multi-object property dialog on two parts with different functions: OK leaves
+        /// each part's function as it was.
+        /// </summary>
+        [Fact]
+        public void FluidPropertyDialog_KeepsDifferentFunctionsOfTwoParts()
+        {
+            string[] functions = null;
+            UiThread.Run(() =>
+            {
+                var form = StartWithNewSheet();
+                GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
+                AddFourParts(circ);
+                var a = (GalriVia.FTComponent)circ.Components[circ.Components.Count - 2];
+                var b = (GalriVia.FTComponent)circ.Components[circ.Components.Count - 1];
+                a.AutoDesignation._f2a64_ = b.AutoDesignation._f2a64_ = false;
+                a.AutoDesignation._f667_ = "F1";
+                b.AutoDesignation._f667_ = "F2";
+                var dlg = new EvviVan.FluidPropertyDlg(form, circ, new GalriVia.FTObject[] { a, b });
+                dlg.Show();
+                typeof(EvviVan.FluidPropertyDlg).GetMethod("ButtonOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { dlg, System.EventArgs.Empty });
+                functions = new[] { a.AutoDesignation._f667_, b.AutoDesignation._f667_ };
+                dlg.Close();
+                Close(form);
+            });
+            Assert.Equal(new[] { "F1", "F2" }, functions);
+        }
     }
 }

@@ -596,7 +596,10 @@ namespace EvviVan
                         else if (defaultFunction != comp.AutoDesignation._f2a64_)
                             detailedDesignationControl.checkBoxInheritInstallation.CheckState = CheckState.Indeterminate;
                         else if (comp.AutoDesignation._f667_ != function)
+                        {
+                            detailedDesignationControl.checkBoxInheritInstallation.CheckState = CheckState.Indeterminate;
                             detailedDesignationControl.textBoxInstallation.Text = "";
+                        }
                         if (!defaultLocationSet)
                         {
                             defaultLocation = comp.AutoDesignation._f2a65_;
@@ -608,7 +611,10 @@ namespace EvviVan
                         else if (defaultLocation != comp.AutoDesignation._f2a65_)
                             detailedDesignationControl.checkBoxInheritLocation.CheckState = CheckState.Indeterminate;
                         else if (comp.AutoDesignation._f668_ != location)
+                        {
+                            detailedDesignationControl.checkBoxInheritLocation.CheckState = CheckState.Indeterminate;
                             detailedDesignationControl.textBoxLocation.Text = "";
+                        }
                         if (!defaultProductSet)
                         {
                             defaultProduct = comp.AutoDesignation._f2a66_;
@@ -620,7 +626,10 @@ namespace EvviVan
                         else if (defaultProduct != comp.AutoDesignation._f2a66_)
                             detailedDesignationControl.checkBoxInheritCircuit.CheckState = CheckState.Indeterminate;
                         else if (comp.AutoDesignation._f669_ != product)
+                        {
+                            detailedDesignationControl.checkBoxInheritCircuit.CheckState = CheckState.Indeterminate;
                             detailedDesignationControl.textBoxCircuit.Text = "";
+                        }
                     }
                     if (IsGraphic(comp))
                     {
