@@ -543,7 +543,7 @@ namespace EvviVan
          {
             FTCircuit circ2 = ProjectManagerNewCircuit( circ, prj, prj );
             if( circ2 == null ) continue;
-            circ2.file_name = "noname" + dc.ToString() + ".circ";
+            circ2.file_name = "noname" + ( new_circs.Count + 1 ).ToString() + ".circ";
             circ2.description = circ.description;
             // The page number is taken from the shared counter and then increased. The counter is
             // passed by ref, so pages from the next template carry on from here.
