@@ -2313,7 +2313,7 @@ namespace EvviVan
                                 temp_object.GraphProps.AddLayer("connectors");
                             if (temp_object.AddConnector(temp_object.GraphProps.Layers[0], added_con))
                             {
-                                double pos_x = temp_object.GraphProps.center.X - old_connection_point.X;
+                                double pos_x = temp_object.GraphProps.center.X - (FTCompare.IsZero(old_connection_point) ? diff_x / zoom : old_connection_point.X);
                                 // Precedence: the comparison is evaluated first. The connector
                                 // goes on the top or bottom edge, depending on which half was hit.
                                 double pos_y = temp_object.GraphProps.center.Y - diff_y / zoom < 0 ? -temp_object.GraphProps.extent.Height / 2.0 : temp_object.GraphProps.extent.Height / 2.0;
