@@ -309,5 +309,34 @@ namespace EvviVan.Tests
             finally { SharedResources.CurrentTranslationTable = saved; }
             Assert.Equal(0, index);
         }
+
+        /// <summary>
+        /// Edit attributes with a column renamed to another column's name, then OK: the rename is
+        /// refused with a message and the column keeps its name and values.
+        /// </summary>
+        [Fact]
+        public void ProductDatabase_RenamingAnAttributeToATakenNameKeepsTheColumn()
+        {
+            var table = new System.Data.DataTable("products");
+            table.Columns.Add("Maker");
+            table.Columns.Add("Price");
+            table.Rows.Add("Zallevia", "12");
+            UiThread.Run(() =>
+            {
+                using (var dlg = new ManageDataBase.AttributePropertiesDialog(table, false))
+                {
+                    dlg.Show();
+                    Application.DoEvents();
+                    ((DataGridView)Field(dlg, "gridAttributes")).Rows[1].Cells[0].Value = "Maker";
+                    var box = new Timer { Interval = 200 };
+                    box.Tick += delegate { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != dlg).ToList()) f.Close(); };
+                    box.Start();
+                    typeof(ManageDataBase.AttributePropertiesDialog).GetMethod("ButtonOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
+                    box.Stop();
+                    dlg.Close();
+                }
+            });
+            Assert.Equal("12", table.Rows[0]["Price"]);
+        }
     }
 }

@@ -135,8 +135,8 @@ namespace ManageDataBase
 			{
 				DataColumn column = (DataColumn)row.Cells[0].Tag;
 
-				// A failed rename or conversion skips only this row; the remaining rows are still
-				// applied.
+				// A failed rename or conversion is shown and skips only this row, whose column is
+				// kept; the remaining rows are still applied.
 				try
 				{
 
@@ -233,7 +233,12 @@ namespace ManageDataBase
 						}
 					}
 				}
-				catch { }
+				catch (Exception ex)
+				{
+					if (!columnNames.Contains(column.ColumnName))
+						columnNames.Add(column.ColumnName);
+					MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				}
 			}
 
 			try
