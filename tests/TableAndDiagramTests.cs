@@ -456,5 +456,14 @@ namespace EvviVan.Tests
             DSD loaded = diagram.readXML(ms);
             Assert.Equal("3", loaded.serialize().SelectSingleNode("//*[@base-state]/@base-state").Value);
         }
+
+        [Fact]
+        public void Table_FileWrittenAsTableDefinitionIsAValidTableDefinition()
+        {
+            var stream = new MemoryStream();
+            Assert.True(new Table2D(2, 2).WriteTo(stream));
+            stream.Position = 0;
+            Assert.True(Table2D.ContainsValidTableDefinition(stream));
+        }
     }
 }

@@ -2315,18 +2315,18 @@ namespace ValdeVan.EvviVan.Table.Base
                 if (!doc.Load(stream, out unauthorizedAccessToDTDOccured)) return false;
 
                 // The creator attribute must match exactly; a table-definition element anywhere is
-                // accepted instead. Either way, the styles and tables sections are looked up
-                // directly under a evvivan root.
+                // accepted instead. The styles and tables sections are looked up directly under
+                // the evvivan root, or else under that table-definition element.
                 var xpath = XmlNames.Root + "[@" + XmlNames.Creator + "='" + XmlNames.CreatorName + "']";
                 var rootNode = doc.SelectSingleNode(xpath);
                 var tableRootNode = doc.SelectSingleNode("//table-definition");
                 if (rootNode != null || tableRootNode != null)
                 {
-                    var stylesSection = doc.SelectSingleNode(XmlNames.Root + "/section[@" + XmlNames.Type + "='" + XmlNames.Styles +
+                    var stylesSection = (rootNode ?? tableRootNode).SelectSingleNode("section[@" + XmlNames.Type + "='" + XmlNames.Styles +
                                                             "']");
                     if (stylesSection != null)
                     {
-                        var tablesSection = doc.SelectSingleNode(XmlNames.Root + "/section[@" + XmlNames.Type + "='" +
+                        var tablesSection = (rootNode ?? tableRootNode).SelectSingleNode("section[@" + XmlNames.Type + "='" +
                                                             XmlNames.Tables + "']");
                         if (tablesSection != null)
                             return true;
