@@ -465,5 +465,17 @@ namespace EvviVan.Tests
             stream.Position = 0;
             Assert.True(Table2D.ContainsValidTableDefinition(stream));
         }
+
+        [Fact]
+        public void GraphicObject_DashedRectangleAndEllipseAreWrittenWithTheirStyle()
+        {
+            var obj = new WellaZa.GraphicObject();
+            obj.AddRectangle(0, 0, 10, 10, System.Drawing.Drawing2D.DashStyle.Dash, System.Drawing.Color.Black, System.Drawing.Color.Transparent, 1);
+            obj.AddEllipse(5, 5, 4, 4, System.Drawing.Drawing2D.DashStyle.Dot, System.Drawing.Color.Black, System.Drawing.Color.Transparent, 1);
+            var text = new StringBuilder();
+            using (var writer = System.Xml.XmlWriter.Create(text, new System.Xml.XmlWriterSettings { ConformanceLevel = System.Xml.ConformanceLevel.Fragment }))
+                obj.WriteXml(writer, 0, 0);
+            Assert.Equal(new[] { "dash", "dot" }, XElement.Parse("<g>" + text + "</g>").Elements().Select(e => (string)e.Attribute("style")).ToArray());
+        }
     }
 }

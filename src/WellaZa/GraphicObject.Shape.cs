@@ -110,6 +110,8 @@ namespace WellaZa
 				// Radii are written without any offset, since only the center moves.
 				writer.WriteAttributeString("rx",  Tools.FormatDouble(m_rx));
 				writer.WriteAttributeString("ry",  Tools.FormatDouble(m_ry));
+				if (m_style != DashStyle.Solid)
+					writer.WriteAttributeString("style",  Tools.FormatDashStyle(m_style));
 				if (m_color != Color.Black)
 					writer.WriteAttributeString("color",  Tools.FormatColor(m_color));
 				if (m_fillColor != Color.Transparent)
@@ -160,6 +162,8 @@ namespace WellaZa
 				writer.WriteAttributeString("y1",  Tools.FormatDouble(m_y + offsetY));
 				writer.WriteAttributeString("width",  Tools.FormatDouble(m_width));
 				writer.WriteAttributeString("height",  Tools.FormatDouble(m_height));
+				if (m_style != DashStyle.Solid)
+					writer.WriteAttributeString("style",  Tools.FormatDashStyle(m_style));
 				if (m_color != Color.Black)
 					writer.WriteAttributeString("color",  Tools.FormatColor(m_color));
 				if (m_fillColor != Color.Transparent)
