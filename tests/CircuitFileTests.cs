@@ -484,8 +484,8 @@ namespace EvviVan.Tests
         }
 
         /// <summary>
-        /// Two frame text boxes asking for the same variable give the project folder one empty
-        /// attribute of that name, not two.
+        /// Two frame text boxes asking for the same variable give the project folder, and a page
+        /// that takes the frame, one empty attribute of that name, not two.
         /// </summary>
         [Fact]
         public void ProjectTree_FrameVariableUsedTwiceIsAddedOnce()
@@ -494,12 +494,15 @@ namespace EvviVan.Tests
             for (int i = 0; i < 2; i++)
             {
                 FTComponent text = new FTComponent(FTObject.ObjectType.Text);
-                text.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox { _f2775_ = true, _f276a_ = new[] { "AUTHOR" } };
+                text.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox { _f2775_ = true, Lines = new[] { "AUTHOR" }, _f276a_ = new[] { "AUTHOR" } };
                 frame.Add(text);
             }
             FTTreeNode node = new FTTreeNode(null);
             node._f2173_(frame);
             Assert.Single(node._f2ad1_);
+            var page = new FTCircuit((ComponentLibrary)null);
+            page._f2173_(frame);
+            Assert.Single(page._f2ad1_);
         }
     }
 }

@@ -184,6 +184,7 @@ namespace GalriVia
                                 if (_f2ad1_ == null)
                                     _f2ad1_ = new List<FTComponent.ComponentAttribute>();
                                 _f2ad1_.Add(new FTComponent.ComponentAttribute(str, "", ""));
+                                di_attr_names.Add(str, true);
                             }
             }
             catch{ }
