@@ -29,6 +29,22 @@ namespace EvviVan.Tests
             return form;
         }
 
+        /// <summary>
+        /// Adds a new text (a text box without lines) to the sheet and opens its property dialog as
+        /// a double click does; null if none opened.
+        /// </summary>
+        static EvviVan.ComponentPropertiesDialog OpenDialogOfNewText(EvviVan.ApplicationWindow form)
+        {
+            GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
+            var text = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, null);
+            text.GraphProps.AddLayer("default");
+            text.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox();
+            text.GraphProps.extent = new GalriVia.SizeD(20, 20);
+            circ.Components.Add(text);
+            form._f4ed_(circ, text);
+            return Application.OpenForms.OfType<EvviVan.ComponentPropertiesDialog>().SingleOrDefault();
+        }
+
         /// <summary>Closes the main window; its sheet counts as saved, so nothing asks.</summary>
         static void Close(EvviVan.ApplicationWindow form)
         {
@@ -49,14 +65,7 @@ namespace EvviVan.Tests
             UiThread.Run(() =>
             {
                 var form = StartWithNewSheet();
-                GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
-                var text = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, null);
-                text.GraphProps.AddLayer("default");
-                text.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox();
-                text.GraphProps.extent = new GalriVia.SizeD(20, 20);
-                circ.Components.Add(text);
-                form._f4ed_(circ, text);
-                var dlg = Application.OpenForms.OfType<EvviVan.ComponentPropertiesDialog>().SingleOrDefault();
+                var dlg = OpenDialogOfNewText(form);
                 if (dlg != null)
                 {
                     columns = new[] { Field<DataGridView>(dlg, "_f9eb_").ColumnCount, Field<DataGridView>(dlg, "_fa83_").ColumnCount };
@@ -322,14 +331,7 @@ namespace EvviVan.Tests
             UiThread.Run(() =>
             {
                 var form = StartWithNewSheet();
-                GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
-                var text = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, null);
-                text.GraphProps.AddLayer("default");
-                text.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox();
-                text.GraphProps.extent = new GalriVia.SizeD(20, 20);
-                circ.Components.Add(text);
-                form._f4ed_(circ, text);
-                var dlg = Application.OpenForms.OfType<EvviVan.ComponentPropertiesDialog>().SingleOrDefault();
+                var dlg = OpenDialogOfNewText(form);
                 if (dlg != null)
                 {
                     var grid = Field<DataGridView>(dlg, "_f9eb_");
